@@ -1,0 +1,43 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+using System.Xml.Serialization;
+
+namespace ZentaRix
+{
+	/// <summary>
+	/// Asks to start a pet fight against the entry named by key. is_robot marks whether that entry
+	/// is a robot.
+	/// </summary>
+	[XmlType(TypeName="PBMsgPetBattleFightRequest"), Serializable]
+	[global::ProtoBuf.ProtoContractAttribute(Name="PBMsgPetBattleFightRequest")]
+	public class PBMsgPetBattleFightRequest : global::ProtoBuf.IExtensible
+	{
+		public PBMsgPetBattleFightRequest() {}
+		
+		private uint _key;
+		[XmlAttribute("key")]
+		[DefaultValue(default(uint))]
+		public uint key
+		{
+			get { return _key; }
+			set { _key = value; }
+		}
+
+		/// <summary>
+		/// Defaults to false, so a request that leaves it out reads as not a robot.
+		/// </summary>
+		private bool _is_robot;
+		[XmlAttribute("is_robot")]
+		[DefaultValue(default(bool))]
+		public bool is_robot
+		{
+			get { return _is_robot; }
+			set { _is_robot = value; }
+		}
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}
