@@ -4,7 +4,7 @@ using FenteDex;
 using T3Sheets;
 using T3StringManager;
 using UnityEngine;
-using xyjClient;
+using static xyjClient;
 
 /// <summary>
 /// Info panel for one ActivityEntrySheet, looked up by the sheet name passed to OnShow. It shows

@@ -4,7 +4,7 @@ using Common;
 using FenteDex;
 using T3Sheets;
 using T3StringManager;
-using xyjClient;
+using static xyjClient;
 
 /// <summary>
 /// End-of-match arena summary; the side labelled "my" always shows the local user, whether they won

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Common;
 using FenteDex;
 using UnityEngine;
-using xyjClient;
+using static xyjClient;
 
 /// <summary>
 /// 世界Boss:挑战结果面板

@@ -288,7 +288,7 @@ internal class CDailyChargeItemEx : EXUIListItemTest
         }
         // Sends the click through the event manager; the panel's OnChargeClick reads the day at 0
         // and the content at 1.
-        var eve = FenteDex.Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEChargeSignUpChargeClick);
+        var eve = FenteDex.Singleton<FenteDex.ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GEChargeSignUpChargeClick);
         if (eve != null)
         {           
             eve.AddParameter(m_Day);

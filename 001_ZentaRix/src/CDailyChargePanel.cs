@@ -240,12 +240,12 @@ class CDailyChargePanel : TempPanelBase
         if (bListen)
         {
             //充值点击
-            FenteDex.Singleton<ClientEventManager>.GetInstance().AddProcessFunction(GameEventID.GEChargeSignUpChargeClick,
+            FenteDex.Singleton<FenteDex.ClientEventManager>.GetInstance().AddProcessFunction(GameEventID.GEChargeSignUpChargeClick,
                 OnChargeClick);          
         }
         else
         {
-            FenteDex.Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.GEChargeSignUpChargeClick,
+            FenteDex.Singleton<FenteDex.ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.GEChargeSignUpChargeClick,
                 OnChargeClick);
         }
         mEveListen = bListen;

@@ -63,6 +63,6 @@ public class CDialogBtnShowController : Singleton<CDialogBtnShowController>
 
         IsShowDialogBtn = showFlag;
 
-        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETalkBtnShowFlag);
+        Singleton<ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GETalkBtnShowFlag);
     }
 }

@@ -3,7 +3,6 @@ using UnityEngine;
 using Common;
 using FenteDex;
 using GameEventID=Common.GameEventID;
-using INVENTORY=Packets.INVENTORY;
 using ZentaRix;
 
 /// <summary>

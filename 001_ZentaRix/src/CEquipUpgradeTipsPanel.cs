@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using ASpeedGame.Data.GameMobaSkillShop;
-using GameClient;
+// using GameClient;  (GameClient is the class FenteDex.GameClient, not a namespace)
 using Games.GlobeDefine;
 using Games.LogicObj;
-using GameClient;
+// using GameClient;  (GameClient is the class FenteDex.GameClient, not a namespace)
 using UnityEngine;
 using Games.ItemShop;
 using ASpeedGame.Data.GameMobaSkillShop;

@@ -1,4 +1,5 @@
 using Common;
+using T3Sheets;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

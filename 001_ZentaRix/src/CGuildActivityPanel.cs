@@ -6,7 +6,7 @@ using T3MsgHandle;
 using T3Sheets;
 using T3StringManager;
 using UnityEngine;
-using xyjClient;
+using static xyjClient;
 
 // 公会活动主界面
 internal class CGuildActivityPanel : GameUIPanelBase

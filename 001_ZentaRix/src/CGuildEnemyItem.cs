@@ -4,7 +4,6 @@ using Engine.Utility;
 using UnityEngine;
 using UILabel = Engine.UILabel;
 using FenteDex;
-using INVENTORY = Common.INVENTORY;
 using T3Sheets;
 
 //帮会战挑战对象

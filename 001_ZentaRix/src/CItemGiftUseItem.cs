@@ -5,7 +5,6 @@ using Engine.Utility;
 using UnityEngine;
 using UILabel = Engine.UILabel;
 using FenteDex;
-using INVENTORY = Common.INVENTORY;
 using T3Sheets;
 using T3StringManager;
 

@@ -6,7 +6,7 @@ using T3Sheets;
 using T3MsgHandle;
 using Common;
 using ZentaRix;
-using xyjClient;
+using static xyjClient;
 
 /// <summary>
 /// Mount rune panel with two views that swap in place: the inlay view (slots, rune bag, merge) and

@@ -6,7 +6,7 @@ using Common;
 using T3Sheets;
 using T3MsgHandle;
 using FenteDex;
-using GameClient;
+// using GameClient;  (GameClient is the class FenteDex.GameClient, not a namespace)
 using T3StringManager;
 using BattleModule;
 using Global;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using ZentaRix = leopard.msg.tmt;
+// using ZentaRix = leopard.msg.tmt;  (names no namespace and clashes with the ZentaRix namespace the file means)
 using T3Sheets;
 using FenteDex;
 using Common;

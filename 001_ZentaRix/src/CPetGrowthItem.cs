@@ -1,4 +1,5 @@
     using Common;
+    using T3Sheets;
     using Engine.Utility;
     using ZentaRix;
     using FenteDex;
@@ -6,7 +7,7 @@
 
     using UnityEngine;
     using System.Collections.Generic;
-    using GC.String;
+    // using GC.String;  (names no namespace; a GC namespace would hide System.GC)
     using xyj.data;
     using T3MsgHandle;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ZentaRix = leopard.msg.tmt;
+// using ZentaRix = leopard.msg.tmt;  (names no namespace and clashes with the ZentaRix namespace the file means)
 using FenteDex;
 using Common;
 using T3StringManager;

@@ -6,7 +6,7 @@ using T3Sheets;
 using Common;
 using System.Collections.Generic;
 using ZentaRix;
-using GameClient;
+// using GameClient;  (GameClient is the class FenteDex.GameClient, not a namespace)
 using T3StringManager;
 
 /// <summary>

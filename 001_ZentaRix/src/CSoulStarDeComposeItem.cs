@@ -34,7 +34,7 @@ class CSoulStarDeComposeItem : CSoulStarItem
         if (m_CheckBox != null) { mIsCheckBoxSelect = m_CheckBox.isChecked; }
         // Keyed by list index, so the state resets whenever the manager's box state is cleared.
         FenteDex.Singleton<CommonSelectManager>.GetInstance().SetCheckBoxSelectDictStatus(mIndex, mIsCheckBoxSelect);
-        FenteDex.Singleton<ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GECommonSelectStatusChange);
+        FenteDex.Singleton<FenteDex.ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GECommonSelectStatusChange);
     }
 
     public bool IsCheckBoxSelected()

@@ -2,7 +2,7 @@ using Assets.Scripts.GameSystem;
 using UnityEngine;
 
 using FenteDex;
-using xyjClient;
+using static xyjClient;
 using Object = UnityEngine.Object;
 
 /// <summary>

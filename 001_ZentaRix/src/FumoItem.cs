@@ -5,7 +5,6 @@ using Games.GlobeDefine;
 using T3Sheets;
 using FenteDex;
 using GameEventID=Common.GameEventID;
-using INVENTORY=Packets.INVENTORY;
 
 /// <summary>
 /// One row in the equipment list. It binds to CEquipFumoPanel.mCurrentInvList by mIndex, and

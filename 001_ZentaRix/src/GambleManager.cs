@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GameClient;
+// using GameClient;  (GameClient is the class FenteDex.GameClient, not a namespace)
 using T3Network;
 
 /// <summary>

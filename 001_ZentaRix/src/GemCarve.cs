@@ -209,7 +209,7 @@ public class GemCarve : UIListItem
 
         // Other parts of the game learn about the new choice only through this event, which
         // carries this row's gem data. It is raised even when the row is not inside a list view.
-        FenteDex.ClientEvent tmpEvent = FenteDex.Singleton<FenteDex.ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GEGemCuttingChange);
+        ClientEvent tmpEvent = FenteDex.Singleton<FenteDex.ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GEGemCuttingChange);
 
         if (tmpEvent != null)
         {

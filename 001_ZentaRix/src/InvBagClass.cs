@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System;
 using Common;
 using INVENTORY;
+using TInventory = INVENTORY.TInventory;
 using T3Sheets;
 
 /// <summary>

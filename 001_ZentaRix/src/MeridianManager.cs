@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using T3Sheets;
 using ZentaRix;
-using xyjClient;
+using static xyjClient;
 using Common;
 using T3StringManager;
 using FenteDex;

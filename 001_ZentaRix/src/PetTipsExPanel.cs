@@ -7,7 +7,7 @@ using T3Sheets;
 using ZentaRix;
 using Common;
 using T3StringManager;
-using xyjClient;
+using static xyjClient;
 
 public class PetTipsExPanel : GameUIPanelBase
 {

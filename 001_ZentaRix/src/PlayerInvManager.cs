@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ZentaRix;
 using INVENTORY;
+using TInventory = INVENTORY.TInventory;
 using Common;
 using UnityEngine;
 using T3Sheets;

@@ -8,7 +8,6 @@ using Common;
 using FenteDex;
 using T3Sheets;
 using UnityEngine;
-using INVENTORY = ZentaRix.INVENTORY;
 using CommonDefineEx = UI.CommonDefineEx;
 
 internal class QuestMgrEx : Singleton<QuestMgrEx>

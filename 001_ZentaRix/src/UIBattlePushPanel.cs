@@ -4,7 +4,7 @@ using FenteDex;
 using T3Sheets;
 using Common;
 using T3MsgHandle;
-using xyjClient;
+using static xyjClient;
 /// <summary>
 /// Signup panel for a battlefield activity, opened with a List&lt;string&gt; whose first entry
 /// names the activity sheet; it shows rules, up to three rewards, the queue count and the

@@ -4,7 +4,7 @@ using Common;
 using FenteDex;
 using T3Sheets;
 using T3MsgHandle;
-using xyjClient;
+using static xyjClient;
 
 /// <summary>
 /// One window that serves two purposes: choosing a server line, or choosing a screen resolution

@@ -6,7 +6,7 @@ using UnityEngine;
 using GamesirSDK;
 using FenteDex;
 using UIItemBase;
-using xyjClient;
+using static xyjClient;
 using StringManagerParser = T3StringManager.StringManagerParser;
 
 public class UIGameItemEx2 : MonoBehaviour

@@ -1,6 +1,6 @@
 using ZentaRix;
 using FenteDex;
-using FenteDex.CharacterEntity;
+using static FenteDex.CharacterEntity;
 using System.Collections.Generic;
 using System;
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using ZentaRix;
 using FenteDex;
-using FenteDex.CharacterEntity;
+using static FenteDex.CharacterEntity;
 
 // ** 描述：行为报备数据
 

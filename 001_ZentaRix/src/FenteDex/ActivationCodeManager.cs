@@ -4,7 +4,7 @@ using ProtoBuf;
 
 using T3Sheets;
 using Common;
-using xyjClient;
+using static xyjClient;
 using UnityEngine;
 
 namespace FenteDex

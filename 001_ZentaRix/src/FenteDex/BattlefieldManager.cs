@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Common;
-using xyjClient;
+using static xyjClient;
 using ZentaRix;
 using FenteDex;
 

@@ -2,7 +2,7 @@ namespace FenteDex
 {
     using UnityEngine;
     using BattleModule;
-    using xyjClient;
+    using static xyjClient;
 
     /// <summary>
     /// Wanders around the shared patrol base point. After the initial delay it makes one choice

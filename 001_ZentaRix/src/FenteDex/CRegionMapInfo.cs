@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using FenteDex.Common;
+// using FenteDex.Common;  (names no namespace; one would hide Common inside FenteDex)
 using ZentaRix;
 using FenteDex;
 using UnityEngine;

@@ -11,7 +11,9 @@ namespace FenteDex
     {
         #region AnimitionChanged,for special monster
 
+#if false // repeat of AnimitionChanged in CharacterEntity.cs, whose field m_OnAnimitionChanged uses it
         public delegate void AnimitionChanged(string animName);
+#endif
 
         #endregion
 

@@ -11,7 +11,9 @@ namespace FenteDex
     {
         #region Delegates
 
+#if false // repeat of AnimitionChanged in CharacterEntity.cs, whose field m_OnAnimitionChanged uses it
         public delegate void AnimitionChanged(TAnimStateStateId stateFrom, TAnimStateStateId stateTo);
+#endif
 
         #endregion
 

@@ -5,7 +5,7 @@ using ProtoTable;
 using FenteDex;
 using Common;
 using System.Collections.Generic;
-using GameClient;
+// using GameClient;  (GameClient is the class FenteDex.GameClient, not a namespace)
 using T3Sheets;
 using FenteDex.BuildEntity;
 using Globals;
@@ -360,6 +360,7 @@ namespace FenteDex
 
         #region 抱人
 
+#if false // repeat of HugState in CharacterEntity.6.cs, which the other pieces use
         enum HugState
         {
             NONE = 0,
@@ -367,8 +368,9 @@ namespace FenteDex
             HUG = 1,
             HUGED = 2
         }
+#endif
 
-        private HugState mHugState = HugState.NONE;
+        private HugState mHugState = HugState.HugState_None;
         private CharacterEntity mHugTargetEntity = null;
         Vector3 mHugStateScale = Vector3.one;
 

@@ -691,7 +691,7 @@ namespace FenteDex
                 MapID = mapID;
                 QuestIconManager.GetInstance().clear();
                 // A new map clears the quest icons and switches to the scene loading state.
-                Common.Singleton<GameStateManager>.GetInstance().SetActiveState(GameStateType.ELoadScene);
+                Singleton<GameStateManager>.GetInstance().SetActiveState(GameStateType.ELoadScene);
 
                 if(FxOpConfigManager.GetInstance().IsCurMapChangeHeadDynamicInfo())
                 {

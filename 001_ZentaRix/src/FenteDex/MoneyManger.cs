@@ -4,7 +4,7 @@ using T3Sheets;
 using Common;
 using T3StringManager;
 using ZentaRix;
-using xyjClient;
+using static xyjClient;
 
 namespace FenteDex
 {

@@ -5,7 +5,7 @@ using Common;
 using ZentaRix;
 using T3Sheets;
 using UnityEngine;
-using StringManagerClient;
+using static T3StringManager.StringManagerClient;
 using FenteDex.UISystem;
 
 namespace FenteDex

@@ -3,7 +3,7 @@ namespace FenteDex
     using BattleModule;
     using ZentaRix;
     using UnityEngine;
-    using xyjClient;
+    using static xyjClient;
 
     /// <summary>
     /// Drives a single pet. It keeps one cached AI instance per type and switches between them.

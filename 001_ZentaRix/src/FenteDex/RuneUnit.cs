@@ -2,6 +2,7 @@ using ZentaRix;
 using Common;
 using T3Sheets;
 using INVENTORY;
+using TInventory = INVENTORY.TInventory;
 
 namespace FenteDex
 {

@@ -5,7 +5,7 @@ namespace FenteDex
     using System.Collections.Generic;
     using T3Sheets;
     using UnityEngine;
-    using xyjClient;
+    using static xyjClient;
 
     /// <summary>
     /// Equips one wing item on one character. Lifecycle: EquipCharacter stores the sheet and owner,

@@ -4,7 +4,7 @@ using INVENTORY;
 using FenteDex;
 using Common;
 using System.Collections.Generic;
-using xyjClient;
+using static xyjClient;
 
 
 namespace T3MsgHandle
@@ -326,9 +326,9 @@ namespace T3MsgHandle
         {
             PBMsgRuneLevelUpQueryResponse response = msg.ReadPB<PBMsgRuneLevelUpQueryResponse>();
 #if UNITY_STANDALONE_WIN
-            FenteDex.ClientEvent clientEvent = FenteDex.Singleton<FenteDex.ClientEventManager>.Instance.AddEvent(GameEventID.GEMountRuneUpgradeQuery);
+            ClientEvent clientEvent = FenteDex.Singleton<FenteDex.ClientEventManager>.Instance.AddEvent(GameEventID.GEMountRuneUpgradeQuery);
 #else
-            FenteDex.ClientEvent clientEvent = FenteDex.ClientEventManager.Instance.AddEvent(GameEventID.GEMountRuneUpgradeQuery);
+            ClientEvent clientEvent = FenteDex.ClientEventManager.Instance.AddEvent(GameEventID.GEMountRuneUpgradeQuery);
 #endif
             if (null != clientEvent)
             {
@@ -353,9 +353,9 @@ namespace T3MsgHandle
         {
             PBMsgRuneLevelUpResponse response = msg.ReadPB<PBMsgRuneLevelUpResponse>();
 #if UNITY_STANDALONE_WIN
-            FenteDex.ClientEvent clientEvent = FenteDex.Singleton<FenteDex.ClientEventManager>.Instance.AddEvent(GameEventID.GEMountRuneUpgrade);
+            ClientEvent clientEvent = FenteDex.Singleton<FenteDex.ClientEventManager>.Instance.AddEvent(GameEventID.GEMountRuneUpgrade);
 #else
-            FenteDex.ClientEvent clientEvent = FenteDex.ClientEventManager.Instance.AddEvent(GameEventID.GEMountRuneUpgrade);
+            ClientEvent clientEvent = FenteDex.ClientEventManager.Instance.AddEvent(GameEventID.GEMountRuneUpgrade);
 #endif
             if (null != clientEvent)
             {

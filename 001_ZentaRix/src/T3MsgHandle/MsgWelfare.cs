@@ -2,7 +2,7 @@ using System;
 using ZentaRix;
 using T3Network;
 using FenteDex;
-using xyjClient;
+using static xyjClient;
 using ProtoBuf;
 using UnityEngine;
 using Common;

@@ -1,7 +1,7 @@
 using T3Network;
 using Common;
 using FenteDex;
-using ClientCommon;
+using static ClientCommon;
 
 namespace T3Sheets
 {

@@ -2,7 +2,7 @@ using System;
 using T3Network;
 using Common;
 using FenteDex;
-using ClientCommon;
+using static ClientCommon;
 
 namespace T3Sheets
 {

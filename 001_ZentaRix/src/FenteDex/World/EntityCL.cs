@@ -1,0 +1,816 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+using UnityEngine;
+
+using Common;
+using MBEHAV;
+using T3Sheets;
+
+namespace FenteDex
+{
+    /// <summary>
+    /// The base of every client entity (characters, NPCs, items, mounts, effects): its slot and ids,
+    /// its sheet, where it stands and faces, the scene object it shows itself with, and the hooks
+    /// the entity manager drives each frame. Kinds override GetEntityType and the hooks; the Is*
+    /// questions answer from the kind.
+    /// </summary>
+    public class EntityCL
+    {
+        public enum TEntityStatus
+        {
+            None = 0,
+            Loading,
+            Ready,
+        }
+
+        /// <summary>
+        /// The mouse-position visual property: two 16-bit packed positions in the low 32 bits and
+        /// the entity's create tick in the high 32 bits.
+        /// </summary>
+        public struct UnionMousePos
+        {
+            public ulong MpValue;
+
+            public ushort Pos1
+            {
+                get { return (ushort)MpValue; }
+            }
+
+            public ushort Pos2
+            {
+                get { return (ushort)(MpValue >> 16); }
+            }
+
+            public uint CreateTime
+            {
+                get { return (uint)(MpValue >> 32); }
+            }
+        }
+
+        /// <summary>
+        /// Scratch values for decoding the buff and mouse-position properties; shared by all
+        /// entities, as decoding is done one property at a time.
+        /// </summary>
+        public static UnionBuffFX mUnionBF;
+        public static UnionMousePos mUnMousePos;
+
+        public const byte INVALID_SLOT = 0xff;
+
+        /// <summary>
+        /// The server's id of the entity (a player's character id).
+        /// </summary>
+        public long mEntityID = 0;
+
+        protected byte mSlot = INVALID_SLOT;
+        protected ESlotType mSlotType = ESlotType.Server;
+        protected uint mDatasetId = 0;
+        protected uint mNpcAlias = 0;
+        protected uint mMasterID = 0;
+        protected byte mTargetSlot = INVALID_SLOT;
+        protected uint mRefurbishTick = 0;
+
+        protected EntitySheet mSheet = null;
+        protected SheetID mSheetId = null;
+        protected TEntityStatus mEntityStatus = TEntityStatus.None;
+        protected bool mActive = false;
+        protected bool mIsHided = false;
+        protected bool mForceHide = false;
+        protected bool mIsVisible = true;
+        protected bool mIsLoading = false;
+        protected bool mDisplayInRadar = false;
+        protected bool mSelectable = true;
+
+        protected Vector3 mPosition = Vector3.zero;
+        protected Vector3 mWantPos = Vector3.zero;
+        protected Vector3 mWantDir = Vector3.forward;
+        protected bool mIsFirstPos = true;
+        /// <summary>
+        /// Facing in degrees around y: the current one, the one turned to, and what is left of a
+        /// turn in progress.
+        /// </summary>
+        protected float mOrg = 0;
+        protected float mWantOrg = 0;
+        protected float mRoAngle = 0;
+        protected Quaternion mTmpRotation = Quaternion.identity;
+        protected Quaternion mWantRotation = Quaternion.identity;
+        protected Vector3 mOriginScale = Vector3.one;
+        protected float mScale = 1f;
+        protected float mHeadOffset = 0f;
+
+        protected EMode mMode = EMode.NORMAL;
+        protected EMode mModeWanted = EMode.NORMAL;
+
+        protected EntityInstance mInstance = null;
+        protected EntityInstance mPosInstance = null;
+        protected VisualPropertyInfo mVpInfo = null;
+        protected string mManagerKey = string.Empty;
+        protected string mHeadName = string.Empty;
+        protected string mHeadBarInfo = string.Empty;
+        protected string mHeadTitleInfo = string.Empty;
+        protected StringBuilder mTmpStringBuffer = new StringBuilder();
+
+        public EntityCL()
+        {
+        }
+
+        #region life
+
+        /// <summary>
+        /// Called once when the entity object is made; what it allocates is kept across Reset.
+        /// </summary>
+        public virtual void Init()
+        {
+            mInstance = new EntityInstance();
+            mVpInfo = new VisualPropertyInfo();
+            InitCommon();
+        }
+
+        /// <summary>
+        /// Returns the entity to its just-made state for reuse from the pool.
+        /// </summary>
+        public virtual void Reset()
+        {
+            if (mInstance == null)
+            {
+                mInstance = new EntityInstance();
+            }
+            mVpInfo = new VisualPropertyInfo();
+            InitCommon();
+        }
+
+        public virtual void Dispose()
+        {
+        }
+
+        private void InitCommon()
+        {
+            mEntityID = 0;
+            mSlot = INVALID_SLOT;
+            mDatasetId = 0;
+            mNpcAlias = 0;
+            mMasterID = 0;
+            mTargetSlot = INVALID_SLOT;
+            mRefurbishTick = 0;
+            mSheet = null;
+            mSheetId = null;
+            mEntityStatus = TEntityStatus.None;
+            mActive = false;
+            mIsHided = false;
+            mForceHide = false;
+            mIsVisible = true;
+            mIsLoading = false;
+            mDisplayInRadar = false;
+            mSelectable = true;
+            mPosition = Vector3.zero;
+            mWantPos = Vector3.zero;
+            mWantDir = Vector3.forward;
+            mIsFirstPos = true;
+            mOrg = 0;
+            mWantOrg = 0;
+            mRoAngle = 0;
+            mWantRotation = Quaternion.identity;
+            mOriginScale = Vector3.one;
+            mScale = 1f;
+            mHeadOffset = 0f;
+            mMode = EMode.NORMAL;
+            mModeWanted = EMode.NORMAL;
+            mPosInstance = null;
+            mManagerKey = string.Empty;
+            mHeadName = string.Empty;
+            mHeadBarInfo = string.Empty;
+            mHeadTitleInfo = string.Empty;
+        }
+
+        /// <summary>
+        /// Logic then engine build; false when either fails.
+        /// </summary>
+        public virtual bool BuildEntity(byte slot, EntitySheet entitySheet)
+        {
+            LogicBuild(slot, entitySheet);
+            return EngineBuild();
+        }
+
+        /// <summary>
+        /// Takes the slot and sheet; needs no scene object.
+        /// </summary>
+        public virtual void LogicBuild(byte slot, EntitySheet entitySheet)
+        {
+            mSlot = slot;
+            mSheet = entitySheet;
+            mSheetId = entitySheet != null ? entitySheet.sheetID : null;
+            mActive = true;
+        }
+
+        /// <summary>
+        /// Prepares the scene side; fails without a sheet.
+        /// </summary>
+        public virtual bool EngineBuild()
+        {
+            if (mSheet == null)
+            {
+                return false;
+            }
+            if (mInstance == null)
+            {
+                mInstance = new EntityInstance();
+            }
+            mInstance.Pos = mPosition;
+            return true;
+        }
+
+        public virtual void EngineRemove()
+        {
+            mEntityStatus = TEntityStatus.None;
+        }
+
+        public virtual void LogicRemove()
+        {
+            mActive = false;
+        }
+
+        public virtual void OnEntityBirth()
+        {
+        }
+
+        public virtual void OnEntityDestroy()
+        {
+            EngineRemove();
+            LogicRemove();
+        }
+
+        public virtual void OnRemoveOldEntity()
+        {
+        }
+
+        public virtual void OnCharacterCreated()
+        {
+            mEntityStatus = TEntityStatus.Ready;
+        }
+
+        /// <summary>
+        /// Whether the entity manager may keep the entity a while after the server removed it.
+        /// </summary>
+        public virtual bool IsDelayRemove()
+        {
+            return false;
+        }
+
+        #endregion
+
+        #region update
+
+        public virtual bool OnUpdate(float deltaTime)
+        {
+            return true;
+        }
+
+        public virtual void OnUpdateCommon(float deltaTime)
+        {
+        }
+
+        public virtual bool OnUnvisbleUpdate(float deltaTime)
+        {
+            return true;
+        }
+
+        public virtual bool OnHideObjUpdate(float deltaTime)
+        {
+            return true;
+        }
+
+        public virtual void OnUpdateEntityVisible()
+        {
+        }
+
+        public virtual void UpdateEntityAttach()
+        {
+        }
+
+        public virtual void ComputeHeight()
+        {
+        }
+
+        public virtual void OnHideObj()
+        {
+            mIsHided = true;
+        }
+
+        public virtual void OnShowObj()
+        {
+            mIsHided = false;
+        }
+
+        public virtual bool OnEntityShow()
+        {
+            return true;
+        }
+
+        public virtual void SetActive(bool b)
+        {
+            mActive = b;
+            if (mInstance != null && mInstance.InstanceObject != null)
+            {
+                mInstance.InstanceObject.SetActive(b);
+            }
+        }
+
+        public virtual void SetAllLayer(int layer)
+        {
+        }
+
+        public virtual void OnChangeElement()
+        {
+        }
+
+        #endregion
+
+        #region visual properties
+
+        /// <summary>
+        /// Hands a visual property from the server to the handler of its kind; the base kinds
+        /// ignore what they do not show.
+        /// </summary>
+        public virtual void UpdateVisualProperty(uint gameCycle, byte slot, ushort prop, int pI, string strValue = null)
+        {
+        }
+
+        public virtual void UpdateVisualPropertyPos(uint gameCycle, long prop, int pI)
+        {
+        }
+
+        public virtual void UpdateVisualPropertyMousePos(uint gamCycle, long prop)
+        {
+        }
+
+        public virtual void UpdateVisualPropertyMode(uint gameCycle, long prop)
+        {
+        }
+
+        public virtual void UpdateVisualPropertyTarget(uint gameCycle, long prop)
+        {
+            SetTargetSlot((byte)prop);
+        }
+
+        public virtual void UpdateVisualPropertyVisualFX(uint gameCycle, long prop)
+        {
+        }
+
+        public virtual void UpdateVisualPropertyBehavior(uint gameCycle, long prop)
+        {
+        }
+
+        public virtual void UpdateVisualPropertyVpa(uint gameCycle, long prop, long oldProp)
+        {
+        }
+
+        public virtual void UpdateVisualPropertyVpb(uint gameCycle, long prop, long oldProp)
+        {
+        }
+
+        public virtual void UpdateVisualPropertyVpc(uint gameCycle, long prop, long oldProp)
+        {
+        }
+
+        public virtual void onStringAvailable(uint stringId, ref string value)
+        {
+        }
+
+        #endregion
+
+        #region ids and kind
+
+        public virtual EntityType GetEntityType()
+        {
+            return EntityType.Unknown;
+        }
+
+        public virtual NPCType GetNPCType()
+        {
+            return NPCType.None;
+        }
+
+        public byte GetSlot()
+        {
+            return mSlot;
+        }
+
+        public void SetSlot(byte slot)
+        {
+            mSlot = slot;
+        }
+
+        public void SetSlotType(ESlotType slotType)
+        {
+            mSlotType = slotType;
+        }
+
+        public uint GetDatasetId()
+        {
+            return mDatasetId;
+        }
+
+        public void SetDatasetId(uint datasetId)
+        {
+            mDatasetId = datasetId;
+        }
+
+        public uint GetNpcAlias()
+        {
+            return mNpcAlias;
+        }
+
+        public void SetNpcAlias(uint alias)
+        {
+            mNpcAlias = alias;
+        }
+
+        public uint GetMasterID()
+        {
+            return mMasterID;
+        }
+
+        public void SetMasterID(uint masterID)
+        {
+            mMasterID = masterID;
+        }
+
+        public byte GetTargetSlot()
+        {
+            return mTargetSlot;
+        }
+
+        public void SetTargetSlot(byte slot)
+        {
+            mTargetSlot = slot;
+        }
+
+        public uint GetRefurbishTick()
+        {
+            return mRefurbishTick;
+        }
+
+        public void SetRefurbishTick(uint tick)
+        {
+            mRefurbishTick = tick;
+        }
+
+        public EntitySheet GetEntitySheet()
+        {
+            return mSheet;
+        }
+
+        public SheetID getSheetID()
+        {
+            return mSheetId;
+        }
+
+        public string GetEntitySheetName()
+        {
+            return mSheetId != null ? mSheetId.Name : string.Empty;
+        }
+
+        public TEntityStatus GetEntityStatus()
+        {
+            return mEntityStatus;
+        }
+
+        public bool IsActive()
+        {
+            return mActive;
+        }
+
+        public bool IsHided
+        {
+            get { return mIsHided || mForceHide; }
+        }
+
+        public bool IsVisible
+        {
+            get { return mIsVisible; }
+            set { mIsVisible = value; }
+        }
+
+        public bool IsLoading
+        {
+            get { return mIsLoading; }
+        }
+
+        public bool DisplayInRadar
+        {
+            get { return mDisplayInRadar; }
+        }
+
+        public virtual bool CanSelect()
+        {
+            return mSelectable && mActive;
+        }
+
+        public bool IsUser()
+        {
+            return GetEntityType() == EntityType.User;
+        }
+
+        public bool IsPlayer()
+        {
+            return GetEntityType() == EntityType.Player;
+        }
+
+        /// <summary>
+        /// The user or another player.
+        /// </summary>
+        public bool IsCharacter()
+        {
+            EntityType type = GetEntityType();
+            return type == EntityType.User || type == EntityType.Player;
+        }
+
+        public bool IsNPC()
+        {
+            return GetEntityType() == EntityType.NPC && GetNPCType() != NPCType.Monster;
+        }
+
+        public bool IsMonster()
+        {
+            return GetEntityType() == EntityType.NPC && GetNPCType() == NPCType.Monster;
+        }
+
+        public bool IsPet()
+        {
+            return GetEntityType() == EntityType.Pet;
+        }
+
+        /// <summary>
+        /// A pet whose master is not the user.
+        /// </summary>
+        public bool IsNotMyPet()
+        {
+            return IsPet() && mMasterID != 0 && !IsMasterUser();
+        }
+
+        public bool IsPetAttach()
+        {
+            return GetEntityType() == EntityType.PetAttach;
+        }
+
+        public bool IsItem()
+        {
+            return GetEntityType() == EntityType.Item;
+        }
+
+        public bool IsMount()
+        {
+            return GetEntityType() == EntityType.Mount;
+        }
+
+        public bool IsStatue()
+        {
+            return GetEntityType() == EntityType.Statue;
+        }
+
+        public bool IsBench()
+        {
+            return GetEntityType() == EntityType.Bench;
+        }
+
+        public bool IsFxEntity()
+        {
+            return GetEntityType() == EntityType.FX;
+        }
+
+        /// <summary>
+        /// Monsters show no name over their head; everything else does.
+        /// </summary>
+        public virtual bool NeedShowName()
+        {
+            return !IsMonster();
+        }
+
+        private bool IsMasterUser()
+        {
+            EntityCL user = Singleton<EntityManager>.GetInstance().GetEntity(0);
+            return user != null && user.GetDatasetId() == mMasterID;
+        }
+
+        #endregion
+
+        #region place
+
+        public EntityInstance GetInstance()
+        {
+            return mInstance;
+        }
+
+        /// <summary>
+        /// The object whose place the entity takes (a mount it rides, for one); its own one unless
+        /// set.
+        /// </summary>
+        public EntityInstance GetPosInstance()
+        {
+            return mPosInstance != null ? mPosInstance : mInstance;
+        }
+
+        public void SetPosInstance(EntityInstance instance)
+        {
+            mPosInstance = instance;
+        }
+
+        public virtual GameObject GetAvatarInstance()
+        {
+            return null;
+        }
+
+        public Vector3 GetPosition()
+        {
+            return mPosition;
+        }
+
+        public virtual void SetPosition(Vector3 pos)
+        {
+            mPosition = pos;
+            if (mInstance != null)
+            {
+                mInstance.Pos = pos;
+            }
+        }
+
+        public void SetPosition(float x, float y, float z)
+        {
+            SetPosition(new Vector3(x, y, z));
+        }
+
+        public Vector3 GetWantPos()
+        {
+            return mWantPos;
+        }
+
+        public Quaternion GetWantRotation()
+        {
+            return mWantRotation;
+        }
+
+        public void SetWantRotation(Quaternion rotation)
+        {
+            mWantRotation = rotation;
+        }
+
+        public float GetWantOrg()
+        {
+            return mWantOrg;
+        }
+
+        /// <summary>
+        /// Turns to face the direction (on the ground plane); a zero direction keeps the facing.
+        /// </summary>
+        public virtual void Dir(Vector3 destDir)
+        {
+            destDir.y = 0;
+            if (destDir.sqrMagnitude < 1e-8f)
+            {
+                return;
+            }
+            mWantDir = destDir.normalized;
+            mWantRotation = Quaternion.LookRotation(mWantDir);
+            mWantOrg = mWantRotation.eulerAngles.y;
+        }
+
+        /// <summary>
+        /// Turns to the angle in degrees around y.
+        /// </summary>
+        public virtual void Dir(float destDir)
+        {
+            mWantOrg = destDir;
+            mWantRotation = Quaternion.Euler(0, destDir, 0);
+            mWantDir = mWantRotation * Vector3.forward;
+        }
+
+        /// <summary>
+        /// The offset from the entity's place at which effects attached to it are shown.
+        /// </summary>
+        public virtual Vector3 GetPosOffset()
+        {
+            return Vector3.zero;
+        }
+
+        public virtual float GetHeadOffSetRef()
+        {
+            return mHeadOffset;
+        }
+
+        public virtual float GetScaleRef()
+        {
+            return mScale;
+        }
+
+        public virtual void RefreshHeadOffset()
+        {
+        }
+
+        /// <summary>
+        /// The world point over the head where the head info is shown.
+        /// </summary>
+        public virtual Vector3 GetHeadInfoPos()
+        {
+            return mPosition + Vector3.up * GetHeadOffSetRef();
+        }
+
+        public virtual Vector3 GetHeadInfoPosEx()
+        {
+            return GetHeadInfoPos();
+        }
+
+        /// <summary>
+        /// The head info point on the screen of the given camera.
+        /// </summary>
+        public Vector3 GetHeadBarPosNow(Camera camera)
+        {
+            Vector3 pos = GetHeadInfoPos();
+            return camera != null ? camera.WorldToScreenPoint(pos) : pos;
+        }
+
+        public virtual string GetHeadBarInfo()
+        {
+            return mHeadBarInfo;
+        }
+
+        public virtual void OnUpdateHeadInfo(bool checkName = true)
+        {
+        }
+
+        public virtual void OnUpdateHeadPos(Vector3 pos)
+        {
+        }
+
+        public void SetOriginalScale(Vector3 scale)
+        {
+            mOriginScale = scale;
+        }
+
+        public void SetScale(float scale)
+        {
+            mScale = scale;
+            RefreshFinalScale();
+        }
+
+        /// <summary>
+        /// Sizes the shown object: its original size times the entity's scale.
+        /// </summary>
+        public void RefreshFinalScale()
+        {
+            if (mInstance == null || mInstance.InstanceObject == null)
+            {
+                return;
+            }
+            mInstance.InstanceObject.transform.localScale = mOriginScale * GetScaleRef();
+        }
+
+        /// <summary>
+        /// The bone of the shown object that stick points of the given kind attach to; the
+        /// object itself when it has no such bone.
+        /// </summary>
+        public virtual Transform GetBoneByName(EStickBone bone)
+        {
+            return mInstance != null ? mInstance.GetTransform() : null;
+        }
+
+        /// <summary>
+        /// 255 when the entity has no such bone.
+        /// </summary>
+        public virtual int GetBoneIDByName(EStickBone bone)
+        {
+            return 255;
+        }
+
+        public virtual Vector3 GetVisualBoneOffset(EStickBone bone, NpcSheet.VisualBones.VisualBoneType type)
+        {
+            return Vector3.zero;
+        }
+
+        #endregion
+
+        #region mode
+
+        public EMode GetMode()
+        {
+            return mMode;
+        }
+
+        public virtual bool SetMode(EMode m)
+        {
+            mModeWanted = m;
+            mMode = m;
+            return true;
+        }
+
+        #endregion
+
+        #region resources
+
+        protected virtual void CheckResource(List<string> validRes)
+        {
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace FenteDex
+{
+    public class MountEntity : ObjectEntity
+    {
+    }
+}

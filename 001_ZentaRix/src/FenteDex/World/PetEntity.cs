@@ -1,0 +1,7 @@
+using UnityEngine;
+
+using FenteDex;
+
+public class PetEntity : NPCEntity
+{
+}

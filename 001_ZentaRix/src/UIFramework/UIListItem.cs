@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// A row of a UIListView. The list clones its template for a few rows and reuses them while
+/// scrolling: it sets index (the data row the object shows now, -1 while pooled), moves tran and
+/// calls OnInitItem so the row fills itself for that index. mSelectIndex is the row the list has
+/// selected (SetSelectByIndex), SetSelect tells the row whether it is that one.
+/// </summary>
+public class UIListItem : MonoBehaviour
+{
+    public int index = -1;
+    public int mSelectIndex = -1;
+    public UIListView listView = null;
+    public bool isDynamicItemSize = false;
+
+    private Transform mTran = null;
+
+    /// <summary>The row's data index (the same as index).</summary>
+    public int mIndex
+    {
+        get { return index; }
+        set { index = value; }
+    }
+
+    public Transform tran
+    {
+        get
+        {
+            if (mTran == null)
+            {
+                mTran = transform;
+            }
+            return mTran;
+        }
+    }
+
+    /// <summary>Fills the row for its current index.</summary>
+    public virtual void OnInitItem()
+    {
+    }
+
+    public virtual void SetSelect(bool state)
+    {
+    }
+
+    public virtual void Clear()
+    {
+    }
+
+    protected virtual void Update()
+    {
+    }
+
+    /// <summary>
+    /// Size of this row along the list (for lists of rows of different sizes): the height of the
+    /// row's widget, or the list's item size when the row has none.
+    /// </summary>
+    public virtual int GetWidthOrHeight()
+    {
+        UIWidget w = GetComponent<UIWidget>();
+        if (w != null)
+        {
+            return w.height;
+        }
+        return listView != null ? listView.itemSize : 0;
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for UnityEngine (Unity's engine API): particle systems; they hold what is set and emit nothing. Written from the callers.
+namespace UnityEngine
+{
+	public sealed class ParticleSystem : Component
+	{
+		public bool isPlaying { get; private set; }
+		public bool isStopped { get { return !isPlaying; } }
+
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
+		public void Clear() { }
+
+		public bool enableEmission { get; set; } = true;
+		public float duration { get; set; } = 5f;
+		public float startLifetime { get; set; } = 5f;
+	}
+}
