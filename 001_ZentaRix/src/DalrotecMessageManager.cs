@@ -45,8 +45,8 @@ public class DalrotecMessageManager : FenteDex.Singleton<DalrotecMessageManager>
         }
 
         T3Network.MsgHeaderDelegate cbList = null;
-        // The lookup uses the id with those bits still set.
-        if (!m_DalrotecMessageHandlerMap.TryGetValue(msgID, out cbList))
+        // Handlers are registered under the plain id: the code bits are masked off for the lookup.
+        if (!m_DalrotecMessageHandlerMap.TryGetValue(msgID & ~msgHasCode, out cbList))
         {
             return;
         }

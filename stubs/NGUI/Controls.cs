@@ -238,6 +238,9 @@ public class UIScrollView : MonoBehaviour
 	public bool restrictWithinPanel = true;
 	public OnDragNotification onDragStarted;
 
+	// where the scroll view sits in its parent
+	public Vector3 LocalPosition { get { return transform.localPosition; } set { transform.localPosition = value; } }
+
 	// back to the start: the panel's offset is undone
 	public void ResetPosition()
 	{
@@ -371,6 +374,7 @@ public class UICamera : MonoBehaviour
 	public static int currentTouchID = -1;
 	public static UICamera eventHandler;
 	public static Vector3 lastWorldPosition = Vector3.zero;
+	public static RaycastHit lastHit;
 
 	public float rangeDistance = -1f;
 	public int eventReceiverMask = -1;

@@ -1,12 +1,6 @@
 // Stand-in for NGUI (Tasharen's UI widget library) under the namespace Engine, as some of the game's files name it
-// (`using Engine.Utility;`, `using UILabel = Engine.UILabel;`). Engine.UILabel is NGUI's UILabel.
+// (`using UILabel = Engine.UILabel;`). Engine.UILabel is NGUI's UILabel.
 namespace Engine
 {
 	public class UILabel : global::UILabel { }
-}
-
-namespace Engine.Utility
-{
-	// keeps the namespace Engine.Utility in the stand-in; the game takes nothing from it
-	internal static class UtilityNamespace { }
 }

@@ -93,3 +93,10 @@ public static class NGUIMath
 		return b;
 	}
 }
+
+// time that runs on when the game's time scale is changed
+public static class RealTime
+{
+	public static float time { get { return Time.realtimeSinceStartup; } }
+	public static float deltaTime { get { return Time.unscaledDeltaTime; } }
+}

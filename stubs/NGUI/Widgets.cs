@@ -97,6 +97,8 @@ public class UILabel : UIWidget
 	int mFontSize = 16;
 
 	public string text { get { return mText; } set { value = value ?? ""; if (mText != value) { mText = value; mChanged = true; } } }
+	// the game's NGUI also names the text Value
+	public string Value { get { return text; } set { text = value; } }
 	public int fontSize { get { return mFontSize; } set { if (mFontSize != value) { mFontSize = value; mChanged = true; } } }
 	// the size the label's font is made for
 	public int defaultFontSize { get { return bitmapFont != null ? bitmapFont.defaultSize : mFontSize; } }
@@ -142,6 +144,9 @@ public class UISpriteData
 public class UIAtlas : MonoBehaviour
 {
 	public List<UISpriteData> spriteList = new List<UISpriteData>();
+	public Material spriteMaterial;
+
+	public Texture texture { get { return spriteMaterial != null ? spriteMaterial.mainTexture : null; } }
 
 	public UISpriteData GetSprite(string name)
 	{
@@ -216,6 +221,9 @@ public class UISprite : UIBasicSprite
 
 public class UITexture : UIBasicSprite
 {
+	Texture mTexture;
+
+	public Texture mainTexture { get { return mTexture; } set { if (mTexture != value) { mTexture = value; mChanged = true; } } }
 }
 
 // clip region: x, y is the centre, z, w the size, moved by clipOffset

@@ -62,6 +62,23 @@ namespace UnityEngine
 		// No browser here: the address is written to the log.
 		public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
 
+		// No scene files here: loading a level clears the current one (every root object not kept by
+		// DontDestroyOnLoad is destroyed at the end of the frame) and leaves the new one empty.
+		public static void LoadLevel(string name)
+		{
+			foreach (GameObject go in GameObject.s_live.ToArray())
+			{
+				if (go.m_destroyed || go.m_dontDestroyOnLoad || go.transform.parent != null) continue;
+				Object.Destroy(go);
+			}
+		}
+
+		public static AsyncOperation LoadLevelAsync(string name)
+		{
+			LoadLevel(name);
+			return new AsyncOperation();
+		}
+
 		// Ends play: the frame loop stops when isPlaying turns false.
 		public static void Quit()
 		{

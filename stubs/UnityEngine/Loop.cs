@@ -17,7 +17,7 @@ namespace UnityEngine
 		static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
 		static readonly List<Invocation> s_invokes = new List<Invocation>();
 		static readonly List<KeyValuePair<Object, float>> s_pendingDestroy = new List<KeyValuePair<Object, float>>();
-		static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string, Type), MethodInfo> s_methods = new Dictionary<(Type, string, Type), MethodInfo>();
 
 		static int s_frame;
 		static bool s_quitSent;
@@ -100,7 +100,7 @@ namespace UnityEngine
 		// the script's own method of that name without parameters, private ones and those of base scripts too
 		internal static MethodInfo FindMessage(Type type, string name)
 		{
-			string key = type.AssemblyQualifiedName + ":" + name;
+			var key = (type, name, typeof(void));
 			MethodInfo found;
 			if (s_methods.TryGetValue(key, out found)) return found;
 			for (Type t = type; found == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
@@ -113,7 +113,7 @@ namespace UnityEngine
 		// for SendMessage and StartCoroutine(string, value): a method taking the value, else one taking nothing
 		internal static MethodInfo FindMethod(Type type, string name, object value)
 		{
-			string key = type.AssemblyQualifiedName + ":" + name + ":" + (value == null ? "" : value.GetType().FullName);
+			var key = (type, name, value == null ? null : value.GetType());
 			MethodInfo found;
 			if (s_methods.TryGetValue(key, out found)) return found;
 			for (Type t = type; found == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)

@@ -160,45 +160,42 @@ namespace UnityEngine
 			foreach (KeyValuePair<Object, Object> kv in map)
 			{
 				if (kv.Key is GameObject || kv.Key is Transform) continue;
-				bool engineType = kv.Key.GetType().Assembly == typeof(Object).Assembly;
 				for (Type t = kv.Key.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
-				{
-					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					{
-						// engine stand-ins keep all they hold; the game's scripts keep what Unity serializes
-						if (!engineType && !Serialized(f)) continue;
-						f.SetValue(kv.Value, Copy(f.GetValue(kv.Key), map, 0, engineType));
-					}
-				}
+					CopyDeclared(t, kv.Key, kv.Value, map, 0);
 			}
 		}
 
-		static bool Serialized(FieldInfo f)
+		// the fields t declares that Unity would serialize: the game's public or [SerializeField] fields of serializable
+		// types; of the stand-ins (this assembly) every field holding something serializable or a stand-in's own holder
+		static void CopyDeclared(Type t, object from, object to, Dictionary<Object, Object> map, int depth)
 		{
-			if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) return false;
-			if (!f.IsPublic && !HasSerializeField(f)) return false;
-			return SerializableType(f.FieldType, 0);
+			bool engine = t.Assembly == typeof(Object).Assembly;
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (f.IsLiteral || f.IsNotSerialized || !SerializableType(f.FieldType, 0, engine)) continue;
+				if (!engine && (f.IsInitOnly || !f.IsPublic && !HasSerializeField(f))) continue;
+				f.SetValue(to, Copy(f.GetValue(from), map, depth));
+			}
 		}
 
 		static bool HasSerializeField(FieldInfo f)
 		{
-			foreach (object a in f.GetCustomAttributes(false))
-				if (a.GetType().Name == "SerializeField" || a.GetType().Name == "SerializeFieldAttribute") return true;
-			return false;
+			return f.IsDefined(typeof(SerializeField), false);
 		}
 
-		static bool SerializableType(Type t, int depth)
+		static bool SerializableType(Type t, int depth, bool engine)
 		{
 			if (t.IsPrimitive || t.IsEnum || t == typeof(string)) return true;
 			if (typeof(Object).IsAssignableFrom(t)) return true;
-			if (t.IsArray) return t.GetArrayRank() == 1 && depth == 0 && SerializableType(t.GetElementType(), 1);
-			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return depth == 0 && SerializableType(t.GetGenericArguments()[0], 1);
-			if (t.Assembly == typeof(object).Assembly || typeof(Delegate).IsAssignableFrom(t) || t.IsAbstract || t.IsInterface) return false;
+			if (t.IsArray) return t.GetArrayRank() == 1 && depth == 0 && SerializableType(t.GetElementType(), 1, engine);
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return depth == 0 && SerializableType(t.GetGenericArguments()[0], 1, engine);
+			if (t.Assembly == typeof(object).Assembly || typeof(Delegate).IsAssignableFrom(t) || t.IsInterface) return false;
 			if (t.IsValueType && t.Namespace == "UnityEngine") return true;
-			return t.IsSerializable && !t.IsGenericTypeDefinition;
+			if (engine && t.Assembly == typeof(Object).Assembly) return true;
+			return t.IsSerializable && !t.IsAbstract;
 		}
 
-		static object Copy(object v, Dictionary<Object, Object> map, int depth, bool shallow)
+		static object Copy(object v, Dictionary<Object, Object> map, int depth)
 		{
 			if (v == null) return null;
 			Object uo = v as Object;
@@ -208,29 +205,26 @@ namespace UnityEngine
 				return map.TryGetValue(uo, out c) ? c : uo;
 			}
 			Type t = v.GetType();
-			if (t.IsPrimitive || t.IsEnum || v is string || t.IsValueType) return v;
+			if (t.IsValueType || v is string) return v;
 			if (v is Array)
 			{
 				Array a = (Array)v;
-				if (a.Rank != 1) return v;
 				Array n = Array.CreateInstance(t.GetElementType(), a.Length);
-				for (int i = 0; i < a.Length; i++) n.SetValue(Copy(a.GetValue(i), map, depth, shallow), i);
+				for (int i = 0; i < a.Length; i++) n.SetValue(Copy(a.GetValue(i), map, depth), i);
 				return n;
 			}
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
 			{
 				IList l = (IList)v, n = (IList)Activator.CreateInstance(t);
-				foreach (object e in l) n.Add(Copy(e, map, depth, shallow));
+				foreach (object e in l) n.Add(Copy(e, map, depth));
 				return n;
 			}
-			// the engine's own plain holders (an animation's states...) are copied one level
-			if (shallow) return t.Assembly == typeof(Object).Assembly && !(v is Delegate) ? s_memberwiseClone.Invoke(v, null) : v;
-			if (!SerializableType(t, 1)) return v;
+			// a serializable class is copied too, down to Unity's depth limit
 			if (depth >= 7) return null;
-			object o = Activator.CreateInstance(t, true);
+			object o = t.Assembly == typeof(Object).Assembly || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null
+				? s_memberwiseClone.Invoke(v, null) : Activator.CreateInstance(t, true);
 			for (Type bt = t; bt != null && bt != typeof(object); bt = bt.BaseType)
-				foreach (FieldInfo f in bt.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (Serialized(f)) f.SetValue(o, Copy(f.GetValue(v), map, depth + 1, false));
+				CopyDeclared(bt, v, o, map, depth + 1);
 			return o;
 		}
 	}

@@ -97,6 +97,8 @@ namespace UnityEngine
 			return FromBasis(r, u, f);
 		}
 
+		public void SetLookRotation(Vector3 view) { this = LookRotation(view); }
+
 		// Rotation whose matrix has columns c0, c1, c2 (orthonormal).
 		static Quaternion FromBasis(Vector3 c0, Vector3 c1, Vector3 c2)
 		{

@@ -186,6 +186,12 @@ namespace UnityEngine
 		static int s_level;
 	}
 
+	public static class StaticBatchingUtility
+	{
+		// batching only speeds up drawing, and nothing is drawn
+		public static void Combine(GameObject[] gos, GameObject staticBatchRoot) { }
+	}
+
 	public sealed class Terrain : Component
 	{
 		// the first Terrain on an active object

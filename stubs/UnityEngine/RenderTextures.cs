@@ -91,6 +91,8 @@ namespace UnityEngine
 			return png.ToArray();
 		}
 
+		public byte[] EncodeToJPG(int quality) { return JpegEncoder.Encode(m_pixels, width, height, quality); }
+
 		internal static byte Byte(float v) { return (byte)Math.Round(Math.Min(1f, Math.Max(0f, v)) * 255f); }
 
 		static void Put(byte[] b, int at, uint v)

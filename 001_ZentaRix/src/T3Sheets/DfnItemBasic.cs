@@ -11,9 +11,9 @@ namespace T3Sheets
         public DfnItemEquipInfo() : base() { }
         public override void Serial(ref T3Network.MemStream memStream)
         {
-            SheetSerialCommon.SerialList<string>(ref memStream, ref _ItemEquipInfo);
+            SheetSerialCommon.SerialList(ref memStream, ref _ItemEquipInfo);
             // The two lists are read separately, so nothing here makes their lengths agree.
-            SheetSerialCommon.SerialList<int>(ref memStream, ref _ItemEquipLimit);
+            SheetSerialCommon.SerialList(ref memStream, ref _ItemEquipLimit);
         }
 
         public string[] ItemEquipInfo

@@ -59,7 +59,7 @@ namespace T3Sheets
             // forms part of this stream.
             SheetSerialCommon.SerialList<DfnClothColor>(ref memStream, ref _Color);
             SheetSerialCommon.SerialUInt32(ref memStream, ref _StyleId);
-            SheetSerialCommon.SerialList<string>(ref memStream, ref _SelectableGiftList);
+            SheetSerialCommon.SerialList(ref memStream, ref _SelectableGiftList);
             SheetSerialCommon.SerialString(ref memStream, ref _StyleIdEx, true);
             SheetSerialCommon.SerialUInt32(ref memStream, ref _DyaPart);
             // The gift flag is stored as text and becomes true only for the exact, case-sensitive

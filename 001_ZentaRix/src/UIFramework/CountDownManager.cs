@@ -9,7 +9,7 @@ using UnityEngine;
 /// the remaining seconds (Down) or the elapsed ones (Up), and OnTimeUp once when the time has run
 /// out; then the countdown ends. It counts Unity's frame time, or the game client's clock.
 /// </summary>
-public class CountDownManager : Singleton<CountDownManager>
+public partial class CountDownManager : Singleton<CountDownManager>
 {
     public delegate void OnTimeChanged(float time);
     public delegate void OnTimeUp();
@@ -119,12 +119,6 @@ public class CountDownManager : Singleton<CountDownManager>
                 }
             }
         }
-    }
-
-    /// <summary>Server time now, in seconds since 1970 (UTC).</summary>
-    public uint GetTimeNow()
-    {
-        return ClientCommon.GetServerCurTime();
     }
 
     /// <summary>"mm:ss" (minutes can pass 59), negative times as 0.</summary>

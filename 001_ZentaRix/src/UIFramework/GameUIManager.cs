@@ -493,15 +493,10 @@ public class GameUIManager : MonoBehaviour
         {
             return info;
         }
-        GameObject prefab = Resources.Load(ViewFolder + name) as GameObject;
-        if (prefab == null)
-        {
-            Debug.LogError("UI view not found: " + ViewFolder + name);
-            return null;
-        }
-        GameObject view = UnityEngine.Object.Instantiate(prefab) as GameObject;
+        GameObject view = LoadView(name);
         if (view == null)
         {
+            Debug.LogError("UI view not found: " + ViewFolder + name);
             return null;
         }
         view.name = name;
@@ -521,6 +516,33 @@ public class GameUIManager : MonoBehaviour
         }
         view.SetActive(false);
         return AddWindow(name, view, panel);
+    }
+
+    /// <summary>
+    /// A new instance of the window's view: a copy of its prefab, or built from its description
+    /// (UIViewReader).
+    /// </summary>
+    private static GameObject LoadView(string name)
+    {
+        UnityEngine.Object asset = Resources.Load(ViewFolder + name);
+        GameObject prefab = asset as GameObject;
+        if (prefab != null)
+        {
+            return UnityEngine.Object.Instantiate(prefab) as GameObject;
+        }
+        TextAsset text = asset as TextAsset;
+        if (text != null)
+        {
+            try
+            {
+                return UIViewReader.Build(text.text);
+            }
+            catch (Exception e)
+            {
+                Debug.LogError("UI view " + name + " is broken: " + e.Message);
+            }
+        }
+        return null;
     }
 
     private WindowInfo AddWindow(string name, GameObject view, GameUIPanelBase panel)

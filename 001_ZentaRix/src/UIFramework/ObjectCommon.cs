@@ -5,7 +5,7 @@ using UnityEngine;
 /// Lookups of the children of a view by path ("Anchor/Window/b1", as Transform.Find takes them)
 /// and small GameObject helpers. Every lookup gives null when the parent or the child is missing.
 /// </summary>
-public static class ObjectCommon
+public static partial class ObjectCommon
 {
     /// <summary>
     /// The child at path under parent (parent itself for an empty path). showLog false keeps a
@@ -62,16 +62,6 @@ public static class ObjectCommon
         return comp;
     }
 
-    public static SimpleIcon AddChildSimpleIcon(GameObject parent, string path)
-    {
-        SimpleIcon icon = AddChildComponent<SimpleIcon>(parent, path);
-        if (icon != null)
-        {
-            icon.Init();
-        }
-        return icon;
-    }
-
     public static UILabel GetChildUILabel(GameObject parent, string path) { return GetChildComponent<UILabel>(parent, path); }
     public static UIButton GetChildUIButton(GameObject parent, string path) { return GetChildComponent<UIButton>(parent, path); }
     public static UISprite GetChildUISprite(GameObject parent, string path) { return GetChildComponent<UISprite>(parent, path); }
@@ -82,31 +72,6 @@ public static class ObjectCommon
     public static UIInput GetChildUIInput(GameObject parent, string path) { return GetChildComponent<UIInput>(parent, path); }
     public static UIScrollView GetChildUIScrollView(GameObject parent, string path) { return GetChildComponent<UIScrollView>(parent, path); }
     public static UIPopupList GetChildUIPopupList(GameObject parent, string path) { return GetChildComponent<UIPopupList>(parent, path); }
-    public static UIListView GetChildUIListView(GameObject parent, string path) { return GetChildComponent<UIListView>(parent, path); }
-    public static ExUITab GetChildExUITab(GameObject parent, string path) { return GetChildComponent<ExUITab>(parent, path); }
-    public static ExUIButton GetChildExUIButton(GameObject parent, string path) { return GetChildComponent<ExUIButton>(parent, path); }
-    public static ExUICheckbox GetChildCheckBox(GameObject parent, string path) { return GetChildComponent<ExUICheckbox>(parent, path); }
-    public static ExUIListViewTest GetChildExUIListViewTest(GameObject parent, string path) { return GetChildComponent<ExUIListViewTest>(parent, path); }
-    public static ExUIRichLabel GetChildExUIRichLabel(GameObject parent, string path) { return GetChildComponent<ExUIRichLabel>(parent, path); }
-    public static ExUIRichLabel GetChildRichLabel(GameObject parent, string path) { return GetChildComponent<ExUIRichLabel>(parent, path); }
-    public static NewUIRichLabel GetChildNewUIRichLabel(GameObject parent, string path) { return GetChildComponent<NewUIRichLabel>(parent, path); }
-    public static UIRichLabel GetChildUIRichLabel(GameObject parent, string path) { return GetChildComponent<UIRichLabel>(parent, path); }
-
-    /// <summary>
-    /// Empties the list view and gives it count rows of T.
-    /// </summary>
-    public static void FlushUIListView<T>(UIListView listView, int count) where T : UIListItem
-    {
-        if (listView == null)
-        {
-            return;
-        }
-        listView.Clear();
-        if (count > 0)
-        {
-            listView.AddItem<T>(count);
-        }
-    }
 
     public static void SetObjActive(GameObject go, bool active)
     {

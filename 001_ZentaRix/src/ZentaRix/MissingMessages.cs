@@ -11,13 +11,20 @@ namespace ZentaRix
   public class ClientDatabaseProp : IExtensible
   {
     private EClientDatabasePropType _prop_type;
-    [ProtoMember(1, IsRequired = false, Name = @"prop_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(EClientDatabasePropType))]
+    [ProtoMember(1, Name = @"prop_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(EClientDatabasePropType))]
     public EClientDatabasePropType prop_type { get { return _prop_type; } set { _prop_type = value; } }
     private long _prop_value;
-    [ProtoMember(2, IsRequired = false, Name = @"prop_value", DataFormat = DataFormat.TwosComplement), DefaultValue(default(long))]
+    [ProtoMember(2, Name = @"prop_value", DataFormat = DataFormat.TwosComplement), DefaultValue(default(long))]
     public long prop_value { get { return _prop_value; } set { _prop_value = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [ProtoContract(Name = @"CommonErrCode")]
+  public enum CommonErrCode
+  {
+    [ProtoEnum(Name = @"enCommonCode_Success", Value = 1)]
+    enCommonCode_Success = 1,
   }
 
   [ProtoContract(Name = @"EDalrotecChatChannel")]
@@ -76,8 +83,8 @@ namespace ZentaRix
   [ProtoContract(Name = @"ItemVitaRationHit")]
   public enum ItemVitaRationHit
   {
-    [ProtoEnum(Name = @"ItemVitaRationHitSuccess", Value = 0)]
-    ItemVitaRationHitSuccess = 0,
+    [ProtoEnum(Name = @"ItemVitaRationHitSuccess", Value = 1)]
+    ItemVitaRationHitSuccess = 1,
   }
 
   [ProtoContract(Name = @"KeyParam")]
@@ -89,14 +96,30 @@ namespace ZentaRix
     EXP_SHEET_STR = 1,
   }
 
+  [ProtoContract(Name = @"MatchAnswerErrorCode")]
+  public enum MatchAnswerErrorCode
+  {
+    [ProtoEnum(Name = @"enMatchErrorCode_Success", Value = 1)]
+    enMatchErrorCode_Success = 1,
+  }
+
+  [ProtoContract(Name = @"MatchSignedUpCode")]
+  public enum MatchSignedUpCode
+  {
+    [ProtoEnum(Name = @"CODE_EnterSucceed", Value = 1)]
+    CODE_EnterSucceed = 1,
+    [ProtoEnum(Name = @"AlreadyMatching", Value = 0)]
+    AlreadyMatching = 0,
+  }
+
   [Serializable, ProtoContract(Name = @"PBBattlefieldCampInfo")]
   public class PBBattlefieldCampInfo : IExtensible
   {
     private int _camp_id;
-    [ProtoMember(1, IsRequired = false, Name = @"camp_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"camp_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int camp_id { get { return _camp_id; } set { _camp_id = value; } }
     private int _score;
-    [ProtoMember(2, IsRequired = false, Name = @"score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int score { get { return _score; } set { _score = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -106,13 +129,13 @@ namespace ZentaRix
   public class PBBattlefieldEndStatInform : IExtensible
   {
     private uint _winner_camp_id;
-    [ProtoMember(1, IsRequired = false, Name = @"winner_camp_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"winner_camp_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint winner_camp_id { get { return _winner_camp_id; } set { _winner_camp_id = value; } }
     private List<PBBattlefieldStatInfo> _stat_info = new List<PBBattlefieldStatInfo>();
-    [ProtoMember(2, Name = @"stat_info", DataFormat = DataFormat.Default)]
+    [ProtoMember(2, Name = @"stat_info")]
     public List<PBBattlefieldStatInfo> stat_info { get { return _stat_info; } set { _stat_info = value; } }
     private List<PBBattlefieldCampInfo> _camp_info = new List<PBBattlefieldCampInfo>();
-    [ProtoMember(3, Name = @"camp_info", DataFormat = DataFormat.Default)]
+    [ProtoMember(3, Name = @"camp_info")]
     public List<PBBattlefieldCampInfo> camp_info { get { return _camp_info; } set { _camp_info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -129,25 +152,25 @@ namespace ZentaRix
   public class PBBattlefieldMatchStatusResponse : IExtensible
   {
     private uint _match_status;
-    [ProtoMember(1, IsRequired = false, Name = @"match_status", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"match_status", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint match_status { get { return _match_status; } set { _match_status = value; } }
     private uint _dungeon_sheet;
-    [ProtoMember(2, IsRequired = false, Name = @"dungeon_sheet", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"dungeon_sheet", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint dungeon_sheet { get { return _dungeon_sheet; } set { _dungeon_sheet = value; } }
     private uint _is_cqpk;
-    [ProtoMember(3, IsRequired = false, Name = @"is_cqpk", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"is_cqpk", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint is_cqpk { get { return _is_cqpk; } set { _is_cqpk = value; } }
     private int _match_time;
-    [ProtoMember(4, IsRequired = false, Name = @"match_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(4, Name = @"match_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int match_time { get { return _match_time; } set { _match_time = value; } }
     private int _member_count;
-    [ProtoMember(5, IsRequired = false, Name = @"member_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(5, Name = @"member_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int member_count { get { return _member_count; } set { _member_count = value; } }
     private int _open_count;
-    [ProtoMember(6, IsRequired = false, Name = @"open_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(6, Name = @"open_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int open_count { get { return _open_count; } set { _open_count = value; } }
     private int _max_count;
-    [ProtoMember(7, IsRequired = false, Name = @"max_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(7, Name = @"max_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int max_count { get { return _max_count; } set { _max_count = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -157,31 +180,31 @@ namespace ZentaRix
   public class PBBattlefieldStatInfo : IExtensible
   {
     private uint _char_camp_id;
-    [ProtoMember(1, IsRequired = false, Name = @"char_camp_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"char_camp_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint char_camp_id { get { return _char_camp_id; } set { _char_camp_id = value; } }
     private string _char_name = "";
-    [ProtoMember(2, IsRequired = false, Name = @"char_name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(2, Name = @"char_name"), DefaultValue("")]
     public string char_name { get { return _char_name; } set { _char_name = value; } }
     private uint _char_kills;
-    [ProtoMember(3, IsRequired = false, Name = @"char_kills", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"char_kills", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint char_kills { get { return _char_kills; } set { _char_kills = value; } }
     private uint _buff_floor;
-    [ProtoMember(4, IsRequired = false, Name = @"buff_floor", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(4, Name = @"buff_floor", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint buff_floor { get { return _buff_floor; } set { _buff_floor = value; } }
     private bool _isAFK;
-    [ProtoMember(5, IsRequired = false, Name = @"isAFK", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(5, Name = @"isAFK"), DefaultValue(default(bool))]
     public bool isAFK { get { return _isAFK; } set { _isAFK = value; } }
     private List<PBRewardItem> _reward_item_list = new List<PBRewardItem>();
-    [ProtoMember(6, Name = @"reward_item_list", DataFormat = DataFormat.Default)]
+    [ProtoMember(6, Name = @"reward_item_list")]
     public List<PBRewardItem> reward_item_list { get { return _reward_item_list; } set { _reward_item_list = value; } }
     private ulong _char_id;
-    [ProtoMember(7, IsRequired = false, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(7, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong char_id { get { return _char_id; } set { _char_id = value; } }
     private uint _reward_item_count;
-    [ProtoMember(8, IsRequired = false, Name = @"reward_item_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(8, Name = @"reward_item_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint reward_item_count { get { return _reward_item_count; } set { _reward_item_count = value; } }
     private uint _char_score;
-    [ProtoMember(9, IsRequired = false, Name = @"char_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(9, Name = @"char_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint char_score { get { return _char_score; } set { _char_score = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -191,13 +214,13 @@ namespace ZentaRix
   public class PBBattlefieldStatInform : IExtensible
   {
     private uint _victory_score;
-    [ProtoMember(1, IsRequired = false, Name = @"victory_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"victory_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint victory_score { get { return _victory_score; } set { _victory_score = value; } }
     private List<PBBattlefieldStatInfo> _stat_info = new List<PBBattlefieldStatInfo>();
-    [ProtoMember(2, Name = @"stat_info", DataFormat = DataFormat.Default)]
+    [ProtoMember(2, Name = @"stat_info")]
     public List<PBBattlefieldStatInfo> stat_info { get { return _stat_info; } set { _stat_info = value; } }
     private List<PBBattlefieldCampInfo> _camp_info = new List<PBBattlefieldCampInfo>();
-    [ProtoMember(3, Name = @"camp_info", DataFormat = DataFormat.Default)]
+    [ProtoMember(3, Name = @"camp_info")]
     public List<PBBattlefieldCampInfo> camp_info { get { return _camp_info; } set { _camp_info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -214,10 +237,10 @@ namespace ZentaRix
   public class PBBuilding : IExtensible
   {
     private PBEGuildingBuildingType _type;
-    [ProtoMember(1, IsRequired = false, Name = @"type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBEGuildingBuildingType))]
+    [ProtoMember(1, Name = @"type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBEGuildingBuildingType))]
     public PBEGuildingBuildingType type { get { return _type; } set { _type = value; } }
     private int _level;
-    [ProtoMember(2, IsRequired = false, Name = @"level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int level { get { return _level; } set { _level = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -227,25 +250,25 @@ namespace ZentaRix
   public class PBCamp : IExtensible
   {
     private uint _externId;
-    [ProtoMember(1, IsRequired = false, Name = @"externId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"externId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint externId { get { return _externId; } set { _externId = value; } }
     private int _group_idx;
-    [ProtoMember(2, IsRequired = false, Name = @"group_idx", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"group_idx", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int group_idx { get { return _group_idx; } set { _group_idx = value; } }
     private string _name = "";
-    [ProtoMember(3, IsRequired = false, Name = @"name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(3, Name = @"name"), DefaultValue("")]
     public string name { get { return _name; } set { _name = value; } }
     private uint _level;
-    [ProtoMember(4, IsRequired = false, Name = @"level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(4, Name = @"level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint level { get { return _level; } set { _level = value; } }
     private int _battle_score;
-    [ProtoMember(5, IsRequired = false, Name = @"battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(5, Name = @"battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int battle_score { get { return _battle_score; } set { _battle_score = value; } }
     private uint _externGWId;
-    [ProtoMember(6, IsRequired = false, Name = @"externGWId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(6, Name = @"externGWId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint externGWId { get { return _externGWId; } set { _externGWId = value; } }
     private int _id;
-    [ProtoMember(7, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(7, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -262,10 +285,10 @@ namespace ZentaRix
   public class PBCoupleAward : IExtensible
   {
     private uint _award_sheet_id;
-    [ProtoMember(1, IsRequired = false, Name = @"award_sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"award_sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint award_sheet_id { get { return _award_sheet_id; } set { _award_sheet_id = value; } }
     private uint _award_num;
-    [ProtoMember(2, IsRequired = false, Name = @"award_num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"award_num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint award_num { get { return _award_num; } set { _award_num = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -275,10 +298,10 @@ namespace ZentaRix
   public class PBCoupleFloorAward : IExtensible
   {
     private uint _floor_index;
-    [ProtoMember(1, IsRequired = false, Name = @"floor_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"floor_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint floor_index { get { return _floor_index; } set { _floor_index = value; } }
     private List<PBCoupleAward> _floor_award_list = new List<PBCoupleAward>();
-    [ProtoMember(2, Name = @"floor_award_list", DataFormat = DataFormat.Default)]
+    [ProtoMember(2, Name = @"floor_award_list")]
     public List<PBCoupleAward> floor_award_list { get { return _floor_award_list; } set { _floor_award_list = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -288,7 +311,7 @@ namespace ZentaRix
   public class PBDrinkRequest : IExtensible
   {
     private int _wine_type;
-    [ProtoMember(1, IsRequired = false, Name = @"wine_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"wine_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int wine_type { get { return _wine_type; } set { _wine_type = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -298,7 +321,7 @@ namespace ZentaRix
   public class PBDrinkeResponse : IExtensible
   {
     private uint _increase_exp;
-    [ProtoMember(1, IsRequired = false, Name = @"increase_exp", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"increase_exp", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint increase_exp { get { return _increase_exp; } set { _increase_exp = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -307,8 +330,8 @@ namespace ZentaRix
   [ProtoContract(Name = @"PBEBuildingProc")]
   public enum PBEBuildingProc
   {
-    [ProtoEnum(Name = @"eBuildingProc_OK", Value = 0)]
-    eBuildingProc_OK = 0,
+    [ProtoEnum(Name = @"eBuildingProc_OK", Value = 1)]
+    eBuildingProc_OK = 1,
   }
 
   [ProtoContract(Name = @"PBEGuildBuildingType")]
@@ -322,7 +345,7 @@ namespace ZentaRix
   public class PBEnterDrunkeryNotice : IExtensible
   {
     private List<PBWine> _wine = new List<PBWine>();
-    [ProtoMember(1, Name = @"wine", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"wine")]
     public List<PBWine> wine { get { return _wine; } set { _wine = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -332,7 +355,7 @@ namespace ZentaRix
   public class PBEnterGuildBossReport : IExtensible
   {
     private string _dungeon_id = "";
-    [ProtoMember(1, IsRequired = false, Name = @"dungeon_id", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(1, Name = @"dungeon_id"), DefaultValue("")]
     public string dungeon_id { get { return _dungeon_id; } set { _dungeon_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -349,7 +372,7 @@ namespace ZentaRix
   public class PBEnterGuildManorResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -358,8 +381,8 @@ namespace ZentaRix
   [ProtoContract(Name = @"PBErrorCode")]
   public enum PBErrorCode
   {
-    [ProtoEnum(Name = @"ERR_SUCCESS", Value = 0)]
-    ERR_SUCCESS = 0,
+    [ProtoEnum(Name = @"ERR_SUCCESS", Value = 1)]
+    ERR_SUCCESS = 1,
     [ProtoEnum(Name = @"SUCCESS", Value = 1)]
     SUCCESS = 1,
   }
@@ -368,7 +391,7 @@ namespace ZentaRix
   public class PBEventWorship_Request : IExtensible
   {
     private uint _worship_creature_dataset;
-    [ProtoMember(1, IsRequired = false, Name = @"worship_creature_dataset", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"worship_creature_dataset", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint worship_creature_dataset { get { return _worship_creature_dataset; } set { _worship_creature_dataset = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -378,10 +401,10 @@ namespace ZentaRix
   public class PBFightTableCropsInfo : IExtensible
   {
     private string _crops_name = "";
-    [ProtoMember(1, IsRequired = false, Name = @"crops_name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(1, Name = @"crops_name"), DefaultValue("")]
     public string crops_name { get { return _crops_name; } set { _crops_name = value; } }
     private int _index;
-    [ProtoMember(2, IsRequired = false, Name = @"index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int index { get { return _index; } set { _index = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -391,10 +414,10 @@ namespace ZentaRix
   public class PBGrantGoods : IExtensible
   {
     private uint _slot;
-    [ProtoMember(1, IsRequired = false, Name = @"slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint slot { get { return _slot; } set { _slot = value; } }
     private uint _num;
-    [ProtoMember(2, IsRequired = false, Name = @"num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint num { get { return _num; } set { _num = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -411,7 +434,7 @@ namespace ZentaRix
   public class PBGuildApplicantsResponse : IExtensible
   {
     private List<PBGuildApplicant> _applicants = new List<PBGuildApplicant>();
-    [ProtoMember(1, Name = @"applicants", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"applicants")]
     public List<PBGuildApplicant> applicants { get { return _applicants; } set { _applicants = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -420,12 +443,12 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBGuildApplyConfirmRequest")]
   public class PBGuildApplyConfirmRequest : IExtensible
   {
-    private List<uint> _agreed_char_id = new List<uint>();
+    private List<ulong> _agreed_char_id = new List<ulong>();
     [ProtoMember(1, Name = @"agreed_char_id", DataFormat = DataFormat.TwosComplement)]
-    public List<uint> agreed_char_id { get { return _agreed_char_id; } set { _agreed_char_id = value; } }
-    private List<uint> _refused_char_id = new List<uint>();
+    public List<ulong> agreed_char_id { get { return _agreed_char_id; } set { _agreed_char_id = value; } }
+    private List<ulong> _refused_char_id = new List<ulong>();
     [ProtoMember(2, Name = @"refused_char_id", DataFormat = DataFormat.TwosComplement)]
-    public List<uint> refused_char_id { get { return _refused_char_id; } set { _refused_char_id = value; } }
+    public List<ulong> refused_char_id { get { return _refused_char_id; } set { _refused_char_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -434,10 +457,10 @@ namespace ZentaRix
   public class PBGuildApplyConfirmResponse : IExtensible
   {
     private List<PBGuildApplicant> _applicants = new List<PBGuildApplicant>();
-    [ProtoMember(1, Name = @"applicants", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"applicants")]
     public List<PBGuildApplicant> applicants { get { return _applicants; } set { _applicants = value; } }
     private PBGuildSummary _my_guild_info = null;
-    [ProtoMember(2, IsRequired = false, Name = @"my_guild_info", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"my_guild_info"), DefaultValue(null)]
     public PBGuildSummary my_guild_info { get { return _my_guild_info; } set { _my_guild_info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -447,7 +470,7 @@ namespace ZentaRix
   public class PBGuildApplyJoinRequest : IExtensible
   {
     private ulong _guild_id;
-    [ProtoMember(1, IsRequired = false, Name = @"guild_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"guild_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong guild_id { get { return _guild_id; } set { _guild_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -457,13 +480,13 @@ namespace ZentaRix
   public class PBGuildBattle : IExtensible
   {
     private uint _level_rank;
-    [ProtoMember(1, IsRequired = false, Name = @"level_rank", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"level_rank", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint level_rank { get { return _level_rank; } set { _level_rank = value; } }
     private int _battle_score;
-    [ProtoMember(2, IsRequired = false, Name = @"battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int battle_score { get { return _battle_score; } set { _battle_score = value; } }
     private uint _battle_rank;
-    [ProtoMember(3, IsRequired = false, Name = @"battle_rank", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"battle_rank", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint battle_rank { get { return _battle_rank; } set { _battle_rank = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -473,13 +496,13 @@ namespace ZentaRix
   public class PBGuildBlessResponse : IExtensible
   {
     private int _do_bless;
-    [ProtoMember(1, IsRequired = false, Name = @"do_bless", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"do_bless", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int do_bless { get { return _do_bless; } set { _do_bless = value; } }
     private PBGBlessAward _award = null;
-    [ProtoMember(2, IsRequired = false, Name = @"award", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"award"), DefaultValue(null)]
     public PBGBlessAward award { get { return _award; } set { _award = value; } }
     private int _ret_code;
-    [ProtoMember(3, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -506,7 +529,7 @@ namespace ZentaRix
   public class PBGuildBossEndNotice : IExtensible
   {
     private uint _dungeon_id;
-    [ProtoMember(1, IsRequired = false, Name = @"dungeon_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"dungeon_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint dungeon_id { get { return _dungeon_id; } set { _dungeon_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -516,29 +539,39 @@ namespace ZentaRix
   public class PBGuildBuilding : IExtensible
   {
     private List<PBBuilding> _buildings = new List<PBBuilding>();
-    [ProtoMember(1, Name = @"buildings", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"buildings")]
     public List<PBBuilding> buildings { get { return _buildings; } set { _buildings = value; } }
-    private PBBuildingTask _building_task = null;
-    [ProtoMember(2, IsRequired = false, Name = @"building_task", DataFormat = DataFormat.Default), DefaultValue(null)]
-    public PBBuildingTask building_task { get { return _building_task; } set { _building_task = value; } }
+    private PBGuildBuildingTask _building_task = null;
+    [ProtoMember(2, Name = @"building_task"), DefaultValue(null)]
+    public PBGuildBuildingTask building_task { get { return _building_task; } set { _building_task = value; } }
     private int _due_time;
-    [ProtoMember(3, IsRequired = false, Name = @"due_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"due_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int due_time { get { return _due_time; } set { _due_time = value; } }
     private int _finish_task_count;
-    [ProtoMember(4, IsRequired = false, Name = @"finish_task_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(4, Name = @"finish_task_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int finish_task_count { get { return _finish_task_count; } set { _finish_task_count = value; } }
     private int _publish_count;
-    [ProtoMember(5, IsRequired = false, Name = @"publish_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(5, Name = @"publish_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int publish_count { get { return _publish_count; } set { _publish_count = value; } }
     private uint _banquet_end_time;
-    [ProtoMember(6, IsRequired = false, Name = @"banquet_end_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(6, Name = @"banquet_end_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint banquet_end_time { get { return _banquet_end_time; } set { _banquet_end_time = value; } }
     private uint _open_banquet_count;
-    [ProtoMember(7, IsRequired = false, Name = @"open_banquet_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(7, Name = @"open_banquet_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint open_banquet_count { get { return _open_banquet_count; } set { _open_banquet_count = value; } }
     private List<PBSkillStudy> _skill_tower_level = new List<PBSkillStudy>();
-    [ProtoMember(8, Name = @"skill_tower_level", DataFormat = DataFormat.Default)]
+    [ProtoMember(8, Name = @"skill_tower_level")]
     public List<PBSkillStudy> skill_tower_level { get { return _skill_tower_level; } set { _skill_tower_level = value; } }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [Serializable, ProtoContract(Name = @"PBGuildBuildingTask")]
+  public class PBGuildBuildingTask : IExtensible
+  {
+    private PBEGuildBuildingType _type;
+    [ProtoMember(1, Name = @"type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBEGuildBuildingType))]
+    public PBEGuildBuildingType type { get { return _type; } set { _type = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -547,7 +580,7 @@ namespace ZentaRix
   public class PBGuildCancelApplyRequest : IExtensible
   {
     private ulong _guild_id;
-    [ProtoMember(1, IsRequired = false, Name = @"guild_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"guild_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong guild_id { get { return _guild_id; } set { _guild_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -557,10 +590,10 @@ namespace ZentaRix
   public class PBGuildCreateRequest : IExtensible
   {
     private PBCurrencyType _cost_type;
-    [ProtoMember(1, IsRequired = false, Name = @"cost_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBCurrencyType))]
+    [ProtoMember(1, Name = @"cost_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBCurrencyType))]
     public PBCurrencyType cost_type { get { return _cost_type; } set { _cost_type = value; } }
     private PBGuildSummary _guild_info = null;
-    [ProtoMember(2, IsRequired = false, Name = @"guild_info", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"guild_info"), DefaultValue(null)]
     public PBGuildSummary guild_info { get { return _guild_info; } set { _guild_info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -570,7 +603,7 @@ namespace ZentaRix
   public class PBGuildCreateResponse : IExtensible
   {
     private PBGuildSummary _guild_info = null;
-    [ProtoMember(1, IsRequired = false, Name = @"guild_info", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"guild_info"), DefaultValue(null)]
     public PBGuildSummary guild_info { get { return _guild_info; } set { _guild_info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -587,7 +620,7 @@ namespace ZentaRix
   public class PBGuildDailyRecordMore : IExtensible
   {
     private List<PBGuildDailyRecord> _records = new List<PBGuildDailyRecord>();
-    [ProtoMember(1, Name = @"records", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"records")]
     public List<PBGuildDailyRecord> records { get { return _records; } set { _records = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -597,7 +630,7 @@ namespace ZentaRix
   public class PBGuildDetailRequest : IExtensible
   {
     private ulong _guild_id;
-    [ProtoMember(1, IsRequired = false, Name = @"guild_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"guild_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong guild_id { get { return _guild_id; } set { _guild_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -607,7 +640,7 @@ namespace ZentaRix
   public class PBGuildDetailResponse : IExtensible
   {
     private PBGuildSummary _guild_info = null;
-    [ProtoMember(1, IsRequired = false, Name = @"guild_info", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"guild_info"), DefaultValue(null)]
     public PBGuildSummary guild_info { get { return _guild_info; } set { _guild_info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -617,10 +650,10 @@ namespace ZentaRix
   public class PBGuildDonateRequest : IExtensible
   {
     private PBEGuildDonateType _type;
-    [ProtoMember(1, IsRequired = false, Name = @"type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBEGuildDonateType))]
+    [ProtoMember(1, Name = @"type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBEGuildDonateType))]
     public PBEGuildDonateType type { get { return _type; } set { _type = value; } }
     private int _count;
-    [ProtoMember(2, IsRequired = false, Name = @"count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int count { get { return _count; } set { _count = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -630,13 +663,13 @@ namespace ZentaRix
   public class PBGuildDonateResponse : IExtensible
   {
     private PBGuildMember _my_info = null;
-    [ProtoMember(1, IsRequired = false, Name = @"my_info", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"my_info"), DefaultValue(null)]
     public PBGuildMember my_info { get { return _my_info; } set { _my_info = value; } }
     private int _guild_money;
-    [ProtoMember(2, IsRequired = false, Name = @"guild_money", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"guild_money", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int guild_money { get { return _guild_money; } set { _guild_money = value; } }
     private int _history_money;
-    [ProtoMember(3, IsRequired = false, Name = @"history_money", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"history_money", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int history_money { get { return _history_money; } set { _history_money = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -646,13 +679,13 @@ namespace ZentaRix
   public class PBGuildIdInform : IExtensible
   {
     private PBGuildSummary _guild_info = null;
-    [ProtoMember(1, IsRequired = false, Name = @"guild_info", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"guild_info"), DefaultValue(null)]
     public PBGuildSummary guild_info { get { return _guild_info; } set { _guild_info = value; } }
     private uint _my_char_id;
-    [ProtoMember(2, IsRequired = false, Name = @"my_char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"my_char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint my_char_id { get { return _my_char_id; } set { _my_char_id = value; } }
     private uint _guild_id;
-    [ProtoMember(3, IsRequired = false, Name = @"guild_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"guild_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint guild_id { get { return _guild_id; } set { _guild_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -662,13 +695,13 @@ namespace ZentaRix
   public class PBGuildInviteNotice : IExtensible
   {
     private uint _guild_id;
-    [ProtoMember(1, IsRequired = false, Name = @"guild_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"guild_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint guild_id { get { return _guild_id; } set { _guild_id = value; } }
     private string _player_name = "";
-    [ProtoMember(2, IsRequired = false, Name = @"player_name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(2, Name = @"player_name"), DefaultValue("")]
     public string player_name { get { return _player_name; } set { _player_name = value; } }
     private string _guild_name = "";
-    [ProtoMember(3, IsRequired = false, Name = @"guild_name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(3, Name = @"guild_name"), DefaultValue("")]
     public string guild_name { get { return _guild_name; } set { _guild_name = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -678,7 +711,7 @@ namespace ZentaRix
   public class PBGuildInviteRequest : IExtensible
   {
     private ulong _char_id;
-    [ProtoMember(1, IsRequired = false, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong char_id { get { return _char_id; } set { _char_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -688,7 +721,7 @@ namespace ZentaRix
   public class PBGuildInviteResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -697,9 +730,9 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBGuildKickoutRequest")]
   public class PBGuildKickoutRequest : IExtensible
   {
-    private List<uint> _char_id = new List<uint>();
+    private List<ulong> _char_id = new List<ulong>();
     [ProtoMember(1, Name = @"char_id", DataFormat = DataFormat.TwosComplement)]
-    public List<uint> char_id { get { return _char_id; } set { _char_id = value; } }
+    public List<ulong> char_id { get { return _char_id; } set { _char_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -708,7 +741,7 @@ namespace ZentaRix
   public class PBGuildLeaderChangeRequest : IExtensible
   {
     private ulong _new_leader_id;
-    [ProtoMember(1, IsRequired = false, Name = @"new_leader_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"new_leader_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong new_leader_id { get { return _new_leader_id; } set { _new_leader_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -718,10 +751,10 @@ namespace ZentaRix
   public class PBGuildLeaderChangeResponse : IExtensible
   {
     private PBGuildMember _my_info = null;
-    [ProtoMember(1, IsRequired = false, Name = @"my_info", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"my_info"), DefaultValue(null)]
     public PBGuildMember my_info { get { return _my_info; } set { _my_info = value; } }
     private PBGuildMember _new_leader = null;
-    [ProtoMember(2, IsRequired = false, Name = @"new_leader", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"new_leader"), DefaultValue(null)]
     public PBGuildMember new_leader { get { return _new_leader; } set { _new_leader = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -738,7 +771,7 @@ namespace ZentaRix
   public class PBGuildMemberModifyRequest : IExtensible
   {
     private List<PBGuildMember> _guild_member = new List<PBGuildMember>();
-    [ProtoMember(1, Name = @"guild_member", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"guild_member")]
     public List<PBGuildMember> guild_member { get { return _guild_member; } set { _guild_member = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -748,7 +781,7 @@ namespace ZentaRix
   public class PBGuildMemberModifyResponse : IExtensible
   {
     private List<PBGuildMember> _guild_member = new List<PBGuildMember>();
-    [ProtoMember(1, Name = @"guild_member", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"guild_member")]
     public List<PBGuildMember> guild_member { get { return _guild_member; } set { _guild_member = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -757,11 +790,11 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBGuildMemberPostChangeRequest")]
   public class PBGuildMemberPostChangeRequest : IExtensible
   {
-    private List<uint> _member_char_id = new List<uint>();
+    private List<ulong> _member_char_id = new List<ulong>();
     [ProtoMember(1, Name = @"member_char_id", DataFormat = DataFormat.TwosComplement)]
-    public List<uint> member_char_id { get { return _member_char_id; } set { _member_char_id = value; } }
+    public List<ulong> member_char_id { get { return _member_char_id; } set { _member_char_id = value; } }
     private PBEGuildMemberPost _post;
-    [ProtoMember(2, IsRequired = false, Name = @"post", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBEGuildMemberPost))]
+    [ProtoMember(2, Name = @"post", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBEGuildMemberPost))]
     public PBEGuildMemberPost post { get { return _post; } set { _post = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -771,7 +804,7 @@ namespace ZentaRix
   public class PBGuildModifyRequest : IExtensible
   {
     private PBGuildSummary _guild_info = null;
-    [ProtoMember(1, IsRequired = false, Name = @"guild_info", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"guild_info"), DefaultValue(null)]
     public PBGuildSummary guild_info { get { return _guild_info; } set { _guild_info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -781,7 +814,7 @@ namespace ZentaRix
   public class PBGuildModifyResponse : IExtensible
   {
     private PBGuildSummary _guild_info = null;
-    [ProtoMember(1, IsRequired = false, Name = @"guild_info", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"guild_info"), DefaultValue(null)]
     public PBGuildSummary guild_info { get { return _guild_info; } set { _guild_info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -802,7 +835,7 @@ namespace ZentaRix
     [ProtoMember(1, Name = @"new_applied_guild_id", DataFormat = DataFormat.TwosComplement)]
     public List<uint> new_applied_guild_id { get { return _new_applied_guild_id; } set { _new_applied_guild_id = value; } }
     private PBGuildSummary _my_guild = null;
-    [ProtoMember(2, IsRequired = false, Name = @"my_guild", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"my_guild"), DefaultValue(null)]
     public PBGuildSummary my_guild { get { return _my_guild; } set { _my_guild = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -812,7 +845,7 @@ namespace ZentaRix
   public class PBGuildRecruitAdRequest : IExtensible
   {
     private string _description = "";
-    [ProtoMember(1, IsRequired = false, Name = @"description", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(1, Name = @"description"), DefaultValue("")]
     public string description { get { return _description; } set { _description = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -829,10 +862,10 @@ namespace ZentaRix
   public class PBGuildSearchRequest : IExtensible
   {
     private ulong _guild_id;
-    [ProtoMember(1, IsRequired = false, Name = @"guild_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"guild_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong guild_id { get { return _guild_id; } set { _guild_id = value; } }
     private bool _same_city;
-    [ProtoMember(2, IsRequired = false, Name = @"same_city", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(2, Name = @"same_city"), DefaultValue(default(bool))]
     public bool same_city { get { return _same_city; } set { _same_city = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -842,10 +875,10 @@ namespace ZentaRix
   public class PBGuildSearchResponse : IExtensible
   {
     private List<PBGuildSummary> _guild_list = new List<PBGuildSummary>();
-    [ProtoMember(1, Name = @"guild_list", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"guild_list")]
     public List<PBGuildSummary> guild_list { get { return _guild_list; } set { _guild_list = value; } }
     private uint _request;
-    [ProtoMember(2, IsRequired = false, Name = @"request", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"request", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint request { get { return _request; } set { _request = value; } }
     private List<uint> _applied_guild_id = new List<uint>();
     [ProtoMember(3, Name = @"applied_guild_id", DataFormat = DataFormat.TwosComplement)]
@@ -888,10 +921,10 @@ namespace ZentaRix
     [ProtoMember(1, Name = @"typeItem", DataFormat = DataFormat.TwosComplement)]
     public List<uint> typeItem { get { return _typeItem; } set { _typeItem = value; } }
     private string _name = "";
-    [ProtoMember(2, IsRequired = false, Name = @"name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(2, Name = @"name"), DefaultValue("")]
     public string name { get { return _name; } set { _name = value; } }
     private string _showsheetname = "";
-    [ProtoMember(3, IsRequired = false, Name = @"showsheetname", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(3, Name = @"showsheetname"), DefaultValue("")]
     public string showsheetname { get { return _showsheetname; } set { _showsheetname = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -926,10 +959,10 @@ namespace ZentaRix
   public class PBJoinActivity_Request : IExtensible
   {
     private uint _sheetId;
-    [ProtoMember(1, IsRequired = false, Name = @"sheetId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"sheetId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint sheetId { get { return _sheetId; } set { _sheetId = value; } }
     private uint _arg1;
-    [ProtoMember(2, IsRequired = false, Name = @"arg1", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"arg1", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint arg1 { get { return _arg1; } set { _arg1 = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -946,10 +979,10 @@ namespace ZentaRix
   public class PBMagicPetApplyRequest : IExtensible
   {
     private int _magic_pet_id;
-    [ProtoMember(1, IsRequired = false, Name = @"magic_pet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"magic_pet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int magic_pet_id { get { return _magic_pet_id; } set { _magic_pet_id = value; } }
     private string _effect_name = "";
-    [ProtoMember(2, IsRequired = false, Name = @"effect_name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(2, Name = @"effect_name"), DefaultValue("")]
     public string effect_name { get { return _effect_name; } set { _effect_name = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -959,13 +992,13 @@ namespace ZentaRix
   public class PBMagicPetApplyResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private int _gift_magic_pet_id;
-    [ProtoMember(2, IsRequired = false, Name = @"gift_magic_pet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"gift_magic_pet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int gift_magic_pet_id { get { return _gift_magic_pet_id; } set { _gift_magic_pet_id = value; } }
     private string _gift_effect_name = "";
-    [ProtoMember(3, IsRequired = false, Name = @"gift_effect_name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(3, Name = @"gift_effect_name"), DefaultValue("")]
     public string gift_effect_name { get { return _gift_effect_name; } set { _gift_effect_name = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -981,7 +1014,7 @@ namespace ZentaRix
     [ProtoMember(2, Name = @"idpairs", DataFormat = DataFormat.TwosComplement)]
     public List<uint> idpairs { get { return _idpairs; } set { _idpairs = value; } }
     private List<PBMagicPetIdGift> _idgift = new List<PBMagicPetIdGift>();
-    [ProtoMember(3, Name = @"idgift", DataFormat = DataFormat.Default)]
+    [ProtoMember(3, Name = @"idgift")]
     public List<PBMagicPetIdGift> idgift { get { return _idgift; } set { _idgift = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -991,70 +1024,70 @@ namespace ZentaRix
   public class PBMagicPetItem : IExtensible
   {
     private string _sheet_name = "";
-    [ProtoMember(1, IsRequired = false, Name = @"sheet_name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(1, Name = @"sheet_name"), DefaultValue("")]
     public string sheet_name { get { return _sheet_name; } set { _sheet_name = value; } }
     private int _battle_score;
-    [ProtoMember(2, IsRequired = false, Name = @"battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int battle_score { get { return _battle_score; } set { _battle_score = value; } }
     private uint _star_level;
-    [ProtoMember(3, IsRequired = false, Name = @"star_level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"star_level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint star_level { get { return _star_level; } set { _star_level = value; } }
     private uint _cur_level;
-    [ProtoMember(4, IsRequired = false, Name = @"cur_level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(4, Name = @"cur_level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint cur_level { get { return _cur_level; } set { _cur_level = value; } }
     private uint _max_exp;
-    [ProtoMember(5, IsRequired = false, Name = @"max_exp", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(5, Name = @"max_exp", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint max_exp { get { return _max_exp; } set { _max_exp = value; } }
     private uint _cur_exp;
-    [ProtoMember(6, IsRequired = false, Name = @"cur_exp", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(6, Name = @"cur_exp", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint cur_exp { get { return _cur_exp; } set { _cur_exp = value; } }
     private List<PBMagicPetSkillSlot> _skill_slot_list = new List<PBMagicPetSkillSlot>();
-    [ProtoMember(7, Name = @"skill_slot_list", DataFormat = DataFormat.Default)]
+    [ProtoMember(7, Name = @"skill_slot_list")]
     public List<PBMagicPetSkillSlot> skill_slot_list { get { return _skill_slot_list; } set { _skill_slot_list = value; } }
     private List<PBMagicPetProItem> _pro_list = new List<PBMagicPetProItem>();
-    [ProtoMember(8, Name = @"pro_list", DataFormat = DataFormat.Default)]
+    [ProtoMember(8, Name = @"pro_list")]
     public List<PBMagicPetProItem> pro_list { get { return _pro_list; } set { _pro_list = value; } }
     private int _is_unlock;
-    [ProtoMember(9, IsRequired = false, Name = @"is_unlock", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(9, Name = @"is_unlock", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int is_unlock { get { return _is_unlock; } set { _is_unlock = value; } }
     private int _id;
-    [ProtoMember(10, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(10, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private string _levelup_cost_item = "";
-    [ProtoMember(11, IsRequired = false, Name = @"levelup_cost_item", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(11, Name = @"levelup_cost_item"), DefaultValue("")]
     public string levelup_cost_item { get { return _levelup_cost_item; } set { _levelup_cost_item = value; } }
     private int _levelup_cost_num;
-    [ProtoMember(12, IsRequired = false, Name = @"levelup_cost_num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(12, Name = @"levelup_cost_num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int levelup_cost_num { get { return _levelup_cost_num; } set { _levelup_cost_num = value; } }
     private uint _levelup_score_limit;
-    [ProtoMember(13, IsRequired = false, Name = @"levelup_score_limit", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(13, Name = @"levelup_score_limit", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint levelup_score_limit { get { return _levelup_score_limit; } set { _levelup_score_limit = value; } }
     private string _pro_cost_item = "";
-    [ProtoMember(14, IsRequired = false, Name = @"pro_cost_item", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(14, Name = @"pro_cost_item"), DefaultValue("")]
     public string pro_cost_item { get { return _pro_cost_item; } set { _pro_cost_item = value; } }
     private int _pro_cost_num;
-    [ProtoMember(15, IsRequired = false, Name = @"pro_cost_num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(15, Name = @"pro_cost_num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int pro_cost_num { get { return _pro_cost_num; } set { _pro_cost_num = value; } }
     private uint _starup_cost_item;
-    [ProtoMember(16, IsRequired = false, Name = @"starup_cost_item", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(16, Name = @"starup_cost_item", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint starup_cost_item { get { return _starup_cost_item; } set { _starup_cost_item = value; } }
     private uint _starup_cost_num;
-    [ProtoMember(17, IsRequired = false, Name = @"starup_cost_num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(17, Name = @"starup_cost_num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint starup_cost_num { get { return _starup_cost_num; } set { _starup_cost_num = value; } }
     private PBSkillInfo _skill_list = null;
-    [ProtoMember(18, IsRequired = false, Name = @"skill_list", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(18, Name = @"skill_list"), DefaultValue(null)]
     public PBSkillInfo skill_list { get { return _skill_list; } set { _skill_list = value; } }
     private int _gift_level;
-    [ProtoMember(19, IsRequired = false, Name = @"gift_level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(19, Name = @"gift_level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int gift_level { get { return _gift_level; } set { _gift_level = value; } }
     private uint _gift_battle_score;
-    [ProtoMember(20, IsRequired = false, Name = @"gift_battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(20, Name = @"gift_battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint gift_battle_score { get { return _gift_battle_score; } set { _gift_battle_score = value; } }
     private int _gift_exp;
-    [ProtoMember(21, IsRequired = false, Name = @"gift_exp", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(21, Name = @"gift_exp", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int gift_exp { get { return _gift_exp; } set { _gift_exp = value; } }
     private List<PBMagicPetProItem> _extra_pro_list = new List<PBMagicPetProItem>();
-    [ProtoMember(22, Name = @"extra_pro_list", DataFormat = DataFormat.Default)]
+    [ProtoMember(22, Name = @"extra_pro_list")]
     public List<PBMagicPetProItem> extra_pro_list { get { return _extra_pro_list; } set { _extra_pro_list = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1064,13 +1097,13 @@ namespace ZentaRix
   public class PBMagicPetProItem : IExtensible
   {
     private int _func_type;
-    [ProtoMember(1, IsRequired = false, Name = @"func_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"func_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int func_type { get { return _func_type; } set { _func_type = value; } }
     private int _value;
-    [ProtoMember(2, IsRequired = false, Name = @"value", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"value", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int value { get { return _value; } set { _value = value; } }
     private int _max;
-    [ProtoMember(3, IsRequired = false, Name = @"max", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"max", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int max { get { return _max; } set { _max = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1080,13 +1113,13 @@ namespace ZentaRix
   public class PBMagicPetSkillItem : IExtensible
   {
     private int _skill_id;
-    [ProtoMember(1, IsRequired = false, Name = @"skill_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"skill_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int skill_id { get { return _skill_id; } set { _skill_id = value; } }
     private int _is_unlock;
-    [ProtoMember(2, IsRequired = false, Name = @"is_unlock", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"is_unlock", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int is_unlock { get { return _is_unlock; } set { _is_unlock = value; } }
     private int _unlock_star;
-    [ProtoMember(3, IsRequired = false, Name = @"unlock_star", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"unlock_star", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int unlock_star { get { return _unlock_star; } set { _unlock_star = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1096,22 +1129,22 @@ namespace ZentaRix
   public class PBMagicPetSkillSlot : IExtensible
   {
     private int _skill_id;
-    [ProtoMember(1, IsRequired = false, Name = @"skill_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"skill_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int skill_id { get { return _skill_id; } set { _skill_id = value; } }
     private int _slot_level;
-    [ProtoMember(2, IsRequired = false, Name = @"slot_level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"slot_level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int slot_level { get { return _slot_level; } set { _slot_level = value; } }
     private int _next_level;
-    [ProtoMember(3, IsRequired = false, Name = @"next_level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"next_level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int next_level { get { return _next_level; } set { _next_level = value; } }
     private int _is_unlock;
-    [ProtoMember(4, IsRequired = false, Name = @"is_unlock", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(4, Name = @"is_unlock", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int is_unlock { get { return _is_unlock; } set { _is_unlock = value; } }
     private List<PBCost> _cost_list = new List<PBCost>();
-    [ProtoMember(5, Name = @"cost_list", DataFormat = DataFormat.Default)]
+    [ProtoMember(5, Name = @"cost_list")]
     public List<PBCost> cost_list { get { return _cost_list; } set { _cost_list = value; } }
     private int _unlock_star;
-    [ProtoMember(6, IsRequired = false, Name = @"unlock_star", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(6, Name = @"unlock_star", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int unlock_star { get { return _unlock_star; } set { _unlock_star = value; } }
     private List<uint> _prop_list = new List<uint>();
     [ProtoMember(7, Name = @"prop_list", DataFormat = DataFormat.TwosComplement)]
@@ -1124,13 +1157,13 @@ namespace ZentaRix
   public class PBMagicPetTeam : IExtensible
   {
     private int _is_unlock;
-    [ProtoMember(1, IsRequired = false, Name = @"is_unlock", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"is_unlock", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int is_unlock { get { return _is_unlock; } set { _is_unlock = value; } }
     private int _slot_id;
-    [ProtoMember(2, IsRequired = false, Name = @"slot_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"slot_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int slot_id { get { return _slot_id; } set { _slot_id = value; } }
     private int _magic_pet_id;
-    [ProtoMember(3, IsRequired = false, Name = @"magic_pet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"magic_pet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int magic_pet_id { get { return _magic_pet_id; } set { _magic_pet_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1140,7 +1173,7 @@ namespace ZentaRix
   public class PBMagicPetTeamPage : IExtensible
   {
     private List<PBMagicPetTeam> _team_list = new List<PBMagicPetTeam>();
-    [ProtoMember(1, Name = @"team_list", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"team_list")]
     public List<PBMagicPetTeam> team_list { get { return _team_list; } set { _team_list = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1150,16 +1183,16 @@ namespace ZentaRix
   public class PBMagicPetUpOrBreakRequest : IExtensible
   {
     private int _flag;
-    [ProtoMember(1, IsRequired = false, Name = @"flag", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"flag", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int flag { get { return _flag; } set { _flag = value; } }
     private uint _count;
-    [ProtoMember(2, IsRequired = false, Name = @"count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint count { get { return _count; } set { _count = value; } }
     private string _sheet_name = "";
-    [ProtoMember(3, IsRequired = false, Name = @"sheet_name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(3, Name = @"sheet_name"), DefaultValue("")]
     public string sheet_name { get { return _sheet_name; } set { _sheet_name = value; } }
     private int _magic_pet_id;
-    [ProtoMember(4, IsRequired = false, Name = @"magic_pet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(4, Name = @"magic_pet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int magic_pet_id { get { return _magic_pet_id; } set { _magic_pet_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1169,10 +1202,10 @@ namespace ZentaRix
   public class PBMagicPetUpOrBreakResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private PBMagicPetItem _magic_pet = null;
-    [ProtoMember(2, IsRequired = false, Name = @"magic_pet", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"magic_pet"), DefaultValue(null)]
     public PBMagicPetItem magic_pet { get { return _magic_pet; } set { _magic_pet = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1188,9 +1221,9 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMakeWineRequest")]
   public class PBMakeWineRequest : IExtensible
   {
-    private PBEGuildBuildingType _type;
-    [ProtoMember(1, IsRequired = false, Name = @"type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBEGuildBuildingType))]
-    public PBEGuildBuildingType type { get { return _type; } set { _type = value; } }
+    private int _type;
+    [ProtoMember(1, Name = @"type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    public int type { get { return _type; } set { _type = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1199,13 +1232,13 @@ namespace ZentaRix
   public class PBMakeWineResponse : IExtensible
   {
     private int _left_time;
-    [ProtoMember(1, IsRequired = false, Name = @"left_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"left_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int left_time { get { return _left_time; } set { _left_time = value; } }
     private PBWine _wine = null;
-    [ProtoMember(2, IsRequired = false, Name = @"wine", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"wine"), DefaultValue(null)]
     public PBWine wine { get { return _wine; } set { _wine = value; } }
     private int _ret_code;
-    [ProtoMember(3, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1215,7 +1248,7 @@ namespace ZentaRix
   public class PBManorWorship_Request : IExtensible
   {
     private uint _creature_dataset;
-    [ProtoMember(1, IsRequired = false, Name = @"creature_dataset", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"creature_dataset", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint creature_dataset { get { return _creature_dataset; } set { _creature_dataset = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1225,7 +1258,7 @@ namespace ZentaRix
   public class PBManorWorship_Response : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1235,7 +1268,7 @@ namespace ZentaRix
   public class PBMarriageMarchReadyRequest : IExtensible
   {
     private PBMarriageMarchType _march_type;
-    [ProtoMember(1, IsRequired = false, Name = @"march_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBMarriageMarchType))]
+    [ProtoMember(1, Name = @"march_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBMarriageMarchType))]
     public PBMarriageMarchType march_type { get { return _march_type; } set { _march_type = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1245,13 +1278,13 @@ namespace ZentaRix
   public class PBMarriageMarchReadyResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private PBMoneyInfo _money_list = null;
-    [ProtoMember(2, IsRequired = false, Name = @"money_list", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"money_list"), DefaultValue(null)]
     public PBMoneyInfo money_list { get { return _money_list; } set { _money_list = value; } }
     private PBMarriageMarchType _march_type;
-    [ProtoMember(3, IsRequired = false, Name = @"march_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBMarriageMarchType))]
+    [ProtoMember(3, Name = @"march_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBMarriageMarchType))]
     public PBMarriageMarchType march_type { get { return _march_type; } set { _march_type = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1261,7 +1294,7 @@ namespace ZentaRix
   public class PBMarriageMarchResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1271,7 +1304,7 @@ namespace ZentaRix
   public class PBMatchPVP_Response : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1281,7 +1314,7 @@ namespace ZentaRix
   public class PBMemberReward : IExtensible
   {
     private uint _member;
-    [ProtoMember(1, IsRequired = false, Name = @"member", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"member", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint member { get { return _member; } set { _member = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1291,19 +1324,19 @@ namespace ZentaRix
   public class PBMemberSync : IExtensible
   {
     private string _name = "";
-    [ProtoMember(1, IsRequired = false, Name = @"name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(1, Name = @"name"), DefaultValue("")]
     public string name { get { return _name; } set { _name = value; } }
     private uint _player_id;
-    [ProtoMember(2, IsRequired = false, Name = @"player_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"player_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint player_id { get { return _player_id; } set { _player_id = value; } }
     private uint _role_id;
-    [ProtoMember(3, IsRequired = false, Name = @"role_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"role_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint role_id { get { return _role_id; } set { _role_id = value; } }
     private int _camp_id;
-    [ProtoMember(4, IsRequired = false, Name = @"camp_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(4, Name = @"camp_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int camp_id { get { return _camp_id; } set { _camp_id = value; } }
     private uint _area_score;
-    [ProtoMember(5, IsRequired = false, Name = @"area_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(5, Name = @"area_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint area_score { get { return _area_score; } set { _area_score = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1313,13 +1346,13 @@ namespace ZentaRix
   public class PBMsgActivateHappyEncountNotice : IExtensible
   {
     private uint _sheet_id;
-    [ProtoMember(1, IsRequired = false, Name = @"sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint sheet_id { get { return _sheet_id; } set { _sheet_id = value; } }
     private ECinemaOrder _cinema_order;
-    [ProtoMember(2, IsRequired = false, Name = @"cinema_order", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ECinemaOrder))]
+    [ProtoMember(2, Name = @"cinema_order", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ECinemaOrder))]
     public ECinemaOrder cinema_order { get { return _cinema_order; } set { _cinema_order = value; } }
     private string _order = "";
-    [ProtoMember(3, IsRequired = false, Name = @"order", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(3, Name = @"order"), DefaultValue("")]
     public string order { get { return _order; } set { _order = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1329,7 +1362,7 @@ namespace ZentaRix
   public class PBMsgActivityEntryInfoNotice : IExtensible
   {
     private uint _activity_entries;
-    [ProtoMember(1, IsRequired = false, Name = @"activity_entries", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"activity_entries", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint activity_entries { get { return _activity_entries; } set { _activity_entries = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1339,10 +1372,10 @@ namespace ZentaRix
   public class PBMsgCharNameChangeRequest : IExtensible
   {
     private int _item_slot;
-    [ProtoMember(1, IsRequired = false, Name = @"item_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"item_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int item_slot { get { return _item_slot; } set { _item_slot = value; } }
     private string _new_name = "";
-    [ProtoMember(2, IsRequired = false, Name = @"new_name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(2, Name = @"new_name"), DefaultValue("")]
     public string new_name { get { return _new_name; } set { _new_name = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1352,7 +1385,7 @@ namespace ZentaRix
   public class PBMsgCharNameChangeResponse : IExtensible
   {
     private int _result_code;
-    [ProtoMember(1, IsRequired = false, Name = @"result_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"result_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int result_code { get { return _result_code; } set { _result_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1369,7 +1402,7 @@ namespace ZentaRix
   public class PBMsgClientDatabaseInit : IExtensible
   {
     private List<ClientDatabaseProp> _props = new List<ClientDatabaseProp>();
-    [ProtoMember(1, Name = @"props", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"props")]
     public List<ClientDatabaseProp> props { get { return _props; } set { _props = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1379,7 +1412,7 @@ namespace ZentaRix
   public class PBMsgClientDatabaseUpdate : IExtensible
   {
     private ClientDatabaseProp _prop = null;
-    [ProtoMember(1, IsRequired = false, Name = @"prop", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"prop"), DefaultValue(null)]
     public ClientDatabaseProp prop { get { return _prop; } set { _prop = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1389,10 +1422,10 @@ namespace ZentaRix
   public class PBMsgCombineInfoRequest : IExtensible
   {
     private PBMsgSlot _designer_slot = null;
-    [ProtoMember(1, IsRequired = false, Name = @"designer_slot", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"designer_slot"), DefaultValue(null)]
     public PBMsgSlot designer_slot { get { return _designer_slot; } set { _designer_slot = value; } }
     private PBMsgSlot _legacy_slot = null;
-    [ProtoMember(2, IsRequired = false, Name = @"legacy_slot", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"legacy_slot"), DefaultValue(null)]
     public PBMsgSlot legacy_slot { get { return _legacy_slot; } set { _legacy_slot = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1402,7 +1435,7 @@ namespace ZentaRix
   public class PBMsgCombineInfoResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1412,19 +1445,19 @@ namespace ZentaRix
   public class PBMsgCombineRequest : IExtensible
   {
     private PBMsgSlot _designer_slot = null;
-    [ProtoMember(1, IsRequired = false, Name = @"designer_slot", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"designer_slot"), DefaultValue(null)]
     public PBMsgSlot designer_slot { get { return _designer_slot; } set { _designer_slot = value; } }
     private PBMsgSlot _legacy_slot = null;
-    [ProtoMember(2, IsRequired = false, Name = @"legacy_slot", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"legacy_slot"), DefaultValue(null)]
     public PBMsgSlot legacy_slot { get { return _legacy_slot; } set { _legacy_slot = value; } }
     private bool _is_bind;
-    [ProtoMember(3, IsRequired = false, Name = @"is_bind", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(3, Name = @"is_bind"), DefaultValue(default(bool))]
     public bool is_bind { get { return _is_bind; } set { _is_bind = value; } }
     private bool _is_cost;
-    [ProtoMember(4, IsRequired = false, Name = @"is_cost", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(4, Name = @"is_cost"), DefaultValue(default(bool))]
     public bool is_cost { get { return _is_cost; } set { _is_cost = value; } }
     private int _legacy_state;
-    [ProtoMember(5, IsRequired = false, Name = @"legacy_state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(5, Name = @"legacy_state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int legacy_state { get { return _legacy_state; } set { _legacy_state = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1434,7 +1467,7 @@ namespace ZentaRix
   public class PBMsgDailyRetroactiveRequest : IExtensible
   {
     private int _id;
-    [ProtoMember(1, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1444,13 +1477,13 @@ namespace ZentaRix
   public class PBMsgDailyRetroactiveResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private int _id;
-    [ProtoMember(2, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private uint _state;
-    [ProtoMember(3, IsRequired = false, Name = @"state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint state { get { return _state; } set { _state = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1459,9 +1492,9 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMsgDailySignRewardRequest")]
   public class PBMsgDailySignRewardRequest : IExtensible
   {
-    private int _id;
-    [ProtoMember(1, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
-    public int id { get { return _id; } set { _id = value; } }
+    private uint _id;
+    [ProtoMember(1, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1470,13 +1503,13 @@ namespace ZentaRix
   public class PBMsgDailySignRewardResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private int _id;
-    [ProtoMember(2, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private uint _state;
-    [ProtoMember(3, IsRequired = false, Name = @"state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint state { get { return _state; } set { _state = value; } }
     /// <summary>State of a sign-in day, as WelfareManager reads it (same members as ZentaRix.enSignState).</summary>
     public enum enSignState
@@ -1498,7 +1531,7 @@ namespace ZentaRix
   public class PBMsgDailySignVipRewardRequest : IExtensible
   {
     private uint _id;
-    [ProtoMember(1, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1508,13 +1541,13 @@ namespace ZentaRix
   public class PBMsgDailySignVipRewardResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private int _id;
-    [ProtoMember(2, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private uint _state;
-    [ProtoMember(3, IsRequired = false, Name = @"state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint state { get { return _state; } set { _state = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1531,7 +1564,7 @@ namespace ZentaRix
   public class PBMsgDisbandedCropsResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1541,7 +1574,7 @@ namespace ZentaRix
   public class PBMsgDungeonGetRegionChestResponse : IExtensible
   {
     private uint _region_sheet_id;
-    [ProtoMember(1, IsRequired = false, Name = @"region_sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"region_sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint region_sheet_id { get { return _region_sheet_id; } set { _region_sheet_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1551,10 +1584,10 @@ namespace ZentaRix
   public class PBMsgDungeonGetRoadChestResponse : IExtensible
   {
     private uint _region_sheet_id;
-    [ProtoMember(1, IsRequired = false, Name = @"region_sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"region_sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint region_sheet_id { get { return _region_sheet_id; } set { _region_sheet_id = value; } }
     private uint _chest_index;
-    [ProtoMember(2, IsRequired = false, Name = @"chest_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"chest_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint chest_index { get { return _chest_index; } set { _chest_index = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1564,7 +1597,7 @@ namespace ZentaRix
   public class PBMsgDungeonListBuyEnterTimesRequest : IExtensible
   {
     private uint _sheet_id;
-    [ProtoMember(1, IsRequired = false, Name = @"sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint sheet_id { get { return _sheet_id; } set { _sheet_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1574,10 +1607,10 @@ namespace ZentaRix
   public class PBMsgDungeonListBuyEnterTimesResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private uint _price;
-    [ProtoMember(2, IsRequired = false, Name = @"price", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"price", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint price { get { return _price; } set { _price = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1587,10 +1620,10 @@ namespace ZentaRix
   public class PBMsgEchOneRequest : IExtensible
   {
     private PBMsgSlot _item_slot = null;
-    [ProtoMember(1, IsRequired = false, Name = @"item_slot", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"item_slot"), DefaultValue(null)]
     public PBMsgSlot item_slot { get { return _item_slot; } set { _item_slot = value; } }
     private int _ech_type;
-    [ProtoMember(2, IsRequired = false, Name = @"ech_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"ech_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ech_type { get { return _ech_type; } set { _ech_type = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1607,10 +1640,10 @@ namespace ZentaRix
   public class PBMsgExternBagRequest : IExtensible
   {
     private int _dest_slot;
-    [ProtoMember(1, IsRequired = false, Name = @"dest_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"dest_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int dest_slot { get { return _dest_slot; } set { _dest_slot = value; } }
     private int _bag_type;
-    [ProtoMember(2, IsRequired = false, Name = @"bag_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"bag_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int bag_type { get { return _bag_type; } set { _bag_type = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1620,13 +1653,13 @@ namespace ZentaRix
   public class PBMsgFashionAdvanceRequest : IExtensible
   {
     private PBMsgSlot _mainSlot = null;
-    [ProtoMember(1, IsRequired = false, Name = @"mainSlot", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"mainSlot"), DefaultValue(null)]
     public PBMsgSlot mainSlot { get { return _mainSlot; } set { _mainSlot = value; } }
     private PBMsgSlot _viceSlot = null;
-    [ProtoMember(2, IsRequired = false, Name = @"viceSlot", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"viceSlot"), DefaultValue(null)]
     public PBMsgSlot viceSlot { get { return _viceSlot; } set { _viceSlot = value; } }
     private bool _legacy_prop;
-    [ProtoMember(3, IsRequired = false, Name = @"legacy_prop", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(3, Name = @"legacy_prop"), DefaultValue(default(bool))]
     public bool legacy_prop { get { return _legacy_prop; } set { _legacy_prop = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1642,12 +1675,12 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMsgFashionTransRequest")]
   public class PBMsgFashionTransRequest : IExtensible
   {
-    private uint _mainSlot;
-    [ProtoMember(1, IsRequired = false, Name = @"mainSlot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint mainSlot { get { return _mainSlot; } set { _mainSlot = value; } }
-    private uint _viceSlot;
-    [ProtoMember(2, IsRequired = false, Name = @"viceSlot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint viceSlot { get { return _viceSlot; } set { _viceSlot = value; } }
+    private PBMsgSlot _mainSlot = null;
+    [ProtoMember(1, Name = @"mainSlot"), DefaultValue(null)]
+    public PBMsgSlot mainSlot { get { return _mainSlot; } set { _mainSlot = value; } }
+    private PBMsgSlot _viceSlot = null;
+    [ProtoMember(2, Name = @"viceSlot"), DefaultValue(null)]
+    public PBMsgSlot viceSlot { get { return _viceSlot; } set { _viceSlot = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1684,10 +1717,10 @@ namespace ZentaRix
   public class PBMsgGetReadyMatchingResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private uint _status;
-    [ProtoMember(2, IsRequired = false, Name = @"status", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"status", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint status { get { return _status; } set { _status = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1704,7 +1737,7 @@ namespace ZentaRix
   public class PBMsgGoldenBagTimesResponse : IExtensible
   {
     private uint _times;
-    [ProtoMember(1, IsRequired = false, Name = @"times", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"times", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint times { get { return _times; } set { _times = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1721,11 +1754,11 @@ namespace ZentaRix
   public class PBMsgGuildStoreExtenBagRequest : IExtensible
   {
     private uint _solt_index;
-    [ProtoMember(1, IsRequired = false, Name = @"solt_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"solt_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint solt_index { get { return _solt_index; } set { _solt_index = value; } }
-    private uint _inv_type;
-    [ProtoMember(2, IsRequired = false, Name = @"inv_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint inv_type { get { return _inv_type; } set { _inv_type = value; } }
+    private int _inv_type;
+    [ProtoMember(2, Name = @"inv_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    public int inv_type { get { return _inv_type; } set { _inv_type = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1734,13 +1767,13 @@ namespace ZentaRix
   public class PBMsgGuildStoreExtenBagResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private PBMsgInvGrid _bag_grid = null;
-    [ProtoMember(2, IsRequired = false, Name = @"bag_grid", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"bag_grid"), DefaultValue(null)]
     public PBMsgInvGrid bag_grid { get { return _bag_grid; } set { _bag_grid = value; } }
     private int _guild_money;
-    [ProtoMember(3, IsRequired = false, Name = @"guild_money", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"guild_money", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int guild_money { get { return _guild_money; } set { _guild_money = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1750,10 +1783,10 @@ namespace ZentaRix
   public class PBMsgGuildStoreGrantGoodsRequest : IExtensible
   {
     private List<PBGrantGoods> _props = new List<PBGrantGoods>();
-    [ProtoMember(1, Name = @"props", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"props")]
     public List<PBGrantGoods> props { get { return _props; } set { _props = value; } }
     private ulong _char_id;
-    [ProtoMember(2, IsRequired = false, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(2, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong char_id { get { return _char_id; } set { _char_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1763,7 +1796,7 @@ namespace ZentaRix
   public class PBMsgGuildStoreGrantGoodsResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1773,10 +1806,10 @@ namespace ZentaRix
   public class PBMsgHoldAckNotice : IExtensible
   {
     private uint _char_id;
-    [ProtoMember(1, IsRequired = false, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint char_id { get { return _char_id; } set { _char_id = value; } }
     private string _char_name = "";
-    [ProtoMember(2, IsRequired = false, Name = @"char_name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(2, Name = @"char_name"), DefaultValue("")]
     public string char_name { get { return _char_name; } set { _char_name = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1786,10 +1819,10 @@ namespace ZentaRix
   public class PBMsgHoldAckRequest : IExtensible
   {
     private ulong _char_id;
-    [ProtoMember(1, IsRequired = false, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong char_id { get { return _char_id; } set { _char_id = value; } }
     private bool _is_agree;
-    [ProtoMember(2, IsRequired = false, Name = @"is_agree", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(2, Name = @"is_agree"), DefaultValue(default(bool))]
     public bool is_agree { get { return _is_agree; } set { _is_agree = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1799,13 +1832,13 @@ namespace ZentaRix
   public class PBMsgHoldAckResponse : IExtensible
   {
     private uint _char_id;
-    [ProtoMember(1, IsRequired = false, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint char_id { get { return _char_id; } set { _char_id = value; } }
     private uint _hold_state;
-    [ProtoMember(2, IsRequired = false, Name = @"hold_state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"hold_state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint hold_state { get { return _hold_state; } set { _hold_state = value; } }
     private int _ret_code;
-    [ProtoMember(3, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1815,10 +1848,10 @@ namespace ZentaRix
   public class PBMsgHoldAutoShieldNotice : IExtensible
   {
     private bool _is_action;
-    [ProtoMember(1, IsRequired = false, Name = @"is_action", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(1, Name = @"is_action"), DefaultValue(default(bool))]
     public bool is_action { get { return _is_action; } set { _is_action = value; } }
     private bool _is_shield;
-    [ProtoMember(2, IsRequired = false, Name = @"is_shield", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(2, Name = @"is_shield"), DefaultValue(default(bool))]
     public bool is_shield { get { return _is_shield; } set { _is_shield = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1828,10 +1861,10 @@ namespace ZentaRix
   public class PBMsgHoldAutoShieldRequest : IExtensible
   {
     private bool _is_shield;
-    [ProtoMember(1, IsRequired = false, Name = @"is_shield", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(1, Name = @"is_shield"), DefaultValue(default(bool))]
     public bool is_shield { get { return _is_shield; } set { _is_shield = value; } }
     private bool _is_action;
-    [ProtoMember(2, IsRequired = false, Name = @"is_action", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(2, Name = @"is_action"), DefaultValue(default(bool))]
     public bool is_action { get { return _is_action; } set { _is_action = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1841,13 +1874,13 @@ namespace ZentaRix
   public class PBMsgHoldAutoShieldResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private bool _is_action;
-    [ProtoMember(2, IsRequired = false, Name = @"is_action", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(2, Name = @"is_action"), DefaultValue(default(bool))]
     public bool is_action { get { return _is_action; } set { _is_action = value; } }
     private bool _is_shield;
-    [ProtoMember(3, IsRequired = false, Name = @"is_shield", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(3, Name = @"is_shield"), DefaultValue(default(bool))]
     public bool is_shield { get { return _is_shield; } set { _is_shield = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1857,7 +1890,7 @@ namespace ZentaRix
   public class PBMsgHoldDownRequest : IExtensible
   {
     private EHoldDownType _down_type;
-    [ProtoMember(1, IsRequired = false, Name = @"down_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(EHoldDownType))]
+    [ProtoMember(1, Name = @"down_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(EHoldDownType))]
     public EHoldDownType down_type { get { return _down_type; } set { _down_type = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1867,7 +1900,7 @@ namespace ZentaRix
   public class PBMsgHoldDownResponse : IExtensible
   {
     private int _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1877,7 +1910,7 @@ namespace ZentaRix
   public class PBMsgHoldInterruptNotice : IExtensible
   {
     private bool _is_block;
-    [ProtoMember(1, IsRequired = false, Name = @"is_block", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(1, Name = @"is_block"), DefaultValue(default(bool))]
     public bool is_block { get { return _is_block; } set { _is_block = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1887,7 +1920,7 @@ namespace ZentaRix
   public class PBMsgHoldRequest : IExtensible
   {
     private ulong _char_id;
-    [ProtoMember(1, IsRequired = false, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"char_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong char_id { get { return _char_id; } set { _char_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1896,9 +1929,9 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMsgHoldResponse")]
   public class PBMsgHoldResponse : IExtensible
   {
-    private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
+    private int _ret_code;
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1907,10 +1940,10 @@ namespace ZentaRix
   public class PBMsgItemQuantity : IExtensible
   {
     private uint _sheet_id;
-    [ProtoMember(1, IsRequired = false, Name = @"sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint sheet_id { get { return _sheet_id; } set { _sheet_id = value; } }
     private uint _count;
-    [ProtoMember(2, IsRequired = false, Name = @"count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint count { get { return _count; } set { _count = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1920,16 +1953,16 @@ namespace ZentaRix
   public class PBMsgItemUseSpecialRequest : IExtensible
   {
     private int _slot;
-    [ProtoMember(1, IsRequired = false, Name = @"slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int slot { get { return _slot; } set { _slot = value; } }
     private int _count;
-    [ProtoMember(2, IsRequired = false, Name = @"count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int count { get { return _count; } set { _count = value; } }
     private int _logic_code;
-    [ProtoMember(3, IsRequired = false, Name = @"logic_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"logic_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int logic_code { get { return _logic_code; } set { _logic_code = value; } }
     private int _open_type;
-    [ProtoMember(4, IsRequired = false, Name = @"open_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(4, Name = @"open_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int open_type { get { return _open_type; } set { _open_type = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1939,7 +1972,7 @@ namespace ZentaRix
   public class PBMsgKickOutCropsResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1949,10 +1982,10 @@ namespace ZentaRix
   public class PBMsgLegacyRequest : IExtensible
   {
     private PBMsgSlot _old_item = null;
-    [ProtoMember(1, IsRequired = false, Name = @"old_item", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"old_item"), DefaultValue(null)]
     public PBMsgSlot old_item { get { return _old_item; } set { _old_item = value; } }
     private PBMsgSlot _new_item = null;
-    [ProtoMember(2, IsRequired = false, Name = @"new_item", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"new_item"), DefaultValue(null)]
     public PBMsgSlot new_item { get { return _new_item; } set { _new_item = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1961,9 +1994,9 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMsgLevelRewardRequest")]
   public class PBMsgLevelRewardRequest : IExtensible
   {
-    private int _id;
-    [ProtoMember(1, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
-    public int id { get { return _id; } set { _id = value; } }
+    private uint _id;
+    [ProtoMember(1, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1972,13 +2005,13 @@ namespace ZentaRix
   public class PBMsgMatComRequest : IExtensible
   {
     private PBMsgSlot _designer_slot = null;
-    [ProtoMember(1, IsRequired = false, Name = @"designer_slot", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"designer_slot"), DefaultValue(null)]
     public PBMsgSlot designer_slot { get { return _designer_slot; } set { _designer_slot = value; } }
     private int _combine_count;
-    [ProtoMember(2, IsRequired = false, Name = @"combine_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"combine_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int combine_count { get { return _combine_count; } set { _combine_count = value; } }
     private bool _is_bind;
-    [ProtoMember(3, IsRequired = false, Name = @"is_bind", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(3, Name = @"is_bind"), DefaultValue(default(bool))]
     public bool is_bind { get { return _is_bind; } set { _is_bind = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1988,7 +2021,7 @@ namespace ZentaRix
   public class PBMsgNewGroupMonsterComeNotice : IExtensible
   {
     private uint _pbNotice;
-    [ProtoMember(1, IsRequired = false, Name = @"pbNotice", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"pbNotice", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint pbNotice { get { return _pbNotice; } set { _pbNotice = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1997,9 +2030,9 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMsgNewerSignRewardRequest")]
   public class PBMsgNewerSignRewardRequest : IExtensible
   {
-    private int _id;
-    [ProtoMember(1, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
-    public int id { get { return _id; } set { _id = value; } }
+    private uint _id;
+    [ProtoMember(1, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -2007,11 +2040,11 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMsgNewerSignRewardResponse")]
   public class PBMsgNewerSignRewardResponse : IExtensible
   {
-    private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
+    private int _ret_code;
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private uint _state;
-    [ProtoMember(2, IsRequired = false, Name = @"state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint state { get { return _state; } set { _state = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2021,13 +2054,13 @@ namespace ZentaRix
   public class PBMsgNewserverActivityBattlescore : IExtensible
   {
     private PBMsgNewserverItemList _rewardList = null;
-    [ProtoMember(1, IsRequired = false, Name = @"rewardList", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"rewardList"), DefaultValue(null)]
     public PBMsgNewserverItemList rewardList { get { return _rewardList; } set { _rewardList = value; } }
     private int _day;
-    [ProtoMember(2, IsRequired = false, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int day { get { return _day; } set { _day = value; } }
     private int _id;
-    [ProtoMember(3, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2037,13 +2070,13 @@ namespace ZentaRix
   public class PBMsgNewserverActivityEquipEnchance : IExtensible
   {
     private PBMsgNewserverItemList _rewardList = null;
-    [ProtoMember(1, IsRequired = false, Name = @"rewardList", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"rewardList"), DefaultValue(null)]
     public PBMsgNewserverItemList rewardList { get { return _rewardList; } set { _rewardList = value; } }
     private int _day;
-    [ProtoMember(2, IsRequired = false, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int day { get { return _day; } set { _day = value; } }
     private int _id;
-    [ProtoMember(3, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2053,13 +2086,13 @@ namespace ZentaRix
   public class PBMsgNewserverActivityGuildSkillLevel : IExtensible
   {
     private PBMsgNewserverItemList _rewardList = null;
-    [ProtoMember(1, IsRequired = false, Name = @"rewardList", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"rewardList"), DefaultValue(null)]
     public PBMsgNewserverItemList rewardList { get { return _rewardList; } set { _rewardList = value; } }
     private int _day;
-    [ProtoMember(2, IsRequired = false, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int day { get { return _day; } set { _day = value; } }
     private int _id;
-    [ProtoMember(3, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2069,13 +2102,13 @@ namespace ZentaRix
   public class PBMsgNewserverActivityHonor : IExtensible
   {
     private PBMsgNewserverItemList _rewardList = null;
-    [ProtoMember(1, IsRequired = false, Name = @"rewardList", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"rewardList"), DefaultValue(null)]
     public PBMsgNewserverItemList rewardList { get { return _rewardList; } set { _rewardList = value; } }
     private int _day;
-    [ProtoMember(2, IsRequired = false, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int day { get { return _day; } set { _day = value; } }
     private int _id;
-    [ProtoMember(3, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2085,13 +2118,13 @@ namespace ZentaRix
   public class PBMsgNewserverActivityLearnGuildSkill : IExtensible
   {
     private PBMsgNewserverItemList _rewardList = null;
-    [ProtoMember(1, IsRequired = false, Name = @"rewardList", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"rewardList"), DefaultValue(null)]
     public PBMsgNewserverItemList rewardList { get { return _rewardList; } set { _rewardList = value; } }
     private int _day;
-    [ProtoMember(2, IsRequired = false, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int day { get { return _day; } set { _day = value; } }
     private int _id;
-    [ProtoMember(3, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2101,13 +2134,13 @@ namespace ZentaRix
   public class PBMsgNewserverActivityLevel : IExtensible
   {
     private PBMsgNewserverItemList _rewardList = null;
-    [ProtoMember(1, IsRequired = false, Name = @"rewardList", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"rewardList"), DefaultValue(null)]
     public PBMsgNewserverItemList rewardList { get { return _rewardList; } set { _rewardList = value; } }
     private int _day;
-    [ProtoMember(2, IsRequired = false, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int day { get { return _day; } set { _day = value; } }
     private int _id;
-    [ProtoMember(3, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2117,13 +2150,13 @@ namespace ZentaRix
   public class PBMsgNewserverActivityPetskill : IExtensible
   {
     private PBMsgNewserverItemList _rewardList = null;
-    [ProtoMember(1, IsRequired = false, Name = @"rewardList", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"rewardList"), DefaultValue(null)]
     public PBMsgNewserverItemList rewardList { get { return _rewardList; } set { _rewardList = value; } }
     private int _day;
-    [ProtoMember(2, IsRequired = false, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int day { get { return _day; } set { _day = value; } }
     private int _id;
-    [ProtoMember(3, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2133,19 +2166,19 @@ namespace ZentaRix
   public class PBMsgNewserverActivityStateList : IExtensible
   {
     private int _days;
-    [ProtoMember(1, IsRequired = false, Name = @"days", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"days", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int days { get { return _days; } set { _days = value; } }
     private int _id;
-    [ProtoMember(2, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private int _state;
-    [ProtoMember(3, IsRequired = false, Name = @"state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"state", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int state { get { return _state; } set { _state = value; } }
     private int _cur;
-    [ProtoMember(4, IsRequired = false, Name = @"cur", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(4, Name = @"cur", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int cur { get { return _cur; } set { _cur = value; } }
     private int _max;
-    [ProtoMember(5, IsRequired = false, Name = @"max", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(5, Name = @"max", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int max { get { return _max; } set { _max = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2155,10 +2188,10 @@ namespace ZentaRix
   public class PBMsgNewserverActivityStateNotice : IExtensible
   {
     private int _day;
-    [ProtoMember(1, IsRequired = false, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int day { get { return _day; } set { _day = value; } }
     private List<PBMsgNewserverActivityStateList> _state_list = new List<PBMsgNewserverActivityStateList>();
-    [ProtoMember(2, Name = @"state_list", DataFormat = DataFormat.Default)]
+    [ProtoMember(2, Name = @"state_list")]
     public List<PBMsgNewserverActivityStateList> state_list { get { return _state_list; } set { _state_list = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2168,25 +2201,25 @@ namespace ZentaRix
   public class PBMsgNewserverActivityWeixin : IExtensible
   {
     private PBMsgNewserverItemList _rewardList = null;
-    [ProtoMember(1, IsRequired = false, Name = @"rewardList", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"rewardList"), DefaultValue(null)]
     public PBMsgNewserverItemList rewardList { get { return _rewardList; } set { _rewardList = value; } }
     private int _day;
-    [ProtoMember(2, IsRequired = false, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int day { get { return _day; } set { _day = value; } }
     private int _id;
-    [ProtoMember(3, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private int _sift_type;
-    [ProtoMember(4, IsRequired = false, Name = @"sift_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(4, Name = @"sift_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int sift_type { get { return _sift_type; } set { _sift_type = value; } }
     private int _original;
-    [ProtoMember(5, IsRequired = false, Name = @"original", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(5, Name = @"original", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int original { get { return _original; } set { _original = value; } }
     private int _discount;
-    [ProtoMember(6, IsRequired = false, Name = @"discount", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(6, Name = @"discount", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int discount { get { return _discount; } set { _discount = value; } }
     private int _vip;
-    [ProtoMember(7, IsRequired = false, Name = @"vip", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(7, Name = @"vip", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int vip { get { return _vip; } set { _vip = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2196,13 +2229,13 @@ namespace ZentaRix
   public class PBMsgNewserverActivityYuanshen : IExtensible
   {
     private PBMsgNewserverItemList _rewardList = null;
-    [ProtoMember(1, IsRequired = false, Name = @"rewardList", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"rewardList"), DefaultValue(null)]
     public PBMsgNewserverItemList rewardList { get { return _rewardList; } set { _rewardList = value; } }
     private int _day;
-    [ProtoMember(2, IsRequired = false, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int day { get { return _day; } set { _day = value; } }
     private int _id;
-    [ProtoMember(3, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2219,13 +2252,13 @@ namespace ZentaRix
   public class PBMsgNewservreActivityPetQuality : IExtensible
   {
     private PBMsgNewserverItemList _rewardList = null;
-    [ProtoMember(1, IsRequired = false, Name = @"rewardList", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(1, Name = @"rewardList"), DefaultValue(null)]
     public PBMsgNewserverItemList rewardList { get { return _rewardList; } set { _rewardList = value; } }
     private int _day;
-    [ProtoMember(2, IsRequired = false, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"day", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int day { get { return _day; } set { _day = value; } }
     private int _id;
-    [ProtoMember(3, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2235,10 +2268,10 @@ namespace ZentaRix
   public class PBMsgOpBenchResponse : IExtensible
   {
     private uint _op_type;
-    [ProtoMember(1, IsRequired = false, Name = @"op_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"op_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint op_type { get { return _op_type; } set { _op_type = value; } }
     private uint _target_index;
-    [ProtoMember(2, IsRequired = false, Name = @"target_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"target_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint target_index { get { return _target_index; } set { _target_index = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2262,19 +2295,19 @@ namespace ZentaRix
   public class PBMsgQQGetRewardListNotice : IExtensible
   {
     private List<PBOneRewardInfo> _onerewardinfo = new List<PBOneRewardInfo>();
-    [ProtoMember(1, Name = @"onerewardinfo", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"onerewardinfo")]
     public List<PBOneRewardInfo> onerewardinfo { get { return _onerewardinfo; } set { _onerewardinfo = value; } }
     private uint _nowused;
-    [ProtoMember(2, IsRequired = false, Name = @"nowused", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"nowused", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint nowused { get { return _nowused; } set { _nowused = value; } }
     private EOpenState _openstate;
-    [ProtoMember(3, IsRequired = false, Name = @"openstate", DataFormat = DataFormat.TwosComplement), DefaultValue(default(EOpenState))]
+    [ProtoMember(3, Name = @"openstate", DataFormat = DataFormat.TwosComplement), DefaultValue(default(EOpenState))]
     public EOpenState openstate { get { return _openstate; } set { _openstate = value; } }
     private uint _begintime;
-    [ProtoMember(4, IsRequired = false, Name = @"begintime", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(4, Name = @"begintime", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint begintime { get { return _begintime; } set { _begintime = value; } }
     private uint _endtime;
-    [ProtoMember(5, IsRequired = false, Name = @"endtime", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(5, Name = @"endtime", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint endtime { get { return _endtime; } set { _endtime = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2291,10 +2324,10 @@ namespace ZentaRix
   public class PBMsgQQGetRewardResponse : IExtensible
   {
     private uint _idx;
-    [ProtoMember(1, IsRequired = false, Name = @"idx", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"idx", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint idx { get { return _idx; } set { _idx = value; } }
     private uint _ret_code;
-    [ProtoMember(2, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2304,10 +2337,10 @@ namespace ZentaRix
   public class PBMsgRefreshPropertyNotice : IExtensible
   {
     private uint _CharProperty;
-    [ProtoMember(1, IsRequired = false, Name = @"CharProperty", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"CharProperty", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint CharProperty { get { return _CharProperty; } set { _CharProperty = value; } }
     private uint _Level;
-    [ProtoMember(2, IsRequired = false, Name = @"Level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"Level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint Level { get { return _Level; } set { _Level = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2317,7 +2350,7 @@ namespace ZentaRix
   public class PBMsgRepAll : IExtensible
   {
     private List<PBMsgRepOne> _rep_one = new List<PBMsgRepOne>();
-    [ProtoMember(1, Name = @"rep_one", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"rep_one")]
     public List<PBMsgRepOne> rep_one { get { return _rep_one; } set { _rep_one = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2327,16 +2360,16 @@ namespace ZentaRix
   public class PBMsgRepOne : IExtensible
   {
     private uint _type;
-    [ProtoMember(1, IsRequired = false, Name = @"type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint type { get { return _type; } set { _type = value; } }
     private PBRepositoryItem _repository_item = null;
-    [ProtoMember(2, IsRequired = false, Name = @"repository_item", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"repository_item"), DefaultValue(null)]
     public PBRepositoryItem repository_item { get { return _repository_item; } set { _repository_item = value; } }
     private PBMsgInvGrid _bag_gird = null;
-    [ProtoMember(3, IsRequired = false, Name = @"bag_gird", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(3, Name = @"bag_gird"), DefaultValue(null)]
     public PBMsgInvGrid bag_gird { get { return _bag_gird; } set { _bag_gird = value; } }
     private List<PBMsgInvSlot> _bag = new List<PBMsgInvSlot>();
-    [ProtoMember(4, Name = @"bag", DataFormat = DataFormat.Default)]
+    [ProtoMember(4, Name = @"bag")]
     public List<PBMsgInvSlot> bag { get { return _bag; } set { _bag = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2346,13 +2379,13 @@ namespace ZentaRix
   public class PBMsgRuneLevelUpQueryRequest : IExtensible
   {
     private int _mount_slotid;
-    [ProtoMember(1, IsRequired = false, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int mount_slotid { get { return _mount_slotid; } set { _mount_slotid = value; } }
     private uint _rune_index;
-    [ProtoMember(2, IsRequired = false, Name = @"rune_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"rune_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint rune_index { get { return _rune_index; } set { _rune_index = value; } }
     private uint _bag_type;
-    [ProtoMember(3, IsRequired = false, Name = @"bag_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"bag_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint bag_type { get { return _bag_type; } set { _bag_type = value; } }
     private List<uint> _designer_index = new List<uint>();
     [ProtoMember(4, Name = @"designer_index", DataFormat = DataFormat.TwosComplement)]
@@ -2365,16 +2398,16 @@ namespace ZentaRix
   public class PBMsgRuneLevelUpQueryResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private uint _cost_num;
-    [ProtoMember(2, IsRequired = false, Name = @"cost_num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"cost_num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint cost_num { get { return _cost_num; } set { _cost_num = value; } }
     private uint _next_rune_sheetid;
-    [ProtoMember(3, IsRequired = false, Name = @"next_rune_sheetid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"next_rune_sheetid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint next_rune_sheetid { get { return _next_rune_sheetid; } set { _next_rune_sheetid = value; } }
     private uint _cur_exp;
-    [ProtoMember(4, IsRequired = false, Name = @"cur_exp", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(4, Name = @"cur_exp", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint cur_exp { get { return _cur_exp; } set { _cur_exp = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2384,13 +2417,13 @@ namespace ZentaRix
   public class PBMsgRuneMountRequest : IExtensible
   {
     private int _bag_slot;
-    [ProtoMember(1, IsRequired = false, Name = @"bag_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"bag_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int bag_slot { get { return _bag_slot; } set { _bag_slot = value; } }
     private int _mount_slotid;
-    [ProtoMember(2, IsRequired = false, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int mount_slotid { get { return _mount_slotid; } set { _mount_slotid = value; } }
     private int _rune_slot;
-    [ProtoMember(3, IsRequired = false, Name = @"rune_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"rune_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int rune_slot { get { return _rune_slot; } set { _rune_slot = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2400,7 +2433,7 @@ namespace ZentaRix
   public class PBMsgRuneMountResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2410,7 +2443,7 @@ namespace ZentaRix
   public class PBMsgRuneOpenSlotRequest : IExtensible
   {
     private int _mount_slotid;
-    [ProtoMember(1, IsRequired = false, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int mount_slotid { get { return _mount_slotid; } set { _mount_slotid = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2420,7 +2453,7 @@ namespace ZentaRix
   public class PBMsgRuneOpenSlotResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2430,10 +2463,10 @@ namespace ZentaRix
   public class PBMsgRuneUnMountRequest : IExtensible
   {
     private int _mount_slotid;
-    [ProtoMember(1, IsRequired = false, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int mount_slotid { get { return _mount_slotid; } set { _mount_slotid = value; } }
     private int _rune_slotid;
-    [ProtoMember(2, IsRequired = false, Name = @"rune_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"rune_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int rune_slotid { get { return _rune_slotid; } set { _rune_slotid = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2443,7 +2476,7 @@ namespace ZentaRix
   public class PBMsgRuneUnMountResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2481,16 +2514,16 @@ namespace ZentaRix
   public class PBMsgSoulStarEquipRequest : IExtensible
   {
     private int _cur_page;
-    [ProtoMember(1, IsRequired = false, Name = @"cur_page", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"cur_page", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int cur_page { get { return _cur_page; } set { _cur_page = value; } }
     private int _slot_id;
-    [ProtoMember(2, IsRequired = false, Name = @"slot_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"slot_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int slot_id { get { return _slot_id; } set { _slot_id = value; } }
     private int _bag_slot_id;
-    [ProtoMember(3, IsRequired = false, Name = @"bag_slot_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"bag_slot_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int bag_slot_id { get { return _bag_slot_id; } set { _bag_slot_id = value; } }
     private int _mount_id;
-    [ProtoMember(4, IsRequired = false, Name = @"mount_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(4, Name = @"mount_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int mount_id { get { return _mount_id; } set { _mount_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2500,13 +2533,13 @@ namespace ZentaRix
   public class PBMsgSoulStarEquipResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private uint _mount_slotid;
-    [ProtoMember(2, IsRequired = false, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint mount_slotid { get { return _mount_slotid; } set { _mount_slotid = value; } }
     private uint _battle_score;
-    [ProtoMember(3, IsRequired = false, Name = @"battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint battle_score { get { return _battle_score; } set { _battle_score = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2516,7 +2549,7 @@ namespace ZentaRix
   public class PBMsgSoulStarInfoNotice : IExtensible
   {
     private string _soul_star_notice = "";
-    [ProtoMember(1, IsRequired = false, Name = @"soul_star_notice", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(1, Name = @"soul_star_notice"), DefaultValue("")]
     public string soul_star_notice { get { return _soul_star_notice; } set { _soul_star_notice = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2526,13 +2559,13 @@ namespace ZentaRix
   public class PBMsgSoulStarUnEquipRequest : IExtensible
   {
     private int _cur_page;
-    [ProtoMember(1, IsRequired = false, Name = @"cur_page", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"cur_page", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int cur_page { get { return _cur_page; } set { _cur_page = value; } }
     private int _slot_id;
-    [ProtoMember(2, IsRequired = false, Name = @"slot_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"slot_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int slot_id { get { return _slot_id; } set { _slot_id = value; } }
     private int _mount_id;
-    [ProtoMember(3, IsRequired = false, Name = @"mount_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"mount_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int mount_id { get { return _mount_id; } set { _mount_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2542,13 +2575,13 @@ namespace ZentaRix
   public class PBMsgSoulStarUnEquipResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private uint _mount_slotid;
-    [ProtoMember(2, IsRequired = false, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint mount_slotid { get { return _mount_slotid; } set { _mount_slotid = value; } }
     private uint _battle_score;
-    [ProtoMember(3, IsRequired = false, Name = @"battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint battle_score { get { return _battle_score; } set { _battle_score = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2558,7 +2591,7 @@ namespace ZentaRix
   public class PBMsgSpanBattleStartNotice : IExtensible
   {
     private uint _battle_id;
-    [ProtoMember(1, IsRequired = false, Name = @"battle_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"battle_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint battle_id { get { return _battle_id; } set { _battle_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2575,10 +2608,10 @@ namespace ZentaRix
   public class PBMsgStartMatchingResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private uint _status;
-    [ProtoMember(2, IsRequired = false, Name = @"status", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"status", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint status { get { return _status; } set { _status = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2587,12 +2620,12 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMsgWildBossRankNotice")]
   public class PBMsgWildBossRankNotice : IExtensible
   {
-    private uint _rank_info;
-    [ProtoMember(1, IsRequired = false, Name = @"rank_info", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint rank_info { get { return _rank_info; } set { _rank_info = value; } }
-    private uint _my_damage_info;
-    [ProtoMember(2, IsRequired = false, Name = @"my_damage_info", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint my_damage_info { get { return _my_damage_info; } set { _my_damage_info = value; } }
+    private List<PBWildBossRankInfo> _rank_info = new List<PBWildBossRankInfo>();
+    [ProtoMember(1, Name = @"rank_info")]
+    public List<PBWildBossRankInfo> rank_info { get { return _rank_info; } set { _rank_info = value; } }
+    private PBWildBossRankInfo _my_damage_info = null;
+    [ProtoMember(2, Name = @"my_damage_info"), DefaultValue(null)]
+    public PBWildBossRankInfo my_damage_info { get { return _my_damage_info; } set { _my_damage_info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -2610,7 +2643,7 @@ namespace ZentaRix
   public class PBOGuildFireTimeNotice : IExtensible
   {
     private int _re_time;
-    [ProtoMember(1, IsRequired = false, Name = @"re_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"re_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int re_time { get { return _re_time; } set { _re_time = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2620,10 +2653,10 @@ namespace ZentaRix
   public class PBOneReward : IExtensible
   {
     private uint _item_sheet;
-    [ProtoMember(1, IsRequired = false, Name = @"item_sheet", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"item_sheet", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint item_sheet { get { return _item_sheet; } set { _item_sheet = value; } }
     private uint _num;
-    [ProtoMember(2, IsRequired = false, Name = @"num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint num { get { return _num; } set { _num = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2633,13 +2666,13 @@ namespace ZentaRix
   public class PBOneRewardInfo : IExtensible
   {
     private EGetReward _getreward;
-    [ProtoMember(1, IsRequired = false, Name = @"getreward", DataFormat = DataFormat.TwosComplement), DefaultValue(default(EGetReward))]
+    [ProtoMember(1, Name = @"getreward", DataFormat = DataFormat.TwosComplement), DefaultValue(default(EGetReward))]
     public EGetReward getreward { get { return _getreward; } set { _getreward = value; } }
     private List<PBOneReward> _reward = new List<PBOneReward>();
-    [ProtoMember(2, Name = @"reward", DataFormat = DataFormat.Default)]
+    [ProtoMember(2, Name = @"reward")]
     public List<PBOneReward> reward { get { return _reward; } set { _reward = value; } }
     private uint _idx;
-    [ProtoMember(3, IsRequired = false, Name = @"idx", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"idx", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint idx { get { return _idx; } set { _idx = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2656,10 +2689,10 @@ namespace ZentaRix
   public class PBOpenBanquetResponse : IExtensible
   {
     private uint _left_time;
-    [ProtoMember(1, IsRequired = false, Name = @"left_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"left_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint left_time { get { return _left_time; } set { _left_time = value; } }
     private uint _ret_code;
-    [ProtoMember(2, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2669,7 +2702,7 @@ namespace ZentaRix
   public class PBOpenGuildBossNotice : IExtensible
   {
     private uint _boss_info;
-    [ProtoMember(1, IsRequired = false, Name = @"boss_info", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"boss_info", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint boss_info { get { return _boss_info; } set { _boss_info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2679,7 +2712,7 @@ namespace ZentaRix
   public class PBOpenGuildBossRequest : IExtensible
   {
     private string _dungeon_id = "";
-    [ProtoMember(1, IsRequired = false, Name = @"dungeon_id", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(1, Name = @"dungeon_id"), DefaultValue("")]
     public string dungeon_id { get { return _dungeon_id; } set { _dungeon_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2689,10 +2722,10 @@ namespace ZentaRix
   public class PBOpenGuildBossResponse : IExtensible
   {
     private uint _boss_info;
-    [ProtoMember(1, IsRequired = false, Name = @"boss_info", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"boss_info", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint boss_info { get { return _boss_info; } set { _boss_info = value; } }
     private uint _ret_code;
-    [ProtoMember(2, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2716,7 +2749,7 @@ namespace ZentaRix
   public class PBOpenGuildFireResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2726,10 +2759,10 @@ namespace ZentaRix
   public class PBOptionInfo : IExtensible
   {
     private uint _option_id;
-    [ProtoMember(1, IsRequired = false, Name = @"option_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"option_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint option_id { get { return _option_id; } set { _option_id = value; } }
     private int _select_rate;
-    [ProtoMember(2, IsRequired = false, Name = @"select_rate", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"select_rate", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int select_rate { get { return _select_rate; } set { _select_rate = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2739,7 +2772,7 @@ namespace ZentaRix
   public class PBPetDeleteRequest : IExtensible
   {
     private ulong _entity_id;
-    [ProtoMember(1, IsRequired = false, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong entity_id { get { return _entity_id; } set { _entity_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2749,7 +2782,7 @@ namespace ZentaRix
   public class PBPetDeleteResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2759,13 +2792,13 @@ namespace ZentaRix
   public class PBPetDrugRequest : IExtensible
   {
     private ulong _entity_id;
-    [ProtoMember(1, IsRequired = false, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong entity_id { get { return _entity_id; } set { _entity_id = value; } }
     private uint _item_id;
-    [ProtoMember(2, IsRequired = false, Name = @"item_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"item_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint item_id { get { return _item_id; } set { _item_id = value; } }
     private uint _item_number;
-    [ProtoMember(3, IsRequired = false, Name = @"item_number", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"item_number", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint item_number { get { return _item_number; } set { _item_number = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2775,7 +2808,7 @@ namespace ZentaRix
   public class PBPetEvolveRequest : IExtensible
   {
     private ulong _entity_id;
-    [ProtoMember(1, IsRequired = false, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong entity_id { get { return _entity_id; } set { _entity_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2785,7 +2818,7 @@ namespace ZentaRix
   public class PBPetEvolveResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2795,13 +2828,13 @@ namespace ZentaRix
   public class PBPetGrowRequest : IExtensible
   {
     private ulong _entity_id;
-    [ProtoMember(1, IsRequired = false, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong entity_id { get { return _entity_id; } set { _entity_id = value; } }
     private uint _item_id;
-    [ProtoMember(2, IsRequired = false, Name = @"item_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"item_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint item_id { get { return _item_id; } set { _item_id = value; } }
     private uint _item_number;
-    [ProtoMember(3, IsRequired = false, Name = @"item_number", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"item_number", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint item_number { get { return _item_number; } set { _item_number = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2811,7 +2844,7 @@ namespace ZentaRix
   public class PBPetGrowResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2821,19 +2854,19 @@ namespace ZentaRix
   public class PBPetListNotice : IExtensible
   {
     private uint _op_type;
-    [ProtoMember(1, IsRequired = false, Name = @"op_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"op_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint op_type { get { return _op_type; } set { _op_type = value; } }
     private uint _active_id;
-    [ProtoMember(2, IsRequired = false, Name = @"active_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"active_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint active_id { get { return _active_id; } set { _active_id = value; } }
     private uint _buy_slot;
-    [ProtoMember(3, IsRequired = false, Name = @"buy_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"buy_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint buy_slot { get { return _buy_slot; } set { _buy_slot = value; } }
     private List<PBPetInfo> _pet_list = new List<PBPetInfo>();
-    [ProtoMember(4, Name = @"pet_list", DataFormat = DataFormat.Default)]
+    [ProtoMember(4, Name = @"pet_list")]
     public List<PBPetInfo> pet_list { get { return _pet_list; } set { _pet_list = value; } }
     private PBPetGuardInfo _guard_info = null;
-    [ProtoMember(5, IsRequired = false, Name = @"guard_info", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(5, Name = @"guard_info"), DefaultValue(null)]
     public PBPetGuardInfo guard_info { get { return _guard_info; } set { _guard_info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2850,7 +2883,7 @@ namespace ZentaRix
   public class PBPetReliveResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2860,22 +2893,22 @@ namespace ZentaRix
   public class PBPetRenaIntellReplaceInfo : IExtensible
   {
     private uint _con;
-    [ProtoMember(1, IsRequired = false, Name = @"con", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"con", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint con { get { return _con; } set { _con = value; } }
     private uint _spr;
-    [ProtoMember(2, IsRequired = false, Name = @"spr", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"spr", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint spr { get { return _spr; } set { _spr = value; } }
     private uint _str;
-    [ProtoMember(3, IsRequired = false, Name = @"str", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"str", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint str { get { return _str; } set { _str = value; } }
     private uint _wis;
-    [ProtoMember(4, IsRequired = false, Name = @"wis", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(4, Name = @"wis", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint wis { get { return _wis; } set { _wis = value; } }
     private uint _sta;
-    [ProtoMember(5, IsRequired = false, Name = @"sta", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(5, Name = @"sta", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint sta { get { return _sta; } set { _sta = value; } }
     private uint _battlescore_change;
-    [ProtoMember(6, IsRequired = false, Name = @"battlescore_change", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(6, Name = @"battlescore_change", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint battlescore_change { get { return _battlescore_change; } set { _battlescore_change = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2885,28 +2918,28 @@ namespace ZentaRix
   public class PBPetRenaReplaceInfo : IExtensible
   {
     private uint _grow_battle;
-    [ProtoMember(1, IsRequired = false, Name = @"grow_battle", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"grow_battle", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint grow_battle { get { return _grow_battle; } set { _grow_battle = value; } }
     private uint _con;
-    [ProtoMember(2, IsRequired = false, Name = @"con", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"con", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint con { get { return _con; } set { _con = value; } }
     private uint _grow_battle_max;
-    [ProtoMember(3, IsRequired = false, Name = @"grow_battle_max", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"grow_battle_max", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint grow_battle_max { get { return _grow_battle_max; } set { _grow_battle_max = value; } }
     private uint _spr;
-    [ProtoMember(4, IsRequired = false, Name = @"spr", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(4, Name = @"spr", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint spr { get { return _spr; } set { _spr = value; } }
     private uint _sta;
-    [ProtoMember(5, IsRequired = false, Name = @"sta", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(5, Name = @"sta", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint sta { get { return _sta; } set { _sta = value; } }
     private uint _str;
-    [ProtoMember(6, IsRequired = false, Name = @"str", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(6, Name = @"str", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint str { get { return _str; } set { _str = value; } }
     private uint _wis;
-    [ProtoMember(7, IsRequired = false, Name = @"wis", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(7, Name = @"wis", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint wis { get { return _wis; } set { _wis = value; } }
     private uint _skill_list;
-    [ProtoMember(8, IsRequired = false, Name = @"skill_list", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(8, Name = @"skill_list", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint skill_list { get { return _skill_list; } set { _skill_list = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2916,10 +2949,10 @@ namespace ZentaRix
   public class PBPetRenameRequest : IExtensible
   {
     private ulong _entity_id;
-    [ProtoMember(1, IsRequired = false, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong entity_id { get { return _entity_id; } set { _entity_id = value; } }
     private string _rename = "";
-    [ProtoMember(2, IsRequired = false, Name = @"rename", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(2, Name = @"rename"), DefaultValue("")]
     public string rename { get { return _rename; } set { _rename = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2929,7 +2962,7 @@ namespace ZentaRix
   public class PBPetRenameResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2939,10 +2972,10 @@ namespace ZentaRix
   public class PBPetSkillForgetRequest : IExtensible
   {
     private ulong _entity_id;
-    [ProtoMember(1, IsRequired = false, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong entity_id { get { return _entity_id; } set { _entity_id = value; } }
     private uint _book_sheet_id;
-    [ProtoMember(2, IsRequired = false, Name = @"book_sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"book_sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint book_sheet_id { get { return _book_sheet_id; } set { _book_sheet_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2952,7 +2985,7 @@ namespace ZentaRix
   public class PBPetSkillForgetResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2962,10 +2995,10 @@ namespace ZentaRix
   public class PBPetSkillLearnRequest : IExtensible
   {
     private ulong _entity_id;
-    [ProtoMember(1, IsRequired = false, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong entity_id { get { return _entity_id; } set { _entity_id = value; } }
     private uint _book_id;
-    [ProtoMember(2, IsRequired = false, Name = @"book_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"book_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint book_id { get { return _book_id; } set { _book_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2975,7 +3008,7 @@ namespace ZentaRix
   public class PBPetSkillLearnResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2985,7 +3018,7 @@ namespace ZentaRix
   public class PBPetSkillRelpaceRequest : IExtensible
   {
     private ulong _entity_id;
-    [ProtoMember(1, IsRequired = false, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
+    [ProtoMember(1, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(ulong))]
     public ulong entity_id { get { return _entity_id; } set { _entity_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2995,7 +3028,7 @@ namespace ZentaRix
   public class PBPetSkillRelpaceResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3004,8 +3037,8 @@ namespace ZentaRix
   [ProtoContract(Name = @"PBQuestCanAccRetCode")]
   public enum PBQuestCanAccRetCode
   {
-    [ProtoEnum(Name = @"PBQUESTCANACCRETCODE_OK", Value = 0)]
-    PBQUESTCANACCRETCODE_OK = 0,
+    [ProtoEnum(Name = @"PBQUESTCANACCRETCODE_OK", Value = 1)]
+    PBQUESTCANACCRETCODE_OK = 1,
   }
 
   [ProtoContract(Name = @"PBQuestOpType")]
@@ -3045,10 +3078,10 @@ namespace ZentaRix
   public class PBRepChangeRequest : IExtensible
   {
     private int _bag_slot;
-    [ProtoMember(1, IsRequired = false, Name = @"bag_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"bag_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int bag_slot { get { return _bag_slot; } set { _bag_slot = value; } }
     private int _rep_index;
-    [ProtoMember(2, IsRequired = false, Name = @"rep_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"rep_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int rep_index { get { return _rep_index; } set { _rep_index = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3058,10 +3091,10 @@ namespace ZentaRix
   public class PBRepChangeResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private PBMsgRepOne _rep_info = null;
-    [ProtoMember(2, IsRequired = false, Name = @"rep_info", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"rep_info"), DefaultValue(null)]
     public PBMsgRepOne rep_info { get { return _rep_info; } set { _rep_info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3071,10 +3104,10 @@ namespace ZentaRix
   public class PBRepMoveToBagRequest : IExtensible
   {
     private int _cell;
-    [ProtoMember(1, IsRequired = false, Name = @"cell", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"cell", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int cell { get { return _cell; } set { _cell = value; } }
     private int _slot;
-    [ProtoMember(2, IsRequired = false, Name = @"slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int slot { get { return _slot; } set { _slot = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3084,7 +3117,7 @@ namespace ZentaRix
   public class PBRepMoveToBagResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3094,10 +3127,10 @@ namespace ZentaRix
   public class PBRepRecvFromBagRequest : IExtensible
   {
     private int _bag_slot;
-    [ProtoMember(1, IsRequired = false, Name = @"bag_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"bag_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int bag_slot { get { return _bag_slot; } set { _bag_slot = value; } }
     private int _rep_cell;
-    [ProtoMember(2, IsRequired = false, Name = @"rep_cell", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"rep_cell", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int rep_cell { get { return _rep_cell; } set { _rep_cell = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3107,7 +3140,7 @@ namespace ZentaRix
   public class PBRepRecvFromBagResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3117,7 +3150,7 @@ namespace ZentaRix
   public class PBRepUnlockRequest : IExtensible
   {
     private int _rep_slot;
-    [ProtoMember(1, IsRequired = false, Name = @"rep_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"rep_slot", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int rep_slot { get { return _rep_slot; } set { _rep_slot = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3127,10 +3160,10 @@ namespace ZentaRix
   public class PBRepUnlockResponse : IExtensible
   {
     private uint _ret_code;
-    [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
     private PBParam _code_param = null;
-    [ProtoMember(2, IsRequired = false, Name = @"code_param", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(2, Name = @"code_param"), DefaultValue(null)]
     public PBParam code_param { get { return _code_param; } set { _code_param = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3150,7 +3183,7 @@ namespace ZentaRix
     [ProtoMember(1, Name = @"member_list", DataFormat = DataFormat.TwosComplement)]
     public List<uint> member_list { get { return _member_list; } set { _member_list = value; } }
     private bool _is_win;
-    [ProtoMember(2, IsRequired = false, Name = @"is_win", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+    [ProtoMember(2, Name = @"is_win"), DefaultValue(default(bool))]
     public bool is_win { get { return _is_win; } set { _is_win = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3160,25 +3193,25 @@ namespace ZentaRix
   public class PBSearchConditionCfg : IExtensible
   {
     private uint _suit;
-    [ProtoMember(1, IsRequired = false, Name = @"suit", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"suit", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint suit { get { return _suit; } set { _suit = value; } }
     private int _start;
-    [ProtoMember(2, IsRequired = false, Name = @"start", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"start", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int start { get { return _start; } set { _start = value; } }
     private uint _ug;
-    [ProtoMember(3, IsRequired = false, Name = @"ug", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"ug", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ug { get { return _ug; } set { _ug = value; } }
     private uint _class;
-    [ProtoMember(4, IsRequired = false, Name = @"class", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(4, Name = @"class", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint @class { get { return _class; } set { _class = value; } }
     private string _key = "";
-    [ProtoMember(5, IsRequired = false, Name = @"key", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(5, Name = @"key"), DefaultValue("")]
     public string key { get { return _key; } set { _key = value; } }
     private int _index;
-    [ProtoMember(6, IsRequired = false, Name = @"index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(6, Name = @"index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int index { get { return _index; } set { _index = value; } }
     private uint _end;
-    [ProtoMember(7, IsRequired = false, Name = @"end", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(7, Name = @"end", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint end { get { return _end; } set { _end = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3188,10 +3221,10 @@ namespace ZentaRix
   public class PBSiftCfg : IExtensible
   {
     private List<PBSearchConditionCfg> _item = new List<PBSearchConditionCfg>();
-    [ProtoMember(1, Name = @"item", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"item")]
     public List<PBSearchConditionCfg> item { get { return _item; } set { _item = value; } }
     private uint _defaultindex;
-    [ProtoMember(2, IsRequired = false, Name = @"defaultindex", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"defaultindex", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint defaultindex { get { return _defaultindex; } set { _defaultindex = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3214,13 +3247,13 @@ namespace ZentaRix
   public class PBSignCamp : IExtensible
   {
     private int _rank;
-    [ProtoMember(1, IsRequired = false, Name = @"rank", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"rank", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int rank { get { return _rank; } set { _rank = value; } }
     private uint _apply;
-    [ProtoMember(2, IsRequired = false, Name = @"apply", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"apply", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint apply { get { return _apply; } set { _apply = value; } }
     private PBCamp _camp = null;
-    [ProtoMember(3, IsRequired = false, Name = @"camp", DataFormat = DataFormat.Default), DefaultValue(null)]
+    [ProtoMember(3, Name = @"camp"), DefaultValue(null)]
     public PBCamp camp { get { return _camp; } set { _camp = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3230,13 +3263,13 @@ namespace ZentaRix
   public class PBSkillStudy : IExtensible
   {
     private uint _secial_id;
-    [ProtoMember(1, IsRequired = false, Name = @"secial_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"secial_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint secial_id { get { return _secial_id; } set { _secial_id = value; } }
     private uint _level;
-    [ProtoMember(2, IsRequired = false, Name = @"level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint level { get { return _level; } set { _level = value; } }
     private uint _cd_time;
-    [ProtoMember(3, IsRequired = false, Name = @"cd_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"cd_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint cd_time { get { return _cd_time; } set { _cd_time = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3269,22 +3302,22 @@ namespace ZentaRix
   public class PBTmplExchangeItem : IExtensible
   {
     private int _goods_id;
-    [ProtoMember(1, IsRequired = false, Name = @"goods_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"goods_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int goods_id { get { return _goods_id; } set { _goods_id = value; } }
     private int _camp_count;
-    [ProtoMember(2, IsRequired = false, Name = @"camp_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(2, Name = @"camp_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int camp_count { get { return _camp_count; } set { _camp_count = value; } }
     private int _person_count;
-    [ProtoMember(3, IsRequired = false, Name = @"person_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(3, Name = @"person_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int person_count { get { return _person_count; } set { _person_count = value; } }
     private int _server_count;
-    [ProtoMember(4, IsRequired = false, Name = @"server_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(4, Name = @"server_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int server_count { get { return _server_count; } set { _server_count = value; } }
     private List<PBTemplateItemQuantity> _src_items = new List<PBTemplateItemQuantity>();
-    [ProtoMember(5, Name = @"src_items", DataFormat = DataFormat.Default)]
+    [ProtoMember(5, Name = @"src_items")]
     public List<PBTemplateItemQuantity> src_items { get { return _src_items; } set { _src_items = value; } }
     private List<PBTemplateItemQuantity> _dest_items = new List<PBTemplateItemQuantity>();
-    [ProtoMember(6, Name = @"dest_items", DataFormat = DataFormat.Default)]
+    [ProtoMember(6, Name = @"dest_items")]
     public List<PBTemplateItemQuantity> dest_items { get { return _dest_items; } set { _dest_items = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3301,17 +3334,33 @@ namespace ZentaRix
   public class PBTradeCfg : IExtensible
   {
     private int _sifttype;
-    [ProtoMember(1, IsRequired = false, Name = @"sifttype", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    [ProtoMember(1, Name = @"sifttype", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int sifttype { get { return _sifttype; } set { _sifttype = value; } }
     private List<PBItemCfg> _item = new List<PBItemCfg>();
-    [ProtoMember(2, Name = @"item", DataFormat = DataFormat.Default)]
+    [ProtoMember(2, Name = @"item")]
     public List<PBItemCfg> item { get { return _item; } set { _item = value; } }
     private string _search = "";
-    [ProtoMember(3, IsRequired = false, Name = @"search", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(3, Name = @"search"), DefaultValue("")]
     public string search { get { return _search; } set { _search = value; } }
     private string _name = "";
-    [ProtoMember(4, IsRequired = false, Name = @"name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(4, Name = @"name"), DefaultValue("")]
     public string name { get { return _name; } set { _name = value; } }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [Serializable, ProtoContract(Name = @"PBWildBossRankInfo")]
+  public class PBWildBossRankInfo : IExtensible
+  {
+    private string _guild_name = "";
+    [ProtoMember(1, Name = @"guild_name"), DefaultValue("")]
+    public string guild_name { get { return _guild_name; } set { _guild_name = value; } }
+    private uint _damage;
+    [ProtoMember(2, Name = @"damage", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint damage { get { return _damage; } set { _damage = value; } }
+    private uint _rank;
+    [ProtoMember(3, Name = @"rank", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint rank { get { return _rank; } set { _rank = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -3320,7 +3369,7 @@ namespace ZentaRix
   public class PBWine : IExtensible
   {
     private uint _type;
-    [ProtoMember(1, IsRequired = false, Name = @"type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(1, Name = @"type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint type { get { return _type; } set { _type = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3337,10 +3386,10 @@ namespace ZentaRix
   public class PBcoupleFloor : IExtensible
   {
     private List<PBcoupleTeam> _couple_team_list = new List<PBcoupleTeam>();
-    [ProtoMember(1, Name = @"couple_team_list", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"couple_team_list")]
     public List<PBcoupleTeam> couple_team_list { get { return _couple_team_list; } set { _couple_team_list = value; } }
     private uint _floor_index;
-    [ProtoMember(2, IsRequired = false, Name = @"floor_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"floor_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint floor_index { get { return _floor_index; } set { _floor_index = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3350,34 +3399,34 @@ namespace ZentaRix
   public class PBcoupleMember : IExtensible
   {
     private PBRelationRoleType _role_type;
-    [ProtoMember(1, IsRequired = false, Name = @"role_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBRelationRoleType))]
+    [ProtoMember(1, Name = @"role_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBRelationRoleType))]
     public PBRelationRoleType role_type { get { return _role_type; } set { _role_type = value; } }
     private uint _entity_id;
-    [ProtoMember(2, IsRequired = false, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"entity_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint entity_id { get { return _entity_id; } set { _entity_id = value; } }
     private uint _char_camp;
-    [ProtoMember(3, IsRequired = false, Name = @"char_camp", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"char_camp", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint char_camp { get { return _char_camp; } set { _char_camp = value; } }
     private string _char_name = "";
-    [ProtoMember(4, IsRequired = false, Name = @"char_name", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(4, Name = @"char_name"), DefaultValue("")]
     public string char_name { get { return _char_name; } set { _char_name = value; } }
     private uint _char_level;
-    [ProtoMember(5, IsRequired = false, Name = @"char_level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(5, Name = @"char_level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint char_level { get { return _char_level; } set { _char_level = value; } }
     private uint _battle_score;
-    [ProtoMember(6, IsRequired = false, Name = @"battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(6, Name = @"battle_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint battle_score { get { return _battle_score; } set { _battle_score = value; } }
     private uint _char_gender;
-    [ProtoMember(7, IsRequired = false, Name = @"char_gender", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(7, Name = @"char_gender", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint char_gender { get { return _char_gender; } set { _char_gender = value; } }
     private uint _char_role;
-    [ProtoMember(8, IsRequired = false, Name = @"char_role", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(8, Name = @"char_role", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint char_role { get { return _char_role; } set { _char_role = value; } }
     private string _head_icon = "";
-    [ProtoMember(9, IsRequired = false, Name = @"head_icon", DataFormat = DataFormat.Default), DefaultValue("")]
+    [ProtoMember(9, Name = @"head_icon"), DefaultValue("")]
     public string head_icon { get { return _head_icon; } set { _head_icon = value; } }
     private uint _role_id;
-    [ProtoMember(10, IsRequired = false, Name = @"role_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(10, Name = @"role_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint role_id { get { return _role_id; } set { _role_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3387,10 +3436,10 @@ namespace ZentaRix
   public class PBcouplePVPBattle : IExtensible
   {
     private List<PBcoupleTeam> _couple_team = new List<PBcoupleTeam>();
-    [ProtoMember(1, Name = @"couple_team", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"couple_team")]
     public List<PBcoupleTeam> couple_team { get { return _couple_team; } set { _couple_team = value; } }
     private uint _win_couple_id;
-    [ProtoMember(2, IsRequired = false, Name = @"win_couple_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"win_couple_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint win_couple_id { get { return _win_couple_id; } set { _win_couple_id = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3400,13 +3449,13 @@ namespace ZentaRix
   public class PBcoupleTeam : IExtensible
   {
     private List<PBcoupleMember> _couple_member = new List<PBcoupleMember>();
-    [ProtoMember(1, Name = @"couple_member", DataFormat = DataFormat.Default)]
+    [ProtoMember(1, Name = @"couple_member")]
     public List<PBcoupleMember> couple_member { get { return _couple_member; } set { _couple_member = value; } }
     private uint _couple_teamid;
-    [ProtoMember(2, IsRequired = false, Name = @"couple_teamid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(2, Name = @"couple_teamid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint couple_teamid { get { return _couple_teamid; } set { _couple_teamid = value; } }
     private uint _externgwId;
-    [ProtoMember(3, IsRequired = false, Name = @"externgwId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    [ProtoMember(3, Name = @"externgwId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint externgwId { get { return _externgwId; } set { _externgwId = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -3466,8 +3515,8 @@ namespace ZentaRix
   [ProtoContract(Name = @"RetCode")]
   public enum RetCode
   {
-    [ProtoEnum(Name = @"ItemVitaCodeRetOk", Value = 0)]
-    ItemVitaCodeRetOk = 0,
+    [ProtoEnum(Name = @"ItemVitaCodeRetOk", Value = 1)]
+    ItemVitaCodeRetOk = 1,
   }
 
   [ProtoContract(Name = @"T3ErrorDefineOfQuest")]
@@ -3481,6 +3530,15 @@ namespace ZentaRix
     ERROR_STATUS_QUEST_NOT_AVAILABLE = 2,
     [ProtoEnum(Name = @"ERROR_STATUS_ZBJ_IS_FULL", Value = 3)]
     ERROR_STATUS_ZBJ_IS_FULL = 3,
+  }
+
+  [ProtoContract(Name = @"TeamNormalErrorCode")]
+  public enum TeamNormalErrorCode
+  {
+    [ProtoEnum(Name = @"enTeamErrorCode_Success", Value = 1)]
+    enTeamErrorCode_Success = 1,
+    [ProtoEnum(Name = @"enTeamErrorCode_Already_Team_Leader", Value = 0)]
+    enTeamErrorCode_Already_Team_Leader = 0,
   }
 
   [ProtoContract(Name = @"VitBallState")]

@@ -7,6 +7,7 @@ using UnityEngine;
 using Common;
 using MBEHAV;
 using T3Sheets;
+using BattleModule;
 
 namespace FenteDex
 {
@@ -109,6 +110,7 @@ namespace FenteDex
         protected string mHeadName = string.Empty;
         protected string mHeadBarInfo = string.Empty;
         protected string mHeadTitleInfo = string.Empty;
+        protected CharacterSpawn mCharacterSpawn = null;
         protected StringBuilder mTmpStringBuffer = new StringBuilder();
 
         public EntityCL()
@@ -302,11 +304,6 @@ namespace FenteDex
             mIsHided = false;
         }
 
-        public virtual bool OnEntityShow()
-        {
-            return true;
-        }
-
         public virtual void SetActive(bool b)
         {
             mActive = b;
@@ -388,7 +385,7 @@ namespace FenteDex
 
         public virtual NPCType GetNPCType()
         {
-            return NPCType.None;
+            return NPCType.Unkown;
         }
 
         public byte GetSlot()
@@ -678,7 +675,7 @@ namespace FenteDex
         /// <summary>
         /// Turns to the angle in degrees around y.
         /// </summary>
-        public virtual void Dir(float destDir)
+        protected virtual void Dir(float destDir)
         {
             mWantOrg = destDir;
             mWantRotation = Quaternion.Euler(0, destDir, 0);
@@ -801,6 +798,67 @@ namespace FenteDex
             mModeWanted = m;
             mMode = m;
             return true;
+        }
+
+        #endregion
+
+        #region animation and sound
+
+        /// <summary>
+        /// Plays the animation of the state at the given speed; false when the entity cannot show
+        /// it.
+        /// </summary>
+        public virtual bool PlayAnimation(TAnimStateStateId animState, float speedModifer = 1f)
+        {
+            return false;
+        }
+
+        public virtual bool SetAnimation(TAnimStateStateId animState, WrapMode wrapMode = WrapMode.Default, EAnimCrossFadeType type = EAnimCrossFadeType.Default, bool playLastFrame = false)
+        {
+            return false;
+        }
+
+        public virtual bool IsAnimationPlaying()
+        {
+            return false;
+        }
+
+        public virtual void OnAnimationChanged(TAnimStateStateId stateFrom, TAnimStateStateId stateTo)
+        {
+        }
+
+        public virtual void PlayAnimationAudio(AudioSheet audio, TAnimStateStateId animState, bool breakCurrent = false)
+        {
+        }
+
+        public virtual void StopCurAnimationAudio(bool removeAfterStop = true)
+        {
+        }
+
+        public virtual void PlayAttachedAudio(AudioData audio, Vector3 offset, byte slot)
+        {
+        }
+
+        #endregion
+
+        #region head info
+
+        /// <summary>
+        /// The bars (name, hit and mana points) shown over the head; only characters have them.
+        /// </summary>
+        public virtual EnttityBars GetBars()
+        {
+            return null;
+        }
+
+        public virtual string GetHalfAtlas()
+        {
+            return string.Empty;
+        }
+
+        public virtual string GetHalfIcon()
+        {
+            return string.Empty;
         }
 
         #endregion

@@ -23,6 +23,14 @@ public class QuickList<T>
         get { return mCount; }
     }
 
+    /// <summary>
+    /// The number of items, as Count.
+    /// </summary>
+    public int size
+    {
+        get { return mCount; }
+    }
+
     public T this[int index]
     {
         get

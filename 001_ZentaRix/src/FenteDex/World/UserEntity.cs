@@ -1,8 +1,269 @@
+using System.Collections.Generic;
+
 using UnityEngine;
 
 namespace FenteDex
 {
+    /// <summary>
+    /// The user's own character (always in slot 0): the player data the server sends only to its
+    /// owner (levels, experience, energy, currencies) and the user's attack settings.
+    /// </summary>
     public class UserEntity : PlayerEntity
     {
+        /// <summary>
+        /// The user's name and place, for code that has no entity at hand.
+        /// </summary>
+        public static string UserName = string.Empty;
+        public static Vector3 UserPostion = Vector3.zero;
+
+        public int DefaultAttackMode = 0;
+
+        public uint mPvPHonor = 0;
+        public int mTenDrewScore = 0;
+        public int mPetPvPScore = 0;
+        public int mSpanBattleScore = 0;
+        public int mRenown = 0;
+        public int mQiLi = 0;
+        public int mExploit = 0;
+        public int mGuildAssets = 0;
+
+        private int mAttackMode = 0;
+        private int mAttackTargetType = 0;
+        private long mExpValue = 0;
+        private long mMaxExpValue = 0;
+        private byte mVipLevelValue = 0;
+        private long mVipExpValue = 0;
+        private int mEnergy = 0;
+        private int mMaxEnergy = 0;
+        private int mPvPScore = 0;
+        private byte mTargetLevel = 0;
+        private int mLingQi = 0;
+        private long mZhenQi = 0;
+        private int mFriendValue = 0;
+        private int mRushValue = 0;
+        private int mGuildSalary = 0;
+        private int mGuildContribution = 0;
+
+        public override EntityType GetEntityType()
+        {
+            return EntityType.User;
+        }
+
+        public override void SetPosition(Vector3 pos)
+        {
+            base.SetPosition(pos);
+            UserPostion = pos;
+        }
+
+        /// <summary>
+        /// The facing in degrees around y.
+        /// </summary>
+        public float entityOrg
+        {
+            get { return mOrg; }
+        }
+
+        /// <summary>
+        /// The dataset id of the selected entity; 0 when nothing is selected.
+        /// </summary>
+        public uint SelectDatasetID
+        {
+            get
+            {
+                EntityCL target = Singleton<EntityManager>.GetInstance().GetEntity(Selection);
+                return target != null ? target.GetDatasetId() : 0;
+            }
+        }
+
+        public int GetAttackMode()
+        {
+            return mAttackMode;
+        }
+
+        public void SetAttackMode(int mode)
+        {
+            mAttackMode = mode;
+        }
+
+        public int GetAttackTargetType()
+        {
+            return mAttackTargetType;
+        }
+
+        public void SetAttactTargetType(int type)
+        {
+            mAttackTargetType = type;
+        }
+
+        public string GetBatScoreStr()
+        {
+            return mBattleScore.ToString();
+        }
+
+        #region values the server sends
+
+        public void OnUpdateLvl(byte level)
+        {
+            mLevelValue = level;
+        }
+
+        public void OnUpdateExp(long exp)
+        {
+            mExpValue = exp;
+        }
+
+        public void OnUpdateMaxExp(long maxExp)
+        {
+            mMaxExpValue = maxExp;
+        }
+
+        public void OnUpdateVipLvl(byte vipLevel)
+        {
+            mVipLevelValue = vipLevel;
+        }
+
+        public void OnUpdateVipExp(long vipExp)
+        {
+            mVipExpValue = vipExp;
+        }
+
+        public void OnUpdateMaxEnergy(int maxEnergy)
+        {
+            mMaxEnergy = maxEnergy;
+        }
+
+        public void OnUpdatePvPScore(int score)
+        {
+            mPvPScore = score;
+        }
+
+        public void OnTargetInfoChanged(byte targetLevel)
+        {
+            mTargetLevel = targetLevel;
+        }
+
+        public long GetExpValue()
+        {
+            return mExpValue;
+        }
+
+        public long GetMaxExpValue()
+        {
+            return mMaxExpValue;
+        }
+
+        public byte GetVipLevelValue()
+        {
+            return mVipLevelValue;
+        }
+
+        public long GetVipExpValue()
+        {
+            return mVipExpValue;
+        }
+
+        public int GetEnergy()
+        {
+            return mEnergy;
+        }
+
+        public void SetEnergy(int energy)
+        {
+            mEnergy = energy;
+        }
+
+        public int GetMaxEnergy()
+        {
+            return mMaxEnergy;
+        }
+
+        public int GetLingQiValue()
+        {
+            return mLingQi;
+        }
+
+        public void SetLingQiValue(int value)
+        {
+            mLingQi = value;
+        }
+
+        public long GetZhenQiValue()
+        {
+            return mZhenQi;
+        }
+
+        public void SetZhenQi(long value)
+        {
+            mZhenQi = value;
+        }
+
+        public int GetFriendValue()
+        {
+            return mFriendValue;
+        }
+
+        public void SetFriendValue(int value)
+        {
+            mFriendValue = value;
+        }
+
+        public void SetRushValue(int value)
+        {
+            mRushValue = value;
+        }
+
+        public int GetGuildSalary()
+        {
+            return mGuildSalary;
+        }
+
+        public void SetGuildSalary(int value)
+        {
+            mGuildSalary = value;
+        }
+
+        public int GetGuildContribution()
+        {
+            return mGuildContribution;
+        }
+
+        public void SetGuildContribution(int value)
+        {
+            mGuildContribution = value;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The cache keys of the resources the user's character is made of, which a cache clear
+        /// must keep.
+        /// </summary>
+        public void GetUserDependRes(ref List<string> keys)
+        {
+            if (keys == null)
+            {
+                keys = new List<string>();
+            }
+            if (!string.IsNullOrEmpty(mManagerKey) && !keys.Contains(mManagerKey))
+            {
+                keys.Add(mManagerKey);
+            }
+        }
+
+        /// <summary>
+        /// Sets the layer of the transform and everything below it.
+        /// </summary>
+        public static void SetLayerRecursive(Transform trans, int layer)
+        {
+            if (trans == null)
+            {
+                return;
+            }
+            trans.gameObject.layer = layer;
+            for (int i = 0; i < trans.childCount; i++)
+            {
+                SetLayerRecursive(trans.GetChild(i), layer);
+            }
+        }
     }
 }
