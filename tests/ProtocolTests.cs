@@ -1,4 +1,11 @@
+using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using T3Network;
+using T3Sheets;
 using Xunit;
 using ZentaRix;
 
@@ -15,5 +22,322 @@ public class ProtocolTests
         Assert.Equal(3u, got.chat_channel);
         Assert.Equal("hello", got.chat_content);
         Assert.Equal(7u, got.item_slot);
+    }
+
+    // ---- helpers: the server's side of the wire (u32 big-endian length, then a BitMemStream) ----
+
+    static byte[] Bytes(BitMemStream s)
+    {
+        var b = new byte[s.Length()];
+        Array.Copy(s.Buffer(), b, b.Length);
+        return b;
+    }
+
+    static void WriteFrame(NetworkStream ns, BitMemStream s)
+    {
+        var body = Bytes(s);
+        var len = new byte[] { (byte)(body.Length >> 24), (byte)(body.Length >> 16), (byte)(body.Length >> 8), (byte)body.Length };
+        ns.Write(len, 0, 4);
+        ns.Write(body, 0, body.Length);
+    }
+
+    static BitMemStream ReadFrame(NetworkStream ns)
+    {
+        var len = ReadFully(ns, 4);
+        var body = ReadFully(ns, (len[0] << 24) | (len[1] << 16) | (len[2] << 8) | len[3]);
+        var s = new BitMemStream(true);
+        s.SetData(body);
+        return s;
+    }
+
+    static byte[] ReadFully(NetworkStream ns, int n)
+    {
+        var b = new byte[n];
+        for (int read = 0; read < n;)
+        {
+            int r = ns.Read(b, read, n - read);
+            Assert.True(r > 0, "connection closed");
+            read += r;
+        }
+        return b;
+    }
+
+    static void ProtoHeader(BitMemStream s)
+    {
+        bool small = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        s.Serial(ref small);
+        s.Serial(ref code, 2);
+    }
+
+    static void Pump(NetManager net, Func<bool> done)
+    {
+        for (int i = 0; i < 200 && !done(); i++)
+        {
+            net.UpdateNetwork(0.01f);
+            Thread.Sleep(10);
+        }
+    }
+
+    static (TcpListener, NetManager, TcpClient) Connect()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        var net = new NetManager();
+        Assert.True(net.BeginConnectServer("127.0.0.1", port, AddressFamily.InterNetwork, true));
+        var server = listener.AcceptTcpClient();
+        Assert.True(net.IsConnected());
+        return (listener, net, server);
+    }
+
+    // ---- streams ----
+
+    [Fact]
+    public void BitMemStreamPacksBitsAndReadsThemBack()
+    {
+        var w = new BitMemStream();
+        bool flag = true; uint two = 2; int neg = -5; string text = "héllo"; string wide = "宠物"; ulong big = 0x0123456789ABCDEFUL;
+        w.Serial(ref flag);
+        w.Serial(ref two, 2);
+        w.Serial(ref neg);
+        w.Serial(ref text);
+        w.SerialUnicodeString(ref wide);
+        w.SerialUInt64(ref big);
+        Assert.Equal(3 + 32 + 32 + 6 * 8 + 32 + 2 * 16 + 64, w.GetPosInBit());
+        Assert.Equal((w.GetPosInBit() + 7) / 8, w.Length());
+
+        var r = new BitMemStream(true);
+        r.SetData(Bytes(w));
+        bool f2 = false; uint t2 = 0; int n2 = 0; string s2 = null, u2 = null; ulong b2 = 0;
+        r.Serial(ref f2); r.Serial(ref t2, 2); r.Serial(ref n2); r.Serial(ref s2); r.SerialUnicodeString(ref u2); r.SerialUInt64(ref b2);
+        Assert.True(f2);
+        Assert.Equal(2u, t2);
+        Assert.Equal(-5, n2);
+        Assert.Equal("héllo", s2);
+        Assert.Equal("宠物", u2);
+        Assert.Equal(big, b2);
+        // An int is written most significant bit first: after 3 header bits, -5 = 0xFFFFFFFB.
+        Assert.Equal(0b1101_1111, Bytes(w)[0]);
+    }
+
+    [Fact]
+    public void ActionFactoryPacksAGenericActionThatUnpacksWithItsMessage()
+    {
+        var action = new ActionGeneric();
+        uint body = 0xCAFE;
+        action.Message.Serial(ref body);
+        var frame = new BitMemStream();
+        ActionFactory.Pack(action, ref frame);
+        Assert.Equal((int)ActionFactory.Size(action), frame.GetPosInBit());
+
+        var read = new BitMemStream(true);
+        read.SetData(Bytes(frame));
+        var got = ActionFactory.Unpack(ref read) as ActionGeneric;
+        Assert.NotNull(got);
+        uint back = 0;
+        got.Message.Serial(ref back);
+        Assert.Equal(0xCAFEu, back);
+    }
+
+    [Fact]
+    public void SheetRecordsWrittenByMemStreamAreReadBySheetSerialCommon()
+    {
+        // A DfnClothColor record as SerialDfn reads it: Int32 length, then the record's bytes
+        // (role as UInt32 count + UTF-16 units, then a list of DfnRGBA records).
+        var rgba = new MemStream();
+        foreach (int c in new[] { 10, 20, 30, 255 }) { int v = c; rgba.Serial(ref v); }
+        var cloth = new MemStream();
+        uint n = 4; cloth.Serial(ref n);
+        foreach (char ch in "Hero") { ushort u = ch; cloth.Serial(ref u); }
+        int count = 1; cloth.Serial(ref count);
+        int rlen = rgba.Length(); cloth.Serial(ref rlen);
+        for (int i = 0; i < rlen; i++) cloth.Serial(ref rgba.Buffer()[i]);
+        var file = new MemStream();
+        int clen = cloth.Length(); file.Serial(ref clen);
+        for (int i = 0; i < clen; i++) file.Serial(ref cloth.Buffer()[i]);
+
+        var reader = new MemStream(file.Buffer(), file.Length(), true);
+        DfnClothColor dfn = null;
+        SheetSerialCommon.SerialDfn(ref reader, ref dfn);
+        Assert.Equal("Hero", dfn.Role);
+        Assert.Single(dfn.Color);
+        Assert.Equal(20, dfn.Color[0].ColorG);
+        Assert.Equal(255, dfn.Color[0].ColorA);
+        Assert.Equal(file.Length(), reader.GetPos());
+    }
+
+    [Fact]
+    public void MemStreamRefusesToReadPastItsEnd()
+    {
+        var reader = new MemStream(new byte[] { 1, 0, 0 }, 3, true);
+        int v = 0;
+        Assert.Throws<EndOfStreamException>(() => reader.Serial(ref v));
+        // A string whose length overruns the data is refused too, not read as garbage.
+        var s = new MemStream(new byte[] { 200, 0, 0, 0, 65 }, 5, true);
+        string str = null;
+        Assert.Throws<EndOfStreamException>(() => s.Serial(ref str));
+    }
+
+    [Fact]
+    public void ReadPBOfATruncatedBodyGivesNull()
+    {
+        var w = new BitMemStream();
+        var body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new PBChatContent { chat_channel = 1, sender_name = "abc" });
+        w.Serial(ref body);
+        var cut = Bytes(w);
+        var r = new BitMemStream(true);
+        r.SetData(cut.AsSpan(0, cut.Length - 2).ToArray());
+        Assert.Null(r.ReadPB<PBChatContent>());
+    }
+
+    // ---- dispatch ----
+
+    [Fact]
+    public void MessageIdWithCodeBitReachesHandlerRegisteredForPlainId()
+    {
+        uint id = (uint)EDalrotecMessageId.MSG_ActFireworksInfo_Notice;
+        PBChatContent got = null;
+        DalrotecMessageManager.Instance.AddDalrotecMessageHandler(id, (ref BitMemStream s) => got = s.ReadPB<PBChatContent>());
+
+        var w = new BitMemStream();
+        uint flagged = id | 0x4000; int code = 45010;
+        w.Serial(ref flagged);
+        w.Serial(ref code);
+        var body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new PBChatContent { chat_channel = 2, sender_name = "lin" });
+        w.Serial(ref body);
+        var r = new BitMemStream(true);
+        r.SetData(Bytes(w));
+        DalrotecMessageManager.Instance.ExecuteDalrotecMessage(r);
+
+        Assert.NotNull(got);
+        Assert.Equal("lin", got.sender_name);
+        Assert.Equal(45010, DalrotecMessageManager.Instance.MessageCode);
+
+        // Without the code bits no code is read and the last one is cleared.
+        var w2 = new BitMemStream();
+        w2.Serial(ref id);
+        var r2 = new BitMemStream(true);
+        r2.SetData(Bytes(w2));
+        DalrotecMessageManager.Instance.ExecuteDalrotecMessage(r2);
+        Assert.Equal(0, DalrotecMessageManager.Instance.MessageCode);
+    }
+
+    [Fact]
+    public void ChatResponseFromServerReachesItsHandlerThroughNetManager()
+    {
+        var (listener, net, server) = Connect();
+        try
+        {
+            PBChatContent got = null;
+            DalrotecMessageManager.Instance.AddDalrotecMessageHandler((uint)EDalrotecMessageId.MSG_Chat_Response,
+                (ref BitMemStream s) => got = s.ReadPB<PBChatContent>());
+
+            var frame = new BitMemStream();
+            ProtoHeader(frame);
+            uint id = (uint)EDalrotecMessageId.MSG_Chat_Response;
+            frame.Serial(ref id);
+            var body = new MemoryStream();
+            ProtoBuf.Serializer.Serialize(body, new PBChatContent { chat_channel = 3, sender_id = 77, sender_name = "mei" });
+            frame.Serial(ref body);
+            WriteFrame(server.GetStream(), frame);
+
+            Pump(net, () => got != null);
+            Assert.NotNull(got);
+            Assert.Equal(3u, got.chat_channel);
+            Assert.Equal(77ul, got.sender_id);
+            Assert.Equal("mei", got.sender_name);
+        }
+        finally { net.CloseAndJoin(); server.Close(); listener.Stop(); }
+    }
+
+    [Fact]
+    public void ProtoMessageSentByClientArrivesFramedWithIdSequenceAndBody()
+    {
+        var (listener, net, server) = Connect();
+        try
+        {
+            var msg = new GameplayMessage();
+            msg.Build(EDalrotecMessageId.MSG_StartPlay_Request, new PBChatRequire { chat_channel = 5, chat_content = "hi" });
+            Assert.True(net.SendProtoMessage(msg, true));
+
+            var s = ReadFrame(server.GetStream());
+            bool small = false; uint code = 0, id = 0, seq = 0;
+            s.Serial(ref small); s.Serial(ref code, 2); s.Serial(ref id); s.Serial(ref seq);
+            Assert.True(small);
+            Assert.Equal((uint)T3Network.Action.ACTION_PROTO_CODE, code);
+            Assert.Equal((uint)EDalrotecMessageId.MSG_StartPlay_Request, id);
+            Assert.Equal(1u, seq);
+            var pb = s.ReadPB<PBChatRequire>();
+            Assert.Equal(5u, pb.chat_channel);
+            Assert.Equal("hi", pb.chat_content);
+        }
+        finally { net.CloseAndJoin(); server.Close(); listener.Stop(); }
+    }
+
+    [Fact]
+    public void NamedMessagesTravelBothWaysWithTheirXmlHeaders()
+    {
+        var xml = "<root><branch name=\"USER\"><leaf name=\"LOGIN\"/><leaf name=\"REQUIRE_FEST\"/><leaf name=\"QUIT\"/></branch>"
+            + "<branch name=\"PVE\"><leaf name=\"CANCLE_MATCH\"/></branch></root>";
+        var (listener, net, server) = Connect();
+        try
+        {
+            net.InitGenericMsg(Encoding.UTF8.GetBytes(xml));
+            Assert.False(net.AddActionGenericDelegate("USER:NOT_THERE", (ref BitMemStream s) => { }));
+            uint got = 0;
+            Assert.True(net.AddActionGenericDelegate("PVE:CANCLE_MATCH", (ref BitMemStream s) => s.Serial(ref got)));
+
+            // Client -> server: the sender's stream holds the header and the body.
+            var outMsg = new BitMemStream();
+            Assert.True(GenericXmlMsgHeaderManager.Instance.PushNameToStream("USER:REQUIRE_FEST", ref outMsg));
+            uint day = 9; outMsg.Serial(ref day);
+            Assert.True(net.SendActionGeneric(outMsg));
+            Assert.Equal(0, outMsg.Length());
+            var s1 = ReadFrame(server.GetStream());
+            var act = ActionFactory.Unpack(ref s1) as ActionGeneric;
+            var m = act.Message;
+            Assert.Equal("USER:REQUIRE_FEST", GenericXmlMsgHeaderManager.Instance.PopNameFromStream(ref m));
+            uint day2 = 0; m.Serial(ref day2);
+            Assert.Equal(9u, day2);
+
+            // Server -> client: dispatched by name.
+            var reply = new ActionGeneric();
+            var body = reply.Message;
+            GenericXmlMsgHeaderManager.Instance.PushNameToStream("PVE:CANCLE_MATCH", ref body);
+            uint sheet = 4242; body.Serial(ref sheet);
+            var frame = new BitMemStream();
+            ActionFactory.Pack(reply, ref frame);
+            WriteFrame(server.GetStream(), frame);
+            Pump(net, () => got != 0);
+            Assert.Equal(4242u, got);
+        }
+        finally { net.CloseAndJoin(); server.Close(); listener.Stop(); }
+    }
+
+    [Fact]
+    public void UnknownMessageNameWritesNothing()
+    {
+        GenericXmlMsgHeaderManager.Instance.Init(Encoding.UTF8.GetBytes("<root><b name=\"A\"><l name=\"B\"/></b></root>"));
+        var s = new BitMemStream();
+        Assert.False(GenericXmlMsgHeaderManager.Instance.PushNameToStream("A:C", ref s));
+        Assert.False(GenericXmlMsgHeaderManager.Instance.PushNameToStream("A", ref s));
+        Assert.Equal(0, s.GetPosInBit());
+    }
+
+    [Fact]
+    public void ConnectingToAClosedPortFailsAndSendsNothing()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        var net = new NetManager();
+        Assert.False(net.BeginConnectServer("127.0.0.1", port, AddressFamily.InterNetwork, true));
+        Assert.Equal(NetState.State_ConnectFailed, net.State);
+        Assert.False(net.IsConnected());
+        Assert.False(net.SendActionGeneric(new BitMemStream()));
     }
 }

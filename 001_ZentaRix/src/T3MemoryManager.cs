@@ -254,7 +254,7 @@ public class T3MemoryManager
         FenteDex.Singleton<FenteDex.TeleportTriggerManager>.GetInstance().Free();
         FenteDex.Singleton<FenteDex.CBubbleSpeakManager>.GetInstance().Free();
         //guide
-        FenteDex.Singleton<FenteDex.CGuideManager>.GetInstance().Free();
+        FenteDex.Singleton<CGuideManager>.GetInstance().Free();
     }
 
     /// <summary>

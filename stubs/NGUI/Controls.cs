@@ -14,7 +14,7 @@ public class UIButton : MonoBehaviour
 	public bool mEditorStartInterval = false;
 	public float mClickIntervalTime = 0f;
 	public string mClickIntervalKey = "";
-	float mLastClickTime = -1f;
+	[System.NonSerialized] float mLastClickTime = -1f;
 
 	bool mIsEnabled = true;
 	string mNormalSprite, mHoverSprite, mPressedSprite, mDisabledSprite;
@@ -78,7 +78,10 @@ public class UIButtonScale : MonoBehaviour
 {
 }
 
-// a check box, or a radio button when group is not 0 (turning one on turns the others of the group off)
+// a check box, or a radio button when group is not 0 (turning one on turns the others of the group off).
+// Until the toggle starts, a value set only becomes its start value; on Start it takes that value and
+// announces it through onChange; afterwards every value set runs onChange (an unchanged value too,
+// except from inside the toggle's own onChange).
 public class UIToggle : MonoBehaviour
 {
 	static List<UIToggle> list = new List<UIToggle>();
@@ -87,8 +90,10 @@ public class UIToggle : MonoBehaviour
 	public bool startsActive = false;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
-	bool mIsActive = false;
-	bool mSet = false;
+	// runtime state, not copied to clones (they start again)
+	[System.NonSerialized] bool mIsActive = false;
+	[System.NonSerialized] bool mStarted = false;
+	[System.NonSerialized] bool mNotifying = false;
 
 	public UIToggle() { list.Add(this); }
 
@@ -96,20 +101,42 @@ public class UIToggle : MonoBehaviour
 
 	public void Set(bool state)
 	{
-		mSet = true;
-		if (mIsActive == state) return;
-		mIsActive = state;
-		if (state && group != 0)
+		if (!mStarted)
 		{
-			UIToggle[] all = list.ToArray();
-			for (int i = 0; i < all.Length; ++i)
-				if (all[i] != this && all[i].group == group && all[i].mIsActive) all[i].Set(false);
+			mIsActive = state;
+			startsActive = state;
+			return;
 		}
-		EventDelegate.Execute(onChange);
+		if (mIsActive == state && mNotifying) return;
+		mIsActive = state;
+		if (state) TurnOffGroup();
+		Notify();
 	}
 
-	// a toggle nothing has set yet takes its start value
-	void Start() { if (!mSet) Set(startsActive); }
+	void Notify()
+	{
+		bool before = mNotifying;
+		mNotifying = true;
+		try { EventDelegate.Execute(onChange); }
+		finally { mNotifying = before; }
+	}
+
+	void TurnOffGroup()
+	{
+		if (group == 0) return;
+		UIToggle[] all = list.ToArray();
+		for (int i = 0; i < all.Length; ++i)
+			if (all[i] != this && all[i].group == group && all[i].mIsActive) all[i].Set(false);
+	}
+
+	void Start()
+	{
+		if (mStarted) return;
+		mStarted = true;
+		mIsActive = startsActive;
+		if (mIsActive) TurnOffGroup();
+		Notify();
+	}
 
 	void OnDestroy() { list.Remove(this); }
 
@@ -209,16 +236,20 @@ public class UIPopupList : MonoBehaviour
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	string mSelected;
+	[System.NonSerialized] bool mNotifying;
 
-	// the chosen item; a change runs onChange
+	// the chosen item; setting it runs onChange (an unchanged value too, except from inside onChange)
 	public string value
 	{
 		get { return mSelected; }
 		set
 		{
-			if (mSelected == value) return;
+			if (mSelected == value && mNotifying) return;
 			mSelected = value;
-			EventDelegate.Execute(onChange);
+			bool before = mNotifying;
+			mNotifying = true;
+			try { EventDelegate.Execute(onChange); }
+			finally { mNotifying = before; }
 		}
 	}
 
@@ -259,7 +290,7 @@ public class UIScrollView : MonoBehaviour
 	// no scroll bars are drawn, so none to move
 	public void UpdateScrollbars(bool recalculateBounds) { }
 
-	bool mDragging;
+	[System.NonSerialized] bool mDragging;
 
 	protected virtual void OnPress(bool isPressed) { if (isPressed) mDragging = false; }
 

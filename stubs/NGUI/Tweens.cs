@@ -16,8 +16,8 @@ public abstract class UITweener : MonoBehaviour
 	public float duration = 1f;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
-	float mFactor = 0f;
-	bool mForward = true;
+	[System.NonSerialized] float mFactor = 0f;
+	[System.NonSerialized] bool mForward = true;
 
 	// which way the tween last played
 	public AnimationOrTween.Direction direction { get { return mForward ? AnimationOrTween.Direction.Forward : AnimationOrTween.Direction.Reverse; } }
@@ -127,7 +127,7 @@ public class TweenAlpha : UITweener
 	public float from = 1f;
 	public float to = 1f;
 
-	float mAlpha = 1f;
+	[System.NonSerialized] float mAlpha = 1f;
 
 	public float value
 	{

@@ -19,9 +19,9 @@ namespace CinemaDirector
 		public event CutsceneHandler CutsceneFinished;
 		public event CutsceneHandler CutscenePaused;
 
-		State mState = State.Inactive;
-		float mRunningTime = 0f;
-		bool mOptimized = false;
+		[NonSerialized] State mState = State.Inactive;
+		[NonSerialized] float mRunningTime = 0f;
+		[NonSerialized] bool mOptimized = false;
 
 		// readies the tracks once ahead of playing
 		public void Optimize()

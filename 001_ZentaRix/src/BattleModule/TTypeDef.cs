@@ -35,6 +35,12 @@ namespace BattleModule
         NoValid = 6,
 
         PetSkillStartSlot = 7,
+
+        // Names SkillManager and the shortcut buttons use for the same slots.
+        Attack = Skill1,
+        Normal = PlayerNormalAttack,
+        NormalAttack = PlayerNormalAttack,
+        Max = NoValid,
     }
 
     /// <summary>

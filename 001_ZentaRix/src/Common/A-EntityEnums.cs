@@ -39,6 +39,9 @@ namespace Common
 		/// TypeCnt is 2, the number of skill users.
 		/// </summary>
 		TypeCnt,
+		// Names the skill code uses: the user's own skills, and the count.
+		EmUseSkillEntity_Mine = User,
+		Max = TypeCnt,
 	}
 
 	public enum EmMoveType

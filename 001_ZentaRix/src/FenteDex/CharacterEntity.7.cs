@@ -20,12 +20,17 @@ namespace FenteDex
         protected MagicPetEntity mMagicPetEntity = null;
         protected WingEntity mWing = null;
         protected List<AttachedFX> mStaticFx = new List<AttachedFX>();
+        /// <summary>
+        /// The entities attached to the character, one per visual slot plus the extra weapon
+        /// slots after them.
+        /// </summary>
+        protected EntityData[] mChildren = NewChildren();
 
         /// <summary>
         /// The pvp side: 0 outside pvp, otherwise the side's number; characters on the same
         /// non-zero side are allies.
         /// </summary>
-        public int mPvpClamp = 0;
+        public uint mPvpClamp = 0;
         public uint mDungeomId = 0;
 
         protected EMode mTheoreticalMode = EMode.NORMAL;
@@ -46,6 +51,16 @@ namespace FenteDex
         {
             get { return mIsAwalysShow; }
             set { mIsAwalysShow = value; }
+        }
+
+        private static EntityData[] NewChildren()
+        {
+            EntityData[] children = new EntityData[(int)SLOTTYPE.EVisualSlot.NB_SLOT + 2];
+            for (int i = 0; i < children.Length; i++)
+            {
+                children[i] = new EntityData();
+            }
+            return children;
         }
 
         public VisualPropertyInfo GetVpInfo()

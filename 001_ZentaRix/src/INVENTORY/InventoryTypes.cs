@@ -27,6 +27,11 @@ namespace INVENTORY
         enBag = 2,
         enRune = 3,
         enRepBagOne = 4,
+        /// <summary>
+        /// enRepSlot0 and enRepSlot11 name the first and last warehouse chests (enRepBagOne and
+        /// enRepBagTwelve).
+        /// </summary>
+        enRepSlot0 = 4,
         enRepBagTwo = 5,
         enRepBagThree = 6,
         enRepBagFour = 7,
@@ -38,11 +43,13 @@ namespace INVENTORY
         enRepBagTen = 13,
         enRepBagEleven = 14,
         enRepBagTwelve = 15,
+        enRepSlot11 = 15,
         enInvSoulStarBag = 16,
         enInvGuildStore = 20,
         enRuneEquip = 21,
         enInvWardRobeBag = 22,
         enInvSoulStarEquip = 23,
+        enSoulStarEquip = 23,
         enInvCount = 24,
         enInvNone = 24,
     }

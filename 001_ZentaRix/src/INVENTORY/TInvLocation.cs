@@ -32,5 +32,37 @@ namespace INVENTORY
                 Slot = pbSlot.slot;
             }
         }
+
+        public TInvLocation Clone()
+        {
+            return new TInvLocation(InvType, Slot);
+        }
+
+        /// <summary>
+        /// The location as sent in chat links: six digits, the inventory (2) then the slot (4),
+        /// e.g. "020017" for slot 17 of the bag.
+        /// </summary>
+        public string ToChatString()
+        {
+            return string.Format("{0:D2}{1:D4}", (int)InvType, Slot);
+        }
+
+        /// <summary>
+        /// Reads a location written by ToChatString; false (location unchanged) for any other text.
+        /// </summary>
+        public bool FromChatString(string text)
+        {
+            int invType;
+            int slot;
+            if (text == null || text.Length != 6
+                || !int.TryParse(text.Substring(0, 2), System.Globalization.NumberStyles.None, null, out invType)
+                || !int.TryParse(text.Substring(2, 4), System.Globalization.NumberStyles.None, null, out slot))
+            {
+                return false;
+            }
+            InvType = (TInventory)invType;
+            Slot = slot;
+            return true;
+        }
     }
 }

@@ -75,14 +75,14 @@ namespace T3Network
 		private DateTime _ConnectedAt;
 
 		/// <summary>
-		/// Connects to ip:port (the caller resolves the address). With blocking, waits for the
+		/// Connects to ip:port (an address, or a host name resolved in the family). With blocking, waits for the
 		/// connection and answers whether it is made; otherwise starts it and answers whether it could
 		/// be started: IsConnected turns true once it is made.
 		/// </summary>
 		public bool BeginConnectServer(string ip, int port, AddressFamily family, bool blocking)
 		{
-			IPAddress address;
-			if (!IPAddress.TryParse(ip, out address) || port <= 0 || port > 65535)
+			IPAddress address = Resolve(ip, family);
+			if (address == null || port <= 0 || port > 65535)
 			{
 				State = NetState.State_ConnectFailed;
 				return false;
@@ -122,6 +122,30 @@ namespace T3Network
 				_Client = null;
 				return false;
 			}
+		}
+
+		/// <summary>
+		/// The address itself, or a host name's first address of the family; null if none.
+		/// </summary>
+		private static IPAddress Resolve(string host, AddressFamily family)
+		{
+			IPAddress address;
+			if (string.IsNullOrEmpty(host))
+				return null;
+			if (IPAddress.TryParse(host, out address))
+				return address;
+			try
+			{
+				foreach (IPAddress a in Dns.GetHostAddresses(host))
+				{
+					if (a.AddressFamily == family)
+						return a;
+				}
+			}
+			catch (Exception)
+			{
+			}
+			return null;
 		}
 
 		private void OnConnected(TcpClient client)

@@ -20,7 +20,7 @@ namespace T3Sheets
         public string Legacyitem;
         public string CostMoneyType;
         public int Cost;
-        public DfnCost[] MaterialList;
+        public DfnCombineMaterial[] MaterialList;
 
         public override void Serial(ref T3Network.MemStream memStream)
         {
@@ -37,7 +37,22 @@ namespace T3Sheets
             SheetSerialCommon.SerialString(ref memStream, ref Legacyitem, true);
             SheetSerialCommon.SerialString(ref memStream, ref CostMoneyType, true);
             SheetSerialCommon.SerialInt32(ref memStream, ref Cost);
-            SheetSerialCommon.SerialList<DfnCost>(ref memStream, ref MaterialList);
+            SheetSerialCommon.SerialList<DfnCombineMaterial>(ref memStream, ref MaterialList);
+        }
+    }
+
+    /// <summary>
+    /// A material of a combine recipe: its item sheet and how many.
+    /// </summary>
+    public class DfnCombineMaterial : SheetDfn
+    {
+        public string _Material;
+        public int _Count;
+
+        public override void Serial(ref T3Network.MemStream memStream)
+        {
+            SheetSerialCommon.SerialString(ref memStream, ref _Material, true);
+            SheetSerialCommon.SerialInt32(ref memStream, ref _Count);
         }
     }
 }

@@ -50,9 +50,17 @@ namespace T3Sheets
     }
 
     /// <summary>
-    /// A static effect attached to an item model.
+    /// A static effect attached to an item model: the bone it hangs on and the effect.
     /// </summary>
     public class DfnItem3DFxStatic : SheetDfn
     {
+        public string AttachPoint;
+        public string FXName;
+
+        public override void Serial(ref T3Network.MemStream memStream)
+        {
+            SheetSerialCommon.SerialString(ref memStream, ref AttachPoint, true);
+            SheetSerialCommon.SerialString(ref memStream, ref FXName, true);
+        }
     }
 }

@@ -20,13 +20,35 @@ namespace T3Sheets
     {
         public int SavvyLevel;
         public int Grow;
-        public DfnCost[] PetSavvyCost;
+        public DfnPetSavvyCost[] PetSavvyCost;
 
         public override void Serial(ref T3Network.MemStream memStream)
         {
             SheetSerialCommon.SerialInt32(ref memStream, ref SavvyLevel);
             SheetSerialCommon.SerialInt32(ref memStream, ref Grow);
-            SheetSerialCommon.SerialList<DfnCost>(ref memStream, ref PetSavvyCost);
+            SheetSerialCommon.SerialList<DfnPetSavvyCost>(ref memStream, ref PetSavvyCost);
+        }
+    }
+
+    /// <summary>
+    /// An item that raises pet savvy: how many of it and what money it takes, and the level and
+    /// property it gives.
+    /// </summary>
+    public class DfnPetSavvyCost : SheetDfn
+    {
+        public string ItemName;
+        public int CostItem;
+        public int CostMoney;
+        public int UpLevel;
+        public int UpProp;
+
+        public override void Serial(ref T3Network.MemStream memStream)
+        {
+            SheetSerialCommon.SerialString(ref memStream, ref ItemName, true);
+            SheetSerialCommon.SerialInt32(ref memStream, ref CostItem);
+            SheetSerialCommon.SerialInt32(ref memStream, ref CostMoney);
+            SheetSerialCommon.SerialInt32(ref memStream, ref UpLevel);
+            SheetSerialCommon.SerialInt32(ref memStream, ref UpProp);
         }
     }
 

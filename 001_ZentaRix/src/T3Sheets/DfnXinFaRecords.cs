@@ -45,15 +45,21 @@ namespace T3Sheets
     }
 
     /// <summary>
-    /// One heart method level.
+    /// One heart method level: the experience it holds and the item and count that raise it.
     /// </summary>
     public class XinFaLevelUpItem : SheetDfn
     {
         public int Level;
+        public uint MaxExp;
+        public string CostSheet;
+        public uint CostNum;
 
         public override void Serial(ref T3Network.MemStream memStream)
         {
             SheetSerialCommon.SerialInt32(ref memStream, ref Level);
+            SheetSerialCommon.SerialUInt32(ref memStream, ref MaxExp);
+            SheetSerialCommon.SerialString(ref memStream, ref CostSheet, true);
+            SheetSerialCommon.SerialUInt32(ref memStream, ref CostNum);
         }
     }
 }

@@ -31,6 +31,13 @@ namespace T3Sheets
     }
 
 
+    /// <summary>
+    /// The looks of one body part (face or hair).
+    /// </summary>
+    public class BodyClass
+    {
+    }
+
     public class SexClass
     {
         public BodyClass face = new BodyClass();

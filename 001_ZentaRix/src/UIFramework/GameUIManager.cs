@@ -101,7 +101,9 @@ public class GameUIManager : MonoBehaviour
             return null;
         }
         WindowInfo info = LoadWindow(name);
-        if (info != null && onLoaded != null)
+        // Called also when the view is missing (the error is logged), as a finished download with
+        // an error would, so the caller's flow goes on.
+        if (onLoaded != null)
         {
             onLoaded(null);
         }
@@ -535,7 +537,10 @@ public class GameUIManager : MonoBehaviour
         {
             try
             {
-                return UIViewReader.Build(text.text);
+                // Active once, as an instantiated prefab is: its scripts wake (Awake) at load.
+                GameObject view = UIViewReader.Build(text.text);
+                view.SetActive(true);
+                return view;
             }
             catch (Exception e)
             {

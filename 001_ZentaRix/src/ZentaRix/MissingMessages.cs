@@ -80,6 +80,13 @@ namespace ZentaRix
     SUCCESS = 1,
   }
 
+  [ProtoContract(Name = @"InviteTeamErrorCode")]
+  public enum InviteTeamErrorCode
+  {
+    [ProtoEnum(Name = @"enInviteTeamErrorCode_Success", Value = 1)]
+    enInviteTeamErrorCode_Success = 1,
+  }
+
   [ProtoContract(Name = @"ItemVitaRationHit")]
   public enum ItemVitaRationHit
   {
@@ -94,6 +101,13 @@ namespace ZentaRix
     EXP_SERVER_STR = 0,
     [ProtoEnum(Name = @"EXP_SHEET_STR", Value = 1)]
     EXP_SHEET_STR = 1,
+  }
+
+  [ProtoContract(Name = @"LeaveTeamCode")]
+  public enum LeaveTeamCode
+  {
+    [ProtoEnum(Name = @"enLeaveTeamCode_Success", Value = 1)]
+    enLeaveTeamCode_Success = 1,
   }
 
   [ProtoContract(Name = @"MatchAnswerErrorCode")]
@@ -287,9 +301,9 @@ namespace ZentaRix
     private uint _award_sheet_id;
     [ProtoMember(1, Name = @"award_sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint award_sheet_id { get { return _award_sheet_id; } set { _award_sheet_id = value; } }
-    private uint _award_num;
-    [ProtoMember(2, Name = @"award_num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint award_num { get { return _award_num; } set { _award_num = value; } }
+    private int _award_num;
+    [ProtoMember(2, Name = @"award_num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    public int award_num { get { return _award_num; } set { _award_num = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -403,9 +417,9 @@ namespace ZentaRix
     private string _crops_name = "";
     [ProtoMember(1, Name = @"crops_name"), DefaultValue("")]
     public string crops_name { get { return _crops_name; } set { _crops_name = value; } }
-    private int _index;
-    [ProtoMember(2, Name = @"index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
-    public int index { get { return _index; } set { _index = value; } }
+    private uint _index;
+    [ProtoMember(2, Name = @"index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint index { get { return _index; } set { _index = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -511,9 +525,9 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBGuildBoss")]
   public class PBGuildBoss : IExtensible
   {
-    private List<uint> _info = new List<uint>();
-    [ProtoMember(1, Name = @"info", DataFormat = DataFormat.TwosComplement)]
-    public List<uint> info { get { return _info; } set { _info = value; } }
+    private List<PBGuildBossInfo> _info = new List<PBGuildBossInfo>();
+    [ProtoMember(1, Name = @"info")]
+    public List<PBGuildBossInfo> info { get { return _info; } set { _info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -528,9 +542,25 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBGuildBossEndNotice")]
   public class PBGuildBossEndNotice : IExtensible
   {
-    private uint _dungeon_id;
-    [ProtoMember(1, Name = @"dungeon_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint dungeon_id { get { return _dungeon_id; } set { _dungeon_id = value; } }
+    private string _dungeon_id = "";
+    [ProtoMember(1, Name = @"dungeon_id"), DefaultValue("")]
+    public string dungeon_id { get { return _dungeon_id; } set { _dungeon_id = value; } }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [Serializable, ProtoContract(Name = @"PBGuildBossInfo")]
+  public class PBGuildBossInfo : IExtensible
+  {
+    private string _dungeon_sheet = "";
+    [ProtoMember(1, Name = @"dungeon_sheet"), DefaultValue("")]
+    public string dungeon_sheet { get { return _dungeon_sheet; } set { _dungeon_sheet = value; } }
+    private PBEGuildBossStatus _boss_status;
+    [ProtoMember(2, Name = @"boss_status", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBEGuildBossStatus))]
+    public PBEGuildBossStatus boss_status { get { return _boss_status; } set { _boss_status = value; } }
+    private int _open_count;
+    [ProtoMember(3, Name = @"open_count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    public int open_count { get { return _open_count; } set { _open_count = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -877,9 +907,9 @@ namespace ZentaRix
     private List<PBGuildSummary> _guild_list = new List<PBGuildSummary>();
     [ProtoMember(1, Name = @"guild_list")]
     public List<PBGuildSummary> guild_list { get { return _guild_list; } set { _guild_list = value; } }
-    private uint _request;
-    [ProtoMember(2, Name = @"request", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint request { get { return _request; } set { _request = value; } }
+    private PBGuildSearchRequest _request = null;
+    [ProtoMember(2, Name = @"request"), DefaultValue(null)]
+    public PBGuildSearchRequest request { get { return _request; } set { _request = value; } }
     private List<uint> _applied_guild_id = new List<uint>();
     [ProtoMember(3, Name = @"applied_guild_id", DataFormat = DataFormat.TwosComplement)]
     public List<uint> applied_guild_id { get { return _applied_guild_id; } set { _applied_guild_id = value; } }
@@ -917,15 +947,25 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBItemCfg")]
   public class PBItemCfg : IExtensible
   {
-    private List<uint> _typeItem = new List<uint>();
-    [ProtoMember(1, Name = @"typeItem", DataFormat = DataFormat.TwosComplement)]
-    public List<uint> typeItem { get { return _typeItem; } set { _typeItem = value; } }
+    private List<PBItemCfgTypeItem> _typeItem = new List<PBItemCfgTypeItem>();
+    [ProtoMember(1, Name = @"typeItem")]
+    public List<PBItemCfgTypeItem> typeItem { get { return _typeItem; } set { _typeItem = value; } }
     private string _name = "";
     [ProtoMember(2, Name = @"name"), DefaultValue("")]
     public string name { get { return _name; } set { _name = value; } }
     private string _showsheetname = "";
     [ProtoMember(3, Name = @"showsheetname"), DefaultValue("")]
     public string showsheetname { get { return _showsheetname; } set { _showsheetname = value; } }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [Serializable, ProtoContract(Name = @"PBItemCfgTypeItem")]
+  public class PBItemCfgTypeItem : IExtensible
+  {
+    private int _sitetype;
+    [ProtoMember(1, Name = @"sitetype", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    public int sitetype { get { return _sitetype; } set { _sitetype = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -958,9 +998,9 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBJoinActivity_Request")]
   public class PBJoinActivity_Request : IExtensible
   {
-    private uint _sheetId;
-    [ProtoMember(1, Name = @"sheetId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint sheetId { get { return _sheetId; } set { _sheetId = value; } }
+    private string _sheetId = "";
+    [ProtoMember(1, Name = @"sheetId"), DefaultValue("")]
+    public string sheetId { get { return _sheetId; } set { _sheetId = value; } }
     private uint _arg1;
     [ProtoMember(2, Name = @"arg1", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint arg1 { get { return _arg1; } set { _arg1 = value; } }
@@ -1007,12 +1047,12 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMagicPetCfg")]
   public class PBMagicPetCfg : IExtensible
   {
-    private List<uint> _formation_page = new List<uint>();
-    [ProtoMember(1, Name = @"formation_page", DataFormat = DataFormat.TwosComplement)]
-    public List<uint> formation_page { get { return _formation_page; } set { _formation_page = value; } }
-    private List<uint> _idpairs = new List<uint>();
-    [ProtoMember(2, Name = @"idpairs", DataFormat = DataFormat.TwosComplement)]
-    public List<uint> idpairs { get { return _idpairs; } set { _idpairs = value; } }
+    private List<PBMagicPetFormationPage> _formation_page = new List<PBMagicPetFormationPage>();
+    [ProtoMember(1, Name = @"formation_page")]
+    public List<PBMagicPetFormationPage> formation_page { get { return _formation_page; } set { _formation_page = value; } }
+    private List<PBMagicPetIdPair> _idpairs = new List<PBMagicPetIdPair>();
+    [ProtoMember(2, Name = @"idpairs")]
+    public List<PBMagicPetIdPair> idpairs { get { return _idpairs; } set { _idpairs = value; } }
     private List<PBMagicPetIdGift> _idgift = new List<PBMagicPetIdGift>();
     [ProtoMember(3, Name = @"idgift")]
     public List<PBMagicPetIdGift> idgift { get { return _idgift; } set { _idgift = value; } }
@@ -1047,9 +1087,9 @@ namespace ZentaRix
     private List<PBMagicPetProItem> _pro_list = new List<PBMagicPetProItem>();
     [ProtoMember(8, Name = @"pro_list")]
     public List<PBMagicPetProItem> pro_list { get { return _pro_list; } set { _pro_list = value; } }
-    private int _is_unlock;
-    [ProtoMember(9, Name = @"is_unlock", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
-    public int is_unlock { get { return _is_unlock; } set { _is_unlock = value; } }
+    private bool _is_unlock;
+    [ProtoMember(9, Name = @"is_unlock"), DefaultValue(default(bool))]
+    public bool is_unlock { get { return _is_unlock; } set { _is_unlock = value; } }
     private int _id;
     [ProtoMember(10, Name = @"id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int id { get { return _id; } set { _id = value; } }
@@ -1074,9 +1114,9 @@ namespace ZentaRix
     private uint _starup_cost_num;
     [ProtoMember(17, Name = @"starup_cost_num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint starup_cost_num { get { return _starup_cost_num; } set { _starup_cost_num = value; } }
-    private PBSkillInfo _skill_list = null;
+    private PBMagicPetSkillList _skill_list = null;
     [ProtoMember(18, Name = @"skill_list"), DefaultValue(null)]
-    public PBSkillInfo skill_list { get { return _skill_list; } set { _skill_list = value; } }
+    public PBMagicPetSkillList skill_list { get { return _skill_list; } set { _skill_list = value; } }
     private int _gift_level;
     [ProtoMember(19, Name = @"gift_level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int gift_level { get { return _gift_level; } set { _gift_level = value; } }
@@ -1115,12 +1155,25 @@ namespace ZentaRix
     private int _skill_id;
     [ProtoMember(1, Name = @"skill_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int skill_id { get { return _skill_id; } set { _skill_id = value; } }
-    private int _is_unlock;
-    [ProtoMember(2, Name = @"is_unlock", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
-    public int is_unlock { get { return _is_unlock; } set { _is_unlock = value; } }
+    private bool _is_unlock;
+    [ProtoMember(2, Name = @"is_unlock"), DefaultValue(default(bool))]
+    public bool is_unlock { get { return _is_unlock; } set { _is_unlock = value; } }
     private int _unlock_star;
     [ProtoMember(3, Name = @"unlock_star", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int unlock_star { get { return _unlock_star; } set { _unlock_star = value; } }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [Serializable, ProtoContract(Name = @"PBMagicPetSkillList")]
+  public class PBMagicPetSkillList : IExtensible
+  {
+    private List<PBMagicPetSkillItem> _generic_skill_list = new List<PBMagicPetSkillItem>();
+    [ProtoMember(1, Name = @"generic_skill_list")]
+    public List<PBMagicPetSkillItem> generic_skill_list { get { return _generic_skill_list; } set { _generic_skill_list = value; } }
+    private List<PBMagicPetSkillItem> _talent_skill_list = new List<PBMagicPetSkillItem>();
+    [ProtoMember(2, Name = @"talent_skill_list")]
+    public List<PBMagicPetSkillItem> talent_skill_list { get { return _talent_skill_list; } set { _talent_skill_list = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1146,9 +1199,25 @@ namespace ZentaRix
     private int _unlock_star;
     [ProtoMember(6, Name = @"unlock_star", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int unlock_star { get { return _unlock_star; } set { _unlock_star = value; } }
-    private List<uint> _prop_list = new List<uint>();
-    [ProtoMember(7, Name = @"prop_list", DataFormat = DataFormat.TwosComplement)]
-    public List<uint> prop_list { get { return _prop_list; } set { _prop_list = value; } }
+    private List<PBMagicPetSkillSlotProp> _prop_list = new List<PBMagicPetSkillSlotProp>();
+    [ProtoMember(7, Name = @"prop_list")]
+    public List<PBMagicPetSkillSlotProp> prop_list { get { return _prop_list; } set { _prop_list = value; } }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [Serializable, ProtoContract(Name = @"PBMagicPetSkillSlotProp")]
+  public class PBMagicPetSkillSlotProp : IExtensible
+  {
+    private uint _func_type;
+    [ProtoMember(1, Name = @"func_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint func_type { get { return _func_type; } set { _func_type = value; } }
+    private uint _nextvalue;
+    [ProtoMember(2, Name = @"nextvalue", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint nextvalue { get { return _nextvalue; } set { _nextvalue = value; } }
+    private uint _value;
+    [ProtoMember(3, Name = @"value", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint value { get { return _value; } set { _value = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1156,9 +1225,9 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMagicPetTeam")]
   public class PBMagicPetTeam : IExtensible
   {
-    private int _is_unlock;
-    [ProtoMember(1, Name = @"is_unlock", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
-    public int is_unlock { get { return _is_unlock; } set { _is_unlock = value; } }
+    private bool _is_unlock;
+    [ProtoMember(1, Name = @"is_unlock"), DefaultValue(default(bool))]
+    public bool is_unlock { get { return _is_unlock; } set { _is_unlock = value; } }
     private int _slot_id;
     [ProtoMember(2, Name = @"slot_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int slot_id { get { return _slot_id; } set { _slot_id = value; } }
@@ -1280,9 +1349,9 @@ namespace ZentaRix
     private int _ret_code;
     [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int ret_code { get { return _ret_code; } set { _ret_code = value; } }
-    private PBMoneyInfo _money_list = null;
+    private PBCostInfoList _money_list = null;
     [ProtoMember(2, Name = @"money_list"), DefaultValue(null)]
-    public PBMoneyInfo money_list { get { return _money_list; } set { _money_list = value; } }
+    public PBCostInfoList money_list { get { return _money_list; } set { _money_list = value; } }
     private PBMarriageMarchType _march_type;
     [ProtoMember(3, Name = @"march_type", DataFormat = DataFormat.TwosComplement), DefaultValue(default(PBMarriageMarchType))]
     public PBMarriageMarchType march_type { get { return _march_type; } set { _march_type = value; } }
@@ -1313,9 +1382,9 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMemberReward")]
   public class PBMemberReward : IExtensible
   {
-    private uint _member;
-    [ProtoMember(1, Name = @"member", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint member { get { return _member; } set { _member = value; } }
+    private PBMemberSync _member = null;
+    [ProtoMember(1, Name = @"member"), DefaultValue(null)]
+    public PBMemberSync member { get { return _member; } set { _member = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1942,9 +2011,9 @@ namespace ZentaRix
     private uint _sheet_id;
     [ProtoMember(1, Name = @"sheet_id", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint sheet_id { get { return _sheet_id; } set { _sheet_id = value; } }
-    private uint _count;
-    [ProtoMember(2, Name = @"count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint count { get { return _count; } set { _count = value; } }
+    private int _count;
+    [ProtoMember(2, Name = @"count", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    public int count { get { return _count; } set { _count = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -2020,9 +2089,22 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMsgNewGroupMonsterComeNotice")]
   public class PBMsgNewGroupMonsterComeNotice : IExtensible
   {
-    private uint _pbNotice;
-    [ProtoMember(1, Name = @"pbNotice", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint pbNotice { get { return _pbNotice; } set { _pbNotice = value; } }
+    private PBMsgNewGroupMonsterComeNoticePbNotice _pbNotice = null;
+    [ProtoMember(1, Name = @"pbNotice"), DefaultValue(null)]
+    public PBMsgNewGroupMonsterComeNoticePbNotice pbNotice { get { return _pbNotice; } set { _pbNotice = value; } }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [Serializable, ProtoContract(Name = @"PBMsgNewGroupMonsterComeNoticePbNotice")]
+  public class PBMsgNewGroupMonsterComeNoticePbNotice : IExtensible
+  {
+    private uint _group_index;
+    [ProtoMember(1, Name = @"group_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint group_index { get { return _group_index; } set { _group_index = value; } }
+    private uint _total_index;
+    [ProtoMember(2, Name = @"total_index", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint total_index { get { return _total_index; } set { _total_index = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -2336,9 +2418,9 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMsgRefreshPropertyNotice")]
   public class PBMsgRefreshPropertyNotice : IExtensible
   {
-    private uint _CharProperty;
-    [ProtoMember(1, Name = @"CharProperty", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint CharProperty { get { return _CharProperty; } set { _CharProperty = value; } }
+    private PBMsgCharProperty _CharProperty = null;
+    [ProtoMember(1, Name = @"CharProperty"), DefaultValue(null)]
+    public PBMsgCharProperty CharProperty { get { return _CharProperty; } set { _CharProperty = value; } }
     private uint _Level;
     [ProtoMember(2, Name = @"Level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint Level { get { return _Level; } set { _Level = value; } }
@@ -2655,9 +2737,9 @@ namespace ZentaRix
     private uint _item_sheet;
     [ProtoMember(1, Name = @"item_sheet", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint item_sheet { get { return _item_sheet; } set { _item_sheet = value; } }
-    private uint _num;
-    [ProtoMember(2, Name = @"num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint num { get { return _num; } set { _num = value; } }
+    private int _num;
+    [ProtoMember(2, Name = @"num", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    public int num { get { return _num; } set { _num = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -2701,9 +2783,9 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBOpenGuildBossNotice")]
   public class PBOpenGuildBossNotice : IExtensible
   {
-    private uint _boss_info;
-    [ProtoMember(1, Name = @"boss_info", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint boss_info { get { return _boss_info; } set { _boss_info = value; } }
+    private PBGuildBossInfo _boss_info = null;
+    [ProtoMember(1, Name = @"boss_info"), DefaultValue(null)]
+    public PBGuildBossInfo boss_info { get { return _boss_info; } set { _boss_info = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -2721,9 +2803,9 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBOpenGuildBossResponse")]
   public class PBOpenGuildBossResponse : IExtensible
   {
-    private uint _boss_info;
-    [ProtoMember(1, Name = @"boss_info", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint boss_info { get { return _boss_info; } set { _boss_info = value; } }
+    private PBGuildBossInfo _boss_info = null;
+    [ProtoMember(1, Name = @"boss_info"), DefaultValue(null)]
+    public PBGuildBossInfo boss_info { get { return _boss_info; } set { _boss_info = value; } }
     private uint _ret_code;
     [ProtoMember(2, Name = @"ret_code", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint ret_code { get { return _ret_code; } set { _ret_code = value; } }
@@ -2907,9 +2989,9 @@ namespace ZentaRix
     private uint _sta;
     [ProtoMember(5, Name = @"sta", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint sta { get { return _sta; } set { _sta = value; } }
-    private uint _battlescore_change;
-    [ProtoMember(6, Name = @"battlescore_change", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint battlescore_change { get { return _battlescore_change; } set { _battlescore_change = value; } }
+    private int _battlescore_change;
+    [ProtoMember(6, Name = @"battlescore_change", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    public int battlescore_change { get { return _battlescore_change; } set { _battlescore_change = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -2938,9 +3020,9 @@ namespace ZentaRix
     private uint _wis;
     [ProtoMember(7, Name = @"wis", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
     public uint wis { get { return _wis; } set { _wis = value; } }
-    private uint _skill_list;
-    [ProtoMember(8, Name = @"skill_list", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint skill_list { get { return _skill_list; } set { _skill_list = value; } }
+    private List<PBPetSkillList> _skill_list = new List<PBPetSkillList>();
+    [ProtoMember(8, Name = @"skill_list")]
+    public List<PBPetSkillList> skill_list { get { return _skill_list; } set { _skill_list = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -3179,12 +3261,31 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBSTBattleEndCamp")]
   public class PBSTBattleEndCamp : IExtensible
   {
-    private List<uint> _member_list = new List<uint>();
-    [ProtoMember(1, Name = @"member_list", DataFormat = DataFormat.TwosComplement)]
-    public List<uint> member_list { get { return _member_list; } set { _member_list = value; } }
+    private List<PBSTBattleEndCampMember> _member_list = new List<PBSTBattleEndCampMember>();
+    [ProtoMember(1, Name = @"member_list")]
+    public List<PBSTBattleEndCampMember> member_list { get { return _member_list; } set { _member_list = value; } }
     private bool _is_win;
     [ProtoMember(2, Name = @"is_win"), DefaultValue(default(bool))]
     public bool is_win { get { return _is_win; } set { _is_win = value; } }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [Serializable, ProtoContract(Name = @"PBSTBattleEndCampMember")]
+  public class PBSTBattleEndCampMember : IExtensible
+  {
+    private string _char_name = "";
+    [ProtoMember(1, Name = @"char_name"), DefaultValue("")]
+    public string char_name { get { return _char_name; } set { _char_name = value; } }
+    private int _delta_rank_score;
+    [ProtoMember(2, Name = @"delta_rank_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+    public int delta_rank_score { get { return _delta_rank_score; } set { _delta_rank_score = value; } }
+    private uint _rank_score;
+    [ProtoMember(3, Name = @"rank_score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint rank_score { get { return _rank_score; } set { _rank_score = value; } }
+    private uint _score;
+    [ProtoMember(4, Name = @"score", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint score { get { return _score; } set { _score = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -3243,15 +3344,28 @@ namespace ZentaRix
     BST_Up = 3,
   }
 
+  [Serializable, ProtoContract(Name = @"PBSignApply")]
+  public class PBSignApply : IExtensible
+  {
+    private uint _apply_cost;
+    [ProtoMember(1, Name = @"apply_cost", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint apply_cost { get { return _apply_cost; } set { _apply_cost = value; } }
+    private uint _apply_time;
+    [ProtoMember(2, Name = @"apply_time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
+    public uint apply_time { get { return _apply_time; } set { _apply_time = value; } }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
   [Serializable, ProtoContract(Name = @"PBSignCamp")]
   public class PBSignCamp : IExtensible
   {
     private int _rank;
     [ProtoMember(1, Name = @"rank", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
     public int rank { get { return _rank; } set { _rank = value; } }
-    private uint _apply;
-    [ProtoMember(2, Name = @"apply", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
-    public uint apply { get { return _apply; } set { _apply = value; } }
+    private PBSignApply _apply = null;
+    [ProtoMember(2, Name = @"apply"), DefaultValue(null)]
+    public PBSignApply apply { get { return _apply; } set { _apply = value; } }
     private PBCamp _camp = null;
     [ProtoMember(3, Name = @"camp"), DefaultValue(null)]
     public PBCamp camp { get { return _camp; } set { _camp = value; } }
@@ -3459,6 +3573,13 @@ namespace ZentaRix
     public uint externgwId { get { return _externgwId; } set { _externgwId = value; } }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [ProtoContract(Name = @"PveMatchErrorCode")]
+  public enum PveMatchErrorCode
+  {
+    [ProtoEnum(Name = @"Code_Success", Value = 1)]
+    Code_Success = 1,
   }
 
   [ProtoContract(Name = @"QuestEvent")]

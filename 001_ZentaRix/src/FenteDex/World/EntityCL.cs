@@ -111,6 +111,25 @@ namespace FenteDex
         protected string mHeadBarInfo = string.Empty;
         protected string mHeadTitleInfo = string.Empty;
         protected CharacterSpawn mCharacterSpawn = null;
+
+        protected EntityAnimationManager mAnimationManager = new EntityAnimationManager();
+        protected CAnimationSheet mAnimationSheet = null;
+        protected CAnimationNameSheet mCurAnimationSheet = null;
+        protected AudioManager.AudioInof mCurAnimationAudio = null;
+        protected List<AudioManager.AudioInof> mAttachedAudio = new List<AudioManager.AudioInof>();
+        protected List<AudioManager.AudioInof> mAttachedAnimAudio = new List<AudioManager.AudioInof>();
+
+        protected string mModelName = string.Empty;
+        protected string mResourceName = string.Empty;
+        protected string mBoneName = string.Empty;
+        protected string mAssetPath = string.Empty;
+        protected bool mUseDefault = false;
+
+        protected bool mAttackable = false;
+        protected bool mChargeable = false;
+        protected bool mInvincible = false;
+        protected bool mInvincibleNoWord = false;
+        protected bool mCanTurn = true;
         protected StringBuilder mTmpStringBuffer = new StringBuilder();
 
         public EntityCL()
@@ -499,6 +518,11 @@ namespace FenteDex
             get { return mDisplayInRadar; }
         }
 
+        public bool CanTurn()
+        {
+            return mCanTurn;
+        }
+
         public virtual bool CanSelect()
         {
             return mSelectable && mActive;
@@ -737,6 +761,20 @@ namespace FenteDex
 
         public virtual void OnUpdateHeadPos(Vector3 pos)
         {
+        }
+
+        /// <summary>
+        /// Tells the head panels about the entity (its slot is the event's parameter): queued for
+        /// the next event pass, or handled at once with immediately.
+        /// </summary>
+        protected void PushHeadPanelEvent(GameEventID id, bool immediately = false)
+        {
+            ClientEventManager events = Singleton<ClientEventManager>.GetInstance();
+            ClientEvent eve = events.AddEvent(id, mSlot);
+            if (immediately && eve != null)
+            {
+                events.ImmediatelyActiveEvent(eve);
+            }
         }
 
         public void SetOriginalScale(Vector3 scale)

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+using Common;
+using FenteDex;
+using T3Sheets;
+using ZentaRix;
+
+public class CCinemaManager : Singleton<CCinemaManager>
+{
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using Common;
+using T3Sheets;
+using ZentaRix;
+
+namespace FenteDex
+{
+    public partial class AutoBattleManager : Singleton<AutoBattleManager>
+    {
+    }
+}

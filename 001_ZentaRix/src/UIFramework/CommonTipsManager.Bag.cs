@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+/// <summary>CommonTipsManager: tips of the player's own items, with the buttons of their place.</summary>
+public partial class CommonTipsManager
+{
+    /// <summary>
+    /// The tip of the item at loc, with the buttons the tip config gives for the place it is shown
+    /// from (bag, equipment...).
+    /// </summary>
+    public void ShowItemToolTip(UIToolTipManagerEx.TTipPlaceType place, INVENTORY.TInvLocation loc)
+    {
+        if (loc == null)
+        {
+            return;
+        }
+        TipShowParam param = new TipShowParam();
+        param.m_ShowTipsType = ShowTipsType.STT_Package;
+        param.mHandleParam = loc;
+        param.mItemList = new List<INVENTORY.TInvLocation> { loc };
+        param.mTipSource = place;
+        param.mTipButtons = Singleton<UIToolTipManagerEx>.GetInstance().GetTipButton(place, loc);
+        Show(TipsWindow, param);
+    }
+}

@@ -1,0 +1,50 @@
+using Common;
+using T3Sheets;
+
+/// <summary>GameItemSlot: what comes from the item's sheet.</summary>
+public partial class GameItemSlot
+{
+    public ItemSheet GetSheet()
+    {
+        uint id = GetSheetID();
+        return id == 0 ? null : Singleton<SheetManager>.GetInstance().GetSheetByID(id) as ItemSheet;
+    }
+
+    public string GetSheetName()
+    {
+        ItemSheet sheet = GetSheet();
+        return sheet != null ? sheet.sheetID.Name : string.Empty;
+    }
+
+    /// <summary>
+    /// The item's name in its class colour; bracketed ("【name】") where it stands in a chat
+    /// line.
+    /// </summary>
+    public string GetNameRText(bool bracket)
+    {
+        ItemSheet sheet = GetSheet();
+        if (sheet == null)
+        {
+            return string.Empty;
+        }
+        string name = bracket ? "\u3010" + sheet.m_Name + "\u3011" : sheet.m_Name;
+        ClientCommon.DrawStrWithColor(ref name, sheet.ItemClass);
+        return name;
+    }
+
+    /// <summary>The tooltip text of the item (name, description and its selling price).</summary>
+    public string GetRText()
+    {
+        ItemSheet sheet = GetSheet();
+        return sheet != null ? sheet.GetTooltip(null, true) : string.Empty;
+    }
+
+    private static void EntitySheetId(string sheetName, ref uint sheetId)
+    {
+        EntitySheet sheet = Singleton<SheetManager>.GetInstance().GetSheetByName(sheetName);
+        if (sheet != null)
+        {
+            sheetId = sheet.sheetID.ID;
+        }
+    }
+}
