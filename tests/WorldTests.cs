@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BattleModule;
 using FenteDex;
 using SimpleAI.Navigation;
 using SimpleAI.Planning;
@@ -155,6 +156,30 @@ public class WorldTests
     }
 
     [Fact]
+    public void MapWayIsToldOnceFound()
+    {
+        LoadScene(7);
+        Vector3[] told = null;
+        int calls = 0;
+        PathManager paths = PathManager.GetInstance();
+        paths.OnFindWayOnce = way => { told = way; calls++; };
+        paths.FindWay(Cell(1, 1), Cell(8, 1), false);
+        for (int i = 0; i < 5; i++)
+        {
+            paths.Update();
+        }
+        paths.OnFindWayOnce = null;
+
+        Assert.Equal(1, calls);
+        Assert.Equal(Cell(1, 1), told[0]);
+        Assert.Equal(Cell(8, 1), told[told.Length - 1]);
+        for (int i = 1; i < told.Length; i++)
+        {
+            Assert.False(CrossesBlock(told[i - 1], told[i]));
+        }
+    }
+
+    [Fact]
     public void FinalPosStopsShortOfTheWall()
     {
         LoadScene(7);
@@ -178,6 +203,58 @@ public class WorldTests
         Assert.False(pool.GiveBackObject(first.GetHashCode()));
         Assert.Same(first, pool.RentObject());
         Assert.NotSame(first, pool.RentObject());
+    }
+
+    [Fact]
+    public void ModelCacheLetsGoOfTheOldestWhenFull()
+    {
+        List<object> released = new List<object>();
+        ObjectCachePool.CacheReleaser releaser = new ObjectCachePool.CacheReleaser();
+        releaser.RegisterRelease(released.Add);
+        ObjectCachePool cache = new ObjectCachePool(releaser, 2, 3);
+
+        object a1 = "a1", a2 = "a2", a3 = "a3", b1 = "b1", b2 = "b2";
+        Assert.True(cache.AddCache("a", a1));
+        Assert.True(cache.AddCache("a", a2));
+        Assert.False(cache.AddCache("a", a3));   // at most 2 under one key
+        Assert.True(cache.AddCache("b", b1));
+        Assert.True(cache.AddCache("b", b2));    // the 4th object pushes out the oldest, a1
+
+        Assert.Equal(new List<object> { a1 }, released);
+        Assert.Same(a2, cache.TryHitCache("a"));
+        Assert.Null(cache.TryHitCache("a"));
+        Assert.Same(b2, cache.TryHitCache("b"));  // the latest of a key comes first
+        cache.ClearAllCache();
+        Assert.Equal(new List<object> { a1, b1 }, released);
+    }
+
+    [Fact]
+    public void BattleConfigBlockGivesARecordOnlyWithinItsBounds()
+    {
+        FileReadManager block = new FileReadManager();
+        byte[] data = null;
+        Assert.False(block.ReadData(0, 1, ref data));   // nothing loaded yet
+        Assert.False(block.Load(new byte[0]));
+
+        Assert.True(block.Load(new byte[] { 10, 11, 12, 13, 14 }));
+        Assert.True(block.ReadData(1, 3, ref data));
+        Assert.Equal(new byte[] { 11, 12, 13 }, data);
+        Assert.False(block.ReadData(3, 3, ref data));    // runs past the end
+        Assert.False(block.ReadData(-1, 2, ref data));
+
+        string path = System.IO.Path.GetTempFileName();
+        try
+        {
+            System.IO.File.WriteAllBytes(path, new byte[] { 1, 2, 3, 4 });
+            Assert.True(block.Load(path));
+            Assert.True(block.ReadData(2, 2, ref data));
+            Assert.Equal(new byte[] { 3, 4 }, data);
+            Assert.False(block.ReadData(2, 3, ref data));
+        }
+        finally
+        {
+            System.IO.File.Delete(path);
+        }
     }
 
     class Agent : IPathAgent

@@ -4,7 +4,7 @@ using UnityEngine;
 using FenteDex;
 using T3Network;
 using Common;
-using GameData;
+// using GameData;  (GameData is the class FenteDex.GameData, not a namespace)
 using T3Sheets;
 using ER_SmartTerminal;
 using ZentaRix;

@@ -6,7 +6,7 @@ using GameMain;
 using GamePlay;
 using ResourceManager;
 using UI;
-using GameData;
+// using GameData;  (GameData is the class FenteDex.GameData, not a namespace)
 using FenteDex;
 /// <summary>
 /// A button row for one way to obtain a pet, bound to PetManager.mEventTempList at this row's

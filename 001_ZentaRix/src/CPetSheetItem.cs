@@ -12,7 +12,7 @@ using Games.Item;
 using Games;
 using Games.Player;
 using Games.GlobeDefine.AI;
-using GameData;
+// using GameData;  (GameData is the class FenteDex.GameData, not a namespace)
 using FenteDex;
 
 /// <summary>

@@ -10,7 +10,7 @@ using Games.Skill;
 using Games.LogicObj;
 using Common;
 using Games;
-using CameraRender;
+using static CameraRender;
 
 /// <summary>
 /// Store panel: shows one store type's tabs, the goods of the selected tab (or the buy-back list),

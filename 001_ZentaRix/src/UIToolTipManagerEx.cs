@@ -9,6 +9,7 @@ using FenteDex;
 using T3Sheets;
 using T3MsgHandle;
 using Common;
+using Object = System.Object;
 
 
 public class UIToolTipManagerEx : Singleton<UIToolTipManagerEx>

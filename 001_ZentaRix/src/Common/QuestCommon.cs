@@ -358,7 +358,9 @@ namespace Common
 		TypeCnt = 4,
 	};
 
-	public	enum	PetState
+	// Common.PetState is also declared in Client_Constant.cs with other members; no code uses
+	// either, so this copy carries its own name.
+	public	enum	PetSlotState
 	{
 		eState_Rest	       =0, //	休息状态，在宠物栏内
 		eState_Active      =1,	//	出战状态，在队伍中

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Common;
 using INVENTORY;
 using ZentaRix;
-using FenteDex;
 using TInventory = INVENTORY.TInventory;
 
 /// <summary>
@@ -171,15 +170,6 @@ public partial class GameItemSlot
         return true;
     }
 
-    /// <summary>Sets the new mark and, when it changed, tells the UI (item added / new mark removed).</summary>
-    public void SetNewItemEvent(bool isNew)
-    {
-        if (SetNewItem(isNew))
-        {
-            Singleton<ClientEventManager>.GetInstance().AddEvent(isNew ? GameEventID.enGEItemNewItemAdd : GameEventID.enGEItemNewItemRemove);
-        }
-    }
-
     /// <summary>
     /// The item as it is put in a chat line: '$' and at least six digits of (inventory &lt;&lt; 10) +
     /// slot, e.g. bag 2 slot 5 gives "$002053".
@@ -188,15 +178,5 @@ public partial class GameItemSlot
     {
         int index = ((int)mInvType << 10) + GetSlot();
         return string.Format("{0}{1:D6}", '$', index);
-    }
-
-    /// <summary>The text the server made for this item (who made or bound it...).</summary>
-    public string GetStrRelation()
-    {
-        if (mSlot == null || mSlot.dynamic_desc == null)
-        {
-            return string.Empty;
-        }
-        return Singleton<StrMgrEx>.GetInstance().GetStr2(mSlot.dynamic_desc);
     }
 }

@@ -464,15 +464,10 @@ public class GameUIManager : MonoBehaviour
         {
             return;
         }
-        GameObject prefab = Resources.Load(fxName) as GameObject;
-        if (prefab == null)
-        {
-            Debug.LogWarning("UI fx not found: " + fxName);
-            return;
-        }
-        GameObject fx = UnityEngine.Object.Instantiate(prefab) as GameObject;
+        GameObject fx = UIViewReader.Instantiate(fxName);
         if (fx == null)
         {
+            Debug.LogWarning("UI fx not found: " + fxName);
             return;
         }
         if (uiRoot != null)
@@ -526,28 +521,15 @@ public class GameUIManager : MonoBehaviour
     /// </summary>
     private static GameObject LoadView(string name)
     {
-        UnityEngine.Object asset = Resources.Load(ViewFolder + name);
-        GameObject prefab = asset as GameObject;
-        if (prefab != null)
+        try
         {
-            return UnityEngine.Object.Instantiate(prefab) as GameObject;
+            return UIViewReader.Instantiate(ViewFolder + name);
         }
-        TextAsset text = asset as TextAsset;
-        if (text != null)
+        catch (Exception e)
         {
-            try
-            {
-                // Active once, as an instantiated prefab is: its scripts wake (Awake) at load.
-                GameObject view = UIViewReader.Build(text.text);
-                view.SetActive(true);
-                return view;
-            }
-            catch (Exception e)
-            {
-                Debug.LogError("UI view " + name + " is broken: " + e.Message);
-            }
+            Debug.LogError("UI view " + name + " is broken: " + e.Message);
+            return null;
         }
-        return null;
     }
 
     private WindowInfo AddWindow(string name, GameObject view, GameUIPanelBase panel)

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// A particle effect shown on the UI: OnPlay puts an instance of the effect prefab ParticleName
-/// (from Resources) under this object, OnClose takes it away. Enabling the object plays it.
+/// (a prefab or view description in Resources) under this object, OnClose takes it away. Enabling the object plays it.
 /// </summary>
 public class UIDynamicEffect : MonoBehaviour
 {
@@ -41,12 +41,11 @@ public class UIDynamicEffect : MonoBehaviour
         {
             return;
         }
-        GameObject prefab = Resources.Load(ParticleName) as GameObject;
-        if (prefab == null)
+        mInstance = UIViewReader.Instantiate(ParticleName);
+        if (mInstance == null)
         {
             return;
         }
-        mInstance = Object.Instantiate(prefab) as GameObject;
         mInstanceName = ParticleName;
         mInstance.transform.parent = transform;
         mInstance.transform.localPosition = Vector3.zero;

@@ -38,6 +38,7 @@ public class UIResourceManager : MonoBehaviour
     private readonly Dictionary<string, UIAtlas> mAtlases = new Dictionary<string, UIAtlas>();
     private readonly Dictionary<string, HashSet<UISprite>> mAtlasUsers = new Dictionary<string, HashSet<UISprite>>();
     private readonly List<string> mUnloadList = new List<string>();
+    private readonly Dictionary<string, GameObject> mKept = new Dictionary<string, GameObject>();
 
     public void Init()
     {
@@ -50,31 +51,33 @@ public class UIResourceManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The resource name as T: the loaded object, or the T component of a loaded prefab (whose
-    /// kept instance is a child of the manager named name). Null when there is none.
+    /// The resource name as T: the loaded asset, or for a component type the T component of the
+    /// prefab (whose kept instance is a child of the manager named name). Null when there is none.
     /// </summary>
     public T GetResource<T>(string name, WWWLoaderBatch.BatchComplete onLoaded = null) where T : Object
     {
         T result = null;
         if (!string.IsNullOrEmpty(name))
         {
-            Object o = Resources.Load(name);
-            GameObject prefab = o as GameObject;
-            if (prefab != null && typeof(T) != typeof(GameObject))
+            if (typeof(Component).IsAssignableFrom(typeof(T)))
             {
-                GameObject kept = ObjectCommon.GetChild(gameObject, name, false);
-                if (kept == null)
+                GameObject kept;
+                if (!mKept.TryGetValue(name, out kept) || kept == null)
                 {
-                    kept = Object.Instantiate(prefab) as GameObject;
-                    kept.name = name;
-                    kept.SetActive(false);
-                    kept.transform.parent = transform;
+                    kept = UIViewReader.Instantiate(name);
+                    if (kept != null)
+                    {
+                        kept.name = name;
+                        kept.SetActive(false);
+                        kept.transform.parent = transform;
+                        mKept[name] = kept;
+                    }
                 }
-                result = kept.GetComponent(typeof(T)) as T;
+                result = kept != null ? kept.GetComponent(typeof(T)) as T : null;
             }
             else
             {
-                result = o as T;
+                result = Resources.Load(name) as T;
             }
         }
         if (onLoaded != null)
@@ -167,10 +170,14 @@ public class UIResourceManager : MonoBehaviour
     private void UnloadAtlas(string atlasName)
     {
         mAtlases.Remove(atlasName);
-        GameObject kept = ObjectCommon.GetChild(gameObject, atlasName, false);
-        if (kept != null)
+        GameObject kept;
+        if (mKept.TryGetValue(atlasName, out kept))
         {
-            Object.Destroy(kept);
+            mKept.Remove(atlasName);
+            if (kept != null)
+            {
+                Object.Destroy(kept);
+            }
         }
     }
 
@@ -197,9 +204,13 @@ public class UIResourceManager : MonoBehaviour
         mAtlasUsers.Clear();
         mUnloadList.Clear();
         mNeedUnloadResouce = 0;
-        for (int i = transform.childCount - 1; i >= 0; --i)
+        foreach (GameObject kept in mKept.Values)
         {
-            Object.Destroy(transform.GetChild(i).gameObject);
+            if (kept != null)
+            {
+                Object.Destroy(kept);
+            }
         }
+        mKept.Clear();
     }
 }

@@ -18,8 +18,8 @@ using Object = UnityEngine.Object;
 /// A &lt;c&gt; adds the component of that class; its other attributes set its public fields or
 /// properties: numbers, true/false, enum names, text, colours and vectors as "r,g,b,a" /
 /// "x,y,z", and "@path" for the object (or the component of the member's type) at that path under
-/// the root ("@" alone: the root). The root is built inactive, so the scripts wake when the window
-/// is first shown.
+/// the root ("@" alone: the root); an array member takes "@path1;@path2;...". The root is built
+/// inactive (Instantiate activates it, as an instantiated prefab is active).
 /// </summary>
 public static class UIViewReader
 {
@@ -28,6 +28,28 @@ public static class UIViewReader
         public object target;
         public MemberInfo member;
         public string path;
+    }
+
+    /// <summary>
+    /// A new instance of the prefab at this Resources path: a copy of a prefab object, or built
+    /// from its description. Null when there is neither.
+    /// </summary>
+    public static GameObject Instantiate(string path)
+    {
+        Object asset = Resources.Load(path);
+        GameObject prefab = asset as GameObject;
+        if (prefab != null)
+        {
+            return Object.Instantiate(prefab) as GameObject;
+        }
+        TextAsset text = asset as TextAsset;
+        if (text == null)
+        {
+            return null;
+        }
+        GameObject go = Build(text.text);
+        go.SetActive(true);
+        return go;
     }
 
     public static GameObject Build(string xml)
@@ -40,8 +62,34 @@ public static class UIViewReader
         for (int i = 0; i < refs.Count; ++i)
         {
             PendingRef r = refs[i];
-            GameObject target = r.path.Length == 0 ? root : ObjectCommon.GetChild(root, r.path);
             Type type = MemberType(r.member);
+            if (type.IsArray)
+            {
+                string[] paths = r.path.Split(';');
+                Array arr = Array.CreateInstance(type.GetElementType(), paths.Length);
+                for (int k = 0; k < paths.Length; ++k)
+                {
+                    string p = paths[k].Trim().TrimStart('@');
+                    arr.SetValue(Resolve(root, p, type.GetElementType()), k);
+                }
+                SetMember(r.target, r.member, arr);
+                continue;
+            }
+            object value = Resolve(root, r.path, type);
+            if (value == null)
+            {
+                Debug.LogWarning("view: nothing of type " + type.Name + " at @" + r.path);
+                continue;
+            }
+            SetMember(r.target, r.member, value);
+        }
+        return root;
+    }
+
+    private static object Resolve(GameObject root, string path, Type type)
+    {
+        {
+            GameObject target = path.Length == 0 ? root : ObjectCommon.GetChild(root, path);
             object value = null;
             if (target != null)
             {
@@ -58,14 +106,8 @@ public static class UIViewReader
                     value = target.GetComponent(type);
                 }
             }
-            if (value == null)
-            {
-                Debug.LogWarning("view: nothing of type " + type.Name + " at @" + r.path);
-                continue;
-            }
-            SetMember(r.target, r.member, value);
+            return value;
         }
-        return root;
     }
 
     private static GameObject BuildObject(XmlElement node, Transform parent, List<PendingRef> refs, bool isRoot)

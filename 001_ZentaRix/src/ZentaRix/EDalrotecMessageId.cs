@@ -5,7 +5,7 @@ namespace ZentaRix
     /// <summary>
     /// Ids of the client's protobuf messages (the handlers' names). EServiceMessageId, the servers' list,
     /// spells its names differently (it matches one: MSG_TEAM_BUILD_RESPONSE), so the ids are numbered here:
-    /// in ordinal name order from 1, which puts each _Request right before its _Response (response = request + 1).
+    /// in ordinal name order from 1, each _Response right after its _Request (response = request + 1).
     /// All stay below 0x4000: ids with a bit of 0xC000 set carry a result code (see DalrotecMessageManager).
     /// </summary>
     [ProtoContract(Name = @"EDalrotecMessageId")]
@@ -377,8 +377,8 @@ namespace ZentaRix
         MSG_Item_Dye_Request = 364,
         MSG_Item_Dye_Response = 365,
         MSG_Item_Request = 366,
-        MSG_Item_RequestEX = 367,
-        MSG_Item_Response = 368,
+        MSG_Item_Response = 367,
+        MSG_Item_RequestEX = 368,
         MSG_Item_ResponseEX = 369,
         MSG_JoinIMBattle_Request = 370,
         MSG_JoinIMBattle_Response = 371,

@@ -801,12 +801,31 @@ namespace FenteDex
         }
 
         /// <summary>
-        /// The bone of the shown object that stick points of the given kind attach to; the
-        /// object itself when it has no such bone.
+        /// The name of the bone the sheet attaches stick points of the given kind to; empty when
+        /// the sheet names none.
+        /// </summary>
+        protected virtual string GetStickBoneName(EStickBone bone)
+        {
+            NpcSheet npcSheet = mSheet as NpcSheet;
+            if (npcSheet != null)
+            {
+                return npcSheet.GetBoneName(bone);
+            }
+            PetSheet petSheet = mSheet as PetSheet;
+            if (petSheet != null)
+            {
+                return petSheet.GetBoneName(bone);
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// The bone of the shown object that stick points of the given kind attach to; null when
+        /// it has none.
         /// </summary>
         public virtual Transform GetBoneByName(EStickBone bone)
         {
-            return mInstance != null ? mInstance.GetTransform() : null;
+            return mInstance != null ? mInstance.GetBoneByID(GetBoneIDByName(bone)) : null;
         }
 
         /// <summary>
@@ -814,7 +833,12 @@ namespace FenteDex
         /// </summary>
         public virtual int GetBoneIDByName(EStickBone bone)
         {
-            return 255;
+            string name = GetStickBoneName(bone);
+            if (mInstance == null || string.IsNullOrEmpty(name))
+            {
+                return EntityInstance.NO_BONE;
+            }
+            return mInstance.GetBoneIDByName(name);
         }
 
         public virtual Vector3 GetVisualBoneOffset(EStickBone bone, NpcSheet.VisualBones.VisualBoneType type)

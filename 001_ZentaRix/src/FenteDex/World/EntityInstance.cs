@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 using UnityEngine;
 
 namespace FenteDex
@@ -13,10 +15,88 @@ namespace FenteDex
         private Vector3 mPos = Vector3.zero;
         private Quaternion mRotate = Quaternion.identity;
         private bool mAutoRotate = true;
+        private List<Transform> mBones = new List<Transform>();
+
+        /// <summary>
+        /// Set when the shown object is the default stand-in model, not the entity's own.
+        /// </summary>
+        public bool isDefault = false;
+
+        /// <summary>
+        /// The id GetBoneIDByName gives for a bone the object does not have.
+        /// </summary>
+        public const int NO_BONE = 255;
 
         public GameObject InstanceObject
         {
             get { return mInstanceObject; }
+        }
+
+        public bool Empty()
+        {
+            return mInstanceObject == null;
+        }
+
+        public BoxCollider Boxcollider
+        {
+            get { return mInstanceObject != null ? mInstanceObject.GetComponent<BoxCollider>() : null; }
+        }
+
+        public SkinnedMeshRenderer[] Renderers
+        {
+            get { return mInstanceObject != null ? mInstanceObject.GetComponentsInChildren<SkinnedMeshRenderer>() : new SkinnedMeshRenderer[0]; }
+        }
+
+        /// <summary>
+        /// Bones are the transforms under the shown object, numbered in depth-first order as found
+        /// when the object was cast.
+        /// </summary>
+        public int GetBoneIDByName(string name)
+        {
+            for (int i = 0; i < mBones.Count && i < NO_BONE; i++)
+            {
+                if (mBones[i] != null && mBones[i].name == name)
+                {
+                    return i;
+                }
+            }
+            return NO_BONE;
+        }
+
+        public Transform GetBoneByID(int id)
+        {
+            return id >= 0 && id < mBones.Count ? mBones[id] : null;
+        }
+
+        public Transform GetBoneByName(string name)
+        {
+            return GetBoneByID(GetBoneIDByName(name));
+        }
+
+        public void SetMaterialShader(Shader shader)
+        {
+            SkinnedMeshRenderer[] renderers = Renderers;
+            for (int i = 0; i < renderers.Length; i++)
+            {
+                Material[] materials = renderers[i].materials;
+                for (int m = 0; materials != null && m < materials.Length; m++)
+                {
+                    materials[m].shader = shader;
+                }
+            }
+        }
+
+        public void SetMaterialTexture(string property, Texture texture)
+        {
+            SkinnedMeshRenderer[] renderers = Renderers;
+            for (int i = 0; i < renderers.Length; i++)
+            {
+                Material[] materials = renderers[i].materials;
+                for (int m = 0; materials != null && m < materials.Length; m++)
+                {
+                    materials[m].SetTexture(property, texture);
+                }
+            }
         }
 
         public Transform GetTransform()
@@ -83,10 +163,12 @@ namespace FenteDex
         public void Cast(GameObject obj, bool keepPos, bool keepRotate = false)
         {
             mInstanceObject = obj;
+            mBones.Clear();
             if (obj == null)
             {
                 return;
             }
+            CollectBones(obj.transform);
             if (keepPos)
             {
                 obj.transform.position = mPos;
@@ -117,7 +199,18 @@ namespace FenteDex
                 mRotate = obj.transform.rotation;
             }
             mInstanceObject = null;
+            mBones.Clear();
             return obj;
+        }
+
+        private void CollectBones(Transform parent)
+        {
+            for (int i = 0; i < parent.childCount; i++)
+            {
+                Transform child = parent.GetChild(i);
+                mBones.Add(child);
+                CollectBones(child);
+            }
         }
     }
 }

@@ -14,5 +14,16 @@ namespace FenteDex
         {
             return NPCType.MagicPet;
         }
+
+        /// <summary>
+        /// Shows the magic pet as the sheet says; a new sheet builds it anew.
+        /// </summary>
+        public void Flush(T3Sheets.EntitySheet sheet)
+        {
+            if (sheet != null && sheet != mSheet)
+            {
+                BuildEntity(mSlot, sheet);
+            }
+        }
     }
 }

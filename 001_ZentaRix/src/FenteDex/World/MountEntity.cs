@@ -1,5 +1,7 @@
 using UnityEngine;
 
+using T3Sheets;
+
 namespace FenteDex
 {
     /// <summary>
@@ -12,6 +14,12 @@ namespace FenteDex
         public uint mLeaderDatasetID = 0;
 
         private uint mShowType = 0;
+        private bool mIsRiding = false;
+
+        /// <summary>
+        /// Whether the rider stands on the mount (instead of sitting).
+        /// </summary>
+        public bool IsStandRideMount = false;
 
         public override EntityType GetEntityType()
         {
@@ -21,6 +29,51 @@ namespace FenteDex
         public override NPCType GetNPCType()
         {
             return NPCType.Mount;
+        }
+
+        public override void Reset()
+        {
+            base.Reset();
+            mPlayerSlot = EntityCL.INVALID_SLOT;
+            mLeaderDatasetID = 0;
+            mShowType = 0;
+            mIsRiding = false;
+            IsStandRideMount = false;
+        }
+
+        /// <summary>
+        /// Whether the owner sits on the mount now.
+        /// </summary>
+        public bool IsRidingNow()
+        {
+            return mIsRiding;
+        }
+
+        /// <summary>
+        /// Puts the owner (the character in mPlayerSlot) on the mount: the owner then takes the
+        /// mount's place.
+        /// </summary>
+        public void AttachPlayerEntity()
+        {
+            CharacterEntity owner = Singleton<EntityManager>.GetInstance().GetEntity(mPlayerSlot) as CharacterEntity;
+            if (owner == null)
+            {
+                return;
+            }
+            owner.SetPosInstance(GetInstance());
+            mIsRiding = true;
+        }
+
+        /// <summary>
+        /// Shows the mount as the sheet (in the fashion) says; a new sheet builds it anew.
+        /// </summary>
+        public void Flush(MountSheet sheet, uint fashionSlotId = 0)
+        {
+            SetShowType(fashionSlotId);
+            if (sheet != null && sheet != mSheet)
+            {
+                BuildEntity(mSlot, sheet);
+            }
         }
 
         public void SetShowType(uint fashionSlotId)
