@@ -3,11 +3,8 @@ namespace UnityEngine
 {
 	public sealed class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
-		public bool isStopped { get { return !isPlaying; } }
-
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 		public void Clear() { }
 
 		public bool enableEmission { get; set; } = true;

@@ -153,16 +153,12 @@ namespace UnityEngine
 
 	public sealed class Sprite : Object
 	{
-		public Texture2D texture { get; private set; }
 		public Rect rect { get; private set; }
-		public Vector2 pivot { get; private set; }
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
 			Sprite s = new Sprite();
-			s.texture = texture;
 			s.rect = rect;
-			s.pivot = pivot;
 			return s;
 		}
 	}

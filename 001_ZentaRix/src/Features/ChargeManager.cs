@@ -2,9 +2,80 @@ using System;
 using System.Collections.Generic;
 using Common;
 using FenteDex;
-using T3Sheets;
-using ZentaRix;
 
+/// <summary>
+/// The recharge offers shown in the recharge panel, the red-dot counts of the recharge activities
+/// (per day, sum, each, limited, daily), and the hand-over of a purchase to the platform's payment.
+/// Whether anything was paid is decided by the platform and the server, never here.
+/// </summary>
 public class ChargeManager : Singleton<ChargeManager>
 {
+    private List<ChargeInfo> mChargeInfoList = new List<ChargeInfo>();
+
+    public int mChargePerDayStatus;
+    public int mChargeSumStatus;
+    public int mChargeEachStatus;
+    public int mChargeLimitStatus;
+    public int mDailyChargeStatus;
+    /// <summary>Set once the player has opened the recharge activity panel this session.</summary>
+    public bool mIsAlreadyOpen;
+
+    public void Init()
+    {
+        Clear();
+    }
+
+    public void Clear()
+    {
+        mChargePerDayStatus = 0;
+        mChargeSumStatus = 0;
+        mChargeEachStatus = 0;
+        mChargeLimitStatus = 0;
+        mDailyChargeStatus = 0;
+        mIsAlreadyOpen = false;
+    }
+
+    public List<ChargeInfo> GetChargeInfoList()
+    {
+        return mChargeInfoList;
+    }
+
+    /// <summary>
+    /// The platform's localized product names and descriptions, in offer order: entry i renames
+    /// offer i; extra entries are ignored and empty ones keep the offer's own text.
+    /// </summary>
+    public void LoadTWChargeConfig(List<TWChargeInfo> list)
+    {
+        if (list == null)
+        {
+            return;
+        }
+        for (int i = 0; i < list.Count && i < mChargeInfoList.Count; ++i)
+        {
+            if (list[i] == null || mChargeInfoList[i] == null)
+            {
+                continue;
+            }
+            if (!string.IsNullOrEmpty(list[i].productName))
+            {
+                mChargeInfoList[i].Name = list[i].productName;
+            }
+            if (!string.IsNullOrEmpty(list[i].productDes))
+            {
+                mChargeInfoList[i].ChargeDesc = list[i].productDes;
+            }
+        }
+    }
+
+    /// <summary>Opens the recharge panel.</summary>
+    public void Go2Charge()
+    {
+        GameUIManager.instance.ShowWindow("recharge_panel");
+    }
+
+    /// <summary>Hands one offer to the platform's payment.</summary>
+    public void BuyCharge(string productId, string productName, string productDesc, string amount, string goodsNum, string goodsId)
+    {
+        PlatformManger.instance.payment(productId, productName, productDesc, amount, goodsNum, goodsId);
+    }
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using FenteDex;
+using Common;
 
 namespace FenteDex
 {

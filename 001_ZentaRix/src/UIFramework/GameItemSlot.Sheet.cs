@@ -1,9 +1,32 @@
 using Common;
 using T3Sheets;
+using ZentaRix;
+using TInventory = INVENTORY.TInventory;
 
 /// <summary>GameItemSlot: what comes from the item's sheet.</summary>
 public partial class GameItemSlot
 {
+    /// <summary>A warehouse item: its sheet is given by name; the rest defaults.</summary>
+    public bool LoadFromPB(PBRepositoryItem item)
+    {
+        if (item == null)
+        {
+            return false;
+        }
+        uint sheetId = 0;
+        if (!string.IsNullOrEmpty(item.sheetid) && !uint.TryParse(item.sheetid, out sheetId))
+        {
+            EntitySheetId(item.sheetid, ref sheetId);
+        }
+        PBMsgInvSlot slot = new PBMsgInvSlot();
+        slot.sheet_id = sheetId;
+        slot.quantity = (int)item.quantity;
+        slot.bind = item.binded;
+        mInvType = (TInventory)item.inv;
+        mSlot = slot;
+        return true;
+    }
+
     public ItemSheet GetSheet()
     {
         uint id = GetSheetID();

@@ -97,6 +97,11 @@ namespace FenteDex
         protected Quaternion mTmpRotation = Quaternion.identity;
         protected Quaternion mWantRotation = Quaternion.identity;
         protected Vector3 mOriginScale = Vector3.one;
+        /// <summary>
+        /// The box the shown object takes: its centre and its size (as the box collider gives it).
+        /// </summary>
+        protected Vector3 mOriginalBoundsCenter = Vector3.zero;
+        protected Vector3 mOriginalBoundsExtends = Vector3.zero;
         protected float mScale = 1f;
         protected float mHeadOffset = 0f;
 
@@ -775,6 +780,46 @@ namespace FenteDex
             {
                 events.ImmediatelyActiveEvent(eve);
             }
+        }
+
+        public void SetOriginalBoundsCenter(Vector3 center)
+        {
+            mOriginalBoundsCenter = center;
+        }
+
+        public void SetOriginalBoundsExtends(Vector3 size)
+        {
+            mOriginalBoundsExtends = size;
+        }
+
+        /// <summary>
+        /// The box kept by SetOriginalBoundsCenter/Extends, for the skinned mesh of a stand-in
+        /// object, so it is culled like the entity's own model.
+        /// </summary>
+        public Bounds GetSkinnedMeshRendererBounds()
+        {
+            return new Bounds(mOriginalBoundsCenter, mOriginalBoundsExtends);
+        }
+
+        /// <summary>
+        /// Keeps the box around the renderers' local boxes as the entity's box; without renderers
+        /// the box stays as it was.
+        /// </summary>
+        protected void ComputBound(GameObject obj, SkinnedMeshRenderer[] renderers)
+        {
+            if (obj == null || renderers == null || renderers.Length == 0)
+            {
+                return;
+            }
+            Bounds box = renderers[0].localBounds;
+            for (int i = 1; i < renderers.Length; i++)
+            {
+                Bounds b = renderers[i].localBounds;
+                box.Encapsulate(b.min);
+                box.Encapsulate(b.max);
+            }
+            mOriginalBoundsCenter = box.center;
+            mOriginalBoundsExtends = box.size;
         }
 
         public void SetOriginalScale(Vector3 scale)

@@ -1,0 +1,166 @@
+using System.Collections.Generic;
+using Assets.Scripts.Logic.Utility;
+using Common;
+using INVENTORY;
+using T3Network;
+using T3Sheets;
+using T3StringManager;
+using Xunit;
+
+public class DataTests
+{
+    // The part of the login config (FenteDex.LoginConfig) these tests read.
+    [System.Xml.Serialization.XmlRoot("LoginConfig")]
+    public class LoginUrls
+    {
+        public string LoginURL;
+    }
+
+    // The shipped sheet package, found the way LoadGameControl finds it: package url, then the
+    // file holder of its "sheets" entry (bin0 the sheet bytes, bin1 the sheet index).
+    static FileHolder ShippedSheets()
+    {
+        string url = ScriptsLoader.getGameURL(PkgSetting.NameSheetData, PkgSetting.NameSheetData);
+        FileHolder hold = ScriptsLoader.GetPkgFileHolder(url, PkgSetting.NameSheetData);
+        Assert.NotNull(hold);
+        return hold;
+    }
+
+    // The name entry of the index, read with the index's own entry reader.
+    static SheetNameIndex FindInIndex(byte[] index, string name)
+    {
+        var ms = new MemStream(index, index.Length, true);
+        int ids = 0;
+        ms.Serial(ref ids);
+        for (int i = 0; i < ids; i++) Assert.True(new SheetIdIndex().LoadFromStream(ref ms));
+        int names = 0;
+        ms.Serial(ref names);
+        for (int i = 0; i < names; i++)
+        {
+            var entry = new SheetNameIndex();
+            Assert.True(entry.LoadFromStream(ref ms));
+            if (System.Text.Encoding.UTF8.GetString(entry.sheetName) == name) return entry;
+        }
+        return null;
+    }
+
+    [Fact]
+    public void ItemSheetLoadsFromShippedSheetData()
+    {
+        FileHolder hold = ShippedSheets();
+        Assert.True(SheetIndexManager.GetInstance().LoadSheetIndex(hold.bin1));
+        SheetNameIndex entry = FindInIndex(hold.bin1, "100001.sitem");
+        Assert.Equal(100001u, entry.sheetId);
+        Assert.Equal((int)EntitySheet.ESheetType.eST_Sitem, entry.sheetType);
+
+        // the record header (offset, id, name) as SheetByteContainer reads it, then the sheet
+        var ms = new MemStream(hold.bin0, hold.bin0.Length, false);
+        ms.SetPos(entry.offset);
+        int offset = 0; uint id = 0; string name = null;
+        ms.Serial(ref offset); ms.Serial(ref id); ms.Serial(ref name);
+        Assert.Equal(entry.offset, offset);
+        Assert.Equal("100001.sitem", name);
+        var sword = new ItemSheet();
+        Assert.True(sword.Serial(ref ms));
+        Assert.True(sword.IsLoaded);
+        Assert.Equal("青锋剑", sword.m_Name);
+        Assert.Equal(TItemClass.Blue, sword.ItemClass);
+        Assert.Equal(TItemType.Sword, sword.m_ItemType);
+        Assert.Equal(10, sword.userMinLevel);
+        Assert.True(sword.Saleable);
+        Assert.False(sword.IsCurrency());
+        Assert.Empty(sword.GetRolReqList());
+        Assert.True(sword.IsRoleFix(ERole.QiXia));
+    }
+
+    [Fact]
+    public void BrokenSheetIndexIsRefused()
+    {
+        Assert.False(SheetIndexManager.GetInstance().LoadSheetIndex(null));
+        // five id entries announced, one byte of data
+        Assert.False(SheetIndexManager.GetInstance().LoadSheetIndex(new byte[] { 5, 0, 0, 0, 1 }));
+        Assert.Null(ScriptsLoader.GetPkgFileHolder("Data/game/nothing.assetbundle", "nothing"));
+    }
+
+    [Fact]
+    public void StringTablesLoadFromStreamingAssets()
+    {
+        StringManagerParser.instance().Init();
+        Assert.Equal("错误", StringManagerParser.instance().GetCClauseStr("SYSTEM_ERROR"));
+        Assert.Equal("蓝色", StringManagerParser.instance().GetStaticStringVal("Blue"));
+        // a clause key missing from the system table falls back to the static table
+        Assert.Equal("蓝色", StringManagerParser.instance().GetCClauseStr("Blue"));
+        // callers tell "not found" by getting the key back
+        Assert.Equal("NO_SUCH_KEY", StringManagerParser.instance().GetStaticStringVal("NO_SUCH_KEY"));
+        Assert.Equal(string.Empty, StringManagerParser.instance().GetStaticStringVal(null));
+    }
+
+    [Fact]
+    public void StartConfigLoadsThroughTheLoaderManager()
+    {
+        string text = null;
+        Loader loader = WWWLoaderManager.instance.LoadResources("login_config.xml", l => text = l.GetText(), AssetType.AssetType_Text, AssetPRI.DownloadPRI_Common, AssetLoadType.WWWLoad);
+        Assert.True(string.IsNullOrEmpty(loader.GetError()));
+        LoginUrls config = GenericXmlSerializer.ReadFromXmlString<LoginUrls>(text);
+        Assert.StartsWith("http://127.0.0.1", config.LoginURL);
+        Assert.True(WWWLoaderManager.CheckResource("ad_id.xml"));
+    }
+
+    [Fact]
+    public void MissingFileReportsAnErrorToTheCallback()
+    {
+        string error = null;
+        WWWLoaderManager.instance.LoadResources("no_such_file.xml", l => error = l.GetError(), AssetType.AssetType_Text, AssetPRI.DownloadPRI_Common, AssetLoadType.WWWLoad);
+        Assert.False(string.IsNullOrEmpty(error));
+        Assert.False(WWWLoaderManager.CheckResource("no_such_file.xml"));
+        Assert.Null(GenericXmlSerializer.ReadFromXmlString<LoginUrls>("<LoginConfig><broken>"));
+    }
+
+    [Fact]
+    public void CompleteHandlerInsertedLateStillRunsOnce()
+    {
+        var batch = new WWWLoaderBatch();
+        batch.SetBatchParams("ad_id.xml", new List<string> { "res_version.xml" }, null, AssetPRI.DownloadPRI_Common);
+        Assert.True(batch.IsBatchLoadCompleted);
+        Assert.Equal(1f, batch.GetProgress());
+        int runs = 0;
+        batch.CmpInsertElementToBatch(b => runs++);
+        Assert.Equal(1, runs);
+    }
+
+    [Fact]
+    public void EmptyRecordIsSkippedAndLaterFieldsStayAligned()
+    {
+        // a DfnRewardItem list with one entry whose record length is 0, then a real entry
+        var w = new MemStream(false);
+        int count = 2, zero = 0;
+        w.Serial(ref count);
+        w.Serial(ref zero);
+        var rec = new MemStream(false);
+        uint len = 2; ushort a = 'A', b = 'B'; int n = 7;
+        rec.Serial(ref len); rec.Serial(ref a); rec.Serial(ref b); rec.Serial(ref n);
+        int recLen = rec.Length();
+        w.Serial(ref recLen);
+        for (int i = 0; i < recLen; i++) w.Serial(ref rec.Buffer()[i]);
+        var r = new MemStream(w.Buffer(), w.Length(), true);
+        DfnRewardItem[] list = null;
+        SheetSerialCommon.SerialList<DfnRewardItem>(ref r, ref list);
+        Assert.Equal(2, list.Length);
+        Assert.Null(list[0].Item);
+        Assert.Equal("AB", list[1].Item);
+        Assert.Equal(7, list[1].Count);
+    }
+
+    [Fact]
+    public void InventoryLocationChatStringRoundTrips()
+    {
+        var loc = new TInvLocation(INVENTORY.TInventory.enBag, 17);
+        Assert.Equal("020017", loc.ToChatString());
+        var back = new TInvLocation();
+        Assert.True(back.FromChatString(loc.ToChatString()));
+        Assert.Equal(INVENTORY.TInventory.enBag, back.InvType);
+        Assert.Equal(17, back.Slot);
+        Assert.False(back.FromChatString("02x017"));
+        Assert.Equal(17, back.Slot);
+    }
+}
