@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// The UI manager and the engine stand-in keep their objects in statics: these tests run one after
-// the other.
-[Collection("UI")]
 public class UITests
 {
     static GameUIManager FreshManager()

@@ -1264,6 +1264,10 @@ namespace Common
 		IBCT_Normal_1,
 		IBCT_Disabled,
 		IBCT_Selected,
+		IBCT_Grey,
+		IBCT_Weapon,
+		DarkColor,
+		VeryLightColor2,
 		IBCT_Count
 	}
 

@@ -176,5 +176,18 @@ namespace FenteDex
         {
             mPointRemove = false;
         }
+
+        /// <summary>
+        /// The animation state the character shows: the one played last. Movement and actions
+        /// share one animation channel, so every type gives the same state.
+        /// </summary>
+        public TAnimStateStateId GetAnimState(TAnimationType type)
+        {
+            if (mAnimationManager == null || mAnimationManager.CurrentAnim == null)
+            {
+                return TAnimStateStateId.UnknownState;
+            }
+            return mAnimationManager.CurrentAnim.CurrentState;
+        }
     }
 }

@@ -231,7 +231,7 @@ namespace T3MsgHandle
             }
         }
 
-        public static void SendOpBenchRequest(PBOpBenchType opType, int benchId)
+        public static void SendOpBenchRequest(Common.PBOpBenchType opType, int benchId)
         {
             BitMemStream outMsg;
             if (BeginNamed("BATTLEFIELD:OP_BENCH", out outMsg))

@@ -5,7 +5,7 @@ using UnityEngine;
 /// player set one and it is not shielded. Offline heads are shown grey. Not a component: the
 /// owner keeps one per head it shows and binds the sprite and texture with SetIcon.
 /// </summary>
-public class HeadIconBase
+public partial class HeadIconBase
 {
     private UISprite mSprite = null;
     private UITexture mTexture = null;
@@ -18,19 +18,6 @@ public class HeadIconBase
         mSprite = sprite;
         mTexture = texture;
         Refresh();
-    }
-
-    /// <summary>
-    /// The head of a role (sex, role id) with the player's picture id (empty: none).
-    /// </summary>
-    public void SetIconData(int sex, int role, string customIcon)
-    {
-        string atlas = string.Empty;
-        string sprite = string.Empty;
-        FenteDex.Singleton<CreatePlayerManager>.GetInstance().GetRoleHeadIconInfo(sex, role, ref atlas, ref sprite);
-        SetSpriteIcon(atlas, sprite, DefaultIconType.DIT_Head);
-        mShield = false;
-        SetTextrueIcon(customIcon);
     }
 
     public void SetSpriteIcon(string atlasName, string spriteName, DefaultIconType iconType)

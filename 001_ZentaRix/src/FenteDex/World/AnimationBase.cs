@@ -56,6 +56,15 @@ namespace FenteDex
             get { return mCurrent != null ? mCurrent.AnimationName : string.Empty; }
         }
 
+        /// <summary>
+        /// The state of the clip played last (it stays after the clip ends); UnknownState before
+        /// any.
+        /// </summary>
+        public TAnimStateStateId CurrentState
+        {
+            get { return mCurrent != null ? mCurrent.StateID : TAnimStateStateId.UnknownState; }
+        }
+
         public bool Play(AnimationData data)
         {
             if (data == null || string.IsNullOrEmpty(data.AnimationName))

@@ -1,0 +1,57 @@
+using T3Network;
+
+namespace T3MsgHandle
+{
+    /// <summary>
+    /// NPC (bot) dialogue requests, named messages of the BOTCHAT group.
+    /// </summary>
+    public class MsgBotChat : MsgSuperFather
+    {
+        public override void RegisterMessageHandler()
+        {
+        }
+
+        /// <summary>
+        /// flag 1 shows the vip mark beside the player's name, 0 hides it.
+        /// </summary>
+        public static void sendChangeVipNameFlag(byte flag)
+        {
+            MsgClient.mOutMsg.Reset();
+            BitMemStream outMsg = MsgClient.mOutMsg;
+            if (GenericXmlMsgHeaderManager.Instance.PushNameToStream("BOTCHAT:VIP_NAME_FLAG", ref outMsg))
+            {
+                outMsg.Serial(ref flag);
+                PushToServer(outMsg);
+            }
+        }
+
+        /// <summary>
+        /// Asks the NPC to repair the player's equipment.
+        /// </summary>
+        public static void sendRepairUI()
+        {
+            MsgClient.mOutMsg.Reset();
+            BitMemStream outMsg = MsgClient.mOutMsg;
+            if (GenericXmlMsgHeaderManager.Instance.PushNameToStream("BOTCHAT:REPAIR", ref outMsg))
+            {
+                PushToServer(outMsg);
+            }
+        }
+
+        /// <summary>
+        /// Asks which functions the NPC offers; nothing is sent for an empty name.
+        /// </summary>
+        public static void getNpcFunctionInfo(string npcName)
+        {
+            if (string.IsNullOrEmpty(npcName))
+                return;
+            MsgClient.mOutMsg.Reset();
+            BitMemStream outMsg = MsgClient.mOutMsg;
+            if (GenericXmlMsgHeaderManager.Instance.PushNameToStream("BOTCHAT:NPC_FUNCTION", ref outMsg))
+            {
+                outMsg.Serial(ref npcName);
+                PushToServer(outMsg);
+            }
+        }
+    }
+}
