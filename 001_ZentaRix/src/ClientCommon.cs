@@ -318,13 +318,5 @@ public partial class ClientCommon
         handler(eventId, pars);
         return true;
     }
-
-    /// <summary>
-    /// Follows the link of a help or guide entry ("eventId:param:..."): raises that game event.
-    /// </summary>
-    public static void OnGoEvent(string linkEvent)
-    {
-        ExUIRichCommon.SendGameEvent(linkEvent);
-    }
     #endregion
 }

@@ -13,6 +13,7 @@ public class EquipAtlasSiftItem
     public int m_End = 0;
 }
 
+#if false // a second copy of EquipOccupationType; the one built is in Asset.cs
 public enum EquipOccupationType
 {
     EOT_MyOccupation = 0,
@@ -23,6 +24,7 @@ public enum EquipOccupationType
     EOT_DianCang,
     EOT_QiXia,
 }
+#endif
 
 public class EquipAtlasManager : FenteDex.Singleton<EquipAtlasManager>
 {

@@ -856,7 +856,7 @@ public class HardWareQuality
     /// </summary>
     public static void SetHardWareLevel(EPlayerType mode)
     {
-        if (mode == EPlayerType.singlePlayer)
+        if (mode == EPlayerType.single)
         {
             HardWareLevel = mBaseHardWareLevel;
         }

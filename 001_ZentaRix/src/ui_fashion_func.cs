@@ -444,6 +444,7 @@ public class FashionItem
 /// <summary>
 /// A plain named range from m_Start to m_End; nothing here reads it.
 /// </summary>
+#if false // a second copy of EquipAtlasSiftItem; the one built is in EquipAtlasManager.cs
 public class EquipAtlasSiftItem
 {
 	public int m_ID;
@@ -451,6 +452,7 @@ public class EquipAtlasSiftItem
 	public int m_End;
 	public string m_Name;
 }
+#endif
 
 /// <summary>
 /// Root of the equipment-production filter XML: one suit element per entry, and each suit holds

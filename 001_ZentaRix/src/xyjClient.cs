@@ -216,7 +216,7 @@ public class xyjClient
     public static FenteDex.DefaultResource.DefaultPlayerAsset GetDefaultPlayerReSource(Common.ERole rol, Common.ESex sex)
     {
         List<FenteDex.DefaultResource.DefaultPlayerAsset> defaultlist = null;
-        if (sex == ESex.Boy)// male
+        if (sex == ESex.Male)// male
         {
             defaultlist = xyjClient.mDefResource.DefaultPlayer_B;
         }
@@ -244,7 +244,7 @@ public class xyjClient
     public static FenteDex.DefaultResource.DefaultAsset GetDefaultPlayerWeaponReSource(Common.ERole rol, Common.ESex sex)
     {
         List<FenteDex.DefaultResource.DefaultAsset> defaultlist = null;
-        if (sex == ESex.Boy)// male
+        if (sex == ESex.Male)// male
         {
             defaultlist = xyjClient.mDefResource.DefaultPlayerWeapon_B;
         }

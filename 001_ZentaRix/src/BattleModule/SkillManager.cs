@@ -2024,7 +2024,7 @@ namespace BattleModule
             }
             //判断是非
             bool isFriend = IsFriend(mCurrentUser, target) == EmFriendShipType.EmFriendly;
-            if (skillType == TSkillType.Interdict && isFriend)
+            if (skillType == TSkillType.Offensive && isFriend)
             {
                 return false;
             }

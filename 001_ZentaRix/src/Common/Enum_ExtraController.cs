@@ -240,7 +240,17 @@ namespace Common
 		/// NB_ITME_CLASS is 6, the same value as UnKnown. The six colors White to Red take 0 to 5,
 		/// and 6 works both as the count and as the unknown class.
 		/// </summary>
-		NB_ITME_CLASS = 6
+		NB_ITME_CLASS = 6,
+		/// <summary>
+		/// The first value past the six colours, under the names the callers use for "no colour
+		/// class": THESOUL, TItemCellet, Max and MAX keep a label's own colour from here up, and
+		/// Initial (an item without a class) gets no new-item mark.
+		/// </summary>
+		THESOUL = 6,
+		TItemCellet = 6,
+		Max = 6,
+		MAX = 6,
+		Initial = 6
 	}
 
 	// 物品操作相关的情形，用于统计。
@@ -620,8 +630,9 @@ namespace Common
         #region 4.9 添加
 
         /// <summary>
-        /// 91 and 92 are skipped. Nothing in this type converts to those values.
+        /// Budget (91) counts as bound money (see MoneyManger); 92 is skipped.
         /// </summary>
+        Budget = 91,
         CompleteQuestAtOnceItem = 93, // 完成任务道具
         TenLotteryJiFen = 94,	// 10w赌博计分币
         SpanHorn = 95,  // 跨服喇叭

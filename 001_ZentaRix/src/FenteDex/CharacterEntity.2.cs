@@ -25,7 +25,7 @@ namespace FenteDex
                 // mTempPos is overwritten by every stage that holds a position, so the last such
                 // stage in the list wins. Each of those stages has property 0 removed, so it is
                 // applied only once.
-                if (posStage.GetPosition(out mTempPos))
+                if (posStage.GetPosition(ref mTempPos))
                 {
                     found = true;
                     posStage.RemoveProperty(0u);
@@ -198,8 +198,8 @@ namespace FenteDex
 
 			// Ride and hug relations are restored last, after the mount and children have been
 			// attached.
-			MountRideManager.GetInstance().TryMountRide(mRider, (int)GetSlot());
-			MountRideManager.GetInstance().TryMountRide((int)GetSlot());
+			MountRideManager.GetInstance().TryMountRide(mRider, GetSlot());
+			MountRideManager.GetInstance().TryMountRide(GetSlot());
 
 			HoldManager.GetInstance().TryHugByDatasetId(GetDatasetId());
         }
@@ -212,7 +212,7 @@ namespace FenteDex
 			if ( mIsHided )
 				return;
 
-            Instance instance = this.GetInstance();
+            EntityInstance instance = this.GetInstance();
             if (instance == null)
                 return;
 
@@ -300,7 +300,7 @@ namespace FenteDex
         public override void OnRemoveOldEntity()
 		{
             // The rider information is re-registered for this slot before removal.
-            MountRideManager.GetInstance().RegisterRealRiderInfo(mRider, 0xFF, (int)GetSlot());
+            MountRideManager.GetInstance().RegisterRealRiderInfo(mRider, 0xFF, GetSlot());
 
 			HoldManager.GetInstance().RemoveHugRelationByReason(GetDatasetId(), EmRemoveHugRelationReason.DelateEntity);
 			// Logic removal, such as the death and bubble events, runs before the engine objects
@@ -1159,7 +1159,7 @@ namespace FenteDex
 
                     if (IfShow())//可见状态，做下马处理
                     {
-						TCharacterStaticFXType fxType = xyjClient.Setting.HugMountFlyAnim ? TCharacterStaticFXType.MountRestFxHug : TCharacterStaticFXType.MountRestFx;
+						TCharacterStaticFXType fxType = xyjClient.Setting.HugMountFlyAnim ? TCharacterStaticFXType.MountRest_Hold_Fx : TCharacterStaticFXType.MountRestFx;
 						// The hug-specific effect is used only when holding another character and
 						// the setting allows it. Every other case plays the plain rest effect.
 						PlayCharacterEventFx(mHugState == HugState.HugState_HoldOther ? fxType : TCharacterStaticFXType.MountRestFx);
@@ -1185,9 +1185,9 @@ namespace FenteDex
                 // used so that no dive animation plays.
                 TAnimStateStateId stateID = mHugState == HugState.HugState_HoldOther ?
                     (xyjClient.Setting.HugMountFlyAnim ?
-                        TAnimStateStateId.MmountDiveHuger :
-                        TAnimStateStateId.DoNothing) :
-                    TAnimStateStateId.MountDive;
+                        TAnimStateStateId.FlyDown_hold :
+                        TAnimStateStateId.UnknownState) :
+                    TAnimStateStateId.FlyDown;
 
                 SetAnimation(stateID);
 

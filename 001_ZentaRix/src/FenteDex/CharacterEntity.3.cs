@@ -1088,7 +1088,7 @@ namespace FenteDex
             // least 1 and the max > 0 branch below always runs.
             float max=1.0f;
             int index=(int)HightLightType.ChangeColor;
-            int len=(int)HightLightType.Length;
+            int len=(int)HightLightType.MaxHightLightType;
             HightLightIntension[index]=1.0f;
             for (int i = 0; i < len; ++i)
             {
@@ -1135,7 +1135,7 @@ namespace FenteDex
             int index = (int)highLightType;
             HightLightIntension[index] = -1.0f;
             float max = -1.0f;
-            int len=(int)HightLightType.Length;
+            int len=(int)HightLightType.MaxHightLightType;
             for (int i = 0; i < len; ++i)
             {
                 max = Mathf.Max(HightLightIntension[i], max);
@@ -1186,7 +1186,7 @@ namespace FenteDex
             // 1; for example, intensities {0.5, 1.0} change nothing, while {0.5, 1.8} apply 1.8.
             float max=1.0f;
             int index=(int)highLightType;
-            int len=(int)HightLightType.Length;
+            int len=(int)HightLightType.MaxHightLightType;
             HightLightIntension[index] = intension;
             for (int i = 0; i < len; ++i)
             {
@@ -1453,7 +1453,7 @@ namespace FenteDex
 
                             switch ( repeatMode )
                             {
-                                case ERepeatMode.CurrentAnim:
+                                case ERepeatMode.Loop:
                                     {
                                         mAttachedFXListForCurrentAnim.Add( fx );
 

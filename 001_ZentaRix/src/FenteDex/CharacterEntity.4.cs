@@ -209,7 +209,7 @@ namespace FenteDex
 				public void PlayCharacterEventFx(TCharacterStaticFXType type, float timeOut = 5f)
 				{
 						List<string> fxNames = null;
-						switch (GetEntityType())
+						switch ((byte)GetEntityType())
 						{
 								case (byte)(EntityType.User):
 								case (byte)(EntityType.Player):
@@ -638,7 +638,7 @@ namespace FenteDex
 						// Values outside the range UNKNOWN to FISHING are rejected. Setting the
 						// current mode again returns true without re-running the transition side
 						// effects.
-						if (m == EMode.UNKNOWN || m > EMode.FISHING)
+						if (m == EMode.UNKNOWN_MODE || m > EMode.FISHING)
 								return false;
 						if (m == mMode)
 								return true;

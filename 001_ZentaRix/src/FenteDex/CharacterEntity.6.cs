@@ -248,7 +248,7 @@ namespace FenteDex
             EmFriendShipType newCameType = SkillManager.IsFriend( EntityManager.GetInstance().GetUserEntity(), this );
             // An unchanged or None result skips the head-info refresh unless the global name-flush
             // flag is set. That flag is left set, so every later check also refreshes.
-            if (m_FriendShipType == newCameType || newCameType == EmFriendShipType.FriendShipType_None)
+            if (m_FriendShipType == newCameType || newCameType == EmFriendShipType.EmNone)
             {
                 if (EntityManager.GetInstance().needFlushPlayerName == false)
                 {
@@ -586,7 +586,7 @@ namespace FenteDex
 
             VisualPropertyInfo.UnionVPA temp = new VisualPropertyInfo.UnionVPA();
             mVpInfo.SetDefaultWeapon(weaponSheet);
-            int sheetWeaponProty = VisualSlotManager.Instance.GetSlotIdBySheet(weaponSheet);
+            int sheetWeaponProty = (int)VisualSlotManager.Instance.GetSlotIdBySheet(weaponSheet);
             // The slot id is shifted left one bit and the low bit is set to 1 only when the weapon
             // attaches to neither hand. Example: slot id 5 on a hand gives 10, otherwise 11.
             sheetWeaponProty = (sheetWeaponProty << 1) | (weaponSheet.mAttachment == SLOTTYPE.EVisualSlot.RIGHT_HAND_SLOT || weaponSheet.mAttachment == SLOTTYPE.EVisualSlot.LEFT_HAND_SLOT ? 0 : 1);

@@ -27,7 +27,7 @@ namespace FenteDex
         private const float SHOW_LIFE_BAR_TIME = 8f;
         private const float SYN_VPB_INTERVAL = 4f;
 
-        public ERole mPlayerRole = ERole.Role_None; //角色类型 
+        public ERole mPlayerRole = ERole.unknown; //角色类型 
         public ESex mPlayerSex = ESex.NoSex;
         public bool mPlayBlockRun = false;//是否播放抖动效果
         public float mPlayBlockRunTime = 0f;//播放抖动开始时间

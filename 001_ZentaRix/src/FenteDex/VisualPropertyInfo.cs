@@ -466,7 +466,7 @@ namespace FenteDex
         }
 
         //上层的第一个参数是角色节点
-        public void UpdateVPA(EntityCL characterEntity, ulong newVPValue, ulong oldVPValue, bool create)
+        public void UpdateVPA(EntityCL characterEntity, ulong newVPValue, ulong oldVPValue, bool create = false)
         {
             UnionVPA newVP = new UnionVPA();
             UnionVPA Oldvp = new UnionVPA();

@@ -20,6 +20,11 @@ namespace SLOTTYPE
         FASHION_ARM_SLOT = 12,
         FASHION_WING_SLOT = 13,
         NB_SLOT = 14,
+        /// <summary>
+        /// The extra weapon a character carries besides its visual slots: the first of the child
+        /// slots a character keeps after NB_SLOT.
+        /// </summary>
+        EX_WEAPONsLOT = NB_SLOT,
     }
 
     /// <summary>
@@ -94,5 +99,9 @@ namespace SLOTTYPE
         Fashion_Wing = 24,
         Fashion_Relation = 25,
         NB_SLOT_TYPE = 26,
+        /// <summary>
+        /// A slot name of the item data that names no slot.
+        /// </summary>
+        UNKNOWN = 27,
     }
 }

@@ -73,15 +73,16 @@ namespace T3MsgHandle
         }
 
         /// <summary>
-        /// Enters the dungeon sheetId; useTicket false enters with no ticket item.
+        /// Enters the dungeon sheetId. fromPanel is true for an entry from the dungeon panels and
+        /// false for a direct entry (an NPC or UI link).
         /// </summary>
-        public static void SendEnterDungeonEx(uint sheetId, bool useTicket = true)
+        public static void SendEnterDungeonEx(uint sheetId, bool fromPanel = true)
         {
             BitMemStream outMsg;
             if (BeginNamed("DUNGEON:ENTER", out outMsg))
             {
                 outMsg.Serial(ref sheetId);
-                outMsg.Serial(ref useTicket);
+                outMsg.Serial(ref fromPanel);
                 PushToServer(outMsg);
             }
         }

@@ -36,6 +36,18 @@ namespace T3Network
 			RefY = y;
 			RefZ = z;
 		}
+
+		/// <summary>
+		/// A position the server packs in two 16-bit values (x and y, each a signed offset in tenths
+		/// of a unit from the reference position) back in server units: x, y and the reference
+		/// height z.
+		/// </summary>
+		public void DecodePossition(ref int x, ref int y, ref int z, ushort pos1, ushort pos2)
+		{
+			x = (int)((RefX + (short)pos1 * 0.1f) * 1000.0f);
+			y = (int)((RefY + (short)pos2 * 0.1f) * 1000.0f);
+			z = (int)(RefZ * 1000.0f);
+		}
 	}
 
 	/// <summary>

@@ -56,6 +56,7 @@ namespace T3Sheets
         public int PetSkillCost = 0;
         public int FashionComsumeMoney = 0;
         public int FashionComsumeLingQi = 0;
+        public uint FashionQuality = 0;
 
         private List<S_StaticFX> mStaticFxs = new List<S_StaticFX>();
 
@@ -131,6 +132,7 @@ namespace T3Sheets
             {
                 FashionComsumeMoney = m2Item.ItemFashion.ComsumeMoney;
                 FashionComsumeLingQi = m2Item.ItemFashion.ComsumeLingQi;
+                FashionQuality = m2Item.ItemFashion.Quality;
             }
 
             mStaticFxs.Clear();
@@ -338,6 +340,14 @@ namespace T3Sheets
         public DfnProperty[] GetRunePropertys()
         {
             return m2Item.ItemRune != null ? m2Item.ItemRune.PropertyEx : null;
+        }
+
+        /// <summary>
+        /// The basic record of the item (class, level, quality...); null for a sheet read without one.
+        /// </summary>
+        public DfnItemBasic GetDfnItemBasic()
+        {
+            return m2Item.ItemBasic;
         }
 
         public int GetRuneLevel()

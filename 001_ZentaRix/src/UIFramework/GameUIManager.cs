@@ -4,10 +4,11 @@ using Common;
 using UnityEngine;
 
 /// <summary>
-/// Opens and closes the windows of the game by name. A window's view is the prefab
-/// Resources/UI/&lt;name&gt;; the first ShowWindow loads and instantiates it under uiRoot, puts the
-/// panel script on it (the view's own GameUIPanelBase, or the one its ReflectionScript names) and
-/// runs InitGameUIPanelBase, then each show calls OnShow and each close OnClose.
+/// Opens and closes the windows of the game by name. A window's view is Resources/UI/&lt;name&gt;
+/// (a prefab, or its description, see UIViewReader); the first ShowWindow makes an instance of it
+/// under uiRoot, puts the panel script on it (the view's own GameUIPanelBase, or the one a
+/// ReflectionScript of the view names for that window) and runs InitGameUIPanelBase, then each
+/// show calls OnShow and each close OnClose.
 /// Shown windows are kept in order on a rollback list: a window whose view sets mHideBelow hides
 /// the window under it (after asking it for its rollback data), and CloseWindowToRollback brings
 /// that window back with the data it gave.

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Pool of the label nodes rich labels are built from, so labels that change often (chat, head
-/// tops) reuse them instead of creating new objects. UseRichNodePool turns pooling on.
+/// Pool of the label nodes rich labels are built from (UseRichNodePool turns pooling on); the
+/// nodes are made ahead, while a scene loads, and kept inactive under one object.
 /// </summary>
 public class RichLabelNodePool
 {

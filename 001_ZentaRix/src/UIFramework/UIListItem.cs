@@ -15,6 +15,13 @@ public class UIListItem : MonoBehaviour
 
     private Transform mTran = null;
 
+    /// <summary>The list the row is in (the same as listView).</summary>
+    public UIListView mListView
+    {
+        get { return listView; }
+        set { listView = value; }
+    }
+
     /// <summary>The row's data index (the same as index).</summary>
     public int mIndex
     {

@@ -135,7 +135,7 @@ namespace FenteDex
         protected bool mInvincible = false;
         protected bool mInvincibleNoWord = false;
         protected bool mCanTurn = true;
-        protected StringBuilder mTmpStringBuffer = new StringBuilder();
+        protected static StringBuilder mTmpStringBuffer = new StringBuilder();
 
         public EntityCL()
         {
@@ -268,6 +268,32 @@ namespace FenteDex
 
         public virtual void OnRemoveOldEntity()
         {
+        }
+
+        /// <summary>
+        /// The entity leaves the scene: the user no longer has it selected and no entity keeps it
+        /// as its target.
+        /// </summary>
+        protected void EntityLost()
+        {
+            if (mSlot == INVALID_SLOT)
+            {
+                return;
+            }
+            EntityManager manager = Singleton<EntityManager>.GetInstance();
+            UserEntity user = manager.GetUserEntity();
+            if (user != null && user != this && user.Selection == mSlot)
+            {
+                user.Selection = INVALID_SLOT;
+            }
+            for (int i = 0; i < INVALID_SLOT; ++i)
+            {
+                EntityCL entity = manager.GetEntity(i);
+                if (entity != null && entity != this && entity.mTargetSlot == mSlot)
+                {
+                    entity.mTargetSlot = INVALID_SLOT;
+                }
+            }
         }
 
         public virtual void OnCharacterCreated()

@@ -15,6 +15,7 @@ namespace FenteDex
 
         private uint mShowType = 0;
         private bool mIsRiding = false;
+        private ParticleSystem[] mStaticParticles = null;
 
         /// <summary>
         /// Whether the rider stands on the mount (instead of sitting).
@@ -39,6 +40,7 @@ namespace FenteDex
             mShowType = 0;
             mIsRiding = false;
             IsStandRideMount = false;
+            mStaticParticles = null;
         }
 
         /// <summary>
@@ -73,6 +75,59 @@ namespace FenteDex
             if (sheet != null && sheet != mSheet)
             {
                 BuildEntity(mSlot, sheet);
+            }
+        }
+
+        /// <summary>
+        /// Shows the mount in another fashion: a new show type builds the mount anew.
+        /// </summary>
+        public void ChangeMountShow(uint fashionSlotId)
+        {
+            if (mShowType == fashionSlotId)
+            {
+                return;
+            }
+            SetShowType(fashionSlotId);
+            if (mSheet != null)
+            {
+                BuildEntity(mSlot, mSheet);
+            }
+        }
+
+        /// <summary>
+        /// Takes the effects the mount's model carries (its particle systems) as its static effects
+        /// and starts them.
+        /// </summary>
+        public void InitStaticFx()
+        {
+            EntityInstance instance = GetInstance();
+            if (instance == null || instance.InstanceObject == null)
+            {
+                mStaticParticles = null;
+                return;
+            }
+            mStaticParticles = instance.InstanceObject.GetComponentsInChildren<ParticleSystem>(true);
+            ResetStaticFX();
+        }
+
+        /// <summary>
+        /// Starts the static effects over (after the mount was hidden or its effects were off).
+        /// </summary>
+        public void ResetStaticFX()
+        {
+            if (mStaticParticles == null)
+            {
+                return;
+            }
+            for (int i = 0; i < mStaticParticles.Length; ++i)
+            {
+                if (mStaticParticles[i] == null)
+                {
+                    continue;
+                }
+                mStaticParticles[i].Stop();
+                mStaticParticles[i].Clear();
+                mStaticParticles[i].Play();
             }
         }
 

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 
 using UnityEngine;
+
+using Common;
 
 using T3Sheets;
 
@@ -17,10 +20,111 @@ namespace FenteDex
         /// </summary>
         public bool mCanCollection = true;
 
+        /// <summary>
+        /// Riders of the NPC as a (many-seat) mount: the ones the server has put on it, and the ones
+        /// sitting on it now.
+        /// </summary>
+        private List<byte> mLogicRiders = new List<byte>();
+        private List<byte> mRealRiders = new List<byte>();
+
         public override void Reset()
         {
             base.Reset();
             mCanCollection = true;
+            mLogicRiders.Clear();
+            mRealRiders.Clear();
+        }
+
+        public void AddLogicRider(byte riderSlot)
+        {
+            if (!mLogicRiders.Contains(riderSlot))
+            {
+                mLogicRiders.Add(riderSlot);
+            }
+        }
+
+        public void RemoveLogicRider(byte riderSlot)
+        {
+            mLogicRiders.Remove(riderSlot);
+        }
+
+        /// <summary>
+        /// Seats the rider on the NPC, which needs both alive and both models loaded; the rider
+        /// then stands where the NPC stands.
+        /// </summary>
+        public EmLogicCode AddRealRider(CharacterEntity rider)
+        {
+            if (rider == null)
+            {
+                return EmLogicCode.NullPointer;
+            }
+            if (EntityIsDead() || rider.EntityIsDead())
+            {
+                return EmLogicCode.RideErrorBecauseDead;
+            }
+            if (!IsCharacterResourceReady())
+            {
+                return EmLogicCode.MountResNotReady;
+            }
+            if (!rider.IsCharacterResourceReady())
+            {
+                return EmLogicCode.RiderResNotReady;
+            }
+            if (!mRealRiders.Contains(rider.GetSlot()))
+            {
+                mRealRiders.Add(rider.GetSlot());
+            }
+            rider.SetPosition(mPosition);
+            return EmLogicCode.RideOK;
+        }
+
+        /// <summary>
+        /// The rider gets off; with placeOnGround it is set down on the ground where the NPC is.
+        /// </summary>
+        public void RemoveOneRider(byte riderSlot, bool placeOnGround)
+        {
+            if (!mRealRiders.Remove(riderSlot) || !placeOnGround)
+            {
+                return;
+            }
+            CharacterEntity rider = Singleton<EntityManager>.GetInstance().GetEntity(riderSlot) as CharacterEntity;
+            if (rider != null)
+            {
+                Vector3 pos = mPosition;
+                pos.y = SceneManager.GetInstance().GetHeight(pos);
+                rider.SetPosition(pos);
+            }
+        }
+
+        /// <summary>
+        /// All seated riders get off (they stay the NPC's riders and may sit again).
+        /// </summary>
+        protected void RemoveAllRealRiders()
+        {
+            for (int i = mRealRiders.Count - 1; i >= 0; --i)
+            {
+                RemoveOneRider(mRealRiders[i], true);
+            }
+        }
+
+        protected override bool IfMultiMountHasRider()
+        {
+            return mRealRiders.Count > 0;
+        }
+
+        /// <summary>
+        /// The seated riders move with the NPC.
+        /// </summary>
+        protected override void SetUserPostionIfUserRide(Vector3 pos)
+        {
+            for (int i = 0; i < mRealRiders.Count; ++i)
+            {
+                CharacterEntity rider = Singleton<EntityManager>.GetInstance().GetEntity(mRealRiders[i]) as CharacterEntity;
+                if (rider != null)
+                {
+                    rider.SetPosition(pos);
+                }
+            }
         }
 
         public override EntityType GetEntityType()

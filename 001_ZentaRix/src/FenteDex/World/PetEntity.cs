@@ -26,6 +26,23 @@ public class PetEntity : NPCEntity
     }
 
     /// <summary>
+    /// The pet has died: whoever rides it gets off and waits to sit again.
+    /// </summary>
+    public void DownMount()
+    {
+        RemoveAllRealRiders();
+        MountRideManager.GetInstance().TryDeleteMount(GetSlot());
+    }
+
+    /// <summary>
+    /// The pet lives again: its riders sit on it again.
+    /// </summary>
+    public void CheckUpMount()
+    {
+        MountRideManager.GetInstance().TryMountRide(GetSlot());
+    }
+
+    /// <summary>
     /// The character in the master's slot; null without one.
     /// </summary>
     public CharacterEntity GetMaster()

@@ -2,6 +2,10 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
+using BattleModule;
+using Common;
+using ZentaRix;
+
 namespace FenteDex
 {
     /// <summary>
@@ -72,6 +76,64 @@ namespace FenteDex
             {
                 EntityCL target = Singleton<EntityManager>.GetInstance().GetEntity(Selection);
                 return target != null ? target.GetDatasetId() : 0;
+            }
+        }
+
+        /// <summary>
+        /// Whether something else (the boat the user sits in) may move the user: not while the user
+        /// has just walked on its own.
+        /// </summary>
+        public bool canMoveByProtectTime()
+        {
+            return Time.time - mLastSelfMoveTime >= MOVE_PROTECT_TIME;
+        }
+
+        /// <summary>
+        /// Experience from a harvest (at fromPos) reaches the user: the user's receive-experience
+        /// effect plays.
+        /// </summary>
+        public void PlayExpFxToUser(Vector3 fromPos)
+        {
+            PlayCharacterEventFx(TCharacterStaticFXType.RecieveExp);
+        }
+
+        /// <summary>
+        /// Keeps the user's hate list up to date from a hurt or dodge in a battle report: what the
+        /// user hits it hates (its selection the most), and whoever hits the user it hates.
+        /// </summary>
+        public void FlushHateValue(byte uSrcSlot, uint uSrcDatasetID, PBCmdUnit pbCmd)
+        {
+            if (pbCmd == null)
+            {
+                return;
+            }
+            if (pbCmd.ActionID != EFightAction.Hurt && pbCmd.ActionID != EFightAction.Dodge)
+            {
+                return;
+            }
+            if (!CanAddHateValue() || EntityIsDead())
+            {
+                return;
+            }
+
+            if (uSrcSlot == GetSlot())
+            {
+                if (pbCmd.datasetID == uSrcDatasetID)
+                {
+                    return;
+                }
+                if (SelectDatasetID == pbCmd.datasetID)
+                {
+                    SetMaxHateValue(pbCmd.datasetID, xyjClient.Setting.UserAttackOtherHateValue);
+                    return;
+                }
+                SetHateValue(pbCmd.datasetID, xyjClient.Setting.UserAttackOtherHateValueEx);
+                return;
+            }
+
+            if (pbCmd.datasetID == GetDatasetId())
+            {
+                SetHateValue(uSrcDatasetID, xyjClient.Setting.UserBeAttackHateValue);
             }
         }
 

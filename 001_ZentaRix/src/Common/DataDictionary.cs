@@ -1,0 +1,14 @@
+namespace Common
+{
+    /// <summary>
+    /// Named values; FenteDex.CharacterEntity.cs names its entry type, Property, by alias.
+    /// </summary>
+    public static class DataDictionary
+    {
+        public struct Property
+        {
+            public string Name;
+            public long Value;
+        }
+    }
+}

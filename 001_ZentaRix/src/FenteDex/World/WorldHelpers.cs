@@ -1,0 +1,156 @@
+using System.Collections.Generic;
+
+using UnityEngine;
+
+using BattleModule;
+using Common;
+using FenteDex;
+
+/// <summary>
+/// The component a character mesh asset carries naming the bones its skin uses, in order, split
+/// by ';'.
+/// </summary>
+public class BoneIndex : MonoBehaviour
+{
+    public string mBoneIndex = string.Empty;
+}
+
+/// <summary>
+/// The outline of a skill's warning shape on the ground (a sector, circle or rectangle, from the
+/// PreWarnningData), which removes its object once the warning's time is up.
+/// </summary>
+public class DynamicMesh : MonoBehaviour
+{
+    private const int CircleSegments = 32;
+
+    /// <summary>
+    /// The outline, local to the object: the shape's centre first for a sector, then its edge.
+    /// </summary>
+    public Vector3[] mVertices = new Vector3[0];
+    public Color mColor = Color.white;
+    private float mEndTime = 0f;
+
+    /// <summary>
+    /// A sector has radius m_fParam0 and opening m_fParam1 degrees around forward; a circle has
+    /// radius m_fParam0; a rectangle is m_fParam0 wide and reaches m_fParam1 forward. All are moved
+    /// by m_OriginOffset. A duration of 0 keeps the shape.
+    /// </summary>
+    public void CreateCustomMeshByParam(PreWarnningData data)
+    {
+        if (data == null)
+        {
+            return;
+        }
+        mColor = data.m_Color;
+        mEndTime = data.m_fDuration > 0f ? Time.time + data.m_fDuration : 0f;
+
+        List<Vector3> points = new List<Vector3>();
+        switch (data.m_CustomMeshType)
+        {
+            case EmCustomMeshType.Sector:
+                {
+                    points.Add(Vector3.zero);
+                    float half = data.m_fParam1 * 0.5f;
+                    for (int i = 0; i <= CircleSegments; ++i)
+                    {
+                        float angle = (-half + data.m_fParam1 * i / CircleSegments) * Mathf.Deg2Rad;
+                        points.Add(new Vector3(Mathf.Sin(angle), 0f, Mathf.Cos(angle)) * data.m_fParam0);
+                    }
+                    break;
+                }
+            case EmCustomMeshType.Circle:
+                {
+                    for (int i = 0; i < CircleSegments; ++i)
+                    {
+                        float angle = 2f * Mathf.PI * i / CircleSegments;
+                        points.Add(new Vector3(Mathf.Sin(angle), 0f, Mathf.Cos(angle)) * data.m_fParam0);
+                    }
+                    break;
+                }
+            case EmCustomMeshType.Rectangle:
+            case EmCustomMeshType.Rectangle9Patch:
+                {
+                    float halfWidth = data.m_fParam0 * 0.5f;
+                    points.Add(new Vector3(-halfWidth, 0f, 0f));
+                    points.Add(new Vector3(-halfWidth, 0f, data.m_fParam1));
+                    points.Add(new Vector3(halfWidth, 0f, data.m_fParam1));
+                    points.Add(new Vector3(halfWidth, 0f, 0f));
+                    break;
+                }
+        }
+        for (int i = 0; i < points.Count; ++i)
+        {
+            points[i] += data.m_OriginOffset;
+        }
+        mVertices = points.ToArray();
+    }
+
+    protected void Update()
+    {
+        if (mEndTime > 0f && Time.time >= mEndTime)
+        {
+            GameObject.Destroy(gameObject);
+        }
+    }
+}
+
+/// <summary>
+/// The destination the guide effect points the user to (scene x and z).
+/// </summary>
+public class GuideFx : Singleton<GuideFx>
+{
+    private bool mHasDst = false;
+    private Vector2 mDst = Vector2.zero;
+
+    public void Init()
+    {
+        mHasDst = false;
+        mDst = Vector2.zero;
+    }
+
+    public void ReciveGuideDst(int x, int z)
+    {
+        mDst.Set(x, z);
+        mHasDst = true;
+    }
+}
+
+/// <summary>
+/// Which pet belongs to which character (its holder).
+/// </summary>
+public class PetAndHolderRelationManager : Singleton<PetAndHolderRelationManager>
+{
+    /// <summary>
+    /// The slot of the holder's pet; 255 when the holder has none in the scene.
+    /// </summary>
+    public byte GetPetSlot(byte holderSlot)
+    {
+        PetEntity pet = Singleton<EntityManager>.GetInstance().GetPetEntityByOwnerSlotId(holderSlot);
+        return pet != null ? pet.GetSlot() : EntityCL.INVALID_SLOT;
+    }
+}
+
+namespace BattleModule
+{
+    /// <summary>
+    /// The effects of killing and dying.
+    /// </summary>
+    public class KillAndDeadEffectManager : Singleton<KillAndDeadEffectManager>
+    {
+        public void Init()
+        {
+        }
+
+        /// <summary>
+        /// The user has died: its death effect plays.
+        /// </summary>
+        public void PlayDeadAfx()
+        {
+            UserEntity user = Singleton<EntityManager>.GetInstance().GetUserEntity();
+            if (user != null)
+            {
+                user.PlayCharacterEventFx(TCharacterStaticFXType.Death);
+            }
+        }
+    }
+}

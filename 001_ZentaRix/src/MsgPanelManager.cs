@@ -1,0 +1,131 @@
+using System.Collections.Generic;
+using Common;
+using FenteDex;
+
+/// <summary>
+/// Queues the screen notices for MsgPanel: system notices (SCRSYS), player notices (PLYMSG) and
+/// picked-up items. ShowMsgPanel and its kin queue a notice and raise the panel's event; the
+/// panel then takes the queued notices into its lists (AddMsgToList and its kin). A notice is a
+/// text (TMsgType.MsgString) or a string id written as a number (TMsgType.MsgID).
+/// </summary>
+public class MsgPanelManager : Singleton<MsgPanelManager>
+{
+    /// <summary>
+    /// Counter that gives every shown notice (and every restarted one) its own display index.
+    /// </summary>
+    public static int MsgIndex = 0;
+
+    private struct PendingMsg
+    {
+        public TMsgType mType;
+        public string mText;
+    }
+
+    private readonly List<PendingMsg> mMsgs = new List<PendingMsg>();
+    private readonly List<PendingMsg> mPLYMsgs = new List<PendingMsg>();
+    private readonly List<PendingMsg> mPickupItems = new List<PendingMsg>();
+
+    public void ShowMsgPanel(TMsgType type, string msg)
+    {
+        Queue(mMsgs, type, msg, GameEventID.GEUIShowMsgText);
+    }
+
+    public void ShowPLYMsgPanel(TMsgType type, string msg)
+    {
+        Queue(mPLYMsgs, type, msg, GameEventID.GEUIShowPLYMsgText);
+    }
+
+    public void ShowPickupItemMsgPanel(TMsgType type, string msg)
+    {
+        Queue(mPickupItems, type, msg, GameEventID.GEUIShowPickupItemMsgText);
+    }
+
+    private void Queue(List<PendingMsg> queue, TMsgType type, string msg, GameEventID eventId)
+    {
+        if (string.IsNullOrEmpty(msg))
+        {
+            return;
+        }
+        PendingMsg pending = new PendingMsg();
+        pending.mType = type;
+        pending.mText = msg;
+        queue.Add(pending);
+        Singleton<ClientEventManager>.GetInstance().AddEvent(eventId);
+    }
+
+    /// <summary>
+    /// Moves the queued system notices into list, oldest first. False when none was queued.
+    /// </summary>
+    public bool AddMsgToList(ref MsgPanel.MsgInfoList list)
+    {
+        if (list == null || mMsgs.Count == 0)
+        {
+            return false;
+        }
+        foreach (PendingMsg pending in mMsgs)
+        {
+            uint id;
+            if (pending.mType == TMsgType.MsgID && uint.TryParse(pending.mText, out id))
+            {
+                list.AddMsgInfo(id);
+            }
+            else
+            {
+                list.AddMsgInfo(pending.mText);
+            }
+        }
+        mMsgs.Clear();
+        return true;
+    }
+
+    /// <summary>
+    /// Moves the queued player notices into list, oldest first. False when none was queued.
+    /// </summary>
+    public bool AddPLYMsgToList(ref MsgPanel.MsgInfoList list)
+    {
+        if (list == null || mPLYMsgs.Count == 0)
+        {
+            return false;
+        }
+        foreach (PendingMsg pending in mPLYMsgs)
+        {
+            uint id;
+            if (pending.mType == TMsgType.MsgID && uint.TryParse(pending.mText, out id))
+            {
+                list.AddPLYMsgInfo(id);
+            }
+            else
+            {
+                list.AddPLYMsgInfo(pending.mText);
+            }
+        }
+        mPLYMsgs.Clear();
+        return true;
+    }
+
+    /// <summary>
+    /// Moves the queued picked-up item notices into list, oldest first. False when none was
+    /// queued.
+    /// </summary>
+    public bool AddPickupItemToList(ref MsgPanel.MsgInfoList list)
+    {
+        if (list == null || mPickupItems.Count == 0)
+        {
+            return false;
+        }
+        foreach (PendingMsg pending in mPickupItems)
+        {
+            uint id;
+            if (pending.mType == TMsgType.MsgID && uint.TryParse(pending.mText, out id))
+            {
+                list.AddPickupItemMsgInfo(id);
+            }
+            else
+            {
+                list.AddPickupItemMsgInfo(pending.mText);
+            }
+        }
+        mPickupItems.Clear();
+        return true;
+    }
+}
