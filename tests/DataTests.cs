@@ -163,4 +163,101 @@ public class DataTests
         Assert.False(back.FromChatString("02x017"));
         Assert.Equal(17, back.Slot);
     }
+
+    [Fact]
+    public void ServerClockCountsOnFromTheTimeTheServerSent()
+    {
+        ClientCommon.SetServerCurTime(1700000000u);
+        Assert.InRange(ClientCommon.GetServerCurTime(), 1700000000u, 1700000005u);
+        ClientCommon.SetServerCurTime(1800000000u);
+        Assert.InRange(ClientCommon.GetServerCurTime(), 1800000000u, 1800000005u);
+    }
+
+    [Fact]
+    public void EventTagOfAQuestTextGoesToTheRichTextHandler()
+    {
+        int id = 0;
+        List<string> args = null;
+        ExUIRichCommon.RichEventClickHandler = (eventId, pars) => { id = eventId; args = pars; };
+        try
+        {
+            Assert.True(ClientCommon.parseETag("useless\n[E=28,3,10,20,5001,2,npc_a]Elder[/E]"));
+            Assert.Equal(28, id);
+            Assert.Equal(new List<string> { "3", "10", "20", "5001", "2", "npc_a" }, args);
+            Assert.False(ClientCommon.parseETag("no tag here"));
+            Assert.False(ClientCommon.parseETag("[E=x,1]a[/E]"));
+            Assert.False(ClientCommon.parseETag("[E=28,1"));
+        }
+        finally
+        {
+            ExUIRichCommon.RichEventClickHandler = null;
+        }
+        Assert.False(ClientCommon.parseETag("[E=28,1]a[/E]"));
+    }
+
+    [Fact]
+    public void LargeAmountsAreShownInTenThousands()
+    {
+        StringManagerParser.instance().Init();
+        Assert.Equal("9999", ClientCommon.GetMoneyValueToMyriad(9999));
+        Assert.Equal("12.3万", ClientCommon.GetMoneyValueToMyriad(123456));
+        Assert.Equal("5万", ClientCommon.GetMoneyValueToMyriad(50000u));
+        Assert.Equal("十五", ClientCommon.GetNumberString(15));
+        Assert.Equal("二十", ClientCommon.GetNumberString(20));
+    }
+
+    [Fact]
+    public void VisualSlotTableGivesTheSheetOfAnIndexAndRefusesACutTable()
+    {
+        var w = new MemStream(false);
+        int slots = (int)SLOTTYPE.EVisualSlot.NB_SLOT;
+        w.Serial(ref slots);
+        for (int s = 0; s < slots; s++)
+        {
+            int count = s == (int)SLOTTYPE.EVisualSlot.FASHION_WING_SLOT ? 1 : 0;
+            w.Serial(ref count);
+            if (count == 1)
+            {
+                uint index = 3, sheetId = 100001;
+                w.Serial(ref index);
+                w.Serial(ref sheetId);
+            }
+        }
+        byte[] table = new byte[w.Length()];
+        System.Array.Copy(w.Buffer(), table, table.Length);
+        var slotsMgr = FenteDex.VisualSlotManager.GetInstance();
+        Assert.True(slotsMgr.LoadVisualSlot(table));
+        Assert.Equal(100001u, slotsMgr.GetSheetID(SLOTTYPE.EVisualSlot.FASHION_WING_SLOT, 3));
+        Assert.Equal(0u, slotsMgr.GetSheetID(SLOTTYPE.EVisualSlot.HEAD_SLOT, 3));
+        Assert.False(slotsMgr.LoadVisualSlot(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Take(table, table.Length - 2))));
+        Assert.Equal(0u, slotsMgr.GetSheetID(SLOTTYPE.EVisualSlot.FASHION_WING_SLOT, 3));
+    }
+
+    [Fact]
+    public void LangBlockFileReadsTheTextAtItsOffset()
+    {
+        var w = new MemStream(false);
+        string first = "第一", second = "second text";
+        w.Serial(ref first);
+        int offset = w.Length();
+        w.Serial(ref second);
+        string path = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllBytes(path, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Take(w.Buffer(), w.Length())));
+        try
+        {
+            Assert.True(LangFileManager.GetInstance().Load(path));
+            byte[] buf = null;
+            Assert.True(LangFileManager.GetInstance().ReadData(offset, ref buf));
+            string text = null;
+            new MemStream(buf, buf.Length, true).Serial(ref text);
+            Assert.Equal(second, text);
+            Assert.False(LangFileManager.GetInstance().ReadData(offset + 3, ref buf));
+        }
+        finally
+        {
+            LangFileManager.GetInstance().Free();
+            System.IO.File.Delete(path);
+        }
+        Assert.False(LangFileManager.mIsLoader);
+    }
 }

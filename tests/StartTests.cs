@@ -105,6 +105,23 @@ public class StartTests
     }
 
     [Fact]
+    public void LocalFileListSurvivesTheJsonRoundTripOfSaveFileList()
+    {
+        DataListInfo list = new DataListInfo();
+        list.AddDataInfo(DataListType.DataListType_Zip, "DataAndroid/z.zip", "ZZ", 3000000000u).mStreamFile = true;
+
+        DataListInfo back = LitJson.JsonMapper.ToObject<DataListInfo>(LitJson.JsonMapper.ToJson(list));
+
+        DataInfo d = back.GetDataInfo(DataListType.DataListType_Zip, "DataAndroid/z.zip");
+        Assert.NotNull(d);
+        Assert.Equal(3000000000u, d.mSize);
+        Assert.True(d.mStreamFile);
+        List<string> sys = null;
+        DataListInfo.GetSysFile(back, ref sys);
+        Assert.Equal(new[] { "DataAndroid/z.zip" }, sys);
+    }
+
+    [Fact]
     public void DatabaseLeavesKeepValuesUntilTheirBranchIsCleared()
     {
         DBRoot db = DBRoot.GetInstance();
@@ -125,6 +142,23 @@ public class StartTests
         db.ClearBranch(player, false);
         Assert.Equal(0, db.GetValue64ByChildIndex(player, 4));
         db.Clear();
+    }
+
+    [Fact]
+    public void LoginAnswerJsonFillsTheResponseAndItsCharacters()
+    {
+        LoginResponse r = LitJson.JsonMapper.ToObject<LoginResponse>(
+            "{\"ret_code\":1,\"ctl_code\":2,\"user_id\":12345678901,\"token\":\"tk\",\"best_camp\":3," +
+            "\"char_summary\":[{\"char_Slot\":1,\"char_id\":9000000000,\"role_id\":77,\"level\":30,\"name\":\"hero\"," +
+            "\"visual_prop_b\":4294967296}],\"events\":[\"acc\",\"md5\"]}");
+
+        Assert.Equal(1, r.ret_code);
+        Assert.Equal(12345678901UL, r.user_id);
+        Assert.Equal(3u, r.best_camp);
+        Assert.Equal(77u, r.char_summary[0].role_id);
+        Assert.Equal(9000000000UL, r.char_summary[0].char_id);
+        Assert.Equal(4294967296UL, r.char_summary[0].visual_prop_b);
+        Assert.Equal("md5", r.events[1]);
     }
 
     [Fact]

@@ -1110,7 +1110,7 @@ class CEquipFixPanel : GameUIPanelBase
             return;
         }
         INVENTORY.TInvLocation loc = null;
-        eve.GetParameter<INVENTORY.TInvLocation>(out loc, 0);
+        eve.GetParameter<INVENTORY.TInvLocation>(ref loc, 0);
         if (loc == null)
         {
             return;

@@ -952,13 +952,13 @@ public class CMagicpetBackgroundPanel : GameUIPanelBase
                 //战斗力降低
                 string tempEnumStr = "DecreaseAttribute";
                 string tempStr = T3StringManager.StringManagerParser.instance().GetStaticStringVal("MagicPet_equip_score") + (offValue).ToString();
-                ClientEvent eve = FenteDex.Singleton<FenteDex.ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GEFloatText);
-                if (eve != null)
+                ClientEvent scoreEve = FenteDex.Singleton<FenteDex.ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GEFloatText);
+                if (scoreEve != null)
                 {
                     byte index = 0;
-                    eve.AddParameter(index);
-                    eve.AddParameter(tempStr);
-                    eve.AddParameter(tempEnumStr);//数值减少
+                    scoreEve.AddParameter(index);
+                    scoreEve.AddParameter(tempStr);
+                    scoreEve.AddParameter(tempEnumStr);//数值减少
                 }
             }
         }

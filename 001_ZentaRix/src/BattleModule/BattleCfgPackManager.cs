@@ -573,7 +573,7 @@ namespace BattleModule
             SkillSort(skillDatas);
 
 			// Relies on BattleCfgType values from SkillUIInfo up to Cnt being contiguous.
-			for(BattleCfgType eCfgType = BattleCfgType.SkillUIInfo;eCfgType < BattleCfgType.Cnt;eCfgType ++)
+			for(BattleCfgType eCfgType = BattleCfgType.SkillUIInfo;eCfgType < BattleCfgType.UnValid;eCfgType ++)
 			{
 	            skillDatas = GetCfgDatasByType(eCfgType);
 				NormalSort(skillDatas);

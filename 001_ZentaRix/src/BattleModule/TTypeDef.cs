@@ -146,6 +146,29 @@ namespace BattleModule
         None = 0,
         User = 1,
         UserPet = 2,
+        PvpTypeAlliance = 3,    // an ally in pvp
+        PveType = 4,            // anyone else
+    }
+
+    /// <summary>
+    /// The kind of an ordinary hurt (Param[2] of a hurt command).
+    /// </summary>
+    public enum EmNormalHurt
+    {
+        Normal = 0,
+        Critical = 1,
+        Parry = 2,
+        Rebound = 3,
+    }
+
+    /// <summary>
+    /// The special battle status a cancel request asks the server to lift (values of
+    /// TSpecialBattleStatus).
+    /// </summary>
+    public enum EmCancelSpecailStateType
+    {
+        CanNotPk = TSpecialBattleStatus.TSpecialBattleStatus_PlayerCannotAttack,
+        ProtectButCanPk = TSpecialBattleStatus.TSpecialBattleStatus_ProtectButCanAttackMonster,
     }
 
 

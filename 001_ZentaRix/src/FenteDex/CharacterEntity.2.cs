@@ -717,7 +717,7 @@ namespace FenteDex
         /// </summary>
         /// <param name="mountSheet"></param>
         /// <param name="fashionSlotId"></param>
-        public void ChangeNewVillageMount(T3Sheets.MountSheet mountSheet, uint fashionSlotId)
+        public void ChangeNewVillageMount(T3Sheets.MountSheet mountSheet, uint fashionSlotId = 0)
         {
 	    if ( mIsHided )
 		return;

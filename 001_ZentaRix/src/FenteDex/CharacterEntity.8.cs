@@ -271,7 +271,7 @@ namespace FenteDex
         /// The entities attached to the character (weapon, wing, ...) play the state it plays, at
         /// the same speed.
         /// </summary>
-        protected void UpdateChildAnimation(EMode mode, TAnimStateStateId animState, float playSpeed)
+        public void UpdateChildAnimation(EMode mode, TAnimStateStateId animState, float playSpeed = 1f)
         {
             for (int i = 0; i < mChildren.Length; ++i)
             {
@@ -406,14 +406,22 @@ namespace FenteDex
         #region cinema, boat
 
         /// <summary>
-        /// In a clone of the character's model, drops what other entities (weapon, wing, mount...)
-        /// had hung on its bones, so only the character itself is left.
+        /// In a clone of the character's model, drops what other entities (weapon, wing, mount, the
+        /// character held) had hung on its bones, so only the character itself is left.
         /// </summary>
-        protected void CheckAndHandleOtherBone(GameObject obj)
+        public void CheckAndHandleOtherBone(GameObject obj)
         {
             if (obj == null)
             {
                 return;
+            }
+            if (mHugTargetEntity != null && mHugTargetEntity.GetInstance() != null && mHugTargetEntity.GetInstance().InstanceObject != null)
+            {
+                Transform held = FindInChildren(obj.transform, mHugTargetEntity.GetInstance().InstanceObject.name);
+                if (held != null && held != obj.transform)
+                {
+                    GameObject.Destroy(held.gameObject);
+                }
             }
             for (int i = 0; i < mChildren.Length; ++i)
             {
@@ -452,6 +460,19 @@ namespace FenteDex
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// The character gets off the boat it sat in: it stands on the ground where it is and no
+        /// longer rides.
+        /// </summary>
+        public void DownMountEx()
+        {
+            mRealRideMountFlag = false;
+            m_MountFlyState = EMountFlyState.eMFS_None;
+            Vector3 pos = mPosition;
+            pos.y = SceneManager.GetInstance().GetHeight(pos);
+            SetPosition(pos);
         }
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace FenteDex
                         info.Follow(mAudioMounter.transform, v3);
     
                         }
-                    else if (Common.AudioStickModeType.EntityBody == audio.m_StickMode)
+                    else if (Common.AudioStickModeType.UserEntity == audio.m_StickMode)
                         {
                         info.Follow(GetInstance().InstanceObject.transform);
                         }
@@ -85,7 +85,7 @@ namespace FenteDex
                         }
                         info.Follow(mAudioMounter.transform, v3);
                     }
-                    else if (Common.AudioStickModeType.EntityBody == audio.m_StickMode)
+                    else if (Common.AudioStickModeType.UserEntity == audio.m_StickMode)
                     {
                         info.Follow(GetInstance().InstanceObject.transform);
                     }

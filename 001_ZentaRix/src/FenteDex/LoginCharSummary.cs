@@ -6,6 +6,11 @@ namespace FenteDex
     /// </summary>
     public class LoginCharSummary
     {
+        static LoginCharSummary()
+        {
+            LoginJson.RegisterImporters();
+        }
+
         public int char_Slot;
         public ulong char_id;
         public uint role_id;

@@ -8,11 +8,34 @@ using ZentaRix;
 namespace FenteDex
 {
     /// <summary>
+    /// LitJson reads a number beyond int as long and cannot put a long into a ulong field (ids and
+    /// packed visual properties are ulong); the login JSON types add that importer before their
+    /// first value is read.
+    /// </summary>
+    internal static class LoginJson
+    {
+        private static bool sRegistered;
+
+        internal static void RegisterImporters()
+        {
+            if (sRegistered)
+                return;
+            sRegistered = true;
+            LitJson.JsonMapper.RegisterImporter<long, ulong>(v => (ulong)v);
+        }
+    }
+
+    /// <summary>
     /// The login server's answer to a login (JSON). ret_code 1 is success; ctl_code is an
     /// ELoginControlCode; events carries the account name and its password hash after an SDK login.
     /// </summary>
     public class LoginResponse
     {
+        static LoginResponse()
+        {
+            LoginJson.RegisterImporters();
+        }
+
         public int ret_code;
         public ulong ctl_code;
         public ulong user_id;

@@ -763,7 +763,7 @@ namespace FenteDex
 
             //特殊效果这里处理，明显不是玩家
             if (characterEntity.GetEntityType() != EntityType.Player
-                && characterEntity.GetEntityType() != EntityType.Herb
+                && characterEntity.GetEntityType() != EntityType.User
                 && characterEntity.GetEntityType() != EntityType.Statue
                 )
             {
@@ -839,7 +839,7 @@ namespace FenteDex
                 return;
             }
             if (characterEntity.GetEntityType() != EntityType.Player
-                && characterEntity.GetEntityType() != EntityType.Herb
+                && characterEntity.GetEntityType() != EntityType.User
                 )
             {
                 return;

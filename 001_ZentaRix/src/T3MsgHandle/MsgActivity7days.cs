@@ -1,14 +1,86 @@
+using FenteDex;
+using T3Network;
 using ZentaRix;
 
 namespace T3MsgHandle
 {
     /// <summary>
-    /// The seven-day and online-time gift activities.
+    /// The seven-day (new server) activity and the online-time gifts: the server's notices and
+    /// answers go to Activity7DaysManager.
     /// </summary>
     public class MsgActivity7days : MsgSuperFather
     {
         public override void RegisterMessageHandler()
         {
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_NewserverActivityCfg_Notice, OnActivityCfgNotice);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_NewserverActivityState_Notice, OnActivityStateNotice);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_NewserverActivity_Response, OnActivityAwardResponse);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_NewserverShopDiscountBuy_Response, OnShopDiscountBuyResponse);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_OnlineGiftsRewardStatus_Notice, OnOnlineGiftsStatusNotice);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_GetOnlineGifts_Response, OnGetOnlineGiftsResponse);
+        }
+
+        public static void OnActivityCfgNotice(ref BitMemStream msg)
+        {
+            PBMsgNewservreActivityCfgNotice pb = msg.ReadPB<PBMsgNewservreActivityCfgNotice>();
+            Singleton<Activity7DaysManager>.GetInstance().ActivityCfgDataResolve(pb);
+        }
+
+        /// <summary>
+        /// The manager's state update needs a notice, so an unreadable one is dropped here.
+        /// </summary>
+        public static void OnActivityStateNotice(ref BitMemStream msg)
+        {
+            PBMsgNewserverActivityStateNotice pb = msg.ReadPB<PBMsgNewserverActivityStateNotice>();
+            if (pb == null)
+                return;
+            Singleton<Activity7DaysManager>.GetInstance().UpdateActivityState(pb);
+        }
+
+        /// <summary>
+        /// A failed claim (ret_code other than 1) shows its code and leaves the day's state alone.
+        /// </summary>
+        public static void OnActivityAwardResponse(ref BitMemStream msg)
+        {
+            PBMsgNewserverActivityResponse pb = msg.ReadPB<PBMsgNewserverActivityResponse>();
+            if (pb == null || ShowErrorCode(pb.ret_code))
+                return;
+            Singleton<Activity7DaysManager>.GetInstance().ActivityAwardResponse(pb);
+        }
+
+        public static void OnShopDiscountBuyResponse(ref BitMemStream msg)
+        {
+            PBMsgNewserverShopDiscountBuyResponse pb = msg.ReadPB<PBMsgNewserverShopDiscountBuyResponse>();
+            if (pb == null || ShowErrorCode(pb.ret_code))
+                return;
+            Singleton<Activity7DaysManager>.GetInstance().ActivityAwardResponse(pb);
+        }
+
+        public static void OnOnlineGiftsStatusNotice(ref BitMemStream msg)
+        {
+            PBMsgOnlineGiftsRewardStatusNotice pb = msg.ReadPB<PBMsgOnlineGiftsRewardStatusNotice>();
+            if (pb == null)
+                return;
+            Singleton<Activity7DaysManager>.GetInstance().OnlineDataNotice(pb.status_info);
+        }
+
+        /// <summary>
+        /// Only a failure needs the answer: the gift states come with the status notice.
+        /// </summary>
+        public static void OnGetOnlineGiftsResponse(ref BitMemStream msg)
+        {
+            PBMsgGetOnlineGiftsResponse pb = msg.ReadPB<PBMsgGetOnlineGiftsResponse>();
+            if (pb != null)
+                ShowErrorCode(pb.ret_code);
+        }
+
+        // 1 is success; any other code is shown and true is returned.
+        private static bool ShowErrorCode(int code)
+        {
+            if (code == 1)
+                return false;
+            Common.MessageCodeMgr.Instance.ShowMessage(code.ToString());
+            return true;
         }
 
         /// <summary>

@@ -20,6 +20,8 @@ namespace T3MsgHandle
             AddDalrotecMessageHandler(EDalrotecMessageId.MSG_EnterWeddingDungeonDialog_Notice, OnEnterWeddingDungeonDialogNotice);
             AddDalrotecMessageHandler(EDalrotecMessageId.MSG_MultiBoatingStatus_Notice, OnMultiBoatingStatusNotice);
             AddDalrotecMessageHandler(EDalrotecMessageId.MSG_DungeonPetPvERound_Notice, OnDungeonPetPvERoundNotice);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_PetBattleStarInfo_Notice, OnPetBattleStarInfoNotice);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_PetBattlePvPSettelUp_Notice, OnPetBattlePvPSettelUpNotice);
         }
 
         public static void OnWeddingDungeonInfoNotice(ref BitMemStream msg)
@@ -55,6 +57,26 @@ namespace T3MsgHandle
             PBMsgDungeonPetPvERoundNotice pb = msg.ReadPB<PBMsgDungeonPetPvERoundNotice>();
             if (pb != null)
                 CPetBattleManager.GetInstance().OnPetPvERoundResponse(pb);
+        }
+
+        /// <summary>
+        /// The stars of the pet PvE stages, the answer to SendPetPvEStarRequest.
+        /// </summary>
+        public static void OnPetBattleStarInfoNotice(ref BitMemStream msg)
+        {
+            PBMsgPetBattleStarInfoNotice pb = msg.ReadPB<PBMsgPetBattleStarInfoNotice>();
+            if (pb != null)
+                CPetBattleManager.GetInstance().OnPetPvEStarResponse(pb);
+        }
+
+        /// <summary>
+        /// The result of a pet PvP fight started with SendPetPvPBattleRequest.
+        /// </summary>
+        public static void OnPetBattlePvPSettelUpNotice(ref BitMemStream msg)
+        {
+            PBMsgPetBattlePvPSettelUpNotice pb = msg.ReadPB<PBMsgPetBattlePvPSettelUpNotice>();
+            if (pb != null)
+                CPetBattleManager.GetInstance().OnPetPvPResultNotice(pb);
         }
 
         // Starts the named message on the shared stream; false when the name is not defined.

@@ -1052,5 +1052,14 @@ namespace ZentaRix
         MSG_WeddingDungeonInfo_Notice = 1039,
         MSG_WorldBossToCamp_Request = 1040,
         MSG_WorldBossToCamp_Response = 1041,
+        MSG_NewserverActivityCfg_Notice = 1042,
+        MSG_NewserverActivityState_Notice = 1043,
+        MSG_NewserverActivity_Request = 1044,
+        MSG_NewserverActivity_Response = 1045,
+        MSG_NewserverShopDiscountBuy_Request = 1046,
+        MSG_NewserverShopDiscountBuy_Response = 1047,
+        MSG_OnlineGiftsRewardStatus_Notice = 1048,
+        MSG_PetBattleStarInfo_Notice = 1049,
+        MSG_PetBattlePvPSettelUp_Notice = 1050,
     }
 }

@@ -10,6 +10,22 @@ namespace FenteDex
     /// </summary>
     public class ParticleInstance : ParticleInstanceEx
     {
+        /// <summary>
+        /// The effect as the older effect code reached it (the same instance).
+        /// </summary>
+        public ParticleInstance m_ParticleInstance_old
+        {
+            get { return this; }
+        }
+
+        /// <summary>
+        /// The particle system on the effect's root object.
+        /// </summary>
+        public ParticleSystem MainParticleSystem
+        {
+            get { return m_MainParticleSystem; }
+        }
+
         public Transform GetTransform()
         {
             return rootTran;

@@ -26,6 +26,26 @@ public class PetEntity : NPCEntity
     }
 
     /// <summary>
+    /// The user's pet (moved by the client's pet AI) walks to the position; the path finder type
+    /// says which planner found the point (the AI plans the path, the pet walks point by point).
+    /// </summary>
+    public void MoveToPosition(Vector3 pos, uint pathFinderType)
+    {
+        AddStage(0u, pos, Common.ClientTime.GetInstance().SynServerTick, 0, Common.EmMoveType.Normal, false, false);
+    }
+
+    /// <summary>
+    /// The pet's shadow goes under it again (after the pet was put somewhere at once).
+    /// </summary>
+    public void UpdateNewShadow()
+    {
+        if (mShadowComponent != null)
+        {
+            mShadowComponent.OnUpdate();
+        }
+    }
+
+    /// <summary>
     /// The pet has died: whoever rides it gets off and waits to sit again.
     /// </summary>
     public void DownMount()

@@ -137,6 +137,31 @@ namespace FenteDex
             }
         }
 
+        /// <summary>
+        /// The footstep effect of the user: the effect hung under its foot bone; null without one.
+        /// </summary>
+        public ParticleInstance GetfootWalkParticel()
+        {
+            Transform foot = GetBoneByName(EStickBone.LeftFoot);
+            if (foot == null)
+            {
+                return null;
+            }
+            return foot.GetComponentInChildren<ParticleInstance>();
+        }
+
+        /// <summary>
+        /// A new scene is loaded: the user stands on its ground, and its mount takes its height
+        /// there.
+        /// </summary>
+        public void DoSomethingAfterSceneLoaded()
+        {
+            Vector3 pos = mPosition;
+            pos.y = SceneManager.GetInstance().GetHeight(pos);
+            SetPosition(pos);
+            ResetMountPosition();
+        }
+
         public int GetAttackMode()
         {
             return mAttackMode;

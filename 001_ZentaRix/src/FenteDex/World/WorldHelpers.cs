@@ -154,3 +154,95 @@ namespace BattleModule
         }
     }
 }
+
+namespace FenteDex
+{
+    /// <summary>
+    /// Which planner found a path point: the battle one (around fights) or the creature one.
+    /// </summary>
+    public enum PathFinderIndexType
+    {
+        eFDIT_BattleFindPath = 0,
+        eFDIT_Creature = 1,
+    }
+
+    /// <summary>
+    /// Whose skills a skill slot holds: the user's or the user's pet's (the index of its
+    /// UseSkillMainBody in SkillManager).
+    /// </summary>
+    public enum SkillSlotType
+    {
+        SLOT_TYPE_PLAYER = 0,
+        SLOT_TYPE_PET = 1,
+    }
+}
+
+/// <summary>
+/// A stretch of scene ground that leaves footprints: what walks into it plays the walk effect
+/// there.
+/// </summary>
+public class FootEffectMeshTrigger : MonoBehaviour
+{
+    public ParticleSystem _walkEffect;
+
+    protected void OnTriggerEnter(Collider other)
+    {
+        if (_walkEffect == null || other == null)
+        {
+            return;
+        }
+        _walkEffect.transform.position = other.transform.position;
+        _walkEffect.Play();
+    }
+}
+
+/// <summary>
+/// The node the game camera hangs from, which a camera shake moves.
+/// </summary>
+public class ShakeForCamera : MonoBehaviour
+{
+}
+
+namespace FenteDex
+{
+    /// <summary>
+    /// The spawn requests of the character models loaded in the background: each frame the ones
+    /// of the current map go on; a map change drops the others.
+    /// </summary>
+    public class CharacterSpawnManagerEx : Singleton<CharacterSpawnManagerEx>
+    {
+        private List<SpawnData> mSpawnDataList = new List<SpawnData>();
+
+        public void OnUpdate(ushort mapID)
+        {
+            for (int i = mSpawnDataList.Count - 1; i >= 0; i--)
+            {
+                if (mSpawnDataList[i].UpdateSpawn(mapID) && mSpawnDataList[i].GetCount() < 1)
+                {
+                    mSpawnDataList.RemoveAt(i);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Drops the requests made on other maps, and the spawn data left without requests.
+        /// </summary>
+        public void Clear(ushort mapID)
+        {
+            for (int i = mSpawnDataList.Count - 1; i >= 0; i--)
+            {
+                List<EntitySpawnData> requests = mSpawnDataList[i].mEntitySpawnDataList;
+                requests.RemoveAll(r => r.mMapID != mapID);
+                if (requests.Count == 0)
+                {
+                    mSpawnDataList.RemoveAt(i);
+                }
+            }
+        }
+
+        public void Clear()
+        {
+            mSpawnDataList.Clear();
+        }
+    }
+}
