@@ -426,6 +426,32 @@ public class AudioManager : Singleton<AudioManager>
     }
 
     /// <summary>
+    /// Starts the ambient sounds of a loaded scene, each looping at its place; leaving the scene
+    /// releases them (UnLoadSceneAudio).
+    /// </summary>
+    public void CreateSceneAudioInfo(List<SceneAudioData> audioList)
+    {
+        if (audioList == null)
+        {
+            return;
+        }
+        for (int i = 0; i < audioList.Count; i++)
+        {
+            SceneAudioData data = audioList[i];
+            if (data == null)
+            {
+                continue;
+            }
+            AudioInof info = CreateAudioInfo(data.mAudioName,
+                new Vector3((float)data.mPosX, (float)data.mPosY, (float)data.mPosZ), data.mWeight);
+            if (info != null)
+            {
+                info.PlayAudio(true, 0f);
+            }
+        }
+    }
+
+    /// <summary>
     /// Releases the sounds of the scene being left (all but the music).
     /// </summary>
     public void UnLoadSceneAudio(string sceneName)

@@ -27,7 +27,7 @@ class CSoulStarItem : CSelectItemParent
 
         // The location may no longer hold an item; then the row keeps no icon or name, though
         // mCurrData is already set.
-        FenteDex.GameItemSlot itemSlot = FenteDex.Singleton<PlayerInvManager>.GetInstance().GetItem(item);
+        GameItemSlot itemSlot = FenteDex.Singleton<PlayerInvManager>.GetInstance().GetItem(item);
         if (itemSlot == null) { return; }
         T3Sheets.ItemSheet sheet = itemSlot.GetSheet();
         if (sheet == null) { return; }

@@ -57,6 +57,8 @@ public class ProjectorShadowManager : Singleton<ProjectorShadowManager>
     {
         GameObject obj = new GameObject(string.Format("{0}_{1}", fxName, slot));
         obj.AddComponent<ProjectorShadow>();
+        // Shadows switched off (ShadowManager) stay off for characters that come later.
+        obj.SetActive(ShadowManager.IsShow);
         return obj;
     }
 }

@@ -122,9 +122,15 @@ public class SmoothCameraAdvanced : MonoBehaviour
 }
 
 /// <summary>
-/// Put on a scene's main camera: the sight type the game camera takes in that scene.
+/// Put on a scene's main camera: the sight type the game camera takes in that scene, and the
+/// area of the scene the map shows (origin mX, mZ and size mWidth, mHeight in scene units;
+/// SceneManager turns scene points into shown points by taking off the origin).
 /// </summary>
 public class CameraState : MonoBehaviour
 {
     public int SightType = 0;
+    public int mX = 0;
+    public int mZ = 0;
+    public int mWidth = 0;
+    public int mHeight = 0;
 }

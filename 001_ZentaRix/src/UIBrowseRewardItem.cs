@@ -20,6 +20,8 @@ class UIBrowseRewardItem : EXUIListItemTest
     //展示物品
     private UIGameItemEx2[] mGIShowItem = new UIGameItemEx2[MAX_SHOW_COUNT];
 
+    private System.Text.StringBuilder mStrBuilder = new System.Text.StringBuilder();
+
     public UIBrowseRewardItem() : base()
     {
 

@@ -53,7 +53,7 @@ class UIFashionPanel : GameUIPanelBase
             return;
 
         //玩家余额  
-        GameObject baBalance = FenteDex.ObjectCommon.GetChild(this.gameObject, "trAnchor");
+        GameObject baBalance = ObjectCommon.GetChild(this.gameObject, "trAnchor");
         if (baBalance != null)
         {
             CUserBalancePanel usrINfo = baBalance.GetComponent<CUserBalancePanel>();

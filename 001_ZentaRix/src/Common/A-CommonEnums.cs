@@ -241,6 +241,17 @@ namespace Common
 		/// NB_CAMP_TYPE is 5, one past BianJing (4).
 		/// </summary>
 		NB_CAMP_TYPE,
+		/// <summary>
+		/// eSCT_Error is no camp (unknown); eSCT_End and SSCT_MAX are the count NB_CAMP_TYPE.
+		/// </summary>
+		eSCT_Error = unknown,
+		eSCT_End = NB_CAMP_TYPE,
+		SSCT_MAX = NB_CAMP_TYPE,
+		/// <summary>
+		/// The first and the third of the three camps of the camp battle (ZongHeng, TianMing).
+		/// </summary>
+		Camp_One = ZongHeng,
+		Camp_Three = TianMing,
 		
 		/// <summary>
 		/// The min/max range runs from ZongHeng (1) to TianMing (3). BianJing (4) falls outside it.
@@ -265,6 +276,11 @@ namespace Common
 		/// 0 left for unknown.
 		/// </summary>
 		NB_ROLES,
+		/// <summary>
+		/// Other names of the count NB_ROLES (7), used as the first value that is no role.
+		/// </summary>
+		MAX_NB = NB_ROLES,
+		Count = NB_ROLES,
 	}
 	
 	/// <summary>
@@ -278,6 +294,12 @@ namespace Common
 		Male = 0,
 		Female,
 		NoSex,
+		/// <summary>
+		/// ST_NB (2) counts the two real sexes (it equals NoSex); ST_MAX (3) marks "no sex
+		/// chosen yet".
+		/// </summary>
+		ST_NB = NoSex,
+		ST_MAX = 3,
 	}
 	public enum EShadowType
 	{

@@ -212,7 +212,16 @@ namespace Common
 		enClientFavorableAct,
 		enClientTimeLimitedShop,
 		enClientVip,
-		Unknown
+		Unknown,
+		/// <summary>
+		/// One past every type, client types included: tabs of a type from here on are ignored.
+		/// </summary>
+		enMaxCount,
+		/// <summary>
+		/// One past the server activity types (enNbActType): event records of a type from here
+		/// on are refused.
+		/// </summary>
+		enMaxActType = enNbActType,
 	}
 
 	public enum MountFashionChargeType

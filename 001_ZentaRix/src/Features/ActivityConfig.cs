@@ -24,7 +24,7 @@ public class ActivityConfig
     [XmlElement("Tab", Order = 1)]
     public List<ActivityTabConf> tabs = new List<ActivityTabConf>();
     [XmlElement("Guild", Order = 2)]
-    public List<ActivityItem> guild = new List<ActivityItem>();
+    public List<ActivityItemCfg> guild = new List<ActivityItemCfg>();
     [XmlElement("Reward", Order = 3)]
     public List<ActivitiesReward> rewards = new List<ActivitiesReward>();
     [XmlElement("CalendarLine", Order = 4)]
@@ -35,22 +35,19 @@ public class ActivityConfig
 
 /// <summary>One activity of a tab: the activity entry sheet and, for week activities, its open time.</summary>
 [XmlType(TypeName = "Item")]
-public class ActivityItem
+public class ActivityItemCfg
 {
     [XmlAttribute("sheet")]
     public string m_ActSheetName = string.Empty;
+    /// <summary>The open time is refreshed (shown) on the row.</summary>
+    [XmlAttribute("refresh_time")]
+    public bool m_IsRefresTime;
     /// <summary>Week days it opens, 1 (Monday) .. 7 (Sunday), e.g. "1,3,5"; empty is every day.</summary>
     [XmlAttribute("week_days")]
     public string m_WeekDays = string.Empty;
     /// <summary>The daily span, "HH:mm-HH:mm"; empty is all day.</summary>
     [XmlAttribute("time")]
     public string m_Time = string.Empty;
-}
-
-/// <summary>A row of an activity tab.</summary>
-public class ActiveItemConf
-{
-    public ActivityItem m_AcItem;
 }
 
 [XmlType(TypeName = "Tab")]
@@ -61,7 +58,7 @@ public class ActivityTabConf
     [XmlAttribute("name")]
     public string m_TabName = string.Empty;
     [XmlElement("Item")]
-    public List<ActivityItem> mItems = new List<ActivityItem>();
+    public List<ActivityItemCfg> mItems = new List<ActivityItemCfg>();
     [XmlIgnore]
     public List<ActiveItemConf> m_ActivityItemList = new List<ActiveItemConf>();
 }

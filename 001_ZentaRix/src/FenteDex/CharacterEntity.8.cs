@@ -292,6 +292,14 @@ namespace FenteDex
         }
 
         /// <summary>
+        /// The animation sheet the character plays from.
+        /// </summary>
+        public CAnimationSheet GetAnimationSheet()
+        {
+            return mAnimationSheet;
+        }
+
+        /// <summary>
         /// A holding run that has stopped turns into the stand of its hold: the holder stands
         /// holding, the held one keeps being held, anyone else stands.
         /// </summary>

@@ -56,6 +56,20 @@ namespace FenteDex
             }
         }
 
+        /// <summary>
+        /// The animation sheet of the given name (".animation" is added when missing); without a
+        /// name the default sheet, or none for a harvestable object.
+        /// </summary>
+        protected CAnimationSheet GetAnimationSheet(string name, bool isHarvestable = false)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                return isHarvestable ? null : Singleton<SheetManager>.GetInstance().GetCAnimationSheet("default.animation");
+            }
+            string sheetName = name.EndsWith(".animation") ? name : name + ".animation";
+            return Singleton<SheetManager>.GetInstance().GetCAnimationSheet(sheetName);
+        }
+
         protected virtual void CheckObjectRes()
         {
         }

@@ -165,7 +165,10 @@ namespace FenteDex
 
             ActivityEntrySheet entry = null;
             if (sheetId != 0)
-                entry = Singleton<SheetManager>.GetInstance().GetActivityEntrySheet(sheetId);
+            {
+                SheetManager sheets = Singleton<SheetManager>.GetInstance();
+                entry = sheets.GetActivityEntrySheet(sheets.GetSheetNameByID(sheetId));
+            }
             if (entry != null)
             {
                 se.mDescription = entry.GetName();

@@ -48,7 +48,7 @@ public static partial class ObjectCommon
         return child == null ? null : GetComponentAddIfNotExist<T>(child);
     }
 
-    public static T GetComponentAddIfNotExist<T>(GameObject go) where T : Component
+    public static T GetComponentAddIfNotExist<T>(this GameObject go) where T : Component
     {
         if (go == null)
         {

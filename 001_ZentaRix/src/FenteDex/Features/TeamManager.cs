@@ -102,6 +102,12 @@ namespace FenteDex
         public int CurAllLiveness;
         public int MaxAllLiveness = 100;
         private uint mRewardStatus;
+
+        /// <summary>The liveness reward boxes: the ones of the activity setup.</summary>
+        public List<ActivitiesReward> mActivitiesRewardList
+        {
+            get { return Singleton<ActivityManager>.GetInstance().m_ActivitiesRewardList; }
+        }
         public float mRemainTime;
 
         public TeamManager()

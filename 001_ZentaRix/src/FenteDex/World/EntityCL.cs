@@ -528,9 +528,13 @@ namespace FenteDex
             return mActive;
         }
 
+        /// <summary>
+        /// Hidden by the visibility rules (or forced hidden); setting it sets the rules' part.
+        /// </summary>
         public bool IsHided
         {
             get { return mIsHided || mForceHide; }
+            set { mIsHided = value; }
         }
 
         public bool IsVisible

@@ -44,6 +44,30 @@ namespace FenteDex
         }
 
         /// <summary>
+        /// Whether the mount's model is loaded and shown, so riders can be put on it.
+        /// </summary>
+        public bool IsCharacterResourceReady()
+        {
+            EntityInstance instance = GetInstance();
+            return mEntityStatus == TEntityStatus.Ready && instance != null && instance.InstanceObject != null && !mIsHided;
+        }
+
+        /// <summary>
+        /// Shows the mount's model; false while it is not loaded.
+        /// </summary>
+        public bool ShowMount()
+        {
+            EntityInstance instance = GetInstance();
+            if (instance == null || instance.InstanceObject == null)
+            {
+                return false;
+            }
+            mIsHided = false;
+            SetActive(true);
+            return true;
+        }
+
+        /// <summary>
         /// Whether the owner sits on the mount now.
         /// </summary>
         public bool IsRidingNow()
@@ -129,6 +153,19 @@ namespace FenteDex
                 mStaticParticles[i].Clear();
                 mStaticParticles[i].Play();
             }
+        }
+
+        /// <summary>
+        /// The name of the mount's body bone in the given fashion (turning it turns the whole mount).
+        /// </summary>
+        public string GetBoneName(uint fashionSlotId)
+        {
+            MountSheet sheet = mSheet as MountSheet;
+            if (sheet == null)
+            {
+                return string.Empty;
+            }
+            return sheet.GetBoneName(fashionSlotId, Common.EStickBone.Chest);
         }
 
         public void SetShowType(uint fashionSlotId)
