@@ -88,4 +88,16 @@ public class FeaturesTests
         prefs.GetSysSettingConfigInt("T3SS.FEAT1INT", ref power);
         Assert.Equal(3, power);
     }
+    // ---- feat2 ----
+
+    [Fact]
+    public void AudioCuesAreNamedByTheConfig()
+    {
+        AudioConfigManager audio = Singleton<AudioConfigManager>.GetInstance();
+        audio.Load("<AudioConfig><Audio type=\"MissionFinish\" name=\"ui_finish\" /><Audio type=\"NoSuchCue\" name=\"x\" /></AudioConfig>");
+        Assert.Equal("ui_finish", audio.GetAudioNameByType(ExAudioType.MissionFinish));
+        Assert.Equal(string.Empty, audio.GetAudioNameByType(ExAudioType.Success));
+        audio.Load("<AudioConfig");
+        Assert.Equal("ui_finish", audio.GetAudioNameByType(ExAudioType.MissionFinish));
+    }
 }

@@ -126,4 +126,132 @@ public class UITests
         Assert.Equal("01:05", mgr.GetSecondMinuteStr(64.2f));
         Assert.Equal("01:00:00", mgr.GetSecondMinuteHourStr(3600f));
     }
+    public class ReelCell : CycleListItem
+    {
+        public override void Init(ItemNode node) { m_Index = node.m_Index; }
+    }
+
+    static ItemNode Ring(int count)
+    {
+        ItemNode head = new ItemNode { m_Index = 0 };
+        ItemNode last = head;
+        for (int i = 1; i < count; ++i)
+        {
+            last.m_Next = new ItemNode { m_Index = i };
+            last = last.m_Next;
+        }
+        last.m_Next = head;
+        return head;
+    }
+
+    static float CellX(GameObject reel, int nodeIndex)
+    {
+        foreach (ReelCell cell in reel.GetComponentsInChildren<ReelCell>())
+            if (cell.m_Index == nodeIndex) return cell.transform.localPosition.x;
+        throw new System.InvalidOperationException("no cell for node " + nodeIndex);
+    }
+
+    [Fact]
+    public void SlotReelRunsItsLapThenRestsWithTheNodeBeforeTheStopAtZero()
+    {
+        GameObject reel = new GameObject("reel");
+        GameObject template = new GameObject("cell");
+        template.transform.parent = reel.transform;
+        UICycleList list = reel.AddComponent<UICycleList>();
+        ItemNode head = Ring(6);
+        Assert.Equal(6, head.m_Next.m_Next.GetNodeListLength());
+
+        list.AddItem<ReelCell>(head, 100f);
+        list.SetMove(4f, 100f, 1);
+        list.StartCheck(3);
+        int frames = 0;
+        bool moving = true;
+        while (moving && frames < 2000)
+        {
+            EngineLoop.RunFrame();
+            moving = list.StarMove();
+            frames++;
+        }
+
+        Assert.False(moving);
+        Assert.True(frames > 30);                    // one whole lap (6 cells) at 4 cells a second takes over 1.5 s
+        Assert.Equal(0f, CellX(reel, 2), 3);         // node 2 rests at x = 0, the stop node 3 beside it
+        Assert.Equal(100f, CellX(reel, 3), 3);
+        Assert.Equal(-100f, CellX(reel, 1), 3);      // the cell left of 0 stays in view, the rest wrap right
+        Assert.Equal(300f, CellX(reel, 5), 3);
+        Assert.False(list.StarMove());
+        Assert.False(list.SoftResetPosition(6));
+        Assert.True(list.SoftResetPosition(0));
+        Assert.Equal(0f, CellX(reel, 0), 3);
+    }
+
+    [Fact]
+    public void PagerClampsPagesAndRefusesMovesPastEitherEnd()
+    {
+        PageInfo pages = new PageInfo();
+        pages.Init(7, 3);                            // 3 pages: 3 + 3 + 1
+        pages.PageTo(10);
+        Assert.Equal(2, pages.GetPageIndex());
+        Assert.True(pages.PageDownCheck());
+        pages.PageDown();
+        Assert.Equal(2, pages.GetPageIndex());
+        Assert.Equal("3/3", pages.GetPageText(string.Empty));
+        pages.PageUp();
+        pages.PageUp();
+        Assert.True(pages.PageUpCheck());
+        pages.PageUp();
+        Assert.Equal(0, pages.GetPageIndex());
+
+        pages.Init(0, 3);                            // nothing to page through
+        Assert.Equal(-1, pages.GetPageIndex());
+        Assert.True(pages.PageUpCheck() && pages.PageDownCheck());
+        Assert.Equal("0/0", pages.GetPageText(null));
+    }
+
+    [Fact]
+    public void ServerSecondsOfALocalDateUndoClientTimesConversion()
+    {
+        CountDownManager mgr = CountDownManager.GetInstance();
+        uint seconds = 1700000000u;
+        System.DateTime local = Common.ClientTime.GetDataTime(seconds);
+        Assert.Equal(seconds, mgr.GetTimeNow(local));
+        Assert.Equal(seconds + 86400u, mgr.GetTimeNow(local.AddDays(1)));
+        Assert.Equal(0u, mgr.GetTimeNow(new System.DateTime(1960, 1, 1)));
+    }
+
+    [Fact]
+    public void ObjectPoolHandsBackWhatItGotOnceAndRefusesStrangers()
+    {
+        SimpleObjectPool pool = new SimpleObjectPool();
+        Assert.Null(pool.RentClassData());           // no class yet
+        pool.InitType(typeof(List<int>), 0);
+        object a = pool.RentClassData();
+        Assert.IsType<List<int>>(a);
+        pool.GiveBackClassData(a);
+        pool.GiveBackClassData(a);                   // given twice: kept once
+        pool.GiveBackClassData("not a list");
+        Assert.Same(a, pool.RentClassData());
+        Assert.NotSame(a, pool.RentClassData());
+    }
+
+    [Fact]
+    public void ColliderBoundsCoverEveryEnabledBoxInTheObjectsSpace()
+    {
+        GameObject root = new GameObject("root");
+        GameObject child = new GameObject("child");
+        child.transform.parent = root.transform;
+        child.transform.localPosition = new Vector3(50f, 0f, 0f);
+        BoxCollider box = child.AddComponent<BoxCollider>();
+        box.size = new Vector3(20f, 10f, 1f);
+        GameObject off = new GameObject("off");
+        off.transform.parent = root.transform;
+        BoxCollider disabled = off.AddComponent<BoxCollider>();
+        disabled.size = new Vector3(500f, 500f, 1f);
+        disabled.enabled = false;
+
+        Bounds b = ExNGUIMath.NewCalculateRelativeBoxColliderBounds(root.transform);
+        Assert.Equal(new Vector3(50f, 0f, 0f), b.center);
+        Assert.Equal(new Vector3(20f, 10f, 0f), b.size);
+        Assert.Equal(Vector3.zero, ExNGUIMath.NewCalculateRelativeBoxColliderBounds(off.transform).size);
+    }
 }

@@ -67,7 +67,7 @@ public class CCollectPanel : GameUIPanelBase
             {
                 // The gathering animation is reapplied every frame unless it is Default or the
                 // player is fishing.
-                if (Singleton<BattlefieldManager>.GetInstance().mColloctType != Common.TAnimStateStateId.Default && me.IsFishing() == false)
+                if (Singleton<BattlefieldManager>.GetInstance().mColloctType != Common.TAnimStateStateId.Idle && me.IsFishing() == false)
                 {
                     me.SetAnimation(Singleton<BattlefieldManager>.GetInstance().mColloctType, WrapMode.Default, Common.EAnimCrossFadeType.Default, false);
                 }

@@ -422,7 +422,7 @@ public class CFashionWingTrainingPanel : TempPanelBase
 			NGUITools.SetActiveSelf(m_DownListBg.gameObject, false);
 		}
 
-		GameItemSlot curWing = Singleton<PlayerInvManager>.GetInstance().GetItem((TInventory)wingResponse.slot_info.inv_type, wingResponse.slot_info.slot);
+		GameItemSlot curWing = Singleton<PlayerInvManager>.GetInstance().GetItem((INVENTORY.TInventory)wingResponse.slot_info.inv_type, wingResponse.slot_info.slot);
 		if (curWing == null)
 		{
 			return;
@@ -554,7 +554,7 @@ public class CFashionWingTrainingPanel : TempPanelBase
 			return;
 		}
 
-		GameItemSlot item = Singleton<PlayerInvManager>.GetInstance().GetItem((TInventory)slot.inv_type, slot.slot);
+		GameItemSlot item = Singleton<PlayerInvManager>.GetInstance().GetItem((INVENTORY.TInventory)slot.inv_type, slot.slot);
 		if (item == null)
 		{
 			return;

@@ -177,7 +177,7 @@ class CMallPanel : GameUIPanelBase
         if (m_MallWindow != null)
             m_MallWindow.gameObject.SetActive(false);
 
-        Singleton<AvatarManager>.GetInstance().AddUserAvatarSprite(m_AvatarSprite, "playerAvatar");
+        Singleton<AvatarManager>.GetInstance().AddUserAvatarSprite(m_AvatarSprite, "playerAvatar", true);
 
         // Tab 4 is the trade tab. It is hidden when ServiceManager.CloseFunction is set, and
         // OnClickJiaoyiOpen decides whether it may open at all.

@@ -221,7 +221,7 @@ public class CMountStarPanel : GameUIPanelBase  {
     {
       return;
     }
-    InvBase bagInstance = PlayerInvManager.GetInstance().GetInventory(TInventory.enInvSoulStarBag);
+    InvBase bagInstance = PlayerInvManager.GetInstance().GetInventory(INVENTORY.TInventory.enInvSoulStarBag);
     if (bagInstance == null)
     {
       return;
@@ -438,7 +438,7 @@ public class CMountStarPanel : GameUIPanelBase  {
         goChild.name = "star" + j;
         // Each stone is placed at the sheet's coordinates, which the line drawing later reads
         // back.
-        goChild.transform.localPosition = new Vector3(itemDfn.PosX, itemDfn.PosY, 0);
+        goChild.transform.localPosition = new Vector3((float)itemDfn.PosX, (float)itemDfn.PosY, 0);
 
         // 给每个符石添加一个点击的脚本
         CStarEquipItem comStarItem = goChild.GetComponentAddIfNotExist<CStarEquipItem>();

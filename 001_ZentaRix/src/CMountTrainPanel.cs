@@ -41,7 +41,7 @@ public class CMountTrainPanel : GameUIPanelBase {
       m_MountSprite = ObjectCommon.GetChildUISlicedSprite( showContext, "Renwuguadian" );
       // Registered once in Awake; OnClose only hides the sprite, and FlushMountFashionAvatarShow
       // shows it again.
-      Singleton<AvatarManager>.GetInstance().AddUserAvatarSprite(m_MountSprite, "mount_panel");
+      Singleton<AvatarManager>.GetInstance().AddUserAvatarSprite(m_MountSprite, "mount_panel", true);
     }
 
     UIButton btn = null;

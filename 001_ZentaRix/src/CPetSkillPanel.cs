@@ -118,7 +118,7 @@ public class CPetSkillPanel : GameUIPanelBase
         mAvatarSprite = ObjectCommon.AddChildComponent<UISlicedSprite>(gameObject, "Anchor/Show/Renwuguadian");
         // Registers the avatar sprite under the key "pet_skill_panel"; OnClose calls
         // AvatarManager.ClearPet for the pet model drawn into it.
-        Singleton<AvatarManager>.GetInstance().AddUserAvatarSprite(mAvatarSprite, "pet_skill_panel");
+        Singleton<AvatarManager>.GetInstance().AddUserAvatarSprite(mAvatarSprite, "pet_skill_panel", true);
         UIButton pickSkill = ObjectCommon.GetChildUIButton(mSkillObj, "btn0");
         if (null != pickSkill)
         {

@@ -191,7 +191,7 @@ class CPlayerAttPanel : GameUIPanelBase
         if (null == go) return;
 
         mAvatarSprite = ObjectCommon.AddChildComponent<UISlicedSprite>(go, "Equip/Renwuguadian");
-        Singleton<AvatarManager>.GetInstance().AddUserAvatarSprite(mAvatarSprite, "playerAvatar");
+        Singleton<AvatarManager>.GetInstance().AddUserAvatarSprite(mAvatarSprite, "playerAvatar", true);
     }
     public override void OnReflectionInit()
     {

@@ -320,7 +320,7 @@ public class CQuestionnairePanel : GameUIPanelBase
             {
                 // A single-choice question uses toggle group 1, which makes NGUI keep only one
                 // option ticked. Group 0 lets each option toggle on its own.
-                m_Options[loop].SetOption(question.m_OptionList[loop], question.type == (int)QuestionType.QT_SINGLE);
+                m_Options[loop].SetOption(question.m_OptionList[loop], question.type == (int)QuestionType.Single);
             }
         }
         // Hides the buttons past the last option. The loop counter carries on from where the loop

@@ -305,7 +305,7 @@ public class CSlotMachinePanel : TempPanelBase
         }
 
         // Idle and Showing start a spin; any other state means the button works as skip.
-        if (m_CurState == ESlotMachineState.Idle || m_CurState == ESlotMachineState.Showing)
+        if (m_CurState == ESlotMachineState.Stop || m_CurState == ESlotMachineState.Showing)
         {
             // Stops the pending idle spin so it cannot override this spin's state.
             CancelInvoke("IdleShow");

@@ -145,7 +145,7 @@ public class CTalkPanel : GameUIPanelBase
             m_LeftNpcName = ObjectCommon.GetChildUILabel(m_LeftObj, "Left/Name");
 
             m_LeftSSprite = ObjectCommon.GetChildUISlicedSprite(m_LeftObj, "Left/Npc");
-            AvatarManager.Singleton.AddUserAvatarSprite(m_LeftSSprite, "talk_panel");
+            AvatarManager.Singleton.AddUserAvatarSprite(m_LeftSSprite, "talk_panel", false);
 
             m_TextLExRLabel = ObjectCommon.GetChildComponent<UIRichLabel>(m_LeftObj, "Left/Text");
             if (m_TextLExRLabel != null)  

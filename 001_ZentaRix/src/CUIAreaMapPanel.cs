@@ -706,7 +706,7 @@ public class CUIAreaMapPanel : GameUIPanelBase
                             break;
                         }
                         spirteInfo.SetInfo(info);
-                        spirteInfo.transform.localPosition = new Vector3(info.posX, info.posY, 0);
+                        spirteInfo.transform.localPosition = new Vector3((float)info.posX, (float)info.posY, 0);
                         mNpcIconList.Add(spirteInfo);
                     }
                     break;
@@ -718,7 +718,7 @@ public class CUIAreaMapPanel : GameUIPanelBase
                             return;
                         }
                         label.text = info.text;
-                        label.transform.localPosition = new Vector3(info.posX, info.posY, 0);
+                        label.transform.localPosition = new Vector3((float)info.posX, (float)info.posY, 0);
                         mNpcLabelList.Add(label);
                     }
                     break;

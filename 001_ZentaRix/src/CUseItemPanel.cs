@@ -243,7 +243,7 @@ public class CUseItemPanel : GameUIPanelBase
     public GameItemSlot GetNextTreasureMap()
     {
 
-        InvBase bagInv = FenteDex.Singleton<PlayerInvManager>.GetInstance().GetInventory(TInventory.enBag);
+        InvBase bagInv = FenteDex.Singleton<PlayerInvManager>.GetInstance().GetInventory(INVENTORY.TInventory.enBag);
         if (bagInv == null)
         {
             return null;

@@ -138,10 +138,9 @@ public class GameStateManager : Singleton<GameStateManager>
                         if (m_CurrentState.TryLeaveState(nextstate) && nextstate.TryEnterState(m_CurrentState))
                         {
                             m_CurrentState.LeaveState(nextstate);
+                            GameState prestate = m_CurrentState;
                             m_CurrentState = nextstate;
-                            // The new state receives itself as the previous state, not the state
-                            // it replaced.
-                            m_CurrentState.EnterState(m_CurrentState);
+                            m_CurrentState.EnterState(prestate);
                             
                             return true;
                         }

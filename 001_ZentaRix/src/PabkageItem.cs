@@ -155,7 +155,7 @@ class PabkageItem : UIListItem
 
         // The clicked index goes to the server as the target slot, so every slot up to it is
         // unlocked in one request.
-        PlayerInvManager.Instance.BagExpand(this.mIndex, TInventory.enBag);
+        PlayerInvManager.Instance.BagExpand(this.mIndex, INVENTORY.TInventory.enBag);
     }
 
     /// <summary>

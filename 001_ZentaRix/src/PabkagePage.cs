@@ -129,7 +129,7 @@ class PabkagePage : EXUIListItemTest
             // An open but empty slot is masked on every tab except the material tab.
             if (slotIndex < openCount)
             {
-                if (mBagTabType != TBagTabType.EBagTabType_Material)
+                if (mBagTabType != TBagTabType.EBT_Material)
                 {
                     itemGameItem.SetMask(true);
                 }

@@ -578,7 +578,7 @@ public class PlayerInvManager : FenteDex.Singleton<PlayerInvManager>
         // key. Other members get no feedback.
         if (pbMsg.ret_code != 1)
         {
-            if (member != null && member.post == member_post.post_chairman)
+            if (member != null && member.post == PBEGuildMemberPost.eGMP_Leader)
             {
                 FenteDex.Singleton<MessageCodeMgr>.GetInstance().ShowMessage(pbMsg.ret_code.ToString());
             }
@@ -592,7 +592,7 @@ public class PlayerInvManager : FenteDex.Singleton<PlayerInvManager>
         FenteDex.Singleton<GuildManager>.GetInstance().SetGuildMoney(pbMsg.guild_money);
         FenteDex.Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GERefreshGuildStore);
 
-        if( member != null && member.post == member_post.post_chairman)
+        if( member != null && member.post == PBEGuildMemberPost.eGMP_Leader)
         {
             FenteDex.Singleton<MessageCodeMgr>.GetInstance().ShowMessage("BAG_EXPAND_SUCCESS");
         }
@@ -3262,7 +3262,7 @@ public class PlayerInvManager : FenteDex.Singleton<PlayerInvManager>
                 continue;
             }
             PBMsgSlotQuantity pGameItemSlot = new PBMsgSlotQuantity();
-            pGameItemSlot.inv_type = (uint)TInventory.enBag;
+            pGameItemSlot.inv_type = (int)TInventory.enBag;
             pGameItemSlot.slot = nSlotIndex;
             pGameItemSlot.count = pItemSlot.GetQuantity();
             pItemList.Add(pGameItemSlot);
@@ -3278,7 +3278,7 @@ public class PlayerInvManager : FenteDex.Singleton<PlayerInvManager>
     public void RequireSellItem(int nSlot, int nQuantity)
     {
         PBMsgSlotQuantity pGameItemSlot = new PBMsgSlotQuantity();
-        pGameItemSlot.inv_type = (uint)TInventory.enBag;
+        pGameItemSlot.inv_type = (int)TInventory.enBag;
         pGameItemSlot.slot = nSlot;
         pGameItemSlot.count = nQuantity;
 

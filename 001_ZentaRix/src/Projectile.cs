@@ -8,7 +8,7 @@ using FenteDex;
 /// <summary>
 /// One shot of a skill in flight: it leaves the caster (TargeterInfo) at StartDate, flies in its
 /// mode at ProjectileSpeed, and lands on its target (Target) at mHitDate, where the impact
-/// effect plays. Times are on the clock of the skill's start times.
+/// effect plays. Times are in seconds of Time.time.
 /// </summary>
 public class Projectile
 {

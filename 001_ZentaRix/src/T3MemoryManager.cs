@@ -360,8 +360,8 @@ public class T3MemoryManager
         Singleton<ShilianRushManager>.GetInstance().Clear();
 
         //清空角色Spawn动作记录
-        Singleton<CharacterSpawnManager>.GetInstance().ClearAll();
-        Singleton<SpawnDataManager>.GetInstance().Clear();
+        Singleton<CharacterSpawnManager>.GetInstance().ClearAll(Singleton<GameClient>.GetInstance().MapID);
+        Singleton<SpawnDataManager>.GetInstance().Clear(Singleton<GameClient>.GetInstance().MapID);
         if (PoolManager.Instance != null)
         {
             // Passing true also drops the pool's cached objects.
@@ -491,7 +491,7 @@ public class T3MemoryManager
     {
         T3StringManager.StringManagerClient.instance().Reset();
         // Only non-user entities are removed, so the player character survives the scene change.
-        Singleton<EntityManager>.GetInstance().RemoveAllEntityNotUser();
+        Singleton<EntityManager>.GetInstance().RemoveAllEntityNotUser(false);
         Singleton<CharacterSpawnManagerEx>.GetInstance().Clear();
         // May be null, for example when ClearSysData has already removed all entities.
         UserEntity ue = EntityManager.GetInstance().GetUserEntity();

@@ -73,6 +73,8 @@ public class UICycleList : MonoBehaviour
     private bool m_Stopping;
     private float m_StopDistance;
     private float m_StopLeft;
+    // Ring index of the node the reel comes to rest on.
+    private int m_StopIndex;
 
     /// <summary>
     /// Makes one cell of type T for every node of the ring that starts at head.
@@ -149,6 +151,7 @@ public class UICycleList : MonoBehaviour
         float ringLength = count * m_Offset;
         float distance = Mod(target * m_Offset - m_Pos, ringLength) + m_Cycle * ringLength;
         m_Stopping = true;
+        m_StopIndex = target;
         m_StopDistance = distance;
         m_StopLeft = distance;
     }
@@ -170,9 +173,13 @@ public class UICycleList : MonoBehaviour
             step = speed * m_Offset * Time.deltaTime;
             if (step >= m_StopLeft)
             {
-                step = m_StopLeft;
+                // Rest exactly on the node: the steps summed in floats would miss it a little.
                 m_Moving = false;
                 m_Stopping = false;
+                m_StopLeft = 0f;
+                m_Pos = m_StopIndex * m_Offset;
+                Layout();
+                return false;
             }
             m_StopLeft -= step;
         }

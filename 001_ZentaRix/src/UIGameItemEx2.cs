@@ -127,7 +127,7 @@ public class UIGameItemEx2 : MonoBehaviour
 	private bool mPetEquiped = false;
 
 	private BattleModule.SkillCfgData mCurrData;
-	private Common.EPetSkillType mSkillType = Common.EPetSkillType.EPST_Skill;
+	private Common.EPetSkillType mSkillType = Common.EPetSkillType.enPetSkill_Normal;
 	private BattleModule.SkillUIInfoData mCurrUIInfoData;
 	private bool mIsPetSkillEquiped = false;
 

@@ -200,10 +200,10 @@ public class CCinemaManager : Singleton<CCinemaManager>
         mPreloadEnd = false;
     }
 
-    /// <summary>The scene load must also load the map's cutscene.</summary>
+    /// <summary>The scene being loaded has a cutscene to load as well (its share of the progress).</summary>
     public bool IsNeedCutscenePreload()
     {
-        return mMapCutscene != null && !mPreloadEnd;
+        return mMapCutscene != null;
     }
 
     public void PreloadMapCutscene(int sceneId)

@@ -73,7 +73,8 @@ public class ParticleManager : Singleton<ParticleManager>
         for (int i = mLive.Count - 1; i >= 0; i--)
         {
             ParticleInstance p = mLive[i];
-            if (p == null)
+            // An inactive one went back to a pool already (the effect's own Update may retire it first).
+            if (p == null || !p.gameObject.activeSelf)
             {
                 mLive.RemoveAt(i);
                 continue;

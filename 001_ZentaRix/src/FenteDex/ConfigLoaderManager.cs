@@ -22,14 +22,14 @@ namespace FenteDex
         public string[] mLangNameList = new string[(int)ELangConfigID.eLCCount];
         public VoidDelegate[] mClearLangList = new VoidDelegate[(int)ELangConfigID.eLCCount];
 
-        public void AddLoadConfigFunction(EConfigID id, string name, LoadDelegate load, VoidDelegate clear)
+        public void AddLoadConfigFunction(EConfigID id, string name, LoadDelegate load, VoidDelegate clear = null)
         {
             mConfigNameList[(int)id] = name;
             mLoadConfigList[(int)id] = load;
             mClearConfigList[(int)id] = clear;
         }
 
-        public void AddLoadLangFunction(ELangConfigID id, string name, LoadLangDelegate load, VoidDelegate clear)
+        public void AddLoadLangFunction(ELangConfigID id, string name, LoadLangDelegate load, VoidDelegate clear = null)
         {
             mLangNameList[(int)id] = name;
             mLoadLangList[(int)id] = load;

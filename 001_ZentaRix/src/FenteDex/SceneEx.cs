@@ -161,7 +161,7 @@ namespace FenteDex
             UIResourceManager.instance.TryUnloadUIResouceAndGC(true, true);
             // Once "LoadEmpty" is loaded, unused assets are unloaded. Their completion sets
             // mUnLoaded through OnUnloadUnusedAssets.
-            SceneManager.Instance.LoadSceneAsync("LoadEmpty", UnloadUnusedAssets, LoadLevelType.EmptyLevel);			
+            SceneManager.Instance.LoadSceneAsync("LoadEmpty", UnloadUnusedAssets, SceneManager.LoadLevelType.EmptyLevel);			
 		}
 
 

@@ -140,7 +140,7 @@ public partial class CommonTipsManager
     /// </summary>
     private static int PackSlot(ItemSheet sheet, bool plainSlot)
     {
-        int slot = VisualSlotManager.GetInstance().GetSlotIdBySheet(sheet);
+        int slot = (int)VisualSlotManager.GetInstance().GetSlotIdBySheet(sheet);
         return (slot << 1) | (plainSlot ? 0 : 1);
     }
 

@@ -21,4 +21,18 @@ public partial class CommonTipsManager
         param.mTipButtons = Singleton<UIToolTipManagerEx>.GetInstance().GetTipButton(place, loc);
         Show(TipsWindow, param);
     }
+
+    /// <summary>
+    /// The tip of an item a chat link points at: the slot loc of character charId, reached through
+    /// gateway gatewayId. The item is asked of the server; the reply shows the tip (enGEItemInfo,
+    /// PlayerInvManager.GetItemInfo). The place is where the link was clicked.
+    /// </summary>
+    public void ShowItemToolTip(UIToolTipManagerEx.TTipPlaceType place, ulong charId, INVENTORY.TInvLocation loc, uint gatewayId)
+    {
+        if (loc == null)
+        {
+            return;
+        }
+        Singleton<PlayerInvManager>.GetInstance().RequireItem(loc, null, charId, gatewayId);
+    }
 }

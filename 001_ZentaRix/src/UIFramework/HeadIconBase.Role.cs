@@ -13,4 +13,12 @@ public partial class HeadIconBase
         mShield = false;
         SetTextrueIcon(customIcon);
     }
+
+    /// <summary>
+    /// The same for a sex and role given as the game's enums.
+    /// </summary>
+    public void SetIconData(Common.ESex sex, Common.ERole role, string customIcon)
+    {
+        SetIconData((int)sex, (int)role, customIcon);
+    }
 }

@@ -1006,6 +1006,30 @@ namespace FenteDex
         {
         }
 
+        /// <summary>
+        /// Whether every resource the entity is made of is here (CheckResource lists what is
+        /// not); with logMissing the missing ones are logged.
+        /// </summary>
+        protected bool CheckRes(bool logMissing)
+        {
+            List<string> missing = new List<string>();
+            CheckResource(missing);
+            if (logMissing && missing.Count > 0)
+            {
+                Debug.LogWarning("missing resources: " + string.Join(", ", missing.ToArray()));
+            }
+            return missing.Count == 0;
+        }
+
+        /// <summary>
+        /// The entity's node in the client database (the entity's slot); its children hold the
+        /// values the server sent for it.
+        /// </summary>
+        protected long mDBEntry
+        {
+            get { return T3Network.DBRoot.GetInstance().GetEntityNode(mSlot); }
+        }
+
         #endregion
     }
 }

@@ -132,6 +132,15 @@ namespace FenteDex
             return EntityType.NPC;
         }
 
+        /// <summary>
+        /// A chief (boss) by its sheet's rank.
+        /// </summary>
+        public bool IsBoss()
+        {
+            NpcSheet sheet = GetNpcSheetOfEntity();
+            return sheet != null && sheet.mOfficeLvl == TOfficeLvl.Boss;
+        }
+
         protected NpcSheet GetNpcSheetOfEntity()
         {
             return mSheet as NpcSheet;

@@ -35,6 +35,15 @@ public class PetEntity : NPCEntity
     }
 
     /// <summary>
+    /// A monster fighting around the user: the pet takes it into its hate list with the default
+    /// hate of such monsters.
+    /// </summary>
+    public void SetRoundMosterHateValue(uint datasetID)
+    {
+        SetHateValue(datasetID, xyjClient.Setting.DefaultRoundHateValue);
+    }
+
+    /// <summary>
     /// The pet's shadow goes under it again (after the pet was put somewhere at once).
     /// </summary>
     public void UpdateNewShadow()

@@ -89,6 +89,19 @@ namespace FenteDex
         }
 
         /// <summary>
+        /// The user has received experience: the receive-experience effect plays (nothing for
+        /// none).
+        /// </summary>
+        public void ShowExp(int exp)
+        {
+            if (exp <= 0)
+            {
+                return;
+            }
+            PlayCharacterEventFx(TCharacterStaticFXType.RecieveExp);
+        }
+
+        /// <summary>
         /// Experience from a harvest (at fromPos) reaches the user: the user's receive-experience
         /// effect plays.
         /// </summary>

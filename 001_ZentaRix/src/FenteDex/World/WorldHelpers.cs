@@ -246,3 +246,17 @@ namespace FenteDex
         }
     }
 }
+
+namespace Constants
+{
+    /// <summary>
+    /// Constants shared with the server's protocol definitions.
+    /// </summary>
+    public static class ProtoDefConstants
+    {
+        /// <summary>
+        /// The user's second skill user (its pet): its index among SkillManager's skill bodies.
+        /// </summary>
+        public const int SKILL_ATTACHER_PLAYER_OHTER = (int)FenteDex.SkillSlotType.SLOT_TYPE_PET;
+    }
+}

@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using FenteDex;
+using ZentaRix;
+
+/// <summary>
+/// The runes set in the worn equipment, grouped by rune group (EquipRuneGroupData: the group
+/// sheet and the rune sheets in it), and the last equipment-attach result (its operation and
+/// attach info). Returning to login forgets both.
+/// </summary>
+public class CEquipRuneManager : Singleton<CEquipRuneManager>
+{
+    public PBAttachOperType mCurAttachType;
+    public PBEquipAttachInfo mCurAttachInfo = null;
+
+    private readonly List<EquipRuneGroupData> mGroupDataList = new List<EquipRuneGroupData>();
+
+    /// <summary>
+    /// The group of a rune set in the equipment; the rune is added to the group of its sheet's
+    /// group name (made when none is there yet). Null for a sheet that is no rune.
+    /// </summary>
+    public EquipRuneGroupData GetEquipRuneGroupData(int runeSheet)
+    {
+        T3Sheets.ItemSheet itemSheet = Singleton<SheetManager>.GetInstance().GetItemSheet((uint)runeSheet);
+        if (itemSheet == null || itemSheet.GetEquipRune() == null)
+        {
+            return null;
+        }
+        string groupSheet = itemSheet.GetEquipRune().GroupSheet;
+        EquipRuneGroupData group = null;
+        for (int i = 0; i < mGroupDataList.Count; i++)
+        {
+            if (mGroupDataList[i].m_GroupSheet == groupSheet)
+            {
+                group = mGroupDataList[i];
+                break;
+            }
+        }
+        if (group == null)
+        {
+            group = new EquipRuneGroupData();
+            group.m_GroupSheet = groupSheet;
+            group.m_RuneSheet = new List<int>();
+            mGroupDataList.Add(group);
+        }
+        if (!group.m_RuneSheet.Contains(runeSheet))
+        {
+            group.m_RuneSheet.Add(runeSheet);
+        }
+        return group;
+    }
+
+    /// <summary>
+    /// A rune taken out of the equipment leaves its group; an empty group goes.
+    /// </summary>
+    public void RemoveEquipRuneGroupData(int runeSheet)
+    {
+        for (int i = mGroupDataList.Count - 1; i >= 0; i--)
+        {
+            EquipRuneGroupData group = mGroupDataList[i];
+            if (group.m_RuneSheet != null && group.m_RuneSheet.Remove(runeSheet) && group.m_RuneSheet.Count == 0)
+            {
+                mGroupDataList.RemoveAt(i);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Runes in the groups known so far (a group is built when the worn equipment's runes are
+    /// looked at).
+    /// </summary>
+    public int GetRuneCount()
+    {
+        int count = 0;
+        for (int i = 0; i < mGroupDataList.Count; i++)
+        {
+            if (mGroupDataList[i].m_RuneSheet != null)
+            {
+                count += mGroupDataList[i].m_RuneSheet.Count;
+            }
+        }
+        return count;
+    }
+
+    public void SetEquipAttach(PBMsgEquipAttachResponse response)
+    {
+        if (response == null)
+        {
+            return;
+        }
+        mCurAttachType = response.oper;
+        mCurAttachInfo = response.attach_info;
+    }
+
+    public void Clear()
+    {
+        mGroupDataList.Clear();
+        mCurAttachType = default(PBAttachOperType);
+        mCurAttachInfo = null;
+    }
+}
