@@ -170,4 +170,89 @@ public class StartTests
         Assert.Equal(string.Empty, DES.DecryptDES("not a stored password"));
         Assert.Equal(string.Empty, new AccountInfo("user", string.Empty, true).GetEncryptPwd());
     }
+
+    [Fact]
+    public void SceneConfigGivesTheDataFileOfTheQualityLevelAndItsDependencies()
+    {
+        SceneDataEx scene = LitJson.JsonMapper.ToObject<SceneDataEx>(
+            "{\"mMusicPath\":\"town_bgm\",\"mShaderName\":[\"Scene/Diffuse\"]," +
+            "\"mSceneData\":[{\"mLevel\":0,\"mPath\":\"town_low\"},{\"mLevel\":2,\"mPath\":\"town_high\"}]," +
+            "\"mProList\":[\"town_tex\"],\"mLowProList\":[\"town_tex_low\"]," +
+            "\"mMapRenderSet\":{\"hasMapSetting\":true,\"fog\":true,\"fogMode\":3,\"fogDensity\":0.25}}");
+
+        Assert.Equal("town_bgm", scene.mMusicPath);
+        Assert.Equal("town_high", scene.GetSceneData(ResourceLevel.High));
+        // No medium file: the nearest lower level is used.
+        Assert.Equal("town_low", scene.GetSceneData(ResourceLevel.Medium));
+        Assert.Equal("town_tex_low", scene.GetProList(true)[0]);
+        Assert.Equal("town_tex", scene.GetProList(false)[0]);
+        Assert.True(scene.mMapRenderSet.fog);
+        Assert.Equal(0.25, scene.mMapRenderSet.fogDensity);
+    }
+
+    [Fact]
+    public void SceneConfigWithoutLowTexturesOrLevelsStillAnswers()
+    {
+        SceneDataEx scene = LitJson.JsonMapper.ToObject<SceneDataEx>(
+            "{\"mSceneData\":[{\"mLevel\":1,\"mPath\":\"cave_mid\"}],\"mProList\":[\"cave_tex\"]}");
+
+        Assert.Equal("cave_tex", scene.GetProList(true)[0]);
+        // Only a higher level than asked for: the lowest one given is used.
+        Assert.Equal("cave_mid", scene.GetSceneData(ResourceLevel.Low));
+        Assert.Equal(string.Empty, new SceneDataEx().GetSceneData(ResourceLevel.High));
+    }
+
+    [Fact]
+    public void LoadingBackgroundsComeFromTheirConfigAndGoWithIt()
+    {
+        ConfigLoaderManager loader = Singleton<ConfigLoaderManager>.GetInstance();
+        LoadSceneManager backgrounds = Singleton<LoadSceneManager>.GetInstance();
+        backgrounds.Init();
+        Assert.Equal("loading_bg", loader.mConfigNameList[(int)Common.EConfigID.eLoadingBgConfig]);
+
+        loader.mLoadConfigList[(int)Common.EConfigID.eLoadingBgConfig](
+            "<LoadingBg><LoadingBg Name=\"logo_a\" Path=\"Textures/Loading/a\"/></LoadingBg>");
+        Assert.Equal("Textures/Loading/a", backgrounds.GetLoadingBgResourcePath("logo_a"));
+        Assert.Equal(string.Empty, backgrounds.GetLoadingBgResourcePath("logo_b"));
+
+        loader.ClearAllConfigData();
+        Assert.Equal(string.Empty, backgrounds.GetLoadingBgResourcePath("logo_a"));
+    }
+
+    [Fact]
+    public void ItemIconLayersFromConfigAndBrokenConfigLeavesNone()
+    {
+        ConfigLoaderManager loader = Singleton<ConfigLoaderManager>.GetInstance();
+        ItemLayerManager layers = Singleton<ItemLayerManager>.GetInstance();
+        layers.Init();
+
+        loader.mLoadConfigList[(int)Common.EConfigID.eCItemLayer]("<Layers><Layer Node=\"icon\" Depth=\"3\"/></Layers>");
+        Assert.Equal(3, layers.GetItemLayerByNodeName("icon"));
+        Assert.Equal(0, layers.GetItemLayerByNodeName("lock"));
+
+        loader.mLoadConfigList[(int)Common.EConfigID.eCItemLayer]("<Layers><Layer Node=");
+        Assert.Equal(0, layers.GetItemLayerByNodeName("icon"));
+    }
+
+    [Fact]
+    public void NpcButtonNoticeReplacesTheButtonsOfItsNpcOnly()
+    {
+        NpcFunctionManager npcs = Singleton<NpcFunctionManager>.GetInstance();
+        npcs.ClearData();
+        ZentaRix.PBMsgNpcBtnNotice notice = new ZentaRix.PBMsgNpcBtnNotice();
+        notice.npc_alias = 7;
+        notice.btn_info.Add(new ZentaRix.PBMsgNpcBtnInfo());
+        notice.btn_info.Add(new ZentaRix.PBMsgNpcBtnInfo());
+        npcs.OnNpcBtnNoticeNotice(notice);
+
+        ZentaRix.PBMsgNpcBtnNotice again = new ZentaRix.PBMsgNpcBtnNotice();
+        again.npc_alias = 7;
+        again.btn_info.Add(new ZentaRix.PBMsgNpcBtnInfo());
+        npcs.OnNpcBtnNoticeNotice(again);
+
+        Assert.Single(npcs.GetNpcBtnList(7));
+        Assert.Null(npcs.GetNpcBtnList(8));
+        npcs.ClearData();
+        Assert.Null(npcs.GetNpcBtnList(7));
+    }
 }

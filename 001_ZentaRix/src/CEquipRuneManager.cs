@@ -14,6 +14,10 @@ public class CEquipRuneManager : Singleton<CEquipRuneManager>
 
     private readonly List<EquipRuneGroupData> mGroupDataList = new List<EquipRuneGroupData>();
 
+    // The equipment and socket whose rune the tooltip's remove button takes out.
+    private INVENTORY.TInvLocation mCurRuneLoc = null;
+    private int mCurRuneIndex = -1;
+
     /// <summary>
     /// The group of a rune set in the equipment; the rune is added to the group of its sheet's
     /// group name (made when none is there yet). Null for a sheet that is no rune.
@@ -81,6 +85,35 @@ public class CEquipRuneManager : Singleton<CEquipRuneManager>
         return count;
     }
 
+    /// <summary>
+    /// The known groups ordered by group sheet name.
+    /// </summary>
+    public List<EquipRuneGroupData> GetSortEquipRuneGroupDataList()
+    {
+        List<EquipRuneGroupData> list = new List<EquipRuneGroupData>(mGroupDataList);
+        list.Sort((a, b) => string.CompareOrdinal(a.m_GroupSheet, b.m_GroupSheet));
+        return list;
+    }
+
+    public void SetCurRuneInfo(INVENTORY.TInvLocation location, int index)
+    {
+        mCurRuneLoc = location;
+        mCurRuneIndex = index;
+    }
+
+    /// <summary>
+    /// Asks the server to take the rune out of the socket set by SetCurRuneInfo; nothing is sent
+    /// when none is set.
+    /// </summary>
+    public void SendEquipRuneUnmountRequest()
+    {
+        if (mCurRuneLoc == null || mCurRuneIndex < 0)
+        {
+            return;
+        }
+        T3MsgHandle.MsgItem.SendEquipRuneUnmountRequest(mCurRuneLoc.Slot, (int)mCurRuneLoc.InvType, mCurRuneIndex);
+    }
+
     public void SetEquipAttach(PBMsgEquipAttachResponse response)
     {
         if (response == null)
@@ -96,5 +129,7 @@ public class CEquipRuneManager : Singleton<CEquipRuneManager>
         mGroupDataList.Clear();
         mCurAttachType = default(PBAttachOperType);
         mCurAttachInfo = null;
+        mCurRuneLoc = null;
+        mCurRuneIndex = -1;
     }
 }

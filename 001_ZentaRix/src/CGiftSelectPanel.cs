@@ -286,7 +286,7 @@ class GiftSelectableItem : UIListItem
                 }
             }
 
-            ItemSheet item = Singleton<T3Sheets.SheetManager>.GetInstance().GetItemSheet(itemCode);
+            ItemSheet item = Singleton<SheetManager>.GetInstance().GetItemSheet(itemCode);
             if (item == null)
             {
                 m_uiItem.Clear();

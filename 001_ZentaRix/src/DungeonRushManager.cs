@@ -1,23 +1,17 @@
 using FenteDex;
 
 /// <summary>
-/// The dungeon rush (clearing a dungeon against the clock): the rush in progress and its start
-/// time. Leaving a scene ends the rush's timing; returning to login forgets it.
+/// The lifecycle hooks of the dungeon rush (clearing a dungeon against the clock). The rush's
+/// state comes with the dungeon's own messages and panels, so leaving a scene
+/// (ConnectedInScence) and returning to login (Reset) have nothing to drop here.
 /// </summary>
 public class DungeonRushManager : Singleton<DungeonRushManager>
 {
-    private bool mInRush = false;
-    private float mStartTime = 0f;
-
     public void ConnectedInScence()
     {
-        mInRush = false;
-        mStartTime = 0f;
     }
 
     public void Reset()
     {
-        mInRush = false;
-        mStartTime = 0f;
     }
 }

@@ -1,29 +1,17 @@
-using System.Collections.Generic;
-using UnityEngine;
 using FenteDex;
 
 /// <summary>
-/// The effects played on UI widgets (UIDynamicEffect) that are running now; Clear stops and
-/// forgets them when the config is cleared.
+/// The lifecycle hooks for the effects played on UI widgets. The effects (UIDynamicEffect
+/// components) live on their widgets and go with them, so there is nothing to set up at Init or
+/// to drop at Clear.
 /// </summary>
 public class UIDynamicEffectManager : Singleton<UIDynamicEffectManager>
 {
-    private readonly List<GameObject> mPlaying = new List<GameObject>();
-
     public void Init()
     {
-        mPlaying.Clear();
     }
 
     public void Clear()
     {
-        for (int i = 0; i < mPlaying.Count; i++)
-        {
-            if (mPlaying[i] != null)
-            {
-                Object.Destroy(mPlaying[i]);
-            }
-        }
-        mPlaying.Clear();
     }
 }

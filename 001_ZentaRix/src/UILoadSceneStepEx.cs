@@ -7,7 +7,8 @@ using ZentaRix;
 /// The loading window shown while a scene loads ("load_scene_step_panel"): a progress from 0 to
 /// 1, a tip on top, and a background chosen by the kind of scene being entered. With
 /// autoProgress the progress creeps on by itself (never to the end: the scene finishes it);
-/// with topDynamic the tip changes every few seconds.
+/// with topDynamic the tip changes every few seconds. The view shows the progress on its
+/// "Anchor/progress" slider and the tip on its "Anchor/tips" label.
 /// </summary>
 public class UILoadSceneStepEx : GameUIPanelBase
 {
@@ -25,6 +26,8 @@ public class UILoadSceneStepEx : GameUIPanelBase
     private float mProgress = 0f;
     private float mNextTipTime = 0f;
     private PBEScenePlayType mMapBack;
+    private UISlider mProgressBar;
+    private UILabel mTipLabel;
 
     public float progress
     {
@@ -50,6 +53,25 @@ public class UILoadSceneStepEx : GameUIPanelBase
         {
             mNextTipTime = Time.time + TipInterval;
             topText = TipsManager.Instance.GetTips();
+        }
+
+        if (mProgressBar == null)
+        {
+            Transform bar = transform.Find("Anchor/progress");
+            mProgressBar = bar != null ? bar.GetComponent<UISlider>() : null;
+        }
+        if (mTipLabel == null)
+        {
+            Transform tips = transform.Find("Anchor/tips");
+            mTipLabel = tips != null ? tips.GetComponent<UILabel>() : null;
+        }
+        if (mProgressBar != null)
+        {
+            mProgressBar.value = mProgress;
+        }
+        if (mTipLabel != null)
+        {
+            mTipLabel.text = topText;
         }
     }
 }

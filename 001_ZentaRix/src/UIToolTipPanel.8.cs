@@ -75,7 +75,7 @@ public partial class UIToolTipPanel : GameUIPanelBase
             else//背包
             {
                 groupData = new EquipRuneGroupData();
-                T3Sheets.ItemSheet m_ItemSheet = FenteDex.Singleton<FenteDex.SheetManager>.GetInstance().GetItemSheet((uint)equipRuneList[i].rune_sheet);
+                T3Sheets.ItemSheet m_ItemSheet = FenteDex.Singleton<SheetManager>.GetInstance().GetItemSheet((uint)equipRuneList[i].rune_sheet);
                 if (m_ItemSheet == null)
                     continue;
                 T3Sheets.DfnEquipRune DfnEquipRuneVal = m_ItemSheet.GetEquipRune();
@@ -158,7 +158,7 @@ public partial class UIToolTipPanel : GameUIPanelBase
         {
             for (int i = 0; i < data.m_RuneSheet.Count; i++)
             {
-                temSheet = FenteDex.Singleton<FenteDex.SheetManager>.GetInstance().GetItemSheet((uint)data.m_RuneSheet[i]);
+                temSheet = FenteDex.Singleton<SheetManager>.GetInstance().GetItemSheet((uint)data.m_RuneSheet[i]);
                 if (temSheet == null)
                     continue;
 
@@ -329,7 +329,7 @@ public partial class UIToolTipPanel : GameUIPanelBase
         {
             if (equipRuneList[i] == null)
                 continue;
-            temSheet = FenteDex.Singleton<FenteDex.SheetManager>.GetInstance().GetItemSheet((uint)equipRuneList[i].rune_sheet);
+            temSheet = FenteDex.Singleton<SheetManager>.GetInstance().GetItemSheet((uint)equipRuneList[i].rune_sheet);
             if (temSheet == null)
                 continue;
             temDfnEquipRuneVal = temSheet.GetEquipRune();

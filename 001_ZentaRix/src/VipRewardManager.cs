@@ -3,6 +3,15 @@ using Common;
 using FenteDex;
 
 /// <summary>
+/// One reward of a VIP gift: the item's name and how many.
+/// </summary>
+public class VipRewardInfo
+{
+    public string name = string.Empty;
+    public string number = string.Empty;
+}
+
+/// <summary>
 /// The VIP card gift packs.
 /// Init registers the "vip_reward" config with the config loader; the text is kept until Clear.
 /// </summary>

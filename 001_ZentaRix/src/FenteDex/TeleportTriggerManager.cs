@@ -1,23 +1,18 @@
-using System.Collections.Generic;
-
 namespace FenteDex
 {
     /// <summary>
-    /// The teleport triggers of the current map the player has touched: a trigger fires once
-    /// until the player leaves it. Init starts empty; Free forgets them when returning to login.
+    /// The lifecycle hooks of the map's teleport triggers. The triggers are scene objects
+    /// (TeleportTrigger) that come and go with their scene, so Init has nothing to set up and Free
+    /// nothing to drop when returning to login.
     /// </summary>
     public class TeleportTriggerManager : Singleton<TeleportTriggerManager>
     {
-        private readonly HashSet<uint> mTriggered = new HashSet<uint>();
-
         public void Init()
         {
-            mTriggered.Clear();
         }
 
         public void Free()
         {
-            mTriggered.Clear();
         }
     }
 }

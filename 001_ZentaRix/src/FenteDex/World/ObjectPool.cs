@@ -45,6 +45,22 @@ namespace FenteDex
         }
 
         /// <summary>
+        /// Drops the given-back objects kept for reuse (disposing those that can be); rented
+        /// objects stay rented.
+        /// </summary>
+        public void RestPool()
+        {
+            while (mFree.Count > 0)
+            {
+                IDisposable disposable = mFree.Pop() as IDisposable;
+                if (disposable != null)
+                {
+                    disposable.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
         /// Returns false when no rented object has this hash code.
         /// </summary>
         public bool GiveBackObject(int hashCode)
