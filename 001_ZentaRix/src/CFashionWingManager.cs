@@ -5,6 +5,7 @@ using FenteDex;
 using ZentaRix;
 using T3Sheets;
 using INVENTORY;
+using TInventory = INVENTORY.TInventory;
 using Common;
 
 /// <summary>

@@ -213,7 +213,7 @@ public class CUIStateTipPanel : GameUIPanelBase
                     {
                         if (Singleton<GuildManager>.GetInstance().m_MyGuildID <= 0)
                         {
-                            MsgGuild.SendGuildSearchRequest();
+                            MsgGuild.SendGuildSearchRequest(0, false);
                             GameUIManager.instance.ShowWindow("guild_general_panel", true);
                         }
                         else

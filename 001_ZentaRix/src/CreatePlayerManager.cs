@@ -704,8 +704,8 @@ public class CreatePlayerManager : Singleton<CreatePlayerManager> {
             // Registers the completion callback before the VP updates, which are what trigger the
             // visual load, so the callback is in place before loading can finish.
             spawn.RegisterLoadCompleteEvent(LoadCharacterResFinish);
-            kVpInfo.UpdateVPB(kPrePlayer, vpB.VProperty64);
-            kVpInfo.UpdateVPC(kPrePlayer, vpC.VProperty64);
+            kVpInfo.UpdateVPB(kPrePlayer, vpB.VProperty64, 0);
+            kVpInfo.UpdateVPC(kPrePlayer, vpC.VProperty64, 0);
         }
     }
 

@@ -523,7 +523,7 @@ public class CrossGroupManager : Singleton<CrossGroupManager>
         ProgressStatus status = (ProgressStatus)pbSpanImBattle.match_status;
         // Only the sign-up and race states show the cross-group state tip; every other status,
         // including one the enum does not name, hides it.
-        if (status == ProgressStatus.enSignUp || status == ProgressStatus.enRace)
+        if (status == ProgressStatus.enSign || status == ProgressStatus.enRace)
         {
             Singleton<StateTipManager>.GetInstance().ChangeState(true, StateTipType.CrossGroupBattle, StateTipStatus.Open, 0);
         }

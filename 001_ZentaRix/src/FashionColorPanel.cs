@@ -616,7 +616,7 @@ class FashionColorPanel : TempPanelBase
             VisualPropertyInfo.UnionVPA _vpa = new VisualPropertyInfo.UnionVPA();
             _vpa.ClotheStyleId = mColorInfo.mStyleId;
             _vpa.SetCloth(_sheet);
-            _vpi.UpdateVPA(_player, _vpa.VProperty64);
+            _vpi.UpdateVPA(_player, _vpa.VProperty64, _vpi.CurVPA.VProperty64);
         }
         else if (_attachment == SLOTTYPE.EVisualSlot.FASHION_WING_SLOT)
         {
@@ -624,7 +624,7 @@ class FashionColorPanel : TempPanelBase
             ushort _slotId = (ushort)VisualSlotManager.Instance.GetSlotIdBySheet(_sheet);
             _tmpVpbRes.Wing = _slotId;
             _tmpVpbRes.WingStyleID = (byte)mColorInfo.mStyleId;
-            _vpi.UpdateVPB(_player, _tmpVpbRes.VProperty64);
+            _vpi.UpdateVPB(_player, _tmpVpbRes.VProperty64, _vpi.CurVPB.VProperty64);
         }
         else
         {
@@ -634,7 +634,7 @@ class FashionColorPanel : TempPanelBase
             _vpc.Sex = (byte)CreatePlayerManager.GetInstance().GetRoleSexByType((int)mLastShowERole);
             _vpc.HairStyleID = (ushort)mColorInfo.mStyleId;
             _vpc.SetHair(_sheet);
-            _vpi.UpdateVPC(_player, _vpc.VProperty64);
+            _vpi.UpdateVPC(_player, _vpc.VProperty64, _vpi.CurVPC.VProperty64);
         }
     }
 

@@ -75,7 +75,7 @@ public class PetManager : FenteDex.Singleton<PetManager>
     /// </summary>
     List<PBPetInfo> m_PetInfoList = new List<PBPetInfo>();          // 宠物列表
     public List<PetInitiativeSkill> m_CurPetSkillList = new List<PetInitiativeSkill>();
-    public MBEHAV.EMode m_type = MBEHAV.EMode.Normal;
+    public MBEHAV.EMode m_type = MBEHAV.EMode.NORMAL;
     public uint m_buySlot = 0;
     public int m_MaxGrow = 0;
     public int m_MinSlot = 0;
@@ -98,7 +98,7 @@ public class PetManager : FenteDex.Singleton<PetManager>
     /// </summary>
     public int m_PetLifeCost = 0;                                               //异兽重生扣除寿命设置自用的异兽重生扣除寿命数值改变通知 
     public List<SelectUnit> m_CurSkillBookList;
-    public EmPetTabType petTab = EmPetTabType.enTabAptitude;
+    public EmPetTabType petTab = EmPetTabType.Aptitude;
     public EmPetAptitude petAptTab = EmPetAptitude.enAptitudeFix;
     public EmPetAttribute petAtrTab = EmPetAttribute.enAtrResult;
     public EmPetSkill petSkiTab = EmPetSkill.enSkillSelfSkill;

@@ -99,7 +99,7 @@ public class PvPManager : FenteDex.Singleton<PvPManager>
     public void ConfirmEnterPVP()
     {
         MsgPvP.OkInPvP();
-        Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("PVP_WAIT_OTHER", null, 0);
+        Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("PVP_WAIT_OTHER");
         // Writes to the singleton instance rather than this; setting -2 stops OnUpdate from
         // counting down, since only values above zero are decremented.
         Singleton<PvPManager>.GetInstance().mConfirmLeftTime = -2f;
@@ -228,7 +228,7 @@ public class PvPManager : FenteDex.Singleton<PvPManager>
     {
         this.mPersonPVPState = Common.EPVPState.EMatchingSpan;
         Singleton<ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GEPVPStateChanged, null);
-        Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("PVP_ASK_MATCH_OK", null, 0);
+        Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("PVP_ASK_MATCH_OK");
     }
 
     /// <summary>
@@ -327,14 +327,14 @@ public class PvPManager : FenteDex.Singleton<PvPManager>
     {
         this.mPersonPVPState = Common.EPVPState.EMatching;
         Singleton<ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GEPVPStateChanged, null);
-        Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("PVP_OTHER_PLAYER_LATE_IN", null, 0);
+        Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("PVP_OTHER_PLAYER_LATE_IN");
     }
 
     public void OnOtherMatchCanceled()
     {
         this.mPersonPVPState = Common.EPVPState.EMatching;
         Singleton<ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GEPVPStateChanged, null);
-        Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("PVP_OTHER_PLAYER_DENY_IN", null, 0);
+        Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("PVP_OTHER_PLAYER_DENY_IN");
     }
 
     public void OnPkPlayerResult(int isWin)
@@ -361,7 +361,7 @@ public class PvPManager : FenteDex.Singleton<PvPManager>
     {
         this.mPersonPVPState = Common.EPVPState.EMatching;
         Singleton<ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GEPVPStateChanged, null);
-        Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("PVP_ASK_MATCH_AGAIN", null, 0);
+        Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("PVP_ASK_MATCH_AGAIN");
     }
 
     public void OnSBChallengeYou(string name, int level, int profession)

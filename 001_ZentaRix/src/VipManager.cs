@@ -233,7 +233,7 @@ public class VipManager : Singleton<VipManager>
 
         if ( null != expAddArrys[(int)(type - 1)])
         {
-            value = expAddArrys[(int)(type - 1)].ExpBonus;
+            value = (UInt32)expAddArrys[(int)(type - 1)].ExpBonus;
         }
 
         return value;
@@ -291,7 +291,7 @@ public class VipManager : Singleton<VipManager>
             if (expAddArrys[(int)(type - 1)].ExpBonus != preValue)
             {
                 level = (UInt32)i;
-                nextValue = expAddArrys[(int)(type - 1)].ExpBonus;
+                nextValue = (UInt32)expAddArrys[(int)(type - 1)].ExpBonus;
                 isMax = false;
                 break;
             }

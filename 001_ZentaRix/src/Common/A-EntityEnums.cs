@@ -115,6 +115,7 @@ namespace Common
 		Undefine = 0,			//无
 		Levelup = 1,			//等级
 		Upgrade = 2,			//幼体等级
+		enAtrResult = 3,
 	}
 
 	//伙伴技能
@@ -122,7 +123,8 @@ namespace Common
 	{
 		Undefine = 0,			//无
 		Learn = 1,			//学习
-		Pick = 2				//领悟
+		Pick = 2,				//领悟
+		enSkillSelfSkill = 3,
 	}
 
 	//伙伴资质
@@ -131,6 +133,7 @@ namespace Common
 		Undefine = 0,		//无
 		BackChild = 1,		//回炉
 		Foster = 2,			//培养
+		enAptitudeFix = 3,
 	}
 
 	//养育方式

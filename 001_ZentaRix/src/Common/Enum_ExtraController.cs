@@ -1479,9 +1479,33 @@ namespace Common
         XinFa = 146,
         Meridian = 147,
         MagicPet = 148,
+        // Menu ids OpenUIManager opens that have no window above (149 to 171).
+        CTID_EQUIP = 149,
+        CTID_UPGRADE_EQUIP = 150,
+        CTID_MOSAIC_EQUIP = 151,
+        CTID_ADVANCE_QUIP = 152,
+        CTID_EQUIP_FIX = 153,
+        CTID_GAINS_EQUIP_SUIT = 154,
+        CTID_PROPERTY = 155,
+        CTID_PHYSIQUE_SOULNUM = 156,
+        CTID_CALL_PET = 157,
+        CTID_FABAO = 158,
+        CTID_YINGLING = 159,
+        CTID_GUILD_CHALLENGE = 160,
+        CTID_CANGQIONG_PK = 161,
+        CTID_SERVICE_NOT_OPEN = 162,
+        CTID_GUILD_JOIN_BIDDING = 163,
+        CTID_EQUIP_ATTRIBUTE = 164,
+        CTID_PHOTOGRAPH = 165,
+        CTID_BATTLE_PUSH = 166,
+        CTID_TOD_BOSS = 167,
+        CTID_TOD_BOSS_TIPS = 168,
+        CTID_RPGAME_PANEL = 169,
+        CTID_PETCHANGE_PANEL = 170,
+        CTID_PETSEPARATE_PANEL = 171,
 
         /// <summary>
-        /// WindowCount follows MagicPet and is 149. MaxWindowCount (256) is a separate, larger
+        /// WindowCount follows CTID_PETSEPARATE_PANEL and is 172. MaxWindowCount (256) is a separate, larger
         /// bound and does not count members.
         /// </summary>
         WindowCount,

@@ -1030,6 +1030,7 @@ namespace Common
 	{
 		enCollect = 0,
 		enUseItem,
+		eProgressQuest,
 	}
 	
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Common;
 using ZentaRix;
 using INVENTORY;
+using TInventory = INVENTORY.TInventory;
 using T3StringManager;
 using System.Text;
 using T3Sheets;

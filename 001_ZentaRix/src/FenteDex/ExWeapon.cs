@@ -132,7 +132,7 @@ namespace FenteDex
                 
                 if (MiniClientControl.GetInstance().bMiniClient)
                 {
-                    EResType eEntityTypeRes = ppEntity.GetEntityType() == EntityType.User ? EResType.eHeroRes :EResType.eWingRes;
+                    EResType eEntityTypeRes = ppEntity.GetEntityType() == EntityType.User ? EResType.EResType_UserWeapon :EResType.EResType_PlayerWeapon;
                     MiniClientControl.GetInstance().AddPriorRes(validRes, eEntityTypeRes);//缓存优先的资源
                     //如果已经注册，先注销
                     if (mMiniRegId != 0)

@@ -367,10 +367,10 @@ namespace FenteDex
                      // The numbers passed to GetHigherClassEquipCount are the equipment classes
                      // counted for purple (3) and orange (4); god equipment also uses 4, filtered
                      // by the Shen child class.
-                     fcurValue = PlayerInvManager.GetInstance().GetHigherClassEquipCount(3);
+                     fcurValue = PlayerInvManager.GetInstance().GetHigherClassEquipCount(3, 0, EquipSuitType.eUserPlayer);
                      break;
                  case EStrengthenHelpFunType.OrangeEquipCount:
-                     fcurValue = PlayerInvManager.GetInstance().GetHigherClassEquipCount(4);
+                     fcurValue = PlayerInvManager.GetInstance().GetHigherClassEquipCount(4, 0, EquipSuitType.eUserPlayer);
                      break;
                  case EStrengthenHelpFunType.GodEquipCount:
                      fcurValue = PlayerInvManager.GetInstance().GetHigherClassEquipCount(4, 0, EquipSuitType.eUserPlayer, Common.TChildItemClass.Shen);

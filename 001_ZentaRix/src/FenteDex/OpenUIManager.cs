@@ -115,9 +115,9 @@ namespace FenteDex
             if (!isValid)
                 return;
 
-            // Ids at or past CTID_END are out of range for the Window enumeration and are dropped
+            // Ids at or past WindowCount are out of range for the Window enumeration and are dropped
             // before the lookup and the cast.
-            if (cuid >= (int)Window.CTID_END)
+            if (cuid >= (int)Window.WindowCount)
                 return;
 
             FuncOpenCtl info = Singleton<UIController>.GetInstance().GetFuncOpenCtl(cuid);
@@ -132,7 +132,7 @@ namespace FenteDex
 
             switch (cuid)
             {
-                case (int)Window.CTID_PVP:
+                case (int)Window.Arena:
                     {// 竞技场
                         // The arena booking is sent whenever a sheet name was passed and no arena
                         // match is running for it, before the level check, so it can go out even
@@ -141,7 +141,7 @@ namespace FenteDex
                         {
                             uint book = Singleton<SheetManager>.GetInstance().GetSheetIDByName(ps[0]);
                             if (!Singleton<TeamManager>.GetInstance().IsMatching(book, ECounterType.counter_arena))
-                                Singleton<TeamManager>.GetInstance().SendBook(book, (uint)Window.CTID_PVP);
+                                Singleton<TeamManager>.GetInstance().SendBook(book, (uint)Window.Arena);
                         }
 
                         UserEntity user = Singleton<EntityManager>.GetInstance().GetUserEntity();
@@ -169,7 +169,7 @@ namespace FenteDex
                     }
                     break;
 
-                case (int)Window.CTID_BACKPACK: // 背包
+                case (int)Window.Bag: // 背包
                     GameUIManager.instance.ShowWindow("package_panel", true, ps, null);
                     break;
                 case (int)Window.CTID_EQUIP:
@@ -238,7 +238,7 @@ namespace FenteDex
                         GameUIManager.instance.ShowWindow("equip_background_panel", true, ps, null);
                     }
                     break;
-                case (int)Window.CTID_FRIEND:
+                case (int)Window.Friend:
                     if (null == ps)
                     {
                         ps = new List<string>();
@@ -249,15 +249,15 @@ namespace FenteDex
                     }
                     GameUIManager.instance.ShowWindow("friends_panel", true, ps, null);
                     break;
-                case (int)Window.CTID_MALL:
+                case (int)Window.Mall:
                     PlatformManger.instance.EventNodeCollectionFunc(30130, 30110, "ClickMallBtn");
                     GameUIManager.instance.ShowWindow("mall_panel", true, ps, null);
                     Singleton<SuperTradeManager>.GetInstance().SetShopType(TSHOPTYPE.ShopBegin);
                     break;
-                case (int)Window.CTID_RIDE:
+                case (int)Window.Mount:
                     GameUIManager.instance.ShowWindow("mount_panel", true, ps, null);
                     break;
-                case (int)Window.CTID_GUILD:
+                case (int)Window.XianMeng:
                     {
                         // An id of zero or less means no guild, so the guild search panel is
                         // opened instead of the guild's own panels.
@@ -314,7 +314,7 @@ namespace FenteDex
                     ps.Add("4");
                     GameUIManager.instance.ShowWindow("property_background_panel", true, ps, null);
                     break;
-                case (int)Window.CTID_FUBEN:
+                case (int)Window.Dungeon:
                     {
                         if (!Singleton<DungeonManager>.GetInstance().mDungeonListSuccess)
                             MsgDungeon.SendGetDungeonListEx();
@@ -335,7 +335,7 @@ namespace FenteDex
                         GameUIManager.instance.CloseWindowToRollback("jewel_panel");
                     }
                     break;
-                case (int)Window.CTID_OPTION:
+                case (int)Window.System:
                     if (GameUIManager.instance.IsPanelVisible("option_panel"))
                     {
                         GameUIManager.instance.CloseWindowToRollback("option_panel");
@@ -350,7 +350,7 @@ namespace FenteDex
                     Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEFreeCallPetChange);
                     GameUIManager.instance.ShowWindow("pet_background_panel", true, ps, null);
                     break;
-                case (int)Window.CTID_ACTIVITY:
+                case (int)Window.Activity:
                     if (GameUIManager.instance.IsPanelVisible("activity_panel"))
                     {
                         GameUIManager.instance.CloseWindowToRollback("activity_panel");
@@ -360,7 +360,7 @@ namespace FenteDex
                         GameUIManager.instance.ShowWindow("activity_panel", true, ps, null);
                     }
                     break;
-                case (int)Window.CTID_MISSION:
+                case (int)Window.Mission:
                     if (GameUIManager.instance.IsPanelVisible("task_panel"))
                     {
                         GameUIManager.instance.CloseWindowToRollback("task_panel");
@@ -385,7 +385,7 @@ namespace FenteDex
                     MsgDungeon.RequestWildBossInfo(bookId);
                     break;
 
-                case (int)Window.CTID_DUNGEON_GHOST:
+                case (int)Window.GrabGhost:
                     AfterHandleDungeonFunc f1 = delegate(bool result, uint dungeonGhostSheetId)
                     {
                         if (result)
@@ -396,7 +396,7 @@ namespace FenteDex
                     HandleDungeonFunc(ps, f1, StringManagerParser.instance().GetStaticStringVal("entryDungeonGhost"), StringManagerParser.instance().GetStaticStringVal("SingleEntryDungeonGhost"));
                     break;
 
-                case (int)Window.CTID_GUILD_BOSSFEST:
+                case (int)Window.GuildBoss:
                     if (null == ps || ps.Count == 0 || ps[0] == null)
                     {
                         return;
@@ -412,12 +412,12 @@ namespace FenteDex
                         
                     }
                     break;
-                case (int)Window.CTID_WORLD_BOSS:
+                case (int)Window.WolrdBoss:
                     MsgDungeon.SendWorldBossEnterRequest();
                     break;
 
                 #region 挑战湮灭之塔关卡副本
-                case (int)Window.CTID_LINK_DUNGEON:
+                case (int)Window.LinkDungeon:
                     AfterHandleDungeonFunc f2 = delegate(bool result, uint dungeonGhostSheetId)
                     {
                         if (result)
@@ -466,7 +466,7 @@ namespace FenteDex
                 #endregion
 
                 #region 充值返利
-                case (int)Window.CTID_TOP_UP:
+                case (int)Window.Recharge:
 					PlatformManger.instance.EventNodeCollectionFunc(30150, 30110, "ClickRechargeBtn");
                         MsgActivity.SendExchangeShopInfoRequest(1);//请求充值返利信息
                         GameUIManager.instance.ShowWindow("top_up_panel", true, ps, null);
@@ -474,13 +474,13 @@ namespace FenteDex
                 #endregion
 
                 #region 冲榜排行
-                case (int)Window.CTID_RANK: // 排行榜
+                case (int)Window.RankingList: // 排行榜
                         GameUIManager.instance.ShowWindow("rank_panel", true, ps, null);
                     break;
                 #endregion
 
                 #region 福利界面
-                case (int)Window.CTID_WELFARE: // 福利
+                case (int)Window.WelFare: // 福利
                     PlatformManger.instance.EventNodeCollectionFunc(30111, 30110, "ClickWelfareBtn");
                         GameUIManager.instance.ShowWindow("welfare_panel", true, ps, null);
                     break;
@@ -498,7 +498,7 @@ namespace FenteDex
                         }
                     break;
                 #endregion
-                case (int)Window.CTID_DUNGEON_DIRECT:
+                case (int)Window.DirectEntryDungeon:
                     if (null == ps || ps.Count == 0 || ps[0] == null)
                     {
                         return;
@@ -547,14 +547,14 @@ namespace FenteDex
                 case (int)Window.CTID_BATTLE_PUSH:
                     GameUIManager.instance.ShowWindow("battle_push_panel", true, ps, null);
                     break;
-                case (int)Window.CTID_SHAKE:
+                case (int)Window.ShakeRedPack:
                     GameUIManager.instance.ShowWindow("shake_red_pack_panel", true, null, null);
                     break; // 摇一摇
-                case (int)Window.CTID_MAIL:
+                case (int)Window.Mail:
                     GameUIManager.instance.ShowWindow("mail_panel", true, null, null);
                     break;
 
-                case (int)Window.CTID_FASHION:
+                case (int)Window.Fashion:
                     // The potential tab is appended only when the caller passed a list; with a
                     // null list the panel opens on its default tab.
                     if (null != ps && Singleton<FashionAdvanceManager>.GetInstance().IsUpClass())
@@ -563,19 +563,19 @@ namespace FenteDex
                     }
                     GameUIManager.instance.ShowWindow("fashion_panel", true, ps, null);
                     break;
-                case (int)Window.CTID_WORLDLV_ACT:
+                case (int)Window.WorldLevel:
                     GameUIManager.instance.ShowWindow("worldlv_panel", true, null, null);
                     break;
 				
-                case (int)Window.CTID_TENCENT_ACT:
+                case (int)Window.TencentAct:
                     GameUIManager.instance.ShowWindow("tencent_act_panel", true, null, null);
                     break;
 
-                case (int)Window.CTID_CHARGE:
+                case (int)Window.Charge:
                     Singleton<ChargeManager>.GetInstance().Go2Charge();
                     break;
 
-                case (int)Window.CTID_PET_PVE:
+                case (int)Window.PetBattlePve:
                     GameUIManager.instance.ShowWindow("pet_pve_panel", true, null, null);
                     break;
 
@@ -616,10 +616,10 @@ namespace FenteDex
                     GameUIManager.instance.ShowWindow("pet_change_panel", true, sysFilter2, null);
                     break;
 
-                case (int)Window.CTID_PETPVP_PANEL:
+                case (int)Window.PetBattlePvP:
                     GameUIManager.instance.ShowWindow("pet_pvp_panel", true, null, null);
                     break;
-                case (int)Window.CTID_MAGICPET_PANEL:
+                case (int)Window.MagicPet:
                     GameUIManager.instance.ShowWindow("magicpet_background_panel", true, null, null);
                     break;
                 default:

@@ -339,7 +339,7 @@ namespace FenteDex
             //在登录界面
             if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.ELogin ||
                 GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EChrSelect ||
-                GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.Init)
+                GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EGameStart)
             {
                 //关掉主界面
                 GameUIManager.instance.CloseWindowToRollback("main_interface_panel");

@@ -664,21 +664,21 @@ namespace FenteDex
                             {
                                 // Only the VIP card, sign-in and energy tab types are checked. Any
                                 // other tab type is never chosen by red dot.
-                                case (int)CWelfarePanel.EDailyType.EVipCard:
+                                case (int)CWelfarePanel.EDailyType.VipCard:
                                     num = GetRedDotOfVipCardID(info.id);
                                     if (num > 0)
                                     {
                                         return i;
                                     }
                                     break;
-                                case (int)CWelfarePanel.EDailyType.ESignIn:
+                                case (int)CWelfarePanel.EDailyType.SignIn:
                                     num = mSignInDotNum;
                                     if (num > 0)
                                     {
                                         return i;
                                     }
                                     break;
-                                case (int)CWelfarePanel.EDailyType.EEnergy:
+                                case (int)CWelfarePanel.EDailyType.Energy:
                                     num = mEnergyDotNum;
                                     if (num > 0)
                                     {
@@ -872,7 +872,7 @@ namespace FenteDex
                     continue;
                 }
 
-                if (data.quest_state == (uint)CWelfarePanel.EQuestState.EQuestState_Finished)
+                if (data.quest_state == (uint)PBQuestState.eQuestState_comitting)
                 {
                     dot++;
                 }

@@ -309,7 +309,7 @@ namespace FenteDex
                     }
                     if (Singleton<MiniClientControl>.GetInstance().bMiniClient)
                     {
-                        EResType type = (player.GetEntityType() == EntityType.User) ? EResType.ModelRes_Player : EResType.ModelRes_Npc;
+                        EResType type = (player.GetEntityType() == EntityType.User) ? EResType.EResType_UserWing : EResType.EResType_PlayerWing;
                         Singleton<MiniClientControl>.GetInstance().AddPriorRes(validRes, type);
                         // Only one download callback is kept. Any earlier registration is dropped
                         // before a new one is made.

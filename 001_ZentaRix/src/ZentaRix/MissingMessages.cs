@@ -729,7 +729,7 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBJoinActivity_Request")]
   public class PBJoinActivity_Request : IExtensible
   {
-    [ProtoMember(1, Name = @"sheetId")] public string sheetId { get; set; } = "";
+    [ProtoMember(1, Name = @"sheetId", DataFormat = DataFormat.TwosComplement)] public uint sheetId { get; set; }
     [ProtoMember(2, Name = @"arg1", DataFormat = DataFormat.TwosComplement)] public uint arg1 { get; set; }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2224,6 +2224,16 @@ namespace ZentaRix
     PBQUESTOP_CLOSE = 2,
     PBQUESTOP_DEL_REQ = 3,
     PBQUESTOP_PUSH = 4,
+  }
+
+  [ProtoContract(Name = @"PetUpdateOP")]
+  public enum PetUpdateOP
+  {
+    PET_OP_ALL = 0,
+    PET_OP_ADD = 1,
+    PET_OP_DEL = 2,
+    PET_OP_SET = 3,
+    PET_OP_FLUSH_GUARD = 4,
   }
 
   [ProtoContract(Name = @"PBQuestState")]

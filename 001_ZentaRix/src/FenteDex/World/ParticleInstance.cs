@@ -26,6 +26,18 @@ namespace FenteDex
             get { return m_MainParticleSystem; }
         }
 
+        /// <summary>
+        /// Hangs the effect on the weapon's effect node, with the weapon's tips for a trail.
+        /// </summary>
+        public void AttachToWeapon(ExStaticWeapon weapon, Vector3 offset)
+        {
+            if (weapon == null)
+            {
+                return;
+            }
+            AttachToWeapon(weapon.FxRoot, weapon.TipStart, weapon.TipEnd, offset);
+        }
+
         public Transform GetTransform()
         {
             return rootTran;

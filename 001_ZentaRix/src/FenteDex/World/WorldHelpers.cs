@@ -260,3 +260,26 @@ namespace Constants
         public const int SKILL_ATTACHER_PLAYER_OHTER = (int)FenteDex.SkillSlotType.SLOT_TYPE_PET;
     }
 }
+
+/// <summary>
+/// Asks the server to pick up dropped things for the user: money with the plain pick message,
+/// items with the extended one.
+/// </summary>
+public class PickManager : Singleton<PickManager>
+{
+    public void addItemTobePicked(uint datasetID, bool isMoney)
+    {
+        if (datasetID == 0)
+        {
+            return;
+        }
+        if (isMoney)
+        {
+            T3MsgHandle.MsgItem.SendPickItem(datasetID);
+        }
+        else
+        {
+            T3MsgHandle.MsgItem.SendPickItemEx(datasetID);
+        }
+    }
+}
