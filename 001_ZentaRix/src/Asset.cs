@@ -796,7 +796,8 @@ public enum EGuildBossState
 {
     e_None = 0,
     e_Open,
-    e_Close
+    e_Close,
+    e_NPC
 }
 /// <summary>
 /// ETabCount is the number of tabs (2).
@@ -1818,6 +1819,7 @@ public enum ProgressStatus
     enRace = 1,
     enIdle = 2,
     enStatusNum = 3,
+    enEnd = 4,
 }
 /// <summary>
 /// 角色属性设置

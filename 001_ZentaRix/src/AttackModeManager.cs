@@ -300,7 +300,7 @@ public class AttackModeManager : Singleton<AttackModeManager>
                 return false;
             }
 
-            bool isCouple = Singleton<MarryManager>.GetInstance().IsCouple(hitter.mEntityID);
+            bool isCouple = Singleton<MarryManager>.GetInstance().IsCouple((ulong)hitter.mEntityID);
             if (isCouple)
             {
                 return false;

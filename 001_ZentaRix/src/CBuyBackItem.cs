@@ -152,32 +152,32 @@ public class CBuyBackItem : UIListItem
             // is not reset.
             switch (mGoods.price_id)
             {
-                case (uint)Common.TConsumeType.enXianYu:
+                case (uint)Common.TConsumeType.UnBoundYuanBao:
                     m_Icon.spriteName = "xianyu";
                     break;
-                case (uint)Common.TConsumeType.enJinYuanBao:
+                case (uint)Common.TConsumeType.BoundYuanBao:
                     m_Icon.spriteName = "jinyuanbao";
                     break;
                 case (uint)Common.TConsumeType.enRongYu:
                     m_Icon.spriteName = "rongyu";
                     break;
-                case (uint)Common.TConsumeType.enZhenQi:
+                case (uint)Common.TConsumeType.ZhenQi:
                     m_Icon.spriteName = "xiuwei";
                     break;
-                case (uint)Common.TConsumeType.enLingQi:
+                case (uint)Common.TConsumeType.LingQi:
                     m_Icon.spriteName = "lingqi";
                     break;
-                case (uint)Common.TConsumeType.enTongQian:
-                case (uint)Common.TConsumeType.enTongQianBoundOnly:
+                case (uint)Common.TConsumeType.UnBoundMoney:
+                case (uint)Common.TConsumeType.BoundMoney:
                     m_Icon.spriteName = "tongqian";
                     break;
-                case (uint)Common.TConsumeType.enBangGong:
+                case (uint)Common.TConsumeType.GuildContribution:
                     m_Icon.spriteName = "banggong";
                     break;
-                case (uint)Common.TConsumeType.enShengwang:
+                case (uint)Common.TConsumeType.Renown:
                     m_Icon.spriteName = "shengwang";
                     break;
-                case (uint)Common.TConsumeType.enGongxun:
+                case (uint)Common.TConsumeType.Exploit:
                     m_Icon.spriteName = "gongxun";
                     break;
                 default:
@@ -236,12 +236,12 @@ public class CBuyBackItem : UIListItem
 		}
 		// Spirit and copper-coin prices go through the consume flow with a buy-back function code;
 		// every other currency uses the generic affirm panel.
-		if( mGoods.price_id == (uint)Common.TConsumeType.enLingQi)
+		if( mGoods.price_id == (uint)Common.TConsumeType.LingQi)
 		{
 			Common.TConsumeFunction function = Common.TConsumeFunction.enLingQiBuyBack;
 			FenteDex.Singleton<VItemManager>.GetInstance().WantConsume( function, (int)mGoods.price, OnConfirmBuyBtn );
 		}
-		else if( mGoods.price_id == (uint)Common.TConsumeType.enTongQian || mGoods.price_id == (uint)Common.TConsumeType.enTongQianBoundOnly)
+		else if( mGoods.price_id == (uint)Common.TConsumeType.UnBoundMoney || mGoods.price_id == (uint)Common.TConsumeType.BoundMoney)
 		{
 			Common.TConsumeFunction function = Common.TConsumeFunction.enTongQianBuyBack;
 			FenteDex.Singleton<VItemManager>.GetInstance().WantConsume( function, (int)mGoods.price, OnConfirmBuyBtn );
@@ -277,35 +277,35 @@ public class CBuyBackItem : UIListItem
 		}
         switch (mGoods.price_id)
         {
-            case (uint)Common.TConsumeType.enXianYu:
+            case (uint)Common.TConsumeType.UnBoundYuanBao:
                 priceStr = "[I=1,34,34]#ui_icon_1:xianyu[/I]";
                 break;
-            case (uint)Common.TConsumeType.enJinYuanBao:
+            case (uint)Common.TConsumeType.BoundYuanBao:
                 priceStr = "[I=1,34,34]#ui_icon_1:jinyuanbao[/I]";                
                 break;
             case (uint)Common.TConsumeType.enRongYu:
                 priceStr = "[I=1,34,34]#ui_icon_1:rongyu[/I]";
                 break;
-            case (uint)Common.TConsumeType.enZhenQi:
+            case (uint)Common.TConsumeType.ZhenQi:
                 priceStr = "[I=1,34,34]#ui_icon_1:zhenqi[/I]";
                 break;
-            case (uint)Common.TConsumeType.enLingQi:
+            case (uint)Common.TConsumeType.LingQi:
                 priceStr = "[I=1,34,34]#ui_icon_1:lingqi[/I]";
                 break;
-            case (uint)Common.TConsumeType.enTongQian:
-            case (uint)Common.TConsumeType.enTongQianBoundOnly:
+            case (uint)Common.TConsumeType.UnBoundMoney:
+            case (uint)Common.TConsumeType.BoundMoney:
                 priceStr = "[I=1,34,34]#ui_icon_1:tongqian[/I]";
                 break;
-            case (uint)Common.TConsumeType.enBangGong:
+            case (uint)Common.TConsumeType.GuildContribution:
                 priceStr = "[I=1,34,34]#ui_icon_1:banggong[/I]";
                 break;
-            case (uint)Common.TConsumeType.enShengwang:
+            case (uint)Common.TConsumeType.Renown:
                 priceStr = "[I=1,34,34]#ui_icon_1:shengwang[/I]";
                 break;
-            case (uint)Common.TConsumeType.enGongxun:
+            case (uint)Common.TConsumeType.Exploit:
                 priceStr = "[I=1,34,34]#ui_icon_1:gongxun[/I]";
                 break;
-            // enGX shares the gongxun icon with enGongxun.
+            // enGX shares the gongxun icon with Exploit.
             case (uint)Common.TConsumeType.enGX:
                 priceStr = "[I=1,34,34]#ui_icon_1:gongxun[/I]";
                 break;

@@ -421,7 +421,7 @@ public class CCouplePvPPanel : GameUIPanelBase
         ClientRTextSupport.GetLocalTimeRTextEx((uint)mLeftTime,
             ClientRTextSupport.TDateTimeType.enDatemmss, ref strTemp);
         EPBCouplePVPStatus tStatus = CCouplePvPManager.Instance.mCurStatus;
-        if (tStatus == EPBCouplePVPStatus.epbCouplePVPSTATUS_INIT)
+        if (tStatus == EPBCouplePVPStatus.ECouplePVP_NULL)
         {
             mRemainTime.text = string.Format(T3StringManager.StringManagerParser.instance()
                 .GetStaticStringVal("couple_pvp_remaintime"), strTemp);
@@ -468,7 +468,7 @@ public class CCouplePvPPanel : GameUIPanelBase
         EPBCouplePVPStatus tStatus = CCouplePvPManager.Instance.mCurStatus;
         // Only the INIT status offers Join or Cancel. A team id of 0, or no team at all, means the
         // player is not signed up. Any other status offers Enter.
-        if (tStatus == EPBCouplePVPStatus.epbCouplePVPSTATUS_INIT)
+        if (tStatus == EPBCouplePVPStatus.ECouplePVP_NULL)
         {
             if (tMyTeam == null || tMyTeam.couple_teamid == 0)
             {

@@ -484,7 +484,7 @@ public class CCreatePlayer : GameUIPanelBase
         {
             return;
         }
-        int hair = VisualSlotManager.Instance.GetSlotIdBySheet(itemSheet);
+        int hair = (int)VisualSlotManager.Instance.GetSlotIdBySheet(itemSheet);
         // Hair slot encoding: slot id shifted left one bit, with the low bit set for fashion
         // items. For example, slot 7 as a fashion item gives (7 << 1) | 1 = 15; the cast to UInt16
         // drops higher bits.
@@ -525,7 +525,7 @@ public class CCreatePlayer : GameUIPanelBase
         // Starts from the entity's current VPA so that fields other than the clothes (for example
         // the weapon) are carried over unchanged.
         m_VPA = vpi.CurVPA;
-        int clothe = VisualSlotManager.Instance.GetSlotIdBySheet(itemSheet);
+        int clothe = (int)VisualSlotManager.Instance.GetSlotIdBySheet(itemSheet);
         clothe = (clothe << 1) | (Common.ItemTypeSupport.isFashion(itemSheet.m_ItemType) ? 1 : 0);
         m_VPA.Clothe = (ushort)clothe;
         m_VPA.ClotheStyleId = m_CurClothCfgList[index].GetAssetStyleID(m_CurrentRole);
@@ -1118,7 +1118,7 @@ public class CCreatePlayer : GameUIPanelBase
                 ItemSheet itemSheet = SheetManager.Instance.GetItemSheet(clotheCfg.m_SheetName);
                 if (itemSheet != null)
                 {
-                    int clothe = VisualSlotManager.Instance.GetSlotIdBySheet(itemSheet);
+                    int clothe = (int)VisualSlotManager.Instance.GetSlotIdBySheet(itemSheet);
                     // When the entity is built, the low bit is derived from the attachment slot
                     // instead (0 for CHEST_SLOT, 1 otherwise). The tab handler uses the fashion
                     // flag, so the same item can encode differently on first build and on a later
@@ -1141,7 +1141,7 @@ public class CCreatePlayer : GameUIPanelBase
                 ItemSheet itemSheet = SheetManager.Instance.GetItemSheet(hairCfg.m_SheetName);
                 if (itemSheet != null)
                 {
-                    int hair = VisualSlotManager.Instance.GetSlotIdBySheet(itemSheet);
+                    int hair = (int)VisualSlotManager.Instance.GetSlotIdBySheet(itemSheet);
                     // Same shift-and-flag scheme as the clothes: the low bit is 0 only when the
                     // item attaches to HEAD_SLOT.
                     hair = (hair << 1) | (itemSheet.mAttachment == SLOTTYPE.EVisualSlot.HEAD_SLOT ? 0 : 1);
@@ -1155,7 +1155,7 @@ public class CCreatePlayer : GameUIPanelBase
 
             if (weaponSheet != null)
             {
-                int weapon = VisualSlotManager.Instance.GetSlotIdBySheet(weaponSheet);
+                int weapon = (int)VisualSlotManager.Instance.GetSlotIdBySheet(weaponSheet);
                 // The low bit is 0 for either hand slot and 1 for anything else. The result is
                 // always stored in WeaponRight.
                 weapon = (weapon << 1) | ((weaponSheet.mAttachment == SLOTTYPE.EVisualSlot.RIGHT_HAND_SLOT  ||

@@ -236,7 +236,7 @@ class CEquipFixPanel : GameUIPanelBase
     {
         List<INVENTORY.TInvLocation> invList = null;
         PlayerInvManager.CItemFilterParam filter = null;
-        CEquipOperateManager.GetInstance().PushEquipListByType(type, false, out invList, out filter);
+        CEquipOperateManager.GetInstance().PushEquipListByType(type, false, ref invList, ref filter);
         m_EquipInvList = invList;
     }
 
@@ -742,7 +742,7 @@ class CEquipFixPanel : GameUIPanelBase
     {
         List<INVENTORY.TInvLocation> invList = null;
         PlayerInvManager.CItemFilterParam filter = null;
-        CEquipOperateManager.GetInstance().PushEquipListByType(TItemClass.UnKnown, false, out invList, out filter);
+        CEquipOperateManager.GetInstance().PushEquipListByType(TItemClass.UnKnown, false, ref invList, ref filter);
         if (invList == null)
         {
             return null;

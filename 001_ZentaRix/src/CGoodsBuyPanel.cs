@@ -333,14 +333,14 @@ public class CGoodsBuyPanel : GameUIPanelBase
         string consumeIcon = string.Empty;
         switch (consumeType)
         {
-            case (int)TConsumeType.GoldCoin:
-            case (int)TConsumeType.Coin:
+            case (int)TConsumeType.UnBoundMoney:
+            case (int)TConsumeType.BoundMoney:
                 consumeIcon = "[I=1,34,34]#ui_icon_1:tongqian[/I]";
                 break;
-            case (int)TConsumeType.XianYu:
+            case (int)TConsumeType.UnBoundYuanBao:
                 consumeIcon = "[I=1,34,34]#ui_icon_1:xianyu[/I]";
                 break;
-            case (int)TConsumeType.YuanBao:
+            case (int)TConsumeType.BoundYuanBao:
                 consumeIcon = "[I=1,34,34]#ui_icon_1:jinyuanbao[/I]";
                 break;
             case (int)TConsumeType.LingQi:
@@ -349,16 +349,16 @@ public class CGoodsBuyPanel : GameUIPanelBase
             case (int)TConsumeType.ZhenQi:
                 consumeIcon = "[I=1,34,34]#ui_icon_1:zhenqi[/I]";
                 break;
-            case (int)TConsumeType.BangGong:
+            case (int)TConsumeType.GuildContribution:
                 consumeIcon = "[I=1,34,34]#ui_icon_1:banggong[/I]";
                 break;
             case (int)TConsumeType.Honor:
                 consumeIcon = "[I=1,34,34]#ui_icon_1:rongyu[/I]";
                 break;
-            case (int)TConsumeType.ShengWang:
+            case (int)TConsumeType.Renown:
                 consumeIcon = "[I=1,34,34]#ui_icon_1:shengwang[/I]";
                 break;
-            case (int)TConsumeType.GongXun:
+            case (int)TConsumeType.Exploit:
                 consumeIcon = "[I=1,34,34]#ui_icon_1:gongxun[/I]";
                 break;
         }

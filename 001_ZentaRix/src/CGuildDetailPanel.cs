@@ -424,7 +424,7 @@ internal class CGuildDetailPanel : GameUIPanelBase {
 			return;
 		}
 		// The commander never sees the leave button.
-		if (FenteDex.Singleton<GuildManager>.GetInstance().m_MyGuildMember.post == ZentaRix.PBEGuildMemberPost.eGMP_commander)
+		if (FenteDex.Singleton<GuildManager>.GetInstance().m_MyGuildMember.post == ZentaRix.PBEGuildMemberPost.eGMP_Leader)
 		{
 			if (this.m_LeaveBtn != null)
 			{

@@ -103,7 +103,7 @@ class CGuildPresidentChangePanel : GameUIPanelBase
                 continue;
             }
             PBGuildMember bean = Singleton<GuildManager>.GetInstance().m_MyGuildMemberList[i];
-            if (bean.post == PBEGuildMemberPost.eGMP_member)
+            if (bean.post == PBEGuildMemberPost.eGMP_Normal)
             {
                 continue;
             }

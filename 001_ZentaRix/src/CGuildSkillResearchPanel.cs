@@ -31,7 +31,7 @@ class CGuildSkillResearchPanel : GameUIPanelBase
 
             UIButton btnMoneyTip = ObjectCommon.GetChildUIButton(window, "p2");
             if (btnMoneyTip != null)
-                EventDelegate.Set(btnMoneyTip.onClick, OnClickMoneyTipBtn, (int)Common.TConsumeType.TYPE_GUILD_MONEY);
+                EventDelegate.Set(btnMoneyTip.onClick, OnClickMoneyTipBtn, (int)Common.TConsumeType.GuildSalary);
         }
     }
 

@@ -542,7 +542,7 @@ public class CLotteryPanel:TempPanelBase
         }
         m_FreeInfoLabel.text = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("LotteryLeftTimes"),
             lotteryAct.LeftFreeTimes.ToString(),lotteryAct.TotalFreeTimes.ToString());
-        Singleton<CLotteryManager>.GetInstance().CheckFreeLotteryTimes();
+        Singleton<CLotteryManager>.GetInstance().CheckFreeLotteryTimes(0f);
         
     }
 

@@ -59,7 +59,7 @@ public class CPetPvEPanel : GameUIPanelBase
             {
                 // The consume type is passed as the int argument so the shared money tip handler
                 // knows which currency to explain.
-                EventDelegate.Set(button.onClick, OnClickMoneyTipBtn, (int)TConsumeType.WIPE_TICKET);
+                EventDelegate.Set(button.onClick, OnClickMoneyTipBtn, (int)TConsumeType.RushTicket);
             }
 
             // Hidden until a dungeon with a star rating is selected.

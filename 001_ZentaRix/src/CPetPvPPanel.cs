@@ -91,12 +91,12 @@ public class CPetPvPPanel : GameUIPanelBase
 
         if (null != this.mScoreBtn1)
         {
-            // Both point buttons show the same CT_POINT money tip.
-            EventDelegate.Set(this.mScoreBtn1.onClick, OnClickMoneyTipBtn, (int)TConsumeType.CT_POINT);
+            // Both point buttons show the same PetPvPJiFen money tip.
+            EventDelegate.Set(this.mScoreBtn1.onClick, OnClickMoneyTipBtn, (int)TConsumeType.PetPvPJiFen);
         }
         if (null != this.mScoreBtn2)
         {
-            EventDelegate.Set(this.mScoreBtn2.onClick, OnClickMoneyTipBtn, (int)TConsumeType.CT_POINT);
+            EventDelegate.Set(this.mScoreBtn2.onClick, OnClickMoneyTipBtn, (int)TConsumeType.PetPvPJiFen);
         }
     }
 

@@ -127,10 +127,10 @@ public class CPlayerXinFaPanel : GameUIPanelBase
 
     private void ShowXinFaInfo(TabType type)
     {
-        // AttDef maps to Attack (left) and Defence (right); AddDec maps to Shared (left) and Heal
+        // AttDef maps to Attack (left) and Defence (right); AddDec maps to AddControl (left) and ReduceControl
         // (right). Both sides are rebuilt on every tab click.
-        XinFaType leftType = (type == TabType.AttDef) ? XinFaType.XinFaType_Attack : XinFaType.XinFaType_Shared;
-        XinFaType rightType = (type == TabType.AttDef) ? XinFaType.XinFaType_Defence : XinFaType.XinFaType_Heal;
+        XinFaType leftType = (type == TabType.AttDef) ? XinFaType.eT_Attack : XinFaType.eT_AddControl;
+        XinFaType rightType = (type == TabType.AttDef) ? XinFaType.eT_Defence : XinFaType.eT_ReduceControl;
         List<XinFaData> leftDatas = FenteDex.Singleton<OtherCharManager>.GetInstance().GetXinFaList(leftType);
         List<XinFaData> rightDatas = FenteDex.Singleton<OtherCharManager>.GetInstance().GetXinFaList(rightType);
         SetIcons(m_LeftIcons, leftDatas);

@@ -51,7 +51,7 @@ public class CPropertyMeridianPanel : GameUIPanelBase
     private UIDynamicEffect m_Effect5;
     private UInt32 m_CurPageIndex = 0;
     private UInt32 m_CurSlotIndex = 0;
-    private MeridianType m_TabType = MeridianType.enType_Common;
+    private MeridianType m_TabType = MeridianType.Left;
     private List<MeridianItem> m_MeridianList;
     private Dictionary<string, GameObject> m_LineDic;
 
@@ -204,7 +204,7 @@ public class CPropertyMeridianPanel : GameUIPanelBase
     private void OnClickLeftTab(ExUIWidget sender)
     {
         UInt32 page = 0u;
-        UInt32 type = (uint)MeridianType.enType_Common;
+        UInt32 type = (uint)MeridianType.Left;
         // Only this tab writes the tab type into the manager; the right tab handler leaves it
         // unchanged.
         Singleton<MeridianManager>.GetInstance().m_TabType = type;
@@ -218,7 +218,7 @@ public class CPropertyMeridianPanel : GameUIPanelBase
     private void OnClickRightTab(ExUIWidget sender)
     {
         UInt32 page = 0u;
-        UInt32 type = (uint)MeridianType.enType_Extra;
+        UInt32 type = (uint)MeridianType.Right;
         // m_TabType is not updated here, so later refreshes, paging and training still use the
         // previous tab type.
         List<PBxueItem> plist = Singleton<MeridianManager>.GetInstance().GetCurPageItems(type, ref page);
@@ -233,7 +233,7 @@ public class CPropertyMeridianPanel : GameUIPanelBase
     private bool OnRightTabOpen()
     {
         UInt32 page = 0u;
-        UInt32 type = (uint)MeridianType.enType_Extra;
+        UInt32 type = (uint)MeridianType.Right;
         List<PBxueItem> plist = Singleton<MeridianManager>.GetInstance().GetCurPageItems(type, ref page);
         MeridianPageDfn pageDfn = Singleton<MeridianManager>.GetInstance().GetMeridianPageDfn(type, page);
         if(pageDfn == null)

@@ -304,7 +304,7 @@ class CStoreBuyPanel : GameUIPanelBase
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I]{2}", "ui_icon_1", "rongyu", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
                     }
                     break;
-				case (int)Common.TConsumeType.SpiritualEnergy:
+				case (int)Common.TConsumeType.LingQi:
 					if( appearLackRed)
 					{
 						// This tag opens with '>' where the other branches use ']'. The markup is
@@ -316,7 +316,7 @@ class CStoreBuyPanel : GameUIPanelBase
 						m_Price.text = string.Format("[I=1,30,30>#{0}:{1}[/I]{2}", "ui_icon_1", "lingqi", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
 					}
 					break;
-				case (int)Common.TConsumeType.WALK_EXP:
+				case (int)Common.TConsumeType.ZhenQi:
 					if( appearLackRed)
 					{
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I][S=SLackRed]{2}[/S]", "ui_icon_1", "xiuwei", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
@@ -326,8 +326,8 @@ class CStoreBuyPanel : GameUIPanelBase
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I]{2}", "ui_icon_1", "xiuwei", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
 					}
 					break;
-				case (int)Common.TConsumeType.BIND_COPPER:
-				case (int)Common.TConsumeType.Copper:
+				case (int)Common.TConsumeType.BoundMoney:
+				case (int)Common.TConsumeType.UnBoundMoney:
                     if (appearLackRed)
                     {
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I][S=SLackRed]{2}[/S]", "ui_icon_1", "tongqian", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
@@ -337,7 +337,7 @@ class CStoreBuyPanel : GameUIPanelBase
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I]{2}", "ui_icon_1", "tongqian", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
                     }
                     break;
-				case (int)Common.TConsumeType.Salary:
+				case (int)Common.TConsumeType.GuildSalary:
 					if(appearLackRed)
 					{
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I][S=SLackRed]{2}[/S]", "ui_icon_1", "gongzi", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
@@ -347,7 +347,7 @@ class CStoreBuyPanel : GameUIPanelBase
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I]{2}", "ui_icon_1", "gongzi", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
 					}
 					break;
-				case (int)Common.TConsumeType.GongXian:
+				case (int)Common.TConsumeType.GuildContribution:
 					if(appearLackRed)
 					{
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I][S=SLackRed]{2}[/S]", "ui_icon_1", "banggong", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
@@ -491,10 +491,10 @@ class CStoreBuyPanel : GameUIPanelBase
         {
 			switch(m_CShopGoods.m_SuperGoods._Price_type)
 			{
-				case (int)Common.TConsumeType.BIND_COPPER:
+				case (int)Common.TConsumeType.BoundMoney:
 					FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowClauseText(T3StringManager.StringManagerParser.instance().GetStaticStringVal("xiuxian_money_not_enough"), string.Empty);
 					break;
-				case (int)Common.TConsumeType.Copper:
+				case (int)Common.TConsumeType.UnBoundMoney:
 					FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowClauseText(T3StringManager.StringManagerParser.instance().GetStaticStringVal("xiuxian_money_not_enough"), string.Empty);
 					break;
 				case (int)Common.TConsumeType.Unbind_BY:
@@ -515,7 +515,7 @@ class CStoreBuyPanel : GameUIPanelBase
 				case (int)Common.TConsumeType.Honor:
 					FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("NO_PVP_HONOR");
                     break;
-				case (int)Common.TConsumeType.GongXian:
+				case (int)Common.TConsumeType.GuildContribution:
 					FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("MALL_NO_CONTRIBUTE");
 					break;
                 case (int)Common.TConsumeType.ACTIVE_POINTS:

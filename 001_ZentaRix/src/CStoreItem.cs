@@ -303,29 +303,29 @@ public class CStoreItem : UIListItem
         {
             switch(mGoods.m_SuperGoods._Price_type)
             {
-                case (int)TConsumeType.CONSUME_YL:
+                case (int)TConsumeType.UnBoundYuanBao:
                     m_Icon.spriteName = "xianyu";
                     break;
-                case (int)TConsumeType.CONSUME_YB:
+                case (int)TConsumeType.BoundYuanBao:
                     m_Icon.spriteName = "jinyuanbao";
                     break;
                 case (int)TConsumeType.CONSUME_RY:
                     m_Icon.spriteName = "rongyu";
                     break;
-                case (int)TConsumeType.CONSUME_XW:
+                case (int)TConsumeType.ZhenQi:
                     m_Icon.spriteName = "xiuwei";
                     break;
-                case (int)TConsumeType.CONSUME_TQ:
-                case (int)TConsumeType.CONSUME_TQ2:
+                case (int)TConsumeType.UnBoundMoney:
+                case (int)TConsumeType.BoundMoney:
                     m_Icon.spriteName = "tongqian";
                     break;
-                case (int)TConsumeType.CONSUME_BG:
+                case (int)TConsumeType.GuildContribution:
                     m_Icon.spriteName = "banggong";
                     break;
-                case (int)TConsumeType.CONSUME_SW:
+                case (int)TConsumeType.Renown:
                     m_Icon.spriteName = "shengwang";
                     break;
-                case (int)TConsumeType.CONSUME_GX:
+                case (int)TConsumeType.Exploit:
                     m_Icon.spriteName = "gongxun";
                     break;
                 case (int)TConsumeType.CONSUME_JF:
@@ -345,7 +345,7 @@ public class CStoreItem : UIListItem
         {
             // The price type is bound as the argument, so the currency tip matches this entry. Set
             // replaces the handler on each refill.
-            EventDelegate.Set(m_TipBtn.onClick, OnClickMoneyTipBtn, mGoods.m_SuperGoods._Price_type);
+            EventDelegate.Set(m_TipBtn.onClick, OnClickMoneyTipBtn, (int)mGoods.m_SuperGoods._Price_type);
         }
 		// Only a nonzero old price is shown, as struck-through text next to the current price.
 		if(mGoods.m_SuperGoods._OldPrice == 0)
@@ -636,29 +636,29 @@ public class CStoreItem : UIListItem
         }
         switch(mGoods.m_SuperGoods._Price_type)
         {
-            case (int)TConsumeType.CONSUME_YL:
+            case (int)TConsumeType.UnBoundYuanBao:
                 icon = "[I=1,34,34]#ui_icon_1:xianyu[/I]";
                 break;
-            case (int)TConsumeType.CONSUME_YB:
+            case (int)TConsumeType.BoundYuanBao:
                 icon = "[I=1,34,34]#ui_icon_1:jinyuanbao[/I]";
                 break;
             case (int)TConsumeType.CONSUME_RY:
                 icon = "[I=1,34,34]#ui_icon_1:rongyu[/I]";
                 break;
-            case (int)TConsumeType.CONSUME_XW:
+            case (int)TConsumeType.ZhenQi:
                 icon = "[I=1,34,34]#ui_icon_1:zhenqi[/I]";
                 break;
-            case (int)TConsumeType.CONSUME_TQ:
-            case (int)TConsumeType.CONSUME_TQ2:
+            case (int)TConsumeType.UnBoundMoney:
+            case (int)TConsumeType.BoundMoney:
                 icon = "[I=1,34,34]#ui_icon_1:tongqian[/I]";
                 break;
-            case (int)TConsumeType.CONSUME_BG:
+            case (int)TConsumeType.GuildContribution:
                 icon = "[I=1,34,34]#ui_icon_1:banggong[/I]";
                 break;
-            case (int)TConsumeType.CONSUME_SW:
+            case (int)TConsumeType.Renown:
                 icon = "[I=1,34,34]#ui_icon_1:shengwang[/I]";
                 break;
-            case (int)TConsumeType.CONSUME_GX:
+            case (int)TConsumeType.Exploit:
                 icon = "[I=1,34,34]#ui_icon_1:gongxun[/I]";
                 break; 
 

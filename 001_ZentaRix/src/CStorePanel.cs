@@ -78,10 +78,10 @@ internal class CStorePanel : GameUIPanelBase
         Singleton<AvatarManager>.GetInstance().AddUserAvatarSprite(m_AvatarSprite, "playerAvatar", true);
         // 注册按钮事件
         if (m_YuanBaoBtn != null)
-            EventDelegate.Set(m_YuanBaoBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.STORE_YUANBAO);
+            EventDelegate.Set(m_YuanBaoBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.UnBoundYuanBao);
         if (m_BoundYuanBaoBtn != null)
         {
-            EventDelegate.Set(m_BoundYuanBaoBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.STORE_PREFER_YUANBAO);
+            EventDelegate.Set(m_BoundYuanBaoBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.BoundYuanBao);
         }
     }
     public override void OnShow(object showParam = null)
@@ -510,7 +510,7 @@ internal class CStorePanel : GameUIPanelBase
                 }
                 if (m_MoneyBtn != null)
                 {
-                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.STORE_PREFER_YUANBAO);
+                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.BoundYuanBao);
                 }
                 break;
             case 11://比武token商店
@@ -539,7 +539,7 @@ internal class CStorePanel : GameUIPanelBase
                 }
                 if (m_MoneyBtn != null)
                 {
-                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.STORE_EXPLOIT);
+                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.Exploit);
                 }
                 break;
             case 14://杀戮魔瞳商店
@@ -553,7 +553,7 @@ internal class CStorePanel : GameUIPanelBase
                 }
                 if (m_MoneyBtn != null)
                 {
-                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.KILL_ROLE_HONOR);
+                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.Renown);
                 }
                 break;
             case 18://通用商店
@@ -567,7 +567,7 @@ internal class CStorePanel : GameUIPanelBase
                 }
                 if (m_MoneyBtn != null)
                 {
-                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.STORE_TONGQIAN);
+                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.UnBoundMoney);
                 }
                 break;
 
@@ -821,34 +821,34 @@ internal class CStorePanel : GameUIPanelBase
         {
             switch (vItemRecord.Vitem.MainConsume.ConsumeType)
             {
-                case (int)TConsumeType.STORE_TONGQIAN:
-                case (int)TConsumeType.STORE_BIND_TONGQIAN:
+                case (int)TConsumeType.UnBoundMoney:
+                case (int)TConsumeType.BoundMoney:
                     // The rich-text tag draws a 34x34 currency icon in front of the price. Consume
                     // types not listed leave the previous text in place.
                     m_RefreshExpend.text = "[I=1,34,34]#ui_icon_1:tongqian[/I]" + price.ToString();
                     break;
-                case (int)TConsumeType.STORE_YUANBAO:
+                case (int)TConsumeType.UnBoundYuanBao:
                     m_RefreshExpend.text = "[I=1,34,34]#ui_icon_1:xianyu[/I]" + price.ToString();
                     break;
-                case (int)TConsumeType.STORE_PREFER_YUANBAO:
+                case (int)TConsumeType.BoundYuanBao:
                     m_RefreshExpend.text = "[I=1,34,34]#ui_icon_1:jinyuanbao[/I]" + price.ToString();
                     break;
-                case (int)TConsumeType.STORE_BINDLINGQI:
+                case (int)TConsumeType.LingQi:
                     m_RefreshExpend.text = "[I=1,34,34]#ui_icon_1:lingqi[/I]" + price.ToString();
                     break;
-                case (int)TConsumeType.STORE_BINDZHENQI:
+                case (int)TConsumeType.ZhenQi:
                     m_RefreshExpend.text = "[I=1,34,34]#ui_icon_1:zhenqi[/I]" + price.ToString();
                     break;
-                case (int)TConsumeType.UNION_CONTRIBUTION:
+                case (int)TConsumeType.GuildContribution:
                     m_RefreshExpend.text = "[I=1,34,34]#ui_icon_1:banggong[/I]" + price.ToString();
                     break;
                 case (int)TConsumeType.STREE_PVP_HONOR:
                     m_RefreshExpend.text = "[I=1,34,34]#ui_icon_1:rongyu[/I]" + price.ToString();
                     break;
-                case (int)TConsumeType.KILL_ROLE_HONOR:
+                case (int)TConsumeType.Renown:
                     m_RefreshExpend.text = "[I=1,34,34]#ui_icon_1:shengwang[/I]" + price.ToString();
                     break;
-                case (int)TConsumeType.STORE_EXPLOIT:
+                case (int)TConsumeType.Exploit:
                     m_RefreshExpend.text = "[I=1,34,34]#ui_icon_1:gongxun[/I]" + price.ToString();
                     break;
             }

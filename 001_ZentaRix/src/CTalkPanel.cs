@@ -901,7 +901,7 @@ public class CTalkPanel : GameUIPanelBase
         {
             return false;
         }
-        if(MarryManager.Instance.IsCouple(user.mEntityID))
+        if(MarryManager.Instance.IsCouple((ulong)user.mEntityID))
         {
             return true;
 
@@ -2127,7 +2127,7 @@ public class CTalkPanel : GameUIPanelBase
         {
             // A wrong answer only shows a message. mQuestionNum stays put, so the same question
             // stays on screen.
-            AffrimManager.Instance.ShowAffrimWindow(StringManagerParser.instance().GetStaticStringVal("AnswerError"));
+            AffrimManager.Instance.ShowAffrimWindow(StringManagerParser.instance().GetStaticStringVal("AnswerError"), null);
         }
     }
     #endregion

@@ -692,7 +692,7 @@ public class CUINewOverAllRadar : GameUIPanelBase
             // teammate.
             if (i < nTeamEntityStartArrayIndex
                 || mRadarObjArray[i] == null
-                || !TeamManager.GetInstance().IsTeammate(mRadarObjArray[i].mTeamEntityId))
+                || !TeamManager.GetInstance().IsTeammate((long)mRadarObjArray[i].mTeamEntityId))
             {
                 continue;
             }

@@ -187,7 +187,7 @@ public class CUITeamBattleNodePanel : MonoBehaviour
         }
         // The own player is drawn through the avatar sprite and any 3D entity is dropped. Other
         // members are drawn as a 3D model and the avatar sprite is cleared.
-        if (user.mEntityID == dataTmp.char_id)
+        if ((ulong)user.mEntityID == dataTmp.char_id)
         {
             EntityClear();
             // If the same character already has an avatar sprite, the data is refreshed without
@@ -258,9 +258,9 @@ public class CUITeamBattleNodePanel : MonoBehaviour
         spawn.RegisterLoadCompleteEvent(OnPlayerSpawnComplete);
 
         ///MULTI STYLE 需要的数据
-        mPlayerEntity.UpdateVisualPropertyVpa(0, mData.vpa, 0);
-        mPlayerEntity.UpdateVisualPropertyVpb(0, mData.vpb, 0);
-        mPlayerEntity.UpdateVisualPropertyVpc(0, mData.vpc, 0);
+        mPlayerEntity.UpdateVisualPropertyVpa(0, (long)mData.vpa, 0);
+        mPlayerEntity.UpdateVisualPropertyVpb(0, (long)mData.vpb, 0);
+        mPlayerEntity.UpdateVisualPropertyVpc(0, (long)mData.vpc, 0);
     }
 
     /// <summary>

@@ -254,7 +254,7 @@ public class CUITeamBattlePalyerPanel : GameUIPanelBase
             if (info.member[i] == null)
                 continue;
 
-            if (info.member[i].char_id == entity.mEntityID)
+            if (info.member[i].char_id == (ulong)entity.mEntityID)
             {
                 curMemInfo = info.member[i];
                 break;
@@ -461,7 +461,7 @@ public class CUITeamBattlePalyerPanel : GameUIPanelBase
         {
             mBtnChat.gameObject.SetActive(true);
             PlayerEntity user = Singleton<EntityManager>.GetInstance().GetUserEntity();
-            if (mData != null && user != null && mData.char_id == user.mEntityID)
+            if (mData != null && user != null && mData.char_id == (ulong)user.mEntityID)
             {
                 mBtnChat.isEnabled = false;
             }
@@ -475,7 +475,7 @@ public class CUITeamBattlePalyerPanel : GameUIPanelBase
         {
             mBtnAddFriend.gameObject.SetActive(true);
             PlayerEntity user = Singleton<EntityManager>.GetInstance().GetUserEntity();
-            if (mData != null && user != null && mData.char_id == user.mEntityID)
+            if (mData != null && user != null && mData.char_id == (ulong)user.mEntityID)
             {
                 mBtnAddFriend.isEnabled = false;
             }

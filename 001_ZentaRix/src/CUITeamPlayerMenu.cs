@@ -357,7 +357,7 @@ internal class CUITeamPlayerMenu : GameUIPanelBase
 		{
 			mBtnChat.gameObject.SetActive(true);
 			FenteDex.PlayerEntity user = FenteDex.Singleton<FenteDex.EntityManager>.GetInstance().GetUserEntity();
-			if (mData != null && user != null && mData.FullId == user.mEntityID)
+			if (mData != null && user != null && mData.FullId == (ulong)user.mEntityID)
 				mBtnChat.isEnabled = false;
 			else
 				mBtnChat.isEnabled = true;
@@ -367,7 +367,7 @@ internal class CUITeamPlayerMenu : GameUIPanelBase
 		{
 			mBtnAddFriend.gameObject.SetActive(true);
 			FenteDex.PlayerEntity user = FenteDex.Singleton<FenteDex.EntityManager>.GetInstance().GetUserEntity();
-			if (mData != null && user != null && mData.FullId == user.mEntityID)
+			if (mData != null && user != null && mData.FullId == (ulong)user.mEntityID)
 				mBtnAddFriend.isEnabled = false;
 			else
 				mBtnAddFriend.isEnabled = true;

@@ -166,7 +166,7 @@ class CXiuxianPanel : GameUIPanelBase
             btn = ObjectCommon.GetChildUIButton(m_ChannelsPicGo, "p1");
             if (btn != null)
             {
-                EventDelegate.Set(btn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.GameMoneyZenqi);
+                EventDelegate.Set(btn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.ZhenQi);
             }
         }
 
@@ -230,7 +230,7 @@ class CXiuxianPanel : GameUIPanelBase
             btn = ObjectCommon.GetChildUIButton(m_ChannelsUpGo, "p3");
             if (btn != null)
             {
-                EventDelegate.Set(btn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.GameMoneyZenqi);
+                EventDelegate.Set(btn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.ZhenQi);
             }
 
             m_PropertyUpLabel = ObjectCommon.GetChildUILabel(m_ChannelsUpGo, "Label2");//下一层属性   

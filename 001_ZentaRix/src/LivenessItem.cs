@@ -280,7 +280,7 @@ class LivenessItem : UIListItem
         switch (Singleton<ActivityManager>.GetInstance().m_CurActivityTabType)
         {
             //周活动显示时间
-            case (uint)ActivityType.WEEK:
+            case (int)ActivityType.WEEK:
                 string desc = StringManagerParser.instance().GetStaticStringVal("activity_time_nolimit");
                 // desc starts as the no-limit text and may be replaced through the ref argument.
                 EActivityTimeStatus status = Singleton<ActivityManager>.GetInstance().GetActivityOpenTime(itemConf, ref desc);
@@ -301,7 +301,7 @@ class LivenessItem : UIListItem
                 break;
 
             //精英活动需要等级
-            case (uint)ActivityType.ELITE:
+            case (int)ActivityType.ELITE:
 
                 UserEntity user = Singleton<EntityManager>.GetInstance().GetUserEntity();
                 if (user == null)
@@ -321,7 +321,7 @@ class LivenessItem : UIListItem
                                                         Singleton<ActivityManager>.GetInstance().GetActiveOpenLevel(entrySheet.sheetID.ID, string.Empty));
                 break;
 
-            case (uint)ActivityType.MY_ACTIVITY:
+            case (int)ActivityType.MY_ACTIVITY:
 
                 if (mApplyButton != null)
                 {

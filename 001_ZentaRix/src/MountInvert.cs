@@ -362,7 +362,7 @@ public class CMountSoulStarExchangePanel : GameUIPanelBase
 
     private void OnClickCurExchangeBtn()
     {
-        FenteDex.Singleton<CommonSelectManager>.GetInstance().ShowItemSelect(CommonSelectType.CST_SoulStarClipSelect, OnSelectCurSoulClip);
+        FenteDex.Singleton<CommonSelectManager>.GetInstance().ShowItemSelect(CommonSelectType.CST_SoulStarClipSelect, OnSelectCurSoulClip, null);
 
         return;
     }
@@ -410,7 +410,7 @@ public class CMountSoulStarExchangePanel : GameUIPanelBase
 
     private void OnClickNxtExchangeBtn()
     {
-        FenteDex.Singleton<CommonSelectManager>.GetInstance().ShowItemSelect(CommonSelectType.CST_SoulStarClipSelect, OnSelectNxtSoulClip);
+        FenteDex.Singleton<CommonSelectManager>.GetInstance().ShowItemSelect(CommonSelectType.CST_SoulStarClipSelect, OnSelectNxtSoulClip, null);
         return;
     }
 

@@ -249,38 +249,38 @@ public class CEquipOperateManager : Singleton<CEquipOperateManager>
         switch (type)
         {
             case TItemClass.Green:
-                itemSelectType = bhidewing ? TItemSelectType.Vitalize_GreenNoWing : TItemSelectType.Vitalize_Green;
+                itemSelectType = bhidewing ? TItemSelectType.GreenNotWings : TItemSelectType.Green;
                 param = PlayerInvManager.GetInstance().GetFormulaFilterParam(itemSelectType);
                 list = PlayerInvManager.GetInstance().GetEquipSortList(param);
                 break;
             case TItemClass.Blue:
-                itemSelectType = bhidewing ? TItemSelectType.Vitalize_BlueNoWing : TItemSelectType.Vitalize_Blue;
+                itemSelectType = bhidewing ? TItemSelectType.BlueNotWings : TItemSelectType.Blue;
                 param = PlayerInvManager.GetInstance().GetFormulaFilterParam(itemSelectType);
                 list = PlayerInvManager.GetInstance().GetEquipSortList(param);
                 break;
             case TItemClass.Purple:
-                itemSelectType = bhidewing ? TItemSelectType.Vitalize_PinkNoWing : TItemSelectType.Vitalize_Pink;
+                itemSelectType = bhidewing ? TItemSelectType.PurpleNotWings : TItemSelectType.Purple;
                 param = PlayerInvManager.GetInstance().GetFormulaFilterParam(itemSelectType);
                 list = PlayerInvManager.GetInstance().GetEquipSortList(param);
                 break;
             case TItemClass.Orange:
-                itemSelectType = bhidewing ? TItemSelectType.Vitalize_OrangeNoWing : TItemSelectType.Vitalize_Orange;
+                itemSelectType = bhidewing ? TItemSelectType.OrangeNotWings : TItemSelectType.Orange;
                 param = PlayerInvManager.GetInstance().GetFormulaFilterParam(itemSelectType);
                 list = PlayerInvManager.GetInstance().GetEquipSortList(param);
                 break;
             case TItemClass.Red:
-                itemSelectType = bhidewing ? TItemSelectType.Vitalize_RedNoWing : TItemSelectType.Vitalize_Red;
+                itemSelectType = bhidewing ? TItemSelectType.RedNotWings : TItemSelectType.Red;
                 param = PlayerInvManager.GetInstance().GetFormulaFilterParam(itemSelectType);
                 list = PlayerInvManager.GetInstance().GetEquipSortList(param);
                 break;
-            // UnKnown and every unlisted quality, White included, use the Vitalize_All filter.
+            // UnKnown and every unlisted quality, White included, use the Vitalize filter.
             case TItemClass.UnKnown:
-                itemSelectType = bhidewing ? TItemSelectType.Vitalize_AllNoWing: TItemSelectType.Vitalize_All;
+                itemSelectType = bhidewing ? TItemSelectType.AllNotWings: TItemSelectType.Vitalize;
                     param = PlayerInvManager.GetInstance().GetFormulaFilterParam(itemSelectType);
                     list = PlayerInvManager.GetInstance().GetEquipSortList(param);
            
            break; default:
-                itemSelectType = bhidewing ? TItemSelectType.Vitalize_AllNoWing: TItemSelectType.Vitalize_All;
+                itemSelectType = bhidewing ? TItemSelectType.AllNotWings: TItemSelectType.Vitalize;
                 param = PlayerInvManager.GetInstance().GetFormulaFilterParam(itemSelectType);
                 list = PlayerInvManager.GetInstance().GetEquipSortList(param);
                 break;

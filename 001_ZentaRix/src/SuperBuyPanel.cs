@@ -218,7 +218,7 @@ public class SuperBuyPanel : GameUIPanelBase {
         int consumeValue = 0;
         switch (superGoods._Price_type)
         {
-            case (uint)Common.TConsumeType.LIGHT_BLUE_STONE:
+            case (uint)Common.TConsumeType.BoundMoney:
                 consumeValue = (int)FenteDex.Singleton<FenteDex.MoneyManger>.GetInstance().GetMoneyValue(FenteDex.T3MoneyType.BOUND_MONEY);
                 if (mRLabelPrice != null)
                 {
@@ -226,21 +226,21 @@ public class SuperBuyPanel : GameUIPanelBase {
                 }
                 
                 break;
-            case (uint)Common.TConsumeType.PURPLE_BLUE_STONE:
+            case (uint)Common.TConsumeType.UnBoundMoney:
                 consumeValue = (int)FenteDex.Singleton<FenteDex.MoneyManger>.GetInstance().GetMoneyValue(FenteDex.T3MoneyType.UNBOUND_MONEY);
                 if (mRLabelPrice != null)
                 {
                     mRLabelPrice.text = "[I=1,34,34]#ui_icon_1:tongqian[/I]" + superGoods._Price;
                 }
                 break;
-            case (uint)Common.TConsumeType.LIGHT_GOLD_STAR:
+            case (uint)Common.TConsumeType.BoundYuanBao:
                 consumeValue = (int)FenteDex.Singleton<FenteDex.MoneyManger>.GetInstance().GetMoneyValue(FenteDex.T3MoneyType.BOUND_YUANBAO);
                 if (mRLabelPrice != null)
                 {
                     mRLabelPrice.text = "[I=1,34,34]#ui_icon_1:jinyuanbao[/I]" + superGoods._Price;
                 }
                 break;
-            case (uint)Common.TConsumeType.BLUE_SEA_STAR:
+            case (uint)Common.TConsumeType.UnBoundYuanBao:
                 consumeValue = (int)FenteDex.Singleton<FenteDex.MoneyManger>.GetInstance().GetMoneyValue(FenteDex.T3MoneyType.UNBOUND_YUANBAO);
                 if (mRLabelPrice != null)
                 {
@@ -257,7 +257,7 @@ public class SuperBuyPanel : GameUIPanelBase {
                     mRLabelPrice.text = "[I=1,34,34]#ui_icon_1:rongyu[/I]" + superGoods._Price;
                 }
                 break;
-            case (uint)Common.TConsumeType.CONTRIBUTION:
+            case (uint)Common.TConsumeType.GuildContribution:
                 if (entity != null)
                 {
                     consumeValue = entity.GetGuildContribution();
@@ -289,7 +289,7 @@ public class SuperBuyPanel : GameUIPanelBase {
         }
         // The added balance is only used for the quantity cap, not for the red unit-price check
         // above. For example, 30 bound plus 70 unbound at price 20 gives a cap of 5.
-        if (superGoods._Price_type == (uint)Common.TConsumeType.LIGHT_GOLD_STAR)
+        if (superGoods._Price_type == (uint)Common.TConsumeType.BoundYuanBao)
         {
             consumeValue += (int)FenteDex.Singleton<FenteDex.MoneyManger>.GetInstance().GetMoneyValue(FenteDex.T3MoneyType.UNBOUND_YUANBAO);
         }
@@ -454,7 +454,7 @@ public class SuperBuyPanel : GameUIPanelBase {
 
     bool CheckOk()
     {
-        // The balance is read for the price type alone, so for LIGHT_GOLD_STAR the unbound balance
+        // The balance is read for the price type alone, so for BoundYuanBao the unbound balance
         // used in the OnShow cap is not added here.
         int currentCosumeValue = mPrice * mCurQuantity;
         int totalConsumValue = FenteDex.Singleton<FenteDex.MoneyManger>.GetInstance().GetMoneyValue((Common.TConsumeType)mPriceType);
@@ -462,26 +462,26 @@ public class SuperBuyPanel : GameUIPanelBase {
         {
             switch (mPriceType)
             {
-                case (int)Common.TConsumeType.LIGHT_BLUE_STONE:
+                case (int)Common.TConsumeType.BoundMoney:
                     FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowClauseText(T3StringManager.StringManagerParser.instance().GetStaticStringVal("xiuxian_money_not_enough"),string.Empty);
                     break;
-                case (int)Common.TConsumeType.PURPLE_BLUE_STONE:
+                case (int)Common.TConsumeType.UnBoundMoney:
                     FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowClauseText(T3StringManager.StringManagerParser.instance().GetStaticStringVal("xiuxian_money_not_enough"),string.Empty);
                     break;
-                case (int)Common.TConsumeType.LIGHT_GOLD_STAR:
+                case (int)Common.TConsumeType.BoundYuanBao:
                     // The shortfall is handed to VItemManager, which can finish the purchase
                     // through OnOkClicked or offer a top-up through CanNotAffordNotice. Either way
                     // this method returns false, so the caller does not buy directly.
                     FenteDex.Singleton<VItemManager>.GetInstance().WantConsume(Common.TConsumeFunction.enBuyBYBGoods, currentCosumeValue, OnOkClicked, null, CanNotAffordNotice, false, null, 0);
                     break;
-                case (int)Common.TConsumeType.BLUE_SEA_STAR:
+                case (int)Common.TConsumeType.UnBoundYuanBao:
                     FenteDex.Singleton<AffrimManager>.GetInstance().ShowAffrimWindow(T3StringManager.StringManagerParser.instance().GetStaticStringVal("No_Blue_Stone"),
                         OnShowChargePanel, null, Common.TConsumeFunction.None);
                     break;
                 case (int)Common.TConsumeType.PVPHonor:
                     FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("NO_PVP_HONOR");
                     break;
-                case (int)Common.TConsumeType.CONTRIBUTION:
+                case (int)Common.TConsumeType.GuildContribution:
                     FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("MALL_NO_CONTRIBUTE");
                     break;
                 default:
@@ -542,25 +542,25 @@ public class SuperBuyPanel : GameUIPanelBase {
         int totalConsumValue = FenteDex.Singleton<FenteDex.MoneyManger>.GetInstance().GetMoneyValue((Common.TConsumeType)mPriceType);
         switch (mPriceType)
         {
-            case (int)Common.TConsumeType.LIGHT_BLUE_STONE:
+            case (int)Common.TConsumeType.BoundMoney:
                 if (mRLabelTotalPrice != null)
                 {
                     mRLabelTotalPrice.text = "[I=1,34,34]#ui_icon_1:tongqian[/I]" + totalConsumeValue;
                 }
                 break;
-            case (int)Common.TConsumeType.PURPLE_BLUE_STONE:
+            case (int)Common.TConsumeType.UnBoundMoney:
                 if (mRLabelTotalPrice != null)
                 {
                     mRLabelTotalPrice.text = "[I=1,34,34]#ui_icon_1:tongqian[/I]" + totalConsumeValue;
                 }
                 break;
-            case (int)Common.TConsumeType.LIGHT_GOLD_STAR:
+            case (int)Common.TConsumeType.BoundYuanBao:
                 if (mRLabelTotalPrice != null)
                 {
                     mRLabelTotalPrice.text = "[I=1,34,34]#ui_icon_1:jinyuanbao[/I]" + totalConsumeValue;
                 }
                 break;
-            case (int)Common.TConsumeType.BLUE_SEA_STAR:
+            case (int)Common.TConsumeType.UnBoundYuanBao:
                 if (mRLabelTotalPrice != null)
                 {
                     mRLabelTotalPrice.text = "[I=1,34,34]#ui_icon_1:xianyu[/I]" + totalConsumeValue;
@@ -572,7 +572,7 @@ public class SuperBuyPanel : GameUIPanelBase {
                     mRLabelTotalPrice.text = "[I=1,34,34]#ui_icon_1:rongyu[/I]" + totalConsumeValue;
                 }
                 break;
-            case (int)Common.TConsumeType.CONTRIBUTION:
+            case (int)Common.TConsumeType.GuildContribution:
                 if (mRLabelTotalPrice != null)
                 {
                     mRLabelTotalPrice.text = "[I=1,34,34]#ui_icon_1:banggong[/I]" + totalConsumeValue;

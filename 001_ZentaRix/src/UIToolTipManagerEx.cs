@@ -1363,7 +1363,7 @@ public class UIToolTipManagerEx : Singleton<UIToolTipManagerEx>
             {
                 continue;
             }
-            List<GameItemEx.ItemToolTipBlock> blockCSS = UIItemBase.ItemToolTipCSS.GetInstance().GetBagTPCSS();//物品詳情的配置 blockCss
+            var blockCSS = UIItemBase.ItemToolTipCSS.GetInstance().GetBagTPCSS();//物品詳情的配置 blockCss
             string tip = itemEx.GetTooltip(blockCSS, false);
 
             if (string.IsNullOrEmpty(tip))

@@ -102,6 +102,7 @@ public class xyjClient
         // team managers read MapID this frame.
         FenteDex.Singleton<GameStateManager>.GetInstance().OnUpdate(deltaTime);
         FenteDex.Singleton<PathManager>.GetInstance().Update();
+        FenteDex.Singleton<AIController>.GetInstance().Update();
         FenteDex.Singleton<FenteDex.SpawnDataManager>.GetInstance().UpdateSpawnData(FenteDex.Singleton<FenteDex.GameClient>.GetInstance().MapID);
         FenteDex.Singleton<FenteDex.CharacterSpawnManagerEx>.GetInstance().OnUpdate(FenteDex.Singleton<FenteDex.GameClient>.GetInstance().MapID);
         AntibotManager.GetInstance().TickUpdate();

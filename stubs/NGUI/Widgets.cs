@@ -104,6 +104,8 @@ public class UILabel : UIWidget
 	public int defaultFontSize { get { return bitmapFont != null ? bitmapFont.defaultSize : mFontSize; } }
 
 	public UIFont bitmapFont;
+	// the dynamic (TrueType) font, used when no bitmap font is set
+	public Font trueTypeFont;
 	public Overflow overflowMethod = Overflow.ShrinkContent;
 	public Effect effectStyle = Effect.None;
 	public Color effectColor = Color.black;

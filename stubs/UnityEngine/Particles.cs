@@ -4,6 +4,8 @@ namespace UnityEngine
 	public sealed class ParticleSystem : Component
 	{
 		public void Play() { }
+		// withChildren: the child systems too (there is nothing to emit here either way)
+		public void Play(bool withChildren) { }
 		public void Stop() { }
 		public void Clear() { }
 

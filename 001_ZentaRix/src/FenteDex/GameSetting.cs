@@ -736,6 +736,9 @@ namespace FenteDex
 
         public int MarrySureTime = 30;
 
+        // How many additional properties are fixed per item class, indexed by TItemClass.
+        public List<int> AddPropLockCount;
+
         // 加载流程超时检测
         public bool EnableCheckLoadingTimeout = true;
         public float LoadingTimeout = 6f;

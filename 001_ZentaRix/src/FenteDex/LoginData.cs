@@ -172,5 +172,26 @@ namespace FenteDex
         {
             return mData;
         }
+
+        /// <summary>
+        /// Takes in the accounts the private cloud sent back: those not stored here are added,
+        /// and the whole set is written to PlayerPrefs.
+        /// </summary>
+        public void OnDownLoadPrivateData(PBDevicePrivateInfo data)
+        {
+            if (data == null)
+                return;
+            foreach (PBPriAccount a in data.accounts)
+            {
+                if (a != null && GetAccountInfo(a.user_name) == null)
+                    mData.accounts.Add(a);
+            }
+            using (MemoryStream mem = new MemoryStream())
+            {
+                Serializer.Serialize(mem, mData);
+                PlayerPrefs.SetString(PrefsKey, Convert.ToBase64String(mem.ToArray()));
+            }
+            PlayerPrefs.Save();
+        }
     }
 }

@@ -364,7 +364,7 @@ namespace FenteDex
             // The list is sorted in place, so after a cross-server target it stays in span order
             // until the config is reloaded. Opening the menu afterwards for a same-server target
             // does not restore the plain slot order.
-            if ((ulong)PlayerMenuManager.Instance.PlayerGatewayId != Singleton<ServiceManager>.GetInstance().ActiveGatewayID)
+            if (PlayerMenuManager.Instance.PlayerGatewayId != Singleton<ServiceManager>.GetInstance().ActiveGatewayID)
             {
                 mPlayMenuInfoList.Sort(CompareSpan);
             }

@@ -171,7 +171,7 @@ namespace T3MsgHandle
             // example, with 3 camps, 0 and 4 are both dropped.
             if ((msg.dest_camp > 0) && (msg.dest_camp <= Singleton<CCampManager>.GetInstance().CURRENT_CAMP_COUNT))
             {
-                Singleton<CCampManager>.GetInstance().ShowWaitTime((uint)msg.wait_second, msg.parter_name, msg.dest_camp);
+                Singleton<CCampManager>.GetInstance().ShowWaitTime((int)msg.wait_second, msg.parter_name, msg.dest_camp);
             }
         }
         void OnTransCampSuccessNotice(ref BitMemStream strm)

@@ -2155,7 +2155,7 @@ namespace T3MsgHandle
             }
 
             // Only the status field is kept from this notice.
-            Singleton<TeamManager>.GetInstance().SetBattleStatus(rs.status);
+            Singleton<TeamManager>.GetInstance().SetBattleStatus((uint)rs.status);
         }
 
         public static void SendCropRankListRequest()

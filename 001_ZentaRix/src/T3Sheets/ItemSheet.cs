@@ -385,6 +385,11 @@ namespace T3Sheets
             return m2Item.ItemSoul;
         }
 
+        public DfnItemFashion GetItemFashion()
+        {
+            return m2Item.ItemFashion;
+        }
+
         public WingDfn[] GetWings()
         {
             return m2Item.Wings;

@@ -1235,6 +1235,7 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMsgFashionAdvanceResponse")]
   public class PBMsgFashionAdvanceResponse : IExtensible
   {
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement)] public int ret_code { get; set; }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1679,6 +1680,11 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMsgPotentialInfoNotice")]
   public class PBMsgPotentialInfoNotice : IExtensible
   {
+    [ProtoMember(1, Name = @"cur_class", DataFormat = DataFormat.TwosComplement)] public int cur_class { get; set; }
+    [ProtoMember(2, Name = @"cur_value", DataFormat = DataFormat.TwosComplement)] public int cur_value { get; set; }
+    [ProtoMember(3, Name = @"pro_list")] public PBProperties pro_list { get; set; }
+    [ProtoMember(4, Name = @"tmp_pro_list")] public PBProperties tmp_pro_list { get; set; }
+    [ProtoMember(5, Name = @"attrstate_list")] public PBPotentialAttrList attrstate_list { get; set; }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1775,6 +1781,9 @@ namespace ZentaRix
   public class PBMsgRuneMountResponse : IExtensible
   {
     [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement)] public uint ret_code { get; set; }
+    [ProtoMember(2, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement)] public int mount_slotid { get; set; }
+    [ProtoMember(3, Name = @"rune_slotid", DataFormat = DataFormat.TwosComplement)] public int rune_slotid { get; set; }
+    [ProtoMember(4, Name = @"rune_item")] public PBMsgItem rune_item { get; set; }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1791,6 +1800,8 @@ namespace ZentaRix
   public class PBMsgRuneOpenSlotResponse : IExtensible
   {
     [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement)] public uint ret_code { get; set; }
+    [ProtoMember(2, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement)] public int mount_slotid { get; set; }
+    [ProtoMember(3, Name = @"open_slot_num", DataFormat = DataFormat.TwosComplement)] public int open_slot_num { get; set; }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1808,6 +1819,8 @@ namespace ZentaRix
   public class PBMsgRuneUnMountResponse : IExtensible
   {
     [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement)] public uint ret_code { get; set; }
+    [ProtoMember(2, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement)] public int mount_slotid { get; set; }
+    [ProtoMember(3, Name = @"rune_slotid", DataFormat = DataFormat.TwosComplement)] public int rune_slotid { get; set; }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1864,7 +1877,7 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMsgSoulStarInfoNotice")]
   public class PBMsgSoulStarInfoNotice : IExtensible
   {
-    [ProtoMember(1, Name = @"soul_star_notice")] public string soul_star_notice { get; set; } = "";
+    [ProtoMember(1, Name = @"soul_star_notice")] public PBMsgSoulStarInfo soul_star_notice { get; set; }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }

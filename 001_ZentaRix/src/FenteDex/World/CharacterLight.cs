@@ -21,4 +21,5 @@ public class CharacterLight : MonoBehaviour
     public Vector4 lightDir0 = Vector4.zero;
     public Vector4 lightDir1 = Vector4.zero;
     public float SelfIllum = 0f;
+    public CharacterType ShowType = CharacterType.Player;
 }

@@ -68,6 +68,8 @@ namespace FenteDex
 
     public class PowerInfo
     {
+        public int ID;
+        public string ShowName;
         public int PowerX;
         public int PowerY;
     }
