@@ -557,7 +557,7 @@ class CEquipBaptizePanel : GameUIPanelBase
             // result whose kind (ChongZhu, JingLian or XiLing) matches the chosen item type with
             // advanced mode on. Any other combination hides the preview, so players never keep a
             // result made by a different mode.
-            if ((m_PBEchInfo.last_type == ELastEnchantType.Enchant_None)
+            if ((m_PBEchInfo.last_type == ELastEnchantType.Enchant_Null)
              || (m_PBEchInfo.last_type == ELastEnchantType.Enchant_XiLian && !m_IsHighCheck)
              || (m_PBEchInfo.last_type == ELastEnchantType.Enchant_ChongZhu && m_TEchOneType == TEchOneType.ET_EchLock && m_IsHighCheck)
              || (m_PBEchInfo.last_type == ELastEnchantType.Enchant_JingLian && m_TEchOneType == TEchOneType.ET_EchUnLock && m_IsHighCheck)
@@ -596,7 +596,7 @@ class CEquipBaptizePanel : GameUIPanelBase
         // If the last pending result came from an advanced item, advanced mode is forced on and
         // that item is preselected. SetDefaultHighExpendItem reaches PlushInfo through
         // OnSelectItemHandle, so this branch does not call PlushInfo itself.
-        if (m_PBEchInfo.last_type != ELastEnchantType.Enchant_None && m_PBEchInfo.last_type != ELastEnchantType.Enchant_XiLian)
+        if (m_PBEchInfo.last_type != ELastEnchantType.Enchant_Null && m_PBEchInfo.last_type != ELastEnchantType.Enchant_XiLian)
         {
             //设置高级洗炼默认道具
             SetDefaultHighExpendItem(m_PBEchInfo.last_type);
@@ -1036,7 +1036,7 @@ class CEquipBaptizePanel : GameUIPanelBase
             return;
         }
         // A plain result or no result keeps the current checkbox state and item.
-        if (type == ELastEnchantType.Enchant_None || type == ELastEnchantType.Enchant_XiLian)
+        if (type == ELastEnchantType.Enchant_Null || type == ELastEnchantType.Enchant_XiLian)
         {
             return;
         }
@@ -1512,7 +1512,7 @@ class CEquipBaptizePanel : GameUIPanelBase
             // After a keep, no result is pending, so the swap effect plays and hands over to the
             // item effect when its tween ends. Any other last_type means a new result is pending,
             // so only the item effect plays.
-            if (m_PBEchInfo.last_type == ELastEnchantType.Enchant_None)
+            if (m_PBEchInfo.last_type == ELastEnchantType.Enchant_Null)
             {
                 if (m_ItemBaptizeReplaceEffect != null)
                 {

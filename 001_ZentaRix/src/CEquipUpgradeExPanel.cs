@@ -721,7 +721,7 @@ class CEquipUpgradeExPanel :  GameUIPanelBase
             if (tempList[i] == null)
                 continue;
 
-            if (tempList[i].funcType == (int)CharPropertyType.CPT_PAPhyAttackMax)
+            if (tempList[i].funcType == (int)CharPropertyType.CPT_PAttackMax)
             {
                 curAttack = tempList[i];
                 tempList.RemoveAt(i);
@@ -731,7 +731,7 @@ class CEquipUpgradeExPanel :  GameUIPanelBase
                 minAttack = tempList[i];
                 tempList.RemoveAt(i);
             }
-            else if (tempList[i].funcType == (int)CharPropertyType.CPT_PAMagAttackMax)
+            else if (tempList[i].funcType == (int)CharPropertyType.CPT_MAttackMax)
             {
                 curMagAttack = tempList[i];
                 tempList.RemoveAt(i);

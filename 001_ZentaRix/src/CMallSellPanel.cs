@@ -395,7 +395,7 @@ class CMallSellPanel : GameUIPanelBase
             }
             // The four attack bound properties are taken out of the general list here. They are
             // shown below as combined range lines instead of one line each.
-            if ((CharPropertyType)tempItems[i].funcType == CharPropertyType.CPT_PAPhyAttackCeil)
+            if ((CharPropertyType)tempItems[i].funcType == CharPropertyType.CPT_PAttackMax)
             {
 				phyFloorproperty = tempItems[i];
                 tempItems.RemoveAt(i);
@@ -405,7 +405,7 @@ class CMallSellPanel : GameUIPanelBase
 				phyCeilproperty = tempItems[i];
 				tempItems.RemoveAt(i);
 			}
-            else if ((CharPropertyType)tempItems[i].funcType == CharPropertyType.CPT_PAMagAttackCeil)
+            else if ((CharPropertyType)tempItems[i].funcType == CharPropertyType.CPT_MAttackMax)
             {
 				magFloorproperty = tempItems[i];
                 tempItems.RemoveAt(i);

@@ -133,7 +133,7 @@ public class CNewGuidePanel : GameUIPanelBase
 		m_GuideInited = false;
 		// The interface step targets the panel's own next button, so it is ready at once; other
 		// steps wait for their target to become active.
-		if (m_CurGuideNotice == EGuideNotice.eGN_Interface)
+		if (m_CurGuideNotice == EGuideNotice.eGN_ImageTip)
 		{
 			if (m_AttachObj[(int)m_CurGuideNotice] != null)
 			{
@@ -246,7 +246,7 @@ public class CNewGuidePanel : GameUIPanelBase
 
 	private void SetGuidePosition()
 	{
-		if (m_CurGuideNotice == EGuideNotice.eGN_Interface || m_CurGuideNotice == EGuideNotice.eGN_Count)
+		if (m_CurGuideNotice == EGuideNotice.eGN_ImageTip || m_CurGuideNotice == EGuideNotice.eGN_Count)
 		{
 			return;
 		}
@@ -290,7 +290,7 @@ public class CNewGuidePanel : GameUIPanelBase
 		{
 		// Only the interface step moves on, to the rocker step; all other steps close the panel
 		// when done.
-		case EGuideNotice.eGN_Interface:
+		case EGuideNotice.eGN_ImageTip:
 			m_CurGuideNotice = EGuideNotice.eGN_Rocker;
 			if (Singleton<CustomManager>.GetInstance().CustomJoystickInput != null)
 			{
@@ -310,7 +310,7 @@ public class CNewGuidePanel : GameUIPanelBase
 
 	private void UpdateClipRange()
 	{
-		if (m_CurGuideNotice == EGuideNotice.eGN_Count || m_CurGuideNotice == EGuideNotice.eGN_Interface)
+		if (m_CurGuideNotice == EGuideNotice.eGN_Count || m_CurGuideNotice == EGuideNotice.eGN_ImageTip)
 		{
 			return;
 		}

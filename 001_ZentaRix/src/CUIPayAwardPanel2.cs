@@ -983,8 +983,8 @@ class CUIPayAwardPanel2 : GameUIPanelBase
     /// <param name="tActivityTypeEx"></param>
     void ShowActivity(TActivityTypeEx tActivityTypeEx)
     {
-        // Types from ActivitySpecialStart upward are ignored and leave the current page shown.
-        if ((int)tActivityTypeEx >= (int)Common.TActivityTypeEx.ActivitySpecialStart)
+        // Types from enMaxCount upward are ignored and leave the current page shown.
+        if ((int)tActivityTypeEx >= (int)Common.TActivityTypeEx.enMaxCount)
         {
             return;
         }

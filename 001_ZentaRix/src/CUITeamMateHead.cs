@@ -384,7 +384,7 @@ public class CUITeamMateHead
          string teamHeadButtonName = string.Empty;
          // Both names come from sex and role. Only the button name is used below, set on all four
          // button states so the head looks the same idle, hovered, pressed or disabled.
-         FenteDex.Singleton<FenteDex.CreatePlayerManager>.GetInstance().GetRoleHeadIconInfo(mData.Sex, mData.Role, ref teamHeadName, ref teamHeadButtonName);
+         FenteDex.Singleton<CreatePlayerManager>.GetInstance().GetRoleHeadIconInfo((int)mData.Sex, (int)mData.Role, ref teamHeadName, ref teamHeadButtonName);
         if (mHeadIcon != null)
         {
             //设置自定义离线图标

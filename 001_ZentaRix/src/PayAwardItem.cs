@@ -709,7 +709,7 @@ internal class PayAwardItem : EXUIListItemTest
     {
         GameUIManager.instance.ShowWindow("mall_panel", true, null as object);
         // The shop type is set after the mall window is shown.
-        FenteDex.Singleton<SuperTradeManager>.GetInstance().SetShopType(FenteDex.Common.TSHOPTYPE.TimeLimited);
+        FenteDex.Singleton<SuperTradeManager>.GetInstance().SetShopType(Common.TSHOPTYPE.TimeLimited);
         HidePayActivity();
     }
 

@@ -387,7 +387,7 @@ public class PhotographPanel : GameUIPanelBase
                         break;
                     }
 
-                    FenteDex.Instance inst = user.GetPosInstance();
+                    FenteDex.EntityInstance inst = user.GetPosInstance();
                     if( inst == null )
                     {
                         break;

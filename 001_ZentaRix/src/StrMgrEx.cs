@@ -294,7 +294,7 @@ public class StrMgrEx : Singleton<StrMgrEx>
 
         // With no color requested this falls back to the plain lookup; otherwise only item-name
         // keys are colored, and any other key is returned unchanged as text.
-        if (colorType == ZentaRix.PBParamColorType.PB_COLON_NOTHING)
+        if (colorType == ZentaRix.PBParamColorType.enColor_None)
             return GetStr(key);
 
         //物品的返回特殊处理
@@ -407,7 +407,7 @@ public class StrMgrEx : Singleton<StrMgrEx>
         int gw_id = 0;
         // A non-numeric key leaves gw_id at 0, which is still passed on for lookup.
         int.TryParse(key, out gw_id);
-        return Singleton<GameClient.ServiceManager>.GetInstance().GetShortServerNameByGWID(gw_id);
+        return Singleton<ServiceManager>.GetInstance().GetShortServerNameByGWID(gw_id);
     }
 
     public string GetItemStr(string key)

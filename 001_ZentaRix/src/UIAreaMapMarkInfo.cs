@@ -93,7 +93,7 @@ public class UIAreaMapMarkInfo : MonoBehaviour
     {
         if((null!=mInfo)&&(null!=iconSprite)&&(null!=mPosTool))
         {
-            Vector3 pos=new Vector3(mInfo.mapX,mInfo.mapY,mInfo.mapZ);
+            Vector3 pos=new Vector3((float)mInfo.mapX,(float)mInfo.mapY,(float)mInfo.mapZ);
             mPosTool.SetTranPosByWorld(iconSprite.transform,pos);
         }
 
@@ -125,8 +125,8 @@ public class UIAreaMapMarkInfo : MonoBehaviour
 
         nameLabel.text=mInfo.extraList[0].text;
         // The entry's scale is applied on all three axes, so 0.5 halves the label.
-        nameLabel.transform.localScale=Vector3.one*mInfo.extraList[0].scale;
-        Vector3 localPos=new Vector3(mInfo.extraList[0].posX,mInfo.extraList[0].posY,0);
+        nameLabel.transform.localScale=Vector3.one*(float)mInfo.extraList[0].scale;
+        Vector3 localPos=new Vector3((float)mInfo.extraList[0].posX,(float)mInfo.extraList[0].posY,0);
         nameLabel.transform.localPosition=localPos;
     }
 

@@ -52,7 +52,7 @@ public class UIAreaMapPath
                 if(null==userEntity)
                     return null;
                 m_MountFlyState=userEntity.m_MountFlyState;
-                FenteDex.Instance pInstance=userEntity.GetPosInstance();
+                FenteDex.EntityInstance pInstance=userEntity.GetPosInstance();
                 if(null==pInstance)
                     return null;
                 GameObject obj=pInstance.InstanceObject;
@@ -108,7 +108,7 @@ public class UIAreaMapPath
             return;
 
         currentInfo=info;
-        mTempVec3.Set(info.mapX,info.mapY,info.mapZ);
+        mTempVec3.Set((float)info.mapX,(float)info.mapY,(float)info.mapZ);
         // Type 1 walks to an NPC and talks to it; types 2 and 3 walk to the position; any other
         // type only changes the current target.
         switch(info.type)

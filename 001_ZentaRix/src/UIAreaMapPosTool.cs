@@ -60,9 +60,9 @@ public class UIAreaMapPosTool
         if(null==mapInfo)
             return;
         // 地图缩放比例
-        mMapOriSize=mapInfo.sceneSize;
+        mMapOriSize=(float)mapInfo.sceneSize;
         // 地图矫正值
-        mScale=mapInfo.uiScale;
+        mScale=(float)mapInfo.uiScale;
 
         // 地图类型
         ZentaRix.PBEMapCameraType type= FenteDex.Singleton<FenteDex.CMapManager>.GetInstance().GetSceneMapType(mapInfo.id);

@@ -642,7 +642,7 @@ internal class UIQuestPanel : GameUIPanelBase
 
         // Accepting: routes to the accept NPC through an E tag built from that NPC's map and
         // position. If the NPC is not known, only the plain accept hint text is sent.
-        if (mQuest.quest_state == (int)EQuestState.EQuestNotAccept)
+        if (mQuest.quest_state == (int)PBQuestState.eQuestState_acceptable)
         {
             mStrBuilder.Length = 0;
             PBNPCInfo npcInfo = NPCManager.GetInstance().GetNPCInfoByAlias(mQuest.npc_accept);
@@ -657,7 +657,7 @@ internal class UIQuestPanel : GameUIPanelBase
                 mStrBuilder.AppendFormat(T3StringManager.StringManagerParser.instance().GetStaticStringVal("quest_goto_accept"));
             }
         }
-        else if (mQuest.quest_state == (int)EQuestState.EQuestCanCommit)
+        else if (mQuest.quest_state == (int)PBQuestState.eQuestState_comitting)
         {
             // Ready daily and activity quests are handed in at once, with no walk to an NPC.
             if (mQuest.quest_type == (int)enQuestType.MISSION_TYPE_DAILY ||
@@ -768,7 +768,7 @@ internal class UIQuestPanel : GameUIPanelBase
         {
             return;
         }
-        if (mQuest.quest_state == (int)EQuestState.EQuestNotAccept)
+        if (mQuest.quest_state == (int)PBQuestState.eQuestState_acceptable)
         {
             return;
         }
@@ -1060,7 +1060,7 @@ internal class UIQuestPanel : GameUIPanelBase
             //显示放弃按钮
             if (null != mButtonGiveup)
             {
-                mButtonGiveup.gameObject.SetActive(mQuest.quest_state != (int)EQuestState.EQuestNotAccept);
+                mButtonGiveup.gameObject.SetActive(mQuest.quest_state != (int)PBQuestState.eQuestState_acceptable);
                 mButtonGiveup.gameObject.SetActive(false);
             }
 
@@ -1070,13 +1070,13 @@ internal class UIQuestPanel : GameUIPanelBase
                 // Button text follows the quest state. Any other state keeps the previous text.
                 switch (mQuest.quest_state)
                 {
-                    case (int)EQuestState.EQuestNotAccept:
+                    case (int)PBQuestState.eQuestState_acceptable:
                         mButtonTrackLbl.text = StrMgrEx.Singleton.GetStr("mis_accept");
                         break;
-                    case (int)EQuestState.EQuestCanCommit:
+                    case (int)PBQuestState.eQuestState_comitting:
                         mButtonTrackLbl.text = StrMgrEx.Singleton.GetStr("mis_commit");
                         break;
-                    case (int)EQuestState.EQuestUnFinished:
+                    case (int)PBQuestState.eQuestState_accepted:
                         mButtonTrackLbl.text = StrMgrEx.Singleton.GetStr("mis_track");
                         break;
                     default:

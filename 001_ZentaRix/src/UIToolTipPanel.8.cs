@@ -22,7 +22,7 @@ public partial class UIToolTipPanel : GameUIPanelBase
             //判断计算方式
             if (mlist[i].funcMode == 1 || mlist[i].funcMode == 2)
             {//加值
-                propValue = FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr((Common.CharPropertyType)mlist[i].funcType, mlist[i].value);
+                propValue = FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr((CharPropertyType)mlist[i].funcType, mlist[i].value);
             }
             else if (mlist[i].funcMode == 3 || mlist[i].funcMode == 4)
             {//百分比加值
@@ -33,13 +33,13 @@ public partial class UIToolTipPanel : GameUIPanelBase
             //最后一条信息不需要加换行
             if (i == mlist.Count - 1)
             {
-                strDesc += FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyName((Common.CharPropertyType)mlist[i].funcType, propValue) + "  +" +
-                        FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr((Common.CharPropertyType)mlist[i].funcType, propValue);
+                strDesc += FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyName((CharPropertyType)mlist[i].funcType, propValue) + "  +" +
+                        FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr((CharPropertyType)mlist[i].funcType, propValue);
             }
             else
             {
-                strDesc += FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyName((Common.CharPropertyType)mlist[i].funcType, propValue) + "  +" +
-                       FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr((Common.CharPropertyType)mlist[i].funcType, propValue) + "\n";
+                strDesc += FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyName((CharPropertyType)mlist[i].funcType, propValue) + "  +" +
+                       FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr((CharPropertyType)mlist[i].funcType, propValue) + "\n";
             }
 
 
@@ -249,14 +249,14 @@ public partial class UIToolTipPanel : GameUIPanelBase
                 continue;
             if (property[i].Value <= 0 || property[i].PropertyType <= 0)
                 continue;
-            strBiulder.Append(FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyName((Common.CharPropertyType)property[i].PropertyType));
+            strBiulder.Append(FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyName((CharPropertyType)property[i].PropertyType));
             strBiulder.Append(" +");
             if (property[i].ProFuc == 1 || property[i].ProFuc == 2)
             {//加值
                 // ProFuc 1 and 2 use the property's own value formatting. ProFuc 3 and 4 are
                 // stored in hundredths of a percent, so 250 shows as 2.5%. Any other ProFuc leaves
                 // the line as "name +".
-                strBiulder.Append(FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr((Common.CharPropertyType)property[i].PropertyType, property[i].Value));
+                strBiulder.Append(FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr((CharPropertyType)property[i].PropertyType, property[i].Value));
             }
             else if (property[i].ProFuc == 3 || property[i].ProFuc == 4)
             {//百分比加值
@@ -357,11 +357,11 @@ public partial class UIToolTipPanel : GameUIPanelBase
                 continue;
             if (property[i].Value <= 0 || property[i].PropertyType <= 0)
                 continue;
-            strBuilder.Append(FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyName((Common.CharPropertyType)property[i].PropertyType));
+            strBuilder.Append(FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyName((CharPropertyType)property[i].PropertyType));
             strBuilder.Append(" +");
             if (property[i].ProFuc == 1 || property[i].ProFuc == 2)
             {//加值
-                strBuilder.Append(FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr((Common.CharPropertyType)property[i].PropertyType, property[i].Value));
+                strBuilder.Append(FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr((CharPropertyType)property[i].PropertyType, property[i].Value));
             }
             else if (property[i].ProFuc == 3 || property[i].ProFuc == 4)
             {//百分比加减值

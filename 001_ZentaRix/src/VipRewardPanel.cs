@@ -484,7 +484,7 @@ internal class VipRewardPanel : TempPanelBase
             if (mQuest != null)
             {
                 if (mDoneObj != null)
-                    mDoneObj.SetActive(mQuest.award_state == (int)EQuestState.Finished);
+                    mDoneObj.SetActive(mQuest.award_state == (int)enAwardState.enAwarded);
             }
             else
             {
@@ -532,12 +532,12 @@ internal class VipRewardPanel : TempPanelBase
                 {
                     // The button stays visible until the reward is claimed. It is clickable, and
                     // the effect plays, only in the CompleteUnbonused state.
-                    mStateButton.gameObject.SetActive((mState != (int)EQuestState.Finished));
-                    mStateButton.isEnabled = (mState == (int)EQuestState.CompleteUnbonused);
+                    mStateButton.gameObject.SetActive((mState != (int)enAwardState.enAwarded));
+                    mStateButton.isEnabled = (mState == (int)enAwardState.enCanAward);
                 }
 
                 if (mEffect != null)
-                    mEffect.gameObject.SetActive(mState == (int)EQuestState.CompleteUnbonused);
+                    mEffect.gameObject.SetActive(mState == (int)enAwardState.enCanAward);
             }
             else
             {

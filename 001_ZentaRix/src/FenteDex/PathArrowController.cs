@@ -158,8 +158,8 @@ namespace FenteDex
             {
                 return;
             }
-            PBEScenePlayType scenePlayType = CMapManager.GetInstance().CurScenePlayType;
-            if (scenePlayType != PBEScenePlayType.eSPT_SinglePvE)
+            ZentaRix.PBEScenePlayType scenePlayType = CMapManager.GetInstance().CurScenePlayType;
+            if (scenePlayType != ZentaRix.PBEScenePlayType.eSPT_SinglePvE)
             {
                 HideArrowParticle();
                 return;

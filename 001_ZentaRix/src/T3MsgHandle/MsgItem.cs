@@ -197,7 +197,7 @@ namespace T3MsgHandle
                 return;
             }
             // A swap inside the bag uses the bag inventory for both source and target.
-            ushort bag = (ushort)FenteDex.TInventory.enBag;
+            ushort bag = (ushort)INVENTORY.TInventory.enBag;
             SendSwapItem(bag, idxFrom, bag, idxTo);
         }
         public static void SendSwapItem(ushort invFrom, ushort idxFrom, ushort invTo, ushort idxTo)

@@ -903,6 +903,10 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMailResponse")]
   public class PBMailResponse : IExtensible
   {
+    [ProtoMember(1, Name = @"op_type", DataFormat = DataFormat.TwosComplement)] public uint op_type { get; set; }
+    [ProtoMember(2, Name = @"ret_code", DataFormat = DataFormat.TwosComplement)] public int ret_code { get; set; }
+    [ProtoMember(3, Name = @"change_type", DataFormat = DataFormat.TwosComplement)] public uint change_type { get; set; }
+    [ProtoMember(4, Name = @"mail_list")] public List<PBMail> mail_list { get; set; } = new List<PBMail>();
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1868,8 +1872,8 @@ namespace ZentaRix
   public class PBMsgSoulStarEquipResponse : IExtensible
   {
     [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement)] public uint ret_code { get; set; }
-    [ProtoMember(2, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement)] public uint mount_slotid { get; set; }
-    [ProtoMember(3, Name = @"battle_score", DataFormat = DataFormat.TwosComplement)] public uint battle_score { get; set; }
+    [ProtoMember(2, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement)] public int mount_slotid { get; set; }
+    [ProtoMember(3, Name = @"battle_score", DataFormat = DataFormat.TwosComplement)] public int battle_score { get; set; }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -1896,8 +1900,8 @@ namespace ZentaRix
   public class PBMsgSoulStarUnEquipResponse : IExtensible
   {
     [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement)] public uint ret_code { get; set; }
-    [ProtoMember(2, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement)] public uint mount_slotid { get; set; }
-    [ProtoMember(3, Name = @"battle_score", DataFormat = DataFormat.TwosComplement)] public uint battle_score { get; set; }
+    [ProtoMember(2, Name = @"mount_slotid", DataFormat = DataFormat.TwosComplement)] public int mount_slotid { get; set; }
+    [ProtoMember(3, Name = @"battle_score", DataFormat = DataFormat.TwosComplement)] public int battle_score { get; set; }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }

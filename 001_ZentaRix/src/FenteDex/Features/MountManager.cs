@@ -490,14 +490,14 @@ namespace FenteDex
         /// Free draws are counted by timer 0/47 for the player; while one is left every owned mount
         /// can use it, so the count is the owned mounts, else 0.
         /// </summary>
-        public int GetFreeDrawRuneMountCnt()
+        public uint GetFreeDrawRuneMountCnt()
         {
             TimeManager timer = Singleton<TimeManager>.GetInstance();
             if (timer.GetTotalTime(0, 47) - timer.GetDoneTime(0, 47) <= 0)
             {
                 return 0;
             }
-            int count = 0;
+            uint count = 0;
             for (int i = 0; i < mMountList.Count; i++)
             {
                 if (mMountList[i].m_OwnFlag)

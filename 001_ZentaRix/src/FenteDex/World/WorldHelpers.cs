@@ -175,6 +175,34 @@ namespace FenteDex
         SLOT_TYPE_PLAYER = 0,
         SLOT_TYPE_PET = 1,
     }
+
+    /// <summary>
+    /// The counters TimeManager watches, by the count_type of the server's counter info (the
+    /// ECounterType numbers): dungeon counts and the free rune lottery draws.
+    /// </summary>
+    public enum CountType
+    {
+        CountType_Dungeon = (int)ECounterType.counter_dungeon,
+        CountType_RunePuzzle = (int)ECounterType.counter_FreeMountRuneLottery,
+    }
+
+    /// <summary>
+    /// Why a bubble speech was not shown (0 when it was).
+    /// </summary>
+    public enum MessageErrorCode
+    {
+        MEC_BUBBLE_SPEAK_NOT_MESSAGE = 1,
+        MEC_BUBBLE_NOT_TRIGGER = 2,
+    }
+
+    /// <summary>
+    /// A scene object that opens and closes like a door when DoorManager switches it (the scene's
+    /// own door scripts implement it).
+    /// </summary>
+    public interface ITriggerSwitch
+    {
+        void switchDoor(bool state);
+    }
 }
 
 /// <summary>
@@ -281,5 +309,17 @@ public class PickManager : Singleton<PickManager>
         {
             T3MsgHandle.MsgItem.SendPickItemEx(datasetID);
         }
+    }
+}
+
+namespace Common
+{
+    /// <summary>
+    /// Sub-types of the server's answers, as the op_type of the answer carries them: the bench
+    /// answer to the client's check (PBOpBenchType.enOpBenchType_Check) lets the user walk to sit.
+    /// </summary>
+    public static class MSGSUBTYPE
+    {
+        public const int OPBENCH_SUB_BENCH = (int)PBOpBenchType.enOpBenchType_Check;
     }
 }
