@@ -40,4 +40,23 @@ public class CClimbTowerManager : Singleton<CClimbTowerManager>
     {
         mConfigText = string.Empty;
     }
+
+    /// <summary>The sweep part of the tower config (null when the config has none or does not parse).</summary>
+    public PBTowerRush GetTowerRushCfg()
+    {
+        if (string.IsNullOrEmpty(mConfigText))
+        {
+            return null;
+        }
+        try
+        {
+            PBClimbTowerCfg cfg = Assets.Scripts.Logic.Utility.GenericXmlSerializer.ReadFromXmlString<PBClimbTowerCfg>(mConfigText);
+            return cfg != null ? cfg.tower_rush_info : null;
+        }
+        catch (System.Exception ex)
+        {
+            DebugLog.LogError(ex.Message);
+            return null;
+        }
+    }
 }

@@ -8,7 +8,7 @@ using T3Sheets;
 /// chest's position, sent when claiming; the state comes from ActivityManager: taken (bit mId of
 /// the server's reward status), not enough liveness yet, or claimable.
 /// </summary>
-class LivenessItemReward
+public class LivenessItemReward
 {
     private ActivitiesReward mRewardCfg;
     private int mIndex;

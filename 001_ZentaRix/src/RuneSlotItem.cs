@@ -1,7 +1,6 @@
 using UnityEngine;
 using FenteDex;
 using Common;
-using INVENTORY;
 
 /// <summary>
 /// One rune slot of the mount rune window (CMountRunesPanel): the equipped rune's icon ("it"), a
@@ -83,7 +82,7 @@ public class RuneSlotItem
             return;
         }
         RuneManager runes = Singleton<RuneManager>.GetInstance();
-        runes.SetSelectGameSlot(null, mSlotId, TInventory.enRuneEquip);
+        runes.SetSelectGameSlot(null, mSlotId, INVENTORY.TInventory.enRuneEquip);
         if (mRune == null)
         {
             runes.m_CanEquipRuneSlotIndex = mSlotId;

@@ -2630,4 +2630,37 @@ namespace ZentaRix
     enSignState_Todo = 7,
   }
 
+  [Serializable, ProtoContract(Name = @"PBTowerRushDrop")]
+  public class PBTowerRushDrop : IExtensible
+  {
+    [ProtoMember(1, Name = @"sheet_id", DataFormat = DataFormat.TwosComplement)] public uint sheet_id { get; set; }
+    [ProtoMember(2, Name = @"count", DataFormat = DataFormat.TwosComplement)] public uint count { get; set; }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [Serializable, ProtoContract(Name = @"PBTowerRushResponse")]
+  public class PBTowerRushResponse : IExtensible
+  {
+    [ProtoMember(1, Name = @"ret_code", DataFormat = DataFormat.TwosComplement)] public int ret_code { get; set; }
+    [ProtoMember(2, Name = @"cur_layer", DataFormat = DataFormat.TwosComplement)] public int cur_layer { get; set; }
+    [ProtoMember(3, Name = @"max_rush_layer", DataFormat = DataFormat.TwosComplement)] public int max_rush_layer { get; set; }
+    [ProtoMember(4, Name = @"rush_cd", DataFormat = DataFormat.TwosComplement)] public int rush_cd { get; set; }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [Serializable, ProtoContract(Name = @"PBMsgTowerRushResultNotice")]
+  public class PBMsgTowerRushResultNotice : IExtensible
+  {
+    [ProtoMember(1, Name = @"layer", DataFormat = DataFormat.TwosComplement)] public int layer { get; set; }
+    [ProtoMember(2, Name = @"exp", DataFormat = DataFormat.TwosComplement)] public int exp { get; set; }
+    [ProtoMember(3, Name = @"zhenqi", DataFormat = DataFormat.TwosComplement)] public int zhenqi { get; set; }
+    [ProtoMember(4, Name = @"money", DataFormat = DataFormat.TwosComplement)] public int money { get; set; }
+    [ProtoMember(5, Name = @"drop_list")] public List<PBTowerRushDrop> drop_list { get; set; } = new List<PBTowerRushDrop>();
+    [ProtoMember(6, Name = @"is_end")] public bool is_end { get; set; }
+    [ProtoMember(7, Name = @"rush_cd", DataFormat = DataFormat.TwosComplement)] public int rush_cd { get; set; }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
 }
