@@ -255,3 +255,77 @@ public class UITests
         Assert.Equal(Vector3.zero, ExNGUIMath.NewCalculateRelativeBoxColliderBounds(off.transform).size);
     }
 }
+
+public class UIHudTests
+{
+    [Fact]
+    public void RichStyleTableKeepsNamedStylesWithGradientOnlyWhenBothEndsAreGiven()
+    {
+        Dictionary<string, ExUIRichFontStyle> styles = ExUIRichStyle.Parse(
+            "<styles><style name=\"SkillLvUp\" color=\"ff0000\" size=\"24\" gradient_up=\"ffffff\" outline=\"00000080\" outline_width=\"2\"/>" +
+            "<style color=\"00ff00\"/><style name=\"Tip\" gradient_up=\"ffffff\" gradient_down=\"000000\"/></styles>");
+        Assert.Equal(2, styles.Count);                      // the nameless one is dropped
+        ExUIFont lvUp = styles["SkillLvUp"].GetFontInfo();
+        Assert.Equal(new Color(1f, 0f, 0f, 1f), lvUp.mFontColor);
+        Assert.Equal(24, lvUp.mFontSize);
+        Assert.False(lvUp.mIsOpenGradient);
+        Assert.True(lvUp.mIsOutLineFlag);
+        Assert.Equal(128f / 255f, lvUp.mOutLineColor.a, 3);
+        Assert.Equal(2f, lvUp.mOutLineWidth);
+        Assert.True(styles["Tip"].GetFontInfo().mIsOpenGradient);
+        Assert.False(styles["Tip"].GetFontInfo().mIsOutLineFlag);
+        Assert.Null(styles["Tip"].GetFontInfo().TrueColorFont);
+    }
+
+    [Fact]
+    public void RichStyleFaultsGiveNoStyleInsteadOfThrowing()
+    {
+        Assert.Empty(ExUIRichStyle.Parse("<styles><style name=\"a\""));
+        Assert.Equal(Color.white, ExUIRichStyle.ParseColor("fff", Color.white));
+        Assert.Equal(Color.white, ExUIRichStyle.ParseColor("gg0000", Color.white));
+        Assert.Null(ExUIRichStyle.GetFontStyle("no_such_style"));
+        Assert.Null(ExUIRichStyle.GetFontStyle(null));
+    }
+
+    [Fact]
+    public void ObtainPlacesDropEmptyEntriesAndAreReplacedForEachItem()
+    {
+        ObtainItemManager obtain = ObtainItemManager.GetInstance();
+        obtain.SetOriginPlace("dungeon_a; ;mall;;");
+        Assert.Equal(new List<string> { "dungeon_a", "mall" }, obtain.GetOriginPlaceList());
+        obtain.SetOriginPlace(null);
+        Assert.Empty(obtain.GetOriginPlaceList());
+    }
+
+    [Fact]
+    public void SpanRankRoundFindsTheGuildOfEachPlaceOrNone()
+    {
+        SpanRankData round = new SpanRankData { m_Round = 3 };
+        round.m_GuildList.Add(null);
+        round.m_GuildList.Add(new SpanRankGuildInfo { m_Rank = ZentaRix.EPBRoundResult.ERoundResult_Second, m_GuildName = "B" });
+        Assert.Equal("B", round.GetSpanGuildInfoByRank(ZentaRix.EPBRoundResult.ERoundResult_Second).m_GuildName);
+        Assert.Null(round.GetSpanGuildInfoByRank(ZentaRix.EPBRoundResult.ERoundResult_Third));
+    }
+
+    [Fact]
+    public void FloatTextWithoutAClipCountsAsEndedSoThePromptMovesOn()
+    {
+        GameObject go = new GameObject("templete");
+        FloatTextAnimController anim = go.AddComponent<FloatTextAnimController>();
+        anim.SetAnimClip("message");
+        anim.Play();
+        Assert.True(anim.IsAnimEnd());
+        Assert.Null(anim.GetAnimationState());
+    }
+
+    [Fact]
+    public void MyConsignmentEndsAtItsServerTimeAndZeroMeansEnded()
+    {
+        uint now = CountDownManager.GetInstance().GetTimeNow();
+        Assert.True(new MyConsign { _Expiration = 0 }.Expired());
+        Assert.True(new MyConsign { _Expiration = now }.Expired());
+        MyConsign selling = new MyConsign { _Expiration = now + 3725 };
+        Assert.False(selling.Expired());
+        Assert.Equal("01:02:05", selling.GetRemainingTimeStr());
+    }
+}

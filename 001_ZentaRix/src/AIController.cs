@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Common;
 using FenteDex;
 using UnityEngine;
@@ -14,6 +13,12 @@ public class AIController : Singleton<AIController>
 {
     /// <summary>How near (squared, on the ground) counts as arrived for a work without a range.</summary>
     private const float ARRIVE_DIS_SQ = 2.25f;
+    /// <summary>How near (squared) a plain walk to a point comes.</summary>
+    private const float POS_ARRIVE_DIS_SQ = 0.25f;
+    /// <summary>Seconds the user is given to start walking a queued way before it counts as walked.</summary>
+    private const float WALK_START_TIME = 0.2f;
+    /// <summary>How near (squared) a point of the way counts as reached.</summary>
+    private const float POINT_REACH_DIS_SQ = 0.25f;
 
     /// <summary>Slot of the NPC the user walked to talk with; 0 when none (cleared on scene load).</summary>
     public byte NpcTalkSlot = 0;
@@ -33,8 +38,12 @@ public class AIController : Singleton<AIController>
     private float mRangeSq = ARRIVE_DIS_SQ;
     /// <summary>A walk whose goal is on another map waits here until that map is loaded.</summary>
     private bool mMapsWalk = false;
+    /// <summary>The way being walked, one point at a time (the user's stages keep one point).</summary>
     private Vector3[] mPath = null;
+    /// <summary>The point of mPath the user walks to now.</summary>
     private int mPathIndex = 0;
+    /// <summary>When the user was sent to that point (Time.time).</summary>
+    private float mWalkStartTime = 0f;
 
     public UserEntity GetUserEntity()
     {
@@ -163,7 +172,7 @@ public class AIController : Singleton<AIController>
     public void DoAction(ushort mapId, Vector3 pos, TMoveToWorkType workType, uint targetId, uint param, int skillSlot, int range)
     {
         UserEntity user = GetUserEntity();
-        if (user == null || user.EntityIsDead())
+        if (user == null || user.EntityIsDead() || !CanOperateSelf("HoldMe_Move_Error"))
         {
             return;
         }
@@ -174,7 +183,7 @@ public class AIController : Singleton<AIController>
         mTargetId = targetId;
         mParam = param;
         mSkillSlot = skillSlot;
-        mRangeSq = range > 0 ? range * range : ARRIVE_DIS_SQ;
+        mRangeSq = range > 0 ? range * range : (workType == TMoveToWorkType.Pos ? POS_ARRIVE_DIS_SQ : ARRIVE_DIS_SQ);
         if (mapId != 0 && mapId != Singleton<GameClient>.GetInstance().MapID)
         {
             mMapsWalk = true;
@@ -366,24 +375,32 @@ public class AIController : Singleton<AIController>
             Arrive(user);
             return;
         }
-        if (mPath == null)
+        if (mPath == null || mPathIndex >= mPath.Length)
         {
             return;
         }
-        if (user.GetPointRemoveFlag() || user.GetDist2DestPos() < 0.5f)
+        // The point is reached (or the user, given time to start, has nothing left to walk).
+        bool reached = GroundDisSq(user.GetPosition(), mPath[mPathIndex]) < POINT_REACH_DIS_SQ
+            || (Time.time > mWalkStartTime + WALK_START_TIME && user.GetDist2DestPos() <= 0f);
+        if (!reached)
         {
-            user.ResetPointRemove();
-            if (mPathIndex < mPath.Length)
-            {
-                WalkTo(user, mPath[mPathIndex++]);
-            }
-            else if (mWorkType == TMoveToWorkType.Attack)
+            return;
+        }
+        mPathIndex++;
+        if (mPathIndex < mPath.Length)
+        {
+            WalkTo(user, mPath[mPathIndex]);
+        }
+        else
+        {
+            if (mWorkType == TMoveToWorkType.Attack)
             {
                 // The target went on: a new way to where it is now.
                 StartWalk();
             }
             else
             {
+                // The way ends at the goal.
                 Arrive(user);
             }
         }
@@ -432,11 +449,13 @@ public class AIController : Singleton<AIController>
         mPath = way;
         // The first point is where the user stands.
         mPathIndex = way.Length > 1 ? 1 : 0;
-        WalkTo(user, mPath[mPathIndex++]);
+        user.ForceStopMove();
+        WalkTo(user, mPath[mPathIndex]);
     }
 
     private void WalkTo(UserEntity user, Vector3 pos)
     {
+        mWalkStartTime = Time.time;
         user.Dir(pos - user.GetPosition());
         user.AddStage(0u, pos, ClientTime.GetInstance().SynServerTick, 0, EmMoveType.Normal, false, false);
     }

@@ -491,11 +491,11 @@ public class SheetByteContainer : Singleton<SheetByteContainer>
                     entitySheet = new GuildDrinkExp();
                 }
                 break;
-            // Shares the XiuxianSheet class with eST_XiuXianInfo, so both types parse the same
-            // layout.
+            // The realm / meridian table of a role (DfnXiuxianRole layout), not the eST_XiuXianInfo
+            // layout XiuxianSheet reads.
             case EntitySheet.ESheetType.eST_XiuxianRole:
                 {
-                    entitySheet = new XiuxianSheet();
+                    entitySheet = new XiuxianRoleSheet();
                 }
                 break;
             case EntitySheet.ESheetType.eST_JingMai:

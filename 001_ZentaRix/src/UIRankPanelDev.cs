@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Common;
 using FenteDex;
-using FenteDex.RankClassify;
+using static FenteDex.RankClassify;
 using T3StringManager;
 using T3Sheets;
 

@@ -424,6 +424,11 @@ namespace T3Sheets
         {
             return m2JingMai.JingMaiName;
         }
+
+        public string GetSpriteName()
+        {
+            return m2JingMai.SpriteName;
+        }
     }
 
     /// <summary>

@@ -8,6 +8,15 @@ using ZentaRix;
 namespace FenteDex
 {
     /// <summary>
+    /// is_autofight of the leader's follow notice: whether the followers fight on their own.
+    /// </summary>
+    public enum AutoFightStatus
+    {
+        NoAutoFight = 0,
+        AutoFight = 1,
+    }
+
+    /// <summary>
     /// The member side of "follow the team leader": the follow state the server drives (order
     /// received, moving to the leader, following in a slot, leader lost, auto fight), the leader's
     /// last known place, and the tip button the player presses to accept a follow order.
