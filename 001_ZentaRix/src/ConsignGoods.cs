@@ -7,5 +7,5 @@ public class ConsignGoods
     public ulong _ConsignId = 0;
     public uint _SheetId = 0;
     public uint _Quantity = 0;
-    public uint _Price = 0;
+    public int _Price = 0;
 }

@@ -151,6 +151,11 @@ public class SheetManager : Singleton<SheetManager>
         return GetSheetByName(sheetName) as DungeonSheet;
     }
 
+    public DungeonSheet GetDungeonSheet(uint sheetId)
+    {
+        return GetSheetByID(sheetId) as DungeonSheet;
+    }
+
     public ActivityEntrySheet GetActivityEntrySheet(string sheetName)
     {
         return GetSheetByName(sheetName) as ActivityEntrySheet;

@@ -282,7 +282,7 @@ public class ConsignManager : Singleton<ConsignManager>
                 goods._ConsignId = list[i].id;
                 goods._SheetId = list[i].sheet_id;
                 goods._Quantity = (uint)list[i].quantity;
-                goods._Price = (uint)list[i].price;
+                goods._Price = list[i].price;
                 mConsignList.Add(goods);
             }
         }
