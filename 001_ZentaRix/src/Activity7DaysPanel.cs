@@ -76,7 +76,7 @@ public class Activity7DaysPanel : MonoBehaviour
             {
                 if (aDataList[j] == null)
                     continue;
-                if (aDataList[j].GetServerStatus() == (int)Activity7DasyTaskAwardState.ActivityCanGet)
+                if (aDataList[j].GetServerStatus() == (int)ZentaRix.PBNewserverActivityTaskState.NEWSERVER_ACTIVITY_CAN_GET)
                 {
                     mRedDots[i].SetActive(true);
                     break;

@@ -318,7 +318,7 @@ public class CActivityTipPanel : GameUIPanelBase
 
     void OnBtnMatch()
     {
-        if (m_CurrentActivitySheet != null && m_CurrentActivitySheet.sheetID != null && m_CurrentActivitySheet.GetCounterType() == (int)TFrameCounterType.CounterType_RaidUniversal)
+        if (m_CurrentActivitySheet != null && m_CurrentActivitySheet.sheetID != null && m_CurrentActivitySheet.GetCounterType() == (int)ECounterType.counter_raid)
         {
             Singleton<ActivityManager>.GetInstance().SetRecordActive(m_CurrentActivitySheet.sheetID.Name, m_CurSelDungeonSheetID);
         }
@@ -335,7 +335,7 @@ public class CActivityTipPanel : GameUIPanelBase
         }
 
         // This counter type only shows a message and never starts the activity.
-        if (m_CurrentActivitySheet.GetCounterType() == (int)TFrameCounterType.CounterType_BingExpStage)//临时加的，其实挺丑陋
+        if (m_CurrentActivitySheet.GetCounterType() == (int)ECounterType.counter_bing_exp_stage)//临时加的，其实挺丑陋
         {
             Singleton<MessageCodeMgr>.GetInstance().ShowMessage("MULEXP_ACTIVITY");
             return;
@@ -390,7 +390,7 @@ public class CActivityTipPanel : GameUIPanelBase
     void SendGuildBossStatue()
     {
         m_CurrentActivitySheet = Singleton<SheetManager>.GetInstance().GetActivityEntrySheet(m_SheetName);
-        if (m_CurrentActivitySheet == null || m_CurrentActivitySheet.GetCounterType() != (int)TFrameCounterType.CounterType_GuildBossInvade)
+        if (m_CurrentActivitySheet == null || m_CurrentActivitySheet.GetCounterType() != (int)ECounterType.counter_guild_boss_invade)
         {
             return;
         }
@@ -408,7 +408,7 @@ public class CActivityTipPanel : GameUIPanelBase
         // the first difficulty label.
         int openLevel = Singleton<ActivityManager>.GetInstance().GetActiveOpenLevel(m_CurrentActivitySheet.sheetID.ID, string.Empty);
         int index = 0;
-        if (m_CurrentActivitySheet.GetCounterType() == (int)TFrameCounterType.CounterType_RaidUniversal)
+        if (m_CurrentActivitySheet.GetCounterType() == (int)ECounterType.counter_raid)
         {
             uint recordValue = Singleton<ActivityManager>.GetInstance().GetRecordActive(m_CurrentActivitySheet.sheetID.Name);
             // The recorded value is a dungeon id. It is converted back to a button index so the
@@ -689,7 +689,7 @@ public class CActivityTipPanel : GameUIPanelBase
 
         // A raid with a chosen difficulty shows that dungeon's reward list. Everything else uses
         // the entry sheet's own award names.
-        if (entrySheet.GetCounterType() == (int)TFrameCounterType.CounterType_RaidUniversal && difIndex != -1)
+        if (entrySheet.GetCounterType() == (int)ECounterType.counter_raid && difIndex != -1)
         {
             DgShareTimeSheet shareTimeSheet = Singleton<SheetManager>.GetInstance().GetDgShareTimeSheet(entrySheet.GetCounterParam());
             if (shareTimeSheet != null && shareTimeSheet.DungeonList != null && difIndex < shareTimeSheet.DungeonList.Length && shareTimeSheet.DungeonList[difIndex] != null)

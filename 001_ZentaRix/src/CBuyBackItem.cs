@@ -158,7 +158,7 @@ public class CBuyBackItem : UIListItem
                 case (uint)Common.TConsumeType.BoundYuanBao:
                     m_Icon.spriteName = "jinyuanbao";
                     break;
-                case (uint)Common.TConsumeType.enRongYu:
+                case (uint)Common.TConsumeType.PVPHonor:
                     m_Icon.spriteName = "rongyu";
                     break;
                 case (uint)Common.TConsumeType.ZhenQi:
@@ -283,7 +283,7 @@ public class CBuyBackItem : UIListItem
             case (uint)Common.TConsumeType.BoundYuanBao:
                 priceStr = "[I=1,34,34]#ui_icon_1:jinyuanbao[/I]";                
                 break;
-            case (uint)Common.TConsumeType.enRongYu:
+            case (uint)Common.TConsumeType.PVPHonor:
                 priceStr = "[I=1,34,34]#ui_icon_1:rongyu[/I]";
                 break;
             case (uint)Common.TConsumeType.ZhenQi:

@@ -893,7 +893,8 @@ public class CDailyChargeActEx : IChargeActEx
     }
 
     /// <summary>
-    /// True only when the first content whose day matches has status eTCS_AvailableReward. Day 0, a
+    /// True only when the first content whose day matches has status enActChargeSign_None (not yet
+    /// charged, so its reward is still to be had). Day 0, a
     /// null list or no matching day give false.
     /// </summary>
     private bool GetCurDayIsDraw(List<CDailyChargeContent> dailyContentList, uint day)
@@ -915,7 +916,7 @@ public class CDailyChargeActEx : IChargeActEx
                 continue;
             }
 
-            return dailyContentList[i].mChargeStatus == (int)TChargeStatus.eTCS_AvailableReward ? true : false;
+            return dailyContentList[i].mChargeStatus == (int)ZentaRix.TActChargeSignType.enActChargeSign_None ? true : false;
         }
 
         return false;

@@ -1505,3 +1505,12 @@ public class CCreatePlayer : GameUIPanelBase
     private ExUITab[] m_HairTabs = new ExUITab[c_ClothNum];
     private UILabel m_OptionDifLabel;
 };
+
+/// <summary>
+/// Entity slot a preview entity is built in: the main avatar of the role screens takes slot 0,
+/// the user's slot, as CreatePlayerManager's preloaded players do.
+/// </summary>
+public enum EEntitySrcType : byte
+{
+    EST_MAIN_AVATA = 0,
+}

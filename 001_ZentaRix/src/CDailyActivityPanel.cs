@@ -530,7 +530,7 @@ class CDailyActivityPanel : GameUIPanelBase
                     GameUIManager.instance.ShowWindow("activity_tips_panel", true, itemList[ii].m_AcItem.m_ActSheetName);
                 }
                 else
-                    if (entry_sheet.GetCounterType() == (int)(ActivityCounterTypeSheet.TEAMBATTLE_MULTI))
+                    if (entry_sheet.GetCounterType() == (int)(ECounterType.counter_teambattle_multi))
                     {
                         if (entry_sheet.sheetID != null)
                         {

@@ -54,6 +54,42 @@ public class CEquipRuneManager : Singleton<CEquipRuneManager>
     }
 
     /// <summary>
+    /// The same by rune sheet name (handbook lists name their runes).
+    /// </summary>
+    public EquipRuneGroupData GetEquipRuneGroupData(string runeSheetName)
+    {
+        T3Sheets.ItemSheet itemSheet = Singleton<SheetManager>.GetInstance().GetItemSheet(runeSheetName);
+        if (itemSheet == null)
+        {
+            return null;
+        }
+        return GetEquipRuneGroupData((int)itemSheet.sheetID.ID);
+    }
+
+    /// <summary>
+    /// Name of an attach property class: the static string keyed by the class name
+    /// (e.g. "enPropClass_Best").
+    /// </summary>
+    public string GetEquipAttachClass(PBAttachPropClass propClass)
+    {
+        return T3StringManager.StringManagerParser.instance().GetStaticStringVal(propClass.ToString());
+    }
+
+    /// <summary>
+    /// Colour of an attach property class: Normal to Perfect take the item class colours White to
+    /// Orange; anything else is white.
+    /// </summary>
+    public UnityEngine.Color GetEquipAttachColor(PBAttachPropClass propClass)
+    {
+        int index = (int)propClass - (int)PBAttachPropClass.enPropClass_Normal;
+        if (index < 0)
+        {
+            index = (int)Common.TItemClass.White;
+        }
+        return ClientCommon.GetFontColor((Common.TItemClass)index);
+    }
+
+    /// <summary>
     /// A rune taken out of the equipment leaves its group; an empty group goes.
     /// </summary>
     public void RemoveEquipRuneGroupData(int runeSheet)

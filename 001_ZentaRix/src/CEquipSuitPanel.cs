@@ -376,15 +376,15 @@ public class CEquipSuitPanel : GameUIPanelBase
                 // These checks run in order and a later match overwrites an earlier one. An orange
                 // item whose child class is above 4 ends up with the "EquipSuitRed" text. If no
                 // check matches, the label keeps its previous text.
-                if (node.equipClass == (int)Common.GlobeVar.ItemQuality.ItemQuality_PURPLE)
+                if (node.equipClass == (int)Common.TItemClass.Purple)
                 {
                     label.text = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("EquipSuitPurple"), strCount);
                 }
-                if (node.equipClass == (int)Common.GlobeVar.ItemQuality.ItemQuality_ORANGE && node.ChildItemClass == (TChildItemClass.Normal))
+                if (node.equipClass == (int)Common.TItemClass.Orange && node.ChildItemClass == (TChildItemClass.Normal))
                 {
                     label.text = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("EquipSuitOrange"), strCount);
                 }
-                if (node.equipClass == (int)Common.GlobeVar.ItemQuality.ItemQuality_ORANGE && (int)node.ChildItemClass > 4)
+                if (node.equipClass == (int)Common.TItemClass.Orange && (int)node.ChildItemClass > 4)
                 {
                     label.text = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("EquipSuitRed"), strCount);
                 }

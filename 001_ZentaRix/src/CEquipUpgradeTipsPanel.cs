@@ -380,7 +380,7 @@ internal class CEquipUpgradeTipsPanel : GameUIPanelBase
 
         int slot = pbResponse.vit_slot;
 
-        if (pbResponse.ret_code != (int)Common.TErrorCode.ERR_SUCCESS)
+        if (pbResponse.ret_code != (int)ZentaRix.PBErrorCode.ERR_SUCCESS)
         {
             FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage(pbResponse.ret_code.ToString());
             return;
@@ -515,7 +515,7 @@ internal class CEquipUpgradeTipsPanel : GameUIPanelBase
 
         // If the item is no longer in the inventory, the stats, bonus, score and list are all left
         // unchanged.
-        Games.Item.GameItemSlot slot = FenteDex.Singleton<PlayerInvManager>.GetInstance().GetItem(propWeapon);
+        GameItemSlot slot = FenteDex.Singleton<PlayerInvManager>.GetInstance().GetItem(propWeapon);
 
         if (slot == null)
         {

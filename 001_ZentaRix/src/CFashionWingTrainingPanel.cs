@@ -590,7 +590,7 @@ public class CFashionWingTrainingPanel : TempPanelBase
 			ItemSheet costItemSheet = Singleton<SheetManager>.GetInstance().GetSheetByName(winginfo.cost_item) as ItemSheet;
 			if (costItemSheet != null)
 			{
-				int count = Singleton<PlayerInvManager>.GetInstance().GetItemCount(winginfo.cost_item, INVENTORY.TItemAssemble.enBagEquip);
+				int count = Singleton<PlayerInvManager>.GetInstance().GetItemCount(winginfo.cost_item, TItemAssemble.enBagEquip);
 				m_UseItem.SetSheet(costItemSheet, count, winginfo.cost_num);
 			}
 			else

@@ -352,7 +352,7 @@ public class CGoodsBuyPanel : GameUIPanelBase
             case (int)TConsumeType.GuildContribution:
                 consumeIcon = "[I=1,34,34]#ui_icon_1:banggong[/I]";
                 break;
-            case (int)TConsumeType.Honor:
+            case (int)TConsumeType.PVPHonor:
                 consumeIcon = "[I=1,34,34]#ui_icon_1:rongyu[/I]";
                 break;
             case (int)TConsumeType.Renown:

@@ -445,9 +445,9 @@ internal class CGuildDetailPanel : GameUIPanelBase {
 			}
 			if (this.m_JoinScoreBtn != null)
 			{
-				// Post values at or after eGMP_minister in enum order lose access to the settings
-				// button. OnClickJionScoreBtn and OnClickChangeBtn use the same threshold.
-				if (FenteDex.Singleton<GuildManager>.GetInstance().m_MyGuildMember.post >= ZentaRix.PBEGuildMemberPost.eGMP_minister)
+				// Only the leader and vice leader (the posts before eGMP_Normal in enum order) get the
+				// settings button. OnClickJionScoreBtn and OnClickChangeBtn use the same threshold.
+				if (FenteDex.Singleton<GuildManager>.GetInstance().m_MyGuildMember.post >= ZentaRix.PBEGuildMemberPost.eGMP_Normal)
 				{
 					this.m_JoinScoreBtn.gameObject.SetActive(false);
 				}
@@ -624,7 +624,7 @@ internal class CGuildDetailPanel : GameUIPanelBase {
 		}
 		// The same post check as the settings button. Refused posts get a message instead of the
 		// bulletin input.
-		if (FenteDex.Singleton<GuildManager>.GetInstance().m_MyGuildMember.post >= ZentaRix.PBEGuildMemberPost.eGMP_minister)
+		if (FenteDex.Singleton<GuildManager>.GetInstance().m_MyGuildMember.post >= ZentaRix.PBEGuildMemberPost.eGMP_Normal)
 		{
 			FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("donthaveextentofpower");
 			return;
@@ -725,7 +725,7 @@ internal class CGuildDetailPanel : GameUIPanelBase {
 		{
 			return;
 		}
-		if (FenteDex.Singleton<GuildManager>.GetInstance().m_MyGuildMember.post >= ZentaRix.PBEGuildMemberPost.eGMP_minister)
+		if (FenteDex.Singleton<GuildManager>.GetInstance().m_MyGuildMember.post >= ZentaRix.PBEGuildMemberPost.eGMP_Normal)
 		{
 			FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("donthaveextentofpower");
 			return;

@@ -289,9 +289,10 @@ class CGuildMembersPanel : GameUIPanelBase
             m_LeaveBtn.gameObject.SetActive(false);
         }
 
-        // Relies on the enum ordering: every post from Elite through Member can only leave.
-        if ((Singleton<GuildManager>.GetInstance().m_MyGuildMember.post >= ZentaRix.PBEGuildMemberPost.eGMP_Elite) &&
-            (Singleton<GuildManager>.GetInstance().m_MyGuildMember.post <= ZentaRix.PBEGuildMemberPost.eGMP_Member))
+        // Relies on the enum ordering: every post from Normal through Elder (the ranks without
+        // office) can only leave.
+        if ((Singleton<GuildManager>.GetInstance().m_MyGuildMember.post >= ZentaRix.PBEGuildMemberPost.eGMP_Normal) &&
+            (Singleton<GuildManager>.GetInstance().m_MyGuildMember.post <= ZentaRix.PBEGuildMemberPost.eGMP_Elder))
         {        
             if (m_LeaveBtn != null)
             {

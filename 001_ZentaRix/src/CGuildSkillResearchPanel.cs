@@ -173,3 +173,12 @@ class CGuildSkillResearchPanel : GameUIPanelBase
             m_SkillList.ChangeAllItem();
     }
 }
+
+/// <summary>
+/// Parameter slots of the guild skill events: GuildManager adds the server response as the
+/// event's first parameter.
+/// </summary>
+enum ARGTYPE
+{
+    RESPOND = 0,
+}

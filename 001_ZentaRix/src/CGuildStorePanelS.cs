@@ -308,7 +308,7 @@ public class CGuildStorePanel : GameUIPanelBase
 
 
 
-        if (Singleton<GuildManager>.GetInstance().m_MyGuildMember.post != emGuildPost.emGuildCommonPost)
+        if (Singleton<GuildManager>.GetInstance().m_MyGuildMember.post != ZentaRix.PBEGuildMemberPost.eGMP_Normal)
 
         {
 
@@ -529,7 +529,7 @@ class GuildPackageItem : UIListItem
 
 
 
-                if (Singleton<GuildManager>.GetInstance().m_MyGuildMember.post != emGuildPost.emGuildCommonPost)
+                if (Singleton<GuildManager>.GetInstance().m_MyGuildMember.post != ZentaRix.PBEGuildMemberPost.eGMP_Normal)
 
                 {
 

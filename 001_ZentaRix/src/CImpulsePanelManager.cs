@@ -22,6 +22,7 @@ public enum TClientPanelId
     Nb_ClientPanel = 0x0800
 }
 
+#if false // one copy of a duplicate: TClientPanelAction.cs holds the same values (plus None)
 public enum TClientPanelAction
 {
     OpenPanel,
@@ -30,6 +31,7 @@ public enum TClientPanelAction
     TurnOnPanel,
     Nb_PanelAction
 }
+#endif
 
 public class ImpulsePanelManager : Singleton<ImpulsePanelManager>
 {

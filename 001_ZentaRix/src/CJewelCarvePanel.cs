@@ -392,7 +392,7 @@ public class  CJewelCarvePanel : TempPanelBase
         }
 
         //材料数量
-        MAXBASE = PlayerInvManager.GetInstance().GetItemCount(power.consumeSheet, ZentaRix.TItemAssemble.enBagEquip, false);
+        MAXBASE = PlayerInvManager.GetInstance().GetItemCount(power.consumeSheet, TItemAssemble.enBagEquip, false);
 
         T3Sheets.ItemSheet itsheet = SheetManager.GetInstance().GetItemSheet(power.consumeSheet);
         BaseItemSheet = itsheet;

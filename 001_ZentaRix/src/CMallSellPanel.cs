@@ -223,10 +223,10 @@ class CMallSellPanel : GameUIPanelBase
             return;
         }
 
-        // These checks rely on the declared order of TItemType: every type from Ring to Fan, and
-        // from ComnMask to StarMask, counts as equipment.
-        if (((int)itemSheet.m_ItemType >= (int)Common.TItemType.Ring && (int)itemSheet.m_ItemType <= (int)Common.TItemType.Fan)
-            || (int)itemSheet.m_ItemType >= (int)Common.TItemType.ComnMask && (int)itemSheet.m_ItemType <= (int)Common.TItemType.StarMask
+        // Both equipment ranges of TItemType (the whole-equipment range and the newly added one)
+        // count as equipment.
+        if (((int)itemSheet.m_ItemType >= (int)Common.TItemType.BeginTotalEquip && (int)itemSheet.m_ItemType <= (int)Common.TItemType.EndTotalEquip)
+            || (int)itemSheet.m_ItemType >= (int)Common.TItemType.NewAddBeginTotleEquip && (int)itemSheet.m_ItemType <= (int)Common.TItemType.NewAddEndTotleEquip
             || itemSheet.m_ItemType == Common.TItemType.Honor || itemSheet.m_ItemType == Common.TItemType.Relation)
         {
             SetEquipDetial();

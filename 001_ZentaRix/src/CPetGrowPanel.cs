@@ -72,7 +72,7 @@ public class CPetGrowPanel : GameUIPanelBase
         //钱钮
         UIButton mMoneyBtn = ObjectCommon.GetChildUIButton(mTrainObj, "p1");
         if (null != mMoneyBtn)
-            EventDelegate.Set(mMoneyBtn.onClick, OnClickMoneyTipBtn, (int)Common.TConsumeType.BOT_MONEY);
+            EventDelegate.Set(mMoneyBtn.onClick, OnClickMoneyTipBtn, (int)Common.TConsumeType.BoundMoney);
 
     }
     //------------------------------------------------------------

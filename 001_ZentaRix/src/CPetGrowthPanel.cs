@@ -242,7 +242,7 @@ public class CPetGrowthPanel : GameUIPanelBase
     //培养按钮事件
     void OnTrainClick()
     {
-        uint index = 0;
+        string index = string.Empty;
         uint count = 0;
         if (PetManager.GetInstance().m_CurPetInfo == null)
         {
@@ -266,7 +266,7 @@ public class CPetGrowthPanel : GameUIPanelBase
             index = petSheet.GrowthPropCostItem;
             count = (uint) petSheet.GrowthPropCostNumber;
         }
-        // Counts by item id across bag and equipment; the request is sent only when this meets the
+        // Counts by sheet name across bag and equipment; the request is sent only when this meets the
         // sheet's required number.
         int itemCount = PlayerInvManager.GetInstance().GetItemCount(index, TItemAssemble.enBagEquip, false);
         bool bEnough = itemCount >= count;
@@ -288,11 +288,11 @@ public class CPetGrowthPanel : GameUIPanelBase
                 string content = string.Empty;
                 // Only the two configured growth items have a message key; any other cost item
                 // leaves content empty and an empty clause is shown.
-                if (petSheet.GrowthCostItem == (uint)xyjClient.Setting.PetGrowthLowItem)
+                if (petSheet.GrowthCostItem == xyjClient.Setting.PetGrowthLowItem)
                 {
                     content = StrMgrEx.GetInstance().GetStr("GROWTH_ITEM_NOT_ENOUGH1", itemSheet.GetNameWithColor());
                 }
-                else if (petSheet.GrowthCostItem == (uint)xyjClient.Setting.PetGrowthHighItem)
+                else if (petSheet.GrowthCostItem == xyjClient.Setting.PetGrowthHighItem)
                 {
                     content = StrMgrEx.GetInstance().GetStr("GROWTH_ITEM_NOT_ENOUGH2", itemSheet.GetNameWithColor());
                 }
@@ -309,11 +309,11 @@ public class CPetGrowthPanel : GameUIPanelBase
                 string content = string.Empty;
                 // Same rule for attribute training: only the low and high configured items produce
                 // a named message.
-                if (petSheet.GrowthPropCostItem == (uint)xyjClient.Setting.PetGrowthPropLowItem)
+                if (petSheet.GrowthPropCostItem == xyjClient.Setting.PetGrowthPropLowItem)
                 {
                     content = StrMgrEx.GetInstance().GetStr("GROWTHPROP_ITEM_NOT_ENOUGH1", itemSheet.GetNameWithColor());
                 }
-                else if (petSheet.GrowthPropCostItem == (uint)xyjClient.Setting.PetGrowthPropHighItem)
+                else if (petSheet.GrowthPropCostItem == xyjClient.Setting.PetGrowthPropHighItem)
                 {
                     content = StrMgrEx.GetInstance().GetStr("GROWTHPROP_ITEM_NOT_ENOUGH2", itemSheet.GetNameWithColor());
                 }

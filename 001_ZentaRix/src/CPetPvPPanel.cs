@@ -219,9 +219,9 @@ public class CPetPvPPanel : GameUIPanelBase
         if (null != this.mChallengeTimes)
         {
             int doneTime = FenteDex.Singleton<TimeManager>.GetInstance().GetDoneTime(0, 
-                                                                                         (int)ACTIVITY_CHARACTER_USE_COUNT_PARAM.ACUCP_PET_PVP);
+                                                                                         (int)FenteDex.ECounterType.counter_petbattle_pvp);
             int totalTime = FenteDex.Singleton<TimeManager>.GetInstance().GetTotalTime(0,
-                                                                                         (int)ACTIVITY_CHARACTER_USE_COUNT_PARAM.ACUCP_PET_PVP);
+                                                                                         (int)FenteDex.ECounterType.counter_petbattle_pvp);
             // A total of zero or less means no daily limit, so "done/total" is not shown.
             if (totalTime <= 0)
             {

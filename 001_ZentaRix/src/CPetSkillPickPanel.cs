@@ -52,9 +52,9 @@ public class CPetSkillPickPanel : GameUIPanelBase
         UIButton mbutton = ObjectCommon.GetChildUIButton(learn, "p1");
         if (mbutton != null)
         {
-            // The tip button passes the pet-skill consume type, which OnClickMoneyTipBtn casts
-            // back to TConsumeType.
-            EventDelegate.Set(mbutton.onClick, OnClickMoneyTipBtn, (int)TConsumeType.TT_PetSkillFree);
+            // The tip button passes the currency the pick costs (bound money, as checked in
+            // FlushUI), which OnClickMoneyTipBtn casts back to TConsumeType.
+            EventDelegate.Set(mbutton.onClick, OnClickMoneyTipBtn, (int)TConsumeType.BoundMoney);
         }
     }
 

@@ -304,7 +304,7 @@ class CPropertyTitlePanel : GameUIPanelBase
             {
                 // remainTime is kept in a field but only read here when the label is built.
                 remainTime = TitleManager.GetInstance().GetRemainTime(sheet.sheetID.ID);
-                if (curSheetLog.TimeType == (int)Common.ETimeType.CompleToDay || curSheetLog.TimeType == (int)Common.ETimeType.Other)
+                if (curSheetLog.TimeType == (int)Common.ETitleTimeType.TimePoint || curSheetLog.TimeType == (int)Common.ETitleTimeType.TimeDuration)
                 {
                     m_TimeLabel.text = string.Format("[S=TextGreen]{0}[/S]", CountDownManager.GetInstance().GetSecondMinuteHourStr(remainTime));
                 }
@@ -315,11 +315,11 @@ class CPropertyTitlePanel : GameUIPanelBase
             }
             else
             {
-                if (curSheetLog.TimeType == (int)Common.ETimeType.CompleToDay)
+                if (curSheetLog.TimeType == (int)Common.ETitleTimeType.TimePoint)
                 {
                     m_TimeLabel.text = T3StringManager.StringManagerParser.instance().GetStaticStringVal("DayTime23");
                 }
-                else if (curSheetLog.TimeType == (int)Common.ETimeType.Other)
+                else if (curSheetLog.TimeType == (int)Common.ETitleTimeType.TimeDuration)
                 {
                     // Whole units, rounded down: 90000 s gives 1 day, 7200 s gives 2 hours, and
                     // anything under an hour gives 0 hours.

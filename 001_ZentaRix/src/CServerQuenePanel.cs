@@ -225,7 +225,7 @@ public class CServerQuenePanel : GameUIPanelBase
         if(EWhichQueue.EM_ENTER_QUEUE == whichQueue)
         {
             // Leaving the enter queue also drops the server connection.
-            FenteDex.Singleton<FenteDex.GameClient>.GetInstance().GetNetManager().DisconnectServer(packethandler.CloseReason.Enter_Queue);
+            FenteDex.Singleton<FenteDex.GameClient>.GetInstance().GetNetManager().DisconnectServer((int)packethandler.CloseReason.Enter_Queue);
         }
         GameUIManager.instance.CloseWindowToRollback("sever_queue_panel");
     }
@@ -249,6 +249,8 @@ public class CServerQuenePanel : GameUIPanelBase
     private UILabel mServerNameKey = null;
     private UILabel mServerNameLabel = null;
     private GameObject mServerDiban = null;
+    // Queue tween effect; dropped when the login queue retries.
+    private UITweener mTweenEffect = null;
 
     private string mTimeFormatStr = string.Empty;
 

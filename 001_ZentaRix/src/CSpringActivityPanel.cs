@@ -399,7 +399,7 @@ public class CSpringActivityPanel : GameUIPanelBase
 	void OnClickQuestBtn()
 	{
 		List<string> list = new List<string>();
-		list.Add(((int)TQuestType.EQTT_EveryDay).ToString());
+		list.Add(((int)Common.TTabMission.enDaily).ToString());
 		GameUIManager.instance.ShowWindow("task_panel", true, list, null);
 	}
 	

@@ -217,7 +217,7 @@ class CStoreBuyPanel : GameUIPanelBase
             // For this currency the cap counts the first balance plus the UNBOUND_YUANBAO balance.
             // For example, 300 + 200 at a price of 100 allows 5. SetPrice and CheckOk read only
             // the first balance, so a quantity within this cap can still show red and be refused.
-            if (m_CShopGoods.m_SuperGoods._Price_type == (int)Common.TConsumeType.Unbind_BY)
+            if (m_CShopGoods.m_SuperGoods._Price_type == (int)Common.TConsumeType.UnBoundYuanBao)
             {
 
                 value += FenteDex.Singleton<FenteDex.MoneyManger>.GetInstance().GetMoneyValue(FenteDex.T3MoneyType.UNBOUND_YUANBAO);
@@ -274,7 +274,7 @@ class CStoreBuyPanel : GameUIPanelBase
 			// from this switch leaves the previous text in the label.
 			switch (m_CShopGoods.m_SuperGoods._Price_type)
             {
-				case (int)Common.TConsumeType.Bind_YuanBao:
+				case (int)Common.TConsumeType.BoundYuanBao:
                     if (appearLackRed)
                     {
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I][S=SLackRed]{2}[/S]", "ui_icon_1", "xianyu", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
@@ -284,7 +284,7 @@ class CStoreBuyPanel : GameUIPanelBase
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I]{2}", "ui_icon_1", "xianyu", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
                     }
                     break;
-				case (int)Common.TConsumeType.Unbind_BY:
+				case (int)Common.TConsumeType.UnBoundYuanBao:
 					if( appearLackRed)
 					{
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I][S=SLackRed]{2}[/S]", "ui_icon_1", "jinyuanbao", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
@@ -294,7 +294,7 @@ class CStoreBuyPanel : GameUIPanelBase
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I]{2}", "ui_icon_1", "jinyuanbao", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
 					}
 					break;
-				case (int)Common.TConsumeType.Honor:
+				case (int)Common.TConsumeType.PVPHonor:
                     if (appearLackRed)
                     {
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I][S=SLackRed]{2}[/S]", "ui_icon_1", "rongyu", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
@@ -357,7 +357,7 @@ class CStoreBuyPanel : GameUIPanelBase
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I]{2}", "ui_icon_1", "banggong", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
 					}
 					break;
-				case (int)Common.TConsumeType.ACTIVE_POINTS:
+				case (int)Common.TConsumeType.TenDrawScore:
 					if(appearLackRed)
 					{
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I][S=SLackRed]{2}[/S]", "ui_icon_1", "jifen", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
@@ -367,7 +367,7 @@ class CStoreBuyPanel : GameUIPanelBase
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I]{2}", "ui_icon_1", "jifen", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
 					}
 					break;
-				case (int)Common.TConsumeType.LIFE_ACTIVE_POINTS:
+				case (int)Common.TConsumeType.PetPvPJiFen:
 					if(appearLackRed)
 					{
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I][S=SLackRed]{2}[/S]", "ui_icon_1", "jifen1", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
@@ -377,7 +377,7 @@ class CStoreBuyPanel : GameUIPanelBase
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I]{2}", "ui_icon_1", "jifen1", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
 					}
 					break;
-				case (int)Common.TConsumeType.ZUDUI_GONGXUN:
+				case (int)Common.TConsumeType.Exploit:
 					if(appearLackRed)
 					{
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I][S=SLackRed]{2}[/S]", "ui_icon_1", "gongxun", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
@@ -387,7 +387,7 @@ class CStoreBuyPanel : GameUIPanelBase
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I]{2}", "ui_icon_1", "gongxun", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
 					}
 					break;
-				case (int)Common.TConsumeType.LeitaiJifen:
+				case (int)Common.TConsumeType.SpanTeamScore:
 					if(appearLackRed)
 					{
 						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I][S=SLackRed]{2}[/S]", "ui_icon_1", "jifen3", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
@@ -497,7 +497,7 @@ class CStoreBuyPanel : GameUIPanelBase
 				case (int)Common.TConsumeType.UnBoundMoney:
 					FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowClauseText(T3StringManager.StringManagerParser.instance().GetStaticStringVal("xiuxian_money_not_enough"), string.Empty);
 					break;
-				case (int)Common.TConsumeType.Unbind_BY:
+				case (int)Common.TConsumeType.UnBoundYuanBao:
                     // For this currency the shortfall is passed to WantConsume along with
                     // OnOkClicked. The purchase is sent only if that flow calls back.
                     FenteDex.Singleton<VItemManager>.GetInstance().WantConsume(Common.TConsumeFunction.enBuyBYBGoods, 
@@ -505,26 +505,26 @@ class CStoreBuyPanel : GameUIPanelBase
                                                 OnOkClicked, 
                                                 null);
 					break;
-				case (int)Common.TConsumeType.Bind_YuanBao:
+				case (int)Common.TConsumeType.BoundYuanBao:
                     // A confirm window offers to top up. Accepting it opens the charge page and
                     // closes this dialog.
                     FenteDex.Singleton<AffrimManager>.GetInstance().ShowAffrimWindow(T3StringManager.StringManagerParser.instance().GetStaticStringVal("No_Blue_Stone"),
                                                 OnShowChargePanel,
                                                 null);
 					break;
-				case (int)Common.TConsumeType.Honor:
+				case (int)Common.TConsumeType.PVPHonor:
 					FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("NO_PVP_HONOR");
                     break;
 				case (int)Common.TConsumeType.GuildContribution:
 					FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("MALL_NO_CONTRIBUTE");
 					break;
-                case (int)Common.TConsumeType.ACTIVE_POINTS:
+                case (int)Common.TConsumeType.TenDrawScore:
 					FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("NOTENOUGH_JIFEN");
                     break;
-                case (int)Common.TConsumeType.LIFE_ACTIVE_POINTS:
+                case (int)Common.TConsumeType.PetPvPJiFen:
 					FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage((-23341).ToString());
                     break;
-                case (int)Common.TConsumeType.ZUDUI_GONGXUN:
+                case (int)Common.TConsumeType.Exploit:
 					FenteDex.Singleton<Common.MessageCodeMgr>.GetInstance().ShowMessage("NO_Exploit");
                     break;
                 default:

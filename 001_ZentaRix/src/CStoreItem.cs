@@ -309,7 +309,7 @@ public class CStoreItem : UIListItem
                 case (int)TConsumeType.BoundYuanBao:
                     m_Icon.spriteName = "jinyuanbao";
                     break;
-                case (int)TConsumeType.CONSUME_RY:
+                case (int)TConsumeType.PVPHonor:
                     m_Icon.spriteName = "rongyu";
                     break;
                 case (int)TConsumeType.ZhenQi:
@@ -328,13 +328,13 @@ public class CStoreItem : UIListItem
                 case (int)TConsumeType.Exploit:
                     m_Icon.spriteName = "gongxun";
                     break;
-                case (int)TConsumeType.CONSUME_JF:
+                case (int)TConsumeType.TenDrawScore:
                     m_Icon.spriteName = "jifen";
                     break; 
-                case (int)TConsumeType.CONSUME_JF1:
+                case (int)TConsumeType.PetPvPJiFen:
                     m_Icon.spriteName = "jifen1";
                     break;
-                case (int)TConsumeType.CONSUME_JF3:
+                case (int)TConsumeType.SpanTeamScore:
                     m_Icon.spriteName = "jifen3";
                     break;
 
@@ -642,7 +642,7 @@ public class CStoreItem : UIListItem
             case (int)TConsumeType.BoundYuanBao:
                 icon = "[I=1,34,34]#ui_icon_1:jinyuanbao[/I]";
                 break;
-            case (int)TConsumeType.CONSUME_RY:
+            case (int)TConsumeType.PVPHonor:
                 icon = "[I=1,34,34]#ui_icon_1:rongyu[/I]";
                 break;
             case (int)TConsumeType.ZhenQi:

@@ -524,7 +524,7 @@ internal class CStorePanel : GameUIPanelBase
                 }
                 if (m_MoneyBtn != null)
                 {
-                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.STREE_PVP_HONOR);
+                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.PVPHonor);
                 }
                 break;
             case 12://定远将军商店
@@ -582,7 +582,7 @@ internal class CStorePanel : GameUIPanelBase
                 }
                 if (m_MoneyBtn != null)
                 {
-                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.KATANA_INTEGRAL);
+                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.TenDrawScore);
                 }
                 break;
             case 21://异兽夺饵商店
@@ -596,7 +596,7 @@ internal class CStorePanel : GameUIPanelBase
                 }
                 if (m_MoneyBtn != null)
                 {
-                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.CHALLENGE_ARENAREW);
+                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.PetPvPJiFen);
                 }
                 break;
             case 23://赛事商店
@@ -610,7 +610,7 @@ internal class CStorePanel : GameUIPanelBase
                 }
                 if (m_MoneyBtn != null)
                 {
-                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.SPAN_BATTLE_SCORE);
+                    EventDelegate.Set(m_MoneyBtn.onClick, new EventDelegate.CallbackByParameter(OnClickMoneyTipBtn), (int)TConsumeType.SpanTeamScore);
                 }
                 break;
             default:
@@ -842,7 +842,7 @@ internal class CStorePanel : GameUIPanelBase
                 case (int)TConsumeType.GuildContribution:
                     m_RefreshExpend.text = "[I=1,34,34]#ui_icon_1:banggong[/I]" + price.ToString();
                     break;
-                case (int)TConsumeType.STREE_PVP_HONOR:
+                case (int)TConsumeType.PVPHonor:
                     m_RefreshExpend.text = "[I=1,34,34]#ui_icon_1:rongyu[/I]" + price.ToString();
                     break;
                 case (int)TConsumeType.Renown:

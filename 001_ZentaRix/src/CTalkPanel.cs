@@ -956,7 +956,7 @@ public class CTalkPanel : GameUIPanelBase
         }
         else if (m_Quest.quest_state == (uint)PBQuestState.eQuestState_accepted)
         {
-            if (m_Quest.event_type == (uint)TQuestEventType.EAT_QUEST_ANSWER)
+            if (m_Quest.event_type == (uint)EQuestEventType.Question)
             {
                 // Quiz quests replace the dialogue with question buttons and return before button
                 // 0 is rewired.
@@ -1229,7 +1229,7 @@ public class CTalkPanel : GameUIPanelBase
                 return;
             }
 
-            if (m_canCommit.event_type == (uint)TQuestEventType.EAT_QUEST_ANSWER)
+            if (m_canCommit.event_type == (uint)EQuestEventType.Question)
             {
                 m_StrBuilder.Length = 0;
                 PBNPCInfo npc = NPCManager.Instance.GetNPCInfoByAlias(m_canCommit.npc_commit);
@@ -1290,7 +1290,7 @@ public class CTalkPanel : GameUIPanelBase
                 return;
             }
 
-            if (m_canAcc.event_type == (uint)TQuestEventType.EAT_QUEST_ANSWER)
+            if (m_canAcc.event_type == (uint)EQuestEventType.Question)
             {
                 m_StrBuilder.Length = 0;
                 PBNPCInfo npc = NPCManager.Instance.GetNPCInfoByAlias(m_canAcc.npc_commit);

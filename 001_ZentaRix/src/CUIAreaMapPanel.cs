@@ -994,7 +994,7 @@ public class CUIAreaMapPanel : GameUIPanelBase
                 continue;
             }
             if (!TeamManager.GetInstance().IsTeammate(
-                    mRadarObjArray[i].mTeamEntityId))
+                    (long)mRadarObjArray[i].mTeamEntityId))
             {
                 continue;
             }

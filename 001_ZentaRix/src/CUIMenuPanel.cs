@@ -1664,7 +1664,7 @@ public class CUIMenuPanel : GameUIPanelBase
         {
             return;
         }
-        if (ChatWindowScale.direction != AnimationOrientation.Direction.Reverse)
+        if (ChatWindowScale.direction != AnimationOrTween.Direction.Reverse)
         {
             return;
         }

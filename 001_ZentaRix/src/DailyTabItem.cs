@@ -119,14 +119,14 @@ internal class CDaliyTabItem : UIListItem
 		{
 			return;
 		}
-		WelfareType type = this.mDailyTabInfo.type;
+		CWelfarePanel.EDailyType type = (CWelfarePanel.EDailyType)this.mDailyTabInfo.type;
 		// Types other than VipCard, Signin and Energy leave the dot as it was, which after Awake
 		// is hidden.
-		if (type != WelfareType.WT_VipCard)
+		if (type != CWelfarePanel.EDailyType.VipCard)
 		{
-			if (type != WelfareType.WT_Signin)
+			if (type != CWelfarePanel.EDailyType.SignIn)
 			{
-				if (type == WelfareType.WT_Energy)
+				if (type == CWelfarePanel.EDailyType.Energy)
 				{
 					this.SetRedDot(Singleton<WelfareManager>.GetInstance().mEnergyDotNum != 0u);
 				}

@@ -215,7 +215,7 @@ class FashionColorPanel : TempPanelBase
                     continue;
                 }
                 if (_item.GetSheet().m_ItemType >= TItemType.Fashion_Raiment
-                    || _item.GetSheet().m_ItemType <= TItemType.Fashion_Backpack)
+                    || _item.GetSheet().m_ItemType <= TItemType.EndFashion)
                 {
                     // A worn raiment is preferred as the default target. When several match, the
                     // last one in the sorted list wins.

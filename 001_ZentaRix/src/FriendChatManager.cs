@@ -46,6 +46,12 @@ public class FriendChatManager : Singleton<FriendChatManager>
         }
     }
 
+    /// <summary>Forgets the private chat with one player (the player menu's "clear chat").</summary>
+    public void ClearChatInfo(ulong playerId)
+    {
+        mChats.Remove(playerId);
+    }
+
     public void ReturnLoginClear()
     {
         mChats.Clear();

@@ -1647,10 +1647,10 @@ public class PetManager : FenteDex.Singleton<PetManager>
         return temp;
     }
 
-    //寄存宠物
+    //寄存宠物 (back into its container item, as the pet panel's PetBackCon does)
     public void SendPetStash(ulong entityId)
     {
-        MsgPet.SendPetStashRequest(entityId);
+        MsgPet.SendPetContainerRequest(entityId);
     }
 
     //取出宠物

@@ -223,7 +223,7 @@ public class PlayMenuItem : EXUIListItemTest
     void OnClearChatInfo()
     {
         ulong playerID = PlayerMenuManager.GetInstance().PlayerId;
-        CChatLog.ClearChatInfo(playerID);
+        Singleton<FriendChatManager>.GetInstance().ClearChatInfo(playerID);
     }
 
     void OnLookPetInfo()

@@ -161,6 +161,11 @@ public class SheetManager : Singleton<SheetManager>
         return GetSheetByName(sheetName) as ActivityEntrySheet;
     }
 
+    public ActivityEntrySheet GetActivityEntrySheet(uint sheetId)
+    {
+        return GetSheetByID(sheetId) as ActivityEntrySheet;
+    }
+
     public MagicPetSheet GetMagicPetSheet(string sheetName)
     {
         return GetSheetByName(sheetName) as MagicPetSheet;

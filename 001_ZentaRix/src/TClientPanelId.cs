@@ -8,6 +8,7 @@ using T3Network;
 /// As with the panel actions, None aliases Nb_ClientPanel (3), which is one past the last real
 /// panel.
 /// </summary>
+#if false // one copy of a duplicate: the bit-flag TClientPanelId in CImpulsePanelManager.cs is the one its users parse
 public enum TClientPanelId
 {
     Bag = 0,
@@ -16,3 +17,4 @@ public enum TClientPanelId
     Nb_ClientPanel,
     None = Nb_ClientPanel,
 }
+#endif

@@ -17,6 +17,7 @@ class UIClock : GameUIPanelBase
     private Vector3 mOrgScale;
 
     private bool mBeginClose = false;
+    private float mCloseTime = 0;
 
     public float durTime = 0.1f;
     public float delayTime = 0.1f;
@@ -58,8 +59,8 @@ class UIClock : GameUIPanelBase
 
         if(mBeginClose)
         {
-            closeTime += Time.deltaTime;
-            if(closeTime>1)
+            mCloseTime += Time.deltaTime;
+            if(mCloseTime>1)
             {
                 mBeginClose = false;
                 Close();

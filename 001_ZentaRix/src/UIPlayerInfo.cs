@@ -135,7 +135,7 @@ class UIPlayerInfo : UIListItem
 
             // Items with no sheet entry, or whose sheet id gets no currency icon, are dropped, so
             // non-currency rewards never appear.
-            T3Sheets.ItemSheet sheet = FenteDex.Singleton<SheetManager>.GetInstance().GetItemSheet((int)item.sheet_id);
+            T3Sheets.ItemSheet sheet = FenteDex.Singleton<SheetManager>.GetInstance().GetItemSheet((uint)item.sheet_id);
             if(sheet == null)
             {
                 continue;

@@ -1316,3 +1316,14 @@ internal class UIQuestPanel : GameUIPanelBase
     }
     #endregion
 }
+
+/// <summary>
+/// Kind of target an E=28 route tag built by the quest panel walks to (the tag's fifth field):
+/// an NPC found by alias, or a scene entity named by the goal parameters. The numbers follow the
+/// quest EventType kinds (creature 1, entity 2).
+/// </summary>
+internal enum ETagType
+{
+    ETagType_Npc = 1,
+    ETagType_Entity = 2,
+}

@@ -141,7 +141,7 @@ class UIRewardItem : UIListItem
 
             // Items without a sheet entry or a currency icon are skipped and leave no gap in the
             // text.
-            T3Sheets.ItemSheet sheet = FenteDex.Singleton<SheetManager>.GetInstance().GetItemSheet((int)item.sheet_id);
+            T3Sheets.ItemSheet sheet = FenteDex.Singleton<SheetManager>.GetInstance().GetItemSheet(item.sheet_id);
             if(sheet == null)
             {
                 continue;

@@ -18,11 +18,10 @@ public partial class UIToolTipPanel : GameUIPanelBase {
         if (sheet == null)
             return;
 
-        // Equipment is either of the two enum ranges (head equipment through necklace chain,
-        // fashion head through fashion hand) or an honor item. Anything else goes to the plain
-        // item layout. The ranges depend on the TItemType enum order.
-        if ((sheet.m_ItemType >= Common.TItemType.HeadEquipment && sheet.m_ItemType <= Common.TItemType.Nacklace_Chain) ||
-            (sheet.m_ItemType >= Common.TItemType.Fashion_Hart && sheet.m_ItemType <= Common.TItemType.Fashion_Handl) ||
+        // Equipment is either of the two enum ranges (whole equipment, fashion) or an honor item.
+        // Anything else goes to the plain item layout.
+        if ((sheet.m_ItemType >= Common.TItemType.BeginTotalEquip && sheet.m_ItemType <= Common.TItemType.EndTotalEquip) ||
+            (sheet.m_ItemType >= Common.TItemType.BeginFashion && sheet.m_ItemType <= Common.TItemType.EndFashion) ||
             (sheet.m_ItemType == Common.TItemType.Honor)) {
             // These types place the equipment window at x=138 with the button window to its right
             // at 420 even when there is nothing to compare. Other equipment only moves there when

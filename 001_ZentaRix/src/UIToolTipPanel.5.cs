@@ -129,11 +129,11 @@ public partial class UIToolTipPanel : GameUIPanelBase
         //set add property
         bool flag = true;
 
-        // This relies on the order of the TItemType values. Only types from Helmet to Hair, or
-        // from NORMAL_0 to BATTLE_1, can have flag set. The Setting thresholds below can then only
-        // clear it, never set it.
-        if (((itemSheet.m_ItemType <= TItemType.Hair && itemSheet.m_ItemType >= TItemType.Helmet) ||
-            ( itemSheet.m_ItemType <= TItemType.BATTLE_1 && itemSheet.m_ItemType >= TItemType.NORMAL_0)))
+        // This relies on the order of the TItemType values. Only armor and pendant types
+        // (BeginArmor to EndPendant) or weapon types (BeginWeapon to EndWeapon) can have flag set.
+        // The Setting thresholds below can then only clear it, never set it.
+        if (((itemSheet.m_ItemType <= TItemType.EndPendant && itemSheet.m_ItemType >= TItemType.BeginArmor) ||
+            ( itemSheet.m_ItemType <= TItemType.EndWeapon && itemSheet.m_ItemType >= TItemType.BeginWeapon)))
         {
             flag = true;
         }
@@ -607,8 +607,8 @@ public partial class UIToolTipPanel : GameUIPanelBase
         //set add property
         bool flag = true;
 
-        if (((sheet.m_ItemType <= TItemType.Hair && sheet.m_ItemType >= TItemType.Helmet) ||
-            (sheet.m_ItemType <= TItemType.BATTLE_1 && sheet.m_ItemType >= TItemType.NORMAL_0)))
+        if (((sheet.m_ItemType <= TItemType.EndPendant && sheet.m_ItemType >= TItemType.BeginArmor) ||
+            (sheet.m_ItemType <= TItemType.EndWeapon && sheet.m_ItemType >= TItemType.BeginWeapon)))
         {
             flag = true;
         }

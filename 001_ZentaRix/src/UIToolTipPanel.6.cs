@@ -955,12 +955,12 @@ public partial class UIToolTipPanel : GameUIPanelBase
                                                                         T3Sheets.AdditionalPropertySheetManager.GetInstance().GetCountMaxByItemClass(pSheet.ItemClass));
         }
         
-        // Enchanting stays open only for item types from Helmet through Decorate, plus
+        // Enchanting stays open only for armor and pendant item types (BeginArmor through EndPendant), plus
         // Fashion_Wing. Setting.fumolevel and Setting.fumoclass can then close it. The level and
         // class check is skipped entirely when xyjClient.Setting is null.
         bool openFumo = true;
         //满足条件2:防具类型为：头盔、项链、布甲、皮甲、布鞋、皮鞋、护腕、戒指、翅膀、时装装备装饰
-        if ((int)pSheet.m_ItemType < (int)Common.TItemType.Helmet || (int)pSheet.m_ItemType > (int)Common.TItemType.Decorate)
+        if ((int)pSheet.m_ItemType < (int)Common.TItemType.BeginArmor || (int)pSheet.m_ItemType > (int)Common.TItemType.EndPendant)
         {
             // Both bounds are Fashion_Wing, so this test matches that single type.
             if ((int)pSheet.m_ItemType >= (int)Common.TItemType.Fashion_Wing && (int)pSheet.m_ItemType <= (int)Common.TItemType.Fashion_Wing)

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameColor = T3.AttributeColor.GameColor;
 using Common;
 
 /// <summary>
@@ -461,7 +460,7 @@ public class CActivityMulTipPanel : GameUIPanelBase
         {
             return;
         }
-        if (m_CurrentActivitySheet.sheetID != null && m_CurrentActivitySheet.GetCounterType() == (uint)ECounterType.CT_SECOND_HERO_SENGOKU)
+        if (m_CurrentActivitySheet.sheetID != null && m_CurrentActivitySheet.GetCounterType() == (uint)FenteDex.ECounterType.counter_second_hero_sengoku)
         {
             FenteDex.Singleton<ActivityManager>.GetInstance().SetRecordActive(
                 m_CurrentActivitySheet.sheetID.Name, m_CurSelDungeonSheetID
@@ -476,11 +475,11 @@ public class CActivityMulTipPanel : GameUIPanelBase
             return;
         }
         //先判断是不是可以进入破阵副本,如果可以则打开副本列表界面选择副本进入
-        if (m_CurrentActivitySheet.GetCounterType() == (uint)ECounterType.CT_DGROULETTE && !FenteDex.Singleton<ActivityManager>.GetInstance().IsCanEntryBreakDungeon(m_CurrentActivitySheet.GetCounterParam()))
+        if (m_CurrentActivitySheet.GetCounterType() == (uint)FenteDex.ECounterType.counter_dgroulette && !FenteDex.Singleton<ActivityManager>.GetInstance().IsCanEntryBreakDungeon(m_CurrentActivitySheet.GetCounterParam()))
         {
             return;
         }
-        if (m_CurrentActivitySheet.sheetID != null && m_CurrentActivitySheet.GetCounterType() == (uint)ECounterType.CT_RAID)
+        if (m_CurrentActivitySheet.sheetID != null && m_CurrentActivitySheet.GetCounterType() == (uint)FenteDex.ECounterType.counter_raid)
         {
             FenteDex.Singleton<ActivityManager>.GetInstance().SetRecordActive(
                 m_CurrentActivitySheet.sheetID.Name, m_CurSelDungeonSheetID
@@ -602,10 +601,10 @@ public class CActivityMulTipPanel : GameUIPanelBase
         // the counter param as a sheet name. CT_RAID looks up the dungeon at difIndex in the
         // shared-time sheet and leaves the id at 0 when the index is -1 or out of range. All other
         // types use the counter param only if it names a dungeon sheet.
-        if (m_CurrentActivitySheet.GetCounterType() == (uint)ECounterType.CT_SECOND_HERO_SENGOKU)
+        if (m_CurrentActivitySheet.GetCounterType() == (uint)FenteDex.ECounterType.counter_second_hero_sengoku)
         {
             sheetId = FenteDex.Singleton<SheetManager>.GetInstance().GetSheetIDByName(m_CurrentActivitySheet.GetCounterParam());        }
-        else if (m_CurrentActivitySheet.GetCounterType() == (uint)ECounterType.CT_RAID)
+        else if (m_CurrentActivitySheet.GetCounterType() == (uint)FenteDex.ECounterType.counter_raid)
         {
             T3Sheets.DgShareTimeSheet shareTimeSheet = FenteDex.Singleton<SheetManager>.GetInstance().GetDgShareTimeSheet(m_CurrentActivitySheet.GetCounterParam());
             if (shareTimeSheet != null && shareTimeSheet.DungeonList != null && difIndex != -1 && difIndex < shareTimeSheet.DungeonList.Length && shareTimeSheet.DungeonList[difIndex] != null)
@@ -626,7 +625,7 @@ public class CActivityMulTipPanel : GameUIPanelBase
         // For CT_DGROULETTE the sheet id found above is kept in m_CounterId, so the response
         // filter in OnActivityTeamResponse compares against it, but the request itself is sent
         // with id 0.
-        if (m_CurrentActivitySheet.GetCounterType() == (uint)ECounterType.CT_DGROULETTE)
+        if (m_CurrentActivitySheet.GetCounterType() == (uint)FenteDex.ECounterType.counter_dgroulette)
         {
            sheetId = 0;
         }
@@ -656,7 +655,7 @@ public class CActivityMulTipPanel : GameUIPanelBase
 
         // Only CT_RAID has per-difficulty buttons; every other type shows a single level label and
         // forces the index to -1.
-        if (m_CurrentActivitySheet.GetCounterType() == (uint)ECounterType.CT_RAID)
+        if (m_CurrentActivitySheet.GetCounterType() == (uint)FenteDex.ECounterType.counter_raid)
         {
             if (m_DifficultyButtonIndex == -1)
             {
@@ -764,7 +763,7 @@ public class CActivityMulTipPanel : GameUIPanelBase
             if (mBtnFight1 != null)
             {
                 //putongfuben
-                mBtnFight1.gameObject.SetActive(((uint)ECounterType.CT_SECOND_HERO_SENGOKU == m_CurrentActivitySheet.GetCounterType()) ? false : true);
+                mBtnFight1.gameObject.SetActive(((uint)FenteDex.ECounterType.counter_second_hero_sengoku == m_CurrentActivitySheet.GetCounterType()) ? false : true);
             }
             if (m_CreateTeamAcitveBtn != null)
             {
@@ -900,7 +899,7 @@ public class CActivityMulTipPanel : GameUIPanelBase
         List<string> awardsheetname = new List<string>();
         // Raid rewards come from the dungeon at the chosen difficulty; with index -1 they fall
         // back to the entry sheet's award names.
-        if (entrySheet.GetCounterType() == (uint)ECounterType.CT_RAID && difIndex != -1)//xiangxie副本的比较特别
+        if (entrySheet.GetCounterType() == (uint)FenteDex.ECounterType.counter_raid && difIndex != -1)//xiangxie副本的比较特别
         {
             T3Sheets.DgShareTimeSheet daSheet = FenteDex.Singleton<SheetManager>.GetInstance().GetDgShareTimeSheet(entrySheet.GetCounterParam());
             if (daSheet != null && daSheet.DungeonList != null && difIndex < daSheet.DungeonList.Length && daSheet.DungeonList[difIndex] != null)
@@ -1167,7 +1166,7 @@ public class CActivityMulTipPanel : GameUIPanelBase
         m_NoneTeamGo.SetActive(boo);
         if (boo && m_TeamNoticeLabel != null)
         {
-            if (m_CurrentActivitySheet != null && m_CurrentActivitySheet.GetCounterType() == (uint)ECounterType.CT_SECOND_HERO_SENGOKU)
+            if (m_CurrentActivitySheet != null && m_CurrentActivitySheet.GetCounterType() == (uint)FenteDex.ECounterType.counter_second_hero_sengoku)
             {
                 m_TeamNoticeLabel.text = T3StringManager.StringManagerParser.instance().GetStaticStringVal("CreateTeamNotice");
             }

@@ -7,6 +7,7 @@ namespace UnityEngine
 		// withChildren: the child systems too (there is nothing to emit here either way)
 		public void Play(bool withChildren) { }
 		public void Stop() { }
+		public void Stop(bool withChildren) { }
 		public void Clear() { }
 
 		public bool enableEmission { get; set; } = true;

@@ -115,15 +115,19 @@ namespace Common
 		PetSkill                        = 100,             //伙伴技能激活
 		GetPet                          = 101,             //发现伙伴
 		Marry                           = 102,             //结婚
+		EEventType_QuestionPhoto        = 103,             //拍照答题
+		EEventType_Tanbao               = 104,             //探宝
+		EEventType_FuCao                = 105,             //拂草
+		EEventType_Escort               = 106,             //押镖
 		
 		/// <summary>
-		/// Takes the value after Marry, so it is 103 and equals the number of defined events. A new
+		/// Takes the value after EEventType_Escort, so it is 107 and equals the number of defined events. A new
 		/// event must go above it with the next number, or the count goes stale.
 		/// </summary>
 		EEventTypeCount                 ,
 
         /// <summary>
-        /// Shares the value 103 with EEventTypeCount. A switch on this enum cannot have a case for
+        /// Shares the value 107 with EEventTypeCount. A switch on this enum cannot have a case for
         /// both.
         /// </summary>
         EUnknown                        = EEventTypeCount,

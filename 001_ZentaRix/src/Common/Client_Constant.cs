@@ -396,7 +396,8 @@ namespace Common
 		/// notice is 15 and equals clientChannelCount, so it is one past the last channel counted
 		/// on the client.
 		/// </summary>
-		notice = 15
+		notice = 15,
+		cdkReward = 16,	// CDK reward result: the content is a server message code
 	}
 
 	public enum NiuerMoneyType
@@ -966,6 +967,9 @@ namespace Common
 		TenDrawScore = 23,
 		PetPvPJiFen = 24,
 		SpanTeamScore = 25,
+		PVPHonor = 26,	// 荣誉 (UserEntity.mPvPHonor)
+		enGX = 27,		// 功勋 shop price (gongxun icon)
+		enJiFen = 28,	// 积分 shop price (jifen icon)
 		/// <summary>
 		/// None and Nb_ConsumeType equal 23, the same value as TenDrawScore, so a TenDrawScore
 		/// value is indistinguishable from None here; PetPvPJiFen and SpanTeamScore lie above this

@@ -160,12 +160,13 @@ namespace Common
     public enum BattleType
     {
         /// <summary>
-        /// Values follow the comments: 0 to 3.
+        /// Values follow the comments: 0 to 4.
         /// </summary>
         BanBattle = 0,	    //0  禁止战斗
         ScopeBattle,		//1  只能范围内战斗
         EntireMapBattle,	//2  整个地图战斗
         Unknown,			//3  未知
+		BT_DungeonPvP,		//4  副本PvP (activity join parameter)
     }
     public enum EBattleShowType
     {

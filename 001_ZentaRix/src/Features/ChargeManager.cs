@@ -4,6 +4,16 @@ using Common;
 using FenteDex;
 
 /// <summary>
+/// The daily-charge red-dot state (ChargeManager.mDailyChargeStatus), read as a count: open shows
+/// the dot, drawn (0, also what viewing the panel sets) hides it.
+/// </summary>
+public enum TDailyChargeStatus
+{
+    eDrawed = 0,
+    eOpen = 1,
+}
+
+/// <summary>
 /// The recharge offers shown in the recharge panel, the red-dot counts of the recharge activities
 /// (per day, sum, each, limited, daily), and the hand-over of a purchase to the platform's payment.
 /// Whether anything was paid is decided by the platform and the server, never here.

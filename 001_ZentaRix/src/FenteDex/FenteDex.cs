@@ -37,7 +37,16 @@ namespace FenteDex
         Wing,           // wing that can be grabed
         Bamboo,         // bamboo that can be grabed
         MagicPet,       // 精灵
-        Unknown
+        Unknown,
+        /// <summary>
+        /// Radar slot ids of the area map, which index entities by their byte slot (as
+        /// CUINewOverAllRadar does with bare numbers): slot 0 is the user and is never given a
+        /// marker, real entities run from 1, and 255 is one past the last slot, the teammate
+        /// markers taking the MaxTeamMateCount slots just below it.
+        /// </summary>
+        ET_INVALID = 0,
+        ET_MIN = 1,
+        ET_ALLPLAYER = 255,
     };
 
     /// <summary>
@@ -678,6 +687,12 @@ namespace FenteDex
         counter_back_once_reward_cnt = 73,
         counter_back_day_reward_cnt = 74,
         counter_spanteam_cnt = 75,
+        counter_raid = 76,                  // 团队副本 (activity panels: xiangxie raid)
+        counter_dgroulette = 77,            // 破阵副本
+        counter_second_hero_sengoku = 78,
+        counter_bing_exp_stage = 79,
+        counter_guild_boss_invade = 80,
+        counter_teambattle_multi = 81,
     };
 
     public enum ECounterOtherId

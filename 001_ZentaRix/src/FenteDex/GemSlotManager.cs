@@ -622,7 +622,7 @@ class GemSlotManager : Singleton<GemSlotManager>
             return 0;
         }
 
-        FuncOpenCtl gemControl = UIController.GetInstance().GetFuncOpenCtl((int)TFuncID.T_Func_EnchaseGem);
+        FuncOpenCtl gemControl = UIController.GetInstance().GetFuncOpenCtl((int)Common.Window.Jewel);
         if (gemControl == null)
         {
             return 0;

@@ -947,8 +947,8 @@ public class CUIChannelSelectPanel : GameUIPanelBase
         string path = "Anchor/Window/channel/{0}";
         mToggleDict.Clear();
         // Toggles are looked up by channel number under the "channel/{i}" path. Missing ones are
-        // skipped, so the dictionary may hold fewer than MAX entries.
-        for (int i = 0; i < (int)Channel_Type.MAX; ++i)
+        // skipped, so the dictionary may hold fewer than clientChannelCount entries.
+        for (int i = 0; i < (int)Common.TChatChannel.clientChannelCount; ++i)
         {
             toggle = ObjectCommon.GetChildUIToggle(gameObject, string.Format(path, i.ToString()));
             if (null == toggle)
@@ -989,7 +989,7 @@ public class CUIChannelSelectPanel : GameUIPanelBase
     private void FlushData()
     { 
         UIToggle toggle = null;
-        for (int i = 0; i < (int)Channel_Type.MAX; ++i)
+        for (int i = 0; i < (int)Common.TChatChannel.clientChannelCount; ++i)
         {
             toggle = (null != mToggleDict && mToggleDict.ContainsKey(i)) ? mToggleDict[i] : null;
             if (null == toggle)
@@ -1026,7 +1026,7 @@ public class CUIChannelSelectPanel : GameUIPanelBase
 
         // The system channel cannot be turned off. The toggle is forced back on and that value is
         // what gets saved.
-        if (index == (int)Channel_Type.SYS && false == mToggleDict[index].value)
+        if (index == (int)Common.TChatChannel.system && false == mToggleDict[index].value)
         {
             // 系统频道不可关闭
             mToggleDict[index].value = true;

@@ -468,6 +468,27 @@ namespace FenteDex
             }
         }
 
+        /// <summary>
+        /// The runes of the pool the current mount draws from next (null when unknown).
+        /// </summary>
+        public List<PBRuneList> GetCurLotteryRuneList()
+        {
+            MountUnit unit = GetCurMountUnit();
+            if (mLotteryCfg == null || unit == null)
+            {
+                return null;
+            }
+            for (int i = 0; i < mLotteryCfg.slot_info.Count; i++)
+            {
+                PBRuneLotteryList pool = mLotteryCfg.slot_info[i];
+                if (pool != null && pool.lottery_slot == unit.m_CurLotterySlotId)
+                {
+                    return pool.rune_info;
+                }
+            }
+            return null;
+        }
+
         /// <summary>The price of one draw or of ten draws in a lottery pool (0 when unknown).</summary>
         public int LotteryCostNum(int lotteryIndex, bool isTen)
         {

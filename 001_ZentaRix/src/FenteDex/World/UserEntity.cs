@@ -89,6 +89,15 @@ namespace FenteDex
         }
 
         /// <summary>
+        /// Whether the user may give up the wild PvP field (e.g. by changing line): not while in
+        /// combat, so a fight cannot be fled that way.
+        /// </summary>
+        public bool IsAbandonLeaveDungeon()
+        {
+            return !IsCombatStatus();
+        }
+
+        /// <summary>
         /// The user has received experience: the receive-experience effect plays (nothing for
         /// none).
         /// </summary>
