@@ -1208,7 +1208,7 @@ class CEquipUpgradeExPanel :  GameUIPanelBase
         if (!bReady)
         {
             FenteDex.Singleton<UIController>.GetInstance().ShowMesage(
-                MessageBoxMessageCode.BMC_RequestEquipMigration_Faillure);
+                (int)Common.Window.JiCheng);
             return;
         }
 

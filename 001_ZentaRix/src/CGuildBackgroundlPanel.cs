@@ -308,9 +308,9 @@ internal class CGuildBackgroundlPanel : GameUIPanelBase
 		{
 			return false;
 		}
-		// Posts from GP_GuildTrumpet through GP_GuildcCoach, by the enum's order, cannot review
-		// applicants. Reordering GuildPost changes who is refused.
-		if (FenteDex.Singleton<GuildManager>.GetInstance().m_MyGuildMember.post >= GuildPost.GP_GuildTrumpet && FenteDex.Singleton<GuildManager>.GetInstance().m_MyGuildMember.post <= GuildPost.GP_GuildcCoach)
+		// Posts from eGMP_Normal through eGMP_flower (all but leader and vice leader), by the enum's
+		// order, cannot review applicants. Reordering PBEGuildMemberPost changes who is refused.
+		if (FenteDex.Singleton<GuildManager>.GetInstance().m_MyGuildMember.post >= ZentaRix.PBEGuildMemberPost.eGMP_Normal && FenteDex.Singleton<GuildManager>.GetInstance().m_MyGuildMember.post <= ZentaRix.PBEGuildMemberPost.eGMP_flower)
 		{
 			FenteDex.Singleton<MessageCodeMgr>.GetInstance().ShowMessage("donthaveextentofpower");
 			return false;

@@ -228,7 +228,7 @@ public class CMountRunesPanel : GameUIPanelBase
         if (!string.IsNullOrEmpty(strShowParam))
         {
             int showValue;
-            // If parsing fails, showValue is 0, which falls back to the inlay view.
+            // If parsing fails, showValue is 0 (ERuneShow.e_DrawRune), which opens the draw view.
             int.TryParse(strShowParam, out showValue);
             m_RuneShow = (ERuneShow)showValue;
         }

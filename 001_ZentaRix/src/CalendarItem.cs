@@ -43,7 +43,7 @@ class CalendarItem : UIListItem
         }
         else
         {
-            if (m_ActivityEntrySheet.GetCounterType() == (int)COUNTER_TYPE.COUNTER_TYPE_TEAM_BATTLE)
+            if (m_ActivityEntrySheet.GetCounterType() == (int)FenteDex.ECounterType.counter_teambattle_multi)
             {
                 List<string> sheetNameList = new List<string>();
                 sheetNameList.Add(m_ActivityEntrySheet.sheetID.Name);

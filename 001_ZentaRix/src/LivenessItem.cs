@@ -186,8 +186,8 @@ class LivenessItem : UIListItem
 
         if (mFinishGo != null)
         {
-            // Entries with the FWZ_ACTIVITY counter never show the finish mark.
-            if (mActivityEntrySheet.GetCounterType() == (uint)ActivityCounterType.FWZ_ACTIVITY)
+            // Entries with the counter_fwz_activity counter never show the finish mark.
+            if (mActivityEntrySheet.GetCounterType() == (uint)ECounterType.counter_fwz_activity)
             {
                 mFinishGo.gameObject.SetActive(false);
             }
@@ -430,7 +430,7 @@ class LivenessItem : UIListItem
             else
             {
                 //先弹出多人助战选择，匹配后自动弹出开始页面
-                if (mActivityEntrySheet.GetCounterType() == (uint)ActivityCounterType.TeamArena)
+                if (mActivityEntrySheet.GetCounterType() == (uint)ECounterType.counter_teambattle_multi)
                 {
                     List<string> parameter = new List<string>();
                     parameter.Add(mActivityEntrySheet.sheetID.Name);
@@ -487,16 +487,16 @@ class LivenessItem : UIListItem
             }
             else
             {
-                if (mActivityEntrySheet.GetCounterType() == (uint)ActivityCounterType.MULEXP)
+                if (mActivityEntrySheet.GetCounterType() == (uint)ECounterType.counter_bing_exp_stage)
                 {
                     Singleton<MessageCodeMgr>.GetInstance().ShowMessage("MULEXP_ACTIVITY");
-                    // MULEXP returns before the tip panels close and before the remembered row is
+                    // counter_bing_exp_stage returns before the tip panels close and before the remembered row is
                     // reset.
                     return;
                 }
                 else if (xyjClient.Setting != null 
                     && xyjClient.Setting.IsDirectGotoArena
-                    && mActivityEntrySheet.GetCounterType() == (uint)ActivityCounterType.ARENA)
+                    && mActivityEntrySheet.GetCounterType() == (uint)ECounterType.counter_arena)
                 {
                     Singleton<ActivityManager>.GetInstance().ActivityGoTo(mActivityEntrySheet);
                 }

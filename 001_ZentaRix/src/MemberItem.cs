@@ -120,11 +120,11 @@ public class MemberItem: UIListItem
             {
                 return;
             }
-            // Viewers whose post falls in the enum range from eGMP_guildEquipmentManager to
-            // eGMP_vicePresident never get a checkbox; this relies on the numeric order of
+            // Viewers whose post falls in the enum range from eGMP_Normal to eGMP_flower (every post
+            // but leader and vice leader) never get a checkbox; this relies on the numeric order of
             // PBEGuildMemberPost.
-            if (Singleton<GuildManager>.GetInstance().m_MyGuildMember.post >= PBEGuildMemberPost.eGMP_guildEquipmentManager
-                    && Singleton<GuildManager>.GetInstance().m_MyGuildMember.post <= PBEGuildMemberPost.eGMP_vicePresident)
+            if (Singleton<GuildManager>.GetInstance().m_MyGuildMember.post >= PBEGuildMemberPost.eGMP_Normal
+                    && Singleton<GuildManager>.GetInstance().m_MyGuildMember.post <= PBEGuildMemberPost.eGMP_flower)
             {
                 if (m_Cb != null)
                 {

@@ -1647,10 +1647,10 @@ public class PetManager : FenteDex.Singleton<PetManager>
         return temp;
     }
 
-    //寄存宠物 (back into its container item, as the pet panel's PetBackCon does)
+    //寄存宠物
     public void SendPetStash(ulong entityId)
     {
-        MsgPet.SendPetContainerRequest(entityId);
+        MsgPet.SendPetStashRequest(entityId);
     }
 
     //取出宠物

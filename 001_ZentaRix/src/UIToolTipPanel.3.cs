@@ -35,10 +35,10 @@ public partial class UIToolTipPanel : GameUIPanelBase
         // previous contents in place.
         ClearData();
 
-        // Unlike the other layouts, this test leaves out the Gemstone..God_EquipDebris range, so
+        // Unlike the other layouts, this test leaves out the Gem type, so
         // gems placed in the bag fall to the plain item branch.
-        if (sheetInfo.m_ItemType >= TItemType.LtArm && sheetInfo.m_ItemType <= TItemType.VipRaiment
-            || sheetInfo.m_ItemType >= TItemType.HandGuard && sheetInfo.m_ItemType <= TItemType.HidWeapen
+        if (sheetInfo.m_ItemType >= TItemType.BeginTotalEquip && sheetInfo.m_ItemType <= TItemType.EndTotalEquip || sheetInfo.m_ItemType >= TItemType.BeginFashion && sheetInfo.m_ItemType <= TItemType.EndFashion
+            || sheetInfo.m_ItemType >= TItemType.NewAddBeginTotleEquip && sheetInfo.m_ItemType <= TItemType.NewAddEndTotleEquip
             || sheetInfo.m_ItemType == TItemType.Honor
             || sheetInfo.m_ItemType == TItemType.Relation)
         {
@@ -219,11 +219,11 @@ public partial class UIToolTipPanel : GameUIPanelBase
         // acquisition info.
         PlushObtainWindow(itemSheet);
 
-        if (itemSheet.m_ItemType >= TItemType.LtArm && itemSheet.m_ItemType <= TItemType.VipRaiment
-            || itemSheet.m_ItemType >= TItemType.HandGuard && itemSheet.m_ItemType <= TItemType.HidWeapen
+        if (itemSheet.m_ItemType >= TItemType.BeginTotalEquip && itemSheet.m_ItemType <= TItemType.EndTotalEquip || itemSheet.m_ItemType >= TItemType.BeginFashion && itemSheet.m_ItemType <= TItemType.EndFashion
+            || itemSheet.m_ItemType >= TItemType.NewAddBeginTotleEquip && itemSheet.m_ItemType <= TItemType.NewAddEndTotleEquip
             || itemSheet.m_ItemType == TItemType.Honor
             || itemSheet.m_ItemType == TItemType.Relation
-            || itemSheet.m_ItemType >= TItemType.Gemstone && itemSheet.m_ItemType <= TItemType.God_EquipDebris)
+            || itemSheet.m_ItemType == TItemType.Gem)
         {
             PlushEquip(itemSheet);
 
@@ -402,16 +402,16 @@ public partial class UIToolTipPanel : GameUIPanelBase
 
         ClearData();
 
-        // The type test mirrors the other layouts: the ranges LtArm..VipRaiment and
-        // HandGuard..HidWeapen, plus Honor, Relation and Gemstone..God_EquipDebris, get the
+        // The type test mirrors the other layouts: the equipment, fashion and
+        // added-equipment ranges, plus Honor, Relation and Gem, get the
         // equipment detail window; anything else gets the plain item window. The ranges depend on
         // the enum order of TItemType, so inserting a value inside one of them changes which
         // layout it gets.
-        if (sheetInfo.m_ItemType >= TItemType.LtArm && sheetInfo.m_ItemType <= TItemType.VipRaiment
-            || sheetInfo.m_ItemType >= TItemType.HandGuard && sheetInfo.m_ItemType <= TItemType.HidWeapen
+        if (sheetInfo.m_ItemType >= TItemType.BeginTotalEquip && sheetInfo.m_ItemType <= TItemType.EndTotalEquip || sheetInfo.m_ItemType >= TItemType.BeginFashion && sheetInfo.m_ItemType <= TItemType.EndFashion
+            || sheetInfo.m_ItemType >= TItemType.NewAddBeginTotleEquip && sheetInfo.m_ItemType <= TItemType.NewAddEndTotleEquip
             || sheetInfo.m_ItemType == TItemType.Honor
             || sheetInfo.m_ItemType == TItemType.Relation
-            || sheetInfo.m_ItemType >= TItemType.Gemstone && sheetInfo.m_ItemType <= TItemType.God_EquipDebris
+            || sheetInfo.m_ItemType == TItemType.Gem
             )
         {
             // A non-null second entry means two items are shown side by side. Otherwise the first
@@ -626,11 +626,11 @@ public partial class UIToolTipPanel : GameUIPanelBase
 
         ClearData();
 
-        if (sheetInfo.m_ItemType >= TItemType.LtArm && sheetInfo.m_ItemType <= TItemType.VipRaiment
-         || sheetInfo.m_ItemType >= TItemType.HandGuard && sheetInfo.m_ItemType <= TItemType.HidWeapen
+        if (sheetInfo.m_ItemType >= TItemType.BeginTotalEquip && sheetInfo.m_ItemType <= TItemType.EndTotalEquip || sheetInfo.m_ItemType >= TItemType.BeginFashion && sheetInfo.m_ItemType <= TItemType.EndFashion
+         || sheetInfo.m_ItemType >= TItemType.NewAddBeginTotleEquip && sheetInfo.m_ItemType <= TItemType.NewAddEndTotleEquip
          || sheetInfo.m_ItemType == TItemType.Honor
          || sheetInfo.m_ItemType == TItemType.Relation
-         || sheetInfo.m_ItemType >= TItemType.Gemstone && sheetInfo.m_ItemType <= TItemType.God_EquipDebris
+         || sheetInfo.m_ItemType == TItemType.Gem
             )
         {
             if (sheetInfo.m_ItemType == TItemType.Fashion_Raiment
@@ -859,11 +859,11 @@ public partial class UIToolTipPanel : GameUIPanelBase
 
         ClearData();
 
-        if (sheetInfo.m_ItemType >= TItemType.LtArm && sheetInfo.m_ItemType <= TItemType.VipRaiment
-            || sheetInfo.m_ItemType >= TItemType.HandGuard && sheetInfo.m_ItemType <= TItemType.HidWeapen
+        if (sheetInfo.m_ItemType >= TItemType.BeginTotalEquip && sheetInfo.m_ItemType <= TItemType.EndTotalEquip || sheetInfo.m_ItemType >= TItemType.BeginFashion && sheetInfo.m_ItemType <= TItemType.EndFashion
+            || sheetInfo.m_ItemType >= TItemType.NewAddBeginTotleEquip && sheetInfo.m_ItemType <= TItemType.NewAddEndTotleEquip
             || sheetInfo.m_ItemType == TItemType.Honor
             || sheetInfo.m_ItemType == TItemType.Relation
-            || sheetInfo.m_ItemType >= TItemType.Gemstone && sheetInfo.m_ItemType <= TItemType.God_EquipDebris
+            || sheetInfo.m_ItemType == TItemType.Gem
             )
         {
             if (m_EquipWindow != null)

@@ -174,5 +174,13 @@ namespace UnityEngine
 				for (int x = 0; x < dest.width; x++)
 					dest.m_pixels[y * dest.width + x] = source.Sample((x + 0.5f) / dest.width, (y + 0.5f) / dest.height);
 		}
+
+		// a pass through the material's shader, which this stand-in does not run: only the
+		// destination is created, its pixels stay as they are
+		public static void Blit(Texture source, RenderTexture dest, Material mat)
+		{
+			if (dest == null) return;
+			dest.Create();
+		}
 	}
 }

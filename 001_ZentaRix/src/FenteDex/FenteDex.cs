@@ -693,6 +693,7 @@ namespace FenteDex
         counter_bing_exp_stage = 79,
         counter_guild_boss_invade = 80,
         counter_teambattle_multi = 81,
+        counter_fwz_activity = 82,          // activity entries that never show the liveness finish mark
     };
 
     public enum ECounterOtherId

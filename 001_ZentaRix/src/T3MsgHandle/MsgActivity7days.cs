@@ -20,6 +20,18 @@ namespace T3MsgHandle
             AddDalrotecMessageHandler(EDalrotecMessageId.MSG_GetOnlineGifts_Response, OnGetOnlineGiftsResponse);
         }
 
+        /// <summary>
+        /// Claims the reward of the seven-day task (day, id); the answer comes as
+        /// MSG_NewserverActivity_Response.
+        /// </summary>
+        public static void SendActivityAwardRequest(int day, int id)
+        {
+            PBMsgNewserverActivityRequest pb = new PBMsgNewserverActivityRequest();
+            pb.day = day;
+            pb.id = id;
+            SendToServer<PBMsgNewserverActivityRequest>(EDalrotecMessageId.MSG_NewserverActivity_Request, pb);
+        }
+
         public static void OnActivityCfgNotice(ref BitMemStream msg)
         {
             PBMsgNewservreActivityCfgNotice pb = msg.ReadPB<PBMsgNewservreActivityCfgNotice>();

@@ -559,6 +559,21 @@ namespace T3MsgHandle
             SendToServer<PBPetContainerRequest>(EDalrotecMessageId.MSG_PetContainer_Request, data);
         }
 
+        // Deposit a pet in storage and take it out again; both carry only the pet's entity id.
+        public static void SendPetStashRequest(ulong entity_id)
+        {
+            PBPetContainerRequest data = new PBPetContainerRequest();
+            data.entity_id = entity_id;
+            SendToServer<PBPetContainerRequest>(EDalrotecMessageId.MSG_PetStash_Request, data);
+        }
+
+        public static void SendPetUnStashRequest(ulong entity_id)
+        {
+            PBPetContainerRequest data = new PBPetContainerRequest();
+            data.entity_id = entity_id;
+            SendToServer<PBPetContainerRequest>(EDalrotecMessageId.MSG_PetUnStash_Request, data);
+        }
+
         public static void OnPetContainerResponse(ref BitMemStream msg)
         {
             PBPetContainerResponse data = msg.ReadPB<PBPetContainerResponse>();

@@ -420,7 +420,7 @@ namespace T3MsgHandle
         public static void SendPvPApply()
         {
             PBMsgMatchSignedUpRequest apply = new PBMsgMatchSignedUpRequest();
-            apply.func_type = (uint)GSFuncType.GSFT_PVPStage;
+            apply.func_type = (uint)FenteDex.ECounterType.counter_battle_pk;
             // The normal battlefield is picked by m_EntryArenaName, and the same name must be used
             // when cancelling.
             apply.func_id = FenteDex.Singleton<SheetManager>.GetInstance().GetSheetIDByName(PvPManager.GetInstance().m_EntryArenaName);
@@ -431,7 +431,7 @@ namespace T3MsgHandle
         public static void SendAllPvPApply()
         {
             PBMsgMatchSignedUpRequest apply = new PBMsgMatchSignedUpRequest();
-            apply.func_type = (uint)GSFuncType.GSFT_PVPStage;
+            apply.func_type = (uint)FenteDex.ECounterType.counter_battle_pk;
             // The cross-server battlefield uses m_CrossEntryArenaName, so sign-up and cancel must
             // both use the cross name.
             apply.func_id = FenteDex.Singleton<SheetManager>.GetInstance().GetSheetIDByName(PvPManager.GetInstance().m_CrossEntryArenaName);
@@ -444,7 +444,7 @@ namespace T3MsgHandle
         public static void SendCancleApply()
         {
             PBMsgMatchCancelRequest cancle = new PBMsgMatchCancelRequest();
-            cancle.func_type = (uint)GSFuncType.GSFT_PVPStage;
+            cancle.func_type = (uint)FenteDex.ECounterType.counter_battle_pk;
             // Cancelling must use the same sheet name as SendPvPApply, or a different func_id is
             // sent.
             cancle.func_id = FenteDex.Singleton<SheetManager>.GetInstance().GetSheetIDByName(PvPManager.GetInstance().m_EntryArenaName);
@@ -455,7 +455,7 @@ namespace T3MsgHandle
         public static void SendAllCancleApply()
         {
             PBMsgMatchCancelRequest cancle = new PBMsgMatchCancelRequest();
-            cancle.func_type = (uint)GSFuncType.GSFT_PVPStage;
+            cancle.func_type = (uint)FenteDex.ECounterType.counter_battle_pk;
             cancle.func_id = FenteDex.Singleton<SheetManager>.GetInstance().GetSheetIDByName(PvPManager.GetInstance().m_CrossEntryArenaName);
             SendToServer(EDalrotecMessageId.MSG_MatchCancel_Request, cancle);
         }

@@ -1061,5 +1061,7 @@ namespace ZentaRix
         MSG_OnlineGiftsRewardStatus_Notice = 1048,
         MSG_PetBattleStarInfo_Notice = 1049,
         MSG_PetBattlePvPSettelUp_Notice = 1050,
+        MSG_PetStash_Request = 1051,
+        MSG_PetUnStash_Request = 1053,
     }
 }
