@@ -1,7 +1,5 @@
-// Tests of the feat2 managers (activities, presents, slot machine, newcomer fund, IM battle,
-// cinema, mini client, effects, auto battle) that wait for their dependencies
-// (ClientEventManager, SheetManager, EntityManager, GameUIManager...) to be in the build.
-// Move them into tests/FeaturesTests.cs (class FeaturesTests) once fit.py keeps those files in.
+// Managers: activities, presents, slot machine, newcomer fund, IM battle, cinema, mini client,
+// effects, auto battle.
 using Xunit;
 using ZentaRix;
 

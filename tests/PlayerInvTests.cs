@@ -1,4 +1,4 @@
-// For tests/FeaturesTests.cs once PlayerInvManager is in the build.
+// The inventory: items the server sends land in the bag.
 using Common;
 using FenteDex;
 using ZentaRix;

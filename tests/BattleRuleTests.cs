@@ -1,4 +1,4 @@
-// To be added to tests/WorldTests.cs once BattleModule is in the build (it is not yet: see report).
+// Battle rules from the skill data (BattleModule).
 using System;
 using System.IO;
 using BattleModule;

@@ -1,6 +1,4 @@
-// To be added to tests/FeaturesTests.cs once MountManager, FashionAdvanceManager and MailManager are
-// in the build (they are not yet: ClientEventManager, SheetManager, PlayerInvManager and the message
-// handlers they need are still left out).
+// Managers: mail, mounts, soul stars, fashion advance.
 using Xunit;
 using ZentaRix;
 

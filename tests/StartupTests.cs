@@ -3,7 +3,7 @@ using Xunit;
 
 public class StartupTests
 {
-    // For tests/StartTests.cs once xyjClientProxy is in the build (fit.py start):
+    // The start as the host runs it: xyjClientProxy on a GameObject, 30 frames.
     [Fact]
     public void StartLoadsLoginConfigAndEntersTheUpdateState()
     {
