@@ -102,8 +102,9 @@ namespace FenteDex
 
         /// <summary>
         /// Delivers the waiting events whose time lock has passed, oldest first, at most
-        /// HardWareQuality.MaxEventInvokePF of them; the rest wait for the next frame. Events added
-        /// by the handlers during this call wait for the next frame too.
+        /// HardWareQuality.MaxEventInvokePF of them; the rest wait for the next frame. A quality whose
+        /// limit is not set yet (0, as between InitQalityInfo and the quality config) sets no limit.
+        /// Events added by the handlers during this call wait for the next frame too.
         /// </summary>
         public void OnUpdate()
         {
@@ -112,6 +113,10 @@ namespace FenteDex
                 return;
             }
             int budget = HardWareQuality.MaxEventInvokePF;
+            if (budget <= 0)
+            {
+                budget = int.MaxValue;
+            }
             float now = Time.time;
             mDispatching.Clear();
             mDispatching.AddRange(mEvents);
