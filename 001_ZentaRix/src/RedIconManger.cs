@@ -7,7 +7,32 @@ using BattleModule;
 using DATA;
 using Common;
 
-// RedIconType (the menu ids the red dots are matched against) is declared in RedIconType.cs.
+#if false // one copy of a duplicate: RedIconType.cs holds the menu ids the red dots are matched against
+/// <summary>
+/// Order matters if these values are stored or compared as numbers; add new types at the end.
+/// </summary>
+public enum RedIconType
+{
+    UNKOWN,
+    THINGS,          //物品
+    SKILL,           //技能
+    FRIEND,          //好友
+    GROUP,           //仙盟
+    MAGICWEAPON,     //法宝
+    MOUNT,           //坐骑
+    WELFARE,         //福利
+    ACTIVITY,        //活动日程
+    RANKINGLIST,     //排行榜
+    DUNGEON,         //试炼副本
+    EQUIPPRODUCE,    //装备
+    NEWSERVER,       //开服福利
+    RECHARGE,        //充值
+    MAIL,            //邮箱
+    Tencent,
+    GEM,             //宝石
+    FASHION,         //时装(包括 1.外观进阶， 2.翅膀)
+}
+#endif
 
 /// <summary>
 /// Counts the red alert dots for each menu button. Most types give 0 or 1; some give a sum of
