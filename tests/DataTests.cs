@@ -47,21 +47,17 @@ public class DataTests
     [Fact]
     public void ItemSheetLoadsFromShippedSheetData()
     {
+        // as LoadGameControl loads the sheet package, then a lookup by name as the game's callers do
         FileHolder hold = ShippedSheets();
+        Assert.True(SheetByteContainer.GetInstance().LoadSheetBytes(hold.bin0));
         Assert.True(SheetIndexManager.GetInstance().LoadSheetIndex(hold.bin1));
         SheetNameIndex entry = FindInIndex(hold.bin1, "100001.sitem");
         Assert.Equal(100001u, entry.sheetId);
         Assert.Equal((int)EntitySheet.ESheetType.eST_Sitem, entry.sheetType);
 
-        // the record header (offset, id, name) as SheetByteContainer reads it, then the sheet
-        var ms = new MemStream(hold.bin0, hold.bin0.Length, false);
-        ms.SetPos(entry.offset);
-        int offset = 0; uint id = 0; string name = null;
-        ms.Serial(ref offset); ms.Serial(ref id); ms.Serial(ref name);
-        Assert.Equal(entry.offset, offset);
-        Assert.Equal("100001.sitem", name);
-        var sword = new ItemSheet();
-        Assert.True(sword.Serial(ref ms));
+        ItemSheet sword = Singleton<SheetManager>.GetInstance().GetItemSheet("100001.sitem");
+        Assert.NotNull(sword);
+        Assert.Same(sword, Singleton<SheetManager>.GetInstance().GetItemSheet(100001u));
         Assert.True(sword.IsLoaded);
         Assert.Equal("青锋剑", sword.m_Name);
         Assert.Equal(TItemClass.Blue, sword.ItemClass);
