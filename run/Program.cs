@@ -1,8 +1,10 @@
 // The host's part of the start, what Unity's player does for the first scene: it creates the
 // GameObject that carries the program's start script, xyjClientProxy, and runs the Unity
 // stand-in's frames until the program quits or the frame count (first argument, default 300) is
-// reached. Like a scene, it names the script by its class name.
+// reached. Like the scene, it names the object "Main", the name LoadGameControl and PlatformManger
+// look it up by. It prints each game state entered and, at the end, the settings the start loaded.
 using System;
+using FenteDex;
 using UnityEngine;
 
 public static class Program
@@ -10,15 +12,27 @@ public static class Program
     public static int Main(string[] args)
     {
         int frames = args.Length > 0 ? int.Parse(args[0]) : 300;
-        Type start = Type.GetType("xyjClientProxy, Game");
-        if (start == null)
+        // The update server that srvlist_url_release.xml points at: its stand-in, on this machine.
+        UpdateServer.Start("http://127.0.0.1:8080/");
+        GameObject host = new GameObject("Main");
+        host.AddComponent<xyjClientProxy>();
+        GameState shown = null;
+        for (int i = 0; i < frames && Application.isPlaying; i++)
         {
-            Console.Error.WriteLine("xyjClientProxy is not in the build yet (see README: files left out).");
-            return 1;
+            EngineLoop.Run(1);
+            GameState state = GameStateManager.GetInstance().GetCurrentState();
+            if (state != shown && state != null)
+            {
+                shown = state;
+                Console.WriteLine("state entered: " + state.GetStateType());
+            }
         }
-        GameObject host = new GameObject("xyjClientProxy");
-        host.AddComponent(start);
-        EngineLoop.Run(frames);
+        UpdateServer.Stop();
+        SrvListSetting urls = LoginManager.GetInstance().DomainSettings;
+        Console.WriteLine("settings: update control " + urls.UpdateControlUrl + ", server list " + urls.SrvListUrl
+            + ", login " + xyjClient.LoginCfg.LoginURL + ", game " + xyjClient.mADIDConfg.GameID + ", channel "
+            + xyjClient.mADIDConfg.CHID + ", resources " + xyjClient.mResVersion.ResVersionTxt + ", server "
+            + ServiceManager.GetInstance().ActiveSrvName);
         Console.WriteLine("ran " + Time.frameCount + " frames");
         return 0;
     }

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using Common;
+using FenteDex;
 using T3Network;
 using T3Sheets;
 using Xunit;
@@ -197,7 +200,7 @@ public class ProtocolTests
     [Fact]
     public void MessageIdWithCodeBitReachesHandlerRegisteredForPlainId()
     {
-        uint id = (uint)EDalrotecMessageId.MSG_ActFireworksInfo_Notice;
+        uint id = (uint)EDalrotecMessageId.MSG_DungeonSkip_Response;   // an id no handler group claims
         PBChatContent got = null;
         DalrotecMessageManager.Instance.AddDalrotecMessageHandler(id, (ref BitMemStream s) => got = s.ReadPB<PBChatContent>());
 
@@ -225,32 +228,69 @@ public class ProtocolTests
         Assert.Equal(0, DalrotecMessageManager.Instance.MessageCode);
     }
 
-    [Fact]
-    public void ChatResponseFromServerReachesItsHandlerThroughNetManager()
+    static BitMemStream ChatResponse(BitMemStream s, TChatChannel channel, ulong sender, string text)
     {
+        uint id = (uint)EDalrotecMessageId.MSG_Chat_Response;
+        s.Serial(ref id);
+        var body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new PBChatContent { chat_channel = (uint)channel, sender_id = sender, sender_name = "mei", chat_content = new PBStr { original_str = text } });
+        s.Serial(ref body);
+        return s;
+    }
+
+    [Fact]
+    public void ChatResponseFromServerReachesChatManagerThroughTheHandlersInitMsgRegisters()
+    {
+        T3StringManager.StringManagerParser.instance().Init();
+        GameClient.GetInstance().InitMsg(Encoding.UTF8.GetBytes("<root/>"));
+        var events = Singleton<ClientEventManager>.GetInstance();
+        var got = new List<string>();
+        ClientEventManager.VoidDelegate onNew = e => got.Add(e.GetParameter<TChatChannel>(0) + " " + e.GetParameter<string>(1) + " " + e.GetParameter<string>(2));
+        ClientEventManager.VoidDelegate onShow = e => got.Add(e.GetParameter<TChatChannel>(1) + " " + e.GetParameter<string>(0));
+        events.AddProcessFunction(GameEventID.GENewChatChanged, onNew);
+        events.AddProcessFunction(GameEventID.GEShowChannelChanged, onShow);
         var (listener, net, server) = Connect();
         try
         {
-            PBChatContent got = null;
-            DalrotecMessageManager.Instance.AddDalrotecMessageHandler((uint)EDalrotecMessageId.MSG_Chat_Response,
-                (ref BitMemStream s) => got = s.ReadPB<PBChatContent>());
-
             var frame = new BitMemStream();
             ProtoHeader(frame);
-            uint id = (uint)EDalrotecMessageId.MSG_Chat_Response;
-            frame.Serial(ref id);
-            var body = new MemoryStream();
-            ProtoBuf.Serializer.Serialize(body, new PBChatContent { chat_channel = 3, sender_id = 77, sender_name = "mei" });
-            frame.Serial(ref body);
-            WriteFrame(server.GetStream(), frame);
+            WriteFrame(server.GetStream(), ChatResponse(frame, TChatChannel.universe, 77, "hello"));
 
-            Pump(net, () => got != null);
-            Assert.NotNull(got);
-            Assert.Equal(3u, got.chat_channel);
-            Assert.Equal(77ul, got.sender_id);
-            Assert.Equal("mei", got.sender_name);
+            Pump(net, () => { events.OnUpdate(); return got.Count > 0; });
+            // The chat list gets the sender header and the text; the chat window gets one world line.
+            const string who = "[E=29,77,mei,0][S=ChtPlayer]◆mei[/S][/E]";
+            Assert.Equal(new[] { "universe [S=ChnWorld]" + who + "[/S]  hello", "universe [S=ChnWorld]世界[/S]" + who + ": hello" }, got);
         }
-        finally { net.CloseAndJoin(); server.Close(); listener.Stop(); }
+        finally
+        {
+            events.RemoveProcessFunction(GameEventID.GENewChatChanged, onNew);
+            events.RemoveProcessFunction(GameEventID.GEShowChannelChanged, onShow);
+            net.CloseAndJoin(); server.Close(); listener.Stop();
+        }
+    }
+
+    [Fact]
+    public void BlacklistedSenderIsDroppedOnGuildChatButNotOnWorldChat()
+    {
+        GameClient.GetInstance().InitMsg(Encoding.UTF8.GetBytes("<root/>"));
+        var friends = Singleton<FriendManager>.GetInstance();
+        friends.mBlackList.Add(new FriendDate { char_base = new PBCharFriendBase { char_id = 88 } });
+        var events = Singleton<ClientEventManager>.GetInstance();
+        var got = new List<string>();
+        ClientEventManager.VoidDelegate onNew = e => got.Add(e.GetParameter<TChatChannel>(0) + " " + e.GetParameter<string>(2));
+        events.AddProcessFunction(GameEventID.GENewChatChanged, onNew);
+        try
+        {
+            foreach (var (channel, text) in new[] { (TChatChannel.guild, "psst"), (TChatChannel.universe, "hi all") })
+            {
+                var r = new BitMemStream(true);
+                r.SetData(Bytes(ChatResponse(new BitMemStream(), channel, 88, text)));
+                DalrotecMessageManager.Instance.ExecuteDalrotecMessage(r);
+            }
+            events.OnUpdate();
+            Assert.Equal(new[] { "universe hi all" }, got);
+        }
+        finally { events.RemoveProcessFunction(GameEventID.GENewChatChanged, onNew); friends.mBlackList.Clear(); }
     }
 
     [Fact]

@@ -63,10 +63,18 @@ namespace UnityEngine
 				if (!mb.m_destroyed) Message(mb, "OnApplicationQuit");
 		}
 
-		// frames in a row; stops early once Application.Quit has been called
+		// frames in a row, each no earlier than its time as the player paces them (so answers from the
+		// network arrive within the frames they would); stops early once Application.Quit has been called
 		public static void Run(int frames)
 		{
-			for (int i = 0; i < frames && Application.isPlaying; i++) RunFrame();
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			float start = Time.time;
+			for (int i = 0; i < frames && Application.isPlaying; i++)
+			{
+				RunFrame();
+				int ahead = (int)((Time.time - start) * 1000 - clock.ElapsedMilliseconds);
+				if (ahead > 0) System.Threading.Thread.Sleep(ahead);
+			}
 			QuitIfAsked();
 		}
 

@@ -25,11 +25,12 @@ namespace ZentaRix
   [ProtoContract(Name = @"EDalrotecChatChannel")]
   public enum EDalrotecChatChannel
   {
+    // chat_channel is one number space with TChatChannel: the client sends (byte)TChatChannel and ChatManager reads it back as one.
     Current = 0,
-    Guild = 1,
-    Rumor = 2,
-    System = 3,
-    Team = 4,
+    Guild = 3,
+    Rumor = 9,
+    System = 8,
+    Team = 2,
   }
 
   [ProtoContract(Name = @"EEvaOper")]
