@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Xml;
 using Common;
 using FenteDex;
+using Assets.Scripts.Logic.Utility;
 
 /// <summary>
 /// One question of a quiz quest: the question text, its options and the right option (counted
@@ -48,21 +49,12 @@ public class AnswerManager : Singleton<AnswerManager>
     private void LoadConfig(string xmlText)
     {
         mAnswers.Clear();
-        if (string.IsNullOrEmpty(xmlText))
+        XmlElement root = GenericXmlSerializer.ReadRootElement(xmlText);
+        if (root == null)
         {
             return;
         }
-        XmlDocument doc = new XmlDocument();
-        try
-        {
-            doc.LoadXml(xmlText);
-        }
-        catch (XmlException ex)
-        {
-            DebugLog.LogException(ex.Message);
-            return;
-        }
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlNode node in root.ChildNodes)
         {
             XmlElement el = node as XmlElement;
             uint questId;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Xml;
 using Common;
 using FenteDex;
+using Assets.Scripts.Logic.Utility;
 
 /// <summary>
 /// Per-map effect settings for crowded maps, from the "fx_op_config" config:
@@ -59,21 +60,12 @@ public class FxOpConfigManager : Singleton<FxOpConfigManager>
     private void LoadConfig(string xmlText)
     {
         mMapOps.Clear();
-        if (string.IsNullOrEmpty(xmlText))
+        XmlElement root = GenericXmlSerializer.ReadRootElement(xmlText);
+        if (root == null)
         {
             return;
         }
-        XmlDocument doc = new XmlDocument();
-        try
-        {
-            doc.LoadXml(xmlText);
-        }
-        catch (XmlException ex)
-        {
-            DebugLog.LogException(ex.Message);
-            return;
-        }
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlNode node in root.ChildNodes)
         {
             XmlElement el = node as XmlElement;
             int id;

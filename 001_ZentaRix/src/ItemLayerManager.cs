@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Xml;
 using Common;
 using FenteDex;
+using Assets.Scripts.Logic.Utility;
 
 /// <summary>
 /// The drawing order of the parts of an item icon (icon, quality frame, level, lock...), by the
@@ -38,21 +39,12 @@ public class ItemLayerManager : Singleton<ItemLayerManager>
     private void LoadConfig(string xmlText)
     {
         mLayers.Clear();
-        if (string.IsNullOrEmpty(xmlText))
+        XmlElement root = GenericXmlSerializer.ReadRootElement(xmlText);
+        if (root == null)
         {
             return;
         }
-        XmlDocument doc = new XmlDocument();
-        try
-        {
-            doc.LoadXml(xmlText);
-        }
-        catch (XmlException ex)
-        {
-            DebugLog.LogException(ex.Message);
-            return;
-        }
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlNode node in root.ChildNodes)
         {
             XmlElement el = node as XmlElement;
             int depth;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Xml;
 using Common;
 using FenteDex;
+using Assets.Scripts.Logic.Utility;
 
 /// <summary>
 /// The long-loading backgrounds ("loading_bg" config): a name (a channel's logo, a scene kind)
@@ -38,21 +39,12 @@ public class LoadSceneManager : Singleton<LoadSceneManager>
     private void LoadConfig(string xmlText)
     {
         mBgPaths.Clear();
-        if (string.IsNullOrEmpty(xmlText))
+        XmlElement root = GenericXmlSerializer.ReadRootElement(xmlText);
+        if (root == null)
         {
             return;
         }
-        XmlDocument doc = new XmlDocument();
-        try
-        {
-            doc.LoadXml(xmlText);
-        }
-        catch (XmlException ex)
-        {
-            DebugLog.LogException(ex.Message);
-            return;
-        }
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlNode node in root.ChildNodes)
         {
             XmlElement el = node as XmlElement;
             if (el != null && el.Name == "LoadingBg" && el.GetAttribute("Name").Length > 0)

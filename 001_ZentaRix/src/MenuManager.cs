@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Xml;
 using Common;
 using FenteDex;
+using Assets.Scripts.Logic.Utility;
 
 /// <summary>
 /// A window that has registered with the menu (CUIMenuPanel adds itself) and whether it has
@@ -94,21 +95,12 @@ public class MenuManager : Singleton<MenuManager>
     private void LoadMenuConfig(string xmlText)
     {
         ClearMenuConfig();
-        if (string.IsNullOrEmpty(xmlText))
+        XmlElement root = GenericXmlSerializer.ReadRootElement(xmlText);
+        if (root == null)
         {
             return;
         }
-        XmlDocument doc = new XmlDocument();
-        try
-        {
-            doc.LoadXml(xmlText);
-        }
-        catch (XmlException ex)
-        {
-            DebugLog.LogException(ex.Message);
-            return;
-        }
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlNode node in root.ChildNodes)
         {
             XmlElement el = node as XmlElement;
             if (el == null)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Common;
 using FenteDex;
@@ -58,24 +59,7 @@ public class MsgPanelManager : Singleton<MsgPanelManager>
     /// </summary>
     public bool AddMsgToList(ref MsgPanel.MsgInfoList list)
     {
-        if (list == null || mMsgs.Count == 0)
-        {
-            return false;
-        }
-        foreach (PendingMsg pending in mMsgs)
-        {
-            uint id;
-            if (pending.mType == TMsgType.MsgID && uint.TryParse(pending.mText, out id))
-            {
-                list.AddMsgInfo(id);
-            }
-            else
-            {
-                list.AddMsgInfo(pending.mText);
-            }
-        }
-        mMsgs.Clear();
-        return true;
+        return list != null && MoveTo(mMsgs, list.AddMsgInfo, list.AddMsgInfo);
     }
 
     /// <summary>
@@ -83,24 +67,7 @@ public class MsgPanelManager : Singleton<MsgPanelManager>
     /// </summary>
     public bool AddPLYMsgToList(ref MsgPanel.MsgInfoList list)
     {
-        if (list == null || mPLYMsgs.Count == 0)
-        {
-            return false;
-        }
-        foreach (PendingMsg pending in mPLYMsgs)
-        {
-            uint id;
-            if (pending.mType == TMsgType.MsgID && uint.TryParse(pending.mText, out id))
-            {
-                list.AddPLYMsgInfo(id);
-            }
-            else
-            {
-                list.AddPLYMsgInfo(pending.mText);
-            }
-        }
-        mPLYMsgs.Clear();
-        return true;
+        return list != null && MoveTo(mPLYMsgs, list.AddPLYMsgInfo, list.AddPLYMsgInfo);
     }
 
     /// <summary>
@@ -109,23 +76,29 @@ public class MsgPanelManager : Singleton<MsgPanelManager>
     /// </summary>
     public bool AddPickupItemToList(ref MsgPanel.MsgInfoList list)
     {
-        if (list == null || mPickupItems.Count == 0)
+        return list != null && MoveTo(mPickupItems, list.AddPickupItemMsgInfo, list.AddPickupItemMsgInfo);
+    }
+
+    // Hands each queued notice to the list, by message id when it is one, else as text.
+    private static bool MoveTo(List<PendingMsg> queue, Action<uint> addId, Action<string> addText)
+    {
+        if (queue.Count == 0)
         {
             return false;
         }
-        foreach (PendingMsg pending in mPickupItems)
+        foreach (PendingMsg pending in queue)
         {
             uint id;
             if (pending.mType == TMsgType.MsgID && uint.TryParse(pending.mText, out id))
             {
-                list.AddPickupItemMsgInfo(id);
+                addId(id);
             }
             else
             {
-                list.AddPickupItemMsgInfo(pending.mText);
+                addText(pending.mText);
             }
         }
-        mPickupItems.Clear();
+        queue.Clear();
         return true;
     }
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Xml;
 using Common;
 using FenteDex;
+using Assets.Scripts.Logic.Utility;
 
 /// <summary>
 /// One line of a plot dialogue: who speaks ("#user", "#npc" or another speaker's key), the NPC's
@@ -54,21 +55,12 @@ public class PlotManager : Singleton<PlotManager>
     private void LoadConfig(string xmlText)
     {
         mPlots.Clear();
-        if (string.IsNullOrEmpty(xmlText))
+        XmlElement root = GenericXmlSerializer.ReadRootElement(xmlText);
+        if (root == null)
         {
             return;
         }
-        XmlDocument doc = new XmlDocument();
-        try
-        {
-            doc.LoadXml(xmlText);
-        }
-        catch (XmlException ex)
-        {
-            DebugLog.LogException(ex.Message);
-            return;
-        }
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlNode node in root.ChildNodes)
         {
             XmlElement plot = node as XmlElement;
             if (plot == null || plot.Name != "Plot" || plot.GetAttribute("Id").Length == 0)

@@ -13,6 +13,29 @@ namespace Assets.Scripts.Logic.Utility
     public static class GenericXmlSerializer
     {
         /// <summary>
+        /// The root element of a config file's text; null for empty text, and for malformed text,
+        /// whose fault is logged.
+        /// </summary>
+        public static XmlElement ReadRootElement(string xmlText)
+        {
+            if (string.IsNullOrEmpty(xmlText))
+            {
+                return null;
+            }
+            XmlDocument doc = new XmlDocument();
+            try
+            {
+                doc.LoadXml(xmlText);
+            }
+            catch (XmlException ex)
+            {
+                global::Common.DebugLog.LogException(ex.Message);
+                return null;
+            }
+            return doc.DocumentElement;
+        }
+
+        /// <summary>
         /// Parses xmlText into a T. Empty or malformed text gives default(T) (null for classes),
         /// so callers keep their previous setting; the fault is logged as a warning.
         /// </summary>
