@@ -12,8 +12,8 @@ public static class Program
     public static int Main(string[] args)
     {
         int frames = args.Length > 0 ? int.Parse(args[0]) : 300;
-        // The update server that srvlist_url_release.xml points at: its stand-in, on this machine.
-        UpdateServer.Start("http://127.0.0.1:8080/");
+        // The server stand-ins, on this machine (the update server srvlist_url_release.xml points at).
+        Host.StartServers(new string[0]);
         GameObject host = new GameObject("Main");
         host.AddComponent<xyjClientProxy>();
         GameState shown = null;
@@ -27,7 +27,7 @@ public static class Program
                 Console.WriteLine("state entered: " + state.GetStateType());
             }
         }
-        UpdateServer.Stop();
+        Host.StopServers();
         SrvListSetting urls = LoginManager.GetInstance().DomainSettings;
         Console.WriteLine("settings: update control " + urls.UpdateControlUrl + ", server list " + urls.SrvListUrl
             + ", login " + xyjClient.LoginCfg.LoginURL + ", game " + xyjClient.mADIDConfg.GameID + ", channel "
