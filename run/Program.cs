@@ -1,9 +1,11 @@
-// The host's part of the start, what Unity's player does for the first scene: it creates the
-// GameObject that carries the program's start script, xyjClientProxy, and runs the Unity
-// stand-in's frames until the program quits or the frame count (first argument, default 300) is
-// reached. Like the scene, it names the object "Main", the name LoadGameControl and PlatformManger
-// look it up by. It prints each game state entered and, at the end, the settings the start loaded.
+// The host's part of the start, what Unity's player does for the first scene: it starts the server
+// stand-ins, creates the GameObject "Main" that carries the program's start script, xyjClientProxy,
+// and runs the Unity stand-in's frames. Commands typed on standard input (one a line, see Host)
+// run between frames; at the end of the input the frames left of the count (first argument, default
+// 300) run, unless the program quit. It prints each game state entered and, at the end, the settings
+// the start loaded. `--rules FILE` (repeatable) gives the game server stand-in more rules.
 using System;
+using System.Collections.Generic;
 using FenteDex;
 using UnityEngine;
 
@@ -11,21 +13,30 @@ public static class Program
 {
     public static int Main(string[] args)
     {
-        int frames = args.Length > 0 ? int.Parse(args[0]) : 300;
-        // The server stand-ins, on this machine (the update server srvlist_url_release.xml points at).
-        Host.StartServers(new string[0]);
-        GameObject host = new GameObject("Main");
-        host.AddComponent<xyjClientProxy>();
-        GameState shown = null;
-        for (int i = 0; i < frames && Application.isPlaying; i++)
+        int frames = 300;
+        List<string> rules = new List<string>();
+        for (int i = 0; i < args.Length; i++)
         {
-            EngineLoop.Run(1);
-            GameState state = GameStateManager.GetInstance().GetCurrentState();
-            if (state != shown && state != null)
-            {
-                shown = state;
-                Console.WriteLine("state entered: " + state.GetStateType());
-            }
+            if (args[i] == "--rules" && i + 1 < args.Length)
+                rules.Add(args[++i]);
+            else
+                frames = int.Parse(args[i]);
+        }
+        Host.StartServers(rules);
+        Host.StartClient();
+        string line;
+        while (!Host.QuitAsked && Application.isPlaying && (line = Console.In.ReadLine()) != null)
+        {
+            string said = Host.Execute(line);
+            if (said.Length > 0)
+                Console.WriteLine(said);
+        }
+        if (!Host.QuitAsked)
+        {
+            List<string> lines = new List<string>();
+            Host.RunFrames(frames - Time.frameCount, lines);
+            foreach (string said in lines)
+                Console.WriteLine(said);
         }
         Host.StopServers();
         SrvListSetting urls = LoginManager.GetInstance().DomainSettings;

@@ -1,5 +1,6 @@
 // Stand-in for EasyTouch (Hedgehog Team's touch and gesture asset for Unity). Written from the callers.
-// There is no touch screen here, so no touch ever comes; the events hold their handlers.
+// There is no touch screen here, so no gesture ever comes; the events hold their handlers. The joystick
+// pad is held only by the host's drag command (Hold, Release).
 using UnityEngine;
 
 // one touch as EasyTouch reports it
@@ -46,11 +47,32 @@ public class EasyJoystick : MonoBehaviour
 
 	public static event JoystickMoveHandler On_JoystickMove;
 
+	// how far (pixels) the finger moves from the pad's centre for a full axis
+	public const float ZoneRadius = 100f;
+
+	// the finger's offset from where it pressed, while it holds the pad
+	static Vector2? held;
+
 	public bool enable = true;
 
-	// true while a finger holds the joystick; no finger ever does here
+	// the finger presses the pad (or moves on it) at offset pixels from where it pressed
+	public static void Hold(Vector2 offset) { held = offset; }
+
+	public static void Release() { held = null; }
+
+	// true while a finger holds the joystick
 	public bool onVirtualJoystick()
 	{
-		return false;
+		return enable && held.HasValue;
+	}
+
+	// each frame a held pad reports its axis (the offset over the zone's radius, at most 1 long)
+	void Update()
+	{
+		if (!onVirtualJoystick() || held.Value == Vector2.zero || On_JoystickMove == null) return;
+		MovingJoystick move = new MovingJoystick();
+		Vector2 axis = held.Value / ZoneRadius;
+		move.joystickAxis = axis.magnitude > 1f ? axis.normalized : axis;
+		On_JoystickMove(move);
 	}
 }
