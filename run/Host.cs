@@ -243,7 +243,7 @@ public static class Host
 		{
 			EasyJoystick.Release();
 		}
-		lines.Add("dragged " + words[1] + " by " + dx + " " + dy + (ui ? "" : " (the joystick)") + " over " + run + " frames");
+		lines.Add("dragged " + words[1] + " by " + words[2] + " " + words[3] + (ui ? "" : " (no collider: through to the joystick pad)") + " over " + run + " frames");
 	}
 
 	// NGUI's touch on the object: pressed there, the ray hitting it at its position
