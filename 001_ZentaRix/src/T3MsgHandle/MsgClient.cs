@@ -17,6 +17,43 @@ namespace T3MsgHandle
 
         public override void RegisterMessageHandler()
         {
+            AddMessageHandler("CONNECTION:USER_CHAR", ImpulseUserChar);
+            AddMessageHandler("CONNECTION:USER_ROLE", ImpulseUserRole);
+            AddMessageHandler("CONNECTION:READY", ImpulseServerReady);
+        }
+
+        /// <summary>
+        /// The player's place: server position (x, y, z), heading and map. A new map starts the
+        /// scene load (GameClient.SetReferencePosition).
+        /// </summary>
+        public static void ImpulseUserChar(ref BitMemStream msg)
+        {
+            int x = 0, y = 0, z = 0;
+            float heading = 0f;
+            ushort mapId = 0;
+            msg.Serial(ref x);
+            msg.Serial(ref y);
+            msg.Serial(ref z);
+            msg.Serial(ref heading);
+            msg.Serial(ref mapId);
+            GameClient.GetInstance().SetReferencePosition(x, y, z, heading, mapId);
+        }
+
+        /// <summary>
+        /// The player's role (PBMsgPlayerRoleBaseInfo): GameClient.CreateUser builds its entity.
+        /// </summary>
+        public static void ImpulseUserRole(ref BitMemStream msg)
+        {
+            GameClient.GetInstance().CreateUser(ref msg);
+        }
+
+        /// <summary>
+        /// The server has sent what the player needs: the character windows close and the scene
+        /// loads (GameStateManager.OnServerReady).
+        /// </summary>
+        public static void ImpulseServerReady(ref BitMemStream msg)
+        {
+            GameStateManager.GetInstance().OnServerReady(null);
         }
 
         /// <summary>

@@ -298,6 +298,16 @@ namespace T3Network
 		}
 
 		/// <summary>
+		/// Sends one coded action (e.g. the user's ActionPosition) in its own frame.
+		/// </summary>
+		public bool SendAction(Action action)
+		{
+			BitMemStream frame = new BitMemStream();
+			ActionFactory.Pack(action, ref frame);
+			return SendFrame(frame);
+		}
+
+		/// <summary>
 		/// Sends a protobuf message. The start message (MSG_StartPlay_Request) goes out like any
 		/// other: frames leave in the order they are sent.
 		/// </summary>

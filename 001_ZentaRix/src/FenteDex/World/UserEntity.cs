@@ -60,6 +60,17 @@ namespace FenteDex
         }
 
         /// <summary>
+        /// The user's moves go to the game server as a position action: where the user is going,
+        /// in server units.
+        /// </summary>
+        protected override void SendPos(Vector3 srcPos, Vector3 destPos, float org, SendCause cause, bool sendNow = false)
+        {
+            T3Network.ActionPosition action = new T3Network.ActionPosition();
+            GameClient.ClientPosToServerPos(destPos.x, destPos.y, destPos.z, ref action.X, ref action.Y, ref action.Z);
+            GameClient.GetInstance().GetNetManager().SendAction(action);
+        }
+
+        /// <summary>
         /// The facing in degrees around y.
         /// </summary>
         public float entityOrg
