@@ -34,10 +34,7 @@ public class CMapMarkInfo
 	// 标记信息
 	[XmlElementAttribute("mark", Order = 3)]
 	public List<CMarkInfo> markList = new List<CMarkInfo>();
-	/// <summary>
-	/// Both lists share the same Order value, 3.
-	/// </summary>
-	[XmlElementAttribute("markui", Order = 3)]
+	[XmlElementAttribute("markui", Order = 4)]
 	public List<CMarkUIInfo> markuiList = new List<CMarkUIInfo>();
 
 	public CMapMarkInfo(){}

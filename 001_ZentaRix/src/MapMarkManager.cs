@@ -77,10 +77,10 @@ public class CMapMark
 	[XmlElement("wolrd_map", Order = 1)]
 	public CWorldMap mCWorldMap = new CWorldMap();
 
-	[XmlElement("country_map", Order = 1)]
+	[XmlElement("country_map", Order = 2)]
 	public CCountryMap mCCountryMap = new CCountryMap();
 
-	[XmlElement("map_marker", Order = 1)]
+	[XmlElement("map_marker", Order = 3)]
 	public CMapList mCMapList = new CMapList();
 }
 
