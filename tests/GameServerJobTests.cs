@@ -1,60 +1,38 @@
 using System;
 using System.IO;
-using System.Text;
-using System.Threading;
 using FenteDex;
-using UnityEngine;
 using Xunit;
 
 public class GameServerJobTests
 {
-    // Until the data package ships the message tree (config package "msg"), the enter path's
-    // names are given here as GameClient.InitMsg takes them.
-    const string EnterMessages = "<msg><branch name=\"CONNECTION\"><leaf name=\"USER_CHAR\"/><leaf name=\"USER_ROLE\"/>"
-        + "<leaf name=\"READY\"/><leaf name=\"LOAD_SCENE_COMPLETE\"/></branch><branch name=\"DB_INIT\"><leaf name=\"PLR\"/>"
-        + "</branch><leaf name=\"DB_UPD_PLR\"/></msg>";
-
-    static void RunFrames(int count)
-    {
-        for (int i = 0; i < count; i++)
-        {
-            EngineLoop.RunFrame();
-            Thread.Sleep(1);
-        }
-    }
-
-    // The start up to the login state, then what the join-shard answer leads to: the client
-    // connects to the game server stand-in, whose shipped rules (rules/enter.json) send the
-    // player's place, role and values; the client takes the map and the position.
+    // The start up to the login state, then what the join-shard answer leads to
+    // (LoginManager.OnMsgEnterGameResponse): the client connects to the game server stand-in, whose
+    // shipped rules (rules/enter.json) send the player's place, role and values; the client takes
+    // the map and the position and builds the player's entity.
     [Fact]
     public void EnteringTheWorldTakesTheMapAndPlaceTheServerGives()
     {
         StringWriter log = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(TextWriter.Synchronized(log));
-        Host.StartServers(new string[0]);
         try
         {
-            GameObject host = new GameObject("Main");
-            host.AddComponent<xyjClientProxy>();
-            for (int i = 0; i < 3000 && GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.ELogin; i++)
-                RunFrames(1);
-            if (!T3Network.GenericXmlMsgHeaderManager.Instance.IsDefined("CONNECTION:USER_CHAR"))
-                GameClient.GetInstance().InitMsg(Encoding.UTF8.GetBytes(EnterMessages));
-
-            Assert.True(GameClient.GetInstance().BeginEnterGameService("127.0.0.1:8082"));
-            RunFrames(30);
+            JobRun.Start();
+            Assert.True(GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort));
+            JobRun.Until(GameStateType.EMainGame, 10);
 
             Assert.Contains("server got: connect {}", log.ToString());
-            Assert.Equal(GameStateType.ELoadScene, GameStateManager.GetInstance().GetCurrentStateType());
             Assert.Equal((ushort)1, GameClient.GetInstance().MapID);
-            Assert.Equal(50f, GameClient.GetInstance().mRefPoseX);
-            Assert.Equal(60f, GameClient.GetInstance().mRefPoseZ);
+            Assert.Equal(16f, GameClient.GetInstance().mRefPoseX);
+            Assert.Equal(16f, GameClient.GetInstance().mRefPoseZ);
+            Assert.Equal(GameStateType.ELoadScene, GameStateManager.GetInstance().GetCurrentStateType());
         }
         finally
         {
-            Host.StopServers();
             Console.SetOut(console);
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 10);
+            JobRun.Do("frames 1");
         }
     }
 }

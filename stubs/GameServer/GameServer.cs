@@ -1,6 +1,8 @@
 // Stand-in for the game server: a TCP server on this machine speaking NetManager's framing, keeping
 // no game rules. It logs each message it gets ("server got: NAME {fields as JSON}") and answers from
-// the rules files (rules/*.json beside it, then the files given to Start; later files win).
+// the rules files (rules/enter.json beside it, the other rules/*.json in name order, then the
+// files given to Start): a later file's rule replaces an earlier one for the same request, but the
+// "connect" rules add up (each file's messages sent after the earlier files').
 //
 // Frames, both ways, are a big-endian UInt32 byte count and a BitMemStream (the project's own
 // classes do the encoding): a protobuf message (ACTION_PROTO_CODE: from the client id, sequence
@@ -61,7 +63,8 @@ public static class GameServer
 		if (Directory.Exists(shipped))
 		{
 			string[] found = Directory.GetFiles(shipped, "*.json");
-			Array.Sort(found, StringComparer.Ordinal);
+			// enter.json, the way into the world, first; the others build on it.
+			Array.Sort(found, (a, b) => Path.GetFileName(a) == "enter.json" ? -1 : Path.GetFileName(b) == "enter.json" ? 1 : string.CompareOrdinal(a, b));
 			files.AddRange(found);
 		}
 		if (ruleFiles != null)
@@ -69,7 +72,16 @@ public static class GameServer
 		foreach (string file in files)
 		{
 			foreach (JsonNode rule in JsonNode.Parse(File.ReadAllText(file), null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip }).AsArray())
-				rules[(string)rule["on"]] = rule.AsObject();
+			{
+				string on = (string)rule["on"];
+				if (on == "connect" && rules.ContainsKey(on) && rule["send"] != null)
+				{
+					foreach (JsonNode send in rule["send"].AsArray())
+						rules[on]["send"].AsArray().Add(send.DeepClone());
+				}
+				else
+					rules[on] = rule.AsObject();
+			}
 		}
 		_Rules = rules;
 		_Listener = new TcpListener(IPAddress.Loopback, port);
