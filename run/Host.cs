@@ -22,25 +22,11 @@ public static class Host
 	// set by the quit command
 	public static bool QuitAsked;
 
-	// Other runs on this machine (tests, other worktrees) take the same ports: while one is in use,
-	// the start waits for it, up to two minutes.
 	public static void StartServers(IList<string> ruleFiles)
 	{
-		for (int tries = 1; ; tries++)
-		{
-			try
-			{
-				UpdateServer.Start(UpdateServerPrefix);
-				LoginServer.Start(LoginServerPrefix, "127.0.0.1:" + GameServerPort);
-				GameServer.Start(GameServerPort, ruleFiles);
-				return;
-			}
-			catch (Exception e) when (tries < 120 && (e is System.Net.HttpListenerException || e is System.Net.Sockets.SocketException))
-			{
-				StopServers();
-				System.Threading.Thread.Sleep(1000);
-			}
-		}
+		UpdateServer.Start(UpdateServerPrefix);
+		LoginServer.Start(LoginServerPrefix, "127.0.0.1:" + GameServerPort);
+		GameServer.Start(GameServerPort, ruleFiles);
 	}
 
 	public static void StopServers()

@@ -32,13 +32,9 @@ public class GameServerJobTests
         StringWriter log = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(TextWriter.Synchronized(log));
-        Host.StartServers(new string[0]);
         try
         {
-            GameObject host = new GameObject("Main");
-            host.AddComponent<xyjClientProxy>();
-            for (int i = 0; i < 3000 && GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.ELogin; i++)
-                RunFrames(1);
+            JobRun.Start();
             if (!T3Network.GenericXmlMsgHeaderManager.Instance.IsDefined("CONNECTION:USER_CHAR"))
                 GameClient.GetInstance().InitMsg(Encoding.UTF8.GetBytes(EnterMessages));
 
@@ -53,7 +49,6 @@ public class GameServerJobTests
         }
         finally
         {
-            Host.StopServers();
             Console.SetOut(console);
         }
     }
