@@ -1,9 +1,9 @@
 // The start as run/ makes it, for the job tests: the server stand-ins and the client ("Main" with
-// xyjClientProxy) started once for the test process (the game's managers are process-wide), frames
-// until the login state, and the typed commands run through Host.Execute.
+// xyjClientProxy) started once for the test process (the game's managers are process-wide; later
+// calls go on from where the game is, and their rule files are not read), frames until the login
+// state, and the typed commands run through Host.Execute.
 using System.Collections.Generic;
 using System.Diagnostics;
-using UnityEngine;
 
 public static class JobRun
 {
@@ -11,12 +11,13 @@ public static class JobRun
 
 	public static void Start(params string[] ruleFiles)
 	{
-		if (!mStarted)
+		if (mStarted)
 		{
-			mStarted = true;
-			Host.StartServers(ruleFiles);
-			Host.StartClient();
+			return;
 		}
+		mStarted = true;
+		Host.StartServers(ruleFiles);
+		Host.StartClient();
 		Until(GameStateType.ELogin, 30);
 	}
 
