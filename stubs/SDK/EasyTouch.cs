@@ -52,6 +52,7 @@ public class EasyJoystick : MonoBehaviour
 
 	// the finger's offset from where it pressed, while it holds the pad
 	static Vector2? held;
+	static int reported = -1;
 
 	public bool enable = true;
 
@@ -66,10 +67,12 @@ public class EasyJoystick : MonoBehaviour
 		return enable && held.HasValue;
 	}
 
-	// each frame a held pad reports its axis (the offset over the zone's radius, at most 1 long)
+	// each frame a held pad reports its axis (the offset over the zone's radius, at most 1 long),
+	// once: there is one finger for all pads
 	void Update()
 	{
-		if (!onVirtualJoystick() || held.Value == Vector2.zero || On_JoystickMove == null) return;
+		if (!onVirtualJoystick() || held.Value == Vector2.zero || On_JoystickMove == null || reported == Time.frameCount) return;
+		reported = Time.frameCount;
 		MovingJoystick move = new MovingJoystick();
 		Vector2 axis = held.Value / ZoneRadius;
 		move.joystickAxis = axis.magnitude > 1f ? axis.normalized : axis;
