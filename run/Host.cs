@@ -22,6 +22,7 @@ public static class Host
 	// set by the quit command
 	public static bool QuitAsked;
 
+	// Servers this process started before are stopped first, so the rule files given take effect.
 	// Other runs on this machine (tests, other worktrees) take the same ports: while one is in use,
 	// the start waits for it, up to two minutes.
 	public static void StartServers(IList<string> ruleFiles)
@@ -30,6 +31,7 @@ public static class Host
 		{
 			try
 			{
+				StopServers();
 				UpdateServer.Start(UpdateServerPrefix);
 				LoginServer.Start(LoginServerPrefix, "127.0.0.1:" + GameServerPort);
 				GameServer.Start(GameServerPort, ruleFiles);
@@ -37,7 +39,6 @@ public static class Host
 			}
 			catch (Exception e) when (tries < 120 && (e is System.Net.HttpListenerException || e is System.Net.Sockets.SocketException))
 			{
-				StopServers();
 				System.Threading.Thread.Sleep(1000);
 			}
 		}
@@ -51,15 +52,16 @@ public static class Host
 	}
 
 	// Like the first scene: the object "Main" (the name LoadGameControl and PlatformManger look it
-	// up by) carrying the program's start script. Made once.
-	public static void StartClient()
+	// up by) carrying the program's start script. Made once: false when it was there already.
+	public static bool StartClient()
 	{
 		if (GameObject.Find("Main") != null)
 		{
-			return;
+			return false;
 		}
 		GameObject host = new GameObject("Main");
 		host.AddComponent<xyjClientProxy>();
+		return true;
 	}
 
 	// Runs frames at the player's pace until count are run or the program quits; each game state

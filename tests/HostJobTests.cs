@@ -2,15 +2,15 @@ using Xunit;
 
 public class HostJobTests
 {
-	// The start with typed commands, as run/ reads them: in the login state `show` prints the open
-	// windows with their labels and inputs, then the scene's entities, and a command on a path that
-	// is not there says so.
+	// The start with typed commands, as run/ reads them: with the login window open `show` prints
+	// the open windows with their labels and inputs, then the scene's entities, and a command on a
+	// path that is not there says so.
 	[Fact]
 	public void TypedCommandsShowTheLoginScreenAndSayWhatTheyCouldNotDo()
 	{
 		JobRun.Start();
-		Assert.Equal(GameStateType.ELogin, GameStateManager.GetInstance().GetCurrentStateType());
-		// as LoginState.EnterState opens it (other tests of this process may have closed the windows)
+		// as LoginState.EnterState opens it (other tests of this process may have gone on from the
+		// login state or closed its windows)
 		GameUIManager.instance.ShowWindow("login_panel");
 
 		string screen = JobRun.Do("frames 5  # a comment", "show");

@@ -1,7 +1,7 @@
 // The start as run/ makes it, for the job tests: the server stand-ins and the client ("Main" with
-// xyjClientProxy) started once for the test process (the game's managers are process-wide; later
-// calls go on from where the game is, and their rule files are not read), frames until the login
-// state, and the typed commands run through Host.Execute.
+// xyjClientProxy) started once for the test process (the game's managers are process-wide: a
+// client another test started goes on from where it is; later calls read no rule files), frames
+// until the login state, and the typed commands run through Host.Execute.
 using System.Collections.Generic;
 using System.Diagnostics;
 
@@ -17,8 +17,10 @@ public static class JobRun
 		}
 		mStarted = true;
 		Host.StartServers(ruleFiles);
-		Host.StartClient();
-		Until(GameStateType.ELogin, 30);
+		if (Host.StartClient())
+		{
+			Until(GameStateType.ELogin, 30);
+		}
 	}
 
 	// frames, ten at a time, until the game is in the state or seconds have passed; what they printed
