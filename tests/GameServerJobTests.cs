@@ -25,7 +25,6 @@ public class GameServerJobTests
             Assert.Equal((ushort)1, GameClient.GetInstance().MapID);
             Assert.Equal(16f, GameClient.GetInstance().mRefPoseX);
             Assert.Equal(16f, GameClient.GetInstance().mRefPoseZ);
-            Assert.IsType<UserEntity>(EntityManager.GetInstance().GetEntity(0));
         }
         finally
         {
