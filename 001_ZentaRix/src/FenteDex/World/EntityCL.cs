@@ -380,8 +380,25 @@ namespace FenteDex
         /// Hands a visual property from the server to the handler of its kind; the base kinds
         /// ignore what they do not show.
         /// </summary>
+        /// <summary>
+        /// The server changed a property of the entity: its new value is the entity's database leaf
+        /// of that index (GameClient.CreateUser writes the three visual values at 10, 11 and 12).
+        /// </summary>
         public virtual void UpdateVisualProperty(uint gameCycle, byte slot, ushort prop, int pI, string strValue = null)
         {
+            long value = T3Network.DBRoot.GetInstance().GetValue64ByChildIndex(mDBEntry, prop);
+            switch (prop)
+            {
+                case 10:
+                    UpdateVisualPropertyVpa(gameCycle, value, 0);
+                    break;
+                case 11:
+                    UpdateVisualPropertyVpb(gameCycle, value, 0);
+                    break;
+                case 12:
+                    UpdateVisualPropertyVpc(gameCycle, value, 0);
+                    break;
+            }
         }
 
         public virtual void UpdateVisualPropertyPos(uint gameCycle, long prop, int pI)

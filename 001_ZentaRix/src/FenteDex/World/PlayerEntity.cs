@@ -65,5 +65,44 @@ namespace FenteDex
         {
             FlushMaxEquipQuality(mMaxEquipQuality);
         }
+
+        public override void UpdateVisualPropertyVpa(uint gameCycle, long prop, long oldProp)
+        {
+            mVpInfo.UpdateVPA(this, (ulong)prop, (ulong)oldProp, mFirstUpdateVisual);
+        }
+
+        public override void UpdateVisualPropertyVpb(uint gameCycle, long prop, long oldProp)
+        {
+            mVpInfo.UpdateVPB(this, (ulong)prop, (ulong)oldProp, mFirstUpdateVisual);
+        }
+
+        /// <summary>
+        /// The last of the three visual values: the first time, the character is made.
+        /// </summary>
+        public override void UpdateVisualPropertyVpc(uint gameCycle, long prop, long oldProp)
+        {
+            mVpInfo.UpdateVPC(this, (ulong)prop, (ulong)oldProp, mFirstUpdateVisual);
+            mFirstUpdateVisual = false;
+        }
+
+        /// <summary>
+        /// The character's model is asked of its spawn; once it is there the character is shown.
+        /// </summary>
+        public override void OnCharacterGenerate()
+        {
+            mCharacterSpawn.RegisterLoadCompleteEvent(OnSpawnComplete);
+            mCharacterSpawn.CreateOgreWithConfig(mModelName, mVpInfo);
+        }
+
+        private void OnSpawnComplete(int result)
+        {
+            mCharacterSpawn.UnRegisterLoadCompleteEvent(OnSpawnComplete);
+            if (result != (int)Common.ERROR_CODE.SUCCESS || !GetInstance().Empty())
+            {
+                return;
+            }
+            SetEntityComponent();
+            OnCharacterCreated();
+        }
     }
 }
