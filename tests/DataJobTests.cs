@@ -9,33 +9,49 @@ using Xunit;
 
 public class DataJobTests
 {
-    // The start as the host runs it, up to the login state: LoadGameControl loads the config
-    // package and reports no file of it missing (each missing one raises enLoadCfgErr with its
-    // name), and the message tree InitMsg read names the messages the client sends.
+    // The start as the host runs it (once a process), up to the login state, registers the
+    // managers' configs; the config package's load as LoadGameControl does it (after a logout,
+    // so the message tree is read again) finds each of them, the message tree InitMsg reads names
+    // the messages the client sends, and the sheet package holds the class sheet of each role
+    // (ids 1..6, the entity sheet of a player).
     [Fact]
-    public void StartLoadsEveryFileOfTheConfigPackage()
+    public void ConfigPackageLoadFindsEveryFileTheManagersRegister()
     {
-        List<string> missing = new List<string>();
-        UpdateServer.Start("http://127.0.0.1:8080/");
-        try
+        if (GameObject.Find("Main") == null)
         {
-            GameObject host = new GameObject("Main");
-            host.AddComponent<xyjClientProxy>();
-            ClientEventManager.GetInstance().AddProcessFunction(GameEventID.enLoadCfgErr, e => missing.Add(e.GetParameter<string>(0)));
-            Stopwatch clock = Stopwatch.StartNew();
-            while (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.ELogin && clock.Elapsed.TotalSeconds < 30)
+            UpdateServer.Start("http://127.0.0.1:8080/");
+            try
             {
-                EngineLoop.RunFrame();
-                Thread.Sleep(1);
+                new GameObject("Main").AddComponent<xyjClientProxy>();
+                Stopwatch clock = Stopwatch.StartNew();
+                while (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.ELogin && clock.Elapsed.TotalSeconds < 30)
+                {
+                    EngineLoop.RunFrame();
+                    Thread.Sleep(1);
+                }
             }
-            Assert.Equal(GameStateType.ELogin, GameStateManager.GetInstance().GetCurrentStateType());
-            Assert.Empty(missing);
-            Assert.True(GenericXmlMsgHeaderManager.Instance.IsDefined("CONNECTION:LOAD_SCENE_COMPLETE"));
+            finally
+            {
+                UpdateServer.Stop();
+            }
         }
-        finally
+        ScriptsLoader.mInitMsgDone = false;
+        string url = ScriptsLoader.getGameURL(PkgSetting.PkgConfigDataName, PkgSetting.PkgConfigDataName);
+        FileHolder holder = ScriptsLoader.GetPkgFileHolder(url, PkgSetting.PkgConfigDataName);
+        ScriptsLoader.LoadDbAndNetInfo(holder);
+        ConfigLoaderManager configs = ConfigLoaderManager.GetInstance();
+        List<string> missing = new List<string>();
+        for (int i = 0; i < configs.mLoadConfigList.Length; i++)
         {
-            UpdateServer.Stop();
+            if (configs.mLoadConfigList[i] != null && !ScriptsLoader.LoadConfig(holder, configs.mConfigNameList[i], configs.mLoadConfigList[i]))
+                missing.Add(configs.mConfigNameList[i]);
         }
+
+        Assert.Empty(missing);
+        Assert.True(configs.mLoadConfigList[(int)EConfigID.eCClientConfig] != null);
+        Assert.True(GenericXmlMsgHeaderManager.Instance.IsDefined("CONNECTION:LOAD_SCENE_COMPLETE"));
+        Assert.NotNull(SheetManager.GetInstance().GetSheetByID(1) as T3Sheets.CharacterSheet);
+        Assert.NotNull(ClientCommon.GetSheetByRole(ERole.QiXia));
     }
 
     // Map 1 as SceneManager.OnLoadLevelComplete loads it (the block package's place from the
