@@ -52,6 +52,7 @@ public class DataJobTests
         Assert.True(GenericXmlMsgHeaderManager.Instance.IsDefined("CONNECTION:LOAD_SCENE_COMPLETE"));
         Assert.NotNull(SheetManager.GetInstance().GetSheetByID(1) as T3Sheets.CharacterSheet);
         Assert.NotNull(ClientCommon.GetSheetByRole(ERole.QiXia));
+        Assert.Equal(64.0, MapMarkManager.GetInstance().GetMapMarkInfo(1).sceneSize);
     }
 
     // Map 1 as SceneManager.OnLoadLevelComplete loads it (the block package's place from the
