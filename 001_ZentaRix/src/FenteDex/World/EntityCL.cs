@@ -139,6 +139,7 @@ namespace FenteDex
 
         public EntityCL()
         {
+            Init();
         }
 
         #region life
