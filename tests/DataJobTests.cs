@@ -12,8 +12,8 @@ public class DataJobTests
     // The start as the host runs it (once a process), up to the login state, registers the
     // managers' configs; the config package's load as LoadGameControl does it (after a logout,
     // so the message tree is read again) finds each of them, the message tree InitMsg reads names
-    // the messages the client sends, and the sheet package holds the class sheet of each role
-    // (ids 1..6, the entity sheet of a player).
+    // the messages the client sends, the sheet package holds the class sheet of each role (ids
+    // 1..6, the entity sheet of a player) and the map marker config the area map of map 1.
     [Fact]
     public void ConfigPackageLoadFindsEveryFileTheManagersRegister()
     {
@@ -67,10 +67,12 @@ public class DataJobTests
         Assert.True(SimpleWorld.Instance.IsBlocked(new Vector3(32.5f, 0, 32.5f)));
 
         Vector3[] way = null;
+        System.Action<Vector3[]> listeners = PathManager.Instance.OnFindWayOnce;
         PathManager.Instance.OnFindWayOnce = w => way = w;
         PathManager.Instance.FindWay(new Vector3(32.5f, 0, 16.5f), new Vector3(32.5f, 0, 48.5f), false);
         for (int i = 0; i < 20 && way == null; i++)
             PathManager.Instance.Update();
+        PathManager.Instance.OnFindWayOnce = listeners;
 
         Assert.NotNull(way);
         Assert.True(way.Length > 2);
