@@ -5,16 +5,18 @@ using FenteDex;
 
 /// <summary>
 /// Queues the screen notices for MsgPanel: system notices (SCRSYS), player notices (PLYMSG) and
-/// picked-up items. ShowMsgPanel and its kin queue a notice and raise the panel's event; the
-/// panel then takes the queued notices into its lists (AddMsgToList and its kin). A notice is a
+/// picked-up items. ShowMsgPanel and its kin queue a notice and raise the panel's event (or open
+/// the panel, "bulletin_board_panel", when it is closed); the panel then takes the queued notices
+/// into its lists (AddMsgToList and its kin). A notice is a
 /// text (TMsgType.MsgString) or a string id written as a number (TMsgType.MsgID).
 /// </summary>
 public class MsgPanelManager : Singleton<MsgPanelManager>
 {
     /// <summary>
-    /// Counter that gives every shown notice (and every restarted one) its own display index.
+    /// Counter that gives every shown notice (and every restarted one) its own display index. It
+    /// starts at 1: a row showing nothing holds index 0.
     /// </summary>
-    public static int MsgIndex = 0;
+    public static int MsgIndex = 1;
 
     private struct PendingMsg
     {
@@ -51,6 +53,13 @@ public class MsgPanelManager : Singleton<MsgPanelManager>
         pending.mType = type;
         pending.mText = msg;
         queue.Add(pending);
+        // A closed panel is opened instead (its OnShow takes what is queued), as CustomMsgManager
+        // does; it closes itself when its lists run empty.
+        if (!GameUIManager.instance.IsPanelVisible("bulletin_board_panel"))
+        {
+            GameUIManager.instance.ShowWindow("bulletin_board_panel", true, null, null);
+            return;
+        }
         Singleton<ClientEventManager>.GetInstance().AddEvent(eventId);
     }
 

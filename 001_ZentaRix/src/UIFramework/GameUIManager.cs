@@ -102,24 +102,20 @@ public class GameUIManager : MonoBehaviour
             return null;
         }
         WindowInfo info = LoadWindow(name);
-        // Called also when the view is missing (the error is logged), as a finished download with
-        // an error would, so the caller's flow goes on.
-        if (onLoaded != null)
-        {
-            onLoaded(null);
-        }
-        if (info == null)
-        {
-            return null;
-        }
-        if (show)
+        if (info != null && show)
         {
             OpenWindow(info, param);
         }
-        else if (info.visible)
+        else if (info != null && info.visible)
         {
             CloseWindowInfo(info);
             RemoveFromRollback(name);
+        }
+        // Called once the window is up (the caller goes on behind it), also when the view is
+        // missing (the error is logged), as a finished download with an error would.
+        if (onLoaded != null)
+        {
+            onLoaded(null);
         }
         return null;
     }
@@ -626,14 +622,14 @@ public class GameUIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Destroys the views of all windows not shown (force: also of shown ones, but the loading
-    /// window).
+    /// Destroys the views of all windows not shown; shown ones stay (the scene load's caller has
+    /// just shown its loading window and goes on using it).
     /// </summary>
     public void UninstallWindow(bool force)
     {
         foreach (WindowInfo info in new List<WindowInfo>(mWindows.Values))
         {
-            if (info.visible && (!force || info.name == LoadingWindowName))
+            if (info.visible)
             {
                 continue;
             }
