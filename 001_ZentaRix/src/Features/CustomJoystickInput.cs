@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Turns EasyTouch gestures and the EasyJoystick pad into the user's movement events: joystick
-/// direction, tap, and long press (start, drag, end). The joystick's moves also come from the
-/// on-screen stick (CUIJoyStickPanel). The handlers are set by UserController and the guide panel.
+/// direction, tap, and long press (start, drag, end). The handlers are set by UserController and
+/// the guide panel.
 /// </summary>
 public class CustomJoystickInput : MonoBehaviour
 {
@@ -88,7 +88,7 @@ public class CustomJoystickInput : MonoBehaviour
         mScreenHeight = height;
     }
 
-    public void OnJoystickMove(MovingJoystick move)
+    private void OnJoystickMove(MovingJoystick move)
     {
         if (!mEnabled || mTouchMove || OnMoveDirectionEvent == null)
             return;
