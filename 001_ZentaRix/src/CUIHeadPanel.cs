@@ -4,7 +4,7 @@ using FenteDex;
 /// <summary>
 /// The user's head on the main interface ("head_panel", a part of main_interface_panel whose
 /// script its view names): the user's name ("Anchor/Window/l_name") and level
-/// ("Anchor/Window/l_lv"), as the user entity holds them (the name its bars show). They follow the entity each frame the
+/// ("Anchor/Window/l_lv"), as the user entity holds them. They follow the entity each frame the
 /// part is shown (the entity and its level come from the server after the part opens).
 /// </summary>
 public class CUIHeadPanel : GameUIPanelBase
@@ -35,10 +35,9 @@ public class CUIHeadPanel : GameUIPanelBase
         {
             return;
         }
-        EnttityBars bars = user.GetBars();
-        if (m_NameLabel != null && bars != null)
+        if (m_NameLabel != null)
         {
-            m_NameLabel.text = bars.mShowName;
+            m_NameLabel.text = user.GetShortName();
         }
         if (m_LevelLabel != null)
         {

@@ -61,6 +61,8 @@ public class MainGameState : GameState
     {
         Singleton<MainGame>.GetInstance().OnInit(!GameStateManager.mIsEnter);
         GameStateManager.mIsEnter = true;
+        // The world is loaded: the main interface opens (leaving the state closed it).
+        Singleton<QuestMgrEx>.GetInstance().OpenMain();
 
         // Connection checking is on only while in game; the login and update states switch it off.
         Singleton<GameClient>.GetInstance().GetNetManager().SetCheckConnection(true);
