@@ -71,6 +71,29 @@ namespace FenteDex
         }
 
         /// <summary>
+        /// The joystick's direction on the ground, each frame it is held (UserController): the
+        /// steps queued before are dropped and the user walks the way it points, as far as it
+        /// runs in a tenth of a second (the next call takes over from there); the move goes to the
+        /// server. Into a blocked cell the user does not step.
+        /// </summary>
+        public override void FaceToDirMove(Vector3 dir)
+        {
+            dir.y = 0f;
+            if (dir == Vector3.zero)
+            {
+                return;
+            }
+            Vector3 target = mPosition + dir.normalized * (mSpeedModifer * mRunSpeed * 0.1f);
+            if (Singleton<global::SimpleWorld>.GetInstance().IsBlocked(target))
+            {
+                return;
+            }
+            ForceStopMove();
+            AddStage(0u, target, ClientTime.GetInstance().SynServerTick, 0, EmMoveType.Normal, false, false);
+            SendPos(mPosition, target, mWantOrg, SendCause.Move);
+        }
+
+        /// <summary>
         /// The facing in degrees around y.
         /// </summary>
         public float entityOrg
