@@ -513,8 +513,11 @@ public class GameUIManager : MonoBehaviour
                 panel = view.AddComponent(script) as GameUIPanelBase;
             }
         }
+        // The panel starts while its view is active, as an instantiated prefab is: the scripts
+        // it puts on the view's parts wake at once (the main window shows its parts right away).
+        info = AddWindow(name, view, panel);
         view.SetActive(false);
-        return AddWindow(name, view, panel);
+        return info;
     }
 
     /// <summary>
