@@ -50,8 +50,9 @@ public class MainGame : Singleton<MainGame>
     }
 
     /// <summary>
-    /// On entering the game the camera is set up for the scene. The first entry after a login
-    /// (firstEnter) starts without a pet: one of an earlier character must not run; the pet
+    /// On entering the game the camera is set up for the scene and the user's controller takes
+    /// the user entity (it binds the joystick and the touches to it). The first entry after a
+    /// login (firstEnter) starts without a pet: one of an earlier character must not run; the pet
     /// controller sets the new one when it comes out.
     /// </summary>
     public void OnInit(bool firstEnter)
@@ -61,6 +62,7 @@ public class MainGame : Singleton<MainGame>
             mPetUser = null;
         }
         OnSmoothCameraAdvancedInit();
+        Singleton<UserController>.GetInstance().OnInit(Singleton<EntityManager>.GetInstance().GetUserEntity());
     }
 
     /// <summary>
