@@ -619,6 +619,9 @@ namespace FenteDex
             }
 
             mSceneLoaded = true;
+            // The scene and the player are there: the loading window goes (ClossLoadSceneUI, which
+            // nothing called; a reload of the same map left it up).
+            ClossLoadSceneUI();
 
             Camera mainCamera = UnityEngine.Camera.main;
             if (mainCamera != null)
