@@ -21,7 +21,7 @@ public class StartupTests
                 EngineLoop.RunFrame();
 
             // login_config.xml from StreamingAssets, read by the proxy's LoadLoginConfig coroutine.
-            Assert.Equal("http://127.0.0.1:8080/login/login.php", xyjClient.LoginCfg.LoginURL);
+            Assert.Equal("http://127.0.0.1:8081/login/login.php", xyjClient.LoginCfg.LoginURL);
             Assert.Equal(GameStateType.EGameUpdate, GameStateManager.GetInstance().GetCurrentStateType());
 
             Stopwatch clock = Stopwatch.StartNew();

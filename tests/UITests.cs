@@ -87,7 +87,7 @@ public class UITests
 
         ui.ShowWindow("login_panel", false, delegate (WWWLoaderBatch b) { calls++; });
         Assert.Equal(2, calls);
-        Assert.NotNull(ObjectCommon.GetChild(ui.uiRoot, "login_panel/Anchor/Window/btn_login"));
+        Assert.NotNull(ObjectCommon.GetChild(ui.uiRoot, "login_panel/Anchor/Window/LoginDlg/btn_login"));
         Assert.False(ui.IsPanelVisible("login_panel"));   // loaded, not shown
     }
 

@@ -93,7 +93,8 @@ public class GameUIManager : MonoBehaviour
     /// <summary>
     /// Shows (show true) or closes (show false) the window. A window not loaded yet is loaded
     /// first, also when it is to stay closed. Views come from Resources at once, so nothing is
-    /// downloaded: onLoaded is called before the return with a null batch, and null is returned.
+    /// downloaded: onLoaded is called after the show or close, before the return, with a null
+    /// batch, and null is returned.
     /// </summary>
     public WWWLoaderBatch ShowWindow(string name, bool show = true, object param = null, WWWLoaderBatch.BatchComplete onLoaded = null)
     {
@@ -102,24 +103,24 @@ public class GameUIManager : MonoBehaviour
             return null;
         }
         WindowInfo info = LoadWindow(name);
-        // Called also when the view is missing (the error is logged), as a finished download with
-        // an error would, so the caller's flow goes on.
+        if (info != null)
+        {
+            if (show)
+            {
+                OpenWindow(info, param);
+            }
+            else if (info.visible)
+            {
+                CloseWindowInfo(info);
+                RemoveFromRollback(name);
+            }
+        }
+        // Called after the show or close, as a download finishing later would be, so what the
+        // callback shows is not undone here; called also when the view is missing (the error is
+        // logged), as a finished download with an error would, so the caller's flow goes on.
         if (onLoaded != null)
         {
             onLoaded(null);
-        }
-        if (info == null)
-        {
-            return null;
-        }
-        if (show)
-        {
-            OpenWindow(info, param);
-        }
-        else if (info.visible)
-        {
-            CloseWindowInfo(info);
-            RemoveFromRollback(name);
         }
         return null;
     }
