@@ -1,126 +1,131 @@
 using System;
-using System.Diagnostics;
-using System.Threading;
+using System.IO;
+using Common;
 using FenteDex;
-using UnityEngine;
 using Xunit;
 
-// The login jobs from the start, as a player does them: the stand-ins started as run/ does, the
-// client driven by clicks and typing on the windows' objects (what run/'s click and type do).
-public class LoginJobTests
+// The login jobs from the start, as a player does them with run/'s typed commands: the server
+// list, the account and password, the character screens, and the way into the game server.
+public class LoginJobTests : IDisposable
 {
-    static void RunUntil(Func<bool> done, double seconds = 30)
-    {
-        Stopwatch clock = Stopwatch.StartNew();
-        while (!done() && clock.Elapsed.TotalSeconds < seconds)
-        {
-            EngineLoop.RunFrame();
-            Thread.Sleep(1);
-        }
-    }
+    const string Login = "login_panel/Anchor/Window/";
+    const string Create = "char_create_panel/RightAnchor/Window/";
+    const string Select = "char_select_panel/Anchor/Window/";
 
-    static GameObject Find(string path)
+    // The login screen with the server picked; a client left past it by an earlier job goes back
+    // to it as the game goes back (ReturnLoginManagerEx).
+    static void ToLoginScreen()
     {
-        int cut = path.IndexOf('/');
-        GameUIPanelBase panel = GameUIManager.instance.GetWindow(path.Substring(0, cut));
-        Assert.NotNull(panel);
-        GameObject go = ObjectCommon.GetChild(panel.gameObject, path.Substring(cut + 1), false);
-        Assert.NotNull(go);
-        return go;
-    }
-
-    static void Click(string path)
-    {
-        GameObject go = Find(path);
-        Assert.True(go.activeInHierarchy, path + " is not active");
-        go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-    }
-
-    static void Type(string path, string text)
-    {
-        Find(path).GetComponent<UIInput>().value = text;
-    }
-
-    static bool Visible(string window)
-    {
-        return GameUIManager.instance.IsPanelVisible(window);
-    }
-
-    // The start up to the login screen (back to it, as the game goes back, when an earlier test
-    // left the client past it), the server picked from the server list.
-    static void StartToLogin()
-    {
-        if (GameObject.Find("Main") == null)
-        {
-            GameObject host = new GameObject("Main");
-            host.AddComponent<xyjClientProxy>();
-        }
-        RunUntil(() => GameStateManager.GetInstance().GetCurrentState() != null && GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.EGameUpdate);
-        if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.ELogin)
+        GameStateType state = GameStateManager.GetInstance().GetCurrentStateType();
+        if (state == GameStateType.EChrSelect || state == GameStateType.ELoadScene || state == GameStateType.EMainGame)
         {
             ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
         }
-        RunUntil(() => GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.ELogin && Visible("login_panel"));
-        Assert.True(Visible("login_panel"));
-        if (!Find("login_panel/Anchor/Window/ServerDlg").activeSelf)
+        JobRun.Start();
+        JobRun.Do("frames 2");
+        if (!GameUIManager.instance.IsPanelVisible("login_panel") || GameUIManager.instance.GetWindow("login_panel") is not CUILogin login || login.m_CurShowType != TLoginDlgType.ServerDlg)
         {
-            Click("login_panel/Anchor/Window/LoginDlg/btn_server");
+            JobRun.Do("click " + Login + "LoginDlg/btn_server");
         }
-        Click("login_panel/Anchor/Window/ServerDlg/list/1");
+        Assert.Equal("clicked " + Login + "ServerDlg/list/1", JobRun.Do("click " + Login + "ServerDlg/list/1"));
     }
 
-    static void LogIn(string account, string password)
+    // Each job ends back at the login screen, where the next one starts.
+    public void Dispose()
     {
-        Type("login_panel/Anchor/Window/LoginDlg/account", account);
-        Type("login_panel/Anchor/Window/LoginDlg/password", password);
-        Click("login_panel/Anchor/Window/LoginDlg/btn_login");
+        GameStateType state = GameStateManager.GetInstance().GetCurrentStateType();
+        if (state == GameStateType.EChrSelect || state == GameStateType.ELoadScene || state == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Do("frames 2");
+        }
     }
 
-    [Fact]
-    public void LogInWithAnAccountAndPasswordReachesTheCharacterScreens()
+    static string LogIn(string account, string password)
     {
-        Host.StartServers(new string[0]);
+        return JobRun.Do("type " + Login + "LoginDlg/account " + account, "type " + Login + "LoginDlg/password " + password,
+            "click " + Login + "LoginDlg/btn_login", "frames 60", "show");
+    }
+
+    // What the log (the game server stand-in's lines) said while Carol's character was made. One
+    // character is made for the tests: after it the client is on its way into the world, where
+    // the character windows go (a scene change removes them), so the creation is not repeated.
+    static string sCreated;
+
+    static string CarolCreated()
+    {
+        if (sCreated != null)
+        {
+            return sCreated;
+        }
+        ToLoginScreen();
+        Assert.Contains("window char_create_panel", LogIn("carol", "secret"));
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
         try
         {
-            StartToLogin();
-            LogIn("", "secret");
-            RunUntil(() => false, 0.3);
-            Assert.DoesNotContain(LoginServer.Requests, r => r.StartsWith("login "));
-
-            LogIn("alice", "secret");
-            RunUntil(() => Visible("char_create_panel"));
-            Assert.Contains(LoginServer.Requests, r => r.StartsWith("login ") && r.Contains("user=alice"));
-            Assert.True(Visible("char_create_panel"));
-            Assert.False(Visible("login_panel"));
+            JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "click " + Create + "sex1",
+                "type " + Create + "Input/ss2 Carolyn", "click " + Create + "b1", "frames 60");
         }
         finally
         {
-            Host.StopServers();
+            Console.SetOut(console);
         }
+        sCreated = log.ToString();
+        return sCreated;
     }
 
     [Fact]
-    public void CreateACharacterWithNameAndJobThenEnterTheGameServer()
+    public void LogInWithAccountAndPasswordOnThePickedServer()
     {
-        Host.StartServers(new string[0]);
-        try
-        {
-            StartToLogin();
-            LogIn("bob", "secret");
-            RunUntil(() => Visible("char_create_panel"));
-            const string create = "char_create_panel/RightAnchor/Window/";
-            Click("char_create_panel/LeftAnchor/Window/Btn1");
-            RunUntil(() => false, 0.5);
-            Type(create + "Input/ss2", "Bobby");
-            Click(create + "b1");
-            RunUntil(() => LoginManager.GetInstance().FrontendAddr != null);
-            Assert.Contains(LoginServer.Requests, r => r.StartsWith("create_role ") && r.Contains("char_name=Bobby"));
-            Assert.Contains(LoginServer.Requests, r => r.StartsWith("join_shard "));
-            Assert.Equal("127.0.0.1:8082", LoginManager.GetInstance().FrontendAddr);
-        }
-        finally
-        {
-            Host.StopServers();
-        }
+        ToLoginScreen();
+        int asked = LoginServer.Requests.Count;
+        LogIn("", "secret");
+        Assert.DoesNotContain(LoginServer.Requests.GetRange(asked, LoginServer.Requests.Count - asked), r => r.StartsWith("login "));
+        Assert.True(GameUIManager.instance.IsPanelVisible("login_panel"));
+
+        string screen = LogIn("alice", "secret");
+        Assert.Contains(LoginServer.Requests, r => r.StartsWith("login ") && r.Contains("user=alice") && r.Contains("shardid=1"));
+        Assert.Equal(GameStateType.EChrSelect, GameStateManager.GetInstance().GetCurrentStateType());
+        Assert.Contains("window char_create_panel", screen);
+        Assert.DoesNotContain("window login_panel", screen);
+    }
+
+    [Fact]
+    public void CreateACharacterWithNameAndJobAndItEntersTheGameServer()
+    {
+        string log = CarolCreated();
+        string create = LoginServer.Requests.Find(r => r.StartsWith("create_role ") && r.Contains("char_name=Carolyn"));
+        Assert.NotNull(create);
+        Assert.Contains("role=1", create);   // TianMen, the second tab
+        string token = create.Substring(create.IndexOf("token="));
+        token = token.Substring(0, token.IndexOf('&'));
+        Assert.Contains(LoginServer.Requests, r => r.StartsWith("join_shard ") && r.Contains(token));
+        Assert.Equal("127.0.0.1:8082", LoginManager.GetInstance().FrontendAddr);
+        Assert.Contains("server got: connect", log);
+    }
+
+    [Fact]
+    public void TheCharacterListShowsTheCharacterToSelectDeleteAndEnter()
+    {
+        CarolCreated();
+        ToLoginScreen();
+        string screen = LogIn("carol", "secret");
+        Assert.Contains("window char_select_panel", screen);
+        Assert.Contains(Select + "list/0/name: Carolyn", screen);
+
+        screen = JobRun.Do("click " + Select + "list/0", "click " + Select + "b4", "frames 5", "click affirm_panel/Anchor/Window/b1", "frames 30", "show");
+        Assert.Contains(LoginServer.Requests, r => r.StartsWith("delete_role ") && r.Contains("undo=0"));
+        Assert.Contains(Select + "list/0/deleting: Deleting", screen);
+
+        screen = JobRun.Do("click " + Select + "b5", "frames 30", "show");
+        Assert.Contains(LoginServer.Requests, r => r.StartsWith("delete_role ") && r.Contains("undo=1"));
+        Assert.DoesNotContain(Select + "list/0/deleting", screen);
+
+        int asked = LoginServer.Requests.Count;
+        JobRun.Do("click " + Select + "b1", "frames 30");
+        string roleId = GameClient.GetInstance().GetCharSummary(0).RoleID.ToString();
+        Assert.Contains(LoginServer.Requests.GetRange(asked, LoginServer.Requests.Count - asked), r => r.StartsWith("join_shard ") && r.Contains("roleid=" + roleId));
     }
 }

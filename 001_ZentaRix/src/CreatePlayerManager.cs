@@ -37,7 +37,7 @@ public class CreatePlayerManager : Singleton<CreatePlayerManager> {
     private SpriteRenderer m_LogoRenderer = null;
     private ParticleSystem m_LogoParticleSys = null;
     private List<PlayerEntity> m_PreLoadEntityMap = new List<PlayerEntity>();
-    private ECreateRoleUI m_CurCreateRoleUI;
+    public ECreateRoleUI m_CurCreateRoleUI;
     private Color mLogoColor;
     private string m_SelectSceneName = string.Empty;
     private string m_CreateSceneName = string.Empty;

@@ -36,6 +36,9 @@ public class LoginState : GameState
         {
              GameUIManager.instance.ShowWindow("login_panel");
         }
+        // The login window is up again, as when the login scene's load ends (LoadLoginFinish): a
+        // login's answer goes to it, not to the character screen left before.
+        Singleton<CreatePlayerManager>.GetInstance().m_CurCreateRoleUI = ECreateRoleUI.eLoginUI;
 
         // Connection checking is off here because there is no game session to watch at login;
         // MainGameState turns it back on.

@@ -22,12 +22,15 @@ public static class LoginServer
 	const int NameRepeated = 12021;
 	const int DeleteAuthFailed = 12024;
 	const int LoginRefused = 12010;
+	const int DeleteWait = 86400;
 
 	class Role
 	{
 		public uint RoleId;
 		public string Name;
 		public ulong VpA, VpB, VpC;
+		// a deleted role waits out DeleteWait seconds (TLoginState.Deleting) and can be taken back
+		public bool Deleting;
 	}
 
 	class Account
@@ -36,7 +39,6 @@ public static class LoginServer
 		public string Name;
 		public string Token;
 		public List<Role> Roles = new List<Role>();
-		public List<Role> Deleted = new List<Role>();
 	}
 
 	static HttpListener s_listener;
@@ -204,17 +206,14 @@ public static class LoginServer
 		return RoleAnswer(account, role.RoleId);
 	}
 
-	// undo=1 takes back a delete (cancel delete).
+	// A deleted role is kept, marked deleting; undo=1 takes the delete back (cancel delete).
 	static string DeleteRole(NameValueCollection q)
 	{
 		Account account = ByToken(q["token"]);
 		if (account == null) return "[error] no such session";
-		List<Role> from = q["undo"] == "1" ? account.Deleted : account.Roles;
-		List<Role> to = q["undo"] == "1" ? account.Roles : account.Deleted;
-		Role role = from.Find(r => r.RoleId.ToString() == q["roleid"]);
+		Role role = account.Roles.Find(r => r.RoleId.ToString() == q["roleid"]);
 		if (role == null) return Json(new Dictionary<string, object> { { "ret_code", DeleteAuthFailed } });
-		from.Remove(role);
-		to.Add(role);
+		role.Deleting = q["undo"] != "1";
 		return RoleAnswer(account, 0);
 	}
 
@@ -242,6 +241,7 @@ public static class LoginServer
 			{
 				{ "char_Slot", i }, { "char_id", r.RoleId }, { "role_id", r.RoleId }, { "name", r.Name }, { "level", 1 },
 				{ "visual_prop_a", r.VpA }, { "visual_prop_b", r.VpB }, { "visual_prop_c", r.VpC },
+				{ "state", r.Deleting ? 1 : 0 }, { "delete_time", r.Deleting ? DeleteWait : 0 },
 			});
 		}
 		return list;
