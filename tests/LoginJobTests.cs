@@ -128,4 +128,29 @@ public class LoginJobTests : IDisposable
         string roleId = GameClient.GetInstance().GetCharSummary(0).RoleID.ToString();
         Assert.Contains(LoginServer.Requests.GetRange(asked, LoginServer.Requests.Count - asked), r => r.StartsWith("join_shard ") && r.Contains("roleid=" + roleId));
     }
+
+    // LoadGameControl loads the login window hidden, and its load callback goes on to the login
+    // state, which shows it: the window stays shown.
+    [Fact]
+    public void AWindowItsLoadCallbackShowsStaysShown()
+    {
+        GameUIManager.CreateInstance();
+        GameUIManager ui = GameUIManager.instance;
+        ui.RemoveWindow("guest_bind_panel", true);
+        ui.ShowWindow("guest_bind_panel", false, delegate (WWWLoaderBatch b) { ui.ShowWindow("guest_bind_panel"); });
+        Assert.True(ui.IsPanelVisible("guest_bind_panel"));
+        ui.CloseWindow("guest_bind_panel");
+    }
+
+    // LoginManager closes the waiting window with ShowLoadingWindow(word, false, time) when an
+    // answer comes (the register answer here): it goes.
+    [Fact]
+    public void TheLoadingWindowClosesWhenTheAnswerComes()
+    {
+        GameUIManager.CreateInstance();
+        GameUIManager.instance.ShowLoadingWindow(LoadingWord.Connecting, true, 20);
+        Assert.True(GameUIManager.instance.IsPanelVisible("loading_panel"));
+        LoginManager.GetInstance().OnRegisterResult("1");
+        Assert.False(GameUIManager.instance.IsPanelVisible("loading_panel"));
+    }
 }

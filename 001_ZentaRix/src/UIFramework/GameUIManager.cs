@@ -316,13 +316,13 @@ public class GameUIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the loading window with its word; unless closed before, it closes itself after
-    /// timeout seconds (0: never).
+    /// Shows (show true) the loading window with its word, or closes it (show false); unless closed
+    /// before, a shown one closes itself after timeout seconds (0: never).
     /// </summary>
-    public void ShowLoadingWindow(LoadingWord word, bool mask, float timeout)
+    public void ShowLoadingWindow(LoadingWord word, bool show, float timeout)
     {
-        ShowWindow(LoadingWindowName, true, new object[] { word, mask, timeout });
-        mLoadingEndTime = timeout > 0f ? Time.realtimeSinceStartup + timeout : -1f;
+        ShowWindow(LoadingWindowName, show, new object[] { word, timeout });
+        mLoadingEndTime = show && timeout > 0f ? Time.realtimeSinceStartup + timeout : -1f;
     }
 
     /// <summary>
