@@ -1,9 +1,9 @@
 // The start as run/ makes it, for the job tests: the server stand-ins and the client ("Main" with
-// xyjClientProxy) started once for the test process (the game's managers are process-wide), frames
+// xyjClientProxy) started once for the test process (the game's managers are process-wide: a
+// client another test started goes on from where it is; later calls read no rule files), frames
 // until the login state, and the typed commands run through Host.Execute.
 using System.Collections.Generic;
 using System.Diagnostics;
-using UnityEngine;
 
 public static class JobRun
 {
@@ -11,13 +11,16 @@ public static class JobRun
 
 	public static void Start(params string[] ruleFiles)
 	{
-		if (!mStarted)
+		if (mStarted)
 		{
-			mStarted = true;
-			Host.StartServers(ruleFiles);
-			Host.StartClient();
+			return;
 		}
-		Until(GameStateType.ELogin, 30);
+		mStarted = true;
+		Host.StartServers(ruleFiles);
+		if (Host.StartClient())
+		{
+			Until(GameStateType.ELogin, 30);
+		}
 	}
 
 	// frames, ten at a time, until the game is in the state or seconds have passed; what they printed

@@ -22,6 +22,7 @@ public class LoginJobTests : IDisposable
             ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
         }
         JobRun.Start();
+        JobRun.Until(GameStateType.ELogin, 30);
         JobRun.Do("frames 2");
         if (!GameUIManager.instance.IsPanelVisible("login_panel") || GameUIManager.instance.GetWindow("login_panel") is not CUILogin login || login.m_CurShowType != TLoginDlgType.ServerDlg)
         {
