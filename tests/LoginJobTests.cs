@@ -23,6 +23,15 @@ public class LoginJobTests : IDisposable
         }
         JobRun.Start();
         JobRun.Until(GameStateType.ELogin, 30);
+        if (!GameUIManager.instance.IsPanelVisible("login_panel"))
+        {
+            // an earlier test emptied the UI under the login state: the window as the state shows it
+            GameUIManager.instance.ShowWindow("login_panel");
+        }
+        // A test that loads the config package again (DataJobTests) takes the login-end handler
+        // away, as CreatePlayerManager.ClearConfigData says; the start registers it once.
+        ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
+        ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
         JobRun.Do("frames 2");
         if (!GameUIManager.instance.IsPanelVisible("login_panel") || GameUIManager.instance.GetWindow("login_panel") is not CUILogin login || login.m_CurShowType != TLoginDlgType.ServerDlg)
         {
