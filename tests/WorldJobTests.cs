@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using Common;
+using FenteDex;
+using Xunit;
+
+// The in-game jobs from the start, as a player does them with run/'s typed commands: into the
+// world, the joystick, back to the login screen and in again.
+public class WorldJobTests : IDisposable
+{
+    const string Login = "login_panel/Anchor/Window/";
+    const string Create = "char_create_panel/RightAnchor/Window/";
+    const string Main = "main_interface_panel/";
+
+    // What the run printed (the game server stand-in's lines among them) while the commands ran.
+    static string Logged(params string[] commands)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            log.WriteLine(JobRun.Do(commands));
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // From the login screen into the world as Wendy (her character made on the first login):
+    // what `show` printed there. The login screen is readied as LoginJobTests readies it, whatever
+    // an earlier test left (an emptied UI, the login-end handler a config reload takes away).
+    static string EnterWorld()
+    {
+        JobRun.Start();
+        if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.EMainGame)
+        {
+            JobRun.Until(GameStateType.ELogin, 30);
+            if (!GameUIManager.instance.IsPanelVisible("login_panel"))
+            {
+                GameUIManager.instance.ShowWindow("login_panel");
+            }
+            ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
+            ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
+            JobRun.Do("frames 2");
+            if (GameUIManager.instance.GetWindow("login_panel") is not CUILogin login || login.m_CurShowType != TLoginDlgType.ServerDlg)
+            {
+                JobRun.Do("click " + Login + "LoginDlg/btn_server");
+            }
+            string screen = JobRun.Do("click " + Login + "ServerDlg/list/1", "type " + Login + "LoginDlg/account wendy",
+                "type " + Login + "LoginDlg/password secret", "click " + Login + "LoginDlg/btn_login", "frames 60", "show");
+            if (screen.Contains("window char_create_panel"))
+            {
+                JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "type " + Create + "Input/ss2 Wendy", "click " + Create + "b1");
+            }
+            else
+            {
+                JobRun.Do("click char_select_panel/Anchor/Window/list/0", "click char_select_panel/Anchor/Window/b1");
+            }
+            JobRun.Until(GameStateType.EMainGame, 20);
+        }
+        return JobRun.Do("frames 5", "show");
+    }
+
+    // Each job ends back at the login screen, where the other job tests start.
+    public void Dispose()
+    {
+        GameStateType state = GameStateManager.GetInstance().GetCurrentStateType();
+        if (state == GameStateType.EChrSelect || state == GameStateType.ELoadScene || state == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Do("frames 2");
+        }
+    }
+
+    [Fact]
+    public void EnteringTheWorldShowsTheMainInterfaceWithThePlayersLevel()
+    {
+        string screen = EnterWorld();
+        Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
+        Assert.Contains("window main_interface_panel (CUIMainWindowPanel)", screen);
+        Assert.Contains(Main + "head_panel/Anchor/Window/l_lv: 1", screen);
+        Assert.Contains(Main + "menu_panel/TopAnchor/parent/Topmenu/system/l1: System", screen);
+        Assert.DoesNotContain("window load_scene_step_panel", screen);
+        Assert.Contains("\nentity ", screen);
+    }
+
+    [Fact(Skip = "until game's 41c9d82 (the player's character made ready, so the scene turns the joystick on) is on main")]
+    public void DraggingTheJoystickWalksThePlayerAndSendsItsMoves()
+    {
+        string before = EnterWorld();
+        Assert.Contains("entity ", before);
+        string log = Logged("drag " + Main + "rocker_panel/Anchor/Window/Rocker 0 100", "frames 5", "show");
+        // Up on the pad is forward on the ground: each step goes to the server, and the player
+        // stands somewhere else than before.
+        Assert.Contains("server got: ACTION_POSITION {", log);
+        string place = before.Substring(before.IndexOf("entity "));
+        Assert.Contains("entity ", log);
+        Assert.DoesNotContain(place, log);
+    }
+
+    [Fact]
+    public void ReturningToTheLoginScreenAndLoggingInAgainEntersTheWorldAgain()
+    {
+        EnterWorld();
+        string screen = JobRun.Do("click " + Main + "menu_panel/TopAnchor/parent/Topmenu/system", "frames 2", "show");
+        Assert.Contains("option_panel/Anchor/Window/p1/btn4/Label: Return to login", screen);
+
+        screen = JobRun.Do("click option_panel/Anchor/Window/p1/btn4", "frames 10", "show");
+        Assert.Equal(GameStateType.ELogin, GameStateManager.GetInstance().GetCurrentStateType());
+        Assert.Contains("window login_panel", screen);
+        Assert.DoesNotContain("window main_interface_panel", screen);
+
+        screen = EnterWorld();
+        Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
+        Assert.Contains("window main_interface_panel (CUIMainWindowPanel)", screen);
+    }
+}
