@@ -93,7 +93,8 @@ public class GameUIManager : MonoBehaviour
     /// <summary>
     /// Shows (show true) or closes (show false) the window. A window not loaded yet is loaded
     /// first, also when it is to stay closed. Views come from Resources at once, so nothing is
-    /// downloaded: onLoaded is called before the return with a null batch, and null is returned.
+    /// downloaded: onLoaded is called after the show or close, before the return, with a null
+    /// batch, and null is returned.
     /// </summary>
     public WWWLoaderBatch ShowWindow(string name, bool show = true, object param = null, WWWLoaderBatch.BatchComplete onLoaded = null)
     {
@@ -102,24 +103,24 @@ public class GameUIManager : MonoBehaviour
             return null;
         }
         WindowInfo info = LoadWindow(name);
-        // Called also when the view is missing (the error is logged), as a finished download with
-        // an error would, so the caller's flow goes on.
+        if (info != null)
+        {
+            if (show)
+            {
+                OpenWindow(info, param);
+            }
+            else if (info.visible)
+            {
+                CloseWindowInfo(info);
+                RemoveFromRollback(name);
+            }
+        }
+        // Called after the show or close, as a download finishing later would be, so what the
+        // callback shows is not undone here; called also when the view is missing (the error is
+        // logged), as a finished download with an error would, so the caller's flow goes on.
         if (onLoaded != null)
         {
             onLoaded(null);
-        }
-        if (info == null)
-        {
-            return null;
-        }
-        if (show)
-        {
-            OpenWindow(info, param);
-        }
-        else if (info.visible)
-        {
-            CloseWindowInfo(info);
-            RemoveFromRollback(name);
         }
         return null;
     }
@@ -315,13 +316,13 @@ public class GameUIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the loading window with its word; unless closed before, it closes itself after
-    /// timeout seconds (0: never).
+    /// Shows (show true) the loading window with its word, or closes it (show false); unless closed
+    /// before, a shown one closes itself after timeout seconds (0: never).
     /// </summary>
-    public void ShowLoadingWindow(LoadingWord word, bool mask, float timeout)
+    public void ShowLoadingWindow(LoadingWord word, bool show, float timeout)
     {
-        ShowWindow(LoadingWindowName, true, new object[] { word, mask, timeout });
-        mLoadingEndTime = timeout > 0f ? Time.realtimeSinceStartup + timeout : -1f;
+        ShowWindow(LoadingWindowName, show, new object[] { word, timeout });
+        mLoadingEndTime = show && timeout > 0f ? Time.realtimeSinceStartup + timeout : -1f;
     }
 
     /// <summary>
@@ -512,8 +513,11 @@ public class GameUIManager : MonoBehaviour
                 panel = view.AddComponent(script) as GameUIPanelBase;
             }
         }
+        // The panel starts while its view is active, as an instantiated prefab is: the scripts
+        // it puts on the view's parts wake at once (the main window shows its parts right away).
+        info = AddWindow(name, view, panel);
         view.SetActive(false);
-        return AddWindow(name, view, panel);
+        return info;
     }
 
     /// <summary>
@@ -626,14 +630,14 @@ public class GameUIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Destroys the views of all windows not shown (force: also of shown ones, but the loading
-    /// window).
+    /// Destroys the views of all windows not shown; shown ones stay (the scene load's caller has
+    /// just shown its loading window and goes on using it).
     /// </summary>
     public void UninstallWindow(bool force)
     {
         foreach (WindowInfo info in new List<WindowInfo>(mWindows.Values))
         {
-            if (info.visible && (!force || info.name == LoadingWindowName))
+            if (info.visible)
             {
                 continue;
             }
