@@ -1,37 +1,126 @@
 using System;
 using System.IO;
+using Common;
 using FenteDex;
+using UnityEngine;
 using Xunit;
 
-public class GameServerJobTests
+// The world entered once for the class (a second entry in the same run would start from a client
+// that has been in the world), and left for the login screen when the class is done.
+public class EnteredWorld : IDisposable
 {
-    // The start up to the login state, then what the join-shard answer leads to
-    // (LoginManager.OnMsgEnterGameResponse): the client connects to the game server stand-in, whose
-    // shipped rules (rules/enter.json) send the player's place, role and values; the client takes
-    // the map and the position and builds the player's entity.
-    [Fact]
-    public void EnteringTheWorldTakesTheMapAndPlaceTheServerGives()
+    // what `show` printed and what the game server stand-in logged when the main game was entered
+    public string Screen;
+    public string ServerLog;
+
+    // Runs run with the game server stand-in's log caught; the log.
+    public static string Logged(Action run)
     {
         StringWriter log = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(TextWriter.Synchronized(log));
         try
         {
-            JobRun.Start();
-            Assert.True(GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort));
-            JobRun.Until(GameStateType.EMainGame, 10);
-
-            Assert.Contains("server got: connect {}", log.ToString());
-            Assert.Equal((ushort)1, GameClient.GetInstance().MapID);
-            Assert.Equal(16f, GameClient.GetInstance().mRefPoseX);
-            Assert.Equal(16f, GameClient.GetInstance().mRefPoseZ);
+            run();
         }
         finally
         {
             Console.SetOut(console);
-            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
-            JobRun.Until(GameStateType.ELogin, 10);
-            JobRun.Do("frames 1");
         }
+        return log.ToString();
+    }
+
+    const string Login = "login_panel/Anchor/Window/";
+    const string Create = "char_create_panel/RightAnchor/Window/";
+
+    // From the login screen, as a player types it: log in as hero (the character made on the first
+    // login, then picked from the list) and enter the world. The join-shard answer has the client
+    // connect to the game server stand-in, whose shipped rules (rules/enter.json) send the
+    // player's place (map 1, client 16, 0, 16), role and level; the map loads and the main game is
+    // entered. The login screen is readied as the other job tests ready it, whatever an earlier
+    // test left.
+    public EnteredWorld()
+    {
+        ServerLog = Logged(() =>
+        {
+            JobRun.Start();
+            if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.ELogin)
+            {
+                ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+                JobRun.Until(GameStateType.ELogin, 30);
+            }
+            if (!GameUIManager.instance.IsPanelVisible("login_panel"))
+            {
+                GameUIManager.instance.ShowWindow("login_panel");
+            }
+            ClientEventManager.GetInstance().RemoveProcessFunction(Common.GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
+            ClientEventManager.GetInstance().AddProcessFunction(Common.GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
+            JobRun.Do("frames 2");
+            if (GameUIManager.instance.GetWindow("login_panel") is not CUILogin login || login.m_CurShowType != TLoginDlgType.ServerDlg)
+            {
+                JobRun.Do("click " + Login + "LoginDlg/btn_server");
+            }
+            string screen = JobRun.Do("click " + Login + "ServerDlg/list/1", "type " + Login + "LoginDlg/account hero",
+                "type " + Login + "LoginDlg/password secret", "click " + Login + "LoginDlg/btn_login", "frames 60", "show");
+            if (screen.Contains("window char_create_panel"))
+            {
+                JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "type " + Create + "Input/ss2 Hero", "click " + Create + "b1");
+            }
+            else
+            {
+                JobRun.Do("click char_select_panel/Anchor/Window/list/0", "click char_select_panel/Anchor/Window/b1");
+            }
+            JobRun.Until(GameStateType.EMainGame, 20);
+            // the player's entity appears once its character is made
+            for (int i = 0; i < 30 && (Screen == null || Screen.Contains("entities: none") || Screen.Contains("at (0, 0, 0)")); i++)
+            {
+                Screen = JobRun.Do("frames 5", "show");
+            }
+        });
+    }
+
+    public void Dispose()
+    {
+        ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+        JobRun.Until(GameStateType.ELogin, 10);
+        JobRun.Do("frames 1");
+    }
+}
+
+public class GameServerJobTests : IClassFixture<EnteredWorld>
+{
+    readonly EnteredWorld world;
+
+    public GameServerJobTests(EnteredWorld world)
+    {
+        this.world = world;
+    }
+
+    // The main game is entered on the server's map and `show` lists the player's entity where the
+    // server put it.
+    [Fact]
+    public void EnteringTheWorldPutsThePlayerWhereTheServerSays()
+    {
+        Assert.True(world.ServerLog.Contains("server got: connect {}"), world.ServerLog);
+        Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
+        Assert.Equal((ushort)1, GameClient.GetInstance().MapID);
+        Assert.IsType<UserEntity>(EntityManager.GetInstance().GetEntity(0));
+        Assert.True(world.Screen.Contains(" at (16, 0, 16)"), world.Screen);
+    }
+
+    // A walk the area map asks for (UIAreaMapPath.Move2Pos: AIController.MoveToPos on the map): the
+    // user goes round the map's wall on the path finder's way and, arrived, sends where it stands.
+    [Fact]
+    public void AWalkEndsWithTheMoveReachingTheServer()
+    {
+        string log = EnteredWorld.Logged(() =>
+        {
+            AIController.GetInstance().MoveToPos(1, new Vector3(32, 0, 48), null);
+            JobRun.Do("frames 900");
+        });
+
+        Vector3 pos = EntityManager.GetInstance().GetEntity(0).GetPosition();
+        Assert.True(Math.Abs(pos.x - 32) < 1 && Math.Abs(pos.z - 48) < 1, "user at " + pos);
+        Assert.Matches("server got: ACTION_POSITION \\{\"X\":105[5-6]\\d{3},\"Y\":-4[78]\\d{3},\"Z\":0\\}", log);
     }
 }
