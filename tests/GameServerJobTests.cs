@@ -64,7 +64,7 @@ public class EnteredWorld : IDisposable
                 "type " + Login + "LoginDlg/password secret", "click " + Login + "LoginDlg/btn_login", "frames 60", "show");
             if (screen.Contains("window char_create_panel"))
             {
-                JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "type " + Create + "Input/ss2 Hero", "click " + Create + "b1");
+                JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "type " + Create + "Input/ss2 Heroine", "click " + Create + "b1");
             }
             else
             {
@@ -102,7 +102,7 @@ public class GameServerJobTests : IClassFixture<EnteredWorld>
     public void EnteringTheWorldPutsThePlayerWhereTheServerSays()
     {
         Assert.True(world.ServerLog.Contains("server got: connect {}"), world.ServerLog);
-        Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
+        Assert.True(GameStateType.EMainGame == GameStateManager.GetInstance().GetCurrentStateType(), world.ServerLog + "\n" + world.Screen);
         Assert.Equal((ushort)1, GameClient.GetInstance().MapID);
         Assert.IsType<UserEntity>(EntityManager.GetInstance().GetEntity(0));
         Assert.True(world.Screen.Contains(" at (16, 0, 16)"), world.Screen);
