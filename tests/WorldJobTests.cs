@@ -87,7 +87,7 @@ public class WorldJobTests : IDisposable
         Assert.Contains("\nentity ", screen);
     }
 
-    [Fact(Skip = "until game's 41c9d82 (the player's character made ready, so the scene turns the joystick on) is on main")]
+    [Fact]
     public void DraggingTheJoystickWalksThePlayerAndSendsItsMoves()
     {
         string before = EnterWorld();
