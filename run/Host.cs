@@ -280,6 +280,14 @@ public static class Host
 						lines.Add("  " + PathOf(label.transform) + ": " + label.text);
 					}
 				}
+				foreach (UISlider slider in view.GetComponentsInChildren<UISlider>(false))
+				{
+					lines.Add("  " + PathOf(slider.transform) + ": <" + slider.value.ToString("0.##", CultureInfo.InvariantCulture) + ">");
+				}
+				foreach (UIToggle toggle in view.GetComponentsInChildren<UIToggle>(false))
+				{
+					lines.Add("  " + PathOf(toggle.transform) + ": " + (toggle.value ? "(x)" : "( )"));
+				}
 			}
 		}
 		if (windows == 0)

@@ -110,6 +110,8 @@ public class T3MemoryManager
         Singleton<VipRewardManager>.GetInstance().Init();
 
         Singleton<MenuManager>.GetInstance().Init();
+        // The menu's entries open their windows through it (GEUIOPENByID).
+        Singleton<OpenUIManager>.GetInstance().Init();
         Singleton<StrMgrEx>.GetInstance().Init();
         Singleton<MountManager>.GetInstance().Init();
         Singleton<AnswerManager>.GetInstance().Init();

@@ -180,6 +180,13 @@ public class UISlider : UIProgressBar
 	{
 		if (!isPressed && enabled && onDragFinished != null) onDragFinished();
 	}
+
+	// dragged along: the value moves by the part of the widget's width the finger went over
+	protected virtual void OnDrag(Vector2 delta)
+	{
+		UIWidget widget = GetComponent<UIWidget>();
+		if (enabled && widget != null && widget.width > 0) value += delta.x / widget.width;
+	}
 }
 
 public class UIInput : MonoBehaviour
