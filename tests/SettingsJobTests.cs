@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Common;
 using FenteDex;
 using UnityEngine;
@@ -15,6 +17,34 @@ public class SettingsJobTests
             ClientEventManager.GetInstance().AddEvent(GameEventID.GEUIOPENByID).AddParameter(((int)Window.System).ToString());
         }
         JobRun.Do("frames 2");
+    }
+
+    // In the world, from wherever the client is: the join-shard answer's connection
+    // (LoginManager.OnMsgEnterGameResponse) and the enter rules.
+    static void EnterWorld()
+    {
+        if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.EMainGame)
+        {
+            GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
+            JobRun.Until(GameStateType.EMainGame, 20);
+        }
+    }
+
+    // What the game server stand-in logs while the commands run.
+    static string ServerLog(Action run)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            run();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
     }
 
     // The picture quality and the sound, changed in the settings: each tier shows its number of
@@ -49,5 +79,31 @@ public class SettingsJobTests
         Assert.Equal(15, HardWareQuality.CurPlayerCount);
         Assert.Equal(0.5f, AudioManager.Instance.GetAudioVolume(), 2);
         JobRun.Do("click option_panel/trAnchor/Btn0");
+    }
+
+    // The clock: the sign-up for the battlefield (PvPManager.SendApply) is answered with the
+    // entry's countdown, which the clock window shows digit by digit (3, 2, 1), then "Begin", and
+    // closes.
+    [Fact]
+    public void TheBattlefieldsCountdownRunsOnTheClock()
+    {
+        JobRun.Start();
+        EnterWorld();
+        string screen = null;
+        string log = ServerLog(() =>
+        {
+            PvPManager.GetInstance().SendApply();
+            screen = JobRun.Do("frames 10", "show");
+        });
+        Assert.Contains("server got: MSG_MatchSignedUp_Request", log);
+        Assert.Contains("window clock_panel (UIClock)", screen);
+        UISprite digit = GameUIManager.instance.GetWindow("clock_panel").transform.Find("Anchor/Window/ss2").GetComponent<UISprite>();
+        Assert.Equal("3", digit.spriteName);
+        JobRun.Do("frames 35");
+        Assert.Equal("2", digit.spriteName);
+        screen = JobRun.Do("frames 60", "show");
+        Assert.Contains("clock_panel/Anchor/Window/begin/Label: Begin", screen);
+        screen = JobRun.Do("frames 40", "show");
+        Assert.DoesNotContain("window clock_panel", screen);
     }
 }
