@@ -88,6 +88,7 @@ public class T3MemoryManager
         Singleton<BattlefieldManager>.GetInstance().Init();
         Singleton<GoldenBagManager>.GetInstance().Init();
         Singleton<EquipSuggestionManager>.GetInstance().Init();
+        Singleton<OpenUIManager>.GetInstance().Init();
         Singleton<ItemNoticeManager>.GetInstance().Init();
         Singleton<CAttackListManager>.GetInstance().Init();
         Singleton<DoorManager>.GetInstance().Init();
@@ -110,8 +111,6 @@ public class T3MemoryManager
         Singleton<VipRewardManager>.GetInstance().Init();
 
         Singleton<MenuManager>.GetInstance().Init();
-        // The menu's entries open their windows through it (GEUIOPENByID).
-        Singleton<OpenUIManager>.GetInstance().Init();
         Singleton<StrMgrEx>.GetInstance().Init();
         Singleton<MountManager>.GetInstance().Init();
         Singleton<AnswerManager>.GetInstance().Init();
