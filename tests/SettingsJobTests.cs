@@ -49,11 +49,13 @@ public class SettingsJobTests
 
     // The picture quality and the sound, changed in the settings: each tier shows its number of
     // players, the sound slider sets the volume of every sound; both are kept in PlayerPrefs under
-    // the keys the start reads back (HardWareQuality.SetQualityLevel, AudioManager.InitAudio).
+    // the keys the start reads back (HardWareQuality.SetQualityLevel, AudioManager.InitAudio). A
+    // player who is no VIP hiding the VIP mark gets the code's text and nothing is sent.
     [Fact]
     public void QualityAndSoundChangedInTheOptionsAreAppliedAndKept()
     {
         JobRun.Start();
+        EnterWorld();
         OpenOptions();
 
         string screen = JobRun.Do("click " + Options + "b3", "click " + Options + "p3/high", "show");
@@ -64,6 +66,9 @@ public class SettingsJobTests
         Assert.Contains("p3/high: ( )", screen);
         Assert.Contains("p3/tongping/info: 15", screen);
         Assert.Equal(1, HardWareQuality.CurQualityLevel);
+        string log = ServerLog(() => screen = JobRun.Do("click " + Options + "p3/vip", "frames 2", "show"));
+        Assert.Contains(": 成为VIP后才可隐藏VIP标识", screen);
+        Assert.DoesNotContain("VIP_NAME_FLAG", log);
 
         // all the way right, then back by half the slider's width
         screen = JobRun.Do("click " + Options + "b1", "drag " + Options + "p1/sound/slider 200 0",
