@@ -58,7 +58,7 @@ public class SettingsJobTests
         EnterWorld();
         OpenOptions();
 
-        string screen = JobRun.Do("click " + Options + "b3", "click " + Options + "p3/high", "show");
+        string screen = JobRun.Do("click " + Options + "b3", "frames 2", "click " + Options + "p3/high", "show");
         Assert.Contains("p3/high: (x)", screen);
         Assert.Contains("p3/tongping/info: 20", screen);
         screen = JobRun.Do("click " + Options + "p3/mid", "show");
