@@ -28,6 +28,7 @@ public class SettingsJobTests
             GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
             JobRun.Until(GameStateType.EMainGame, 20);
         }
+        Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
     }
 
     // What the game server stand-in logs while the commands run.
