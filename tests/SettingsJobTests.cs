@@ -9,12 +9,12 @@ public class SettingsJobTests
 {
     const string Options = "option_panel/Anchor/Window/";
 
-    // The main menu's System entry, as its button (MenuNodeClass.OnClickFunBtn) asks OpenUIManager.
+    // The main menu's System entry (MenuNodeClass asks OpenUIManager for window 108).
     static void OpenOptions()
     {
         if (!GameUIManager.instance.IsPanelVisible("option_panel"))
         {
-            ClientEventManager.GetInstance().AddEvent(GameEventID.GEUIOPENByID).AddParameter(((int)Window.System).ToString());
+            JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/system");
         }
         JobRun.Do("frames 2");
     }
