@@ -513,8 +513,11 @@ public class GameUIManager : MonoBehaviour
                 panel = view.AddComponent(script) as GameUIPanelBase;
             }
         }
+        // The panel starts while its view is active, as an instantiated prefab is: the scripts
+        // it puts on the view's parts wake at once (the main window shows its parts right away).
+        info = AddWindow(name, view, panel);
         view.SetActive(false);
-        return AddWindow(name, view, panel);
+        return info;
     }
 
     /// <summary>
@@ -627,14 +630,14 @@ public class GameUIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Destroys the views of all windows not shown (force: also of shown ones, but the loading
-    /// window).
+    /// Destroys the views of all windows not shown; shown ones stay (the scene load's caller has
+    /// just shown its loading window and goes on using it).
     /// </summary>
     public void UninstallWindow(bool force)
     {
         foreach (WindowInfo info in new List<WindowInfo>(mWindows.Values))
         {
-            if (info.visible && (!force || info.name == LoadingWindowName))
+            if (info.visible)
             {
                 continue;
             }
