@@ -4,7 +4,7 @@ using FenteDex;
 using UnityEngine;
 using Xunit;
 
-public class SettingsJobTests
+public class SettingsJobTests : IDisposable
 {
     const string Options = "option_panel/Anchor/Window/";
 
@@ -18,16 +18,21 @@ public class SettingsJobTests
         JobRun.Do("frames 2");
     }
 
-    // In the world, from wherever the client is: the join-shard answer's connection
-    // (LoginManager.OnMsgEnterGameResponse) and the enter rules.
+    // In the world as a player gets there (WorldJobTests' login), from wherever the client is.
     static void EnterWorld()
     {
-        if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.EMainGame)
-        {
-            GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
-            JobRun.Until(GameStateType.EMainGame, 20);
-        }
+        WorldJobTests.EnterWorld();
         Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
+    }
+
+    // Each job ends back at the login screen, where the other job tests start.
+    public void Dispose()
+    {
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Do("frames 2");
+        }
     }
 
     // What the game server stand-in logs while the commands run.
@@ -54,7 +59,6 @@ public class SettingsJobTests
     [Fact]
     public void QualityAndSoundChangedInTheOptionsAreAppliedAndKept()
     {
-        JobRun.Start();
         EnterWorld();
         OpenOptions();
 
@@ -92,7 +96,6 @@ public class SettingsJobTests
     [Fact]
     public void TheBattlefieldsCountdownRunsOnTheClock()
     {
-        JobRun.Start();
         EnterWorld();
         string screen = null;
         string log = ServerLog(() =>

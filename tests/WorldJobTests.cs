@@ -32,7 +32,7 @@ public class WorldJobTests : IDisposable
     // From the login screen into the world as Wendy (her character made on the first login):
     // what `show` printed there. The login screen is readied as LoginJobTests readies it, whatever
     // an earlier test left (an emptied UI, the login-end handler a config reload takes away).
-    static string EnterWorld()
+    internal static string EnterWorld()
     {
         JobRun.Start();
         if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.EMainGame)
