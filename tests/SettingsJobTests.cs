@@ -4,7 +4,7 @@ using FenteDex;
 using UnityEngine;
 using Xunit;
 
-public class SettingsJobTests : IDisposable
+public class SettingsJobTests
 {
     const string Options = "option_panel/Anchor/Window/";
 
@@ -23,16 +23,6 @@ public class SettingsJobTests : IDisposable
     {
         WorldJobTests.EnterWorld();
         Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
-    }
-
-    // Each job ends back at the login screen, where the other job tests start.
-    public void Dispose()
-    {
-        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
-        {
-            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
-            JobRun.Do("frames 2");
-        }
     }
 
     // What the game server stand-in logs while the commands run.
