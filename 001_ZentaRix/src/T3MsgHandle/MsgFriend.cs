@@ -13,6 +13,30 @@ namespace T3MsgHandle
     {
         public override void RegisterMessageHandler()
         {
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_FriendAddFriend_Response, OnAddFriendResponse);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_FriendAddContact_Response, OnAddFriendResponse);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_FriendRemoveFriend_Response, OnRemoveFriendResponse);
+        }
+
+        /// <summary>
+        /// Relations the server added (a friend, a black-listed player, a recent contact).
+        /// </summary>
+        public static void OnAddFriendResponse(ref BitMemStream msg)
+        {
+            PBMsgFriendAddTFriendsNotice response = msg.ReadPB<PBMsgFriendAddTFriendsNotice>();
+            if (response != null)
+            {
+                Singleton<FriendManager>.GetInstance().AddFriends(response);
+            }
+        }
+
+        public static void OnRemoveFriendResponse(ref BitMemStream msg)
+        {
+            PBMsgFriendRemoveTFriendsNotice response = msg.ReadPB<PBMsgFriendRemoveTFriendsNotice>();
+            if (response != null)
+            {
+                Singleton<FriendManager>.GetInstance().RemoveFriends(response);
+            }
         }
 
         private static ulong SelfId

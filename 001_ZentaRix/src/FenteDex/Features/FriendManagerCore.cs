@@ -131,6 +131,75 @@ namespace FenteDex
             return user != null && IsShortIdEqual((ulong)user.mEntityID, charId);
         }
 
+        /// <summary>The list a tab of the friend panel shows (the friends for any other tab).</summary>
+        public List<FriendDate> GetTabList(EFriendTab tab)
+        {
+            switch (tab)
+            {
+                case EFriendTab.ELately:
+                    return mLastList;
+                case EFriendTab.EBlack:
+                    return mBlackList;
+                default:
+                    return mFriendList;
+            }
+        }
+
+        private List<FriendDate> GetTypeList(EFriendType type)
+        {
+            switch (type)
+            {
+                case EFriendType.EFriendType_Black:
+                    return mBlackList;
+                case EFriendType.EFriendType_Contact:
+                    return mLastList;
+                case EFriendType.EFriendType_Normal:
+                case EFriendType.EFriendType_Positive:
+                    return mFriendList;
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// The server's added relations: each goes on the list of its type (once per character),
+        /// then GEFriendAdd tells the windows. A private chat waiting for its contact opens the
+        /// friend panel on the recent tab (PlayMenuItem.OnPrivateChat).
+        /// </summary>
+        public void AddFriends(PBMsgFriendAddTFriendsNotice notice)
+        {
+            for (int i = 0; i < notice.friend_infos.Count; ++i)
+            {
+                PBCharTFriend info = notice.friend_infos[i];
+                List<FriendDate> list = GetTypeList(info.friend_type);
+                if (list == null || info.char_base == null || Contains(list, info.char_base.char_id))
+                {
+                    continue;
+                }
+                FriendDate date = new FriendDate();
+                date.char_base = info.char_base;
+                date.type = info.friend_type;
+                list.Add(date);
+            }
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEFriendAdd);
+            if (mPrivate && CheckIsLast(mLastCharId) && !GameUIManager.instance.IsPanelVisible("friends_panel"))
+            {
+                mFriendTab = EFriendTab.ELately;
+                GameUIManager.instance.ShowWindow("friends_panel", true, new List<string> { "Friend" });
+            }
+        }
+
+        /// <summary>The server's removed relations: off the list of their type, then GEFriendDelete.</summary>
+        public void RemoveFriends(PBMsgFriendRemoveTFriendsNotice notice)
+        {
+            List<FriendDate> list = GetTypeList(notice.friend_type);
+            if (list != null)
+            {
+                list.RemoveAll(f => f.char_base != null && notice.friend_ids.Exists(id => IsShortIdEqual(id, f.char_base.char_id)));
+            }
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEFriendDelete);
+        }
+
         /// <summary>Friends that are online (char_state non-zero).</summary>
         public List<FriendDate> GetOnlineFriendList()
         {
