@@ -6,8 +6,8 @@ using ZentaRix;
 namespace T3MsgHandle
 {
     /// <summary>
-    /// Friend-server requests. Each names the player (GameClient.UserRoleId) as the source and the
-    /// other character's full id as the target.
+    /// Friend requests, each naming the other character by its full id (the client's PBMsg
+    /// classes; the PBFriendServer ones are the friend server's own, their ids not on the wire).
     /// </summary>
     public class MsgFriend : MsgSuperFather
     {
@@ -39,21 +39,15 @@ namespace T3MsgHandle
             }
         }
 
-        private static ulong SelfId
-        {
-            get { return GameClient.GetInstance().UserRoleId; }
-        }
-
         /// <summary>
         /// Adds the character to the given list (the black list for EFriendAddType_Black).
         /// </summary>
         public static void SendAddFriend(EFriendAddType addType, ulong charId)
         {
-            PBFriendServerAddFriendOneRequest pb = new PBFriendServerAddFriendOneRequest();
+            PBMsgFriendAddTFriendRequest pb = new PBMsgFriendAddTFriendRequest();
             pb.add_ty = addType;
-            pb.src_char_id = SelfId;
-            pb.dest_char_id = charId;
-            SendToServer<PBFriendServerAddFriendOneRequest>(EDalrotecMessageId.MSG_FriendAddFriend_Request, pb);
+            pb.char_id = charId;
+            SendToServer<PBMsgFriendAddTFriendRequest>(EDalrotecMessageId.MSG_FriendAddFriend_Request, pb);
         }
 
         /// <summary>
@@ -69,19 +63,17 @@ namespace T3MsgHandle
         /// </summary>
         public static void SendAddFriendAck(ulong charId, EFriendAck ack)
         {
-            PBFriendServerAddFriendAckRequest pb = new PBFriendServerAddFriendAckRequest();
-            pb.src_char_id = SelfId;
-            pb.dest_char_id = charId;
+            PBMsgFriendAddFriendAckRequest pb = new PBMsgFriendAddFriendAckRequest();
+            pb.char_id = charId;
             pb.is_agree = (int)ack;
-            SendToServer<PBFriendServerAddFriendAckRequest>(EDalrotecMessageId.MSG_FriendAddFriendAck_Request, pb);
+            SendToServer<PBMsgFriendAddFriendAckRequest>(EDalrotecMessageId.MSG_FriendAddFriendAck_Request, pb);
         }
 
         public static void SendRemoveFriendWith(ulong charId)
         {
-            PBFriendServerRemoveFriendRequest pb = new PBFriendServerRemoveFriendRequest();
-            pb.src_char_id = SelfId;
-            pb.dest_char_id = charId;
-            SendToServer<PBFriendServerRemoveFriendRequest>(EDalrotecMessageId.MSG_FriendRemoveFriend_Request, pb);
+            PBMsgFriendRemoveFriendRequest pb = new PBMsgFriendRemoveFriendRequest();
+            pb.char_id = charId;
+            SendToServer<PBMsgFriendRemoveFriendRequest>(EDalrotecMessageId.MSG_FriendRemoveFriend_Request, pb);
         }
 
         /// <summary>
@@ -89,10 +81,9 @@ namespace T3MsgHandle
         /// </summary>
         public static void SendAddContach(ulong charId)
         {
-            PBFriendServerAddContactRequest pb = new PBFriendServerAddContactRequest();
-            pb.src_char_id = SelfId;
-            pb.dest_char_id = charId;
-            SendToServer<PBFriendServerAddContactRequest>(EDalrotecMessageId.MSG_FriendAddContact_Request, pb);
+            PBMsgAddContachRequest pb = new PBMsgAddContachRequest();
+            pb.char_id = charId;
+            SendToServer<PBMsgAddContachRequest>(EDalrotecMessageId.MSG_FriendAddContact_Request, pb);
         }
 
         /// <summary>
@@ -108,22 +99,20 @@ namespace T3MsgHandle
         /// </summary>
         public static void SendRemoveRecent(ulong charId)
         {
-            PBFriendServerMoveTargetRequest pb = new PBFriendServerMoveTargetRequest();
-            pb.src_char_id = SelfId;
-            pb.dest_char_id = charId;
+            PBMsgFriendMoveTargetRequest pb = new PBMsgFriendMoveTargetRequest();
+            pb.char_id = charId;
             pb.from_ty = (int)EFriendType.EFriendType_Contact;
             pb.to_ty = 0;
-            SendToServer<PBFriendServerMoveTargetRequest>(EDalrotecMessageId.MSG_FriendMoveTarget_Request, pb);
+            SendToServer<PBMsgFriendMoveTargetRequest>(EDalrotecMessageId.MSG_FriendMoveTarget_Request, pb);
         }
 
         private static void SendMoveTarget(ulong charId, EFriendType from, EFriendType to)
         {
-            PBFriendServerMoveTargetRequest pb = new PBFriendServerMoveTargetRequest();
-            pb.src_char_id = SelfId;
-            pb.dest_char_id = charId;
+            PBMsgFriendMoveTargetRequest pb = new PBMsgFriendMoveTargetRequest();
+            pb.char_id = charId;
             pb.from_ty = (int)from;
             pb.to_ty = (int)to;
-            SendToServer<PBFriendServerMoveTargetRequest>(EDalrotecMessageId.MSG_FriendMoveTarget_Request, pb);
+            SendToServer<PBMsgFriendMoveTargetRequest>(EDalrotecMessageId.MSG_FriendMoveTarget_Request, pb);
         }
 
         /// <summary>
