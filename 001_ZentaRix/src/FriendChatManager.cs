@@ -46,6 +46,13 @@ public class FriendChatManager : Singleton<FriendChatManager>
         }
     }
 
+    /// <summary>The lines of the private chat with one player (none yet: an empty list).</summary>
+    public List<FriendChatInfo> GetChatInfo(ulong playerId)
+    {
+        List<FriendChatInfo> lines;
+        return mChats.TryGetValue(playerId, out lines) ? lines : new List<FriendChatInfo>();
+    }
+
     /// <summary>Forgets the private chat with one player (the player menu's "clear chat").</summary>
     public void ClearChatInfo(ulong playerId)
     {
