@@ -1,0 +1,148 @@
+using System;
+using System.IO;
+using System.Linq;
+using Common;
+using FenteDex;
+using Xunit;
+
+// The friend jobs from the start, as a player does them with run/'s typed commands: the friend
+// window from the main menu, a player's menu from his row, and what the menu does (add, delete,
+// black list, private chat). Each job enters the world afresh, so the friend rules' connect
+// messages give the same relations: Ann a friend, Bob a recent contact.
+public class FriendJobTests
+{
+    const string Login = "login_panel/Anchor/Window/";
+    const string Create = "char_create_panel/RightAnchor/Window/";
+    const string Window = "friends_panel/Anchor/Window/";
+    const string Menu = "function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/";
+
+    // What the run printed (the game server stand-in's lines among them) while the commands ran.
+    static string Logged(params string[] commands)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            log.WriteLine(JobRun.Do(commands));
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // Back to the login screen if in the world, then in again as Wendy (as WorldJobTests enters),
+    // and the friend window opened from the main menu.
+    static string FriendWindow()
+    {
+        JobRun.Start();
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+        }
+        JobRun.Until(GameStateType.ELogin, 30);
+        if (!GameUIManager.instance.IsPanelVisible("login_panel"))
+        {
+            GameUIManager.instance.ShowWindow("login_panel");
+        }
+        ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
+        ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
+        JobRun.Do("frames 2");
+        if (GameUIManager.instance.GetWindow("login_panel") is not CUILogin login || login.m_CurShowType != TLoginDlgType.ServerDlg)
+        {
+            JobRun.Do("click " + Login + "LoginDlg/btn_server");
+        }
+        string screen = JobRun.Do("click " + Login + "ServerDlg/list/1", "type " + Login + "LoginDlg/account wendy",
+            "type " + Login + "LoginDlg/password secret", "click " + Login + "LoginDlg/btn_login", "frames 60", "show");
+        if (screen.Contains("window char_create_panel"))
+        {
+            JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "type " + Create + "Input/ss2 Wendy", "click " + Create + "b1");
+        }
+        else
+        {
+            JobRun.Do("click char_select_panel/Anchor/Window/list/0", "click char_select_panel/Anchor/Window/b1");
+        }
+        JobRun.Until(GameStateType.EMainGame, 20);
+        return JobRun.Do("frames 5", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5", "show");
+    }
+
+    // The path of the row showing the player's name (rows are the list's clones, or rows taken
+    // back from its cache).
+    static string Row(string screen, string name)
+    {
+        string line = screen.Split('\n').First(l => l.Trim().StartsWith(Window + "list/ListView/") && l.TrimEnd().EndsWith("/l0: " + name));
+        return line.Trim().Substring(0, line.Trim().LastIndexOf("/l0:"));
+    }
+
+    // The tab's list, then the player's menu from his row.
+    static string PlayerMenu(string tab, string name)
+    {
+        string screen = JobRun.Do("click " + Window + tab, "frames 3", "show");
+        return JobRun.Do("click " + Row(screen, name) + "/it1/b1", "frames 5", "show");
+    }
+
+    [Fact]
+    public void AddingARecentContactFromHisMenuPutsHimAmongTheFriends()
+    {
+        string screen = FriendWindow();
+        Assert.Contains("window friends_panel (CFriendPanel)", screen);
+        Assert.EndsWith("/l0: Ann", screen.Split('\n').First(l => l.Contains(Window + "list/ListView/") && l.Contains("/l0:")).TrimEnd());
+
+        screen = PlayerMenu("tab1", "Bob");
+        Assert.Contains("function_menu_panel/Anchor/Window/lv0/l_name: Bob", screen);
+        Assert.Contains(Menu + "item0/rl: Add friend", screen);
+
+        string log = Logged("click " + Menu + "item0", "frames 5", "click " + Window + "tab0", "frames 3", "show");
+        Assert.Contains("server got: MSG_FriendAddFriend_Request {\"add_ty\":\"EFriendAddType_Friend\",\"char_id\":50331649}", log);
+        Assert.Contains("/l0: Bob", log);
+        Assert.Contains("/l0: Ann", log);
+        Assert.True(FriendManager.GetInstance().IsFriend(50331649));
+    }
+
+    [Fact]
+    public void DeletingAFriendAfterTheConfirmationTakesHimOffTheList()
+    {
+        FriendWindow();
+        string screen = PlayerMenu("tab0", "Ann");
+        Assert.Contains(Menu + "item0/rl: Delete friend", screen);
+
+        screen = JobRun.Do("click " + Menu + "item0", "frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Delete this friend?", screen);
+        string log = Logged("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        Assert.Contains("server got: MSG_FriendRemoveFriend_Request {\"char_id\":33554433}", log);
+        Assert.DoesNotContain("/l0: Ann", log);
+        Assert.False(FriendManager.GetInstance().IsFriend(33554433));
+    }
+
+    [Fact]
+    public void BlackListingAFriendMovesHimToTheBlackList()
+    {
+        FriendWindow();
+        PlayerMenu("tab0", "Ann");
+        string screen = JobRun.Do("click " + Menu + "item4", "frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Move this friend to the black list?", screen);
+
+        string log = Logged("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        Assert.Contains("server got: MSG_FriendMoveTarget_Request {\"char_id\":33554433,\"from_ty\":1,\"to_ty\":4}", log);
+        Assert.DoesNotContain("/l0: Ann", log);
+        screen = JobRun.Do("click " + Window + "tab3", "frames 3", "show");
+        Assert.Contains("/l0: Ann", screen);
+        Assert.True(FriendManager.GetInstance().IsInBlackList(33554433));
+    }
+
+    [Fact]
+    public void APrivateLineGoesToTheChosenContactAndHisAnswerShows()
+    {
+        string screen = FriendWindow();
+        screen = JobRun.Do("click " + Window + "tab1", "frames 3", "show");
+        JobRun.Do("click " + Row(screen, "Bob"), "frames 3");
+        string log = Logged("click " + Window + "chat/btn_send", "frames 3", "type " + Window + "chat/input hello Bob",
+            "click " + Window + "chat/btn_send", "frames 5", "show");
+        // An empty line is not sent; the typed one is, to Bob's role id.
+        Assert.Single(log.Split('\n').Where(l => l.StartsWith("server got: MSG_Chat_Private_Require")));
+        Assert.Contains("server got: MSG_Chat_Private_Require {\"role_id\":3,\"chat_content\":\"hello Bob\"}", log);
+        Assert.Contains(Window + "chat/lines: Bob: ok", log);
+    }
+}
