@@ -69,13 +69,15 @@ public class CFriendPanel : GameUIPanelBase
         Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.GEFriendDelete, OnFriendChanged);
     }
 
-    // A row's own click raises GEFriendAdd too: the rows are filled again as a status refresh, so
-    // the selected row does not click itself again.
+    // A row's own click raises GEFriendAdd too: the rows filled again select none, so the
+    // selected row does not click itself again.
     private void OnFriendChanged(ClientEvent eve)
     {
-        Singleton<FriendManager>.GetInstance().mIsRefreshStatus = true;
         ShowList();
-        Singleton<FriendManager>.GetInstance().mIsRefreshStatus = false;
+        if (mListView != null)
+        {
+            mListView.SetSelectByIndex(-1);
+        }
     }
 
     private void OnSendChat()
@@ -116,7 +118,6 @@ public class CFriendPanel : GameUIPanelBase
         }
         mListView.Clear();
         mListView.AddItem<UIFriendItem>(friends.mCurList.Count, false);
-        mListView.ChangeAllItem();
     }
 
     public override void OnRemove()

@@ -26,7 +26,9 @@
 // is the message code the handler reads. A named message sent gives its values in order ("body"):
 // { "bool" | "u8" | "s8" | "u16" | "s16" | "u32" | "s32" | "u64" | "s64" | "f32" | "str" | "ucstr": value }
 // or { "pb": "Class", "fields": {...} } for a protobuf body. A string value "$name" anywhere takes the
-// request's field (member or named value) of that name. A request without a rule is logged (a
+// request's field (member or named value) of that name. A message sent with "when": { "field": value }
+// goes only when the request's fields have those values (one request, several kinds: the mailbox's
+// read, take and delete). A request without a rule is logged (a
 // protobuf one by field number) and left unanswered. No state, no game rules.
 using System;
 using System.Collections.Generic;
@@ -376,6 +378,17 @@ public static class GameServer
 		return body.ToArray();
 	}
 
+	private static bool Matches(JsonObject when, JsonObject request)
+	{
+		foreach (KeyValuePair<string, JsonNode> field in when)
+		{
+			JsonNode value;
+			if (!request.TryGetPropertyValue(field.Key, out value) || value == null || value.ToJsonString() != field.Value.ToJsonString())
+				return false;
+		}
+		return true;
+	}
+
 	private static void Answer(NetworkStream stream, string name, JsonObject request)
 	{
 		JsonObject rule = Rule(name);
@@ -383,6 +396,8 @@ public static class GameServer
 			return;
 		foreach (JsonNode template in rule["send"].AsArray())
 		{
+			if (template["when"] is JsonObject when && !Matches(when, request))
+				continue;
 			JsonObject send = Fill(template, request).AsObject();
 			string msgName = (string)send["msg"];
 			BitMemStream frame = new BitMemStream();

@@ -32,7 +32,7 @@ namespace ZentaRix
         /// and an empty string are therefore absent from the XML, and read back as those same
         /// defaults.
         /// </summary>
-        [XmlAttribute("mail_id"), DefaultValue((long)0)]
+        [XmlAttribute("mail_id"), DefaultValue((long)0), ProtoMember(1, IsRequired=false, Name="mail_id", DataFormat=DataFormat.TwosComplement)]
         public uint mail_id
         {
             get
@@ -76,7 +76,7 @@ namespace ZentaRix
                 this._sender_name = value;
             }
         }
-        [XmlAttribute("title"), DefaultValue("")]
+        [XmlAttribute("title"), DefaultValue(""), ProtoMember(4, IsRequired=false, Name="title", DataFormat=DataFormat.Default)]
         public string title
         {
             get
@@ -88,7 +88,7 @@ namespace ZentaRix
                 this._title = value;
             }
         }
-        [XmlAttribute("body"), DefaultValue("")]
+        [XmlAttribute("body"), DefaultValue(""), ProtoMember(5, IsRequired=false, Name="body", DataFormat=DataFormat.Default)]
         public string body
         {
             get
@@ -100,7 +100,7 @@ namespace ZentaRix
                 this._body = value;
             }
         }
-        [XmlAttribute("send_time"), DefaultValue((long)0)]
+        [XmlAttribute("send_time"), DefaultValue((long)0), ProtoMember(6, IsRequired=false, Name="send_time", DataFormat=DataFormat.TwosComplement)]
         public uint send_time
         {
             get
@@ -117,7 +117,7 @@ namespace ZentaRix
         /// them. Order fixes its place among the other elements. Once any element member sets
         /// Order, XmlSerializer expects the other element members to set one as well.
         /// </summary>
-        [XmlElement("attachment", Order=7)]
+        [XmlElement("attachment", Order=7), ProtoMember(7, Name="attachment", DataFormat=DataFormat.Default)]
         public List<PBAttachment> attachment
         {
             get
@@ -129,7 +129,7 @@ namespace ZentaRix
                 this._attachment = value;
             }
         }
-        [XmlAttribute("status"), DefaultValue((long)0)]
+        [XmlAttribute("status"), DefaultValue((long)0), ProtoMember(8, IsRequired=false, Name="status", DataFormat=DataFormat.TwosComplement)]
         public uint status
         {
             get
@@ -145,7 +145,7 @@ namespace ZentaRix
         /// Each string is written as a separate "param" element, in list order. An empty list
         /// writes nothing.
         /// </summary>
-        [XmlElement("param", Order=9)]
+        [XmlElement("param", Order=9), ProtoMember(9, Name="param", DataFormat=DataFormat.Default)]
         public List<string> param
         {
             get
@@ -157,7 +157,7 @@ namespace ZentaRix
                 this._param = value;
             }
         }
-        [XmlAttribute("del_time"), DefaultValue((long)0)]
+        [XmlAttribute("del_time"), DefaultValue((long)0), ProtoMember(10, IsRequired=false, Name="del_time", DataFormat=DataFormat.TwosComplement)]
         public uint del_time
         {
             get
@@ -173,7 +173,7 @@ namespace ZentaRix
         /// The key_param entries follow the attachment and param elements, as set by the Order
         /// values 7, 9 and 11.
         /// </summary>
-        [XmlElement("key_param", Order=11)]
+        [XmlElement("key_param", Order=11), ProtoMember(11, Name="key_param", DataFormat=DataFormat.Default)]
         public List<PBKeyParam> key_param
         {
             get
@@ -185,7 +185,7 @@ namespace ZentaRix
                 this._key_param = value;
             }
         }
-        [XmlAttribute("expiration_time"), DefaultValue((long)0)]
+        [XmlAttribute("expiration_time"), DefaultValue((long)0), ProtoMember(12, IsRequired=false, Name="expiration_time", DataFormat=DataFormat.TwosComplement)]
         public uint expiration_time
         {
             get
