@@ -7,7 +7,7 @@ using Xunit;
 
 // The friend jobs from the start, as a player does them with run/'s typed commands: the friend
 // window from the main menu, a player's menu from his row, and what the menu does (add, delete,
-// black list, private chat). Each job enters the world afresh, so the friend rules' connect
+// black list, private chat), and the mail window. Each job enters the world afresh, so the friend rules' connect
 // messages give the same relations: Ann a friend, Bob a recent contact.
 public class FriendJobTests
 {
@@ -33,9 +33,8 @@ public class FriendJobTests
         return log.ToString();
     }
 
-    // Back to the login screen if in the world, then in again as Wendy (as WorldJobTests enters),
-    // and the friend window opened from the main menu.
-    static string FriendWindow()
+    // Back to the login screen if in the world, then in again as Wendy (as WorldJobTests enters).
+    static void EnterWorldAfresh()
     {
         JobRun.Start();
         if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
@@ -65,6 +64,12 @@ public class FriendJobTests
             JobRun.Do("click char_select_panel/Anchor/Window/list/0", "click char_select_panel/Anchor/Window/b1");
         }
         JobRun.Until(GameStateType.EMainGame, 20);
+    }
+
+    // The friend window opened from the main menu, in the world entered afresh.
+    static string FriendWindow()
+    {
+        EnterWorldAfresh();
         return JobRun.Do("frames 5", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5", "show");
     }
 
@@ -144,5 +149,31 @@ public class FriendJobTests
         Assert.Single(log.Split('\n').Where(l => l.StartsWith("server got: MSG_Chat_Private_Require")));
         Assert.Contains("server got: MSG_Chat_Private_Require {\"role_id\":3,\"chat_content\":\"hello Bob\"}", log);
         Assert.Contains(Window + "chat/lines: Bob: ok", log);
+    }
+
+    [Fact]
+    public void AMailIsReadItsAttachmentTakenAndItIsDeleted()
+    {
+        const string Mail = "mail_panel/Anchor/Mail/";
+        EnterWorldAfresh();
+        string log = Logged("frames 5", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mail", "frames 5", "show");
+        // The newest unread mail is chosen as the window opens, and read.
+        Assert.Contains(Mail + "mailnum: 2/", log);
+        Assert.Contains(Mail + "title: A gift", log);
+        Assert.Contains(Mail + "reward/it0/l_name:", log);
+        Assert.Contains("server got: MSG_MailBox_Require {\"op_type\":1,\"mail_list\":[1]", log);
+        Assert.Contains(Mail + "btn0/Label: Take", log);
+
+        log = Logged("click " + Mail + "btn0", "frames 5", "show");
+        Assert.Contains("server got: MSG_MailBox_Require {\"op_type\":3,\"mail_list\":[1]", log);
+        Assert.Contains(Mail + "btn0/Label: Delete", log);
+
+        log = Logged("click " + Mail + "btn0", "frames 5", "show");
+        Assert.Contains("server got: MSG_MailBox_Require {\"op_type\":2,\"mail_list\":[1]", log);
+        Assert.Contains(Mail + "mailnum: 1/", log);
+        Assert.DoesNotContain("/title: A gift", log);
+        // The other mail is chosen in its place, and read in its turn.
+        Assert.Contains("server got: MSG_MailBox_Require {\"op_type\":1,\"mail_list\":[2]", log);
+        Assert.Contains(Mail + "content: Welcome to the town.", log);
     }
 }
