@@ -176,4 +176,17 @@ public class FriendJobTests
         Assert.Contains("server got: MSG_MailBox_Require {\"op_type\":1,\"mail_list\":[2]", log);
         Assert.Contains(Mail + "content: Welcome to the town.", log);
     }
+
+    // Flowers come from the bag: with none there, the menu's "Give flowers" offers the mall instead.
+    [Fact]
+    public void GivingFlowersWithNoneInTheBagOffersToBuySome()
+    {
+        FriendWindow();
+        PlayerMenu("tab0", "Ann");
+        string screen = JobRun.Do("click " + Menu + "item3", "frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: You have no flowers. Buy some?", screen);
+        Assert.DoesNotContain("window function_menu_panel", screen);
+        screen = JobRun.Do("click affirm_panel/Anchor/Window/b2", "frames 3", "show");
+        Assert.DoesNotContain("window affirm_panel", screen);
+    }
 }
