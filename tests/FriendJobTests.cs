@@ -9,12 +9,23 @@ using Xunit;
 // window from the main menu, a player's menu from his row, and what the menu does (add, delete,
 // black list, private chat), and the mail window. Each job enters the world afresh, so the friend rules' connect
 // messages give the same relations: Ann a friend, Bob a recent contact.
-public class FriendJobTests
+public class FriendJobTests : IDisposable
 {
     const string Login = "login_panel/Anchor/Window/";
     const string Create = "char_create_panel/RightAnchor/Window/";
     const string Window = "friends_panel/Anchor/Window/";
     const string Menu = "function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/";
+
+    // Each job ends back at the login screen, as the other job tests expect to find the client.
+    public void Dispose()
+    {
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 10);
+            JobRun.Do("frames 1");
+        }
+    }
 
     // What the run printed (the game server stand-in's lines among them) while the commands ran.
     static string Logged(params string[] commands)
@@ -156,7 +167,7 @@ public class FriendJobTests
     {
         const string Mail = "mail_panel/Anchor/Mail/";
         EnterWorldAfresh();
-        string log = Logged("frames 5", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mail", "frames 5", "show");
+        string log = Logged("frames 5", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mail", "frames 15", "show");
         // The newest unread mail is chosen as the window opens, and read.
         Assert.Contains(Mail + "mailnum: 2/", log);
         Assert.Contains(Mail + "title: A gift", log);
@@ -164,11 +175,11 @@ public class FriendJobTests
         Assert.Contains("server got: MSG_MailBox_Require {\"op_type\":1,\"mail_list\":[1]", log);
         Assert.Contains(Mail + "btn0/Label: Take", log);
 
-        log = Logged("click " + Mail + "btn0", "frames 5", "show");
+        log = Logged("click " + Mail + "btn0", "frames 15", "show");
         Assert.Contains("server got: MSG_MailBox_Require {\"op_type\":3,\"mail_list\":[1]", log);
         Assert.Contains(Mail + "btn0/Label: Delete", log);
 
-        log = Logged("click " + Mail + "btn0", "frames 5", "show");
+        log = Logged("click " + Mail + "btn0", "frames 15", "show");
         Assert.Contains("server got: MSG_MailBox_Require {\"op_type\":2,\"mail_list\":[1]", log);
         Assert.Contains(Mail + "mailnum: 1/", log);
         Assert.DoesNotContain("/title: A gift", log);
