@@ -146,6 +146,28 @@ public class FriendJobTests : IDisposable
         screen = JobRun.Do("click " + Window + "tab3", "frames 3", "show");
         Assert.Contains("/l0: Ann", screen);
         Assert.True(FriendManager.GetInstance().IsInBlackList(33554433));
+
+        // A player who is no friend (Bob, a recent contact) is put on it as himself.
+        PlayerMenu("tab1", "Bob");
+        screen = JobRun.Do("click " + Menu + "item4", "frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Put this player on the black list?", screen);
+        log = Logged("click affirm_panel/Anchor/Window/b1", "frames 5", "click " + Window + "tab3", "frames 3", "show");
+        Assert.Contains("server got: MSG_FriendAddFriend_Request {\"add_ty\":\"EFriendAddType_Black\",\"char_id\":50331649}", log);
+        Assert.Contains("/l0: Bob", log);
+        Assert.True(FriendManager.GetInstance().IsInBlackList(50331649));
+    }
+
+    // The menu's "Details" asks the server for everything about the player (show type 0: the
+    // attribute window opens with the answer).
+    [Fact]
+    public void DetailsFromThePlayerMenuAskForThePlayersInformation()
+    {
+        FriendWindow();
+        PlayerMenu("tab0", "Ann");
+        string log = Logged("click " + Menu + "item2", "frames 5", "show");
+        Assert.Contains("server got: MSG_CharInfo_Request {", log);
+        Assert.Contains("33554433", log);
+        Assert.DoesNotContain("window function_menu_panel", log);
     }
 
     [Fact]
