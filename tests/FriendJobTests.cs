@@ -111,10 +111,10 @@ public class FriendJobTests : IDisposable
         Assert.Contains(Menu + "item0/rl: Add friend", screen);
 
         string log = Logged("click " + Menu + "item0", "frames 5", "click " + Window + "tab0", "frames 3", "show");
-        Assert.Contains("server got: MSG_FriendAddFriend_Request {\"add_ty\":\"EFriendAddType_Friend\",\"char_id\":50331649}", log);
+        Assert.Contains("server got: MSG_FriendAddFriend_Request {\"add_ty\":\"EFriendAddType_Friend\",\"char_id\":16793993216}", log);
         Assert.Contains("/l0: Bob", log);
         Assert.Contains("/l0: Ann", log);
-        Assert.True(FriendManager.GetInstance().IsFriend(50331649));
+        Assert.True(FriendManager.GetInstance().IsFriend(16793993216));
     }
 
     [Fact]
@@ -127,9 +127,9 @@ public class FriendJobTests : IDisposable
         screen = JobRun.Do("click " + Menu + "item0", "frames 3", "show");
         Assert.Contains("affirm_panel/Anchor/Window/content: Delete this friend?", screen);
         string log = Logged("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
-        Assert.Contains("server got: MSG_FriendRemoveFriend_Request {\"char_id\":33554433}", log);
+        Assert.Contains("server got: MSG_FriendRemoveFriend_Request {\"char_id\":16777216000}", log);
         Assert.DoesNotContain("/l0: Ann", log);
-        Assert.False(FriendManager.GetInstance().IsFriend(33554433));
+        Assert.False(FriendManager.GetInstance().IsFriend(16777216000));
     }
 
     [Fact]
@@ -141,20 +141,20 @@ public class FriendJobTests : IDisposable
         Assert.Contains("affirm_panel/Anchor/Window/content: Move this friend to the black list?", screen);
 
         string log = Logged("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
-        Assert.Contains("server got: MSG_FriendMoveTarget_Request {\"char_id\":33554433,\"from_ty\":1,\"to_ty\":4}", log);
+        Assert.Contains("server got: MSG_FriendMoveTarget_Request {\"char_id\":16777216000,\"from_ty\":1,\"to_ty\":4}", log);
         Assert.DoesNotContain("/l0: Ann", log);
         screen = JobRun.Do("click " + Window + "tab3", "frames 3", "show");
         Assert.Contains("/l0: Ann", screen);
-        Assert.True(FriendManager.GetInstance().IsInBlackList(33554433));
+        Assert.True(FriendManager.GetInstance().IsInBlackList(16777216000));
 
         // A player who is no friend (Bob, a recent contact) is put on it as himself.
         PlayerMenu("tab1", "Bob");
         screen = JobRun.Do("click " + Menu + "item4", "frames 3", "show");
         Assert.Contains("affirm_panel/Anchor/Window/content: Put this player on the black list?", screen);
         log = Logged("click affirm_panel/Anchor/Window/b1", "frames 5", "click " + Window + "tab3", "frames 3", "show");
-        Assert.Contains("server got: MSG_FriendAddFriend_Request {\"add_ty\":\"EFriendAddType_Black\",\"char_id\":50331649}", log);
+        Assert.Contains("server got: MSG_FriendAddFriend_Request {\"add_ty\":\"EFriendAddType_Black\",\"char_id\":16793993216}", log);
         Assert.Contains("/l0: Bob", log);
-        Assert.True(FriendManager.GetInstance().IsInBlackList(50331649));
+        Assert.True(FriendManager.GetInstance().IsInBlackList(16793993216));
     }
 
     // The menu's "Details" asks the server for everything about the player (show type 0: the
@@ -166,7 +166,7 @@ public class FriendJobTests : IDisposable
         PlayerMenu("tab0", "Ann");
         string log = Logged("click " + Menu + "item2", "frames 5", "show");
         Assert.Contains("server got: MSG_CharInfo_Request {", log);
-        Assert.Contains("33554433", log);
+        Assert.Contains("16777216000", log);
         Assert.DoesNotContain("window function_menu_panel", log);
     }
 
@@ -180,7 +180,7 @@ public class FriendJobTests : IDisposable
             "click " + Window + "chat/btn_send", "frames 5", "show");
         // An empty line is not sent; the typed one is, to Bob's role id.
         Assert.Single(log.Split('\n').Where(l => l.StartsWith("server got: MSG_Chat_Private_Require")));
-        Assert.Contains("server got: MSG_Chat_Private_Require {\"role_id\":3,\"chat_content\":\"hello Bob\"}", log);
+        Assert.Contains("server got: MSG_Chat_Private_Require {\"role_id\":1001,\"chat_content\":\"hello Bob\"}", log);
         Assert.Contains(Window + "chat/lines: Bob: ok", log);
     }
 
