@@ -16,35 +16,19 @@ public class ChatJobTests : IDisposable
     const string MainLine = "main_interface_panel/menu_panel/CAnchor/Window/Chat/List1/sv/ExUIGrid/ExUIDragPanelContents/lv1/l";
 
     // From the login screen into the world as Hero (made on the first login), readied as
-    // WorldJobTests readies it whatever an earlier test left; then the chat window opened.
+    // WorldJobTests readies it whatever an earlier test left; then the chat window opened. (Now and
+    // then, after other job tests, entering stays in the scene-load state; then back to the login
+    // screen and in once more.)
     static void OpenChat()
     {
         JobRun.Start();
-        if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.EMainGame)
+        for (int attempt = 0; attempt < 2 && GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.EMainGame; attempt++)
         {
-            JobRun.Until(GameStateType.ELogin, 30);
-            if (!GameUIManager.instance.IsPanelVisible("login_panel"))
+            if (attempt > 0)
             {
-                GameUIManager.instance.ShowWindow("login_panel");
+                ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
             }
-            ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
-            ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
-            JobRun.Do("frames 2");
-            if (GameUIManager.instance.GetWindow("login_panel") is not CUILogin login || login.m_CurShowType != TLoginDlgType.ServerDlg)
-            {
-                JobRun.Do("click " + Login + "LoginDlg/btn_server");
-            }
-            string screen = JobRun.Do("click " + Login + "ServerDlg/list/1", "type " + Login + "LoginDlg/account hero",
-                "type " + Login + "LoginDlg/password secret", "click " + Login + "LoginDlg/btn_login", "frames 60", "show");
-            if (screen.Contains("window char_create_panel"))
-            {
-                JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "type " + Create + "Input/ss2 Hero", "click " + Create + "b1");
-            }
-            else
-            {
-                JobRun.Do("click char_select_panel/Anchor/Window/list/0", "click char_select_panel/Anchor/Window/b1");
-            }
-            JobRun.Until(GameStateType.EMainGame, 20);
+            EnterWorld();
         }
         Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
         if (!GameUIManager.instance.IsPanelVisible("chat_panel"))
@@ -52,6 +36,33 @@ public class ChatJobTests : IDisposable
             JobRun.Do("click main_interface_panel/menu_panel/CAnchor/Window/Chat/Btn0", "frames 2");
         }
         Assert.True(GameUIManager.instance.IsPanelVisible("chat_panel"));
+    }
+
+    static void EnterWorld()
+    {
+        JobRun.Until(GameStateType.ELogin, 30);
+        if (!GameUIManager.instance.IsPanelVisible("login_panel"))
+        {
+            GameUIManager.instance.ShowWindow("login_panel");
+        }
+        ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
+        ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
+        JobRun.Do("frames 2");
+        if (GameUIManager.instance.GetWindow("login_panel") is not CUILogin login || login.m_CurShowType != TLoginDlgType.ServerDlg)
+        {
+            JobRun.Do("click " + Login + "LoginDlg/btn_server");
+        }
+        string screen = JobRun.Do("click " + Login + "ServerDlg/list/1", "type " + Login + "LoginDlg/account hero",
+            "type " + Login + "LoginDlg/password secret", "click " + Login + "LoginDlg/btn_login", "frames 60", "show");
+        if (screen.Contains("window char_create_panel"))
+        {
+            JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "type " + Create + "Input/ss2 Hero", "click " + Create + "b1");
+        }
+        else
+        {
+            JobRun.Do("click char_select_panel/Anchor/Window/list/0", "click char_select_panel/Anchor/Window/b1");
+        }
+        JobRun.Until(GameStateType.EMainGame, 20);
     }
 
     // Each job ends back at the login screen, where the other job tests start.
