@@ -140,6 +140,7 @@ public class T3MemoryManager
         Singleton<EquipAtlasManager>.GetInstance().Init();
 
         Singleton<UIController>.GetInstance().Init();
+        Singleton<OpenUIManager>.GetInstance().Init();
 
         //mapmark
         Singleton<MapMarkManager>.GetInstance().Init();
