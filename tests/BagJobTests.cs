@@ -188,14 +188,47 @@ public class BagJobTests
     {
         Ready();
         GiveBag(Slot(0, 100001, 1), Slot(1, 700001008, 5));
-        // the function menu's bag button raises GEUIOPENByID with the bag's id
-        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUIOPENByID, ((int)Window.Bag).ToString());
-        Frames(2);
+        OpenBag();
         string screen = Show("package_panel");
         mOut.WriteLine(screen);
         // filled/open cells, each item's name and count
         Assert.Contains("l2: 2/10", screen);
         Assert.Contains("l_name: 青锋剑", screen);
         Assert.Contains("l_num: ×5", screen);
+    }
+
+    // The bag's cell showing the k-th item of the sorted bag (the list view's row of that index).
+    static string BagCell(int k)
+    {
+        foreach (UIListItem row in GameUIManager.instance.GetWindow("package_panel").GetComponentsInChildren<UIListItem>(false))
+            if (row.mIndex == k)
+                row.gameObject.name = "cell" + k;
+        return "package_panel/Anchor/Window/Pack/list/ListView/items/cell" + k + "/b1";
+    }
+
+    static void OpenBag()
+    {
+        // the function menu's bag button raises GEUIOPENByID with the bag's id
+        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUIOPENByID, ((int)Window.Bag).ToString());
+        Frames(2);
+    }
+
+    [Fact]
+    public void ItemTipShowsTheItemAndTheButtonsOfItsPlace()
+    {
+        Ready();
+        GiveBag(Slot(0, 100001, 1), Slot(1, 700001008, 5));
+        OpenBag();
+        // the bag sorts 真气 before the sword
+        Click(BagCell(0));
+        string tip = Show("tips_panel");
+        mOut.WriteLine(tip);
+        Assert.Contains("name: 真气", tip);
+        Assert.Contains("Label: Use", tip);
+        Click(BagCell(1));
+        tip = Show("tips_panel");
+        mOut.WriteLine(tip);
+        Assert.Contains("name: 青锋剑", tip);
+        Assert.Contains("Label: Equip", tip);
     }
 }
