@@ -52,6 +52,11 @@ public class BagJobTests
 
     static void ReadRequests()
     {
+        try { ReadRequestsLoop(); } catch (Exception e) { Console.WriteLine("test server: " + e); }
+    }
+
+    static void ReadRequestsLoop()
+    {
         byte[] len = new byte[4];
         while (ReadFully(len))
         {
@@ -101,7 +106,7 @@ public class BagJobTests
                         return sGot[k].Value == null ? null : ProtoBuf.Serializer.Deserialize<T>(new System.IO.MemoryStream(sGot[k].Value));
             System.Threading.Thread.Sleep(10);
         }
-        Assert.Fail("the server got no " + name);
+        lock (sGot) Assert.Fail("the server got no " + name + "; it got: " + string.Join(", ", sGot.ConvertAll(p => p.Key)));
         return null;
     }
 
@@ -197,13 +202,13 @@ public class BagJobTests
         Assert.Contains("l_num: ×5", screen);
     }
 
-    // The bag's cell showing the k-th item of the sorted bag (the list view's row of that index).
-    static string BagCell(int k)
+    // The button of the bag's cell that shows this item.
+    static string BagCell(string itemName)
     {
         foreach (UIListItem row in GameUIManager.instance.GetWindow("package_panel").GetComponentsInChildren<UIListItem>(false))
-            if (row.mIndex == k)
-                row.gameObject.name = "cell" + k;
-        return "package_panel/Anchor/Window/Pack/list/ListView/items/cell" + k + "/b1";
+            if (ObjectCommon.GetChildUILabel(row.gameObject, "l_name").text == itemName)
+                row.gameObject.name = "cell_" + itemName;
+        return "package_panel/Anchor/Window/Pack/list/ListView/items/cell_" + itemName + "/b1";
     }
 
     static void OpenBag()
@@ -219,16 +224,39 @@ public class BagJobTests
         Ready();
         GiveBag(Slot(0, 100001, 1), Slot(1, 700001008, 5));
         OpenBag();
-        // the bag sorts 真气 before the sword
-        Click(BagCell(0));
+        Click(BagCell("真气"));
         string tip = Show("tips_panel");
         mOut.WriteLine(tip);
         Assert.Contains("name: 真气", tip);
         Assert.Contains("Label: Use", tip);
-        Click(BagCell(1));
+        Click(BagCell("青锋剑"));
         tip = Show("tips_panel");
         mOut.WriteLine(tip);
         Assert.Contains("name: 青锋剑", tip);
         Assert.Contains("Label: Equip", tip);
+    }
+
+    [Fact]
+    public void UsingAnItemSendsTheUseAndTheServersAnswerChangesTheBag()
+    {
+        Ready();
+        GiveBag(Slot(0, 700001008, 1), Slot(1, 100001, 1));
+        OpenBag();
+        Click(BagCell("真气"));
+        Click("tips_panel/Anchor/Window0/list/btn0");          // Use
+        PBMsgItemUseExRequest use = Got<PBMsgItemUseExRequest>("MSG_ItemUse_Request");
+        Assert.Equal(0, use.slot);
+        Assert.Equal(1, use.count);
+
+        // the server takes the used item out of its slot
+        PBMsgItemRemoveInform rm = new PBMsgItemRemoveInform();
+        rm.inv_type = (int)INVENTORY.TInventory.enBag;
+        rm.op_type = 6;
+        rm.item_list.Add(Slot(use.slot, 0, 0));
+        Server(EDalrotecMessageId.MSG_ItemRm_Response, rm);
+        string bag = Show("package_panel");
+        mOut.WriteLine(bag);
+        Assert.Contains("l2: 1/10", bag);
+        Assert.DoesNotContain("真气", bag);
     }
 }
