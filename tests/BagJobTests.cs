@@ -100,6 +100,19 @@ public class BagJobTests : IDisposable
         return end < 0 ? all.Substring(at) : all.Substring(at, end - at);
     }
 
+    // The window as `show` prints it once it holds the text (the server's answer has come), or
+    // after a few seconds of frames.
+    static string ShowWhen(string window, string text)
+    {
+        string shown = Show(window);
+        for (int i = 0; i < 100 && !shown.Contains(text); i++)
+        {
+            Frames(3);
+            shown = Show(window);
+        }
+        return shown;
+    }
+
     // The bag's cell (its path, for a click) that `show` lists with this item's name.
     static string BagCell(string itemName)
     {
@@ -158,7 +171,7 @@ public class BagJobTests : IDisposable
         mOut.WriteLine(Do("click tips_panel/Anchor/Window0/list/btn0"));          // Use
         Assert.Equal("{\"slot\":2,\"count\":1,\"use_param\":\"\"}", Got("MSG_ItemUse_Request"));
         // the server's answer takes it out of its cell
-        string bag = Show("package_panel");
+        string bag = ShowWhen("package_panel", "Pack/l2: 2/20");
         mOut.WriteLine(bag);
         Assert.Contains("Pack/l2: 2/20", bag);
     }
