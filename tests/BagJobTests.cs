@@ -15,7 +15,7 @@ using Xunit;
 using Xunit.Abstractions;
 using ZentaRix;
 
-public class BagJobTests : IDisposable
+public class BagJobTests
 {
     readonly ITestOutputHelper mOut;
 
@@ -28,24 +28,12 @@ public class BagJobTests : IDisposable
     public BagJobTests(ITestOutputHelper output)
     {
         mOut = output;
-        if (sLog == null)
-        {
-            sLog = new StringWriter();
-            Console.SetOut(TextWriter.Synchronized(sLog));
-        }
+        sLog = new StringWriter();
+        Console.SetOut(TextWriter.Synchronized(sLog));
         // (until the game server adds up the "connect" rules of all files, the bag's are given last)
-        Host.StartServers(new string[] { System.IO.Path.Combine(AppContext.BaseDirectory, "rules", "bag.json") });
-        Host.StartClient();
-        for (int i = 0; i < 3000 && GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.ELogin; i++)
-            Frames(1);
+        JobRun.Start(System.IO.Path.Combine(AppContext.BaseDirectory, "rules", "bag.json"));
         GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
         Frames(30);
-    }
-
-    public void Dispose()
-    {
-        GameClient.GetInstance().GetNetManager().DisconnectServer(0);
-        Host.StopServers();
     }
 
     static string Log()
