@@ -163,4 +163,16 @@ public class BagJobTests
         mOut.WriteLine(bag);
         Assert.Contains("Pack/l2: 2/20", bag);
     }
+
+    [Fact]
+    public void SortingTheBagSendsTheTidyAndShowsTheBagTheServerSends()
+    {
+        OpenBag();
+        mOut.WriteLine(Do("click package_panel/Anchor/Window/Pack/b_sort"));
+        Assert.Equal("{\"inventory\":3,\"inventory_again\":3}", Got("ITEM:TIDY"));
+        string bag = ShowWhen("package_panel", "Pack/l2: 2/20");
+        mOut.WriteLine(bag);
+        Assert.Contains("Pack/l2: 2/20", bag);
+        Assert.Contains("/l_num: ×6", bag);
+    }
 }
