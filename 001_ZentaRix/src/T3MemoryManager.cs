@@ -88,6 +88,7 @@ public class T3MemoryManager
         Singleton<BattlefieldManager>.GetInstance().Init();
         Singleton<GoldenBagManager>.GetInstance().Init();
         Singleton<EquipSuggestionManager>.GetInstance().Init();
+        Singleton<OpenUIManager>.GetInstance().Init();
         Singleton<ItemNoticeManager>.GetInstance().Init();
         Singleton<CAttackListManager>.GetInstance().Init();
         Singleton<DoorManager>.GetInstance().Init();
@@ -140,7 +141,6 @@ public class T3MemoryManager
         Singleton<EquipAtlasManager>.GetInstance().Init();
 
         Singleton<UIController>.GetInstance().Init();
-        Singleton<OpenUIManager>.GetInstance().Init();
 
         //mapmark
         Singleton<MapMarkManager>.GetInstance().Init();
