@@ -175,4 +175,91 @@ public class BagJobTests
         Assert.Contains("Pack/l2: 2/20", bag);
         Assert.Contains("/l_num: ×6", bag);
     }
+
+    // The row of a list that `show` lists with this text: the rows of a list are copies of its
+    // template, all of one name, so the row is given its own name to be clicked by path.
+    static string Row(string window, string listPath, string text)
+    {
+        Transform items = GameUIManager.instance.GetWindow(window).transform.Find(listPath);
+        for (int i = 0; i < items.childCount; i++)
+        {
+            Transform row = items.GetChild(i);
+            foreach (UILabel label in row.GetComponentsInChildren<UILabel>(false))
+                if (label.text == text)
+                {
+                    row.name = "row" + i;
+                    return window + "/" + listPath + "/row" + i;
+                }
+        }
+        Assert.Fail(window + " shows no row with " + text);
+        return null;
+    }
+
+    // The screen, and the notices the client has queued for its notice window (MsgPanel, which
+    // takes them once the main interface is up).
+    static string Notices()
+    {
+        StringBuilder sb = new StringBuilder(Host.Execute("show"));
+        System.Collections.IList queued = (System.Collections.IList)typeof(MsgPanelManager).GetField("mMsgs",
+            System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Singleton<MsgPanelManager>.GetInstance());
+        foreach (object msg in queued)
+            sb.Append("\nnotice: ").Append(msg.GetType().GetField("mText").GetValue(msg));
+        return sb.ToString();
+    }
+
+    static void OpenStore()
+    {
+        // an NPC's shop menu (CTalkPanel, "MenuShop"): the store type, the tab, the NPC
+        Singleton<ClientEventManager>.GetInstance();
+        GameUIManager.instance.ShowWindow("store_panel", true, new List<string> { "1", "0", "0" });
+        Frames(3);
+    }
+
+    [Fact]
+    public void BuyingFromAStoreSendsThePurchaseAndTheBagGetsTheItem()
+    {
+        OpenStore();
+        Assert.Equal("{\"shop_id\":101}", Got("MSG_ShopInfo_Request"));
+        string store = ShowWhen("store_panel", "真气");
+        mOut.WriteLine(store);
+        Assert.Contains("Tab0/Label: 杂货", store);
+        Assert.Contains("/it/l_name: 真气", store);
+
+        Do("click " + Row("store_panel", "Anchor/Window/ListView/items", "真气") + "/b_buy_M");
+        mOut.WriteLine(Show("buy_panel"));
+        mOut.WriteLine(Do("click buy_panel/Anchor/Window/lv1/b1"));
+        string buy = Got("MSG_ShopGoodsBuy_Request");
+        Assert.Contains("\"goods_id\":700001008", buy);
+        Assert.Contains("\"goods_count\":1", buy);
+        OpenBag();
+        string bag = ShowWhen("package_panel", "Pack/l2: 4/20");
+        mOut.WriteLine(bag);
+        Assert.Contains("Pack/l2: 4/20", bag);
+    }
+
+    [Fact]
+    public void BuyingWhatCostsMoreThanTheMoneyShowsTheCodesMessageAndSendsNothing()
+    {
+        OpenStore();
+        ShowWhen("store_panel", "青锋剑");
+        Do("click " + Row("store_panel", "Anchor/Window/ListView/items", "青锋剑") + "/b_buy_M");
+        mOut.WriteLine(Do("click buy_panel/Anchor/Window/lv1/b1"));
+        Frames(10);
+        string all = Notices();
+        mOut.WriteLine(all);
+        Assert.Contains("银两不足", all);
+        Assert.DoesNotContain("server got: MSG_ShopGoodsBuy_Request", Log());
+    }
+
+    [Fact]
+    public void SellingAnItemEmptiesItsCell()
+    {
+        OpenBag();
+        Do("click " + BagCell("青锋剑"));
+        mOut.WriteLine(Do("click tips_panel/Anchor/Window0/list/btn1"));          // Sell
+        Assert.Equal("{\"slot_list\":[{\"inv_type\":2,\"slot\":0,\"count\":1}]}", Got("MSG_ItemSell_Request"));
+        string bag = ShowWhen("package_panel", "Pack/l2: 2/20");
+        mOut.WriteLine(bag);
+        Assert.DoesNotContain("青锋剑", bag);
+    }
 }

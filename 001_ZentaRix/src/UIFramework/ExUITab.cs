@@ -31,10 +31,10 @@ public class ExUITab : ExUIWidget
     private bool mPressed = false;
     private bool mDisable = false;
 
-    /// <summary>The label of the tab (first one under it).</summary>
+    /// <summary>The label of the tab (first one under it), also while the tab is hidden.</summary>
     public UILabel label
     {
-        get { return GetComponentInChildren<UILabel>(); }
+        get { return GetComponentInChildren<UILabel>(true); }
     }
 
     /// <summary>The rich label of the tab (first one under it).</summary>
