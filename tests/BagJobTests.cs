@@ -262,4 +262,49 @@ public class BagJobTests
         mOut.WriteLine(bag);
         Assert.DoesNotContain("青锋剑", bag);
     }
+
+    // A row's click, then frames until its tip (shown a quarter second after a single click) is up.
+    static string ClickForTip(string path)
+    {
+        Do("click " + path);
+        return ShowWhen("tips_panel", "btn0/Label");
+    }
+
+    [Fact]
+    public void ItemsMoveToTheWarehouseAndBack()
+    {
+        // an NPC's warehouse function raises GEUIOPEN with the window's name
+        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUIOPEN, "warehouse_panel");
+        Frames(3);
+        string wh = ShowWhen("warehouse_panel", "Pack1/l1: 1/20");
+        mOut.WriteLine(wh);
+        Assert.Contains("Pack/l2: 3/20", wh);
+        Assert.Contains("Pack1/l1: 1/20", wh);
+
+        // the bag's 真气 ×5: its tip offers to store it
+        string bagRow = null;
+        Transform bagItems = GameUIManager.instance.GetWindow("warehouse_panel").transform.Find("Anchor/Window/Pack/list/ListView/items");
+        for (int i = 0; i < bagItems.childCount && bagRow == null; i++)
+            if (ObjectCommon.GetChildUILabel(bagItems.GetChild(i).gameObject, "l_num").text == "×5")
+            {
+                bagItems.GetChild(i).name = "row" + i;
+                bagRow = "warehouse_panel/Anchor/Window/Pack/list/ListView/items/row" + i;
+            }
+        mOut.WriteLine(ClickForTip(bagRow + "/b1"));
+        Do("click tips_panel/Anchor/Window0/list/btn0");                       // GoToWare
+        Assert.Equal("{\"bag_slot\":1,\"rep_cell\":4}", Got("MSG_Rep_RecvFromBag_Request"));
+        wh = ShowWhen("warehouse_panel", "Pack1/l1: 2/20");
+        mOut.WriteLine(wh);
+        Assert.Contains("Pack/l2: 2/20", wh);
+        Assert.Contains("Pack1/l1: 2/20", wh);
+
+        // the chest's sword back to the bag
+        mOut.WriteLine(ClickForTip(Row("warehouse_panel", "Anchor/Window/Pack1/list1/ListView/items", "青锋剑") + "/b1"));
+        Do("click tips_panel/Anchor/Window0/list/btn0");                       // GoToBag
+        Assert.Equal("{\"cell\":4,\"slot\":0}", Got("MSG_Rep_MoveToBag_Request"));
+        wh = ShowWhen("warehouse_panel", "Pack1/l1: 1/20");
+        mOut.WriteLine(wh);
+        Assert.Contains("Pack/l2: 3/20", wh);
+        Assert.Contains("Pack1/l1: 1/20", wh);
+    }
 }
