@@ -125,7 +125,7 @@ public class BagJobTests
         string bag = Show("package_panel");
         mOut.WriteLine(bag);
         // filled/open cells, each item's name and count
-        Assert.Contains("Pack/l2: 3/20", bag);
+        Assert.Contains("Pack/l2: 5/20", bag);
         Assert.Contains("/l_name: 青锋剑", bag);
         Assert.Contains("/l_num: ×5", bag);
     }
@@ -159,9 +159,9 @@ public class BagJobTests
         mOut.WriteLine(Do("click tips_panel/Anchor/Window0/list/btn0"));          // Use
         Assert.Equal("{\"slot\":2,\"count\":1,\"use_param\":\"\"}", Got("MSG_ItemUse_Request"));
         // the server's answer takes it out of its cell
-        string bag = ShowWhen("package_panel", "Pack/l2: 2/20");
+        string bag = ShowWhen("package_panel", "Pack/l2: 4/20");
         mOut.WriteLine(bag);
-        Assert.Contains("Pack/l2: 2/20", bag);
+        Assert.Contains("Pack/l2: 4/20", bag);
     }
 
     [Fact]
@@ -232,9 +232,9 @@ public class BagJobTests
         Assert.Contains("\"goods_id\":700001008", buy);
         Assert.Contains("\"goods_count\":1", buy);
         OpenBag();
-        string bag = ShowWhen("package_panel", "Pack/l2: 4/20");
+        string bag = ShowWhen("package_panel", "Pack/l2: 6/20");
         mOut.WriteLine(bag);
-        Assert.Contains("Pack/l2: 4/20", bag);
+        Assert.Contains("Pack/l2: 6/20", bag);
     }
 
     [Fact]
@@ -258,7 +258,7 @@ public class BagJobTests
         Do("click " + BagCell("青锋剑"));
         mOut.WriteLine(Do("click tips_panel/Anchor/Window0/list/btn1"));          // Sell
         Assert.Equal("{\"slot_list\":[{\"inv_type\":2,\"slot\":0,\"count\":1}]}", Got("MSG_ItemSell_Request"));
-        string bag = ShowWhen("package_panel", "Pack/l2: 2/20");
+        string bag = ShowWhen("package_panel", "Pack/l2: 4/20");
         mOut.WriteLine(bag);
         Assert.DoesNotContain("青锋剑", bag);
     }
@@ -278,7 +278,7 @@ public class BagJobTests
         Frames(3);
         string wh = ShowWhen("warehouse_panel", "Pack1/l1: 1/20");
         mOut.WriteLine(wh);
-        Assert.Contains("Pack/l2: 3/20", wh);
+        Assert.Contains("Pack/l2: 5/20", wh);
         Assert.Contains("Pack1/l1: 1/20", wh);
 
         // the bag's 真气 ×5: its tip offers to store it
@@ -295,7 +295,7 @@ public class BagJobTests
         Assert.Equal("{\"bag_slot\":1,\"rep_cell\":4}", Got("MSG_Rep_RecvFromBag_Request"));
         wh = ShowWhen("warehouse_panel", "Pack1/l1: 2/20");
         mOut.WriteLine(wh);
-        Assert.Contains("Pack/l2: 2/20", wh);
+        Assert.Contains("Pack/l2: 4/20", wh);
         Assert.Contains("Pack1/l1: 2/20", wh);
 
         // the chest's sword back to the bag
@@ -304,7 +304,27 @@ public class BagJobTests
         Assert.Equal("{\"cell\":4,\"slot\":0}", Got("MSG_Rep_MoveToBag_Request"));
         wh = ShowWhen("warehouse_panel", "Pack1/l1: 1/20");
         mOut.WriteLine(wh);
-        Assert.Contains("Pack/l2: 3/20", wh);
+        Assert.Contains("Pack/l2: 5/20", wh);
         Assert.Contains("Pack1/l1: 1/20", wh);
+    }
+
+    [Fact]
+    public void OpeningAGiftBoxOffersItsGiftsAndSendsTheChosenOne()
+    {
+        OpenBag();
+        Do("click " + BagCell("新手礼盒"));
+        Do("click tips_panel/Anchor/Window0/list/btn0");                       // Use
+        string gifts = ShowWhen("gift_select_panel", "青锋剑");
+        mOut.WriteLine(gifts);
+        Assert.Contains("/it/l_name: 青锋剑", gifts);
+        Assert.Contains("/it/l_name: 真气", gifts);
+
+        // the second gift (ten 真气) chosen, taken, confirmed
+        Do("click " + Row("gift_select_panel", "Anchor/Window/ListView/items", "真气") + "/it/b1");
+        Do("click gift_select_panel/Anchor/Window/b_lingqu");
+        mOut.WriteLine(Show("affirm_panel"));
+        Do("click affirm_panel/Anchor/Window/b1");
+        Assert.Equal("{\"slot\":5,\"count\":1,\"use_param\":\"700001008.sitem\"}", Got("MSG_ItemUse_Request"));
+        Assert.DoesNotContain("新手礼盒", ShowWhen("package_panel", "Pack/l2: 4/20"));
     }
 }

@@ -1229,7 +1229,8 @@ namespace T3MsgHandle
         // 打开礼盒道具信息
         public static void OnGiftItemOpen(ref BitMemStream msg)
         {
-
+            ZentaRix.PBMsgOpenGiftNotice response = msg.ReadPB<ZentaRix.PBMsgOpenGiftNotice>();
+            FenteDex.Singleton<PlayerInvManager>.GetInstance().OpenGiftInfoSelectPanel(response);
         }
 
         // 物品移除
