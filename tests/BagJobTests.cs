@@ -327,4 +327,20 @@ public class BagJobTests
         Assert.Equal("{\"slot\":5,\"count\":1,\"use_param\":\"700001008.sitem\"}", Got("MSG_ItemUse_Request"));
         Assert.DoesNotContain("新手礼盒", ShowWhen("package_panel", "Pack/l2: 4/20"));
     }
+
+    [Fact]
+    public void OpeningAGoldenBagShowsTheTimesAndTheServerTakesTheBag()
+    {
+        OpenBag();
+        Do("click " + BagCell("金钱袋"));
+        Do("click tips_panel/Anchor/Window0/list/btn0");                       // SpecialItemUse
+        Got("MSG_GoldenBagTimes_Request");
+        string bag = ShowWhen("goldbag_panel", "l_times: 3");
+        mOut.WriteLine(bag);
+        Assert.Contains("Window/l_times: 3", bag);
+        Do("click goldbag_panel/Anchor/Window/b_open");
+        Assert.Equal("{\"slot\":6,\"count\":1,\"logic_code\":1,\"open_type\":1}", Got("MSG_ItemUse_Special_Request"));
+        Assert.Contains("Window/l_times: 4", ShowWhen("goldbag_panel", "l_times: 4"));
+        Assert.DoesNotContain("金钱袋", ShowWhen("package_panel", "Pack/l2: 4/20"));
+    }
 }
