@@ -15,7 +15,7 @@ using Xunit;
 using Xunit.Abstractions;
 using ZentaRix;
 
-public class BagJobTests
+public class BagJobTests : IDisposable
 {
     readonly ITestOutputHelper mOut;
 
@@ -30,10 +30,17 @@ public class BagJobTests
         mOut = output;
         sLog = new StringWriter();
         Console.SetOut(TextWriter.Synchronized(sLog));
-        // (until the game server adds up the "connect" rules of all files, the bag's are given last)
-        JobRun.Start(System.IO.Path.Combine(AppContext.BaseDirectory, "rules", "bag.json"));
+        JobRun.Start();
         GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
-        Frames(30);
+        JobRun.Until(GameStateType.EMainGame, 10);
+    }
+
+    // Back to the login screen, so the next test enters the world anew (its bag as the server gives it).
+    public void Dispose()
+    {
+        ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+        JobRun.Until(GameStateType.ELogin, 10);
+        JobRun.Do("frames 1");
     }
 
     static string Log()
