@@ -313,6 +313,12 @@ public class BagJobTests : IDisposable
         mOut.WriteLine(wh);
         Assert.Contains("Pack/l2: 5/20", wh);
         Assert.Contains("Pack1/l1: 1/20", wh);
+
+        // the change-chest window lists the chest the server gave
+        Do("click warehouse_panel/Anchor/Window/Pack1/B_change");
+        string change = Show("change_wh_panel");
+        mOut.WriteLine(change);
+        Assert.Contains("/name: ", change);
     }
 
     [Fact]
