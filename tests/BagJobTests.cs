@@ -169,6 +169,15 @@ public class BagJobTests : IDisposable
         string bag = ShowWhen("package_panel", "Pack/l2: 4/20");
         mOut.WriteLine(bag);
         Assert.Contains("Pack/l2: 4/20", bag);
+
+        // the use prompt an event link opens for an item (GEUIOPEN: the window, the item's sheet id)
+        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUIOPEN, "use_item_panel", "100001");
+        Frames(3);
+        string prompt = Show("use_item_panel");
+        mOut.WriteLine(prompt);
+        Assert.Contains("Window/$l1: 青锋剑", prompt);
+        Do("click use_item_panel/Anchor/Window/btn1");
+        Assert.Equal("{\"slot\":0,\"count\":1,\"use_param\":\"\"}", Got("MSG_ItemUse_Request"));
     }
 
     [Fact]
