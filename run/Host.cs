@@ -315,12 +315,50 @@ public static class Host
 	static string PathOf(Transform t)
 	{
 		Transform root = GameUIManager.instance.uiRoot.transform;
-		StringBuilder path = new StringBuilder(t.name);
+		StringBuilder path = new StringBuilder(NameOf(t));
 		for (Transform p = t.parent; p != null && p != root; p = p.parent)
 		{
-			path.Insert(0, p.name + "/");
+			path.Insert(0, NameOf(p) + "/");
 		}
 		return path.ToString();
+	}
+
+	// the object's name, with [k] when k earlier siblings have the same name (the rows of a list,
+	// all copies of one template)
+	static string NameOf(Transform t)
+	{
+		int k = 0;
+		if (t.parent != null)
+		{
+			for (int i = 0; i < t.parent.childCount && t.parent.GetChild(i) != t; i++)
+			{
+				if (t.parent.GetChild(i).name == t.name)
+				{
+					k++;
+				}
+			}
+		}
+		return k > 0 ? t.name + "[" + k + "]" : t.name;
+	}
+
+	// the child a path segment names: "name", or "name[k]" for the k-th of that name
+	static Transform ChildOf(Transform parent, string segment)
+	{
+		int open = segment.LastIndexOf('[');
+		int k;
+		if (open <= 0 || !segment.EndsWith("]") || !int.TryParse(segment.Substring(open + 1, segment.Length - open - 2), out k))
+		{
+			return parent.Find(segment);
+		}
+		string name = segment.Substring(0, open);
+		for (int i = 0; i < parent.childCount; i++)
+		{
+			if (parent.GetChild(i).name == name && k-- == 0)
+			{
+				return parent.GetChild(i);
+			}
+		}
+		return null;
 	}
 
 	// PATH: the window's name, then the object's path in its view
@@ -340,7 +378,14 @@ public static class Host
 			error = "no window " + parts[0];
 			return null;
 		}
-		Transform t = parts.Length > 1 ? view.Find(parts[1]) : view;
+		Transform t = view;
+		if (parts.Length > 1)
+		{
+			foreach (string segment in parts[1].Split('/'))
+			{
+				t = t != null ? ChildOf(t, segment) : null;
+			}
+		}
 		if (t == null)
 		{
 			error = "no such object";

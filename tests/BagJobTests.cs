@@ -192,20 +192,16 @@ public class BagJobTests : IDisposable
         Assert.Contains("/l_num: ×6", bag);
     }
 
-    // The row of a list that `show` lists with this text: the rows of a list are copies of its
-    // template, all of one name, so the row is given its own name to be clicked by path.
+    // The path of the row of a list that `show` lists with this text (rows of one template are
+    // told apart by [k]).
     static string Row(string window, string listPath, string text)
     {
-        Transform items = GameUIManager.instance.GetWindow(window).transform.Find(listPath);
-        for (int i = 0; i < items.childCount; i++)
+        string prefix = window + "/" + listPath + "/";
+        foreach (string line in Show(window).Split('\n'))
         {
-            Transform row = items.GetChild(i);
-            foreach (UILabel label in row.GetComponentsInChildren<UILabel>(false))
-                if (label.text == text)
-                {
-                    row.name = "row" + i;
-                    return window + "/" + listPath + "/row" + i;
-                }
+            string l = line.Trim();
+            if (l.StartsWith(prefix) && l.EndsWith(": " + text))
+                return prefix + l.Substring(prefix.Length).Split('/')[0];
         }
         Assert.Fail(window + " shows no row with " + text);
         return null;
@@ -298,14 +294,7 @@ public class BagJobTests : IDisposable
         Assert.Contains("Pack1/l1: 1/20", wh);
 
         // the bag's 真气 ×5: its tip offers to store it
-        string bagRow = null;
-        Transform bagItems = GameUIManager.instance.GetWindow("warehouse_panel").transform.Find("Anchor/Window/Pack/list/ListView/items");
-        for (int i = 0; i < bagItems.childCount && bagRow == null; i++)
-            if (ObjectCommon.GetChildUILabel(bagItems.GetChild(i).gameObject, "l_num").text == "×5")
-            {
-                bagItems.GetChild(i).name = "row" + i;
-                bagRow = "warehouse_panel/Anchor/Window/Pack/list/ListView/items/row" + i;
-            }
+        string bagRow = Row("warehouse_panel", "Anchor/Window/Pack/list/ListView/items", "×5");
         mOut.WriteLine(ClickForTip(bagRow + "/b1"));
         Do("click tips_panel/Anchor/Window0/list/btn0");                       // GoToWare
         Assert.Equal("{\"bag_slot\":1,\"rep_cell\":4}", Got("MSG_Rep_RecvFromBag_Request"));
