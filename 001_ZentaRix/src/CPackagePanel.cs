@@ -70,11 +70,6 @@ public class CPackagePanel : GameUIPanelBase
         mBagListView.Clear();
         mBagListView.AddItem<PabkageItem>(invBase.GetSlotMaxCount(), false);
         mBagListView.ChangeAllItem();
-        // Cells are named by their index, as PabkagePage names its cells.
-        foreach (UIListItem cell in mBagListView.GetInstanceList<UIListItem>())
-        {
-            cell.gameObject.name = string.Format("it{0}", cell.mIndex);
-        }
         if (mBagNum != null)
         {
             List<INVENTORY.TInvLocation> list = PackageManager.Instance.m_IvnLocationList;
