@@ -354,4 +354,19 @@ public class BagJobTests : IDisposable
         Assert.Contains("Window/l_times: 4", ShowWhen("goldbag_panel", "l_times: 4"));
         Assert.DoesNotContain("金钱袋", ShowWhen("package_panel", "Pack/l2: 4/20"));
     }
+
+    [Fact]
+    public void LookingAtAnotherPlayerShowsTheAttributesTabWithWhatTheServerSent()
+    {
+        // the player menu's look (PlayMenuItem.OnLookInfo): the character's information, show type 0
+        T3MsgHandle.MsgEntity.SendCharInfoGet(20002, 0);
+        Assert.Contains("\"client_id\":0", Got("MSG_CharInfo_Request"));
+        string att = ShowWhen("player_attribute_panel", "Bob");
+        mOut.WriteLine(Show("player_background_panel") + att);
+        Assert.Contains("rAnchor/Tab0/Label: Attributes", Show("player_background_panel"));
+        Assert.Contains("Window/name: Bob", att);
+        Assert.Contains("Window/level: 12", att);
+        Do("click player_background_panel/trAnchor/Btn0");
+        Assert.Equal("", Show("player_attribute_panel"));
+    }
 }
