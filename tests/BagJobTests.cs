@@ -31,15 +31,18 @@ public class BagJobTests : IDisposable
         sLog = new StringWriter();
         Console.SetOut(TextWriter.Synchronized(sLog));
         JobRun.Start();
+        if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.ELogin)
+            Dispose();
         GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.Until(GameStateType.EMainGame, 30);
+        Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
     }
 
     // Back to the login screen, so the next test enters the world anew (its bag as the server gives it).
     public void Dispose()
     {
         ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
-        JobRun.Until(GameStateType.ELogin, 10);
+        JobRun.Until(GameStateType.ELogin, 30);
         JobRun.Do("frames 1");
     }
 
