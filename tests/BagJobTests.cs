@@ -121,11 +121,10 @@ public class BagJobTests : IDisposable
         return null;
     }
 
+    // the main menu's bag entry (menu.xml's id 1, Window.Bag)
     static void OpenBag()
     {
-        // the function menu's bag button raises GEUIOPENByID with the bag's id
-        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUIOPENByID, ((int)Window.Bag).ToString());
-        Frames(3);
+        Assert.StartsWith("clicked", Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag"));
     }
 
     [Fact]
