@@ -94,13 +94,15 @@ public class ChangeName : GameUIPanelBase
 
 	private void OnBtnOKClicked()
 	{
-		if(mNameText.text == null || mNameText.text == string.Empty)
+		// The label shows the prompt while nothing is typed: the name is its input's value.
+		string newName = mNameText.GetComponentInParent<UIInput>().value;
+		if(newName == null || newName == string.Empty)
 		{
 			Singleton<MessageCodeMgr>.GetInstance().ShowMessage("RENAME_NULL_NAME");
 			return;
 		}
 
-		T3MsgHandle.MsgChangeName.ChangeNameRequest(mItemSlot, mNameText.text);
+		T3MsgHandle.MsgChangeName.ChangeNameRequest(mItemSlot, newName);
 	}
 
 	void OnChangeNameResponse(ClientEvent eve)

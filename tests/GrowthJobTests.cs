@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Collections.Generic;
+using FenteDex;
+using Xunit;
+
+// The growth jobs from the start, as a player does them: the attributes the server gave (the
+// character window from the main menu), and changing the name. Each test stays in the world.
+public class GrowthJobTests
+{
+    const string Rename = "rename_panel/Anchor/Window/";
+
+    // What the run printed (the game server stand-in's lines among them) while the commands ran.
+    static string Logged(params string[] commands)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            log.WriteLine(JobRun.Do(commands));
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    [Fact]
+    public void TheMainMenuOpensTheCharacterWindowOnTheAttributesTheServerGave()
+    {
+        WorldJobTests.EnterWorld();
+        string log = Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5", "show");
+        // The property notice of the entry went through MsgProperty to PropertyManager; the menu
+        // entry opens the character window on its attributes tab.
+        Assert.Equal(12, PropertyManager.GetInstance().GetPropertyValue(CharPropertyType.CPT_Str));
+        Assert.Equal(320, PropertyManager.GetInstance().GetPropertyValue(CharPropertyType.CPT_MaxHP));
+        Assert.Contains("window property_background_panel (CPropertyBackgroundPanel)", log);
+        JobRun.Do("click property_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("property_background_panel"));
+    }
+
+    [Fact]
+    public void AnEmptyNameIsRefusedAndATypedOneIsSentAndTheAnswerCloses()
+    {
+        WorldJobTests.EnterWorld();
+        // A change-name book used from slot 3 opens the window with its slot (UIToolTipManagerEx).
+        GameUIManager.instance.ShowWindow("rename_panel", true, new List<string> { "3" });
+        string log = Logged("frames 2", "click " + Rename + "b1", "frames 5", "show");
+        Assert.DoesNotContain("server got: MSG_CharNameChange_Request", log);
+        Assert.Contains("RENAME_NULL_NAME", log);
+        log = Logged("type " + Rename + "AccountInput Wendy2", "click " + Rename + "b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_CharNameChange_Request {\"item_slot\":3,\"new_name\":\"Wendy2\"}", log);
+        Assert.Contains("RENAME_SUCCESS", log);
+        Assert.False(GameUIManager.instance.IsPanelVisible("rename_panel"));
+    }
+}
