@@ -12,8 +12,16 @@ using T3Sheets;
 using Xunit;
 using ZentaRix;
 
-public class ProtocolTests
+public class ProtocolTests : IDisposable
 {
+    // Some tests here set a message tree of their own; the client the job tests share gets the
+    // shipped one (the config package's msg) back after each.
+    public void Dispose()
+    {
+        string url = ScriptsLoader.getGameURL(PkgSetting.PkgConfigDataName, PkgSetting.PkgConfigDataName);
+        GenericXmlMsgHeaderManager.Instance.Init(ScriptsLoader.GetPkgFileHolder(url, PkgSetting.PkgConfigDataName).GetFileBinByName("msg"));
+    }
+
     [Fact]
     public void ChatRequireRoundTripsThroughProtobuf()
     {

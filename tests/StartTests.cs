@@ -215,7 +215,8 @@ public class StartTests
         Assert.Equal("Textures/Loading/a", backgrounds.GetLoadingBgResourcePath("logo_a"));
         Assert.Equal(string.Empty, backgrounds.GetLoadingBgResourcePath("logo_b"));
 
-        loader.ClearAllConfigData();
+        // only this config's data goes: the client the job tests share keeps its other configs
+        loader.mClearConfigList[(int)Common.EConfigID.eLoadingBgConfig]();
         Assert.Equal(string.Empty, backgrounds.GetLoadingBgResourcePath("logo_a"));
     }
 
