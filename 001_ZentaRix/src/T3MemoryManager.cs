@@ -88,6 +88,7 @@ public class T3MemoryManager
         Singleton<BattlefieldManager>.GetInstance().Init();
         Singleton<GoldenBagManager>.GetInstance().Init();
         Singleton<EquipSuggestionManager>.GetInstance().Init();
+        Singleton<OpenUIManager>.GetInstance().Init();
         Singleton<ItemNoticeManager>.GetInstance().Init();
         Singleton<CAttackListManager>.GetInstance().Init();
         Singleton<DoorManager>.GetInstance().Init();

@@ -18,8 +18,10 @@ using Object = UnityEngine.Object;
 /// A &lt;c&gt; adds the component of that class; its other attributes set its public fields or
 /// properties: numbers, true/false, enum names, text, colours and vectors as "r,g,b,a" /
 /// "x,y,z", and "@path" for the object (or the component of the member's type) at that path under
-/// the root ("@" alone: the root); an array member takes "@path1;@path2;...". The root is built
-/// inactive (Instantiate activates it, as an instantiated prefab is active).
+/// the root ("@" alone: the root); an array member takes "@path1;@path2;...", and a child element
+/// of a &lt;c&gt; adds one element to its array member of that name, its attributes set alike (a
+/// ReflectionScript's &lt;methodDel valmethod="OnClickOk" valueObject="@Anchor/ok"/&gt;). The root
+/// is built inactive (Instantiate activates it, as an instantiated prefab is active).
 /// </summary>
 public static class UIViewReader
 {
@@ -162,6 +164,31 @@ public static class UIViewReader
         {
             return;
         }
+        SetMembers(comp, node, refs);
+        foreach (XmlNode childNode in node.ChildNodes)
+        {
+            XmlElement child = childNode as XmlElement;
+            MemberInfo member = child != null ? FindMember(comp.GetType(), child.Name) : null;
+            if (member == null || !MemberType(member).IsArray)
+            {
+                continue;
+            }
+            Type elementType = MemberType(member).GetElementType();
+            object element = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(elementType);
+            SetMembers(element, child, refs);
+            Array old = (member is PropertyInfo ? ((PropertyInfo)member).GetValue(comp, null) : ((FieldInfo)member).GetValue(comp)) as Array;
+            Array arr = Array.CreateInstance(elementType, old == null ? 1 : old.Length + 1);
+            if (old != null)
+            {
+                Array.Copy(old, arr, old.Length);
+            }
+            arr.SetValue(element, arr.Length - 1);
+            SetMember(comp, member, arr);
+        }
+    }
+
+    private static void SetMembers(object comp, XmlElement node, List<PendingRef> refs)
+    {
         Type type = comp.GetType();
         foreach (XmlAttribute attr in node.Attributes)
         {
