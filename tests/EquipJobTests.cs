@@ -1,0 +1,167 @@
+// The equipment jobs as a player does them: the program started as run/ starts it, joined to the
+// game server stand-in (as the join-shard answer leads it), whose shipped rules give the sword worn
+// and answer the equipment requests; the windows opened where the code opens them, driven with the
+// typed commands; what the screen shows and what the server got read back.
+using System;
+using System.IO;
+using System.Threading;
+using Common;
+using FenteDex;
+using Xunit;
+
+public class EquipJobTests : IClassFixture<EquipJobTests.World>
+{
+    static StringWriter sLog;
+
+    // the player in the world for the tests of this class, back at the login after them
+    public class World : IDisposable
+    {
+        public World()
+        {
+            if (sLog == null)
+            {
+                sLog = new StringWriter();
+            }
+            Console.SetOut(TextWriter.Synchronized(sLog));
+            JobRun.Start();
+            GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
+            JobRun.Until(GameStateType.EMainGame, 10);
+            Do("frames 10");
+        }
+
+        public void Dispose()
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 10);
+            JobRun.Do("frames 1");
+        }
+    }
+
+    static string Log()
+    {
+        lock (sLog) return sLog.ToString();
+    }
+
+    // a command, then a few frames for the server's answer to come back and be shown
+    static string Do(string command)
+    {
+        string said = Host.Execute(command);
+        for (int i = 0; i < 10; i++)
+        {
+            Host.RunFrames(1, new System.Collections.Generic.List<string>());
+            Thread.Sleep(2);
+        }
+        return said;
+    }
+
+    // the last line the game server stand-in logged for that request
+    static string Got(string name)
+    {
+        string prefix = "server got: " + name + " ";
+        string log = Log();
+        int at = log.LastIndexOf(prefix, StringComparison.Ordinal);
+        Assert.True(at >= 0, "the game server got no " + name);
+        int end = log.IndexOf('\n', at);
+        return log.Substring(at + prefix.Length, (end < 0 ? log.Length : end) - at - prefix.Length).Trim();
+    }
+
+    // the notices on the screen: in the notice window when it is open, else still queued for it
+    static string Notices()
+    {
+        MsgPanel.MsgInfoList queued = new MsgPanel.MsgInfoList();
+        Singleton<MsgPanelManager>.GetInstance().AddMsgToList(ref queued);
+        return Do("show") + "\n" + queued.GetRichText();
+    }
+
+    // the menu's equipment button (menu id 149) as MenuNodeClass sends it
+    static void OpenEquipmentScreen()
+    {
+        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUIOPENByID).AddParameter(((int)Window.CTID_EQUIP).ToString());
+        Do("frames 10");
+    }
+
+    [Fact]
+    public void UpgradeShowsTheSwordsSoulBallsAndUpgradesItsFirstBall()
+    {
+        // the equipment screen opens on its upgrade tab; the worn sword is chosen and its balls asked for
+        OpenEquipmentScreen();
+        Assert.Contains("\"slot\":{\"inv_type\":1,\"slot\":1}", Got("MSG_VitaInfo_Request"));
+        string screen = Do("show");
+        Assert.Contains("equip_upgrade_panel/Anchor/Window/right/it/l_name: 青锋剑", screen);
+        Assert.Contains("equip_upgrade_panel/Anchor/Window/right/l_lv0: 0/3", screen);
+        Assert.Contains("equip_upgrade_panel/Anchor/Window/right/l_ratio: 80%", screen);
+
+        // advanced upgrade of an item not upgraded yet: the code's message
+        Do("click equip_upgrade_panel/Anchor/Window/right/btn_highup");
+        Assert.Contains("UPEQUIP_HIGH_TIP", Notices());
+
+        Do("click equip_upgrade_panel/Anchor/Window/right/btn_up");
+        Assert.Contains("\"vit_slot\":0", Got("MSG_Vita_Request"));
+        Assert.Contains("equip_upgrade_panel/Anchor/Window/right/l_lv0: 1/3", Do("show"));
+        Do("click equip_background_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void RenewalCountsTheDaysCostAndSendsTheRenewal()
+    {
+        // the renewal window as the item tip's Recharge button opens it, for the worn sword
+        GameUIManager.instance.ShowWindow("xufei_panel", true, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1));
+        Do("frames 5");
+        Assert.Contains("xufei_panel/Anchor/Window/lv2/it1/l_name: 青锋剑", Do("show"));
+
+        // days that are no number: the code's message
+        Do("type xufei_panel/Anchor/Window/lv2/Input/ss1 x");
+        Assert.Contains("input_1to30_Number", Notices());
+
+        Do("click xufei_panel/Anchor/Window/lv2/b+");
+        Do("click xufei_panel/Anchor/Window/lv2/b+");
+        string screen = Do("show");
+        Assert.Contains("xufei_panel/Anchor/Window/lv2/Input/ss1: [2]", screen);
+        // 50 honor and 1000 money a day (the renewal config) for two days
+        Assert.Contains("xufei_panel/Anchor/Window/lv1/rl1: 100[I=1,34,34]#ui_icon_1:rongyu[/I]", screen);
+        Assert.Contains("xufei_panel/Anchor/Window/lv1/rl2: [I=1,34,34]#ui_icon_1:tongqian[/I][S=SLackRed]2000[/S]", screen);
+
+        Do("click xufei_panel/Anchor/Window/lv2/b1");
+        Assert.Equal("{\"itemSlot\":{\"inv_type\":1,\"slot\":1},\"days\":2}", Got("MSG_ItemReNew_RequestEX"));
+        Assert.Contains("xufei_panel/Anchor/Window/lv2/Input/ss1: [0]", Do("show"));
+        Do("click xufei_panel/Anchor/Window/lv0/b2");
+    }
+
+    [Fact]
+    public void BaptizeRollsNewPropertiesForTheSword()
+    {
+        OpenEquipmentScreen();
+        Do("click equip_background_panel/rAnchor/Tab2");
+        Assert.Contains("\"slot\":{\"inv_type\":1,\"slot\":1}", Got("MSG_EchInfo_Request"));
+        Do("click equip_baptize_panel/Anchor/Window/right/btn_baptize");
+        Assert.Contains("\"oper\":1", Got("MSG_Enchant_Request"));
+        // the new roll's score against the current one (100 to 120)
+        Assert.Contains("equip_baptize_panel/Anchor/Window/right/rl_effect: +20↑", Do("show"));
+        Do("click equip_background_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void IdentifyWithoutTheMaterialGivesTheCodesMessage()
+    {
+        OpenEquipmentScreen();
+        Do("click equip_background_panel/rAnchor/Tab1");
+        Assert.Contains("\"slot\":{\"inv_type\":1,\"slot\":1}", Got("MSG_EvaInfo_Request"));
+        string screen = Do("show");
+        Assert.Contains("equip_identify_panel/Anchor/Window/right/P1/l_score: 100", screen);
+        Assert.Contains("equip_identify_panel/Anchor/Window/right/it_cost/l_num: 0/1", screen);
+        Do("click equip_identify_panel/Anchor/Window/right/btn_identify");
+        Assert.Contains("21115", Notices());
+        Do("click equip_background_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void EnchantFindsNoEquipmentOfItsLevelAndSaysSo()
+    {
+        // the sword (level 10, blue) is below the enchant's level and class (GameSetting: 80, orange)
+        OpenEquipmentScreen();
+        Do("click equip_background_panel/rAnchor/Tab6");
+        Assert.Contains("window equip_fumo_panel (CEquipFumoPanel)", Do("show"));
+        Assert.Contains("No_Fumo_Equip", Notices());
+        Do("click equip_background_panel/trAnchor/Btn0");
+    }
+}
