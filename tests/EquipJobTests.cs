@@ -23,9 +23,23 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
                 sLog = new StringWriter();
             }
             Console.SetOut(TextWriter.Synchronized(sLog));
+            // a client an earlier job left past the login goes back to it as the game goes back
+            GameStateType state = GameStateManager.GetInstance().GetCurrentStateType();
+            if (state == GameStateType.EChrSelect || state == GameStateType.ELoadScene || state == GameStateType.EMainGame)
+            {
+                ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            }
             JobRun.Start();
+            JobRun.Until(GameStateType.ELogin, 30);
+            if (!T3Network.GenericXmlMsgHeaderManager.Instance.IsDefined("CONNECTION:USER_CHAR"))
+            {
+                // a test that set up its own message tree took the shipped one away: the game's
+                // own tree again, from the config package as the load reads it
+                FileHolder config = ScriptsLoader.GetPkgFileHolder(ScriptsLoader.getGameURL(PkgSetting.PkgConfigDataName, PkgSetting.PkgConfigDataName), PkgSetting.PkgConfigDataName);
+                GameClient.GetInstance().InitMsg(config.GetFileBinByName("msg"));
+            }
             GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
-            JobRun.Until(GameStateType.EMainGame, 10);
+            JobRun.Until(GameStateType.EMainGame, 20);
             Do("frames 10");
         }
 
@@ -54,15 +68,23 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         return said;
     }
 
-    // the last line the game server stand-in logged for that request
+    // the last line the game server stand-in logged for that request (waiting a few frames for it)
     static string Got(string name)
     {
         string prefix = "server got: " + name + " ";
-        string log = Log();
-        int at = log.LastIndexOf(prefix, StringComparison.Ordinal);
-        Assert.True(at >= 0, "the game server got no " + name);
-        int end = log.IndexOf('\n', at);
-        return log.Substring(at + prefix.Length, (end < 0 ? log.Length : end) - at - prefix.Length).Trim();
+        for (int i = 0; i < 50; i++)
+        {
+            string log = Log();
+            int at = log.LastIndexOf(prefix, StringComparison.Ordinal);
+            if (at >= 0)
+            {
+                int end = log.IndexOf('\n', at);
+                return log.Substring(at + prefix.Length, (end < 0 ? log.Length : end) - at - prefix.Length).Trim();
+            }
+            Do("frames 1");
+        }
+        Assert.Fail("the game server got no " + name);
+        return null;
     }
 
     // the notices on the screen: in the notice window when it is open, else still queued for it
@@ -98,6 +120,29 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click equip_upgrade_panel/Anchor/Window/right/btn_up");
         Assert.Contains("\"vit_slot\":0", Got("MSG_Vita_Request"));
         Assert.Contains("equip_upgrade_panel/Anchor/Window/right/l_lv0: 1/3", Do("show"));
+        Do("click equip_background_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void RepairAsksTheCostsRepairsTheSwordAndRefusesAWholeOne()
+    {
+        OpenEquipmentScreen();
+        Do("click equip_background_panel/rAnchor/Tab5");
+        Assert.Contains("{\"slot\":1,\"slot_type\":1}", Got("MSG_ItemEndurance_Cost_Request"));
+        Do("click equip_repair_panel/Anchor/Window/right1/t0");
+        string screen = Do("show");
+        Assert.Contains("equip_repair_panel/Anchor/Window/right1/item/l3: 40/100", screen);
+        Assert.Contains("equip_repair_panel/Anchor/Window/right1/repair0/rl1: [I=1,34,34]#ui_icon_1:tongqian[/I]500", screen);
+
+        Do("click equip_repair_panel/Anchor/Window/right1/Btn1");
+        Assert.Contains("affirm_panel/Anchor/Window/content: FixAffrimInfo", Do("show"));
+        Do("click affirm_panel/Anchor/Window/b1");
+        Assert.Contains("\"slot\":1", Got("MSG_ItemEnduranceNormal_Request"));
+        Assert.Contains("equip_repair_panel/Anchor/Window/right1/item/l3: 100/100", Do("show"));
+
+        // the sword is whole now: repairing it again gives the code's message
+        Do("click equip_repair_panel/Anchor/Window/right1/Btn1");
+        Assert.Contains("Equip_Not_Need_Fix", Notices());
         Do("click equip_background_panel/trAnchor/Btn0");
     }
 

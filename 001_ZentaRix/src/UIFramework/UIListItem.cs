@@ -14,6 +14,7 @@ public class UIListItem : MonoBehaviour
     public bool isDynamicItemSize = false;
 
     private Transform mTran = null;
+    private int mShownIndex = -1;
 
     /// <summary>The list the row is in (the same as listView).</summary>
     public UIListView mListView
@@ -41,14 +42,6 @@ public class UIListItem : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// A new row fills itself once before its first frame; the list has set its index by then.
-    /// </summary>
-    protected virtual void Start()
-    {
-        OnInitItem();
-    }
-
     /// <summary>Fills the row for its current index.</summary>
     public virtual void OnInitItem()
     {
@@ -62,8 +55,29 @@ public class UIListItem : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// A row hidden (put in the list's cache, or its window closed) fills itself again when next
+    /// shown.
+    /// </summary>
+    private void OnDisable()
+    {
+        mShownIndex = -1;
+    }
+
+    /// <summary>
+    /// A row the list has given another index (a new row, or one taken back from its cache) fills
+    /// itself for it.
+    /// </summary>
     protected virtual void Update()
     {
+        if (index != mShownIndex)
+        {
+            mShownIndex = index;
+            if (index >= 0)
+            {
+                OnInitItem();
+            }
+        }
     }
 
     /// <summary>
