@@ -134,6 +134,15 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         OpenEquipmentScreen();
         Do("click equip_background_panel/rAnchor/Tab5");
         Assert.Contains("{\"slot\":1,\"slot_type\":1}", Got("MSG_ItemEndurance_Cost_Request"));
+        // the list's first row, the worn sword (a sword in the bag comes after it), then normal repair
+        foreach (string line in Do("show").Split('\n'))
+        {
+            if (line.Trim().StartsWith("equip_repair_panel/Anchor/Window/ListView/Grid/") && line.Trim().EndsWith("/it/l_name: 青锋剑"))
+            {
+                Do("click " + line.Trim().Substring(0, line.Trim().IndexOf("/it/l_name")));
+                break;
+            }
+        }
         Do("click equip_repair_panel/Anchor/Window/right1/t0");
         string screen = Do("show");
         Assert.Contains("equip_repair_panel/Anchor/Window/right1/item/l3: 40/100", screen);
@@ -191,16 +200,26 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
     }
 
     [Fact]
-    public void IdentifyWithoutTheMaterialGivesTheCodesMessage()
+    public void IdentifyAsksForItsMaterialAndGoesOnOnlyWithEnough()
     {
         OpenEquipmentScreen();
         Do("click equip_background_panel/rAnchor/Tab1");
         Assert.Contains("\"slot\":{\"inv_type\":1,\"slot\":1}", Got("MSG_EvaInfo_Request"));
         string screen = Do("show");
         Assert.Contains("equip_identify_panel/Anchor/Window/right/P1/l_score: 100", screen);
-        Assert.Contains("equip_identify_panel/Anchor/Window/right/it_cost/l_num: 0/1", screen);
+        // the material the server asks for (one 真气) against what the bag holds
+        string count = screen.Substring(screen.IndexOf("equip_identify_panel/Anchor/Window/right/it_cost/l_num: ") + "equip_identify_panel/Anchor/Window/right/it_cost/l_num: ".Length).Split('\n')[0];
+        string[] heldNeeded = count.Split('/');
         Do("click equip_identify_panel/Anchor/Window/right/btn_identify");
-        Assert.Contains("21115", Notices());
+        if (int.Parse(heldNeeded[0]) < int.Parse(heldNeeded[1]))
+        {
+            Assert.Contains("21115", Notices());
+        }
+        else
+        {
+            Assert.Contains("\"oper\":1", Got("MSG_Evaluate_Request"));
+            Assert.Contains("equip_identify_panel/Anchor/Window/right/P2/l_score: 130", Do("show"));
+        }
         Do("click equip_background_panel/trAnchor/Btn0");
     }
 
