@@ -1,0 +1,236 @@
+// The equipment jobs as a player does them: the program started as run/ starts it, joined to the
+// game server stand-in (as the join-shard answer leads it), whose shipped rules give the sword worn
+// and answer the equipment requests; the windows opened where the code opens them, driven with the
+// typed commands; what the screen shows and what the server got read back.
+using System;
+using System.IO;
+using System.Threading;
+using Common;
+using FenteDex;
+using Xunit;
+
+public class EquipJobTests : IClassFixture<EquipJobTests.World>
+{
+    static StringWriter sLog;
+
+    // the player in the world for the tests of this class, back at the login after them
+    public class World : IDisposable
+    {
+        public World()
+        {
+            if (sLog == null)
+            {
+                sLog = new StringWriter();
+            }
+            Console.SetOut(TextWriter.Synchronized(sLog));
+            // a client an earlier job left past the login goes back to it as the game goes back;
+            // an entry that did not reach the main interface is tried once more the same way
+            for (int attempt = 0; attempt < 2 && (GameUIManager.instance == null || !GameUIManager.instance.IsPanelVisible("main_interface_panel")); attempt++)
+            {
+                GameStateType state = GameStateManager.GetInstance().GetCurrentStateType();
+                if (state == GameStateType.EChrSelect || state == GameStateType.ELoadScene || state == GameStateType.EMainGame)
+                {
+                    ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+                }
+                JobRun.Start();
+                JobRun.Until(GameStateType.ELogin, 30);
+                if (!T3Network.GenericXmlMsgHeaderManager.Instance.IsDefined("CONNECTION:USER_CHAR"))
+                {
+                    // a test that set up its own message tree took the shipped one away: the game's
+                    // own tree again, from the config package as the load reads it
+                    FileHolder config = ScriptsLoader.GetPkgFileHolder(ScriptsLoader.getGameURL(PkgSetting.PkgConfigDataName, PkgSetting.PkgConfigDataName), PkgSetting.PkgConfigDataName);
+                    GameClient.GetInstance().InitMsg(config.GetFileBinByName("msg"));
+                }
+                GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
+                JobRun.Until(GameStateType.EMainGame, 20);
+                Do("frames 10");
+            }
+        }
+
+        public void Dispose()
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 10);
+            JobRun.Do("frames 1");
+        }
+    }
+
+    static string Log()
+    {
+        lock (sLog) return sLog.ToString();
+    }
+
+    // a command, then a few frames for the server's answer to come back and be shown
+    static string Do(string command)
+    {
+        string said = Host.Execute(command);
+        for (int i = 0; i < 10; i++)
+        {
+            Host.RunFrames(1, new System.Collections.Generic.List<string>());
+            Thread.Sleep(2);
+        }
+        return said;
+    }
+
+    // the last line the game server stand-in logged for that request (waiting a few frames for it)
+    static string Got(string name)
+    {
+        string prefix = "server got: " + name + " ";
+        for (int i = 0; i < 50; i++)
+        {
+            string log = Log();
+            int at = log.LastIndexOf(prefix, StringComparison.Ordinal);
+            if (at >= 0)
+            {
+                int end = log.IndexOf('\n', at);
+                return log.Substring(at + prefix.Length, (end < 0 ? log.Length : end) - at - prefix.Length).Trim();
+            }
+            Do("frames 1");
+        }
+        Assert.Fail("the game server got no " + name);
+        return null;
+    }
+
+    // the notices on the screen: in the notice window when it is open, else still queued for it
+    static string Notices()
+    {
+        MsgPanel.MsgInfoList queued = new MsgPanel.MsgInfoList();
+        Singleton<MsgPanelManager>.GetInstance().AddMsgToList(ref queued);
+        return Do("show") + "\n" + queued.GetRichText();
+    }
+
+    // the main interface's menu: its equipment button (menu id 149, the menu config's Equip)
+    static void OpenEquipmentScreen()
+    {
+        Assert.Equal("clicked main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/equip",
+            Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/equip"));
+        Do("frames 10");
+    }
+
+    [Fact]
+    public void UpgradeShowsTheSwordsSoulBallsAndUpgradesItsFirstBall()
+    {
+        // the equipment screen opens on its upgrade tab; the worn sword is chosen and its balls asked for
+        OpenEquipmentScreen();
+        Assert.Contains("\"slot\":{\"inv_type\":1,\"slot\":1}", Got("MSG_VitaInfo_Request"));
+        string screen = Do("show");
+        Assert.Contains("equip_upgrade_panel/Anchor/Window/right/it/l_name: 青锋剑", screen);
+        Assert.Contains("equip_upgrade_panel/Anchor/Window/right/l_lv0: 0/3", screen);
+        Assert.Contains("equip_upgrade_panel/Anchor/Window/right/l_ratio: 80%", screen);
+
+        // advanced upgrade of an item not upgraded yet: the code's message
+        Do("click equip_upgrade_panel/Anchor/Window/right/btn_highup");
+        Assert.Contains("UPEQUIP_HIGH_TIP", Notices());
+
+        Do("click equip_upgrade_panel/Anchor/Window/right/btn_up");
+        Assert.Contains("\"vit_slot\":0", Got("MSG_Vita_Request"));
+        Assert.Contains("equip_upgrade_panel/Anchor/Window/right/l_lv0: 1/3", Do("show"));
+        Do("click equip_background_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void RepairAsksTheCostsRepairsTheSwordAndRefusesAWholeOne()
+    {
+        OpenEquipmentScreen();
+        Do("click equip_background_panel/rAnchor/Tab5");
+        Assert.Contains("{\"slot\":1,\"slot_type\":1}", Got("MSG_ItemEndurance_Cost_Request"));
+        // the list's first row, the worn sword (a sword in the bag comes after it), then normal repair
+        foreach (string line in Do("show").Split('\n'))
+        {
+            if (line.Trim().StartsWith("equip_repair_panel/Anchor/Window/ListView/Grid/") && line.Trim().EndsWith("/it/l_name: 青锋剑"))
+            {
+                Do("click " + line.Trim().Substring(0, line.Trim().IndexOf("/it/l_name")));
+                break;
+            }
+        }
+        Do("click equip_repair_panel/Anchor/Window/right1/t0");
+        string screen = Do("show");
+        Assert.Contains("equip_repair_panel/Anchor/Window/right1/item/l3: 40/100", screen);
+        Assert.Contains("equip_repair_panel/Anchor/Window/right1/repair0/rl1: [I=1,34,34]#ui_icon_1:tongqian[/I]500", screen);
+
+        Do("click equip_repair_panel/Anchor/Window/right1/Btn1");
+        Assert.Contains("affirm_panel/Anchor/Window/content: FixAffrimInfo", Do("show"));
+        Do("click affirm_panel/Anchor/Window/b1");
+        Assert.Contains("\"slot\":1", Got("MSG_ItemEnduranceNormal_Request"));
+        Assert.Contains("equip_repair_panel/Anchor/Window/right1/item/l3: 100/100", Do("show"));
+
+        // the sword is whole now: repairing it again gives the code's message
+        Do("click equip_repair_panel/Anchor/Window/right1/Btn1");
+        Assert.Contains("Equip_Not_Need_Fix", Notices());
+        Do("click equip_background_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void RenewalCountsTheDaysCostAndSendsTheRenewal()
+    {
+        // the renewal window as the item tip's Recharge button opens it, for the worn sword
+        GameUIManager.instance.ShowWindow("xufei_panel", true, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1));
+        Do("frames 5");
+        Assert.Contains("xufei_panel/Anchor/Window/lv2/it1/l_name: 青锋剑", Do("show"));
+
+        // days that are no number: the code's message
+        Do("type xufei_panel/Anchor/Window/lv2/Input/ss1 x");
+        Assert.Contains("input_1to30_Number", Notices());
+
+        Do("click xufei_panel/Anchor/Window/lv2/b+");
+        Do("click xufei_panel/Anchor/Window/lv2/b+");
+        string screen = Do("show");
+        Assert.Contains("xufei_panel/Anchor/Window/lv2/Input/ss1: [2]", screen);
+        // 50 honor and 1000 money a day (the renewal config) for two days
+        Assert.Contains("xufei_panel/Anchor/Window/lv1/rl1: 100[I=1,34,34]#ui_icon_1:rongyu[/I]", screen);
+        Assert.Contains("xufei_panel/Anchor/Window/lv1/rl2: [I=1,34,34]#ui_icon_1:tongqian[/I][S=SLackRed]2000[/S]", screen);
+
+        Do("click xufei_panel/Anchor/Window/lv2/b1");
+        Assert.Equal("{\"itemSlot\":{\"inv_type\":1,\"slot\":1},\"days\":2}", Got("MSG_ItemReNew_RequestEX"));
+        Assert.Contains("xufei_panel/Anchor/Window/lv2/Input/ss1: [0]", Do("show"));
+        Do("click xufei_panel/Anchor/Window/lv0/b2");
+    }
+
+    [Fact]
+    public void BaptizeRollsNewPropertiesForTheSword()
+    {
+        OpenEquipmentScreen();
+        Do("click equip_background_panel/rAnchor/Tab2");
+        Assert.Contains("\"slot\":{\"inv_type\":1,\"slot\":1}", Got("MSG_EchInfo_Request"));
+        Do("click equip_baptize_panel/Anchor/Window/right/btn_baptize");
+        Assert.Contains("\"oper\":1", Got("MSG_Enchant_Request"));
+        // the new roll's score against the current one (100 to 120)
+        Assert.Contains("equip_baptize_panel/Anchor/Window/right/rl_effect: +20↑", Do("show"));
+        Do("click equip_background_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void IdentifyAsksForItsMaterialAndGoesOnOnlyWithEnough()
+    {
+        OpenEquipmentScreen();
+        Do("click equip_background_panel/rAnchor/Tab1");
+        Assert.Contains("\"slot\":{\"inv_type\":1,\"slot\":1}", Got("MSG_EvaInfo_Request"));
+        string screen = Do("show");
+        Assert.Contains("equip_identify_panel/Anchor/Window/right/P1/l_score: 100", screen);
+        // the material the server asks for (one 真气) against what the bag holds
+        string count = screen.Substring(screen.IndexOf("equip_identify_panel/Anchor/Window/right/it_cost/l_num: ") + "equip_identify_panel/Anchor/Window/right/it_cost/l_num: ".Length).Split('\n')[0];
+        string[] heldNeeded = count.Split('/');
+        Do("click equip_identify_panel/Anchor/Window/right/btn_identify");
+        if (int.Parse(heldNeeded[0]) < int.Parse(heldNeeded[1]))
+        {
+            Assert.Contains("21115", Notices());
+        }
+        else
+        {
+            Assert.Contains("\"oper\":1", Got("MSG_Evaluate_Request"));
+            Assert.Contains("equip_identify_panel/Anchor/Window/right/P2/l_score: 130", Do("show"));
+        }
+        Do("click equip_background_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void EnchantFindsNoEquipmentOfItsLevelAndSaysSo()
+    {
+        // the sword (level 10, blue) is below the enchant's level and class (GameSetting: 80, orange)
+        OpenEquipmentScreen();
+        Do("click equip_background_panel/rAnchor/Tab6");
+        Assert.Contains("window equip_fumo_panel (CEquipFumoPanel)", Do("show"));
+        Assert.Contains("No_Fumo_Equip", Notices());
+        Do("click equip_background_panel/trAnchor/Btn0");
+    }
+}
