@@ -69,6 +69,8 @@ public class T3MemoryManager
         FenteDex.Singleton<AutoBattleManager>.GetInstance().Init();
         FenteDex.Singleton<TeleportTriggerManager>.GetInstance().Init();
         FenteDex.Singleton<QuestMgrEx>.GetInstance().Init();
+        ExUIRichCommon.RichEventClickHandler = ClientCommon.OnRichEventClick;
+        FenteDex.Singleton<NPCManager>.GetInstance();
         FenteDex.Singleton<GuideFx>.GetInstance().Init();
         PoolManager.Instance.Init();
         //CustomManager 

@@ -46,6 +46,11 @@ public class UIShortQuest : UIListItem
     /// <summary>Shows the highlight; a row that becomes the selected one shows its quest.</summary>
     public override void SetSelect(bool state)
     {
+        // The list selects a new row before its first frame, when it has not filled itself yet.
+        if (state && mQuest == null)
+        {
+            OnInitItem();
+        }
         if (mSelect != null)
         {
             mSelect.SetActive(state);

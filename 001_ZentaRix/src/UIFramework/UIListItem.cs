@@ -41,6 +41,14 @@ public class UIListItem : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// A new row fills itself once before its first frame; the list has set its index by then.
+    /// </summary>
+    protected virtual void Start()
+    {
+        OnInitItem();
+    }
+
     /// <summary>Fills the row for its current index.</summary>
     public virtual void OnInitItem()
     {

@@ -2257,7 +2257,7 @@ namespace ZentaRix
   [ProtoContract(Name = @"PBQuestState")]
   public enum PBQuestState
   {
-    eQuestState_acceptable = 0,
+    eQuestState_acceptable = 3,   // QuestState.QuestInanctive: the same quest_state QuestMgrEx reads
     eQuestState_accepted = 1,
     eQuestState_comitting = 2,
   }
@@ -2571,19 +2571,21 @@ namespace ZentaRix
   }
 
   [ProtoContract(Name = @"QuestType")]
+  // The numbers of Common.enQuestType ("must stay the same as the protocol's"); the main line is its
+  // ZHENGZHUAN; the kinds it lacks follow its last number.
   public enum QuestType
   {
-    MISSION_TYPE_ACHIEVEMENT = 0,
-    MISSION_TYPE_BIANJING = 1,
-    MISSION_TYPE_DAILY = 2,
-    MISSION_TYPE_GUILD2 = 3,
-    MISSION_TYPE_GUILD3 = 4,
-    MISSION_TYPE_GUILD4 = 5,
-    MISSION_TYPE_JUNTUAN = 6,
-    MISSION_TYPE_QUESTION = 7,
-    MISSION_TYPE_VIP = 8,
-    MISSION_TYPE_ZHIXIAN = 9,
-    MISSION_TYPE_ZHUXIAN = 10,
+    MISSION_TYPE_ACHIEVEMENT = 10,
+    MISSION_TYPE_BIANJING = 19,
+    MISSION_TYPE_DAILY = 4,
+    MISSION_TYPE_GUILD2 = 22,
+    MISSION_TYPE_GUILD3 = 23,
+    MISSION_TYPE_GUILD4 = 24,
+    MISSION_TYPE_JUNTUAN = 3,
+    MISSION_TYPE_QUESTION = 25,
+    MISSION_TYPE_VIP = 6,
+    MISSION_TYPE_ZHIXIAN = 1,
+    MISSION_TYPE_ZHUXIAN = 0,
   }
 
   [ProtoContract(Name = @"RetCode")]

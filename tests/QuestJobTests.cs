@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using FenteDex;
+using UnityEngine;
+using Xunit;
+
+// The quest jobs from the world, as a player does them with run/'s typed commands: the quest log
+// from the main menu, its track button walking the user to the quest's NPC on the path finder's
+// way; the game server stand-in's shipped rules (rules/quest.json) give the quests and answer.
+public class QuestJobTests : IDisposable
+{
+    const string Task = "task_panel/cAnchor/";
+    static StringWriter sLog;
+
+    // The world entered anew (the server's connect rules give the quests), as the join-shard answer
+    // leads the client there.
+    public QuestJobTests()
+    {
+        JobRun.Start();
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 10);
+        }
+        sLog = new StringWriter();
+        Console.SetOut(TextWriter.Synchronized(sLog));
+        GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.Do("frames 30");
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+        ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+        JobRun.Until(GameStateType.ELogin, 10);
+        JobRun.Do("frames 1");
+    }
+
+    static string Log()
+    {
+        lock (sLog) return sLog.ToString();
+    }
+
+    static Vector3 UserAt()
+    {
+        return EntityManager.GetInstance().GetUserEntity().GetPosition();
+    }
+
+    // The quest log opens from the main menu with the server's quest; its track button walks the
+    // user round the wall of map 1 to Elder Wu (client 32, 48), the way the path finder gives.
+    [Fact]
+    public void TheQuestLogListsTheQuestAndItsTrackButtonWalksToTheNpc()
+    {
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "show");
+        Assert.Contains("window task_panel (UIQuestPanel)", screen);
+        Assert.Contains(Task + "List/sv/ListView/items/template(Clone)/name: A Letter for the Elder", screen);
+        Assert.Contains(Task + "P0/rl0: Bring the letter to Elder Wu", screen);
+
+        Vector3[] way = null;
+        PathManager.GetInstance().OnFindWayOnce += w => way = w;
+        JobRun.Do("click " + Task + "P0/Btn0");
+        for (int i = 0; i < 60 && (UserAt() - new Vector3(32, 0, 48)).magnitude > 2f; i++)
+        {
+            JobRun.Do("frames 10");
+        }
+        Assert.NotNull(way);
+        Assert.True(way.Length > 2);   // not straight through the wall at z = 32
+        Assert.True((UserAt() - new Vector3(32, 0, 48)).magnitude <= 2f, "the user stands at " + UserAt());
+        Assert.DoesNotContain("window task_panel", JobRun.Do("show"));
+    }
+}
