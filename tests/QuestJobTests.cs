@@ -52,9 +52,9 @@ public class QuestJobTests : IDisposable
     [Fact]
     public void TheQuestLogListsTheQuestAndItsTrackButtonWalksToTheNpc()
     {
-        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "show");
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5", "show");
         Assert.Contains("window task_panel (UIQuestPanel)", screen);
-        Assert.Contains(Task + "List/sv/ListView/items/template(Clone)/name: A Letter for the Elder", screen);
+        Assert.Contains("/name: A Letter for the Elder", screen);
         Assert.Contains(Task + "P0/rl0: Bring the letter to Elder Wu", screen);
 
         Vector3[] way = null;
@@ -68,5 +68,22 @@ public class QuestJobTests : IDisposable
         Assert.True(way.Length > 2);   // not straight through the wall at z = 32
         Assert.True((UserAt() - new Vector3(32, 0, 48)).magnitude <= 2f, "the user stands at " + UserAt());
         Assert.DoesNotContain("window task_panel", JobRun.Do("show"));
+    }
+
+    // A finished daily quest is handed in from the quest log's daily tab: the request reaches the
+    // server, whose answer takes it from the list; the one under way stays.
+    [Fact]
+    public void AFinishedDailyQuestIsHandedInFromTheQuestLog()
+    {
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab1", "frames 5");
+        string screen = JobRun.Do("show");
+        Assert.Contains("name: Daily: Patrol the Town", screen);
+        Assert.Contains(Task + "P0/rl0: Patrol the town (done)", screen);
+
+        JobRun.Do("click " + Task + "P0/Btn0", "frames 20");
+        Assert.Contains("server got: MSG_DailyCommit_Request {\"quest_id\":201", Log());
+        screen = JobRun.Do("show");
+        Assert.DoesNotContain("Daily: Patrol the Town", screen);
+        Assert.Contains("name: Daily: Feed the Cranes", screen);
     }
 }
