@@ -56,6 +56,8 @@ public class QuestJobTests : IDisposable
         Assert.Contains("window task_panel (UIQuestPanel)", screen);
         Assert.Contains("/name: A Letter for the Elder", screen);
         Assert.Contains(Task + "P0/rl0: Bring the letter to Elder Wu", screen);
+        Assert.Contains(Task + "P0/rl1: Elder Wu waits for his letter.", screen);
+        Assert.Contains(Task + "P0/Btn0/Label: Hand in", screen);
 
         Vector3[] way = null;
         PathManager.GetInstance().OnFindWayOnce += w => way = w;
