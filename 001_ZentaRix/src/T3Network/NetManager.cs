@@ -386,6 +386,32 @@ namespace T3Network
 		}
 
 		/// <summary>
+		/// An entity comes into the user's view (VISION:ADD: slot, sheet id, dataset index, alias,
+		/// server x and y): its position goes to the entity's database leaves 0 and 1, and the
+		/// changes that create it and place it are queued for GameClient.UpdateChanges.
+		/// </summary>
+		private void AddVision(ref BitMemStream body)
+		{
+			byte slot = 0;
+			uint sheetId = 0, dataSetIndex = 0, alias = 0;
+			int x = 0, y = 0;
+			body.Serial(ref slot);
+			body.Serial(ref sheetId);
+			body.Serial(ref dataSetIndex);
+			body.Serial(ref alias);
+			body.Serial(ref x);
+			body.Serial(ref y);
+			long node = DBRoot.GetInstance().GetEntityNode(slot);
+			DBRoot.GetInstance().SetValue32(DBRoot.GetInstance().GetChildLeaf(node, 0L), x);
+			DBRoot.GetInstance().SetValue32(DBRoot.GetInstance().GetChildLeaf(node, 1L), y);
+			TNewEntityInfo info = new TNewEntityInfo();
+			info.DataSetIndex = dataSetIndex;
+			info.Alias = alias;
+			_Changes.Enqueue(new Change { ShortId = slot, Property = 128, SheetId = sheetId, NewEntityInfo = info });
+			_Changes.Enqueue(new Change { ShortId = slot, Property = 0 });
+		}
+
+		/// <summary>
 		/// Hands one received frame to its handler. Frames of unknown kind or name are dropped.
 		/// </summary>
 		public void Dispatch(byte[] frame)
@@ -410,6 +436,11 @@ namespace T3Network
 				return;
 			BitMemStream body = action.Message;
 			string name = GenericXmlMsgHeaderManager.Instance.PopNameFromStream(ref body);
+			if (name == "VISION:ADD")
+			{
+				AddVision(ref body);
+				return;
+			}
 			MsgHeaderDelegate callback;
 			if (name != null && _GenericDelegates.TryGetValue(name, out callback))
 				callback(ref body);

@@ -389,6 +389,9 @@ namespace FenteDex
             long value = T3Network.DBRoot.GetInstance().GetValue64ByChildIndex(mDBEntry, prop);
             switch (prop)
             {
+                case 0:
+                    UpdateVisualPropertyPos(gameCycle, value, pI);
+                    break;
                 case 10:
                     UpdateVisualPropertyVpa(gameCycle, value, 0);
                     break;
@@ -401,8 +404,15 @@ namespace FenteDex
             }
         }
 
+        /// <summary>
+        /// The server placed the entity: prop is its server x (leaf 0), leaf 1 its server y.
+        /// </summary>
         public virtual void UpdateVisualPropertyPos(uint gameCycle, long prop, int pI)
         {
+            Vector3 pos = Vector3.zero;
+            int y = (int)T3Network.DBRoot.GetInstance().GetValue64ByChildIndex(mDBEntry, 1);
+            GameClient.ServerPosToClientPos((int)prop, y, 0, ref pos.x, ref pos.y, ref pos.z);
+            SetPosition(pos);
         }
 
         public virtual void UpdateVisualPropertyMousePos(uint gamCycle, long prop)
