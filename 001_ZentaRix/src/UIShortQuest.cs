@@ -35,7 +35,7 @@ public class UIShortQuest : UIListItem
         questid = mQuest != null ? mQuest.quest_id : 0;
         if (mTitle != null)
         {
-            mTitle.text = mQuest != null ? mQuest.quest_title : string.Empty;
+            mTitle.text = mQuest != null ? StrMgrEx.Singleton.GetStr(mQuest.quest_title) : string.Empty;
         }
         if (mSelect != null)
         {
