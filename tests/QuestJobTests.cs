@@ -88,4 +88,53 @@ public class QuestJobTests : IDisposable
         Assert.DoesNotContain("Daily: Patrol the Town", screen);
         Assert.Contains("name: Daily: Feed the Cranes", screen);
     }
+
+    const string Talk = "talk_panel/";
+
+    // The quest log's tab, its first quest's track button, and the frames of the walk to the NPC
+    // until the talk window opens.
+    static string TrackToNpc(string tab)
+    {
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/" + tab, "frames 5", "click " + Task + "P0/Btn0");
+        for (int i = 0; i < 60 && !GameUIManager.instance.IsPanelVisible("talk_panel"); i++)
+        {
+            JobRun.Do("frames 10");
+        }
+        return JobRun.Do("show");
+    }
+
+    // Elder Wu, whom the server placed, offers a side quest: its accept button in the quest log
+    // walks the user to him, the talk window shows his words and the accept button; accepting asks
+    // the server, and the quest log shows the quest as under way (its button tracks it).
+    [Fact]
+    public void TalkToTheNpcAndAcceptHisQuest()
+    {
+        Assert.Contains("entity NPC  at (32, 0, 48)", JobRun.Do("show"));
+        string screen = TrackToNpc("Tab2");
+        Assert.Contains("window talk_panel (CTalkPanel)", screen);
+        Assert.Contains(Talk + "Anchor_BottomLeft/Window/Left/Text: Could you gather some herbs for me?", screen);
+        Assert.Contains(Talk + "Anchor_BottomRight/Window/Btn0/Label: Accept", screen);
+
+        JobRun.Do("click " + Talk + "Anchor_BottomRight/Window/Btn0", "frames 10");
+        Assert.Contains("server got: MSG_QuestAccept_Request {\"quest_id\":102", Log());
+        screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab2", "frames 5", "show");
+        Assert.Contains("/name: Herbs for the Elder", screen);
+        Assert.Contains(Task + "P0/Btn0/Label: Track", screen);
+    }
+
+    // The finished main-line quest is handed in to Elder Wu: the talk window shows its hand-in
+    // page with his words, the button asks the server, and the quest leaves the quest log.
+    [Fact]
+    public void HandTheFinishedQuestInToTheNpc()
+    {
+        string screen = TrackToNpc("Tab0");
+        Assert.Contains(Talk + "Anchor_Right/Window/Left/Text: Ah, my letter at last. Thank you.", screen);
+        Assert.Contains(Talk + "Anchor_Right/Window/Left/Btn0/Label: Hand in", screen);
+
+        JobRun.Do("click " + Talk + "Anchor_Right/Window/Left/Btn0", "frames 10");
+        Assert.Contains("server got: MSG_QuestCommit_Request {\"quest_id\":101", Log());
+        screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5", "show");
+        Assert.DoesNotContain("A Letter for the Elder", screen);
+        Assert.Contains(Task + "none: No quest", screen);
+    }
 }
