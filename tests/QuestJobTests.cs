@@ -137,4 +137,47 @@ public class QuestJobTests : IDisposable
         Assert.DoesNotContain("A Letter for the Elder", screen);
         Assert.Contains(Task + "none: No quest", screen);
     }
+
+    // The server's notice that the wisdom quiz opens (what stubs/GameServer/quiz_open.json sends),
+    // handed to the client's own dispatch as the game server's frame.
+    static void QuizOpens()
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_EventWisdomQuestOpen_Notice;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref id);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgWisdomQuestOpenNotice { act_id = 68 });
+        byte[] bytes = body.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    // The quiz opens, the player joins and starts it; a wrong answer is judged wrong (the answer
+    // reaches the server, the result window says so), the next question answered right is right.
+    [Fact]
+    public void AnswerTheQuizWrongOnceThenRight()
+    {
+        const string Quiz = "question_panel/Anchor/Window/";
+        QuizOpens();
+        JobRun.Do("frames 2", "click affirm_panel/Anchor/Window/b1", "frames 5", "click " + Quiz + "part1/b1", "frames 10");
+        string screen = JobRun.Do("show");
+        Assert.Contains(Quiz + "part2/rl1: Which river runs through the town?", screen);
+        Assert.Contains(Quiz + "part2/b_A/$l1: The Jade River", screen);
+
+        JobRun.Do("click " + Quiz + "part2/b_B", "frames 10");
+        Assert.Contains("server got: MSG_EventWisdomFirstAnswer_Request {\"act_id\":68,\"quest_index\":0,\"answer_id\":2}", Log());
+        Assert.Contains("questionawardtips_panel/Anchor/Window/lv_wrong: Wrong!", JobRun.Do("show"));
+
+        JobRun.Do("frames 90", "click " + Quiz + "part2/b_A", "frames 10");
+        screen = JobRun.Do("show");
+        Assert.Contains("questionawardtips_panel/Anchor/Window/lv_right: Right!", screen);
+        Assert.DoesNotContain("lv_wrong", screen);
+        JobRun.Do("click " + Quiz + "lv0/bquit", "frames 2");
+    }
 }
