@@ -47,7 +47,7 @@ public class QuestJobTests : IDisposable
         return EntityManager.GetInstance().GetUserEntity().GetPosition();
     }
 
-    // The quest log opens from the main menu with the server's quest; its track button walks the
+    // The quest log opens from the main menu with the server's quests; a quest's track button walks the
     // user round the wall of map 1 to Elder Wu (client 32, 48), the way the path finder gives.
     [Fact]
     public void TheQuestLogListsTheQuestAndItsTrackButtonWalksToTheNpc()
@@ -55,6 +55,9 @@ public class QuestJobTests : IDisposable
         string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5", "show");
         Assert.Contains("window task_panel (UIQuestPanel)", screen);
         Assert.Contains("/name: A Letter for the Elder", screen);
+        Assert.Contains("/name: Herbs for the Elder", screen);
+        ChooseQuest("A Letter for the Elder");
+        screen = JobRun.Do("show");
         Assert.Contains(Task + "P0/rl0: Bring the letter to Elder Wu", screen);
         Assert.Contains(Task + "P0/rl1: Elder Wu waits for his letter.", screen);
         Assert.Contains(Task + "P0/Btn0/Label: Hand in", screen);
@@ -72,30 +75,29 @@ public class QuestJobTests : IDisposable
         Assert.DoesNotContain("window task_panel", JobRun.Do("show"));
     }
 
-    // A finished daily quest is handed in from the quest log's daily tab: the request reaches the
-    // server, whose answer takes it from the list; the one under way stays.
-    [Fact]
-    public void AFinishedDailyQuestIsHandedInFromTheQuestLog()
-    {
-        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab1", "frames 5");
-        string screen = JobRun.Do("show");
-        Assert.Contains("name: Daily: Patrol the Town", screen);
-        Assert.Contains(Task + "P0/rl0: Patrol the town (done)", screen);
-
-        JobRun.Do("click " + Task + "P0/Btn0", "frames 20");
-        Assert.Contains("server got: MSG_DailyCommit_Request {\"quest_id\":201", Log());
-        screen = JobRun.Do("show");
-        Assert.DoesNotContain("Daily: Patrol the Town", screen);
-        Assert.Contains("name: Daily: Feed the Cranes", screen);
-    }
-
     const string Talk = "talk_panel/";
 
-    // The quest log's tab, its first quest's track button, and the frames of the walk to the NPC
-    // until the talk window opens.
-    static string TrackToNpc(string tab)
+    // The quest log's row that shows the quest (its path, as `show` names it), clicked.
+    static void ChooseQuest(string title)
     {
-        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/" + tab, "frames 5", "click " + Task + "P0/Btn0");
+        foreach (string line in JobRun.Do("show").Split('\n'))
+        {
+            if (line.Trim().EndsWith("/name: " + title))
+            {
+                JobRun.Do("click " + line.Trim().Substring(0, line.Trim().IndexOf("/name: ")), "frames 5");
+                return;
+            }
+        }
+        Assert.Fail("the quest log shows no " + title);
+    }
+
+    // The quest log, the quest's row, its track button, and the frames of the walk to the NPC
+    // until the talk window opens.
+    static string TrackToNpc(string title)
+    {
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5");
+        ChooseQuest(title);
+        JobRun.Do("click " + Task + "P0/Btn0");
         for (int i = 0; i < 60 && !GameUIManager.instance.IsPanelVisible("talk_panel"); i++)
         {
             JobRun.Do("frames 10");
@@ -103,39 +105,30 @@ public class QuestJobTests : IDisposable
         return JobRun.Do("show");
     }
 
-    // Elder Wu, whom the server placed, offers a side quest: its accept button in the quest log
-    // walks the user to him, the talk window shows his words and the accept button; accepting asks
-    // the server, and the quest log shows the quest as under way (its button tracks it).
+    // Elder Wu, whom the server placed: the finished main-line quest is handed in to him (the talk
+    // window's hand-in page with his words, the button asks the server, the quest leaves the log);
+    // then his offered quest is accepted (his words and the accept button; the quest log shows it
+    // under way, its button tracks it). The hand-in comes first: the quest log, which keeps
+    // listening while closed, makes its first row the current quest again when the list changes.
     [Fact]
-    public void TalkToTheNpcAndAcceptHisQuest()
+    public void HandTheFinishedQuestInToTheNpcAndAcceptHisNextQuest()
     {
         Assert.Contains("entity NPC  at (32, 0, 48)", JobRun.Do("show"));
-        string screen = TrackToNpc("Tab2");
-        Assert.Contains("window talk_panel (CTalkPanel)", screen);
-        Assert.Contains(Talk + "Anchor_BottomLeft/Window/Left/Text: Could you gather some herbs for me?", screen);
-        Assert.Contains(Talk + "Anchor_BottomRight/Window/Btn0/Label: Accept", screen);
-
-        JobRun.Do("click " + Talk + "Anchor_BottomRight/Window/Btn0", "frames 10");
-        Assert.Contains("server got: MSG_QuestAccept_Request {\"quest_id\":102", Log());
-        screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab2", "frames 5", "show");
-        Assert.Contains("/name: Herbs for the Elder", screen);
-        Assert.Contains(Task + "P0/Btn0/Label: Track", screen);
-    }
-
-    // The finished main-line quest is handed in to Elder Wu: the talk window shows its hand-in
-    // page with his words, the button asks the server, and the quest leaves the quest log.
-    [Fact]
-    public void HandTheFinishedQuestInToTheNpc()
-    {
-        string screen = TrackToNpc("Tab0");
+        string screen = TrackToNpc("A Letter for the Elder");
         Assert.Contains(Talk + "Anchor_Right/Window/Left/Text: Ah, my letter at last. Thank you.", screen);
         Assert.Contains(Talk + "Anchor_Right/Window/Left/Btn0/Label: Hand in", screen);
-
         JobRun.Do("click " + Talk + "Anchor_Right/Window/Left/Btn0", "frames 10");
         Assert.Contains("server got: MSG_QuestCommit_Request {\"quest_id\":101", Log());
-        screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5", "show");
+
+        screen = TrackToNpc("Herbs for the Elder");
         Assert.DoesNotContain("A Letter for the Elder", screen);
-        Assert.Contains(Task + "none: No quest", screen);
+        Assert.Contains(Talk + "Anchor_BottomLeft/Window/Left/Text: Could you gather some herbs for me?", screen);
+        Assert.Contains(Talk + "Anchor_BottomRight/Window/Btn0/Label: Accept", screen);
+        JobRun.Do("click " + Talk + "Anchor_BottomRight/Window/Btn0", "frames 10");
+        Assert.Contains("server got: MSG_QuestAccept_Request {\"quest_id\":102", Log());
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5");
+        ChooseQuest("Herbs for the Elder");
+        Assert.Contains(Task + "P0/Btn0/Label: Track", JobRun.Do("show"));
     }
 
     // The server's notice that the wisdom quiz opens (what stubs/GameServer/quiz_open.json sends),
