@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using FenteDex;
+using UnityEngine;
+using Xunit;
+
+public class SettingsJobTests
+{
+    const string Options = "option_panel/Anchor/Window/";
+
+    // The main menu's System entry (MenuNodeClass asks OpenUIManager for window 108).
+    static void OpenOptions()
+    {
+        if (!GameUIManager.instance.IsPanelVisible("option_panel"))
+        {
+            JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/system");
+        }
+        JobRun.Do("frames 2");
+    }
+
+    // In the world as a player gets there (WorldJobTests' login), from wherever the client is.
+    static void EnterWorld()
+    {
+        WorldJobTests.EnterWorld();
+        Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
+    }
+
+    // What the game server stand-in logs while the commands run.
+    static string ServerLog(Action run)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            run();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // The picture quality and the sound, changed in the settings: each tier shows its number of
+    // players, the sound slider sets the volume of every sound; both are kept in PlayerPrefs under
+    // the keys the start reads back (HardWareQuality.SetQualityLevel, AudioManager.InitAudio). A
+    // player who is no VIP hiding the VIP mark gets the code's text and nothing is sent.
+    [Fact]
+    public void QualityAndSoundChangedInTheOptionsAreAppliedAndKept()
+    {
+        EnterWorld();
+        OpenOptions();
+
+        string screen = JobRun.Do("click " + Options + "b3", "frames 2", "click " + Options + "p3/high", "show");
+        Assert.Contains("p3/high: (x)", screen);
+        Assert.Contains("p3/tongping/info: 20", screen);
+        screen = JobRun.Do("click " + Options + "p3/mid", "show");
+        Assert.Contains("p3/mid: (x)", screen);
+        Assert.Contains("p3/high: ( )", screen);
+        Assert.Contains("p3/tongping/info: 15", screen);
+        Assert.Equal(1, HardWareQuality.CurQualityLevel);
+        string log = ServerLog(() => screen = JobRun.Do("click " + Options + "p3/vip", "frames 2", "show"));
+        Assert.Contains(": 成为VIP后才可隐藏VIP标识", screen);
+        Assert.DoesNotContain("VIP_NAME_FLAG", log);
+
+        // all the way right, then back by half the slider's width
+        screen = JobRun.Do("click " + Options + "b1", "drag " + Options + "p1/sound/slider 200 0",
+            "drag " + Options + "p1/sound/slider -100 0", "show");
+        Assert.Contains("p1/sound/slider: <0.5>", screen);
+        Assert.Equal(0.5f, AudioManager.Instance.GetAudioVolume(), 2);
+
+        Assert.Equal("1", PlayerPrefs.GetString(HardWareQuality.SSQualityLevelKey));
+        Assert.Equal(500, PlayerPrefs.GetInt("T3SS.AUDIO_VOLUME"));
+        HardWareQuality.SetQualityLevel();
+        AudioManager.Instance.InitAudio();
+        Assert.Equal(1, HardWareQuality.CurQualityLevel);
+        Assert.Equal(15, HardWareQuality.CurPlayerCount);
+        Assert.Equal(0.5f, AudioManager.Instance.GetAudioVolume(), 2);
+        JobRun.Do("click option_panel/trAnchor/Btn0");
+    }
+
+    // The clock: the sign-up for the battlefield (PvPManager.SendApply) is answered with the
+    // entry's countdown, which the clock window shows digit by digit (3, 2, 1), then "Begin", and
+    // closes.
+    [Fact]
+    public void TheBattlefieldsCountdownRunsOnTheClock()
+    {
+        EnterWorld();
+        string screen = null;
+        string log = ServerLog(() =>
+        {
+            PvPManager.GetInstance().SendApply();
+            screen = JobRun.Do("frames 10", "show");
+        });
+        Assert.Contains("server got: MSG_MatchSignedUp_Request", log);
+        Assert.Contains("window clock_panel (UIClock)", screen);
+        UISprite digit = GameUIManager.instance.GetWindow("clock_panel").transform.Find("Anchor/Window/ss2").GetComponent<UISprite>();
+        Assert.Equal("3", digit.spriteName);
+        JobRun.Do("frames 35");
+        Assert.Equal("2", digit.spriteName);
+        screen = JobRun.Do("frames 60", "show");
+        Assert.Contains("clock_panel/Anchor/Window/begin/Label: Begin", screen);
+        screen = JobRun.Do("frames 40", "show");
+        Assert.DoesNotContain("window clock_panel", screen);
+    }
+}
