@@ -35,7 +35,7 @@ public class UIShortQuest : UIListItem
         questid = mQuest != null ? mQuest.quest_id : 0;
         if (mTitle != null)
         {
-            mTitle.text = mQuest != null ? mQuest.quest_title : string.Empty;
+            mTitle.text = mQuest != null ? StrMgrEx.Singleton.GetStr(mQuest.quest_title) : string.Empty;
         }
         if (mSelect != null)
         {
@@ -46,6 +46,11 @@ public class UIShortQuest : UIListItem
     /// <summary>Shows the highlight; a row that becomes the selected one shows its quest.</summary>
     public override void SetSelect(bool state)
     {
+        // The list selects a new row before its first frame, when it has not filled itself yet.
+        if (state && mQuest == null)
+        {
+            OnInitItem();
+        }
         if (mSelect != null)
         {
             mSelect.SetActive(state);

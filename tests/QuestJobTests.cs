@@ -1,0 +1,176 @@
+using System;
+using System.IO;
+using FenteDex;
+using UnityEngine;
+using Xunit;
+
+// The quest jobs from the world, as a player does them with run/'s typed commands: the quest log
+// from the main menu, its track button walking the user to the quest's NPC on the path finder's
+// way; the game server stand-in's shipped rules (rules/quest.json) give the quests and answer.
+public class QuestJobTests : IDisposable
+{
+    const string Task = "task_panel/cAnchor/";
+    static StringWriter sLog;
+
+    // The world entered anew (the server's connect rules give the quests), as the join-shard answer
+    // leads the client there.
+    public QuestJobTests()
+    {
+        JobRun.Start();
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 10);
+        }
+        sLog = new StringWriter();
+        Console.SetOut(TextWriter.Synchronized(sLog));
+        GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.Do("frames 30");
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+        ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+        JobRun.Until(GameStateType.ELogin, 10);
+        JobRun.Do("frames 1");
+    }
+
+    static string Log()
+    {
+        lock (sLog) return sLog.ToString();
+    }
+
+    static Vector3 UserAt()
+    {
+        return EntityManager.GetInstance().GetUserEntity().GetPosition();
+    }
+
+    // The quest log opens from the main menu with the server's quests; a quest's track button walks the
+    // user round the wall of map 1 to Elder Wu (client 32, 48), the way the path finder gives.
+    [Fact]
+    public void TheQuestLogListsTheQuestAndItsTrackButtonWalksToTheNpc()
+    {
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5", "show");
+        Assert.Contains("window task_panel (UIQuestPanel)", screen);
+        Assert.Contains("/name: A Letter for the Elder", screen);
+        Assert.Contains("/name: Herbs for the Elder", screen);
+        ChooseQuest("A Letter for the Elder");
+        screen = JobRun.Do("show");
+        Assert.Contains(Task + "P0/rl0: Bring the letter to Elder Wu", screen);
+        Assert.Contains(Task + "P0/rl1: Elder Wu waits for his letter.", screen);
+        Assert.Contains(Task + "P0/Btn0/Label: Hand in", screen);
+
+        Vector3[] way = null;
+        PathManager.GetInstance().OnFindWayOnce += w => way = w;
+        JobRun.Do("click " + Task + "P0/Btn0");
+        for (int i = 0; i < 60 && (UserAt() - new Vector3(32, 0, 48)).magnitude > 2f; i++)
+        {
+            JobRun.Do("frames 10");
+        }
+        Assert.NotNull(way);
+        Assert.True(way.Length > 2);   // not straight through the wall at z = 32
+        Assert.True((UserAt() - new Vector3(32, 0, 48)).magnitude <= 2f, "the user stands at " + UserAt());
+        Assert.DoesNotContain("window task_panel", JobRun.Do("show"));
+    }
+
+    const string Talk = "talk_panel/";
+
+    // The quest log's row that shows the quest (its path, as `show` names it), clicked.
+    static void ChooseQuest(string title)
+    {
+        foreach (string line in JobRun.Do("show").Split('\n'))
+        {
+            if (line.Trim().EndsWith("/name: " + title))
+            {
+                JobRun.Do("click " + line.Trim().Substring(0, line.Trim().IndexOf("/name: ")), "frames 5");
+                return;
+            }
+        }
+        Assert.Fail("the quest log shows no " + title);
+    }
+
+    // The quest log, the quest's row, its track button, and the frames of the walk to the NPC
+    // until the talk window opens.
+    static string TrackToNpc(string title)
+    {
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5");
+        ChooseQuest(title);
+        JobRun.Do("click " + Task + "P0/Btn0");
+        for (int i = 0; i < 60 && !GameUIManager.instance.IsPanelVisible("talk_panel"); i++)
+        {
+            JobRun.Do("frames 10");
+        }
+        return JobRun.Do("show");
+    }
+
+    // Elder Wu, whom the server placed: the finished main-line quest is handed in to him (the talk
+    // window's hand-in page with his words, the button asks the server, the quest leaves the log);
+    // then his offered quest is accepted (his words and the accept button; the quest log shows it
+    // under way, its button tracks it). The hand-in comes first: the quest log, which keeps
+    // listening while closed, makes its first row the current quest again when the list changes.
+    [Fact]
+    public void HandTheFinishedQuestInToTheNpcAndAcceptHisNextQuest()
+    {
+        Assert.Contains("entity NPC  at (32, 0, 48)", JobRun.Do("show"));
+        string screen = TrackToNpc("A Letter for the Elder");
+        Assert.Contains(Talk + "Anchor_Right/Window/Left/Text: Ah, my letter at last. Thank you.", screen);
+        Assert.Contains(Talk + "Anchor_Right/Window/Left/Btn0/Label: Hand in", screen);
+        JobRun.Do("click " + Talk + "Anchor_Right/Window/Left/Btn0", "frames 10");
+        Assert.Contains("server got: MSG_QuestCommit_Request {\"quest_id\":101", Log());
+
+        screen = TrackToNpc("Herbs for the Elder");
+        Assert.DoesNotContain("A Letter for the Elder", screen);
+        Assert.Contains(Talk + "Anchor_BottomLeft/Window/Left/Text: Could you gather some herbs for me?", screen);
+        Assert.Contains(Talk + "Anchor_BottomRight/Window/Btn0/Label: Accept", screen);
+        JobRun.Do("click " + Talk + "Anchor_BottomRight/Window/Btn0", "frames 10");
+        Assert.Contains("server got: MSG_QuestAccept_Request {\"quest_id\":102", Log());
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5");
+        ChooseQuest("Herbs for the Elder");
+        Assert.Contains(Task + "P0/Btn0/Label: Track", JobRun.Do("show"));
+    }
+
+    // The server's notice that the wisdom quiz opens (what stubs/GameServer/quiz_open.json sends),
+    // handed to the client's own dispatch as the game server's frame.
+    static void QuizOpens()
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_EventWisdomQuestOpen_Notice;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref id);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgWisdomQuestOpenNotice { act_id = 68 });
+        byte[] bytes = body.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    // The quiz opens, the player joins and starts it; a wrong answer is judged wrong (the answer
+    // reaches the server, the result window says so), the next question answered right is right.
+    [Fact]
+    public void AnswerTheQuizWrongOnceThenRight()
+    {
+        const string Quiz = "question_panel/Anchor/Window/";
+        QuizOpens();
+        JobRun.Do("frames 2", "click affirm_panel/Anchor/Window/b1", "frames 5", "click " + Quiz + "part1/b1", "frames 10");
+        string screen = JobRun.Do("show");
+        Assert.Contains(Quiz + "part2/rl1: Which river runs through the town?", screen);
+        Assert.Contains(Quiz + "part2/b_A/$l1: The Jade River", screen);
+
+        JobRun.Do("click " + Quiz + "part2/b_B", "frames 10");
+        Assert.Contains("server got: MSG_EventWisdomFirstAnswer_Request {\"act_id\":68,\"quest_index\":0,\"answer_id\":2}", Log());
+        Assert.Contains("questionawardtips_panel/Anchor/Window/lv_wrong: Wrong!", JobRun.Do("show"));
+
+        JobRun.Do("frames 90", "click " + Quiz + "part2/b_A", "frames 10");
+        screen = JobRun.Do("show");
+        Assert.Contains("questionawardtips_panel/Anchor/Window/lv_right: Right!", screen);
+        Assert.DoesNotContain("lv_wrong", screen);
+        JobRun.Do("click " + Quiz + "lv0/bquit", "frames 2");
+    }
+}
