@@ -308,7 +308,9 @@ public static class Host
 				CharacterEntity character = entity as CharacterEntity;
 				string name = character != null ? character.GetShortName() : entity.GetEntitySheetName();
 				Vector3 pos = entity.GetPosition();
-				lines.Add("entity " + entity.GetEntityType() + " " + name + " at ("
+				// EntityType names its 0 twice (User, ET_INVALID): the user is told by name
+				string kind = entity.GetEntityType() == EntityType.User ? "User" : entity.GetEntityType().ToString();
+				lines.Add("entity " + kind + " " + name + " at ("
 					+ pos.x.ToString("0.##", CultureInfo.InvariantCulture) + ", " + pos.y.ToString("0.##", CultureInfo.InvariantCulture)
 					+ ", " + pos.z.ToString("0.##", CultureInfo.InvariantCulture) + ")");
 			}
