@@ -33,6 +33,8 @@ public class BagJobTests : IDisposable
         JobRun.Start();
         if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.ELogin)
             Dispose();
+        // the return to the login state finishes over some frames (its events wait a frame)
+        JobRun.Do("frames 10");
         GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
         JobRun.Until(GameStateType.EMainGame, 30);
         Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());

@@ -40,29 +40,7 @@ public class ChatJobTests : IDisposable
 
     static void EnterWorld()
     {
-        JobRun.Until(GameStateType.ELogin, 30);
-        if (!GameUIManager.instance.IsPanelVisible("login_panel"))
-        {
-            GameUIManager.instance.ShowWindow("login_panel");
-        }
-        ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
-        ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
-        JobRun.Do("frames 2");
-        if (GameUIManager.instance.GetWindow("login_panel") is not CUILogin login || login.m_CurShowType != TLoginDlgType.ServerDlg)
-        {
-            JobRun.Do("click " + Login + "LoginDlg/btn_server");
-        }
-        string screen = JobRun.Do("click " + Login + "ServerDlg/list/1", "type " + Login + "LoginDlg/account hero",
-            "type " + Login + "LoginDlg/password secret", "click " + Login + "LoginDlg/btn_login", "frames 60", "show");
-        if (screen.Contains("window char_create_panel"))
-        {
-            JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "type " + Create + "Input/ss2 Hero", "click " + Create + "b1");
-        }
-        else
-        {
-            JobRun.Do("click char_select_panel/Anchor/Window/list/0", "click char_select_panel/Anchor/Window/b1");
-        }
-        JobRun.Until(GameStateType.EMainGame, 20);
+        JobRun.EnterWorld("hero", "Hero");
     }
 
     // Each job ends back at the login screen, where the other job tests start.

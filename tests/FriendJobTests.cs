@@ -52,29 +52,7 @@ public class FriendJobTests : IDisposable
         {
             ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
         }
-        JobRun.Until(GameStateType.ELogin, 30);
-        if (!GameUIManager.instance.IsPanelVisible("login_panel"))
-        {
-            GameUIManager.instance.ShowWindow("login_panel");
-        }
-        ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
-        ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
-        JobRun.Do("frames 2");
-        if (GameUIManager.instance.GetWindow("login_panel") is not CUILogin login || login.m_CurShowType != TLoginDlgType.ServerDlg)
-        {
-            JobRun.Do("click " + Login + "LoginDlg/btn_server");
-        }
-        string screen = JobRun.Do("click " + Login + "ServerDlg/list/1", "type " + Login + "LoginDlg/account wendy",
-            "type " + Login + "LoginDlg/password secret", "click " + Login + "LoginDlg/btn_login", "frames 60", "show");
-        if (screen.Contains("window char_create_panel"))
-        {
-            JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "type " + Create + "Input/ss2 Wendy", "click " + Create + "b1");
-        }
-        else
-        {
-            JobRun.Do("click char_select_panel/Anchor/Window/list/0", "click char_select_panel/Anchor/Window/b1");
-        }
-        JobRun.Until(GameStateType.EMainGame, 20);
+        JobRun.EnterWorld("wendy", "Wendy");
     }
 
     // The friend window opened from the main menu, in the world entered afresh.

@@ -4,6 +4,8 @@
 // until the login state, and the typed commands run through Host.Execute.
 using System.Collections.Generic;
 using System.Diagnostics;
+using Common;
+using FenteDex;
 
 public static class JobRun
 {
@@ -44,5 +46,43 @@ public static class JobRun
 			said.Add(Host.Execute(command));
 		}
 		return string.Join("\n", said);
+	}
+
+	const string LoginPath = "login_panel/Anchor/Window/";
+	const string CreatePath = "char_create_panel/RightAnchor/Window/";
+
+	// From the login screen into the world as the account's character (made on its first login):
+	// what `show` printed there. The login screen is readied as LoginJobTests readies it, whatever
+	// an earlier test left (an emptied UI, the login-end handler a config reload takes away).
+	public static string EnterWorld(string account, string name)
+	{
+		JobRun.Start();
+		if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.EMainGame)
+		{
+			JobRun.Until(GameStateType.ELogin, 30);
+			if (!GameUIManager.instance.IsPanelVisible("login_panel"))
+			{
+				GameUIManager.instance.ShowWindow("login_panel");
+			}
+			ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
+			ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
+			JobRun.Do("frames 2");
+			if (GameUIManager.instance.GetWindow("login_panel") is not CUILogin login || login.m_CurShowType != TLoginDlgType.ServerDlg)
+			{
+				JobRun.Do("click " + LoginPath + "LoginDlg/btn_server");
+			}
+			string screen = JobRun.Do("click " + LoginPath + "ServerDlg/list/1", "type " + LoginPath + "LoginDlg/account " + account,
+				"type " + LoginPath + "LoginDlg/password secret", "click " + LoginPath + "LoginDlg/btn_login", "frames 60", "show");
+			if (screen.Contains("window char_create_panel"))
+			{
+				JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "type " + CreatePath + "Input/ss2 " + name, "click " + CreatePath + "b1");
+			}
+			else
+			{
+				JobRun.Do("click char_select_panel/Anchor/Window/list/0", "click char_select_panel/Anchor/Window/b1");
+			}
+			JobRun.Until(GameStateType.EMainGame, 20);
+		}
+		return JobRun.Do("frames 5", "show");
 	}
 }

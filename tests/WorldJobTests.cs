@@ -29,39 +29,10 @@ public class WorldJobTests : IDisposable
         return log.ToString();
     }
 
-    // From the login screen into the world as Wendy (her character made on the first login):
-    // what `show` printed there. The login screen is readied as LoginJobTests readies it, whatever
-    // an earlier test left (an emptied UI, the login-end handler a config reload takes away).
+    // Into the world as Wendy (her character made on the first login): what `show` printed there.
     internal static string EnterWorld()
     {
-        JobRun.Start();
-        if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.EMainGame)
-        {
-            JobRun.Until(GameStateType.ELogin, 30);
-            if (!GameUIManager.instance.IsPanelVisible("login_panel"))
-            {
-                GameUIManager.instance.ShowWindow("login_panel");
-            }
-            ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
-            ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
-            JobRun.Do("frames 2");
-            if (GameUIManager.instance.GetWindow("login_panel") is not CUILogin login || login.m_CurShowType != TLoginDlgType.ServerDlg)
-            {
-                JobRun.Do("click " + Login + "LoginDlg/btn_server");
-            }
-            string screen = JobRun.Do("click " + Login + "ServerDlg/list/1", "type " + Login + "LoginDlg/account wendy",
-                "type " + Login + "LoginDlg/password secret", "click " + Login + "LoginDlg/btn_login", "frames 60", "show");
-            if (screen.Contains("window char_create_panel"))
-            {
-                JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "type " + Create + "Input/ss2 Wendy", "click " + Create + "b1");
-            }
-            else
-            {
-                JobRun.Do("click char_select_panel/Anchor/Window/list/0", "click char_select_panel/Anchor/Window/b1");
-            }
-            JobRun.Until(GameStateType.EMainGame, 20);
-        }
-        return JobRun.Do("frames 5", "show");
+        return JobRun.EnterWorld("wendy", "Wendy");
     }
 
     // Each job ends back at the login screen, where the other job tests start.
