@@ -99,6 +99,7 @@ public class MainGame : Singleton<MainGame>
     {
         Singleton<EntityManager>.GetInstance().UpdateAllEntity(deltaTime);
         Singleton<UserController>.GetInstance().OnUpdate(deltaTime);
+        Singleton<MountManager>.GetInstance().Update();
         if (mPetUser != null)
         {
             Singleton<PetAIController>.GetInstance().OnUpdate(deltaTime);

@@ -36,17 +36,26 @@ public class UIController : Singleton<UIController>
         mPlayedStories.Clear();
     }
 
-    /// <summary>A notice replaces the opened windows and adds to the played guides and stories.</summary>
+    /// <summary>
+    /// A notice replaces the opened windows (each window that opened or closed raises
+    /// GEWindowStateChange with its id) and adds to the played guides and stories.
+    /// </summary>
     public void OnUIOpenInfoNotice(PBMsgUIOpenInfoNotice msg)
     {
         if (msg == null)
         {
             return;
         }
+        HashSet<long> changed = new HashSet<long>(mOpenedWindows);
         mOpenedWindows.Clear();
         if (msg.ui_state != null)
         {
             mOpenedWindows.UnionWith(msg.ui_state);
+        }
+        changed.SymmetricExceptWith(mOpenedWindows);
+        foreach (long window in changed)
+        {
+            ClientEventManager.GetInstance().AddEvent(GameEventID.GEWindowStateChange, (Window)window);
         }
         if (msg.ui_guide != null)
         {

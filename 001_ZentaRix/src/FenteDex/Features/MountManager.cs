@@ -242,10 +242,10 @@ namespace FenteDex
             return user != null && user.IsRideMount();
         }
 
-        /// <summary>Rides the active mount when on foot, rests it when riding.</summary>
+        /// <summary>Rides the active mount when on foot, rests it when riding (as the server last said).</summary>
         public void SendRideOrRestRequest()
         {
-            SendRideOrRestRequest(!IsRealRideMount());
+            SendRideOrRestRequest(!IsRideMount(GetMountUnitBySlotID(mActiveMountSlotId)));
         }
 
         public void SendRideOrRestRequest(bool ride)
@@ -263,6 +263,7 @@ namespace FenteDex
         {
             mActiveMountSlotId = response.mount_slotid;
             mRiding = response.ride_or_rest == (int)PBMsgMountOper.enMountOper_Ride;
+            SetNextCanChangeMountTime();
         }
 
         public void ChangeMountLowFly()
@@ -279,6 +280,32 @@ namespace FenteDex
         public void SetNextCanChangeMountTime()
         {
             mNextCanChangeMountTime = 0;
+        }
+
+        /// <summary>
+        /// The main character's turn of the mount check, each game frame: once a check is due (a ride
+        /// answer came, or a visual value changed), the user gets on the active mount the server says
+        /// is ridden, in its shown fashion, or off the mount it no longer rides.
+        /// </summary>
+        public void Update()
+        {
+            if (mNextCanChangeMountTime > UnityEngine.Time.time)
+            {
+                return;
+            }
+            UserEntity user = Singleton<EntityManager>.GetInstance().GetUserEntity();
+            if (user == null)
+            {
+                return;
+            }
+            mNextCanChangeMountTime = float.MaxValue;
+            MountUnit unit = mRiding ? GetMountUnitBySlotID(mActiveMountSlotId) : null;
+            MountSheet sheet = unit != null ? unit.m_Sheet : null;
+            MountEntity mount = user.GetMountEntity();
+            if ((mount != null ? mount.GetEntitySheet() : null) != sheet)
+            {
+                user.ChangeMountInfo(sheet, unit != null ? unit.m_ShowIndex : 0);
+            }
         }
 
         #endregion
