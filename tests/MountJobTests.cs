@@ -1,10 +1,13 @@
 using System;
 using System.IO;
+using FenteDex;
 using Xunit;
 
-// The mount jobs from the start: in the world (the mount rules give two mounts and open the mount
-// function at the connection), the main interface's mount button rides the active mount and, tapped
-// again, rests it; the user's entity carries the mount while it rides.
+// The mount jobs from the start: in the world (the mount rules give two mounts, the training's two
+// tracks and open the mount functions at the connection), the main interface's mount button rides
+// the active mount and, tapped again, rests it; the user's entity carries the mount while it rides.
+// The main menu's Mount opens the training (mount_panel): the luck track trains on 真气, which the
+// bag holds; the curse track asks for ten 玄铁 where the bag holds five, and the server refuses.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -42,5 +45,35 @@ public class MountJobTests
         string rest = Logged(() => JobRun.Do("click " + MountButton, "frames 10", "show"));
         Assert.Contains("server got: MSG_MountRideOrRest_Request {\"mount_slotid\":0,\"ride_or_rest\":2}", rest);
         Assert.DoesNotContain(" on mount ", rest);
+    }
+
+    // the notices the bulletin board shows now and those still queued for it
+    static string Notices()
+    {
+        MsgPanel.MsgInfoList queued = new MsgPanel.MsgInfoList();
+        Singleton<MsgPanelManager>.GetInstance().AddMsgToList(ref queued);
+        return JobRun.Do("show") + "\n" + queued.GetRichText();
+    }
+
+    [Fact]
+    public void TrainingTheMountAddsAStarAndTooLittleMaterialIsRefused()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mount", "frames 5");
+        string screen = JobRun.Do("show");
+        Assert.Contains("window mount_panel (CMountTrainPanel)", screen);
+        Assert.Contains("mount_panel/show/name: Cloud Horse", screen);
+        Assert.Matches(@"mount_panel/moyuan/it0/l_num: \d+/10", screen);
+
+        string trained = Logged(() => JobRun.Do("click mount_panel/xianyuan/shengji", "frames 10", "show"));
+        Assert.Contains("server got: MSG_UpgradeLuckRequest {\"type\":\"eLuckType_XianYuan\",\"sheet_id\":\"700001008.sitem\"}", trained);
+        Assert.Contains("mount_panel/xianyuan/p1/l0: Luck level 一, 三 stars", trained);
+        Assert.Contains("mount_panel/show/l0: Luck 30", trained);
+
+        string refused = Logged(() => JobRun.Do("click mount_panel/moyuan/shengji", "frames 10"));
+        Assert.Contains("server got: MSG_UpgradeLuckRequest {\"type\":\"eLuckType_MoYuan\",\"sheet_id\":\"400001.sitem\"}", refused);
+        Assert.Contains("Not enough material to train the mount", Notices());
+        Assert.Contains("mount_panel/moyuan/p1/l0: Curse level 一, 零 stars", JobRun.Do("show"));
+        GameUIManager.instance.CloseWindow("mount_panel");
     }
 }

@@ -37,7 +37,7 @@ namespace ZentaRix
             }
         }
         
-        [DefaultValue("")]
+        [ProtoMember(2, IsRequired=false, Name="sheet_id", DataFormat=DataFormat.Default), DefaultValue("")]
         [XmlAttribute("sheet_id")]
         public string sheet_id
         {

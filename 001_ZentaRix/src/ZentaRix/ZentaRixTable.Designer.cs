@@ -638,6 +638,7 @@ namespace ZentaRix {
 			}
 
 		    private int _cur_level = default(int);
+			[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"cur_level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 			[global::System.Xml.Serialization.XmlAttributeAttribute("cur_level")]
 			[global::System.ComponentModel.DefaultValueAttribute(default(int))]
 			public int cur_level
@@ -647,6 +648,7 @@ namespace ZentaRix {
 			}
 
 		    private int _cur_start = default(int);
+			[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"cur_start", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 			[global::System.Xml.Serialization.XmlAttributeAttribute("cur_start")]
 			[global::System.ComponentModel.DefaultValueAttribute(default(int))]
 			public int cur_start
@@ -656,6 +658,7 @@ namespace ZentaRix {
 			}
 
 		    private int _cur_battle = default(int);
+			[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"cur_battle", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 			[global::System.Xml.Serialization.XmlAttributeAttribute("cur_battle")]
 			[global::System.ComponentModel.DefaultValueAttribute(default(int))]
 			public int cur_battle
@@ -665,6 +668,7 @@ namespace ZentaRix {
 			}
 
 		    private int _cur_luck_value = default(int);
+			[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"cur_luck_value", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 			[global::System.Xml.Serialization.XmlAttributeAttribute("cur_luck_value")]
 			[global::System.ComponentModel.DefaultValueAttribute(default(int))]
 			public int cur_luck_value
@@ -674,6 +678,7 @@ namespace ZentaRix {
 			}
 
 		    private int _next_level = default(int);
+			[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"next_level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 			[global::System.Xml.Serialization.XmlAttributeAttribute("next_level")]
 			[global::System.ComponentModel.DefaultValueAttribute(default(int))]
 			public int next_level
@@ -683,6 +688,7 @@ namespace ZentaRix {
 			}
 
 		    private int _next_start = default(int);
+			[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"next_start", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 			[global::System.Xml.Serialization.XmlAttributeAttribute("next_start")]
 			[global::System.ComponentModel.DefaultValueAttribute(default(int))]
 			public int next_start
@@ -692,6 +698,7 @@ namespace ZentaRix {
 			}
 
 		    private int _next_battle = default(int);
+			[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"next_battle", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 			[global::System.Xml.Serialization.XmlAttributeAttribute("next_battle")]
 			[global::System.ComponentModel.DefaultValueAttribute(default(int))]
 			public int next_battle
@@ -701,6 +708,7 @@ namespace ZentaRix {
 			}
 
 		    private int _next_luck_value = default(int);
+			[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"next_luck_value", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 			[global::System.Xml.Serialization.XmlAttributeAttribute("next_luck_value")]
 			[global::System.ComponentModel.DefaultValueAttribute(default(int))]
 			public int next_luck_value
@@ -710,6 +718,7 @@ namespace ZentaRix {
 			}
 
 		    private bool _is_max_level = default(bool);
+			[global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"is_max_level", DataFormat = global::ProtoBuf.DataFormat.Default)]
 			[global::System.Xml.Serialization.XmlAttributeAttribute("is_max_level")]
 			[global::System.ComponentModel.DefaultValueAttribute(default(bool))]
 			public bool is_max_level
@@ -727,6 +736,7 @@ namespace ZentaRix {
 			}
 			  
 		    private int _battle_score = default(int);
+			[global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"battle_score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 			[global::System.Xml.Serialization.XmlAttributeAttribute("battle_score")]
 			[global::System.ComponentModel.DefaultValueAttribute(default(int))]
 			public int battle_score
