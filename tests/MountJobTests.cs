@@ -8,6 +8,8 @@ using Xunit;
 // the active mount and, tapped again, rests it; the user's entity carries the mount while it rides.
 // The main menu's Mount opens the training (mount_panel): the luck track trains on 真气, which the
 // bag holds; the curse track asks for ten 玄铁 where the bag holds five, and the server refuses.
+// The main menu's Fashion opens fashion_panel; its wardrobe tab shows the stored Cloud Robe, whose
+// look is worn and taken off again; the Crane Coat, not owned, has nothing stored to wear.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -75,5 +77,30 @@ public class MountJobTests
         Assert.Contains("Not enough material to train the mount", Notices());
         Assert.Contains("mount_panel/moyuan/p1/l0: Curse level 一, 零 stars", JobRun.Do("show"));
         GameUIManager.instance.CloseWindow("mount_panel");
+    }
+
+    [Fact]
+    public void TheWardrobeWearsAStoredFashionsLookAndTakesItOff()
+    {
+        const string Wardrobe = "fashion_panel/Anchor/Window/garderobe/";
+        JobRun.EnterWorld("rider", "Rider");
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fashion", "frames 5");
+        string screen = Logged(() => JobRun.Do("click fashion_panel/rAnchor/Tab5", "frames 10", "show"));
+        Assert.Contains("server got: MSG_WardrobeFashion_Request {}", screen);
+        Assert.Contains(Wardrobe + "yichu/it0/l_name: Cloud Robe", screen);
+        Assert.Contains(Wardrobe + "listview/ListView/item(Clone)[1]/it0/l_name: Crane Coat", screen);
+
+        string worn = Logged(() => JobRun.Do("click " + Wardrobe + "b2", "frames 5"));
+        Assert.Contains("server got: MSG_WardrobeFashionApplyShape_Request {\"shape_slot\":{\"part\":\"enFashion_Clothes\",\"type\":1,\"slot\":0}}", worn);
+        string off = Logged(() => JobRun.Do("click " + Wardrobe + "b3", "frames 5"));
+        Assert.Contains("server got: MSG_WardrobeShapeReset_Request {\"part\":\"enFashion_Clothes\"}", off);
+
+        // the Crane Coat: its description, nothing stored; wearing asks for a stored fashion
+        Assert.Contains(Wardrobe + "l3: A coat of white crane feathers.",
+            JobRun.Do("click " + Wardrobe + "listview/ListView/item(Clone)[1]", "frames 5", "show"));
+        string refused = Logged(() => JobRun.Do("click " + Wardrobe + "b2", "frames 5"));
+        Assert.DoesNotContain("MSG_WardrobeFashionApplyShape_Request", refused);
+        Assert.Contains("Choose a stored fashion first", Notices());
+        JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
     }
 }
