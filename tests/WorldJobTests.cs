@@ -47,12 +47,14 @@ public class WorldJobTests : IDisposable
     }
 
     [Fact]
-    public void EnteringTheWorldShowsTheMainInterfaceWithThePlayersLevel()
+    public void EnteringTheWorldShowsTheMainInterfaceWithThePlayersNameAndLevel()
     {
         string screen = EnterWorld();
         Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
         Assert.Contains("window main_interface_panel (CUIMainWindowPanel)", screen);
+        Assert.Contains(Main + "head_panel/Anchor/Window/l_name: Wendy", screen);
         Assert.Contains(Main + "head_panel/Anchor/Window/l_lv: 1", screen);
+        Assert.Contains("\nentity User Wendy at (16, 0, 16)", screen);
         Assert.Contains(Main + "menu_panel/TopAnchor/parent/Topmenu/system/l1: System", screen);
         Assert.DoesNotContain("window load_scene_step_panel", screen);
         Assert.Contains("\nentity ", screen);

@@ -60,6 +60,22 @@ namespace FenteDex
         }
 
         /// <summary>
+        /// The user's name is the selected character's, as the character list gave it; it reaches
+        /// the head bars the way a name string from the server does.
+        /// </summary>
+        public override bool BuildEntity(byte slot, T3Sheets.EntitySheet entitySheet)
+        {
+            bool built = base.BuildEntity(slot, entitySheet);
+            CharSummary summary = Singleton<GameClient>.GetInstance().GetSelectChar();
+            if (summary != null)
+            {
+                UserName = summary.Name;
+                onStringAvailable(0, ref UserName);
+            }
+            return built;
+        }
+
+        /// <summary>
         /// The user's moves go to the game server as a position action: where the user is going,
         /// in server units.
         /// </summary>
