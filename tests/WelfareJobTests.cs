@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using FenteDex;
+using Xunit;
+
+// The welfare and activity jobs from the main menu: the welfare window's daily tabs and its
+// kitchen page, the day's liveness and its chests in the activity window, the activity calendar.
+// Each job closes its windows and leaves the client in the world.
+public class WelfareJobTests
+{
+    const string Menu = "main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/";
+    const string Activity = "activity_panel/Anchor/Window/";
+    const string Pick = "skill_select_panel/Anchor/window/";
+
+    // What the game server stand-in logs while the commands run.
+    static string ServerLog(Action run)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            run();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // The main menu's Welfare entry (OpenUIManager, window 37) opens welfare_panel on its daily
+    // tab: the tabs of the config daily_tab_cfg. The kitchen tab asks the server for the meal
+    // status; its answer (no meal open) shows the code's text.
+    [Fact]
+    public void TheWelfareEntryShowsTheDailyTabsAndTheKitchenAsksTheServer()
+    {
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("click " + Menu + "welfare", "frames 5", "show");
+        Assert.Contains("window welfare_panel (CWelfarePanel)", screen);
+        Assert.Contains("meiri/listview1/ListView/item(Clone)/name: Daily sign-in", screen);
+        Assert.Contains("meiri/listview1/ListView/item(Clone)[1]/name: Kitchen", screen);
+
+        string log = ServerLog(() => screen = JobRun.Do("click welfare_panel/Anchor/Window/meiri/listview1/ListView/item(Clone)[1]",
+            "frames 5", "show"));
+        Assert.Contains("server got: MSG_AddEnergyInfo_Request", log);
+        Assert.Contains("welfare_panel/Anchor/Window/meiri/tili/l2: The kitchen serves no meal now", screen);
+
+        screen = JobRun.Do("click welfare_panel/Anchor/Window/bgwindow/trAnchor/Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window welfare_panel", screen);
+    }
+
+    // The main menu's Activity entry (window 14) opens activity_panel, which asks for the day's
+    // liveness: the rules give 40 of 100, the chests open at 20 and 60. The first chest shows its
+    // items and its OK takes it (MSG_EventLivenessGetReward_Request, reward 0); once taken, or
+    // while the liveness is short of the chest (the second one), OK is greyed and sends nothing.
+    [Fact]
+    public void TheActivityWindowShowsTheLivenessAndTakesAReachedChestOnce()
+    {
+        WorldJobTests.EnterWorld();
+        string screen = null;
+        string log = ServerLog(() => screen = JobRun.Do("click " + Menu + "activity", "frames 5", "show"));
+        Assert.Contains("server got: MSG_EventLivenessInfo_Request", log);
+        Assert.Contains("window activity_panel (CDailyActivityPanel)", screen);
+        Assert.Contains(Activity + "l_nunmber: 40/100", screen);
+        Assert.Contains(Activity + "liveness/award0/l_10: 20", screen);
+        Assert.Contains(Activity + "liveness/award1/l_10: 60", screen);
+        Assert.Contains("activity_panel/rAnchor/item0/Label: My activities", screen);
+
+        screen = JobRun.Do("click " + Activity + "liveness/award0", "frames 2", "show");
+        Assert.Contains(Pick + "Label: Liveness chest", screen);
+        Assert.Contains("/l_name: 金钱袋", screen);
+        log = ServerLog(() => JobRun.Do("click " + Pick + "style1/Btn1", "frames 5"));
+        Assert.Contains("server got: MSG_EventLivenessGetReward_Request {\"reward_id\":0}", log);
+
+        log = ServerLog(() => JobRun.Do("click " + Activity + "liveness/award0", "frames 2", "click " + Pick + "style1/Btn1", "frames 5",
+            "click " + Pick + "btn0", "click " + Activity + "liveness/award1", "frames 2", "click " + Pick + "style1/Btn1", "frames 5"));
+        Assert.DoesNotContain("MSG_EventLivenessGetReward_Request", log);
+        Assert.Contains("/l_name: 玄铁", JobRun.Do("show"));
+
+        screen = JobRun.Do("click " + Pick + "btn0", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window activity_panel", screen);
+        Assert.DoesNotContain("window skill_select_panel", screen);
+    }
+
+    // The activity window's calendar button opens calendar_panel: the week of the config's
+    // calendar line, the quiz on Monday, Wednesday and Friday.
+    [Fact]
+    public void TheCalendarShowsTheWeekOfActivities()
+    {
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("click " + Menu + "activity", "frames 5", "click " + Activity + "calcudar", "frames 2", "show");
+        Assert.Contains("window calendar_panel (CActivityCalendarPanel)", screen);
+        Assert.Contains("calendar_panel/Anchor/listview/ListView/item(Clone)/l1: Wisdom Quiz", screen);
+        Assert.Contains("calendar_panel/Anchor/listview/ListView/item(Clone)[2]/l1: Wisdom Quiz", screen);
+        Assert.Contains("calendar_panel/Anchor/listview/ListView/item(Clone)[4]/l1: Wisdom Quiz", screen);
+        Assert.DoesNotContain("item(Clone)[1]/l1:", screen);
+
+        screen = JobRun.Do("click calendar_panel/Anchor/guanbi", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window calendar_panel", screen);
+        Assert.DoesNotContain("window activity_panel", screen);
+    }
+}
