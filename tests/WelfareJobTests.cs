@@ -100,4 +100,26 @@ public class WelfareJobTests
         Assert.DoesNotContain("window calendar_panel", screen);
         Assert.DoesNotContain("window activity_panel", screen);
     }
+
+    // The activation key window, opened as the login answer asking for a key opens it (LoginManager:
+    // code -1413; the login server stand-in never asks). OK with no key sends nothing; a typed key
+    // goes to the activation server, whose address is no server of this machine: the request is
+    // refused, no key passes, the window stays open and the client stays where it was.
+    [Fact]
+    public void AnActivationKeyIsRefused()
+    {
+        JobRun.Start();
+        GameStateType state = GameStateManager.GetInstance().GetCurrentStateType();
+        GameUIManager.instance.ShowWindow("key_input_panel", true, null);
+        string log = ServerLog(() => JobRun.Do("frames 2", "click key_input_panel/Anchor/Window/b2", "frames 5",
+            "type key_input_panel/Anchor/Window/Input ABCD-1234", "click key_input_panel/Anchor/Window/b2", "frames 30"));
+        Assert.DoesNotContain("server got", log);
+        string screen = JobRun.Do("show");
+        Assert.Contains("window key_input_panel (CCDKeyPanel)", screen);
+        Assert.Contains("key_input_panel/Anchor/Window/Input: [ABCD-1234]", screen);
+        Assert.Equal(state, GameStateManager.GetInstance().GetCurrentStateType());
+
+        screen = JobRun.Do("click key_input_panel/Anchor/Window/Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window key_input_panel", screen);
+    }
 }
