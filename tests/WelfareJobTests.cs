@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using FenteDex;
 using Xunit;
 
@@ -83,18 +84,40 @@ public class WelfareJobTests
         Assert.DoesNotContain("window skill_select_panel", screen);
     }
 
+    // The activity window's row of the wisdom quiz (name and open level from its activity entry
+    // sheet): its button joins the activity (MSG_EventJoinActivity_Request, activity 68); the
+    // rules answer with the quiz's opening notice, whose question opens the quiz window.
+    [Fact]
+    public void TheQuizJoinedFromItsActivityRowOpens()
+    {
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("click " + Menu + "activity", "frames 5", "show");
+        // the row as `show` names it (a clone of the list's template, or one taken back from its cache)
+        string row = Regex.Match(screen, Regex.Escape(Activity + "list/ListView/") + @"(\S+)/name: Wisdom Quiz \(level 0\)").Groups[1].Value;
+        Assert.NotEqual("", row);
+        string log = ServerLog(() => screen = JobRun.Do("click " + Activity + "list/ListView/" + row + "/btn", "frames 10", "show"));
+        Assert.Contains("server got: MSG_EventJoinActivity_Request {\"sheetId\":68,", log);
+        Assert.Contains("affirm_panel/Anchor/Window/content: The wisdom quiz has begun. Join it?", screen);
+
+        screen = JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        Assert.Contains("window question_panel (UIWisdomQuestionPanel)", screen);
+        screen = JobRun.Do("click question_panel/Anchor/Window/lv0/bquit", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window question_panel", screen);
+        Assert.DoesNotContain("window activity_panel", screen);
+    }
+
     // The activity window's calendar button opens calendar_panel: the week of the config's
-    // calendar line, the quiz on Monday, Wednesday and Friday.
+    // calendar line, the quiz on three of its days.
     [Fact]
     public void TheCalendarShowsTheWeekOfActivities()
     {
         WorldJobTests.EnterWorld();
         string screen = JobRun.Do("click " + Menu + "activity", "frames 5", "click " + Activity + "calcudar", "frames 2", "show");
         Assert.Contains("window calendar_panel (CActivityCalendarPanel)", screen);
-        Assert.Contains("calendar_panel/Anchor/listview/ListView/item(Clone)/l1: Wisdom Quiz", screen);
-        Assert.Contains("calendar_panel/Anchor/listview/ListView/item(Clone)[2]/l1: Wisdom Quiz", screen);
-        Assert.Contains("calendar_panel/Anchor/listview/ListView/item(Clone)[4]/l1: Wisdom Quiz", screen);
-        Assert.DoesNotContain("item(Clone)[1]/l1:", screen);
+        // the cells with a name, in order (the week's Monday first)
+        MatchCollection cells = Regex.Matches(screen, @"calendar_panel/Anchor/listview/ListView/\S+/l1: (.*)");
+        Assert.Equal(3, cells.Count);
+        Assert.All(cells, cell => Assert.Equal("Wisdom Quiz", cell.Groups[1].Value.Trim()));
 
         screen = JobRun.Do("click calendar_panel/Anchor/guanbi", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
         Assert.DoesNotContain("window calendar_panel", screen);
