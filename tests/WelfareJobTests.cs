@@ -85,24 +85,36 @@ public class WelfareJobTests
     }
 
     // The activity window's row of the wisdom quiz (name and open level from its activity entry
-    // sheet): its button joins the activity (MSG_EventJoinActivity_Request, activity 68); the
-    // rules answer with the quiz's opening notice, whose question opens the quiz window.
+    // sheet): a touch on it opens the activity's details (activity_multips_panel); its join
+    // button, like the row's own, joins the activity (MSG_EventJoinActivity_Request, activity 68);
+    // the rules answer with the quiz's opening notice, whose question opens the quiz window.
     [Fact]
     public void TheQuizJoinedFromItsActivityRowOpens()
     {
+        const string Details = "activity_multips_panel/Anchor/Window/";
         WorldJobTests.EnterWorld();
         string screen = JobRun.Do("click " + Menu + "activity", "frames 5", "show");
         // the row as `show` names it (a clone of the list's template, or one taken back from its cache)
         string row = Regex.Match(screen, Regex.Escape(Activity + "list/ListView/") + @"(\S+)/name: Wisdom Quiz \(level 0\)").Groups[1].Value;
         Assert.NotEqual("", row);
-        string log = ServerLog(() => screen = JobRun.Do("click " + Activity + "list/ListView/" + row + "/btn", "frames 10", "show"));
+        screen = JobRun.Do("click " + Activity + "list/ListView/" + row, "frames 5", "show");
+        Assert.Contains(Details + "lv1/title: [b]Wisdom Quiz[/b]", screen);
+        Assert.Contains(Details + "lv1/p_info/rl_desc: Answer the questions", screen);
+
+        string log = ServerLog(() => screen = JobRun.Do("click " + Details + "lv1/Btn0", "frames 10", "show"));
         Assert.Contains("server got: MSG_EventJoinActivity_Request {\"sheetId\":68,", log);
         Assert.Contains("affirm_panel/Anchor/Window/content: The wisdom quiz has begun. Join it?", screen);
-
         screen = JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
         Assert.Contains("window question_panel (UIWisdomQuestionPanel)", screen);
-        screen = JobRun.Do("click question_panel/Anchor/Window/lv0/bquit", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
+        JobRun.Do("click question_panel/Anchor/Window/lv0/bquit", "click " + Details + "Btn0", "frames 2");
+
+        log = ServerLog(() => screen = JobRun.Do("click " + Activity + "list/ListView/" + row + "/btn", "frames 10", "show"));
+        Assert.Contains("server got: MSG_EventJoinActivity_Request {\"sheetId\":68,", log);
+        Assert.Contains("affirm_panel/Anchor/Window/content: The wisdom quiz has begun. Join it?", screen);
+        screen = JobRun.Do("click affirm_panel/Anchor/Window/b2", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
         Assert.DoesNotContain("window question_panel", screen);
+        Assert.DoesNotContain("window activity_multips_panel", screen);
+        Assert.DoesNotContain("window affirm_panel", screen);
         Assert.DoesNotContain("window activity_panel", screen);
     }
 
