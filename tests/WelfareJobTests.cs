@@ -32,7 +32,7 @@ public class WelfareJobTests
 
     // The main menu's Welfare entry (OpenUIManager, window 37) opens welfare_panel on its daily
     // tab: the tabs of the config daily_tab_cfg. The kitchen tab asks the server for the meal
-    // status; its answer (no meal open) shows the code's text.
+    // status; its answer (no meal open) shows the code's text and greys the meal button.
     [Fact]
     public void TheWelfareEntryShowsTheDailyTabsAndTheKitchenAsksTheServer()
     {
@@ -46,6 +46,8 @@ public class WelfareJobTests
             "frames 5", "show"));
         Assert.Contains("server got: MSG_AddEnergyInfo_Request", log);
         Assert.Contains("welfare_panel/Anchor/Window/meiri/tili/l2: The kitchen serves no meal now", screen);
+        // with no meal open the meal button is greyed: a touch asks nothing
+        Assert.DoesNotContain("server got", ServerLog(() => JobRun.Do("click welfare_panel/Anchor/Window/meiri/tili/btn", "frames 5")));
 
         screen = JobRun.Do("click welfare_panel/Anchor/Window/bgwindow/trAnchor/Btn0", "frames 2", "show");
         Assert.DoesNotContain("window welfare_panel", screen);
