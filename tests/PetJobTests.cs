@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Linq;
+using Common;
+using FenteDex;
+using Xunit;
+
+// The pet jobs from the start, as a player does them: the pets window from the main menu with the
+// pets the server gave (the pet rules: the fox 灵狐 9001, level 5, and Puff 9002, level 3), a pet
+// sent to battle and called back, renamed, released. Each job starts in the world afresh (the
+// connection gives the pets again) and ends back at the login screen.
+public class PetJobTests : IDisposable
+{
+    const string Train = "pet_train_panel/Anchor/zizhi/P1/";
+    const string Rename = "pet_rename_panel/Anchor/Window/";
+
+    // What the run printed (the game server stand-in's lines among them) while the commands ran,
+    // with frames after them until the text is there (the server answers on its own thread).
+    static string Logged(string until, params string[] commands)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            log.WriteLine(JobRun.Do(commands));
+            for (int i = 0; i < 30 && !log.ToString().Contains(until); i++)
+            {
+                log.WriteLine(JobRun.Do("frames 5", "show"));
+            }
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // In the world afresh with the pets window open from the main menu: what `show` printed.
+    static string PetsWindow()
+    {
+        JobRun.Start();
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Do("frames 2");
+        }
+        WorldJobTests.EnterWorld();
+        return Logged("/name: Puff", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/pet", "frames 5", "show");
+    }
+
+    // The list row showing the pet's name (rows are copies of one template), as `show` names it.
+    static string Row(string screen, string name)
+    {
+        string line = screen.Split('\n').Last(l => l.Trim().StartsWith("pet_background_panel/") && l.Trim().EndsWith("/name: " + name));
+        return line.Trim().Substring(0, line.Trim().Length - ("/name: " + name).Length);
+    }
+
+    public void Dispose()
+    {
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Do("frames 2");
+        }
+    }
+
+    [Fact]
+    public void TheMainMenuOpensThePetsWindowWithThePetsTheServerGave()
+    {
+        string screen = PetsWindow();
+        Assert.Contains("window pet_background_panel (CPetBackgroundPanel)", screen);
+        // The fox's server name is its sheet's name, shown as the sheet's pet name.
+        Assert.Contains(Row(screen, "灵狐") + "/lv: Lv.5", screen);
+        Assert.Contains(Row(screen, "Puff") + "/lv: Lv.3", screen);
+        Assert.Contains("window pet_train_panel (CPetTrainPanel)", screen);
+        screen = Logged(Train + "name: Puff", "click " + Row(screen, "Puff"), "frames 2", "show");
+        Assert.Contains(Train + "Bar1/Label: 60/100", screen);
+        Assert.Contains(Train + "Bar2/Label: 3级", screen);
+        Assert.Contains(Train + "l2: Power 90", screen);
+        Assert.Contains(Train + "btn0/Label: Fight", screen);
+        JobRun.Do("click pet_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_background_panel"));
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_train_panel"));
+    }
+
+    [Fact]
+    public void APetSentToBattleIsCalledBack()
+    {
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        screen = Logged(Train + "btn0/Label: Rest", "click " + Train + "btn0");
+        Assert.Contains("server got: MSG_PetAcitve_Request {\"entity_id\":9002", screen);
+        Assert.Equal(9002UL, PetManager.GetInstance().m_PetActiveId);
+        Assert.Contains(Row(screen, "Puff") + "/select/lable: In battle", screen);
+        screen = Logged(Train + "btn0/Label: Fight", "click " + Train + "btn0");
+        Assert.Contains("server got: MSG_PetDeacitve_Request {\"entity_id\":9002}", screen);
+        Assert.Equal(0UL, PetManager.GetInstance().m_PetActiveId);
+    }
+
+    [Fact]
+    public void AnEmptyPetNameIsRefusedAndATypedOneRenamesThePet()
+    {
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2", "click " + Train + "btn1", "frames 2");
+        screen = Logged("petnameNULL", "type " + Rename + "Input", "click " + Rename + "Btn1", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetRename_Request", screen);
+        Assert.True(GameUIManager.instance.IsPanelVisible("pet_rename_panel"));
+        screen = Logged(Train + "name: Fluffy", "type " + Rename + "Input Fluffy", "click " + Rename + "Btn1");
+        Assert.Contains("server got: MSG_PetRename_Request {\"entity_id\":9002,\"rename\":\"Fluffy\"}", screen);
+        Assert.Contains(Row(screen, "Fluffy") + "/lv: Lv.3", screen);
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_rename_panel"));
+    }
+
+    [Fact]
+    public void APetInBattleIsNotReleasedAndOneAtRestIs()
+    {
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        Logged(Train + "btn0/Label: Rest", "click " + Train + "btn0");
+        screen = Logged("-23335", "click " + Train + "btn2", "frames 3", "show");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_free_tip_panel"));
+        Logged(Train + "btn0/Label: Fight", "click " + Train + "btn0");
+        screen = Logged("pet_free_tip_panel/Anchor/Window/l3: Puff", "click " + Train + "btn2", "frames 2", "show");
+        Assert.Contains("pet_free_tip_panel/Anchor/Window/l2: Lv.3", screen);
+        screen = Logged("server got: MSG_PetDelete_Request", "click pet_free_tip_panel/Anchor/Window/Btn1");
+        screen = Logged(Train + "name: 灵狐", "frames 5", "show");
+        Assert.DoesNotContain("/name: Puff", screen.Substring(screen.LastIndexOf("window pet_background_panel", StringComparison.Ordinal)));
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_free_tip_panel"));
+    }
+}
