@@ -112,6 +112,27 @@ public class PetJobTests : IDisposable
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_rename_panel"));
     }
 
+    // The pet config's exp pills, chosen in the level window: the bag the shipped rules give holds
+    // none, so using one sends nothing and the code names the pill (a run given
+    // stubs/GameServer/pet_pills.json has five and feeds them).
+    [Fact]
+    public void APillTheBagDoesNotHoldIsNotFedToThePet()
+    {
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2", "click " + Train + "btn5", "frames 2");
+        screen = Logged("高级灵兽经验丹", "click pet_level_panel/Anchor/levelup/it0/b1", "frames 2", "show");
+        Assert.Contains("pet_level_panel/Anchor/levelup/Bar0/Title: Lv.3", screen);
+        Assert.Contains("pet_level_panel/Anchor/levelup/Bar0/Label: 30/300", screen);
+        string row = screen.Split('\n').Last(l => l.Contains("/l_name: 高级灵兽经验丹")).Trim();
+        row = row.Substring(0, row.Length - "/l_name: 高级灵兽经验丹".Length);
+        Assert.Contains(row + "/it/l_num: ×0", screen);
+        screen = Logged("pet_level_panel/Anchor/levelup/l1: 经验 +500", "click " + row, "frames 2", "show");
+        Assert.Contains("pet_level_panel/Anchor/levelup/l0: 高级灵兽经验丹", screen);
+        Assert.False(GameUIManager.instance.IsPanelVisible("skill_select_panel"));
+        screen = Logged("[400102.sitem]", "click pet_level_panel/Anchor/levelup/btn1", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetDrug_Request", screen);
+    }
+
     [Fact]
     public void APetInBattleIsNotReleasedAndOneAtRestIs()
     {
