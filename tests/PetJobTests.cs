@@ -133,6 +133,29 @@ public class PetJobTests : IDisposable
         Assert.DoesNotContain("server got: MSG_PetDrug_Request", screen);
     }
 
+    // The grow tab trains the pet's savvy with the savvy table's pill (the pet config's savvy
+    // table): without a pill chosen the code refuses, with one the aptitudes after it show and the
+    // server's answer raises the savvy.
+    [Fact]
+    public void TrainingWithoutAPillIsRefusedAndWithOneRaisesTheSavvy()
+    {
+        const string Grow = "pet_grow_panel/Anchor/train/";
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        screen = Logged("PetUnderStandull", "click pet_background_panel/rAnchor/Tab2", "frames 2", "click " + Grow + "btn1", "frames 3", "show");
+        Assert.Contains(Grow + "a1/l1: 150", screen);
+        Assert.Contains(Grow + "l2: 悟性 0", screen);
+        Assert.DoesNotContain("server got: MSG_PetGrow_Request", screen);
+        screen = Logged("/l_name: 灵兽悟性丹", "click " + Grow + "it0/b1", "frames 2", "show");
+        string row = screen.Split('\n').Last(l => l.Contains("/l_name: 灵兽悟性丹")).Trim();
+        screen = Logged(Grow + "a1/l2: 157", "click " + row.Substring(0, row.Length - "/l_name: 灵兽悟性丹".Length), "frames 2", "show");
+        Assert.Contains(Grow + "l3: 培养后悟性 1", screen);
+        screen = Logged(Grow + "l2: 悟性 1", "click " + Grow + "btn1");
+        Assert.Contains("server got: MSG_PetGrow_Request {\"entity_id\":9002,\"item_id\":400103,\"item_number\":1}", screen);
+        Assert.Contains(Grow + "a1/l1: 157", screen);
+        Assert.Contains("培养成功", screen);
+    }
+
     [Fact]
     public void APetInBattleIsNotReleasedAndOneAtRestIs()
     {
