@@ -156,6 +156,35 @@ public class PetJobTests : IDisposable
         Assert.Contains("培养成功", screen);
     }
 
+    // The pet arena from the main menu: the server's ranks and the player's own rank, a challenge
+    // without pets in the line-up refused by the code, new opponents, the battle record.
+    [Fact]
+    public void ThePetArenaShowsTheRanksNewOpponentsAndTheRecord()
+    {
+        const string Arena = "pet_pvp_panel/Anchor/Window/";
+        PetsWindow();
+        string screen = Logged("/l1: Ann", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/petpvp", "frames 3", "show");
+        Assert.Contains(Arena + "rank: 我的排名 12", screen);
+        Assert.Contains("server got: MSG_PetPVPBattleInfo_Request {}", screen);
+        Assert.Contains(Arena + "reward: 30", screen);
+        string ann = screen.Split('\n').Last(l => l.Trim().EndsWith("/l1: Ann")).Trim();
+        ann = ann.Substring(0, ann.Length - "/l1: Ann".Length);
+        Assert.Contains(ann + "/name: 第10名", screen);
+        screen = Logged("-23339", "click " + ann + "/Btn0", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetPvPBattle", screen);
+        screen = Logged("/l1: Bob", "click " + Arena + "b_fresh", "frames 3", "show");
+        Assert.Contains("server got: MSG_FlushPetPvPMatchInfo_Request {}", screen);
+        screen = Logged("/l3: 防守", "click " + Arena + "b_record", "frames 3", "show");
+        Assert.Contains("server got: MSG_BattleRecord_Request {}", screen);
+        string won = screen.Split('\n').Last(l => l.Trim().EndsWith("/l1: Ann")).Trim();
+        won = won.Substring(0, won.Length - "/l1: Ann".Length);
+        Assert.StartsWith("pet_pvp_preview_panel/", won);
+        Assert.Contains(won + "/l3: 进攻", screen);
+        Assert.Contains(won + "/bg2/Label: 胜", screen);
+        JobRun.Do("click pet_pvp_preview_panel/Anchor/Window/Btn0", "click pet_pvp_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_pvp_panel"));
+    }
+
     [Fact]
     public void APetInBattleIsNotReleasedAndOneAtRestIs()
     {

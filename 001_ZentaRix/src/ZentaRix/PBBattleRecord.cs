@@ -16,6 +16,7 @@ namespace ZentaRix
 		public PBBattleRecord() {}
 		
 		private int _fight_type;
+		[global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name="fight_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(default(int))]
 		[XmlAttribute("fight_type")]
 		public int fight_type
@@ -25,6 +26,7 @@ namespace ZentaRix
 		}
 
 		private int _fight_result;
+		[global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name="fight_result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("fight_result")]
 		[DefaultValue(default(int))]
 		public int fight_result

@@ -136,6 +136,7 @@ namespace ZentaRix
 		}
 
 		private bool _is_robot;
+		[global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = false, Name="is_robot", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[DefaultValue(default(bool))]
 		[XmlAttribute("is_robot")]
 		public bool is_robot
@@ -196,6 +197,7 @@ namespace ZentaRix
 		/// narrowed into the other.
 		/// </summary>
 		private ulong _char_id;
+		[global::ProtoBuf.ProtoMemberAttribute(13, IsRequired = false, Name="char_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("char_id")]
 		[DefaultValue(default(ulong))]
 		public ulong char_id

@@ -7,8 +7,8 @@ using System.Xml.Serialization;
 namespace ZentaRix
 {
 	/// <summary>
-	/// Pet arena summary sent to the client. Each member maps to XmlSerializer, and ret_code also
-	/// maps to protobuf-net.
+	/// Pet arena summary sent to the client. Each member maps to XmlSerializer; ret_code, rank and
+	/// reward_jifen also map to protobuf-net, the lists by their Order.
 	/// </summary>
 	[XmlType(TypeName="PBMsgPetPvPInfoResponse"), Serializable]
 	[global::ProtoBuf.ProtoContractAttribute(Name="PBMsgPetPvPInfoResponse")]
@@ -32,6 +32,7 @@ namespace ZentaRix
 		}
 
 		private uint _rank;
+		[global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name="rank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("rank")]
 		[DefaultValue(default(uint))]
 		public uint rank
@@ -73,6 +74,7 @@ namespace ZentaRix
 		}
 
 		private uint _reward_jifen;
+		[global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = false, Name="reward_jifen", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("reward_jifen")]
 		[DefaultValue(default(uint))]
 		public uint reward_jifen
