@@ -79,6 +79,10 @@ public class PetJobTests : IDisposable
         Assert.Contains(Train + "Bar2/Label: 3级", screen);
         Assert.Contains(Train + "l2: Power 90", screen);
         Assert.Contains(Train + "btn0/Label: Fight", screen);
+        // The guard and equipment tabs ask whether the server opened their functions (it did not).
+        screen = Logged("FuncNotOpen", "click pet_background_panel/rAnchor/Tab4", "frames 3", "show");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_guard_panel"));
+        Assert.True(GameUIManager.instance.IsPanelVisible("pet_train_panel"));
         JobRun.Do("click pet_background_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_background_panel"));
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_train_panel"));
