@@ -1,0 +1,208 @@
+using System;
+using System.IO;
+using System.Linq;
+using Common;
+using FenteDex;
+using Xunit;
+
+// The pet jobs from the start, as a player does them: the pets window from the main menu with the
+// pets the server gave (the pet rules: the fox 灵狐 9001, level 5, and Puff 9002, level 3), a pet
+// sent to battle and called back, renamed, released. Each job starts in the world afresh (the
+// connection gives the pets again) and ends back at the login screen.
+public class PetJobTests : IDisposable
+{
+    const string Train = "pet_train_panel/Anchor/zizhi/P1/";
+    const string Rename = "pet_rename_panel/Anchor/Window/";
+
+    // What the run printed (the game server stand-in's lines among them) while the commands ran,
+    // with frames after them until the text is there (the server answers on its own thread).
+    static string Logged(string until, params string[] commands)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            log.WriteLine(JobRun.Do(commands));
+            for (int i = 0; i < 30 && !log.ToString().Contains(until); i++)
+            {
+                log.WriteLine(JobRun.Do("frames 5", "show"));
+            }
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // In the world afresh with the pets window open from the main menu: what `show` printed.
+    static string PetsWindow()
+    {
+        JobRun.Start();
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Do("frames 2");
+        }
+        WorldJobTests.EnterWorld();
+        return Logged("/name: Puff", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/pet", "frames 5", "show");
+    }
+
+    // The list row showing the pet's name (rows are copies of one template), as `show` names it.
+    static string Row(string screen, string name)
+    {
+        string line = screen.Split('\n').Last(l => l.Trim().StartsWith("pet_background_panel/") && l.Trim().EndsWith("/name: " + name));
+        return line.Trim().Substring(0, line.Trim().Length - ("/name: " + name).Length);
+    }
+
+    public void Dispose()
+    {
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Do("frames 2");
+        }
+    }
+
+    [Fact]
+    public void TheMainMenuOpensThePetsWindowWithThePetsTheServerGave()
+    {
+        string screen = PetsWindow();
+        Assert.Contains("window pet_background_panel (CPetBackgroundPanel)", screen);
+        // The fox's server name is its sheet's name, shown as the sheet's pet name.
+        Assert.Contains(Row(screen, "灵狐") + "/lv: Lv.5", screen);
+        Assert.Contains(Row(screen, "Puff") + "/lv: Lv.3", screen);
+        Assert.Contains("window pet_train_panel (CPetTrainPanel)", screen);
+        screen = Logged(Train + "name: Puff", "click " + Row(screen, "Puff"), "frames 2", "show");
+        Assert.Contains(Train + "Bar1/Label: 60/100", screen);
+        Assert.Contains(Train + "Bar2/Label: 3级", screen);
+        Assert.Contains(Train + "l2: Power 90", screen);
+        Assert.Contains(Train + "btn0/Label: Fight", screen);
+        // The guard and equipment tabs ask whether the server opened their functions (it did not).
+        screen = Logged("FuncNotOpen", "click pet_background_panel/rAnchor/Tab4", "frames 3", "show");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_guard_panel"));
+        Assert.True(GameUIManager.instance.IsPanelVisible("pet_train_panel"));
+        JobRun.Do("click pet_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_background_panel"));
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_train_panel"));
+    }
+
+    [Fact]
+    public void APetSentToBattleIsCalledBack()
+    {
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        screen = Logged(Train + "btn0/Label: Rest", "click " + Train + "btn0");
+        Assert.Contains("server got: MSG_PetAcitve_Request {\"entity_id\":9002", screen);
+        Assert.Equal(9002UL, PetManager.GetInstance().m_PetActiveId);
+        Assert.Contains(Row(screen, "Puff") + "/select/lable: In battle", screen);
+        screen = Logged(Train + "btn0/Label: Fight", "click " + Train + "btn0");
+        Assert.Contains("server got: MSG_PetDeacitve_Request {\"entity_id\":9002}", screen);
+        Assert.Equal(0UL, PetManager.GetInstance().m_PetActiveId);
+    }
+
+    [Fact]
+    public void AnEmptyPetNameIsRefusedAndATypedOneRenamesThePet()
+    {
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2", "click " + Train + "btn1", "frames 2");
+        screen = Logged("petnameNULL", "type " + Rename + "Input", "click " + Rename + "Btn1", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetRename_Request", screen);
+        Assert.True(GameUIManager.instance.IsPanelVisible("pet_rename_panel"));
+        screen = Logged(Train + "name: Fluffy", "type " + Rename + "Input Fluffy", "click " + Rename + "Btn1");
+        Assert.Contains("server got: MSG_PetRename_Request {\"entity_id\":9002,\"rename\":\"Fluffy\"}", screen);
+        Assert.Contains(Row(screen, "Fluffy") + "/lv: Lv.3", screen);
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_rename_panel"));
+    }
+
+    // The pet config's exp pills, chosen in the level window: the bag the shipped rules give holds
+    // none, so using one sends nothing and the code names the pill (a run given
+    // stubs/GameServer/pet_pills.json has five and feeds them).
+    [Fact]
+    public void APillTheBagDoesNotHoldIsNotFedToThePet()
+    {
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2", "click " + Train + "btn5", "frames 2");
+        screen = Logged("高级灵兽经验丹", "click pet_level_panel/Anchor/levelup/it0/b1", "frames 2", "show");
+        Assert.Contains("pet_level_panel/Anchor/levelup/Bar0/Title: Lv.3", screen);
+        Assert.Contains("pet_level_panel/Anchor/levelup/Bar0/Label: 30/300", screen);
+        string row = screen.Split('\n').Last(l => l.Contains("/l_name: 高级灵兽经验丹")).Trim();
+        row = row.Substring(0, row.Length - "/l_name: 高级灵兽经验丹".Length);
+        Assert.Contains(row + "/it/l_num: ×0", screen);
+        screen = Logged("pet_level_panel/Anchor/levelup/l1: 经验 +500", "click " + row, "frames 2", "show");
+        Assert.Contains("pet_level_panel/Anchor/levelup/l0: 高级灵兽经验丹", screen);
+        Assert.False(GameUIManager.instance.IsPanelVisible("skill_select_panel"));
+        screen = Logged("[400102.sitem]", "click pet_level_panel/Anchor/levelup/btn1", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetDrug_Request", screen);
+    }
+
+    // The grow tab trains the pet's savvy with the savvy table's pill (the pet config's savvy
+    // table): without a pill chosen the code refuses, with one the aptitudes after it show and the
+    // server's answer raises the savvy.
+    [Fact]
+    public void TrainingWithoutAPillIsRefusedAndWithOneRaisesTheSavvy()
+    {
+        const string Grow = "pet_grow_panel/Anchor/train/";
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        screen = Logged("PetUnderStandull", "click pet_background_panel/rAnchor/Tab2", "frames 2", "click " + Grow + "btn1", "frames 3", "show");
+        Assert.Contains(Grow + "a1/l1: 150", screen);
+        Assert.Contains(Grow + "l2: 悟性 0", screen);
+        Assert.DoesNotContain("server got: MSG_PetGrow_Request", screen);
+        screen = Logged("/l_name: 灵兽悟性丹", "click " + Grow + "it0/b1", "frames 2", "show");
+        string row = screen.Split('\n').Last(l => l.Contains("/l_name: 灵兽悟性丹")).Trim();
+        screen = Logged(Grow + "a1/l2: 157", "click " + row.Substring(0, row.Length - "/l_name: 灵兽悟性丹".Length), "frames 2", "show");
+        Assert.Contains(Grow + "l3: 培养后悟性 1", screen);
+        screen = Logged(Grow + "l2: 悟性 1", "click " + Grow + "btn1");
+        Assert.Contains("server got: MSG_PetGrow_Request {\"entity_id\":9002,\"item_id\":400103,\"item_number\":1}", screen);
+        Assert.Contains(Grow + "a1/l1: 157", screen);
+        Assert.Contains("培养成功", screen);
+    }
+
+    // The pet arena from the main menu: the server's ranks and the player's own rank, a challenge
+    // without pets in the line-up refused by the code, new opponents, the battle record.
+    [Fact]
+    public void ThePetArenaShowsTheRanksNewOpponentsAndTheRecord()
+    {
+        const string Arena = "pet_pvp_panel/Anchor/Window/";
+        PetsWindow();
+        string screen = Logged("/l1: Ann", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/petpvp", "frames 3", "show");
+        Assert.Contains(Arena + "rank: 我的排名 12", screen);
+        Assert.Contains("server got: MSG_PetPVPBattleInfo_Request {}", screen);
+        Assert.Contains(Arena + "reward: 30", screen);
+        string ann = screen.Split('\n').Last(l => l.Trim().EndsWith("/l1: Ann")).Trim();
+        ann = ann.Substring(0, ann.Length - "/l1: Ann".Length);
+        Assert.Contains(ann + "/name: 第10名", screen);
+        screen = Logged("-23339", "click " + ann + "/Btn0", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetPvPBattle", screen);
+        screen = Logged("/l1: Bob", "click " + Arena + "b_fresh", "frames 3", "show");
+        Assert.Contains("server got: MSG_FlushPetPvPMatchInfo_Request {}", screen);
+        screen = Logged("/l3: 防守", "click " + Arena + "b_record", "frames 3", "show");
+        Assert.Contains("server got: MSG_BattleRecord_Request {}", screen);
+        string won = screen.Split('\n').Last(l => l.Trim().EndsWith("/l1: Ann")).Trim();
+        won = won.Substring(0, won.Length - "/l1: Ann".Length);
+        Assert.StartsWith("pet_pvp_preview_panel/", won);
+        Assert.Contains(won + "/l3: 进攻", screen);
+        Assert.Contains(won + "/bg2/Label: 胜", screen);
+        JobRun.Do("click pet_pvp_preview_panel/Anchor/Window/Btn0", "click pet_pvp_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_pvp_panel"));
+    }
+
+    [Fact]
+    public void APetInBattleIsNotReleasedAndOneAtRestIs()
+    {
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        Logged(Train + "btn0/Label: Rest", "click " + Train + "btn0");
+        screen = Logged("-23335", "click " + Train + "btn2", "frames 3", "show");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_free_tip_panel"));
+        Logged(Train + "btn0/Label: Fight", "click " + Train + "btn0");
+        screen = Logged("pet_free_tip_panel/Anchor/Window/l3: Puff", "click " + Train + "btn2", "frames 2", "show");
+        Assert.Contains("pet_free_tip_panel/Anchor/Window/l2: Lv.3", screen);
+        screen = Logged("server got: MSG_PetDelete_Request", "click pet_free_tip_panel/Anchor/Window/Btn1");
+        screen = Logged(Train + "name: 灵狐", "frames 5", "show");
+        Assert.DoesNotContain("/name: Puff", screen.Substring(screen.LastIndexOf("window pet_background_panel", StringComparison.Ordinal)));
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_free_tip_panel"));
+    }
+}
