@@ -212,7 +212,8 @@ public class UIInput : MonoBehaviour
 		set { mDefaultText = value ?? ""; UpdateLabel(); }
 	}
 
-	// the typed text (cut to characterLimit); a change runs onChange with current set to this input
+	// the typed text (cut to characterLimit); a change runs onChange with current set to this input,
+	// unless an onChange is running already (NGUI's ExecuteOnChange: a value set there runs none)
 	public string value
 	{
 		get { return mValue; }
@@ -224,10 +225,10 @@ public class UIInput : MonoBehaviour
 			if (mDefaultText == null) { string d = defaultText; }
 			mValue = value;
 			UpdateLabel();
-			UIInput before = current;
+			if (current != null) return;
 			current = this;
 			try { EventDelegate.Execute(onChange); }
-			finally { current = before; }
+			finally { current = null; }
 		}
 	}
 

@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using FenteDex;
+using Xunit;
+
+// The mall jobs from the start: the main menu's Mall entry (OpenUIManager, window 9) opens
+// mall_panel (CMallPanel), which asks for the mall; the mall rules give its shops. A row's buy
+// button opens mallbuy_panel (SuperBuyPanel), whose buy goes out as MSG_MallGoodsBuy_Request.
+public class MallJobTests
+{
+    const string Mall = "mall_panel/Anchor/Window/";
+    const string Buy = "mallbuy_panel/Anchor/Window/";
+
+    // What the run printed (the game server stand-in's lines among them) while the commands ran.
+    static string Logged(params string[] commands)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            log.WriteLine(JobRun.Do(commands));
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // The mall open on a shop tab (Tab0 仙玉 .. Tab3 限时), its first shelf shown: what `show` printed.
+    static string OpenMall(string shopTab)
+    {
+        string log = Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5");
+        Assert.Contains("server got: MSG_MallInfo_Request {\"shop_id\":8}", log);
+        return JobRun.Do("click " + Mall + "tabs/" + shopTab, "click " + Mall + "mall/shelves/Tab0", "frames 3", "show");
+    }
+
+    // The mall row (its path) that shows this item.
+    static string Row(string screen, string itemName)
+    {
+        string line = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Mall + "mall/ListView/items/") && l.EndsWith("/it/l_name: " + itemName));
+        return line.Substring(0, line.LastIndexOf("/it/l_name:"));
+    }
+
+    // Buying two 真气 (20 silver each) and a 玄铁 of the other shop: each purchase goes to the
+    // server, the buy window closes, the bag gets the goods.
+    [Fact]
+    public void BuyingInTheMallPutsTheGoodsInTheBag()
+    {
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 30);
+            JobRun.Do("frames 10");
+        }
+        WorldJobTests.EnterWorld();
+        string mall = OpenMall("Tab3");
+        Assert.Contains(Mall + "mall/shelves/Tab0/Label: 热卖", mall);
+        string row = Row(mall, "真气");
+        Assert.Contains(row + "/p1/price: 20", mall);
+        Assert.Contains(Row(mall, "青锋剑") + "/p1/price: 500", mall);
+
+        string buy = JobRun.Do("click " + row + "/b_buy_M", "click " + Buy + "lv2/b+", "show");
+        Assert.Contains("window mallbuy_panel (SuperBuyPanel)", buy);
+        Assert.Contains(Buy + "lv2/it1/l_name: 真气", buy);
+        Assert.Contains(Buy + "lv2/Input/ss1: [2]", buy);
+        Assert.Contains(Buy + "lv2/rl3: [I=1,34,34]#ui_icon_1:tongqian[/I]40", buy);
+        string log = Logged("click " + Buy + "lv1/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_MallGoodsBuy_Request {\"shop_id\":8,\"goods_id\":1,\"quantity\":2}", log);
+        Assert.DoesNotContain("window mallbuy_panel", log);
+
+        mall = JobRun.Do("click " + Mall + "tabs/Tab0", "frames 3", "show");
+        Assert.Contains(Mall + "mall/shelves/Tab0/Label: 道具", mall);
+        log = Logged("click " + Row(mall, "玄铁") + "/b_buy_M", "click " + Buy + "lv1/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_MallGoodsBuy_Request {\"shop_id\":8,\"goods_id\":2,\"quantity\":1}", log);
+
+        string bag = JobRun.Do("click mall_panel/trAnchor/Btn0", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag", "frames 5", "show");
+        Assert.DoesNotContain("window mall_panel", bag);
+        Assert.Contains("package_panel/Anchor/Window/Pack/l2: 8/20", bag);
+        Assert.Matches(new Regex(@"(\S+)/l_num: ×2\s+\1/l_name: 真气"), bag);
+        JobRun.Do("click package_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The sword costs 500 silver, more than the player has: the buy window's buy gives the code's
+    // 银两不足 and nothing goes to the server.
+    [Fact]
+    public void BuyingWhatCostsMoreSilverThanThePlayerHasShowsTheCodesMessage()
+    {
+        WorldJobTests.EnterWorld();
+        string mall = OpenMall("Tab3");
+        string buy = JobRun.Do("click " + Row(mall, "青锋剑") + "/b_buy_M", "show");
+        Assert.Contains(Buy + "lv2/rl2: [I=1,34,34]#ui_icon_1:tongqian[/I]500", buy);
+        string log = Logged("click " + Buy + "lv1/b1", "frames 10", "show");
+        Assert.Contains("rl1: 银两不足", log);
+        Assert.DoesNotContain("MSG_MallGoodsBuy_Request", log);
+        Assert.Contains("window mallbuy_panel (SuperBuyPanel)", log);
+        JobRun.Do("click " + Buy + "lv1/b2", "click mall_panel/trAnchor/Btn0", "frames 2");
+    }
+}
