@@ -8,10 +8,46 @@ using Xunit;
 // The mall jobs from the start: the main menu's Mall entry (OpenUIManager, window 9) opens
 // mall_panel (CMallPanel), which asks for the mall; the mall rules give its shops. A row's buy
 // button opens mallbuy_panel (SuperBuyPanel), whose buy goes out as MSG_MallGoodsBuy_Request.
+// The mall's trade tab (open by the equipment rules' function list) has a sell page: an empty
+// place opens mallsell_panel (CMallSellPanel), whose sale goes out as MSG_Consign_Up_Request.
 public class MallJobTests
 {
     const string Mall = "mall_panel/Anchor/Window/";
     const string Buy = "mallbuy_panel/Anchor/Window/";
+    const string Sell = "mallsell_panel/Anchor/Window/";
+
+    // In the world afresh: the bag and the silver as the rules give them at the connection.
+    static void EnterWorldAfresh()
+    {
+        JobRun.Start();
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 30);
+            JobRun.Do("frames 10");
+        }
+        WorldJobTests.EnterWorld();
+    }
+
+    // The server's money notice of stubs/GameServer/mall_silver.json (5000 silver), handed to the
+    // client's own dispatch as the game server's frame.
+    static void SilverComes()
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_UpdateCharMoney_Notice;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref id);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgUpdateCharMoneyNotice { unbound_money = 5000 });
+        byte[] bytes = body.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
 
     // What the run printed (the game server stand-in's lines among them) while the commands ran.
     static string Logged(params string[] commands)
@@ -50,13 +86,7 @@ public class MallJobTests
     [Fact]
     public void BuyingInTheMallPutsTheGoodsInTheBag()
     {
-        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
-        {
-            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
-            JobRun.Until(GameStateType.ELogin, 30);
-            JobRun.Do("frames 10");
-        }
-        WorldJobTests.EnterWorld();
+        EnterWorldAfresh();
         string mall = OpenMall("Tab3");
         Assert.Contains(Mall + "mall/shelves/Tab0/Label: 热卖", mall);
         string row = Row(mall, "真气");
@@ -84,12 +114,12 @@ public class MallJobTests
         JobRun.Do("click package_panel/trAnchor/Btn0", "frames 2");
     }
 
-    // The sword costs 500 silver, more than the player has: the buy window's buy gives the code's
+    // The sword costs 500 silver, more than the player's 100: the buy window's buy gives the code's
     // 银两不足 and nothing goes to the server.
     [Fact]
     public void BuyingWhatCostsMoreSilverThanThePlayerHasShowsTheCodesMessage()
     {
-        WorldJobTests.EnterWorld();
+        EnterWorldAfresh();
         string mall = OpenMall("Tab3");
         string buy = JobRun.Do("click " + Row(mall, "青锋剑") + "/b_buy_M", "show");
         Assert.Contains(Buy + "lv2/rl2: [I=1,34,34]#ui_icon_1:tongqian[/I]500", buy);
@@ -98,5 +128,54 @@ public class MallJobTests
         Assert.DoesNotContain("MSG_MallGoodsBuy_Request", log);
         Assert.Contains("window mallbuy_panel (SuperBuyPanel)", log);
         JobRun.Do("click " + Buy + "lv1/b2", "click mall_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The item (its path) of the sell window's row that shows the bag's stack of five 真气, or null.
+    static string StackOfZhenQi(string screen)
+    {
+        string line = screen.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith(Sell + "ListView/items/") && l.EndsWith("/it/l_num: ×5")
+            && screen.Contains(l.Substring(0, l.LastIndexOf("/l_num:")) + "/l_name: 真气"));
+        return line == null ? null : line.Substring(0, line.LastIndexOf("/l_num:"));
+    }
+
+    // The sell page of the trade tab: 0 of 5 places used. Putting the stack of 真气 on sale with too
+    // little silver for the fee (100 of 3000), and then (with 5000 silver) with a price that is no
+    // number, gives the code's messages and sends nothing; priced at 50 the sale goes to the
+    // server, the stack leaves the list of the bag's items and the place shows it at its price.
+    [Fact]
+    public void PuttingAStackOnSaleNeedsAPriceAndTheFee()
+    {
+        EnterWorldAfresh();
+        Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5", "click " + Mall + "tabs/Tab4", "frames 2");
+        string log = Logged("click " + Mall + "jiaoyi/tabs/sell", "frames 5", "show");
+        Assert.Contains("server got: MSG_Consign_MyList_Request {}", log);
+        Assert.Contains(Mall + "jiaoyi/sell/num: 0/5", log);
+        string place = Mall + "jiaoyi/sell/ListView/items/template(Clone)";
+        Assert.Contains(place + "[4]/tip: Add an item", log);
+
+        string screen = JobRun.Do("click " + place + "/b_buy_M", "frames 3", "show");
+        Assert.Contains("window mallsell_panel (CMallSellPanel)", screen);
+        Assert.Contains(Sell + "right/fee: 3000", screen);
+        string stack = StackOfZhenQi(screen);
+        screen = JobRun.Do("click " + stack + "/b1", "frames 2", "click " + Sell + "right/num/b_next", "show");
+        Assert.Contains(Sell + "right/it/l_name: 真气", screen);
+        Assert.Contains(Sell + "right/num/Input: [2]", screen);
+        JobRun.Do("click " + Sell + "right/num/b_next", "click " + Sell + "right/num/b_next", "click " + Sell + "right/num/b_next", "click " + Sell + "right/num/b_next");
+
+        log = Logged("type " + Sell + "right/price/Input 50", "click " + Sell + "right/b_sell", "frames 5", "show");
+        Assert.Contains("rl1: Unknow Error [CONSIGN_FEE_NOTENOUGH]", log);
+        SilverComes();
+        log = Logged("frames 2", "type " + Sell + "right/price/Input x", "click " + Sell + "right/b_sell", "frames 5", "show");
+        Assert.Contains(Sell + "right/price/Input: []", log);
+        Assert.Contains("rl1: Unknow Error [CONSIGN_PRICE_INPUT]", log);
+        Assert.DoesNotContain("MSG_Consign_Up_Request", log);
+
+        log = Logged("type " + Sell + "right/price/Input 50", "click " + Sell + "right/b_sell", "frames 10", "show");
+        Assert.Contains("server got: MSG_Consign_Up_Request {\"item_slot\":1,\"quantity\":5,\"price\":50}", log);
+        Assert.Contains("rl1: Unknow Error [CONSIGN_SUCCESS]", log);
+        Assert.Contains(Mall + "jiaoyi/sell/num: 1/5", log);
+        Assert.Matches(new Regex(@"(jiaoyi/sell/ListView/items/\S+)/it/l_name: 真气\s+\S*\1/price: 50"), log);
+        Assert.Null(StackOfZhenQi(log));
+        JobRun.Do("click mallsell_panel/trAnchor/Btn0", "click mall_panel/trAnchor/Btn0", "frames 2");
     }
 }
