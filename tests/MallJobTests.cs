@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Common;
 using FenteDex;
 using Xunit;
 
@@ -15,6 +16,8 @@ public class MallJobTests
     const string Mall = "mall_panel/Anchor/Window/";
     const string Buy = "mallbuy_panel/Anchor/Window/";
     const string Sell = "mallsell_panel/Anchor/Window/";
+    const string Offers = "exchange_shop_panel/Anchor/Window/exchange/lv1/sv/ExUIGrid/ExUIDragPanelContents/mission/";
+    const string Exchange = "exchange_mount_panel/Anchor/Window/";
 
     // In the world afresh: the bag and the silver as the rules give them at the connection.
     static void EnterWorldAfresh()
@@ -177,5 +180,41 @@ public class MallJobTests
         Assert.Matches(new Regex(@"(jiaoyi/sell/ListView/items/\S+)/it/l_name: 真气\s+\S*\1/price: 50"), log);
         Assert.Null(StackOfZhenQi(log));
         JobRun.Do("click mallsell_panel/trAnchor/Btn0", "click mall_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The exchange shop opens as an NPC's function opens it (the UI-open event with its name),
+    // asks for its shops and the first one's offers. The sword for two 玄铁 can be had twice of the
+    // bag's five: a third is refused with the code's message; one exchanged goes to the server,
+    // the offer counts it (1 of 5) and the bag has three 玄铁 left.
+    [Fact]
+    public void ExchangingTwoXuanTieForASword()
+    {
+        EnterWorldAfresh();
+        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUIOPEN, "exchange_shop_panel");
+        string log = Logged("frames 10", "show");
+        Assert.Contains("server got: MSG_ExchangeShop_List_Request {}", log);
+        Assert.Contains("server got: MSG_ExchangeShop_Info_Request {\"shop_id\":2}", log);
+        Assert.Contains("window exchange_shop_panel (CExchangeShopPanel)", log);
+        Assert.Contains("/rl1: 杂货兑换", log);
+        Assert.Contains(Offers + "item0/it4/l_name: 青锋剑", log);
+        Assert.Contains("exchange/lv0/rl1: 不限时", log);
+        Assert.Contains(Offers + "item0/it0/l_name: 玄铁", log);
+        Assert.Contains(Offers + "item0/it0/l_num: 5/2", log);
+        Assert.Contains(Offers + "item1/it4/l_name: 金钱袋", log);
+
+        string screen = JobRun.Do("click " + Offers + "item0/b_ok", "frames 2", "click " + Exchange + "lv2/b+", "show");
+        Assert.Contains("window exchange_mount_panel (CExchangeMountPanel)", screen);
+        Assert.Contains(Exchange + "lv2/it1/l_name: 青锋剑", screen);
+        Assert.Contains(Exchange + "lv2/Input/ss1: [2]", screen);
+        screen = JobRun.Do("click " + Exchange + "lv2/b+", "frames 2", "show");
+        Assert.Contains("rl1: Unknow Error [NOT_UP_MAXNUM]", screen);
+        Assert.Contains(Exchange + "lv2/Input/ss1: [2]", screen);
+
+        log = Logged("click " + Exchange + "lv2/b-", "click " + Exchange + "lv1/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_ExchangeShop_Ex_Request {\"shop_id\":2,\"goods_id\":1,\"quantity\":1}", log);
+        Assert.DoesNotContain("window exchange_mount_panel", log);
+        Assert.Contains(Offers + "item0/num: 个人兑换：1/5", log);
+        Assert.Contains(Offers + "item0/it0/l_num: 3/2", log);
+        JobRun.Do("click exchange_shop_panel/trAnchor/Btn0", "frames 2");
     }
 }

@@ -156,6 +156,7 @@ namespace ZentaRix
 		
 		private string _sheet_name = "";
 		[global::System.Xml.Serialization.XmlAttribute("sheet_name")]
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"sheet_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.ComponentModel.DefaultValue("")]
 		public string sheet_name
 		{
