@@ -107,6 +107,86 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("frames 10");
     }
 
+    // the bag's cell (its path, for a click) that `show` lists with this item's name
+    static string BagCell(string itemName)
+    {
+        foreach (string line in Do("show").Split('\n'))
+        {
+            if (line.Trim().StartsWith("package_panel/") && line.Trim().EndsWith("/l_name: " + itemName))
+            {
+                return line.Trim().Substring(0, line.Trim().IndexOf("/l_name")) + "/b1";
+            }
+        }
+        Assert.Fail("the bag shows no " + itemName);
+        return null;
+    }
+
+    // the bag's sword worn through its tip's Equip, confirmed past the worn-out warning
+    static string WearTheBagsSword()
+    {
+        Do("click " + BagCell("青锋剑"));
+        Do("frames 10");
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: Equip", Do("show"));
+        Do("click tips_panel/Anchor/Window0/list/btn0");
+        Do("click affirm_panel/Anchor/Window/b1");
+        return Got("MSG_Equip_Request");
+    }
+
+    // the bag opened from the main menu (menu.xml's id 1)
+    static void OpenBag()
+    {
+        Assert.StartsWith("clicked", Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag"));
+    }
+
+    // what `show` prints of the bag window
+    static string Bag()
+    {
+        string screen = Do("show");
+        int at = screen.IndexOf("window package_panel");
+        return at < 0 ? "" : screen.Substring(at).Split("\nwindow ")[0].Split("\nentit")[0];
+    }
+
+    [Fact]
+    public void WearingTheBagsSwordWarnsOfItsEnduranceAndMovesItIntoTheEquipment()
+    {
+        OpenBag();
+        int before = Log().Length;
+
+        // the bag's sword has no endurance left: the code's warning, and nothing is sent when cancelled
+        Do("click " + BagCell("青锋剑"));
+        Do("frames 10");
+        Do("click tips_panel/Anchor/Window0/list/btn0");
+        Assert.Contains("affirm_panel/Anchor/Window/content: ItemEnduranceIsLimit", Do("show"));
+        Do("click affirm_panel/Anchor/Window/b2");
+        Do("frames 10");
+        Assert.DoesNotContain("server got: MSG_Equip_Request", Log().Substring(before));
+
+        // worn after all: the server moves it out of its bag cell into equipment slot 1
+        Assert.Matches("^\\{\"slot\":\\d+\\}$", WearTheBagsSword());
+        Assert.DoesNotContain("/l_name: 青锋剑", Bag());
+        Do("click package_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void TakingOffTheWornSwordPutsItInTheBag()
+    {
+        // the worn sword's tip with the buttons of the equipment place, as the character window's
+        // equipment slot opens it (the window itself is not in the code)
+        OpenBag();
+        Singleton<CommonTipsManager>.GetInstance().ShowItemToolTip(UIToolTipManagerEx.TTipPlaceType.enEquip, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1));
+        Do("frames 10");
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: EquipOff", Do("show"));
+        Do("click tips_panel/Anchor/Window0/list/btn0");
+        Assert.Equal("{\"slot\":1}", Got("MSG_UnEquip_Request"));
+        // the server puts it in bag cell 3
+        Assert.Contains("/l_name: 青锋剑", Bag());
+        Assert.Null(PlayerInvManager.GetInstance().GetItem(new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1))?.GetSheet());
+
+        // and worn again, as the other jobs find it
+        WearTheBagsSword();
+        Do("click package_panel/trAnchor/Btn0");
+    }
+
     [Fact]
     public void UpgradeShowsTheSwordsSoulBallsAndUpgradesItsFirstBall()
     {

@@ -46,7 +46,7 @@ public class CPackagePanel : GameUIPanelBase
     {
         if (bListen == mEveListen)
             return;
-        GameEventID[] events = { GameEventID.enGEItemAdd, GameEventID.enGEItemRemove, GameEventID.enGEItemSlotUpdate, GameEventID.enGEItemSwap, GameEventID.enGEInvInfo, GameEventID.GEFlushBagPage };
+        GameEventID[] events = { GameEventID.enGEItemAdd, GameEventID.enGEItemRemove, GameEventID.enGEItemSlotUpdate, GameEventID.enGEItemSwap, GameEventID.enGEItemEquip, GameEventID.enGEItemUnEquip, GameEventID.enGEInvInfo, GameEventID.GEFlushBagPage };
         for (int i = 0; i < events.Length; i++)
         {
             if (bListen)
