@@ -209,6 +209,36 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
     }
 
     [Fact]
+    public void AdvancedUpgradeShowsTheUpgradedBallAndUpgradesIt()
+    {
+        // the sword upgraded once (one soul ball lit), then the upgrade window's advanced button
+        OpenEquipmentScreen();
+        Got("MSG_VitaInfo_Request");
+        Do("click equip_upgrade_panel/Anchor/Window/right/btn_up");
+        Got("MSG_Vita_Request");
+        Do("click equip_upgrade_panel/Anchor/Window/right/btn_highup");
+        Do("frames 5");
+        string screen = Do("show");
+        Assert.Contains("window equip_upgrade_tip_panel (CEquipUpgradeTipsPanel)", screen);
+        // the chosen ball (the first, as the server's ball list gives it): its level and value
+        // now and next, its success rate and cost
+        Assert.Contains("equip_upgrade_tip_panel/Anchor/Window/l_lv0: 白色", screen);
+        Assert.Contains("equip_upgrade_tip_panel/Anchor/Window/l_lv1: 绿色", screen);
+        Assert.Contains("equip_upgrade_tip_panel/Anchor/Window/l_pro1: +2%", screen);
+        Assert.Contains("equip_upgrade_tip_panel/Anchor/Window/l_ratio: 80%", screen);
+        Assert.Contains("equip_upgrade_tip_panel/Anchor/Window/rl_lingqi: [I=1,34,34]#ui_icon_1:lingqi[/I][S=TextRed]100[/S]", screen);
+
+        int before = Log().Length;
+        Do("click equip_upgrade_tip_panel/Anchor/Window/btn_up");
+        Assert.Contains("\"vit_slot\":0", Got("MSG_Vita_Request"));
+        Assert.Contains("server got: MSG_Vita_Request", Log().Substring(before));
+        // the answer's balls are all upgraded: none is left to choose, the costs go to nought
+        Assert.Contains("equip_upgrade_tip_panel/Anchor/Window/l_ratio: 0%", Do("show"));
+        Do("click equip_upgrade_tip_panel/Anchor/Window/btn_close");
+        Do("click equip_background_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
     public void RepairAsksTheCostsRepairsTheSwordAndRefusesAWholeOne()
     {
         OpenEquipmentScreen();

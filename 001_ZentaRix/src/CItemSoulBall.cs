@@ -5,7 +5,8 @@ using ZentaRix;
 /// <summary>
 /// One soul ball of the equipment vitalize window (CEquipUpgradeTipsPanel): row mIndex is ball
 /// mIndex of CEquipOperateManager.m_PBMsgVitaInfo.ball_info. It shows the ball's value and lights
-/// "on" while the ball's state is non-zero (vitalized); PlayEffectCg / PlayEffectSb play the
+/// "on" while the ball's state is non-zero (vitalized); a row chosen tells the window its ball
+/// (GERefreshHole); PlayEffectCg / PlayEffectSb play the
 /// success ("cg") and failure ("sb") effects on it.
 /// </summary>
 public class CItemSoulBall : UIListItem
@@ -55,6 +56,15 @@ public class CItemSoulBall : UIListItem
         if (mSelect != null)
         {
             mSelect.SetActive(state);
+        }
+        // the chosen ball is the one the window's vitalize goes to (GERefreshHole)
+        if (state)
+        {
+            ClientEvent eve = FenteDex.Singleton<FenteDex.ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GERefreshHole);
+            if (eve != null)
+            {
+                eve.AddParameter(GetBall());
+            }
         }
     }
 
