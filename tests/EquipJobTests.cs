@@ -132,6 +132,22 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         return Got("MSG_Equip_Request");
     }
 
+    // the list row of the worn sword 青锋剑 in that equipment window (the orange sword, worn too,
+    // comes first), clicked
+    static void ChooseSword(string window)
+    {
+        foreach (string line in Do("show").Split('\n'))
+        {
+            string row = line.Trim();
+            if (row.StartsWith(window + "/Anchor/Window/ListView/Grid/") && row.EndsWith("/it/l_name: 青锋剑"))
+            {
+                Do("click " + row.Substring(0, row.IndexOf("/it/l_name")));
+                return;
+            }
+        }
+        Assert.Fail(window + " lists no 青锋剑");
+    }
+
     // the bag opened from the main menu (menu.xml's id 1)
     static void OpenBag()
     {
@@ -192,6 +208,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
     {
         // the equipment screen opens on its upgrade tab; the worn sword is chosen and its balls asked for
         OpenEquipmentScreen();
+        ChooseSword("equip_upgrade_panel");
         Assert.Contains("\"slot\":{\"inv_type\":1,\"slot\":1}", Got("MSG_VitaInfo_Request"));
         string screen = Do("show");
         Assert.Contains("equip_upgrade_panel/Anchor/Window/right/it/l_name: 青锋剑", screen);
@@ -213,6 +230,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
     {
         // the sword upgraded once (one soul ball lit), then the upgrade window's advanced button
         OpenEquipmentScreen();
+        ChooseSword("equip_upgrade_panel");
         Got("MSG_VitaInfo_Request");
         Do("click equip_upgrade_panel/Anchor/Window/right/btn_up");
         Got("MSG_Vita_Request");
@@ -244,15 +262,8 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         OpenEquipmentScreen();
         Do("click equip_background_panel/rAnchor/Tab5");
         Assert.Contains("{\"slot\":1,\"slot_type\":1}", Got("MSG_ItemEndurance_Cost_Request"));
-        // the list's first row, the worn sword (a sword in the bag comes after it), then normal repair
-        foreach (string line in Do("show").Split('\n'))
-        {
-            if (line.Trim().StartsWith("equip_repair_panel/Anchor/Window/ListView/Grid/") && line.Trim().EndsWith("/it/l_name: 青锋剑"))
-            {
-                Do("click " + line.Trim().Substring(0, line.Trim().IndexOf("/it/l_name")));
-                break;
-            }
-        }
+        // the worn sword's row (a sword in the bag comes after it), then normal repair
+        ChooseSword("equip_repair_panel");
         Do("click equip_repair_panel/Anchor/Window/right1/t0");
         string screen = Do("show");
         Assert.Contains("equip_repair_panel/Anchor/Window/right1/item/l3: 40/100", screen);
@@ -301,6 +312,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
     {
         OpenEquipmentScreen();
         Do("click equip_background_panel/rAnchor/Tab2");
+        ChooseSword("equip_baptize_panel");
         Assert.Contains("\"slot\":{\"inv_type\":1,\"slot\":1}", Got("MSG_EchInfo_Request"));
         Do("click equip_baptize_panel/Anchor/Window/right/btn_baptize");
         Assert.Contains("\"oper\":1", Got("MSG_Enchant_Request"));
@@ -314,6 +326,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
     {
         OpenEquipmentScreen();
         Do("click equip_background_panel/rAnchor/Tab1");
+        ChooseSword("equip_identify_panel");
         Assert.Contains("\"slot\":{\"inv_type\":1,\"slot\":1}", Got("MSG_EvaInfo_Request"));
         string screen = Do("show");
         Assert.Contains("equip_identify_panel/Anchor/Window/right/P1/l_score: 100", screen);
@@ -333,14 +346,60 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click equip_background_panel/trAnchor/Btn0");
     }
 
+    // the worn item's tip with the equipment place's EquipOff (as in TakingOff...), its request
+    static string TakeOff(int equipmentSlot)
+    {
+        Singleton<CommonTipsManager>.GetInstance().ShowItemToolTip(UIToolTipManagerEx.TTipPlaceType.enEquip, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, equipmentSlot));
+        Do("frames 10");
+        Do("click tips_panel/Anchor/Window0/list/btn0");
+        return Got("MSG_UnEquip_Request");
+    }
+
     [Fact]
     public void EnchantFindsNoEquipmentOfItsLevelAndSaysSo()
     {
-        // the sword (level 10, blue) is below the enchant's level and class (GameSetting: 80, orange)
+        // with the orange sword taken off, only the sword (level 10, blue) is worn: below the
+        // enchant's level and class (GameSetting: 80, orange)
+        Assert.Equal("{\"slot\":2}", TakeOff(2));
         OpenEquipmentScreen();
         Do("click equip_background_panel/rAnchor/Tab6");
         Assert.Contains("window equip_fumo_panel (CEquipFumoPanel)", Do("show"));
         Assert.Contains("No_Fumo_Equip", Notices());
+        Do("click equip_background_panel/trAnchor/Btn0");
+
+        // the orange sword worn again from its bag cell
+        OpenBag();
+        Do("click " + BagCell("赤霄剑"));
+        Do("frames 10");
+        Do("click tips_panel/Anchor/Window0/list/btn0");
+        Do("click affirm_panel/Anchor/Window/b1");
+        Assert.Equal("{\"slot\":9}", Got("MSG_Equip_Request"));
+        Do("click package_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void EnchantShowsTheOrangeSwordsEnchantmentsAndRollsNewOnes()
+    {
+        // the orange level 80 sword worn in slot 2 is listed; its enchantments are asked for
+        OpenEquipmentScreen();
+        Do("click equip_background_panel/rAnchor/Tab6");
+        Assert.Equal("{\"slot\":{\"inv_type\":1,\"slot\":2},\"oper\":\"enAttachOper_Select\"}", Got("MSG_EquipAttach_Request"));
+        string screen = Do("show");
+        Assert.Contains("equip_fumo_panel/Anchor/Window/ListView/Grid/Item(Clone)/it/l_name: 赤霄剑", screen);
+        // the cost: the first enchant item (client_config's EquipAttach: 真气), held against needed
+        Assert.Contains("equip_fumo_panel/Anchor/Window/it/l_name: 真气", screen);
+        Assert.Matches("equip_fumo_panel/Anchor/Window/it/l_num: \\d+/2", screen);
+        // its current enchantment: constitution +8, three stars
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a0/levelvalue0: m_Con +8(3Star)", screen);
+
+        // a new roll with the first enchant item: the new enchantment beside the current one, the
+        // power it would add
+        Do("click equip_fumo_panel/Anchor/Window/Btn0");
+        Assert.Contains("\"oper\":\"enAttachOper_Attach\"", Got("MSG_EquipAttach_Request"));
+        screen = Do("show");
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a0/levelvalue0: m_Con +8(3Star)", screen);
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a1/levelvalue0: m_Con +11(4Star)", screen);
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P0/l2: AttachPowerUp", screen);
         Do("click equip_background_panel/trAnchor/Btn0");
     }
 }

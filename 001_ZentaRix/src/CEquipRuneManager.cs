@@ -5,7 +5,7 @@ using ZentaRix;
 /// <summary>
 /// The runes set in the worn equipment, grouped by rune group (EquipRuneGroupData: the group
 /// sheet and the rune sheets in it), and the last equipment-attach result (its operation and
-/// attach info). Returning to login forgets both.
+/// attach info, handed on to the enchant window). Returning to login forgets both.
 /// </summary>
 public class CEquipRuneManager : Singleton<CEquipRuneManager>
 {
@@ -158,6 +158,12 @@ public class CEquipRuneManager : Singleton<CEquipRuneManager>
         }
         mCurAttachType = response.oper;
         mCurAttachInfo = response.attach_info;
+        // the enchant window shows it (GEEquipFumoItemInfoChanged)
+        ClientEvent eve = Singleton<ClientEventManager>.GetInstance().AddEvent(Common.GameEventID.GEEquipFumoItemInfoChanged);
+        if (eve != null)
+        {
+            eve.AddParameter(response.attach_info);
+        }
     }
 
     public void Clear()
