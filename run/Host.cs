@@ -312,7 +312,8 @@ public static class Host
 				string kind = entity.GetEntityType() == EntityType.User ? "User" : entity.GetEntityType().ToString();
 				lines.Add("entity " + kind + " " + name + " at ("
 					+ pos.x.ToString("0.##", CultureInfo.InvariantCulture) + ", " + pos.y.ToString("0.##", CultureInfo.InvariantCulture)
-					+ ", " + pos.z.ToString("0.##", CultureInfo.InvariantCulture) + ")");
+					+ ", " + pos.z.ToString("0.##", CultureInfo.InvariantCulture) + ")"
+					+ (character != null && character.EntityIsDead() ? ", dead" : ""));
 			}
 		}
 		if (entities == 0)

@@ -74,7 +74,7 @@ namespace ZentaRix
         }
         private uint _datasetID;
         [XmlAttribute("datasetID")]
-        [ProtoMember(3, IsRequired = false, Name = @"datasetID", DataFormat = DataFormat.ZigZag), DefaultValue(default(uint))]
+        [ProtoMember(3, IsRequired = false, Name = @"datasetID", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
         public uint datasetID
         {
             get { return _datasetID; }
@@ -94,7 +94,7 @@ namespace ZentaRix
         }
         private uint _srcDatasetID;
         [XmlAttribute("srcDatasetID")]
-        [ProtoMember(5, IsRequired = false, Name = @"srcDatasetID", DataFormat = DataFormat.ZigZag), DefaultValue(default(uint))]
+        [ProtoMember(5, IsRequired = false, Name = @"srcDatasetID", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
         public uint srcDatasetID
         {
             get { return _srcDatasetID; }
@@ -200,7 +200,7 @@ namespace ZentaRix
         }
         private uint _entityid;
         [XmlAttribute("entityid")]
-        [ProtoMember(3, IsRequired = false, Name = @"entityid", DataFormat = DataFormat.ZigZag), DefaultValue(default(uint))]
+        [ProtoMember(3, IsRequired = false, Name = @"entityid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
         public uint entityid
         {
             get { return _entityid; }
@@ -278,7 +278,7 @@ namespace ZentaRix
         }
         private uint _entityid;
         [XmlAttribute("entityid")]
-        [ProtoMember(3, IsRequired = false, Name = @"entityid", DataFormat = DataFormat.ZigZag), DefaultValue(default(uint))]
+        [ProtoMember(3, IsRequired = false, Name = @"entityid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
         public uint entityid
         {
             get { return _entityid; }
@@ -330,7 +330,7 @@ namespace ZentaRix
     {
         private uint _entityid;
         [XmlAttribute("entityid")]
-        [ProtoMember(2, IsRequired = false, Name = @"entityid", DataFormat = DataFormat.ZigZag), DefaultValue(default(uint))]
+        [ProtoMember(2, IsRequired = false, Name = @"entityid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(uint))]
         public uint entityid
         {
             get { return _entityid; }

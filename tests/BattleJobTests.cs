@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using FenteDex;
+using Xunit;
+
+// The battle jobs from the world: the battle interface's skill buttons hold the skills the server
+// gave at the connection (rules/battle.json, the battle config package); entering the dungeon
+// (DUNGEON:ENTER, sent as the direct entry of OpenUIManager sends it: no window of the world here
+// offers it) takes the player to map 2 with two monsters. Each test ends at the login screen, where
+// the next one enters map 1 again.
+public class BattleJobTests : IDisposable
+{
+    const string Skills = "battle_interface_panel/BRAnchor/Window/skill/";
+
+    // What the run printed (the game server stand-in's lines among them) while the commands ran.
+    static string Logged(Func<string> run)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            log.WriteLine(run());
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    public void Dispose()
+    {
+        ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+        JobRun.Until(GameStateType.ELogin, 10);
+        JobRun.Do("frames 1");
+    }
+
+    // In the dungeon the server names the monster each skill struck (Fire Palm the one at 18, 18,
+    // Frost Palm the one at 14, 20) and reports its hurt and death; the client plays the report and
+    // the monster lies dead. No monster is a target the client can pick (no character has a camp:
+    // nothing sets mPvpClamp), so each cast also gives the code's "no target" message.
+    [Fact]
+    public void SkillsCastInTheDungeonKillTheMonstersTheServerReports()
+    {
+        string screen = JobRun.EnterWorld("fighter", "Fighter");
+        Assert.Contains("window battle_interface_panel (CBattleInterfacePanel)", screen);
+        T3MsgHandle.MsgDungeon.SendEnterDungeonEx(1, false);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        screen = JobRun.Do("frames 10", "show");
+        Assert.Equal(2, GameClient.GetInstance().MapID);
+        Assert.Contains("entity NPC  at (18, 0, 18)\n", screen + "\n");
+        Assert.Contains("entity NPC  at (14, 0, 20)\n", screen + "\n");
+
+        string log = Logged(() => JobRun.Do("click " + Skills + "s0/b1", "frames 30", "show"));
+        Assert.Contains("server got: MSG_UseSkill_Request {\"suite_id\":1001", log);
+        Assert.Contains("entity NPC  at (18, 0, 18), dead", log);
+        Assert.Contains("No target to attack nearby", log);
+
+        log = Logged(() => JobRun.Do("frames 40", "click " + Skills + "s1/b1", "frames 30", "show"));
+        Assert.Contains("server got: MSG_UseSkill_Request {\"suite_id\":1002", log);
+        Assert.Contains("entity NPC  at (14, 0, 20), dead", log);
+    }
+}
