@@ -4,13 +4,15 @@ using FenteDex;
 using Xunit;
 
 // The battle jobs from the world: the battle interface's skill buttons hold the skills the server
-// gave at the connection (rules/battle.json, the battle config package); entering the dungeon
+// gave at the connection (rules/battle.json, the battle config package), the character window's
+// skills tab learns and upgrades them; entering the dungeon
 // (DUNGEON:ENTER, sent as the direct entry of OpenUIManager sends it: no window of the world here
 // offers it) takes the player to map 2 with two monsters. Each test ends at the login screen, where
 // the next one enters map 1 again.
 public class BattleJobTests : IDisposable
 {
     const string Skills = "battle_interface_panel/BRAnchor/Window/skill/";
+    const string Rows = "property_skill_panel/Anchor/Window1/LIst/Tasble/";
 
     // What the run printed (the game server stand-in's lines among them) while the commands ran.
     static string Logged(Func<string> run)
@@ -61,5 +63,37 @@ public class BattleJobTests : IDisposable
         log = Logged(() => JobRun.Do("frames 40", "click " + Skills + "s1/b1", "frames 30", "show"));
         Assert.Contains("server got: MSG_UseSkill_Request {\"suite_id\":1002", log);
         Assert.Contains("entity NPC  at (14, 0, 20), dead", log);
+    }
+
+    // The character window's skills tab lists the school's skills with their levels and the cost
+    // of the next level (100 silver a level, the bag rules give 100): Fire Palm's upgrade to
+    // level 2 costs more than the player has, its cost shows in the code's lack colour and its
+    // button sends nothing; Thunder Palm, not learned, is learned (MSG_SkillLvUp_Request; the
+    // skill rules answer it at level 1) and its row and the skill bar's lock follow.
+    [Fact]
+    public void TheSkillsTabLearnsASkillAndRefusesAnUpgradeThePlayerCannotPay()
+    {
+        JobRun.Start();
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 10);
+        }
+        string screen = JobRun.EnterWorld("learner", "Learner");
+        Assert.Contains(Skills + "s2/lock/label: Opens at level 1", screen);
+        screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+            "click property_background_panel/rAnchor/Tab2", "frames 10", "show");
+        Assert.Contains(Rows + "Skill0/rl0: Fire Palm", screen);
+        Assert.Contains(Rows + "Skill0/rl4: [I=1,34,34]#ui_icon_1:tongqian[/I][S=SLackRed]200[/S]", screen);
+        Assert.Contains(Rows + "Skill2/rl0: Thunder Palm", screen);
+        Assert.Contains(Rows + "Skill2/rl1: 0级", screen);
+
+        string log = Logged(() => JobRun.Do("click " + Rows + "Skill0/Btn0", "frames 5"));
+        Assert.DoesNotContain("MSG_SkillLvUp_Request", log);
+
+        log = Logged(() => JobRun.Do("click " + Rows + "Skill2/Btn0", "frames 10", "show"));
+        Assert.Contains("server got: MSG_SkillLvUp_Request {\"skill_secial_id\":1003}", log);
+        Assert.Contains(Rows + "Skill2/rl1: 1级", log);
+        Assert.DoesNotContain(Skills + "s2/lock/label", log);
     }
 }
