@@ -40,7 +40,7 @@ public class BattleJobTests : IDisposable
 
     // In the dungeon the server names the monster each skill struck (Fire Palm the one at 18, 18,
     // Frost Palm the one at 14, 20) and reports its hurt and death; the client plays the report and
-    // the monster lies dead. No monster is a target the client can pick (no character has a camp:
+    // the monster lies dead, the button counts down the cooldown the server gave. No monster is a target the client can pick (no character has a camp:
     // nothing sets mPvpClamp), so each cast also gives the code's "no target" message.
     [Fact]
     public void SkillsCastInTheDungeonKillTheMonstersTheServerReports()
@@ -58,11 +58,17 @@ public class BattleJobTests : IDisposable
         string log = Logged(() => JobRun.Do("click " + Skills + "s0/b1", "frames 30", "show"));
         Assert.Contains("server got: MSG_UseSkill_Request {\"suite_id\":1001", log);
         Assert.Contains("entity NPC  at (18, 0, 18), dead", log);
+        Assert.Contains(Skills + "s0/CD: ", log);   // seconds left of the 3 the server gave
         Assert.Contains("No target to attack nearby", log);
 
         log = Logged(() => JobRun.Do("frames 40", "click " + Skills + "s1/b1", "frames 30", "show"));
         Assert.Contains("server got: MSG_UseSkill_Request {\"suite_id\":1002", log);
         Assert.Contains("entity NPC  at (14, 0, 20), dead", log);
+
+        // Thunder Palm, not learned, stays locked: the code's message, nothing cast
+        log = Logged(() => JobRun.Do("click " + Skills + "s2/b1", "frames 5", "show"));
+        Assert.DoesNotContain("MSG_UseSkill_Request", log);
+        Assert.Contains("This skill is not learned yet", log);
     }
 
     // The character window's skills tab lists the school's skills with their levels and the cost
