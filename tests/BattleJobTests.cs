@@ -74,7 +74,7 @@ public class BattleJobTests : IDisposable
     // The character window's skills tab lists the school's skills with their levels and the cost
     // of the next level (100 silver a level, the bag rules give 100): Fire Palm's upgrade to
     // level 2 costs more than the player has, its cost shows in the code's lack colour and its
-    // button sends nothing; Thunder Palm, not learned, is learned (MSG_SkillLvUp_Request; the
+    // button sends nothing (its icon's tip says the same); Thunder Palm, not learned, is learned (MSG_SkillLvUp_Request; the
     // skill rules answer it at level 1) and its row and the skill bar's lock follow.
     [Fact]
     public void TheSkillsTabLearnsASkillAndRefusesAnUpgradeThePlayerCannotPay()
@@ -93,6 +93,14 @@ public class BattleJobTests : IDisposable
         Assert.Contains(Rows + "Skill0/rl4: [I=1,34,34]#ui_icon_1:tongqian[/I][S=SLackRed]200[/S]", screen);
         Assert.Contains(Rows + "Skill2/rl0: Thunder Palm", screen);
         Assert.Contains(Rows + "Skill2/rl1: 0级", screen);
+
+        // a skill's icon shows its tip: name, level, kind, cooldown, what the next level needs
+        screen = JobRun.Do("click " + Rows + "Skill0/it0/b1", "frames 5", "show");
+        Assert.Contains("tips_panel/Anchor/Window3/name: Fire Palm", screen);
+        Assert.Contains("tips_panel/Anchor/Window3/type: Fire", screen);
+        Assert.Contains("tips_panel/Anchor/Window3/time: 1s", screen);
+        Assert.Contains("Next level: needs level 1, costs", screen);
+        JobRun.Do("click tips_panel/Anchor/close", "frames 2");
 
         string log = Logged(() => JobRun.Do("click " + Rows + "Skill0/Btn0", "frames 5"));
         Assert.DoesNotContain("MSG_SkillLvUp_Request", log);
