@@ -110,4 +110,22 @@ public class BattleJobTests : IDisposable
         Assert.Contains(Rows + "Skill2/rl1: 1级", log);
         Assert.DoesNotContain(Skills + "s2/lock/label", log);
     }
+
+    // The fight messages' dataset ids are uint fields; marked ZigZag (a signed encoding) they could
+    // not be written at all, and the skill request never left the client.
+    [Fact]
+    public void ASkillRequestAndAFightUnitCarryTheirDatasetIds()
+    {
+        MemoryStream stream = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(stream, new ZentaRix.PBMsgUseSkillRequest { suite_id = 1001, entityid = 78 });
+        stream.Position = 0;
+        Assert.Equal(78u, ProtoBuf.Serializer.Deserialize<ZentaRix.PBMsgUseSkillRequest>(stream).entityid);
+
+        stream = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(stream, new ZentaRix.PBCmdUnit { ActionID = ZentaRix.EFightAction.Hurt, datasetID = 78, srcDatasetID = 1 });
+        stream.Position = 0;
+        ZentaRix.PBCmdUnit unit = ProtoBuf.Serializer.Deserialize<ZentaRix.PBCmdUnit>(stream);
+        Assert.Equal(78u, unit.datasetID);
+        Assert.Equal(1u, unit.srcDatasetID);
+    }
 }
