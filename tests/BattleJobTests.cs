@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using FenteDex;
+using Xunit;
+
+// The battle jobs from the world: the battle interface's skill buttons hold the skills the server
+// gave at the connection (rules/battle.json, the battle config package), the character window's
+// skills tab learns and upgrades them; entering the dungeon
+// (DUNGEON:ENTER, sent as the direct entry of OpenUIManager sends it: no window of the world here
+// offers it) takes the player to map 2 with two monsters. Each test ends at the login screen, where
+// the next one enters map 1 again.
+public class BattleJobTests : IDisposable
+{
+    const string Skills = "battle_interface_panel/BRAnchor/Window/skill/";
+    const string Rows = "property_skill_panel/Anchor/Window1/LIst/Tasble/";
+
+    // What the run printed (the game server stand-in's lines among them) while the commands ran.
+    static string Logged(Func<string> run)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            log.WriteLine(run());
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    public void Dispose()
+    {
+        ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+        JobRun.Until(GameStateType.ELogin, 10);
+        JobRun.Do("frames 1");
+    }
+
+    // In the dungeon the server names the monster each skill struck (Fire Palm the one at 18, 18,
+    // Frost Palm the one at 14, 20) and reports its hurt and death; the client plays the report and
+    // the monster lies dead, the button counts down the cooldown the server gave. No monster is a target the client can pick (no character has a camp:
+    // nothing sets mPvpClamp), so each cast also gives the code's "no target" message.
+    [Fact]
+    public void SkillsCastInTheDungeonKillTheMonstersTheServerReports()
+    {
+        string screen = JobRun.EnterWorld("fighter", "Fighter");
+        Assert.Contains("window battle_interface_panel (CBattleInterfacePanel)", screen);
+        T3MsgHandle.MsgDungeon.SendEnterDungeonEx(1, false);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        screen = JobRun.Do("frames 10", "show");
+        Assert.Equal(2, GameClient.GetInstance().MapID);
+        Assert.Contains("entity NPC  at (18, 0, 18)\n", screen + "\n");
+        Assert.Contains("entity NPC  at (14, 0, 20)\n", screen + "\n");
+
+        string log = Logged(() => JobRun.Do("click " + Skills + "s0/b1", "frames 30", "show"));
+        Assert.Contains("server got: MSG_UseSkill_Request {\"suite_id\":1001", log);
+        Assert.Contains("entity NPC  at (18, 0, 18), dead", log);
+        Assert.Contains(Skills + "s0/CD: ", log);   // seconds left of the 3 the server gave
+        Assert.Contains("No target to attack nearby", log);
+
+        log = Logged(() => JobRun.Do("frames 40", "click " + Skills + "s1/b1", "frames 30", "show"));
+        Assert.Contains("server got: MSG_UseSkill_Request {\"suite_id\":1002", log);
+        Assert.Contains("entity NPC  at (14, 0, 20), dead", log);
+
+        // Thunder Palm, not learned, stays locked: the code's message, nothing cast
+        log = Logged(() => JobRun.Do("click " + Skills + "s2/b1", "frames 5", "show"));
+        Assert.DoesNotContain("MSG_UseSkill_Request", log);
+        Assert.Contains("This skill is not learned yet", log);
+    }
+
+    // The character window's skills tab lists the school's skills with their levels and the cost
+    // of the next level (100 silver a level, the bag rules give 100): Fire Palm's upgrade to
+    // level 2 costs more than the player has, its cost shows in the code's lack colour and its
+    // button sends nothing (its icon's tip says the same); Thunder Palm, not learned, is learned (MSG_SkillLvUp_Request; the
+    // skill rules answer it at level 1) and its row and the skill bar's lock follow.
+    [Fact]
+    public void TheSkillsTabLearnsASkillAndRefusesAnUpgradeThePlayerCannotPay()
+    {
+        JobRun.Start();
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 10);
+        }
+        string screen = JobRun.EnterWorld("learner", "Learner");
+        Assert.Contains(Skills + "s2/lock/label: Opens at level 1", screen);
+        screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+            "click property_background_panel/rAnchor/Tab2", "frames 10", "show");
+        Assert.Contains(Rows + "Skill0/rl0: Fire Palm", screen);
+        Assert.Contains(Rows + "Skill0/rl4: [I=1,34,34]#ui_icon_1:tongqian[/I][S=SLackRed]200[/S]", screen);
+        Assert.Contains(Rows + "Skill2/rl0: Thunder Palm", screen);
+        Assert.Contains(Rows + "Skill2/rl1: 0级", screen);
+
+        // a skill's icon shows its tip: name, level, kind, cooldown, what the next level needs
+        screen = JobRun.Do("click " + Rows + "Skill0/it0/b1", "frames 5", "show");
+        Assert.Contains("tips_panel/Anchor/Window3/name: Fire Palm", screen);
+        Assert.Contains("tips_panel/Anchor/Window3/type: Fire", screen);
+        Assert.Contains("tips_panel/Anchor/Window3/time: 1s", screen);
+        Assert.Contains("Next level: needs level 1, costs", screen);
+        JobRun.Do("click tips_panel/Anchor/close", "frames 2");
+
+        string log = Logged(() => JobRun.Do("click " + Rows + "Skill0/Btn0", "frames 5"));
+        Assert.DoesNotContain("MSG_SkillLvUp_Request", log);
+
+        log = Logged(() => JobRun.Do("click " + Rows + "Skill2/Btn0", "frames 10", "show"));
+        Assert.Contains("server got: MSG_SkillLvUp_Request {\"skill_secial_id\":1003}", log);
+        Assert.Contains(Rows + "Skill2/rl1: 1级", log);
+        Assert.DoesNotContain(Skills + "s2/lock/label", log);
+    }
+
+    // The fight messages' dataset ids are uint fields; marked ZigZag (a signed encoding) they could
+    // not be written at all, and the skill request never left the client.
+    [Fact]
+    public void ASkillRequestAndAFightUnitCarryTheirDatasetIds()
+    {
+        MemoryStream stream = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(stream, new ZentaRix.PBMsgUseSkillRequest { suite_id = 1001, entityid = 78 });
+        stream.Position = 0;
+        Assert.Equal(78u, ProtoBuf.Serializer.Deserialize<ZentaRix.PBMsgUseSkillRequest>(stream).entityid);
+
+        stream = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(stream, new ZentaRix.PBCmdUnit { ActionID = ZentaRix.EFightAction.Hurt, datasetID = 78, srcDatasetID = 1 });
+        stream.Position = 0;
+        ZentaRix.PBCmdUnit unit = ProtoBuf.Serializer.Deserialize<ZentaRix.PBCmdUnit>(stream);
+        Assert.Equal(78u, unit.datasetID);
+        Assert.Equal(1u, unit.srcDatasetID);
+    }
+}
