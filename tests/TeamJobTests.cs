@@ -7,11 +7,17 @@ using Xunit;
 // The team jobs from the start: in the world, a friend's player menu (friend window from the main
 // menu, his row's button) offers the team invitation; the team rules make the team with the
 // player as its leader. Leaving goes out as TeamManager.LeaveTeam (the call the activity team list
-// makes; no window of the world here offers it). Each job ends where it found the client.
+// makes; no window of the world here offers it). The team battle's row of the activity window
+// leads to its team window, where a team is named and created. Each job ends where it found the
+// client.
 public class TeamJobTests
 {
     const string Friends = "friends_panel/Anchor/Window/";
     const string Menu = "function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/";
+    const string Activities = "activity_panel/Anchor/Window/list/ListView/";
+    const string Battle = "activity_teambattlemultips_panel/Anchor/Window/";
+    const string BattleTeam = "activity_teambattleteam_panel/Anchor/Window/Team/";
+    const string Create = "teambattle_create_panel/Anchor/Window/";
 
     // What the run printed (the game server stand-in's lines among them) while the commands ran.
     static string Logged(Func<string> run)
@@ -92,6 +98,40 @@ public class TeamJobTests
         Assert.Contains("server got: MSG_TeamLeave_Request {\"is_force\":false}", screen);
         Assert.Contains("You left the team", screen);
         Assert.False(TeamManager.GetInstance().IsInTeam());
+        BackTo(found);
+    }
+
+    // The team battle's row of the activity window (an activity entry of the team battle kind)
+    // opens its details, which ask for the list of teams (the list the rules give is empty: the
+    // player without a team gets the create row). The create row opens the team window; its
+    // create button asks a name: an empty one is refused with the code's text and sends nothing,
+    // a typed one goes to the server, whose answer says the team was made.
+    [Fact]
+    public void ATeamBattleTeamIsCreatedUnderATypedName()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/activity", "frames 5", "show");
+        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Activities) && l.Contains("/name: Team Battle"));
+        screen = Logged(() => JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/name:")), "frames 5", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_CropsList_Request", screen);
+        Assert.Contains(Battle + "lv1/title: [b]Team Battle[/b]", screen);
+
+        screen = JobRun.Do("click " + Battle + "team/list/ListView/item(Clone)/NoTeam/btn", "frames 2", "show");
+        Assert.Contains("window activity_teambattleteam_panel (CUITeamBattlePanel)", screen);
+        Assert.Contains(BattleTeam + "list/t0/button/l0: Create team", screen);
+
+        screen = Logged(() => JobRun.Do("click " + BattleTeam + "lv0/create_team/button", "click " + Create + "Btn1", "frames 5", "show"));
+        Assert.Contains("rl1: Give the team a name", screen);
+        Assert.DoesNotContain("MSG_SpanTeam_CreateCrop_Request", screen);
+
+        screen = Logged(() => JobRun.Do("type " + Create + "Input0 Tigers", "click " + Create + "Btn1", "frames 10", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_CreateCrop_Request", screen);
+        Assert.Contains("rl1: Team created", screen);
+        Assert.DoesNotContain("window teambattle_create_panel", screen);
+
+        screen = JobRun.Do("click activity_teambattleteam_panel/trAnchor/Btn0", "click " + Battle + "Btn0", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window activity_", screen);
         BackTo(found);
     }
 }

@@ -739,6 +739,7 @@ namespace FenteDex
             {
                 mCropList.AddRange(rs.crops_list);
             }
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEActivityTeamChange);
         }
 
         public List<PBCropsInfo> GetCropList()
