@@ -104,8 +104,9 @@ public class TeamJobTests
     // The team battle's row of the activity window (an activity entry of the team battle kind)
     // opens its details, which ask for the list of teams (the list the rules give is empty: the
     // player without a team gets the create row). The create row opens the team window; its
-    // create button asks a name: an empty one is refused with the code's text and sends nothing,
-    // a typed one goes to the server, whose answer says the team was made.
+    // create button (or an empty member card's) asks a name: an empty one is refused with the
+    // code's text and sends nothing, a typed one goes to the server, whose answer says the team
+    // was made (the name and the team carry no field on the wire: the window stays without one).
     [Fact]
     public void ATeamBattleTeamIsCreatedUnderATypedName()
     {
@@ -125,6 +126,9 @@ public class TeamJobTests
         Assert.Contains("rl1: Give the team a name", screen);
         Assert.DoesNotContain("MSG_SpanTeam_CreateCrop_Request", screen);
 
+        // closed, then opened again from an empty member card's "Create team"
+        screen = JobRun.Do("click " + Create + "b1", "frames 2", "click " + BattleTeam + "list/t1/button", "frames 2", "show");
+        Assert.Contains("window teambattle_create_panel (CUITeamCreatePanel)", screen);
         screen = Logged(() => JobRun.Do("type " + Create + "Input0 Tigers", "click " + Create + "Btn1", "frames 10", "show"));
         Assert.Contains("server got: MSG_SpanTeam_CreateCrop_Request", screen);
         Assert.Contains("rl1: Team created", screen);

@@ -886,7 +886,7 @@ namespace FenteDex
             mRegularSummary = rs;
             mCampMy = null;
             mCampOther = null;
-            GameUIManager.instance.ShowWindow("team_regular_summary_panel");
+            GameUIManager.instance.ShowWindow("teambattle_regular_summary_panel");
         }
 
         public void STBattleFinalSummary(PBMsgSTFinalBattleEndNotice rs)
