@@ -313,6 +313,7 @@ public static class Host
 				lines.Add("entity " + kind + " " + name + " at ("
 					+ pos.x.ToString("0.##", CultureInfo.InvariantCulture) + ", " + pos.y.ToString("0.##", CultureInfo.InvariantCulture)
 					+ ", " + pos.z.ToString("0.##", CultureInfo.InvariantCulture) + ")"
+					+ (character != null && character.EntityIsDead() ? ", dead" : "")
 					+ (character != null && character.GetMountEntity() != null ? " on mount " + (character.GetMountEntity().GetEntitySheet() as T3Sheets.MountSheet)?.mName : ""));
 			}
 		}

@@ -739,6 +739,7 @@ namespace FenteDex
             {
                 mCropList.AddRange(rs.crops_list);
             }
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEActivityTeamChange);
         }
 
         public List<PBCropsInfo> GetCropList()
@@ -885,7 +886,7 @@ namespace FenteDex
             mRegularSummary = rs;
             mCampMy = null;
             mCampOther = null;
-            GameUIManager.instance.ShowWindow("team_regular_summary_panel");
+            GameUIManager.instance.ShowWindow("teambattle_regular_summary_panel");
         }
 
         public void STBattleFinalSummary(PBMsgSTFinalBattleEndNotice rs)

@@ -1,0 +1,220 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Common;
+using FenteDex;
+using Xunit;
+
+// The mall jobs from the start: the main menu's Mall entry (OpenUIManager, window 9) opens
+// mall_panel (CMallPanel), which asks for the mall; the mall rules give its shops. A row's buy
+// button opens mallbuy_panel (SuperBuyPanel), whose buy goes out as MSG_MallGoodsBuy_Request.
+// The mall's trade tab (open by the equipment rules' function list) has a sell page: an empty
+// place opens mallsell_panel (CMallSellPanel), whose sale goes out as MSG_Consign_Up_Request.
+public class MallJobTests
+{
+    const string Mall = "mall_panel/Anchor/Window/";
+    const string Buy = "mallbuy_panel/Anchor/Window/";
+    const string Sell = "mallsell_panel/Anchor/Window/";
+    const string Offers = "exchange_shop_panel/Anchor/Window/exchange/lv1/sv/ExUIGrid/ExUIDragPanelContents/mission/";
+    const string Exchange = "exchange_mount_panel/Anchor/Window/";
+
+    // In the world afresh: the bag and the silver as the rules give them at the connection.
+    static void EnterWorldAfresh()
+    {
+        JobRun.Start();
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 30);
+            JobRun.Do("frames 10");
+        }
+        WorldJobTests.EnterWorld();
+    }
+
+    // The server's money notice of stubs/GameServer/mall_silver.json (5000 silver), handed to the
+    // client's own dispatch as the game server's frame.
+    static void SilverComes()
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_UpdateCharMoney_Notice;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref id);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgUpdateCharMoneyNotice { unbound_money = 5000 });
+        byte[] bytes = body.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    // What the run printed (the game server stand-in's lines among them) while the commands ran.
+    static string Logged(params string[] commands)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            log.WriteLine(JobRun.Do(commands));
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // The mall open on a shop tab (Tab0 仙玉 .. Tab3 限时), its first shelf shown: what `show` printed.
+    static string OpenMall(string shopTab)
+    {
+        string log = Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5");
+        Assert.Contains("server got: MSG_MallInfo_Request {\"shop_id\":8}", log);
+        return JobRun.Do("click " + Mall + "tabs/" + shopTab, "click " + Mall + "mall/shelves/Tab0", "frames 3", "show");
+    }
+
+    // The mall row (its path) that shows this item.
+    static string Row(string screen, string itemName)
+    {
+        string line = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Mall + "mall/ListView/items/") && l.EndsWith("/it/l_name: " + itemName));
+        return line.Substring(0, line.LastIndexOf("/it/l_name:"));
+    }
+
+    // Buying two 真气 (20 silver each) and a 玄铁 of the other shop: each purchase goes to the
+    // server, the buy window closes, the bag gets the goods.
+    [Fact]
+    public void BuyingInTheMallPutsTheGoodsInTheBag()
+    {
+        EnterWorldAfresh();
+        string mall = OpenMall("Tab3");
+        Assert.Contains(Mall + "mall/shelves/Tab0/Label: 热卖", mall);
+        string row = Row(mall, "真气");
+        Assert.Contains(row + "/p1/price: 20", mall);
+        Assert.Contains(Row(mall, "青锋剑") + "/p1/price: 500", mall);
+
+        string buy = JobRun.Do("click " + row + "/b_buy_M", "click " + Buy + "lv2/b+", "show");
+        Assert.Contains("window mallbuy_panel (SuperBuyPanel)", buy);
+        Assert.Contains(Buy + "lv2/it1/l_name: 真气", buy);
+        Assert.Contains(Buy + "lv2/Input/ss1: [2]", buy);
+        Assert.Contains(Buy + "lv2/rl3: [I=1,34,34]#ui_icon_1:tongqian[/I]40", buy);
+        string log = Logged("click " + Buy + "lv1/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_MallGoodsBuy_Request {\"shop_id\":8,\"goods_id\":1,\"quantity\":2}", log);
+        Assert.DoesNotContain("window mallbuy_panel", log);
+
+        mall = JobRun.Do("click " + Mall + "tabs/Tab0", "frames 3", "show");
+        Assert.Contains(Mall + "mall/shelves/Tab0/Label: 道具", mall);
+        log = Logged("click " + Row(mall, "玄铁") + "/b_buy_M", "click " + Buy + "lv1/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_MallGoodsBuy_Request {\"shop_id\":8,\"goods_id\":2,\"quantity\":1}", log);
+
+        string bag = JobRun.Do("click mall_panel/trAnchor/Btn0", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag", "frames 5", "show");
+        Assert.DoesNotContain("window mall_panel", bag);
+        Assert.Contains("package_panel/Anchor/Window/Pack/l2: 8/20", bag);
+        Assert.Matches(new Regex(@"(\S+)/l_num: ×2\s+\1/l_name: 真气"), bag);
+        JobRun.Do("click package_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The sword costs 500 silver, more than the player's 100: the buy window's buy gives the code's
+    // 银两不足 and nothing goes to the server.
+    [Fact]
+    public void BuyingWhatCostsMoreSilverThanThePlayerHasShowsTheCodesMessage()
+    {
+        EnterWorldAfresh();
+        string mall = OpenMall("Tab3");
+        string buy = JobRun.Do("click " + Row(mall, "青锋剑") + "/b_buy_M", "show");
+        Assert.Contains(Buy + "lv2/rl2: [I=1,34,34]#ui_icon_1:tongqian[/I]500", buy);
+        string log = Logged("click " + Buy + "lv1/b1", "frames 10", "show");
+        Assert.Contains("rl1: 银两不足", log);
+        Assert.DoesNotContain("MSG_MallGoodsBuy_Request", log);
+        Assert.Contains("window mallbuy_panel (SuperBuyPanel)", log);
+        JobRun.Do("click " + Buy + "lv1/b2", "click mall_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The item (its path) of the sell window's row that shows the bag's stack of five 真气, or null.
+    static string StackOfZhenQi(string screen)
+    {
+        string line = screen.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith(Sell + "ListView/items/") && l.EndsWith("/it/l_num: ×5")
+            && screen.Contains(l.Substring(0, l.LastIndexOf("/l_num:")) + "/l_name: 真气"));
+        return line == null ? null : line.Substring(0, line.LastIndexOf("/l_num:"));
+    }
+
+    // The sell page of the trade tab: 0 of 5 places used. Putting the stack of 真气 on sale with too
+    // little silver for the fee (100 of 3000), and then (with 5000 silver) with a price that is no
+    // number, gives the code's messages and sends nothing; priced at 50 the sale goes to the
+    // server, the stack leaves the list of the bag's items and the place shows it at its price.
+    [Fact]
+    public void PuttingAStackOnSaleNeedsAPriceAndTheFee()
+    {
+        EnterWorldAfresh();
+        Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5", "click " + Mall + "tabs/Tab4", "frames 2");
+        string log = Logged("click " + Mall + "jiaoyi/tabs/sell", "frames 5", "show");
+        Assert.Contains("server got: MSG_Consign_MyList_Request {}", log);
+        Assert.Contains(Mall + "jiaoyi/sell/num: 0/5", log);
+        string place = Mall + "jiaoyi/sell/ListView/items/template(Clone)";
+        Assert.Contains(place + "[4]/tip: Add an item", log);
+
+        string screen = JobRun.Do("click " + place + "/b_buy_M", "frames 3", "show");
+        Assert.Contains("window mallsell_panel (CMallSellPanel)", screen);
+        Assert.Contains(Sell + "right/fee: 3000", screen);
+        string stack = StackOfZhenQi(screen);
+        screen = JobRun.Do("click " + stack + "/b1", "frames 2", "click " + Sell + "right/num/b_next", "show");
+        Assert.Contains(Sell + "right/it/l_name: 真气", screen);
+        Assert.Contains(Sell + "right/num/Input: [2]", screen);
+        JobRun.Do("click " + Sell + "right/num/b_next", "click " + Sell + "right/num/b_next", "click " + Sell + "right/num/b_next", "click " + Sell + "right/num/b_next");
+
+        log = Logged("type " + Sell + "right/price/Input 50", "click " + Sell + "right/b_sell", "frames 5", "show");
+        Assert.Contains("rl1: Unknow Error [CONSIGN_FEE_NOTENOUGH]", log);
+        SilverComes();
+        log = Logged("frames 2", "type " + Sell + "right/price/Input x", "click " + Sell + "right/b_sell", "frames 5", "show");
+        Assert.Contains(Sell + "right/price/Input: []", log);
+        Assert.Contains("rl1: Unknow Error [CONSIGN_PRICE_INPUT]", log);
+        Assert.DoesNotContain("MSG_Consign_Up_Request", log);
+
+        log = Logged("type " + Sell + "right/price/Input 50", "click " + Sell + "right/b_sell", "frames 10", "show");
+        Assert.Contains("server got: MSG_Consign_Up_Request {\"item_slot\":1,\"quantity\":5,\"price\":50}", log);
+        Assert.Contains("rl1: Unknow Error [CONSIGN_SUCCESS]", log);
+        Assert.Contains(Mall + "jiaoyi/sell/num: 1/5", log);
+        Assert.Matches(new Regex(@"(jiaoyi/sell/ListView/items/\S+)/it/l_name: 真气\s+\S*\1/price: 50"), log);
+        Assert.Null(StackOfZhenQi(log));
+        JobRun.Do("click mallsell_panel/trAnchor/Btn0", "click mall_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The exchange shop opens as an NPC's function opens it (the UI-open event with its name),
+    // asks for its shops and the first one's offers. The sword for two 玄铁 can be had twice of the
+    // bag's five: a third is refused with the code's message; one exchanged goes to the server,
+    // the offer counts it (1 of 5) and the bag has three 玄铁 left.
+    [Fact]
+    public void ExchangingTwoXuanTieForASword()
+    {
+        EnterWorldAfresh();
+        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUIOPEN, "exchange_shop_panel");
+        string log = Logged("frames 10", "show");
+        Assert.Contains("server got: MSG_ExchangeShop_List_Request {}", log);
+        Assert.Contains("server got: MSG_ExchangeShop_Info_Request {\"shop_id\":2}", log);
+        Assert.Contains("window exchange_shop_panel (CExchangeShopPanel)", log);
+        Assert.Contains("/rl1: 杂货兑换", log);
+        Assert.Contains(Offers + "item0/it4/l_name: 青锋剑", log);
+        Assert.Contains("exchange/lv0/rl1: 不限时", log);
+        Assert.Contains(Offers + "item0/it0/l_name: 玄铁", log);
+        Assert.Contains(Offers + "item0/it0/l_num: 5/2", log);
+        Assert.Contains(Offers + "item1/it4/l_name: 金钱袋", log);
+
+        string screen = JobRun.Do("click " + Offers + "item0/b_ok", "frames 2", "click " + Exchange + "lv2/b+", "show");
+        Assert.Contains("window exchange_mount_panel (CExchangeMountPanel)", screen);
+        Assert.Contains(Exchange + "lv2/it1/l_name: 青锋剑", screen);
+        Assert.Contains(Exchange + "lv2/Input/ss1: [2]", screen);
+        screen = JobRun.Do("click " + Exchange + "lv2/b+", "frames 2", "show");
+        Assert.Contains("rl1: Unknow Error [NOT_UP_MAXNUM]", screen);
+        Assert.Contains(Exchange + "lv2/Input/ss1: [2]", screen);
+
+        log = Logged("click " + Exchange + "lv2/b-", "click " + Exchange + "lv1/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_ExchangeShop_Ex_Request {\"shop_id\":2,\"goods_id\":1,\"quantity\":1}", log);
+        Assert.DoesNotContain("window exchange_mount_panel", log);
+        Assert.Contains(Offers + "item0/num: 个人兑换：1/5", log);
+        Assert.Contains(Offers + "item0/it0/l_num: 3/2", log);
+        JobRun.Do("click exchange_shop_panel/trAnchor/Btn0", "frames 2");
+    }
+}
