@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using FenteDex;
+using Xunit;
+
+// The guild jobs from the start: in the world entered afresh, the player is a plain member of the
+// guild Cloud (the guild rules' connect message); the main menu's guild entry opens the guild
+// home on its details. Leaving it, the same entry opens the join window with the server's guild
+// list: a search by id finds one guild, and an application to it marks it applied. Each job ends
+// in the world, its windows closed.
+public class GuildJobTests
+{
+    const string Menu = "main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild";
+    const string Detail = "guild_detail_panel/Anchor/Window/";
+    const string Join = "guild_join_panel/Anchor/Window/";
+
+    // What the run printed (the game server stand-in's lines among them) while the commands ran.
+    static string Logged(params string[] commands)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            log.WriteLine(JobRun.Do(commands));
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // Back to the login screen if past it, then in again, so the connection's messages put the
+    // player in Cloud afresh (once more from the login screen if the way in stalled, as after
+    // some other job tests).
+    static void EnterWorldAfresh()
+    {
+        JobRun.Start();
+        for (int attempt = 0; attempt < 2; attempt++)
+        {
+            if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.ELogin)
+            {
+                ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            }
+            JobRun.EnterWorld("gus", "Gus");
+            if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+            {
+                break;
+            }
+        }
+        Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
+    }
+
+    [Fact]
+    public void LeavingTheGuildThenSearchingOneByIdAndApplyingMarksItApplied()
+    {
+        EnterWorldAfresh();
+        string home = Logged("click " + Menu, "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildDetail_Request {\"guild_id\":1}", home);
+        Assert.Contains(Detail + "group0/Label1: Cloud(1)", home);
+        Assert.Contains(Detail + "group0/Label8: Mei", home);
+        Assert.Contains(Detail + "group0/Label10: 帮众", home);
+
+        string left = Logged("click " + Detail + "Btn3", "frames 2", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildQuit_Request {}", left);
+        Assert.DoesNotContain("window guild_background_panel", left);
+        Assert.Equal(0uL, GuildManager.GetInstance().m_MyGuildID);
+
+        string list = Logged("click " + Menu, "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildSearch_Request {\"guild_id\":0,\"same_city\":false}", list);
+        Assert.Contains("window guild_general_panel", list);
+        Assert.Contains("/l_name: Moon", list);
+        Assert.Contains("/l_name: Sun", list);
+
+        // A name is no guild id: the code logs it and sends nothing.
+        string named = Logged("type " + Join + "search/Input Sun", "click " + Join + "search/Btn1", "frames 5");
+        Assert.Contains("Sunconvert to ulong faild!", named);
+        Assert.DoesNotContain("server got: MSG_GuildSearch_Request", named);
+
+        string found = Logged("type " + Join + "search/Input 3", "click " + Join + "search/Btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildSearch_Request {\"guild_id\":3,\"same_city\":false}", found);
+        Assert.Contains("/l_name: Sun", found);
+        Assert.DoesNotContain("/l_name: Moon", found);
+        Assert.Contains(Join + "Label5: Power needed: 80", found);
+        Assert.Contains(Join + "Btn2/Label: Apply", found);
+
+        string applied = Logged("click " + Join + "Btn2", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildApplyJoin_Request {\"guild_id\":3}", applied);
+        Assert.Contains(Join + "Btn2/Label: Cancel application", applied);
+        Assert.Contains("/l_shenqing: Applied", applied);
+
+        string cancelled = Logged("click " + Join + "Btn2", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildCancelApply_Request {\"guild_id\":3}", cancelled);
+        Assert.Contains(Join + "Btn2/Label: Apply", cancelled);
+        Assert.DoesNotContain("/l_shenqing: Applied", cancelled);
+
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_general_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+}
