@@ -1,11 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
 using FenteDex;
 using Xunit;
 
-// The guild jobs from the start: in the world entered afresh, the player is a plain member of the
-// guild Cloud (the guild rules' connect message); the main menu's guild entry opens the guild
-// home on its details. Leaving it, the same entry opens the join window with the server's guild
+// The guild jobs from the start: in the world entered afresh, the player is the vice leader of
+// the guild Cloud (the guild rules' connect message); the main menu's guild entry opens the guild
+// home on its details. Its members tab lists the members with their posts, and the player gives
+// Bob a post. Leaving the guild, the same entry opens the join window with the server's guild
 // list: a search by id finds one guild, and an application to it marks it applied. Each job ends
 // in the world, its windows closed.
 public class GuildJobTests
@@ -13,6 +15,14 @@ public class GuildJobTests
     const string Menu = "main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild";
     const string Detail = "guild_detail_panel/Anchor/Window/";
     const string Join = "guild_join_panel/Anchor/Window/";
+    const string Members = "guild_members_panel/Anchor/";
+
+    // The path of the row (a clone of a list's template) whose label at the end shows the text.
+    static string Row(string screen, string list, string label)
+    {
+        string line = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(list) && l.EndsWith(label));
+        return line.Substring(0, line.LastIndexOf('/'));
+    }
 
     // What the run printed (the game server stand-in's lines among them) while the commands ran.
     static string Logged(params string[] commands)
@@ -60,7 +70,7 @@ public class GuildJobTests
         Assert.Contains("server got: MSG_GuildDetail_Request {\"guild_id\":1}", home);
         Assert.Contains(Detail + "group0/Label1: Cloud(1)", home);
         Assert.Contains(Detail + "group0/Label8: Mei", home);
-        Assert.Contains(Detail + "group0/Label10: 帮众", home);
+        Assert.Contains(Detail + "group0/Label10: 副帮主", home);
 
         string left = Logged("click " + Detail + "Btn3", "frames 2", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
         Assert.Contains("server got: MSG_GuildQuit_Request {}", left);
@@ -96,5 +106,36 @@ public class GuildJobTests
         Assert.DoesNotContain("/l_shenqing: Applied", cancelled);
 
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_general_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void TheMembersShowTheirPostsAndTheViceLeaderMakesBobAnElder()
+    {
+        EnterWorldAfresh();
+        string list = Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab1", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildMemberList_Request {}", list);
+        Assert.Contains(Members + "Window/group0/cb/l1: 3/3", list);
+        string bob = Row(list, Members + "Window/listview/ListView/", "/NameLabel: Bob");
+        Assert.Contains(bob + "/PositionLabel: 帮众", list);
+        Assert.Contains(Row(list, Members + "Window/listview/ListView/", "/NameLabel: Mei") + "/PositionLabel: 帮主", list);
+        Assert.Contains(Row(list, Members + "Window/listview/ListView/", "/NameLabel: Hero") + "/PositionLabel: 副帮主", list);
+
+        // Appointing with no member ticked: the code's message, no window.
+        string none = JobRun.Do("click " + Members + "Window/group0/btn2", "frames 5", "show");
+        Assert.Contains("[PleaceSelectMember]", none);
+        Assert.DoesNotContain(Members + "Window1/$l1", none);
+
+        string posts = JobRun.Do("click " + bob + "/cb", "frames 2", "click " + Members + "Window/group0/btn2", "frames 5", "show");
+        Assert.Contains(Members + "Window1/$l1: Appoint Bob as", posts);
+        string elder = Row(posts, Members + "Window1/list/ListView/", "/l1: 长老");
+        Assert.Contains("/l1: 精英", posts);
+
+        string given = Logged("click " + elder, "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildMemberPostChange_Request {\"member_char_id\":[2],\"post\":\"eGMP_Elder\"}", given);
+        Assert.Contains(Row(given, Members + "Window/listview/ListView/", "/NameLabel: Bob") + "/PositionLabel: 长老", given);
+        Assert.Contains("[Guild_Appoint_Success]", given);
+        Assert.DoesNotContain(Members + "Window1/$l1", given);
+
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
     }
 }
