@@ -7,7 +7,8 @@ using Xunit;
 // The guild jobs from the start: in the world entered afresh, the player is the vice leader of
 // the guild Cloud (the guild rules' connect message); the main menu's guild entry opens the guild
 // home on its details. Its members tab lists the members with their posts, and the player gives
-// Bob a post. Leaving the guild, the same entry opens the join window with the server's guild
+// Bob a post; its applications tab lists who asks to join, and the player takes one in and turns
+// the other away. Leaving the guild, the same entry opens the join window with the server's guild
 // list: a search by id finds one guild, and an application to it marks it applied. Each job ends
 // in the world, its windows closed.
 public class GuildJobTests
@@ -135,6 +136,33 @@ public class GuildJobTests
         Assert.Contains(Row(given, Members + "Window/listview/ListView/", "/NameLabel: Bob") + "/PositionLabel: 长老", given);
         Assert.Contains("[Guild_Appoint_Success]", given);
         Assert.DoesNotContain(Members + "Window1/$l1", given);
+
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void TheViceLeaderTakesLinInAndTurnsTaoAway()
+    {
+        const string Apply = "guild_member_apply_panel/Anchor/Window/listview/ListView/";
+        EnterWorldAfresh();
+        string asking = Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab4", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildApplicants_Request {}", asking);
+        string lin = Row(asking, Apply, "/NameLabel: Lin");
+        Assert.Contains(lin + "/JobLabel: BaiCao", asking);
+        Assert.Contains("/NameLabel: Tao", asking);
+
+        string taken = Logged("click " + lin + "/b_agree", "frames 10", "show");
+        Assert.Contains("server got: MSG_Guild_InnerOpIdxStart {\"agreed_char_id\":[5],\"refused_char_id\":[]}", taken);
+        Assert.DoesNotContain("/NameLabel: Lin", taken);
+        string tao = Row(taken, Apply, "/NameLabel: Tao");
+        Assert.Equal(4, GuildManager.GetInstance().m_MyGuildMemberList.Count);
+
+        string away = Logged("click " + tao + "/b_refuse", "frames 10", "show");
+        Assert.Contains("server got: MSG_Guild_InnerOpIdxStart {\"agreed_char_id\":[],\"refused_char_id\":[6]}", away);
+        Assert.DoesNotContain("/NameLabel: Tao", away);
+
+        string details = JobRun.Do("click guild_background_panel/rAnchor/Tab0", "frames 5", "show");
+        Assert.Contains(Detail + "group0/Label6: 4/30", details);
 
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
     }
