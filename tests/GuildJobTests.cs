@@ -8,7 +8,7 @@ using Xunit;
 // the guild Cloud (the guild rules' connect message); the main menu's guild entry opens the guild
 // home on its details. Its members tab lists the members with their posts, and the player gives
 // Bob a post; its applications tab lists who asks to join, and the player takes one in and turns
-// the other away. Leaving the guild, the same entry opens the join window with the server's guild
+// the other away; its warehouse shows what the guild keeps. Leaving the guild, the same entry opens the join window with the server's guild
 // list: a search by id finds one guild, and an application to it marks it applied. Each job ends
 // in the world, its windows closed.
 public class GuildJobTests
@@ -163,6 +163,28 @@ public class GuildJobTests
 
         string details = JobRun.Do("click guild_background_panel/rAnchor/Tab0", "frames 5", "show");
         Assert.Contains(Detail + "group0/Label6: 4/30", details);
+
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void TheWarehouseShowsTheGuildsItemsAndRefusesTheViceLeaderAGift()
+    {
+        const string Store = "guild_warehouse_panel/Anchor/Window/";
+        EnterWorldAfresh();
+        string store = JobRun.Do("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab5", "frames 10", "show");
+        Assert.Contains(Store + "l_num: 2/5", store);
+        string sword = Row(store, Store + "list/ListView/items/", "/l_name: 青锋剑");
+        Assert.Contains(Row(store, Store + "list/ListView/items/", "/l_name: 玄铁") + "/l_num: ×3", store);
+
+        string tip = JobRun.Do("click " + sword + "/b1", "frames 5", "show");
+        Assert.Contains("tips_panel/Anchor/Window2/name: 青锋剑", tip);
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: Show", tip);
+
+        // Only a plain member gives from the warehouse: the vice leader gets the code's message.
+        string give = JobRun.Do("click tips_panel/Anchor/close", "click " + Store + "Btn1", "frames 5", "show");
+        Assert.Contains("[donthaveextentofpower]", give);
+        Assert.DoesNotContain("window guild_give_panel", give);
 
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
     }
