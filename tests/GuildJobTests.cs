@@ -8,7 +8,9 @@ using Xunit;
 // the guild Cloud (the guild rules' connect message); the main menu's guild entry opens the guild
 // home on its details. Its members tab lists the members with their posts, and the player gives
 // Bob a post; its applications tab lists who asks to join, and the player takes one in and turns
-// the other away; its warehouse shows what the guild keeps. Leaving the guild, the same entry opens the join window with the server's guild
+// the other away; its warehouse shows what the guild keeps. The guild chat's red bag button lists
+// the guild's red bags: giving one takes yuanbao the player lacks, and opening Mei's draws him
+// his share. Leaving the guild, the same entry opens the join window with the server's guild
 // list: a search by id finds one guild, and an application to it marks it applied. Each job ends
 // in the world, its windows closed.
 public class GuildJobTests
@@ -187,5 +189,38 @@ public class GuildJobTests
         Assert.DoesNotContain("window guild_give_panel", give);
 
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void GivingARedBagWantsYuanbaoAndOpeningMeisDrawsTheShare()
+    {
+        const string Give = "guild_hbgive_panel/Anchor/Window/";
+        EnterWorldAfresh();
+        if (!GameUIManager.instance.IsPanelVisible("chat_panel"))
+        {
+            JobRun.Do("click main_interface_panel/menu_panel/CAnchor/Window/Chat/Btn0", "frames 2");
+        }
+        string bags = Logged("click chat_panel/Anchor/BgWindow/Tab3", "frames 2", "click chat_panel/Anchor/BgWindow/redBtn", "frames 10", "show");
+        Assert.Contains("server got: MSG_RedBag_List_Request {}", bags);
+        Assert.Contains("server got: MSG_RedBag_Count_Request {}", bags);
+        string mei = Row(bags, Give + "lv0/list/ListView/items/", "/l0: Mei");
+        Assert.Contains(mei + "/l2: Happy ne...", bags);
+
+        // 50 yuanbao typed with none: the code's message, and the gift is refused for want of a sum.
+        string refused = Logged("type " + Give + "lv0/Input1 50", "type " + Give + "lv0/Input2 3", "click " + Give + "b_ok", "frames 5", "show");
+        Assert.Contains("[CASH_NOT_ENOUGH]", refused);
+        Assert.Contains("[Guild_RedBag_NoNum]", refused);
+        Assert.DoesNotContain("MSG_RedBag_Send_Request", refused);
+
+        string opened = Logged("click " + mei, "frames 15", "show");
+        Assert.Contains("server got: MSG_RedBag_Open_Request {\"red_id\":7}", opened);
+        Assert.Contains("guild_hbopen_panel/Anchor/Window/lv0/l0: Mei's red bag", opened);
+        Assert.Contains("guild_hbopen_panel/Anchor/Window/lv0/l1: Happy new year", opened);
+        Assert.Contains("guild_hbopen_panel/Anchor/Window/lv0/rl1: [I=1,34,34]#ui_icon_1:xianyu[/I]25", opened);
+        Assert.Contains("guild_hbopen_panel/Anchor/Window/lv0/rl2: 2/3 drawn", opened);
+
+        Assert.Contains("/l0: Bob", opened);
+        JobRun.Do("click guild_hbopen_panel/Anchor/Window/lv0/closebtn", "click " + Give + "lv0/bquit", "click chat_panel/CloseBtn", "frames 2");
+        Assert.DoesNotContain("window guild_", JobRun.Do("show"));
     }
 }

@@ -459,6 +459,7 @@ namespace ZentaRix
     public PBRedBagAllot() {}
     
     private int _allot_val = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"allot_val", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("allot_val")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int allot_val
@@ -478,6 +479,7 @@ namespace ZentaRix
       set { _draw_char = value; }
     }
     private int _allot_st = default(int);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"allot_st", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("allot_st")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int allot_st
@@ -486,6 +488,7 @@ namespace ZentaRix
       set { _allot_st = value; }
     }
     private uint _allot_role_id = default(uint);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"allot_role_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("allot_role_id")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint allot_role_id
@@ -509,6 +512,7 @@ namespace ZentaRix
     
     private string _red_des = string.Empty;
     [global::System.ComponentModel.DefaultValue("")]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"red_des", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.Xml.Serialization.XmlAttribute("red_des")]
     public string red_des
     {
@@ -520,6 +524,7 @@ namespace ZentaRix
     /// to end: int or long cuts off high values, and a double is exact only up to 2^53.
     /// </summary>
     private ulong _red_id = default(ulong);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"red_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("red_id")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong red_id
@@ -528,6 +533,7 @@ namespace ZentaRix
       set { _red_id = value; }
     }
     private int _send_time = default(int);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"send_time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("send_time")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int send_time
@@ -536,6 +542,7 @@ namespace ZentaRix
       set { _send_time = value; }
     }
     private int _send_val = default(int);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"send_val", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("send_val")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int send_val
@@ -568,6 +575,7 @@ namespace ZentaRix
 
     private string _red_type = string.Empty;
     [global::System.ComponentModel.DefaultValue("")]
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"red_type", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.Xml.Serialization.XmlAttribute("red_type")]
     public string red_type
     {
@@ -575,6 +583,7 @@ namespace ZentaRix
       set { _red_type = value; }
     }
     private ulong _pf_red_id = default(ulong);
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"pf_red_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("pf_red_id")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong pf_red_id
@@ -583,6 +592,7 @@ namespace ZentaRix
       set { _pf_red_id = value; }
     }
     private int _sys_type = default(int);
+    [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"sys_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("sys_type")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int sys_type
@@ -836,6 +846,7 @@ namespace ZentaRix
     
     private ulong _red_id = default(ulong);
     [global::System.ComponentModel.DefaultValue(default(ulong))]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"red_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("red_id")]
     public ulong red_id
     {
