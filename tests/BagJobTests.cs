@@ -19,9 +19,8 @@ public class BagJobTests : IDisposable
 {
     readonly ITestOutputHelper mOut;
 
-    // ---- the program as run/ runs it: the stand-ins started, the client started to the login state
-    // and joined to the game server stand-in (as the join-shard answer leads it), whose shipped rules
-    // give the player and the bag; commands typed as run/ reads them, the server's log read back.
+    // ---- the program as run/ runs it: the stand-ins started, the client logged in and in the world
+    // (JobRun.EnterWorld), the game server stand-in's shipped rules giving the player and the bag; commands typed as run/ reads them, the server's log read back.
 
     static StringWriter sLog;
 
@@ -35,8 +34,7 @@ public class BagJobTests : IDisposable
             Dispose();
         // the return to the login state finishes over some frames (its events wait a frame)
         JobRun.Do("frames 10");
-        GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
-        JobRun.Until(GameStateType.EMainGame, 30);
+        JobRun.EnterWorld("bella", "Bella");
         Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
     }
 

@@ -23,28 +23,8 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
                 sLog = new StringWriter();
             }
             Console.SetOut(TextWriter.Synchronized(sLog));
-            // a client an earlier job left past the login goes back to it as the game goes back;
-            // an entry that did not reach the main interface is tried once more the same way
-            for (int attempt = 0; attempt < 2 && (GameUIManager.instance == null || !GameUIManager.instance.IsPanelVisible("main_interface_panel")); attempt++)
-            {
-                GameStateType state = GameStateManager.GetInstance().GetCurrentStateType();
-                if (state == GameStateType.EChrSelect || state == GameStateType.ELoadScene || state == GameStateType.EMainGame)
-                {
-                    ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
-                }
-                JobRun.Start();
-                JobRun.Until(GameStateType.ELogin, 30);
-                if (!T3Network.GenericXmlMsgHeaderManager.Instance.IsDefined("CONNECTION:USER_CHAR"))
-                {
-                    // a test that set up its own message tree took the shipped one away: the game's
-                    // own tree again, from the config package as the load reads it
-                    FileHolder config = ScriptsLoader.GetPkgFileHolder(ScriptsLoader.getGameURL(PkgSetting.PkgConfigDataName, PkgSetting.PkgConfigDataName), PkgSetting.PkgConfigDataName);
-                    GameClient.GetInstance().InitMsg(config.GetFileBinByName("msg"));
-                }
-                GameClient.GetInstance().BeginEnterGameService("127.0.0.1:" + Host.GameServerPort);
-                JobRun.Until(GameStateType.EMainGame, 20);
-                Do("frames 10");
-            }
+            JobRun.EnterWorld("edgar", "Edgar");
+            Do("frames 10");
         }
 
         public void Dispose()

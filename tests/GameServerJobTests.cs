@@ -30,15 +30,11 @@ public class EnteredWorld : IDisposable
         return log.ToString();
     }
 
-    const string Login = "login_panel/Anchor/Window/";
-    const string Create = "char_create_panel/RightAnchor/Window/";
-
     // From the login screen, as a player types it: log in as hero (the character made on the first
     // login, then picked from the list) and enter the world. The join-shard answer has the client
     // connect to the game server stand-in, whose shipped rules (rules/enter.json) send the
     // player's place (map 1, client 16, 0, 16), role and level; the map loads and the main game is
-    // entered. The login screen is readied as the other job tests ready it, whatever an earlier
-    // test left.
+    // entered (JobRun.EnterWorld).
     public EnteredWorld()
     {
         ServerLog = Logged(() =>
@@ -49,28 +45,7 @@ public class EnteredWorld : IDisposable
                 ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
                 JobRun.Until(GameStateType.ELogin, 30);
             }
-            if (!GameUIManager.instance.IsPanelVisible("login_panel"))
-            {
-                GameUIManager.instance.ShowWindow("login_panel");
-            }
-            ClientEventManager.GetInstance().RemoveProcessFunction(Common.GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
-            ClientEventManager.GetInstance().AddProcessFunction(Common.GameEventID.GELoginGameEnd, CreatePlayerManager.GetInstance().OnLoginEnd);
-            JobRun.Do("frames 2");
-            if (GameUIManager.instance.GetWindow("login_panel") is not CUILogin login || login.m_CurShowType != TLoginDlgType.ServerDlg)
-            {
-                JobRun.Do("click " + Login + "LoginDlg/btn_server");
-            }
-            string screen = JobRun.Do("click " + Login + "ServerDlg/list/1", "type " + Login + "LoginDlg/account hero",
-                "type " + Login + "LoginDlg/password secret", "click " + Login + "LoginDlg/btn_login", "frames 60", "show");
-            if (screen.Contains("window char_create_panel"))
-            {
-                JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "type " + Create + "Input/ss2 Heroine", "click " + Create + "b1");
-            }
-            else
-            {
-                JobRun.Do("click char_select_panel/Anchor/Window/list/0", "click char_select_panel/Anchor/Window/b1");
-            }
-            JobRun.Until(GameStateType.EMainGame, 20);
+            Screen = JobRun.EnterWorld("hero", "Heroine");
             // the player's entity appears once its character is made
             for (int i = 0; i < 30 && (Screen == null || Screen.Contains("entities: none") || Screen.Contains("at (0, 0, 0)")); i++)
             {
