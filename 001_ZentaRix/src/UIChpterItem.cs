@@ -54,8 +54,9 @@ public class UIChpterItem : UIListItem
         }
         bool selected = mIndex == DungeonManager.GetInstance().mCurSelectChapterIndex;
         SetSelect(selected);
-        // The selected row brings its stages in when it is first bound (the window opens on it).
-        if (selected && CRegionMapManager.GetInstance().GetCurChapter() != chapter)
+        // The selected row brings its stages in whenever it is bound (each time the window opens
+        // on it, also when it is already the current chapter).
+        if (selected)
         {
             CRegionMapManager.GetInstance().SetCurChapter(chapter);
             Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GERefreshMapList);

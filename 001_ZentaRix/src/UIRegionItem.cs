@@ -4,7 +4,8 @@ using FenteDex;
 /// <summary>
 /// A stage row of the dungeon window (CFubenPanel): row mIndex is stage mIndex of
 /// CRegionMapManager's current chapter, with its name, best star count (children "star1".."star3")
-/// and a lock mark. Clicking an unlocked stage asks the server to enter it.
+/// and a lock mark. Clicking an unlocked stage chooses it and opens its details (battle_info_panel,
+/// CBattleInfo), whose fight button enters it.
 /// </summary>
 public class UIRegionItem : UIListItem
 {
@@ -71,6 +72,7 @@ public class UIRegionItem : UIListItem
         {
             return;
         }
-        T3MsgHandle.MsgDungeon.SendEnterDungeonEx(detail.mSheetId);
+        DungeonManager.GetInstance().mCurSelectDungeonSheetId = detail.mSheetId;
+        GameUIManager.instance.ShowWindow("battle_info_panel", true);
     }
 }

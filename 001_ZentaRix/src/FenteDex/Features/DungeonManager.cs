@@ -58,6 +58,8 @@ namespace FenteDex
 
         /// <summary>Sheet id of the dungeon the player is in, 0 in the open world.</summary>
         public uint mCurDungeonSheetId;
+        /// <summary>Sheet id of the stage chosen in the dungeon window (its details: battle_info_panel).</summary>
+        public uint mCurSelectDungeonSheetId;
         public bool mIsWatchBattle;
         public int mWipNum;
         public int mCurChallengePetDungeon;
@@ -98,6 +100,7 @@ namespace FenteDex
         public void ResetDungeonManager()
         {
             mCurDungeonSheetId = 0;
+            mCurSelectDungeonSheetId = 0;
             mIsWatchBattle = false;
             mWipNum = 0;
             mCurChallengePetDungeon = 0;
@@ -252,15 +255,16 @@ namespace FenteDex
             return index;
         }
 
+        /// <summary>The stage chosen in the dungeon window (CBattleInfo shows and enters it).</summary>
         public DungeonDetail GetCurrentDungeonDetail()
         {
-            return mCurDungeonSheetId == 0 ? null : GetDungeonInfoBySheetID(mCurDungeonSheetId);
+            return mCurSelectDungeonSheetId == 0 ? null : GetDungeonInfoBySheetID(mCurSelectDungeonSheetId);
         }
 
         /// <summary>The record of the dungeon on the current map (the dungeon the player is in).</summary>
         public DungeonDetail GetCurDungeonDetailByMapID()
         {
-            return GetCurrentDungeonDetail();
+            return mCurDungeonSheetId == 0 ? null : GetDungeonInfoBySheetID(mCurDungeonSheetId);
         }
 
         public DungeonSheet GetCurrentDungeonSheet()
