@@ -6,8 +6,8 @@ using Xunit;
 // The battle jobs from the world: the battle interface's skill buttons hold the skills the server
 // gave at the connection (rules/battle.json, the battle config package), the character window's
 // skills tab learns and upgrades them; entering the dungeon
-// (DUNGEON:ENTER, sent as the direct entry of OpenUIManager sends it: no window of the world here
-// offers it) takes the player to map 2 with two monsters. Each test ends at the login screen, where
+// (DUNGEON:ENTER, sent as the direct entry of OpenUIManager sends it; the dungeon window's way there
+// is DungeonJobTests') takes the player to map 2 with two monsters. Each test ends at the login screen, where
 // the next one enters map 1 again.
 public class BattleJobTests : IDisposable
 {
