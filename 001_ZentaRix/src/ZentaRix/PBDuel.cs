@@ -42,6 +42,7 @@ namespace ZentaRix
         /// match the field initializer above.
         /// </summary>
         [DefaultValue(PBDuelOperate.Duel_Agree)]
+        [ProtoMember(1, IsRequired = false, Name = @"optype", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("optype")]
         public PBDuelOperate optype
         {
@@ -49,6 +50,7 @@ namespace ZentaRix
             set { _optype = value; }
         }
 
+        [ProtoMember(2, IsRequired = false, Name = @"roleid", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("roleid")]
         [DefaultValue(default(uint))]
         public uint roleid
@@ -114,6 +116,7 @@ namespace ZentaRix
         }
 
         [DefaultValue(PBDuelOperate.Duel_Agree)]
+        [ProtoMember(2, IsRequired = false, Name = @"optype", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("optype")]
         public PBDuelOperate optype
         {
@@ -177,6 +180,7 @@ namespace ZentaRix
         }
 
         private uint _battle;
+        [ProtoMember(5, IsRequired = false, Name = @"battle", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("battle")]
         [DefaultValue(default(uint))]
         public uint battle
@@ -186,6 +190,7 @@ namespace ZentaRix
         }
 
         private uint _role;
+        [ProtoMember(6, IsRequired = false, Name = @"role", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("role")]
         [DefaultValue(default(uint))]
         public uint role
@@ -195,6 +200,7 @@ namespace ZentaRix
         }
 
         private uint _camp;
+        [ProtoMember(7, IsRequired = false, Name = @"camp", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("camp")]
         [DefaultValue(default(uint))]
         public uint camp
@@ -204,6 +210,7 @@ namespace ZentaRix
         }
 
         private uint _logingateway;
+        [ProtoMember(8, IsRequired = false, Name = @"logingateway", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("logingateway")]
         [DefaultValue(default(uint))]
         public uint logingateway
@@ -213,6 +220,7 @@ namespace ZentaRix
         }
 
         private uint _logincamp;
+        [ProtoMember(9, IsRequired = false, Name = @"logincamp", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("logincamp")]
         [DefaultValue(default(uint))]
         public uint logincamp
@@ -225,6 +233,7 @@ namespace ZentaRix
         /// A 64-bit id. In XML it is written as its decimal text, for example 12345678901234.
         /// </summary>
         private ulong _char_id;
+        [ProtoMember(10, IsRequired = false, Name = @"char_id", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("char_id")]
         [DefaultValue(default(ulong))]
         public ulong char_id
@@ -234,6 +243,7 @@ namespace ZentaRix
         }
 
         private string _icon = string.Empty;
+        [ProtoMember(11, IsRequired = false, Name = @"icon", DataFormat = DataFormat.Default)]
         [XmlAttribute("icon")]
         [DefaultValue("")]
         public string icon
@@ -243,6 +253,7 @@ namespace ZentaRix
         }
 
         private uint _gender;
+        [ProtoMember(12, IsRequired = false, Name = @"gender", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("gender")]
         [DefaultValue(default(uint))]
         public uint gender

@@ -15,6 +15,7 @@ namespace ZentaRix
 		public PBMsgApplyDuelRequest() {}
 		
 		private uint _dec_roleid;
+		[global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name="dec_roleid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("dec_roleid")]
 		[DefaultValue(default(uint))]
 		public uint dec_roleid
@@ -38,6 +39,7 @@ namespace ZentaRix
 		}
 
 		private int _slot;
+		[global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false, Name="slot", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("slot")]
 		[DefaultValue(default(int))]
 		public int slot

@@ -19,6 +19,7 @@ namespace ZentaRix
 		/// one read without the attribute would disagree.
 		/// </summary>
 		private PBDuelState _duel_state = PBDuelState.DuelState_Wait;
+		[global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name="duel_state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("duel_state")]
 		[DefaultValue(PBDuelState.DuelState_Wait)]
 		public PBDuelState duel_state
@@ -32,6 +33,7 @@ namespace ZentaRix
 		/// </summary>
 		private PBDuelData _src_duel = null;
 		[DefaultValue(null)]
+		[global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name="src_duel", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[XmlElement("src_duel", Order=2)]
 		public PBDuelData src_duel
 		{
@@ -40,6 +42,7 @@ namespace ZentaRix
 		}
 
 		private PBDuelData _dec_duel = null;
+		[global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false, Name="dec_duel", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[XmlElement("dec_duel", Order=3)]
 		[DefaultValue(null)]
 		public PBDuelData dec_duel
@@ -49,6 +52,7 @@ namespace ZentaRix
 		}
 
 		private uint _endtime;
+		[global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = false, Name="endtime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("endtime")]
 		[DefaultValue(default(uint))]
 		public uint endtime

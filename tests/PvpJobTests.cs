@@ -1,0 +1,162 @@
+using System;
+using System.IO;
+using System.Linq;
+using FenteDex;
+using Xunit;
+
+// The PvP jobs from the start: in the world, a friend's player menu (friend window from the main
+// menu, his row's button) offers the duel; the duel window's challenge goes to the server, which
+// (rules/pvp.json) tells the player the duel waits for Ann's answer. A challenge for the player
+// comes as the server's duel notice (what stubs/GameServer/duel_invite.json sends at the
+// connection); his answer goes to the server, which ends the wait. Each job ends where it found
+// the client.
+public class PvpJobTests
+{
+    const string Friends = "friends_panel/Anchor/Window/";
+    const string Menu = "function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/";
+    const string Duel = "juedou_panel/Anchor/Window/";
+
+    // What the run printed (the game server stand-in's lines among them) while the commands ran.
+    static string Logged(Func<string> run)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            log.WriteLine(run());
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // In the world afresh (the bag rules' connect messages give the 玄铁 a challenge costs, the
+    // friend rules Ann) as Wendy (the first character the login stand-in makes, role 1, whom the
+    // duel rules name as the challenger), Ann's player menu open from her row.
+    static string AnnsMenu()
+    {
+        JobRun.Start();
+        if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 30);
+        }
+        WorldJobTests.EnterWorld();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5");
+        return AnnsRow();
+    }
+
+    // Ann's player menu, from her row of the open friend window.
+    static string AnnsRow()
+    {
+        string screen = JobRun.Do("show");
+        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Friends + "list/ListView/") && l.EndsWith("/l0: Ann"));
+        return JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/l0:")) + "/it1/b1", "frames 5", "show");
+    }
+
+    static void BackTo(GameStateType found)
+    {
+        if (found != GameStateType.EMainGame && GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 10);
+            JobRun.Do("frames 1");
+        }
+    }
+
+    // The server's duel notice, handed to the client's own dispatch as the game server's frame.
+    static void DuelNotice(ZentaRix.PBMsgDuelInfoNotice notice)
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_DuelInfo_Notice;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref id);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, notice);
+        byte[] bytes = body.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    // The duel that waits ends (the server's notice when the other side has answered).
+    static void DuelEnds()
+    {
+        DuelNotice(new ZentaRix.PBMsgDuelInfoNotice { duel_state = ZentaRix.PBDuelState.DuelState_End });
+        JobRun.Do("frames 2");
+    }
+
+    // Ann challenges the player (what stubs/GameServer/duel_invite.json sends).
+    static string AnnChallenges()
+    {
+        DuelNotice(new ZentaRix.PBMsgDuelInfoNotice
+        {
+            duel_state = ZentaRix.PBDuelState.DuelState_Wait,
+            endtime = 1797210000,
+            src_duel = new ZentaRix.PBDuelData { roleid = 1000, gatewayid = 1, name = "Ann", level = 12, battle = 300, char_id = 16777216000 },
+            dec_duel = new ZentaRix.PBDuelData { roleid = (uint)GameClient.GetInstance().UserRoleId, gatewayid = 1, level = 1 },
+        });
+        return JobRun.Do("frames 2", "show");
+    }
+
+    // The player challenges Ann: the duel window shows her, the challenge (with the 玄铁 of bag
+    // cell 7) reaches the server, and the window counts down the wait for her answer; a second
+    // challenge while one waits gets the code's message and sends nothing.
+    [Fact]
+    public void ChallengingAFriendToADuelWaitsForHerAnswer()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        Assert.Contains(Menu + "item6/rl: Duel", AnnsMenu());
+        string screen = JobRun.Do("click " + Menu + "item6", "frames 5", "show");
+        Assert.Contains(Duel + "rl1: [] Ann Power: ", screen);
+        Assert.Contains(Duel + "information/rl2: You challenge to a duel", screen);
+        Assert.Contains(Duel + "challenge/rl: Challenge", screen);
+
+        screen = Logged(() => JobRun.Do("click " + Duel + "challenge", "frames 10", "show"));
+        Assert.Contains("server got: MSG_ApplyDuel_Request {\"dec_roleid\":1000,\"gatewayid\":0,\"slot\":7}", screen);
+        Assert.Contains("DUEL_CHALLENGE_SUCCESS", screen);
+        Assert.Contains(Duel + "challenge/rl: Waiting ", screen);
+
+        string row = AnnsRow().Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("rl: Duel"));
+        screen = Logged(() => JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/rl:")), "frames 5", "show"));
+        Assert.DoesNotContain("MSG_ApplyDuel_Request", screen);
+        Assert.Contains("DUEL_WATTING_PROMTER", screen);
+
+        DuelEnds();
+        Assert.DoesNotContain("window juedou_panel", JobRun.Do("show"));
+        BackTo(found);
+    }
+
+    // Ann's challenge opens the duel window with her line and the answers; the player refuses it
+    // (the answer reaches the server, the code's message shows, the wait ends and the window
+    // closes), then accepts her next one.
+    [Fact]
+    public void AnsweringADuelChallengeRefusesOrAcceptsIt()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        WorldJobTests.EnterWorld();
+        string screen = AnnChallenges();
+        Assert.Contains(Duel + "rl1: [local] Ann Power: 300", screen);
+        Assert.Contains(Duel + "information/rl2: You are challenged to a duel", screen);
+        Assert.Contains(Duel + "lv1/b2/rl: Refuse (", screen);
+        Assert.DoesNotContain(Duel + "challenge/rl", screen);
+
+        screen = Logged(() => JobRun.Do("click " + Duel + "lv1/b2", "frames 10", "show"));
+        Assert.Contains("server got: MSG_DoDuel_Request {\"optype\":\"Duel_Reject\"", screen);
+        Assert.Contains("DUEL_REFUSE_SUCCESS", screen);
+        Assert.DoesNotContain("window juedou_panel", screen);
+
+        Assert.Contains(Duel + "lv1/b1/Label: Accept", AnnChallenges());
+        screen = Logged(() => JobRun.Do("click " + Duel + "lv1/b1", "frames 10", "show"));
+        Assert.Contains("server got: MSG_DoDuel_Request {\"optype\":\"Duel_Agree\"", screen);
+        Assert.DoesNotContain("window juedou_panel", screen);
+        BackTo(found);
+    }
+}
