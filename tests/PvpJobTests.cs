@@ -67,23 +67,28 @@ public class PvpJobTests
         }
     }
 
-    // The server's duel notice, handed to the client's own dispatch as the game server's frame.
-    static void DuelNotice(ZentaRix.PBMsgDuelInfoNotice notice)
+    // The server's notice, handed to the client's own dispatch as the game server's frame.
+    static void Notice(ZentaRix.EDalrotecMessageId message, object notice)
     {
         T3Network.BitMemStream frame = new T3Network.BitMemStream();
         bool isSmallCode = true;
         uint code = T3Network.Action.ACTION_PROTO_CODE;
-        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_DuelInfo_Notice;
+        uint id = (uint)message;
         frame.Serial(ref isSmallCode);
         frame.Serial(ref code, 2);
         frame.Serial(ref id);
         MemoryStream body = new MemoryStream();
-        ProtoBuf.Serializer.Serialize(body, notice);
+        ProtoBuf.Serializer.NonGeneric.Serialize(body, notice);
         byte[] bytes = body.ToArray();
         frame.SerialArray(ref bytes);
         byte[] data = new byte[frame.Length()];
         Array.Copy(frame.Buffer(), data, data.Length);
         GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    static void DuelNotice(ZentaRix.PBMsgDuelInfoNotice notice)
+    {
+        Notice(ZentaRix.EDalrotecMessageId.MSG_DuelInfo_Notice, notice);
     }
 
     // The duel that waits ends (the server's notice when the other side has answered).
@@ -157,6 +162,50 @@ public class PvpJobTests
         screen = Logged(() => JobRun.Do("click " + Duel + "lv1/b1", "frames 10", "show"));
         Assert.Contains("server got: MSG_DoDuel_Request {\"optype\":\"Duel_Agree\"", screen);
         Assert.DoesNotContain("window juedou_panel", screen);
+        BackTo(found);
+    }
+
+    // The player challenges Ann: the challenge reaches the server, and the box waiting for her
+    // answer shows; withdrawn, it goes to the server as withdrawn. Bob refuses one: the code's
+    // message shows and no box waits.
+    [Fact]
+    public void ChallengingAPlayerWaitsForHisAnswer()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        Assert.Contains(Menu + "item7/rl: Challenge", AnnsMenu());
+        string screen = Logged(() => JobRun.Do("click " + Menu + "item7", "frames 5", "show"));
+        Assert.Contains("server got: MSG_PlayerPKRequest_Request {\"player_id\":16777216000}", screen);
+        Assert.Contains("message_box_panel/Anchor/Window/rl1: Waiting for the answer to your challenge", screen);
+        Assert.Contains("message_box_panel/Anchor/Window/lv1/b3/rl: Cancel (10)", screen);
+
+        screen = Logged(() => JobRun.Do("click message_box_panel/Anchor/Window/lv1/b3", "frames 5", "show"));
+        Assert.Contains("server got: MSG_PlayerPKCancel_Report {}", screen);
+        Assert.DoesNotContain("window message_box_panel", screen);
+
+        JobRun.Do("click " + Friends + "tab1", "frames 5");
+        string row = JobRun.Do("show").Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Friends + "list/ListView/") && l.EndsWith("/l0: Bob"));
+        JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/l0:")) + "/it1/b1", "frames 5");
+        screen = Logged(() => JobRun.Do("click " + Menu + "item7", "frames 5", "show"));
+        Assert.Contains("server got: MSG_PlayerPKRequest_Request {\"player_id\":16793993216}", screen);
+        Assert.Contains("challenge_reject", screen);
+        Assert.DoesNotContain("window message_box_panel", screen);
+        BackTo(found);
+    }
+
+    // Ann challenges the player: the code asks him whether he takes it up; his yes goes to the
+    // server.
+    [Fact]
+    public void AChallengeForThePlayerIsAnswered()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        WorldJobTests.EnterWorld();
+        Notice(ZentaRix.EDalrotecMessageId.MSG_PlayerPKRequest_Notice,
+            new ZentaRix.PBMsgPlayerPKRequestNotice { player_name = "Ann", char_level = 12, char_role = 1 });
+        string screen = JobRun.Do("frames 2", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Ann (level 12 ", screen);
+        screen = Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5", "show"));
+        Assert.Contains("server got: MSG_PlayerPKResponse_Report {\"accept\":true}", screen);
+        Assert.DoesNotContain("window affirm_panel", screen);
         BackTo(found);
     }
 }
