@@ -1,0 +1,162 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using FenteDex;
+using Xunit;
+
+// The welfare and activity jobs from the main menu: the welfare window's daily tabs and its
+// kitchen page, the day's liveness and its chests in the activity window, the activity calendar.
+// Each job closes its windows and leaves the client in the world.
+public class WelfareJobTests
+{
+    const string Menu = "main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/";
+    const string Activity = "activity_panel/Anchor/Window/";
+    const string Pick = "skill_select_panel/Anchor/window/";
+
+    // What the game server stand-in logs while the commands run.
+    static string ServerLog(Action run)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            run();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // The main menu's Welfare entry (OpenUIManager, window 37) opens welfare_panel on its daily
+    // tab: the tabs of the config daily_tab_cfg. The kitchen tab asks the server for the meal
+    // status; its answer (no meal open) shows the code's text and greys the meal button.
+    [Fact]
+    public void TheWelfareEntryShowsTheDailyTabsAndTheKitchenAsksTheServer()
+    {
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("click " + Menu + "welfare", "frames 5", "show");
+        Assert.Contains("window welfare_panel (CWelfarePanel)", screen);
+        Assert.Contains("meiri/listview1/ListView/item(Clone)/name: Daily sign-in", screen);
+        Assert.Contains("meiri/listview1/ListView/item(Clone)[1]/name: Kitchen", screen);
+
+        string log = ServerLog(() => screen = JobRun.Do("click welfare_panel/Anchor/Window/meiri/listview1/ListView/item(Clone)[1]",
+            "frames 5", "show"));
+        Assert.Contains("server got: MSG_AddEnergyInfo_Request", log);
+        Assert.Contains("welfare_panel/Anchor/Window/meiri/tili/l2: The kitchen serves no meal now", screen);
+        // with no meal open the meal button is greyed: a touch asks nothing
+        Assert.DoesNotContain("server got", ServerLog(() => JobRun.Do("click welfare_panel/Anchor/Window/meiri/tili/btn", "frames 5")));
+
+        screen = JobRun.Do("click welfare_panel/Anchor/Window/bgwindow/trAnchor/Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window welfare_panel", screen);
+    }
+
+    // The main menu's Activity entry (window 14) opens activity_panel, which asks for the day's
+    // liveness: the rules give 40 of 100, the chests open at 20 and 60. The first chest shows its
+    // items and its OK takes it (MSG_EventLivenessGetReward_Request, reward 0); once taken, or
+    // while the liveness is short of the chest (the second one), OK is greyed and sends nothing.
+    [Fact]
+    public void TheActivityWindowShowsTheLivenessAndTakesAReachedChestOnce()
+    {
+        WorldJobTests.EnterWorld();
+        string screen = null;
+        string log = ServerLog(() => screen = JobRun.Do("click " + Menu + "activity", "frames 5", "show"));
+        Assert.Contains("server got: MSG_EventLivenessInfo_Request", log);
+        Assert.Contains("window activity_panel (CDailyActivityPanel)", screen);
+        Assert.Contains(Activity + "l_nunmber: 40/100", screen);
+        Assert.Contains(Activity + "liveness/award0/l_10: 20", screen);
+        Assert.Contains(Activity + "liveness/award1/l_10: 60", screen);
+        Assert.Contains("activity_panel/rAnchor/item0/Label: My activities", screen);
+
+        screen = JobRun.Do("click " + Activity + "liveness/award0", "frames 2", "show");
+        Assert.Contains(Pick + "Label: Liveness chest", screen);
+        Assert.Contains("/l_name: 金钱袋", screen);
+        log = ServerLog(() => JobRun.Do("click " + Pick + "style1/Btn1", "frames 5"));
+        Assert.Contains("server got: MSG_EventLivenessGetReward_Request {\"reward_id\":0}", log);
+
+        log = ServerLog(() => JobRun.Do("click " + Activity + "liveness/award0", "frames 2", "click " + Pick + "style1/Btn1", "frames 5",
+            "click " + Pick + "btn0", "click " + Activity + "liveness/award1", "frames 2", "click " + Pick + "style1/Btn1", "frames 5"));
+        Assert.DoesNotContain("MSG_EventLivenessGetReward_Request", log);
+        Assert.Contains("/l_name: 玄铁", JobRun.Do("show"));
+
+        screen = JobRun.Do("click " + Pick + "btn0", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window activity_panel", screen);
+        Assert.DoesNotContain("window skill_select_panel", screen);
+    }
+
+    // The activity window's row of the wisdom quiz (name and open level from its activity entry
+    // sheet): a touch on it opens the activity's details (activity_multips_panel); its join
+    // button, like the row's own, joins the activity (MSG_EventJoinActivity_Request, activity 68);
+    // the rules answer with the quiz's opening notice, whose question opens the quiz window.
+    [Fact]
+    public void TheQuizJoinedFromItsActivityRowOpens()
+    {
+        const string Details = "activity_multips_panel/Anchor/Window/";
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("click " + Menu + "activity", "frames 5", "show");
+        // the row as `show` names it (a clone of the list's template, or one taken back from its cache)
+        string row = Regex.Match(screen, Regex.Escape(Activity + "list/ListView/") + @"(\S+)/name: Wisdom Quiz \(level 0\)").Groups[1].Value;
+        Assert.NotEqual("", row);
+        screen = JobRun.Do("click " + Activity + "list/ListView/" + row, "frames 5", "show");
+        Assert.Contains(Details + "lv1/title: [b]Wisdom Quiz[/b]", screen);
+        Assert.Contains(Details + "lv1/p_info/rl_desc: Answer the questions", screen);
+
+        string log = ServerLog(() => screen = JobRun.Do("click " + Details + "lv1/Btn0", "frames 10", "show"));
+        Assert.Contains("server got: MSG_EventJoinActivity_Request {\"sheetId\":68,", log);
+        Assert.Contains("affirm_panel/Anchor/Window/content: The wisdom quiz has begun. Join it?", screen);
+        screen = JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        Assert.Contains("window question_panel (UIWisdomQuestionPanel)", screen);
+        JobRun.Do("click question_panel/Anchor/Window/lv0/bquit", "click " + Details + "Btn0", "frames 2");
+
+        log = ServerLog(() => screen = JobRun.Do("click " + Activity + "list/ListView/" + row + "/btn", "frames 10", "show"));
+        Assert.Contains("server got: MSG_EventJoinActivity_Request {\"sheetId\":68,", log);
+        Assert.Contains("affirm_panel/Anchor/Window/content: The wisdom quiz has begun. Join it?", screen);
+        screen = JobRun.Do("click affirm_panel/Anchor/Window/b2", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window question_panel", screen);
+        Assert.DoesNotContain("window activity_multips_panel", screen);
+        Assert.DoesNotContain("window affirm_panel", screen);
+        Assert.DoesNotContain("window activity_panel", screen);
+    }
+
+    // The activity window's calendar button opens calendar_panel: the week of the config's
+    // calendar line, the quiz on three of its days.
+    [Fact]
+    public void TheCalendarShowsTheWeekOfActivities()
+    {
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("click " + Menu + "activity", "frames 5", "click " + Activity + "calcudar", "frames 2", "show");
+        Assert.Contains("window calendar_panel (CActivityCalendarPanel)", screen);
+        // the cells with a name, in order (the week's Monday first)
+        MatchCollection cells = Regex.Matches(screen, @"calendar_panel/Anchor/listview/ListView/\S+/l1: (.*)");
+        Assert.Equal(3, cells.Count);
+        Assert.All(cells, cell => Assert.Equal("Wisdom Quiz", cell.Groups[1].Value.Trim()));
+
+        screen = JobRun.Do("click calendar_panel/Anchor/guanbi", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window calendar_panel", screen);
+        Assert.DoesNotContain("window activity_panel", screen);
+    }
+
+    // The activation key window, opened as the login answer asking for a key opens it (LoginManager:
+    // code -1413; the login server stand-in never asks). OK with no key sends nothing; a typed key
+    // goes to the activation server, whose address is no server of this machine: the request is
+    // refused, no key passes, the window stays open and the client stays where it was.
+    [Fact]
+    public void AnActivationKeyIsRefused()
+    {
+        JobRun.Start();
+        GameStateType state = GameStateManager.GetInstance().GetCurrentStateType();
+        GameUIManager.instance.ShowWindow("key_input_panel", true, null);
+        string log = ServerLog(() => JobRun.Do("frames 2", "click key_input_panel/Anchor/Window/b2", "frames 5",
+            "type key_input_panel/Anchor/Window/Input ABCD-1234", "click key_input_panel/Anchor/Window/b2", "frames 30"));
+        Assert.DoesNotContain("server got", log);
+        string screen = JobRun.Do("show");
+        Assert.Contains("window key_input_panel (CCDKeyPanel)", screen);
+        Assert.Contains("key_input_panel/Anchor/Window/Input: [ABCD-1234]", screen);
+        Assert.Equal(state, GameStateManager.GetInstance().GetCurrentStateType());
+
+        screen = JobRun.Do("click key_input_panel/Anchor/Window/Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window key_input_panel", screen);
+    }
+}
