@@ -208,4 +208,39 @@ public class PvpJobTests
         Assert.DoesNotContain("window affirm_panel", screen);
         BackTo(found);
     }
+
+    // The activity window's world bosses tab asks the server for the wild bosses: the maps with
+    // bosses (the config's); the first map chosen, its boss with its life and line, its name and
+    // description; on the second map it is dead till its revival; its go button asks to join its
+    // activity on its line.
+    [Fact]
+    public void TheWorldBossesListShowsTheBossesAndGoesToOne()
+    {
+        const string Page = "activity_panel/Anchor/Window/list/yewai/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        WorldJobTests.EnterWorld();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/activity", "frames 5");
+        // the page asks every five seconds
+        string screen = Logged(() => JobRun.Do("click activity_panel/rAnchor/item1", "frames 160", "show"));
+        Assert.Contains("activity_panel/rAnchor/item1/Label: World bosses", screen);
+        Assert.Contains("server got: MSG_WildActStatus_Request {}", screen);
+        Assert.Contains(Page + "listview1/ListView/item(Clone)/name: Town", screen);
+        Assert.Contains(Page + "listview1/ListView/item(Clone)[1]/name: Hills", screen);
+        // a map's bosses show when it is chosen
+        screen = JobRun.Do("click " + Page + "listview1/ListView/item(Clone)", "frames 5", "show");
+        Assert.Contains(Page + "listview2/ListView/item(Clone)/name: Demon Ox King (level 1)", screen);
+        Assert.Contains(Page + "listview2/ListView/item(Clone)/l2: 45.5%", screen);
+        Assert.Contains(Page + "listview2/ListView/item(Clone)/l3: Line 1", screen);
+        Assert.Contains(Page + "rl_desc: The demon ox roams the hills east of the town.", screen);
+
+        screen = JobRun.Do("click " + Page + "listview1/ListView/item(Clone)[1]", "frames 5", "show");
+        Assert.Contains("/l1: Revives at", screen);
+        Assert.DoesNotContain("/l2: 45.5%", screen);
+
+        JobRun.Do("click " + Page + "listview1/ListView/item(Clone)", "frames 5");
+        screen = Logged(() => JobRun.Do("click " + Page + "Button", "frames 5"));
+        Assert.Contains("server got: MSG_EventJoinActivity_Request {\"sheetId\":600070,\"arg1\":1}", screen);
+        JobRun.Do("click activity_panel/trAnchor/Btn0", "frames 2");
+        BackTo(found);
+    }
 }
