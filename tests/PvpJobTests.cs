@@ -228,9 +228,11 @@ public class PvpJobTests
         Assert.Contains(Page + "listview1/ListView/item(Clone)[1]/name: Hills", screen);
         // a map's bosses show when it is chosen
         screen = JobRun.Do("click " + Page + "listview1/ListView/item(Clone)", "frames 5", "show");
-        Assert.Contains(Page + "listview2/ListView/item(Clone)/name: Demon Ox King (level 1)", screen);
-        Assert.Contains(Page + "listview2/ListView/item(Clone)/l2: 45.5%", screen);
-        Assert.Contains(Page + "listview2/ListView/item(Clone)/l3: Line 1", screen);
+        // the boss row: a clone of the list's template, or one taken back from its cache
+        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Page + "listview2/ListView/") && l.EndsWith("/name: Demon Ox King (level 1)"));
+        row = row.Substring(0, row.LastIndexOf("/name:"));
+        Assert.Contains(row + "/l2: 45.5%", screen);
+        Assert.Contains(row + "/l3: Line 1", screen);
         Assert.Contains(Page + "rl_desc: The demon ox roams the hills east of the town.", screen);
 
         screen = JobRun.Do("click " + Page + "listview1/ListView/item(Clone)[1]", "frames 5", "show");
