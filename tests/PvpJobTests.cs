@@ -34,8 +34,7 @@ public class PvpJobTests
     }
 
     // In the world afresh (the bag rules' connect messages give the 玄铁 a challenge costs, the
-    // friend rules Ann) as Wendy (the first character the login stand-in makes, role 1, whom the
-    // duel rules name as the challenger), Ann's player menu open from her row.
+    // friend rules Ann), Ann's player menu open from her row.
     static string AnnsMenu()
     {
         JobRun.Start();
@@ -127,6 +126,18 @@ public class PvpJobTests
         screen = Logged(() => JobRun.Do("click " + Duel + "challenge", "frames 10", "show"));
         Assert.Contains("server got: MSG_ApplyDuel_Request {\"dec_roleid\":1000,\"gatewayid\":0,\"slot\":7}", screen);
         Assert.Contains("DUEL_CHALLENGE_SUCCESS", screen);
+        // The server's notice that the duel waits names the challenger by his role: the shipped
+        // rules name role 1 (a new user's first character); the one for this player names his.
+        DuelEnds();
+        DuelNotice(new ZentaRix.PBMsgDuelInfoNotice
+        {
+            duel_state = ZentaRix.PBDuelState.DuelState_Wait,
+            endtime = 1797210000,
+            src_duel = new ZentaRix.PBDuelData { roleid = (uint)GameClient.GetInstance().UserRoleId, gatewayid = 1, level = 1 },
+            dec_duel = new ZentaRix.PBDuelData { roleid = 1000, name = "Ann", level = 12 },
+        });
+        screen = JobRun.Do("frames 2", "show");
+        Assert.Contains(Duel + "rl1: [] Ann Power: ", screen);
         Assert.Contains(Duel + "challenge/rl: Waiting ", screen);
 
         string row = AnnsRow().Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("rl: Duel"));
