@@ -1,0 +1,226 @@
+using System;
+using System.IO;
+using System.Linq;
+using FenteDex;
+using Xunit;
+
+// The guild jobs from the start: in the world entered afresh, the player is the vice leader of
+// the guild Cloud (the guild rules' connect message); the main menu's guild entry opens the guild
+// home on its details. Its members tab lists the members with their posts, and the player gives
+// Bob a post; its applications tab lists who asks to join, and the player takes one in and turns
+// the other away; its warehouse shows what the guild keeps. The guild chat's red bag button lists
+// the guild's red bags: giving one takes yuanbao the player lacks, and opening Mei's draws him
+// his share. Leaving the guild, the same entry opens the join window with the server's guild
+// list: a search by id finds one guild, and an application to it marks it applied. Each job ends
+// in the world, its windows closed.
+public class GuildJobTests
+{
+    const string Menu = "main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild";
+    const string Detail = "guild_detail_panel/Anchor/Window/";
+    const string Join = "guild_join_panel/Anchor/Window/";
+    const string Members = "guild_members_panel/Anchor/";
+
+    // The path of the row (a clone of a list's template) whose label at the end shows the text.
+    static string Row(string screen, string list, string label)
+    {
+        string line = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(list) && l.EndsWith(label));
+        return line.Substring(0, line.LastIndexOf('/'));
+    }
+
+    // What the run printed (the game server stand-in's lines among them) while the commands ran.
+    static string Logged(params string[] commands)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            log.WriteLine(JobRun.Do(commands));
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // Back to the login screen if past it, then in again, so the connection's messages put the
+    // player in Cloud afresh (once more from the login screen if the way in stalled, as after
+    // some other job tests).
+    static void EnterWorldAfresh()
+    {
+        JobRun.Start();
+        for (int attempt = 0; attempt < 2; attempt++)
+        {
+            if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.ELogin)
+            {
+                ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            }
+            JobRun.EnterWorld("gus", "Gus");
+            if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
+            {
+                break;
+            }
+        }
+        Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
+    }
+
+    [Fact]
+    public void LeavingTheGuildThenSearchingOneByIdAndApplyingMarksItApplied()
+    {
+        EnterWorldAfresh();
+        string home = Logged("click " + Menu, "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildDetail_Request {\"guild_id\":1}", home);
+        Assert.Contains(Detail + "group0/Label1: Cloud(1)", home);
+        Assert.Contains(Detail + "group0/Label8: Mei", home);
+        Assert.Contains(Detail + "group0/Label10: 副帮主", home);
+
+        string left = Logged("click " + Detail + "Btn3", "frames 2", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildQuit_Request {}", left);
+        Assert.DoesNotContain("window guild_background_panel", left);
+        Assert.Equal(0uL, GuildManager.GetInstance().m_MyGuildID);
+
+        string list = Logged("click " + Menu, "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildSearch_Request {\"guild_id\":0,\"same_city\":false}", list);
+        Assert.Contains("window guild_general_panel", list);
+        Assert.Contains("/l_name: Moon", list);
+        Assert.Contains("/l_name: Sun", list);
+
+        // A name is no guild id: the code logs it and sends nothing.
+        string named = Logged("type " + Join + "search/Input Sun", "click " + Join + "search/Btn1", "frames 5");
+        Assert.Contains("Sunconvert to ulong faild!", named);
+        Assert.DoesNotContain("server got: MSG_GuildSearch_Request", named);
+
+        string found = Logged("type " + Join + "search/Input 3", "click " + Join + "search/Btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildSearch_Request {\"guild_id\":3,\"same_city\":false}", found);
+        Assert.Contains("/l_name: Sun", found);
+        Assert.DoesNotContain("/l_name: Moon", found);
+        Assert.Contains(Join + "Label5: Power needed: 80", found);
+        Assert.Contains(Join + "Btn2/Label: Apply", found);
+
+        string applied = Logged("click " + Join + "Btn2", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildApplyJoin_Request {\"guild_id\":3}", applied);
+        Assert.Contains(Join + "Btn2/Label: Cancel application", applied);
+        Assert.Contains("/l_shenqing: Applied", applied);
+
+        string cancelled = Logged("click " + Join + "Btn2", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildCancelApply_Request {\"guild_id\":3}", cancelled);
+        Assert.Contains(Join + "Btn2/Label: Apply", cancelled);
+        Assert.DoesNotContain("/l_shenqing: Applied", cancelled);
+
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_general_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void TheMembersShowTheirPostsAndTheViceLeaderMakesBobAnElder()
+    {
+        EnterWorldAfresh();
+        string list = Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab1", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildMemberList_Request {}", list);
+        Assert.Contains(Members + "Window/group0/cb/l1: 3/3", list);
+        string bob = Row(list, Members + "Window/listview/ListView/", "/NameLabel: Bob");
+        Assert.Contains(bob + "/PositionLabel: 帮众", list);
+        Assert.Contains(Row(list, Members + "Window/listview/ListView/", "/NameLabel: Mei") + "/PositionLabel: 帮主", list);
+        Assert.Contains(Row(list, Members + "Window/listview/ListView/", "/NameLabel: Hero") + "/PositionLabel: 副帮主", list);
+
+        // Appointing with no member ticked: the code's message, no window.
+        string none = JobRun.Do("click " + Members + "Window/group0/btn2", "frames 5", "show");
+        Assert.Contains("[PleaceSelectMember]", none);
+        Assert.DoesNotContain(Members + "Window1/$l1", none);
+
+        string posts = JobRun.Do("click " + bob + "/cb", "frames 2", "click " + Members + "Window/group0/btn2", "frames 5", "show");
+        Assert.Contains(Members + "Window1/$l1: Appoint Bob as", posts);
+        string elder = Row(posts, Members + "Window1/list/ListView/", "/l1: 长老");
+        Assert.Contains("/l1: 精英", posts);
+
+        string given = Logged("click " + elder, "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildMemberPostChange_Request {\"member_char_id\":[2],\"post\":\"eGMP_Elder\"}", given);
+        Assert.Contains(Row(given, Members + "Window/listview/ListView/", "/NameLabel: Bob") + "/PositionLabel: 长老", given);
+        Assert.Contains("[Guild_Appoint_Success]", given);
+        Assert.DoesNotContain(Members + "Window1/$l1", given);
+
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void TheViceLeaderTakesLinInAndTurnsTaoAway()
+    {
+        const string Apply = "guild_member_apply_panel/Anchor/Window/listview/ListView/";
+        EnterWorldAfresh();
+        string asking = Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab4", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildApplicants_Request {}", asking);
+        string lin = Row(asking, Apply, "/NameLabel: Lin");
+        Assert.Contains(lin + "/JobLabel: BaiCao", asking);
+        Assert.Contains("/NameLabel: Tao", asking);
+
+        string taken = Logged("click " + lin + "/b_agree", "frames 10", "show");
+        Assert.Contains("server got: MSG_Guild_InnerOpIdxStart {\"agreed_char_id\":[5],\"refused_char_id\":[]}", taken);
+        Assert.DoesNotContain("/NameLabel: Lin", taken);
+        string tao = Row(taken, Apply, "/NameLabel: Tao");
+        Assert.Equal(4, GuildManager.GetInstance().m_MyGuildMemberList.Count);
+
+        string away = Logged("click " + tao + "/b_refuse", "frames 10", "show");
+        Assert.Contains("server got: MSG_Guild_InnerOpIdxStart {\"agreed_char_id\":[],\"refused_char_id\":[6]}", away);
+        Assert.DoesNotContain("/NameLabel: Tao", away);
+
+        string details = JobRun.Do("click guild_background_panel/rAnchor/Tab0", "frames 5", "show");
+        Assert.Contains(Detail + "group0/Label6: 4/30", details);
+
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void TheWarehouseShowsTheGuildsItemsAndRefusesTheViceLeaderAGift()
+    {
+        const string Store = "guild_warehouse_panel/Anchor/Window/";
+        EnterWorldAfresh();
+        string store = JobRun.Do("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab5", "frames 10", "show");
+        Assert.Contains(Store + "l_num: 2/5", store);
+        string sword = Row(store, Store + "list/ListView/items/", "/l_name: 青锋剑");
+        Assert.Contains(Row(store, Store + "list/ListView/items/", "/l_name: 玄铁") + "/l_num: ×3", store);
+
+        string tip = JobRun.Do("click " + sword + "/b1", "frames 5", "show");
+        Assert.Contains("tips_panel/Anchor/Window2/name: 青锋剑", tip);
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: Show", tip);
+
+        // Only a plain member gives from the warehouse: the vice leader gets the code's message.
+        string give = JobRun.Do("click tips_panel/Anchor/close", "click " + Store + "Btn1", "frames 5", "show");
+        Assert.Contains("[donthaveextentofpower]", give);
+        Assert.DoesNotContain("window guild_give_panel", give);
+
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void GivingARedBagWantsYuanbaoAndOpeningMeisDrawsTheShare()
+    {
+        const string Give = "guild_hbgive_panel/Anchor/Window/";
+        EnterWorldAfresh();
+        if (!GameUIManager.instance.IsPanelVisible("chat_panel"))
+        {
+            JobRun.Do("click main_interface_panel/menu_panel/CAnchor/Window/Chat/Btn0", "frames 2");
+        }
+        string bags = Logged("click chat_panel/Anchor/BgWindow/Tab3", "frames 2", "click chat_panel/Anchor/BgWindow/redBtn", "frames 10", "show");
+        Assert.Contains("server got: MSG_RedBag_List_Request {}", bags);
+        Assert.Contains("server got: MSG_RedBag_Count_Request {}", bags);
+        string mei = Row(bags, Give + "lv0/list/ListView/items/", "/l0: Mei");
+        Assert.Contains(mei + "/l2: Happy ne...", bags);
+
+        // 50 yuanbao typed with none: the code's message, and the gift is refused for want of a sum.
+        string refused = Logged("type " + Give + "lv0/Input1 50", "type " + Give + "lv0/Input2 3", "click " + Give + "b_ok", "frames 5", "show");
+        Assert.Contains("[CASH_NOT_ENOUGH]", refused);
+        Assert.Contains("[Guild_RedBag_NoNum]", refused);
+        Assert.DoesNotContain("MSG_RedBag_Send_Request", refused);
+
+        string opened = Logged("click " + mei, "frames 15", "show");
+        Assert.Contains("server got: MSG_RedBag_Open_Request {\"red_id\":7}", opened);
+        Assert.Contains("guild_hbopen_panel/Anchor/Window/lv0/l0: Mei's red bag", opened);
+        Assert.Contains("guild_hbopen_panel/Anchor/Window/lv0/l1: Happy new year", opened);
+        Assert.Contains("guild_hbopen_panel/Anchor/Window/lv0/rl1: [I=1,34,34]#ui_icon_1:xianyu[/I]25", opened);
+        Assert.Contains("guild_hbopen_panel/Anchor/Window/lv0/rl2: 2/3 drawn", opened);
+
+        Assert.Contains("/l0: Bob", opened);
+        JobRun.Do("click guild_hbopen_panel/Anchor/Window/lv0/closebtn", "click " + Give + "lv0/bquit", "click chat_panel/CloseBtn", "frames 2");
+        Assert.DoesNotContain("window guild_", JobRun.Do("show"));
+    }
+}
