@@ -6,10 +6,12 @@ using FenteDex;
 using Xunit;
 
 // The growth jobs from the start, as a player does them: the attributes the server gave (the
-// character window from the main menu), and changing the name. Each test stays in the world.
+// character window from the main menu), changing the name and training a meridian. Each test
+// stays in the world.
 public class GrowthJobTests
 {
     const string Rename = "rename_panel/Anchor/Window/";
+    const string Meridian = "property_jingmai_panel/Anchor/Window/";
 
     // What the run printed (the game server stand-in's lines among them) while the commands ran.
     static string Logged(params string[] commands)
@@ -55,5 +57,32 @@ public class GrowthJobTests
         Assert.Contains("server got: MSG_CharNameChange_Request {\"item_slot\":3,\"new_name\":\"Wendy2\"}", log);
         Assert.Contains("RENAME_SUCCESS", log);
         Assert.False(GameUIManager.instance.IsPanelVisible("rename_panel"));
+    }
+
+    [Fact]
+    public void TheMeridianTabShowsTheServersPointsAndTrainsAnOpenOneButNotOneShortOfItems()
+    {
+        WorldJobTests.EnterWorld();
+        string log = Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+            "click property_background_panel/rAnchor/Tab5", "frames 10", "show");
+        // The tab asks the server for the meridians; its notice opens points 0 and 1 of the sheet's
+        // page, and the last open point is chosen: point 1, whose training needs 9 of 400001.sitem.
+        Assert.Contains("server got: MSG_Xiuzhen_Info_Request {}", log);
+        Assert.Contains(Meridian + "level: Page 1", log);
+        Assert.Contains(Meridian + "right/class: Gray", log);
+        Assert.Matches("right/it_cost/l_num: [0-9]+/9", log);
+        // Too few items: the code names the cost item and sends nothing; a shut point says so.
+        log = Logged("click " + Meridian + "right/btn_train", "frames 5", "click " + Meridian + "nodes/item2", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_Xiuzhen_Upgrade_Request", log);
+        Assert.Contains("[400001.sitem]", log);
+        Assert.Contains("[ItemNotOpen]", log);
+        // Point 0 costs one: its training reaches the server and the answer raises it to White.
+        log = Logged("click " + Meridian + "nodes/item0", "frames 3", "show");
+        Assert.Contains(Meridian + "right/exp/Label: 4/10", log);
+        log = Logged("click " + Meridian + "right/btn_train", "frames 10", "show");
+        Assert.Contains("server got: MSG_Xiuzhen_Upgrade_Request {\"mai_id\":0,\"chong_id\":0,\"xue_id\":0}", log);
+        Assert.Contains(Meridian + "right/class: White", log);
+        Assert.Contains(Meridian + "right/exp/Label: 0/20", log);
+        JobRun.Do("click property_background_panel/trAnchor/Btn0", "frames 2");
     }
 }

@@ -81,6 +81,7 @@ namespace ZentaRix
     private uint _chong_id;
     private uint _xue_id;
     [global::System.Xml.Serialization.XmlAttribute("mai_id")]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="mai_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint mai_id
     {
@@ -88,6 +89,7 @@ namespace ZentaRix
       set { _mai_id = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("chong_id")]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="chong_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint chong_id
     {
@@ -95,6 +97,7 @@ namespace ZentaRix
       set { _chong_id = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("xue_id")]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name="xue_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint xue_id
     {
@@ -130,6 +133,7 @@ namespace ZentaRix
       set { _ret_code = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("mai_id")]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="mai_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint mai_id
     {
@@ -137,6 +141,7 @@ namespace ZentaRix
       set { _mai_id = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("chong_id")]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name="chong_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint chong_id
     {
@@ -144,6 +149,7 @@ namespace ZentaRix
       set { _chong_id = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("xue_id")]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name="xue_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint xue_id
     {
@@ -151,6 +157,7 @@ namespace ZentaRix
       set { _xue_id = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("cur_pin")]
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name="cur_pin", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint cur_pin
     {
@@ -158,6 +165,7 @@ namespace ZentaRix
       set { _cur_pin = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("total_battle_score")]
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name="total_battle_score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint total_battle_score
     {
@@ -166,12 +174,14 @@ namespace ZentaRix
     }
     [global::System.ComponentModel.DefaultValue(default(float))]
     [global::System.Xml.Serialization.XmlAttribute("multiple")]
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name="multiple", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public float multiple
     {
       get { return _multiple; }
       set { _multiple = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("cur_exp")]
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name="cur_exp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint cur_exp
     {
@@ -195,6 +205,7 @@ namespace ZentaRix
     private uint _cur_pin;
     private uint _cur_exp;
     [global::System.Xml.Serialization.XmlAttribute("xue_id")]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="xue_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint xue_id
     {
@@ -202,6 +213,7 @@ namespace ZentaRix
       set { _xue_id = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("cur_pin")]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="cur_pin", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint cur_pin
     {
@@ -236,6 +248,7 @@ namespace ZentaRix
     /// </summary>
     private global::System.Collections.Generic.List<PBxueItem> _xue_item_list = new global::System.Collections.Generic.List<PBxueItem>();
     [global::System.Xml.Serialization.XmlAttribute("chong_id")]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="chong_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint chong_id
     {
@@ -243,6 +256,7 @@ namespace ZentaRix
       set { _chong_id = value; }
     }
     [global::System.Xml.Serialization.XmlElement("xue_item_list", Order=2)]
+    [global::ProtoBuf.ProtoMember(2, Name="xue_item_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<PBxueItem> xue_item_list
     {
       get { return _xue_item_list; }

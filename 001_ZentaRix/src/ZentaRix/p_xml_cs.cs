@@ -17,6 +17,7 @@ namespace ZentaRix
 		
 		private uint _mai_id = default(uint);
 		[global::System.Xml.Serialization.XmlAttribute("mai_id")]
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"mai_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[global::System.ComponentModel.DefaultValue(default(uint))]
 		public uint mai_id
 		{
@@ -25,6 +26,7 @@ namespace ZentaRix
 		}
 		private global::System.Collections.Generic.List<PBXiuzhenchongItem> _chong_item_list = new global::System.Collections.Generic.List<PBXiuzhenchongItem>();
 		[global::System.Xml.Serialization.XmlElement("chong_item_list", Order=2)]
+		[global::ProtoBuf.ProtoMember(2, Name=@"chong_item_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public global::System.Collections.Generic.List<PBXiuzhenchongItem> chong_item_list
 		{
 			get { return _chong_item_list; }
