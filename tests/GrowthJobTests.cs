@@ -6,12 +6,13 @@ using FenteDex;
 using Xunit;
 
 // The growth jobs from the start, as a player does them: the attributes the server gave (the
-// character window from the main menu), changing the name and training a meridian. Each test
+// character window from the main menu), changing the name, training a meridian and a xinfa. Each test
 // stays in the world.
 public class GrowthJobTests
 {
     const string Rename = "rename_panel/Anchor/Window/";
     const string Meridian = "property_jingmai_panel/Anchor/Window/";
+    const string XinFa = "property_xinfa_panel/Anchor/Window/";
 
     // What the run printed (the game server stand-in's lines among them) while the commands ran.
     static string Logged(params string[] commands)
@@ -83,6 +84,26 @@ public class GrowthJobTests
         Assert.Contains("server got: MSG_Xiuzhen_Upgrade_Request {\"mai_id\":0,\"chong_id\":0,\"xue_id\":0}", log);
         Assert.Contains(Meridian + "right/class: White", log);
         Assert.Contains(Meridian + "right/exp/Label: 0/20", log);
+        JobRun.Do("click property_background_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    [Fact]
+    public void TheXinFaTabListsTheServersSlotsAndTrainingOneRaisesItsLevel()
+    {
+        WorldJobTests.EnterWorld();
+        string log = Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+            "click property_background_panel/rAnchor/Tab4", "frames 10", "show");
+        // The info answer goes through MsgXinFa to XinFaManager, whose event presses the attack tab.
+        Assert.Contains("server got: MSG_Xinfa_Info_Request {}", log);
+        Assert.Contains(XinFa + "list/a0/Lable/l0: TianMen Attack", log);
+        Assert.Contains(XinFa + "list/a0/Bar/Label: 50/200", log);
+        Assert.Contains(XinFa + "icons/i1/l0: BaiCao Lv 1", log);
+        // A slot's icon opens its upgrade view; training it is answered under the request's id.
+        log = Logged("click " + XinFa + "icons/i0", "frames 3", "click " + XinFa + "upgrade/btn_train", "frames 10", "show");
+        Assert.Contains("server got: MSG_Xinfa_Upgrade_Request {\"slot_id\":1}", log);
+        Assert.Contains(XinFa + "upgrade/level: Level 3", log);
+        Assert.Contains(XinFa + "upgrade/exp/Label: 0/300", log);
+        Assert.Contains(XinFa + "icons/i0/l0: TianMen Lv 3", log);
         JobRun.Do("click property_background_panel/trAnchor/Btn0", "frames 2");
     }
 }

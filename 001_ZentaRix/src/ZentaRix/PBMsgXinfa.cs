@@ -48,6 +48,7 @@ namespace ZentaRix
     }
 
     [global::System.Xml.Serialization.XmlAttribute("total_battle_score")]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name="total_battle_score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint total_battle_score
     {
@@ -68,6 +69,7 @@ namespace ZentaRix
     /// </summary>
     private uint _slot_id;
     [global::System.Xml.Serialization.XmlAttribute("slot_id")]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="slot_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint slot_id
     {
@@ -110,6 +112,7 @@ namespace ZentaRix
       set { _item = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("total_battle_score")]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name="total_battle_score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint total_battle_score
     {
@@ -117,6 +120,7 @@ namespace ZentaRix
       set { _total_battle_score = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("multiple")]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name="multiple", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     [global::System.ComponentModel.DefaultValue(default(float))]
     public float multiple
     {
@@ -144,6 +148,7 @@ namespace ZentaRix
     private uint _pro_value;
     private uint _next_pro_value;
     [global::System.Xml.Serialization.XmlAttribute("slot_id")]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="slot_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint slot_id
     {
@@ -151,6 +156,7 @@ namespace ZentaRix
       set { _slot_id = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("xinfa_type")]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="xinfa_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint xinfa_type
     {
@@ -158,6 +164,7 @@ namespace ZentaRix
       set { _xinfa_type = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("cur_level")]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name="cur_level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint cur_level
     {
@@ -165,6 +172,7 @@ namespace ZentaRix
       set { _cur_level = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("cur_exp")]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name="cur_exp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint cur_exp
     {
@@ -185,6 +193,7 @@ namespace ZentaRix
       set { _battle_score = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("pro_value")]
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name="pro_value", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint pro_value
     {
@@ -192,6 +201,7 @@ namespace ZentaRix
       set { _pro_value = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("next_pro_value")]
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name="next_pro_value", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint next_pro_value
     {
