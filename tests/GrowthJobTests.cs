@@ -6,13 +6,14 @@ using FenteDex;
 using Xunit;
 
 // The growth jobs from the start, as a player does them: the attributes the server gave (the
-// character window from the main menu), changing the name, training a meridian and a xinfa. Each test
-// stays in the world.
+// character window from the main menu), changing the name, training a meridian and a xinfa, and
+// changing the line (branch) from the settings. Each test stays in the world.
 public class GrowthJobTests
 {
     const string Rename = "rename_panel/Anchor/Window/";
     const string Meridian = "property_jingmai_panel/Anchor/Window/";
     const string XinFa = "property_xinfa_panel/Anchor/Window/";
+    const string Lines = "chanel_panel/Anchor/window/";
 
     // What the run printed (the game server stand-in's lines among them) while the commands ran.
     static string Logged(params string[] commands)
@@ -29,6 +30,13 @@ public class GrowthJobTests
             Console.SetOut(console);
         }
         return log.ToString();
+    }
+
+    // The path of the line window's row showing text (its rows are named by the list view).
+    static string LineRow(string screen, string text)
+    {
+        string line = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Lines + "listview/ListView/items/") && l.EndsWith("/btn/l1: " + text));
+        return line.Substring(0, line.IndexOf("/btn/l1: "));
     }
 
     [Fact]
@@ -105,5 +113,27 @@ public class GrowthJobTests
         Assert.Contains(XinFa + "upgrade/exp/Label: 0/300", log);
         Assert.Contains(XinFa + "icons/i0/l0: TianMen Lv 3", log);
         JobRun.Do("click property_background_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    [Fact]
+    public void TheSettingsChangeTheLineToAChosenOneAndRefuseASecondChangeAtOnce()
+    {
+        WorldJobTests.EnterWorld();
+        string screen = Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/system", "frames 5",
+            "click option_panel/Anchor/Window/p1/btline", "frames 10", "show");
+        // The line count (3) and the current line (1) came on connecting; the button asks again.
+        Assert.Contains("server got: BRANCH:GET_LINE_NUM {}", screen);
+        Assert.Contains(LineRow(screen, "1线") + "/btn/ss1: *", screen);
+        string log = Logged("click " + LineRow(screen, "2线") + "/btn", "frames 2", "click " + Lines + "Btn1", "frames 10");
+        Assert.Contains("server got: BRANCH:CHANGE_LINE {\"line\":2}", log);
+        Assert.False(GameUIManager.instance.IsPanelVisible("chanel_panel"));
+        // The answer puts the player on line 2, which the window marks when it opens again; a
+        // change asked again within the code's 1.5 seconds is refused with its message.
+        screen = Logged("click option_panel/Anchor/Window/p1/btline", "frames 10", "show");
+        Assert.Contains(LineRow(screen, "2线") + "/btn/ss1: *", screen);
+        log = Logged("click " + LineRow(screen, "3线") + "/btn", "click " + Lines + "Btn1", "frames 5", "show");
+        Assert.DoesNotContain("server got: BRANCH:CHANGE_LINE", log);
+        Assert.Contains("[CLIENT_REQUIRE_TOO_FREQUENCLY]", log);
+        JobRun.Do("click " + Lines + "btn0", "click option_panel/trAnchor/Btn0", "frames 2");
     }
 }
