@@ -6,14 +6,15 @@ using FenteDex;
 using Xunit;
 
 // The growth jobs from the start, as a player does them: the attributes the server gave (the
-// character window from the main menu), changing the name, training a meridian and a xinfa, and
-// changing the line (branch) from the settings. Each test stays in the world.
+// character window from the main menu), changing the name, training a meridian and a xinfa,
+// raising an acupoint of the cultivation, and changing the line (branch) from the settings. Each test stays in the world.
 public class GrowthJobTests
 {
     const string Rename = "rename_panel/Anchor/Window/";
     const string Meridian = "property_jingmai_panel/Anchor/Window/";
     const string XinFa = "property_xinfa_panel/Anchor/Window/";
     const string Lines = "chanel_panel/Anchor/window/";
+    const string XiuXian = "xiuxian_panel/Anchor/Window/";
 
     // What the run printed (the game server stand-in's lines among them) while the commands ran.
     static string Logged(params string[] commands)
@@ -135,5 +136,28 @@ public class GrowthJobTests
         Assert.DoesNotContain("server got: BRANCH:CHANGE_LINE", log);
         Assert.Contains("[CLIENT_REQUIRE_TOO_FREQUENCLY]", log);
         JobRun.Do("click " + Lines + "btn0", "click option_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    [Fact]
+    public void TheSoulTabRaisesAnAcupointOfTheChannelAndRefusesOneCostingMoreCoinThanTheBagHas()
+    {
+        WorldJobTests.EnterWorld();
+        string log = Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+            "click property_background_panel/rAnchor/Tab3", "frames 10", "show");
+        // The player's role table (TianMen) opens the Ren channel in realm 0; the server's info has
+        // no acupoint raised; the next one costs 50 coin.
+        Assert.Contains("server got: MSG_XiuXianInfo_Request {}", log);
+        Assert.Contains(XiuXian + "P1/top/channelName: Ren", log);
+        Assert.Contains(XiuXian + "P1/top/Label3: 0/3", log);
+        Assert.Contains(XiuXian + "P1/p4/Label5: 50", log);
+        log = Logged("click " + XiuXian + "P1/Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_XueWeiUp_Request {\"jing_mai_index\":900060}", log);
+        Assert.Contains(XiuXian + "P1/top/Label3: 1/3", log);
+        Assert.Contains(XiuXian + "P1/p4/Label5: 500", log);
+        // The next acupoint costs more coin than the player has: the code refuses it, sending nothing.
+        log = Logged("click " + XiuXian + "P1/Btn0", "frames 5", "show");
+        Assert.DoesNotContain("server got: MSG_XueWeiUp_Request", log);
+        Assert.Contains("[XIUXIAN_STUDY_FAILED_BECAUSEOF_MONEY]", log);
+        JobRun.Do("click property_background_panel/trAnchor/Btn0", "frames 2");
     }
 }
