@@ -36,7 +36,7 @@ public class GrowthJobTests
     // The path of the line window's row showing text (its rows are named by the list view).
     static string LineRow(string screen, string text)
     {
-        string line = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Lines + "listview/ListView/items/") && l.EndsWith("/btn/l1: " + text));
+        string line = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Lines + "listview/ListView/") && l.EndsWith("/btn/l1: " + text));
         return line.Substring(0, line.IndexOf("/btn/l1: "));
     }
 
