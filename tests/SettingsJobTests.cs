@@ -104,4 +104,30 @@ public class SettingsJobTests
         screen = JobRun.Do("frames 40", "show");
         Assert.DoesNotContain("window clock_panel", screen);
     }
+
+    // A GM command: the chat input's "cmd " line (UIChatPanel2.OnSendClick) goes to the system
+    // channel without its prefix, and the GM's answer shows on the system tab and in the horn
+    // notices. A command over the chat's length limit is refused with the code's message and not
+    // sent.
+    [Fact]
+    public void AGmCommandTypedInTheChatIsSentAndItsAnswerShown()
+    {
+        EnterWorld();
+        const string Chat = "chat_panel/Anchor/BgWindow/";
+        if (!GameUIManager.instance.IsPanelVisible("chat_panel"))
+        {
+            JobRun.Do("click main_interface_panel/menu_panel/CAnchor/Window/Chat/Btn0", "frames 2");
+        }
+        string screen = null;
+        string log = ServerLog(() => screen = JobRun.Do("click " + Chat + "Tab1", "frames 2",
+            "type " + Chat + "InputObj/Input cmd \\level 10", "click " + Chat + "InputObj/btn2", "frames 10",
+            "type " + Chat + "InputObj/Input cmd \\additem 1 " + new string('1', 120), "click " + Chat + "InputObj/btn2", "frames 10",
+            "click " + Chat + "Tab5", "frames 2", "show"));
+        Assert.Contains("server got: MSG_Chat_Require {\"chat_channel\":8,\"chat_content\":\"\\\\level 10\"", log);
+        Assert.DoesNotContain("additem", log);
+        Assert.Contains("rl1: Unknow Error [CHAT_WORDS_LIMIT]", screen);
+        Assert.Contains(Chat + "Title: 系统", screen);
+        Assert.Contains("/l0: GM command done\n", screen);
+        Assert.Contains("◆GM： [/S][/E][S=ChnVIP]GM command done", screen);
+    }
 }
