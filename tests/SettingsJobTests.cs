@@ -130,4 +130,30 @@ public class SettingsJobTests
         Assert.Contains("/l0: GM command done\n", screen);
         Assert.Contains("◆GM： [/S][/E][S=ChnVIP]GM command done", screen);
     }
+
+    // The tip box beside an item (adaptive_tips_panel, CAdaptiveTipsPanel): the enchant window's
+    // best button, touched before the enchantments have come, gets the code's No_Fumo; once they
+    // are shown its touch readies the box with their ranges (PropertyTipsManager.AdaptiveTipEvent)
+    // and the next touch opens it: the current enchantment's range, after a new roll the new one's.
+    // The box's close button closes it.
+    [Fact]
+    public void TheEnchantsBestButtonShowsTheEnchantmentsRangesInTheTipBox()
+    {
+        EnterWorld();
+        const string Fumo = "equip_fumo_panel/Anchor/Window/";
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/equip", "frames 10");
+        string screen = JobRun.Do("click equip_background_panel/rAnchor/Tab6", "click " + Fumo + "Btn3", "frames 10", "show");
+        Assert.Contains("rl1: Unknow Error [No_Fumo]", screen);
+        Assert.DoesNotContain("window adaptive_tips_panel", screen);
+
+        screen = JobRun.Do("click " + Fumo + "Btn3", "frames 5", "click " + Fumo + "Btn3", "frames 5", "show");
+        Assert.Contains("adaptive_tips_panel/Anchor/Window/Label1: m_Con  5-12", screen);
+        screen = JobRun.Do("click adaptive_tips_panel/Anchor/closebtn", "frames 3", "show");
+        Assert.DoesNotContain("window adaptive_tips_panel", screen);
+
+        screen = JobRun.Do("click " + Fumo + "Btn0", "frames 10", "click " + Fumo + "Btn3", "frames 5", "click " + Fumo + "Btn3", "frames 5", "show");
+        Assert.Contains(Fumo + "P3/a1/levelvalue0: m_Con +11(4Star)", screen);
+        Assert.Contains("adaptive_tips_panel/Anchor/Window/Label1: m_Con  9-15", screen);
+        JobRun.Do("click adaptive_tips_panel/Anchor/closebtn", "click equip_background_panel/trAnchor/Btn0", "frames 3");
+    }
 }
