@@ -104,4 +104,56 @@ public class SettingsJobTests
         screen = JobRun.Do("frames 40", "show");
         Assert.DoesNotContain("window clock_panel", screen);
     }
+
+    // A GM command: the chat input's "cmd " line (UIChatPanel2.OnSendClick) goes to the system
+    // channel without its prefix, and the GM's answer shows on the system tab and in the horn
+    // notices. A command over the chat's length limit is refused with the code's message and not
+    // sent.
+    [Fact]
+    public void AGmCommandTypedInTheChatIsSentAndItsAnswerShown()
+    {
+        EnterWorld();
+        const string Chat = "chat_panel/Anchor/BgWindow/";
+        if (!GameUIManager.instance.IsPanelVisible("chat_panel"))
+        {
+            JobRun.Do("click main_interface_panel/menu_panel/CAnchor/Window/Chat/Btn0", "frames 2");
+        }
+        string screen = null;
+        string log = ServerLog(() => screen = JobRun.Do("click " + Chat + "Tab1", "frames 2",
+            "type " + Chat + "InputObj/Input cmd \\level 10", "click " + Chat + "InputObj/btn2", "frames 10",
+            "type " + Chat + "InputObj/Input cmd \\additem 1 " + new string('1', 120), "click " + Chat + "InputObj/btn2", "frames 10",
+            "click " + Chat + "Tab5", "frames 2", "show"));
+        Assert.Contains("server got: MSG_Chat_Require {\"chat_channel\":8,\"chat_content\":\"\\\\level 10\"", log);
+        Assert.DoesNotContain("additem", log);
+        Assert.Contains("rl1: Unknow Error [CHAT_WORDS_LIMIT]", screen);
+        Assert.Contains(Chat + "Title: 系统", screen);
+        Assert.Contains("/l0: GM command done\n", screen);
+        Assert.Contains("◆GM： [/S][/E][S=ChnVIP]GM command done", screen);
+    }
+
+    // The tip box beside an item (adaptive_tips_panel, CAdaptiveTipsPanel): the enchant window's
+    // best button, touched before the enchantments have come, gets the code's No_Fumo; once they
+    // are shown its touch readies the box with their ranges (PropertyTipsManager.AdaptiveTipEvent)
+    // and the next touch opens it: the current enchantment's range, after a new roll the new one's.
+    // The box's close button closes it.
+    [Fact]
+    public void TheEnchantsBestButtonShowsTheEnchantmentsRangesInTheTipBox()
+    {
+        EnterWorld();
+        const string Fumo = "equip_fumo_panel/Anchor/Window/";
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/equip", "frames 10");
+        string screen = JobRun.Do("click equip_background_panel/rAnchor/Tab6", "click " + Fumo + "Btn3", "frames 10", "show");
+        Assert.Contains("rl1: Unknow Error [No_Fumo]", screen);
+        Assert.DoesNotContain("window adaptive_tips_panel", screen);
+
+        screen = JobRun.Do("click " + Fumo + "Btn3", "frames 5", "click " + Fumo + "Btn3", "frames 5", "show");
+        Assert.Contains("adaptive_tips_panel/Anchor/Window/Label1: m_Con  5-12", screen);
+        screen = JobRun.Do("click adaptive_tips_panel/Anchor/closebtn", "frames 3", "show");
+        Assert.DoesNotContain("window adaptive_tips_panel", screen);
+
+        screen = JobRun.Do("click " + Fumo + "Btn0", "frames 10", "click " + Fumo + "Btn3", "frames 5", "click " + Fumo + "Btn3", "frames 5", "show");
+        Assert.Contains(Fumo + "P3/a1/levelvalue0: m_Con +11(4Star)", screen);
+        Assert.Contains("adaptive_tips_panel/Anchor/Window/Label1: m_Con  9-15", screen);
+        JobRun.Do("click adaptive_tips_panel/Anchor/closebtn", "click equip_background_panel/trAnchor/Btn0", "frames 3");
+    }
 }
