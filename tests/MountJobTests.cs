@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using FenteDex;
 using Xunit;
 
@@ -10,6 +11,8 @@ using Xunit;
 // bag holds; the curse track asks for ten 玄铁 where the bag holds five, and the server refuses.
 // The main menu's Fashion opens fashion_panel; its wardrobe tab shows the stored Cloud Robe, whose
 // look is worn and taken off again; the Crane Coat, not owned, has nothing stored to wear.
+// Another player's details (the friend window's player menu) show his mount on the mount tab: Bob
+// rides the Cloud Horse with a Wind Rune in its first slot; Ann has no mount, and the code says so.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -102,5 +105,42 @@ public class MountJobTests
         Assert.DoesNotContain("MSG_WardrobeFashionApplyShape_Request", refused);
         Assert.Contains("Choose a stored fashion first", Notices());
         JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // A player's details from his row in the friend window (the tab's list, his menu, Details),
+    // then the looked-at player's mount tab.
+    static string MountOf(string tab, string name)
+    {
+        const string Friends = "friends_panel/Anchor/Window/";
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5");
+        string screen = JobRun.Do("click " + Friends + tab, "frames 3", "show");
+        string line = screen.Split('\n').First(l => l.Trim().StartsWith(Friends + "list/ListView/") && l.TrimEnd().EndsWith("/l0: " + name)).Trim();
+        JobRun.Do("click " + line.Substring(0, line.LastIndexOf("/l0:")) + "/it1/b1", "frames 5");
+        return Logged(() => JobRun.Do("click function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/item2",
+            "frames 10", "click player_background_panel/rAnchor/Tab4", "frames 10", "show"));
+    }
+
+    [Fact]
+    public void AnotherPlayersMountShowsWithItsRunesAndNoMountIsSaid()
+    {
+        const string Mount = "player_feijian_panel/Anchor/";
+        JobRun.EnterWorld("rider", "Rider");
+        string screen = MountOf("tab1", "Bob");
+        Assert.Contains("server got: MSG_CharInfo_Request {\"char_id\":16793993216,", screen);
+        Assert.Contains("window player_feijian_panel (CPlayerMountPanel)", screen);
+        Assert.Contains(Mount + "Window/Label1: Cloud Horse", screen);
+        Assert.Contains(Mount + "fuwen/fuwen1/p1/lv: Lv.3", screen);
+        Assert.Contains(Mount + "fuwen/fuwen1/p1/it0/rla: Constitution +25", screen);
+        Assert.Contains("tips_panel/Anchor/Window1/name: Wind Rune",
+            JobRun.Do("click " + Mount + "fuwen/fuwen1/p1/it0/b1", "frames 5", "show"));
+        GameUIManager.instance.CloseWindow("tips_panel");
+        JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
+
+        screen = MountOf("tab0", "Ann");
+        Assert.Contains("server got: MSG_CharInfo_Request {\"char_id\":16777216000,", screen);
+        Assert.Contains("window player_feijian_panel (CPlayerMountPanel)", screen);
+        Assert.Contains("This player has no mount out", Notices());
+        JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
+        GameUIManager.instance.CloseWindow("friends_panel");
     }
 }
