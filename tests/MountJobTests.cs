@@ -13,6 +13,8 @@ using Xunit;
 // look is worn and taken off again; the Crane Coat, not owned, has nothing stored to wear.
 // Another player's details (the friend window's player menu) show his mount on the mount tab: Bob
 // rides the Cloud Horse with a Wind Rune in its first slot; Ann has no mount, and the code says so.
+// The fashion window's growth tab shows the fashion weapon's stage and constitution bar: saving
+// before a roll is refused by the code, a roll shows its gain and saving it fills the bar.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -130,7 +132,7 @@ public class MountJobTests
         Assert.Contains("window player_feijian_panel (CPlayerMountPanel)", screen);
         Assert.Contains(Mount + "Window/Label1: Cloud Horse", screen);
         Assert.Contains(Mount + "fuwen/fuwen1/p1/lv: Lv.3", screen);
-        Assert.Contains(Mount + "fuwen/fuwen1/p1/it0/rla: Constitution +25", screen);
+        Assert.Contains(Mount + "fuwen/fuwen1/p1/it0/rla: m_Con +25", screen);
         Assert.Contains("tips_panel/Anchor/Window1/name: Wind Rune",
             JobRun.Do("click " + Mount + "fuwen/fuwen1/p1/it0/b1", "frames 5", "show"));
         GameUIManager.instance.CloseWindow("tips_panel");
@@ -142,5 +144,31 @@ public class MountJobTests
         Assert.Contains("This player has no mount out", Notices());
         JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
         GameUIManager.instance.CloseWindow("friends_panel");
+    }
+
+    [Fact]
+    public void GrowingTheFashionWeaponRollsAndSavesAndNothingRolledIsNotSaved()
+    {
+        const string Growth = "fashion_panel/Anchor/Window/potential/window/";
+        JobRun.EnterWorld("rider", "Rider");
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fashion", "frames 5");
+        string screen = JobRun.Do("click fashion_panel/rAnchor/Tab3", "frames 5", "show");
+        Assert.Contains(Growth + "Phase/Phase: Stage one", screen);
+        Assert.Contains(Growth + "Phase/Bar/Label: 20/100", screen);
+        Assert.Contains(Growth + "DevelopAttr/Attr1/Bar/Label: 0.3% / 5%", screen);
+
+        string refused = Logged(() => JobRun.Do("click " + Growth + "Btn2", "frames 5"));
+        Assert.DoesNotContain("MSG_PotentialReplace_Request", refused);
+        Assert.Contains("Roll first: there is nothing to save", Notices());
+
+        string rolled = Logged(() => JobRun.Do("click " + Growth + "Btn1", "frames 10", "show"));
+        Assert.Contains("server got: MSG_PotentialFeed_Request {}", rolled);
+        Assert.Contains(Growth + "DevelopAttr/Attr1/AttrChange: +0.15%", rolled);
+        string saved = Logged(() => JobRun.Do("click " + Growth + "Btn2", "frames 10", "show"));
+        Assert.Contains("server got: MSG_PotentialReplace_Request {}", saved);
+        Assert.Contains(Growth + "Phase/Bar/Label: 35/100", saved);
+        Assert.Contains(Growth + "DevelopAttr/Attr1/Bar/Label: 0.45% / 5%", saved);
+        Assert.Contains("The growth is saved", Notices());
+        JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
     }
 }

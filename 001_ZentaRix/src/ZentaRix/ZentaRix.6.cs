@@ -38,6 +38,7 @@ namespace ZentaRix
         /// <summary>
         /// Stays null when no pro_list element arrives, so readers must check before use.
         /// </summary>
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"pro_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         [XmlElement("pro_list", Order=2)]
         public PBProperties pro_list
