@@ -14,7 +14,8 @@ using Xunit;
 // Another player's details (the friend window's player menu) show his mount on the mount tab: Bob
 // rides the Cloud Horse with a Wind Rune in its first slot; Ann has no mount, and the code says so.
 // The fashion window's growth tab shows the fashion weapon's stage and constitution bar: saving
-// before a roll is refused by the code, a roll shows its gain and saving it fills the bar.
+// before a roll is refused by the code, a roll shows its gain and saving it fills the bar. Its
+// settings choose what a roll grows: with nothing ticked the code refuses to close them.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -169,6 +170,28 @@ public class MountJobTests
         Assert.Contains(Growth + "Phase/Bar/Label: 35/100", saved);
         Assert.Contains(Growth + "DevelopAttr/Attr1/Bar/Label: 0.45% / 5%", saved);
         Assert.Contains("The growth is saved", Notices());
+        JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    [Fact]
+    public void TheGrowthSettingsSendWhatARollGrowsAndNothingTickedIsRefused()
+    {
+        const string Settings = "fashion_growconfig_panel/Anchor/Window/";
+        JobRun.EnterWorld("rider", "Rider");
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fashion", "frames 5", "click fashion_panel/rAnchor/Tab3", "frames 5");
+        string screen = JobRun.Do("click fashion_panel/Anchor/Window/potential/window/Btn_Config", "frames 5", "show");
+        Assert.Contains("window fashion_growconfig_panel (CFashionGrowPanel)", screen);
+        Assert.Contains(Settings + "Tips1/Label: A roll grows the overall potential", screen);
+
+        // the overall potential unticked, nothing else ticked: not sent, the settings stay open
+        string refused = Logged(() => JobRun.Do("click " + Settings + "Selecte/cb1", "frames 2", "click " + Settings + "Btn1", "frames 5", "show"));
+        Assert.DoesNotContain("MSG_PotentialAttrState_Request", refused);
+        Assert.Contains(Settings + "Tips2/Label: A roll grows the ticked attributes", refused);
+        Assert.Contains("Tick at least one thing to grow", Notices());
+
+        string sent = Logged(() => JobRun.Do("click " + Settings + "Selecte/cb2", "frames 2", "click " + Settings + "Btn1", "frames 5", "show"));
+        Assert.Contains("server got: MSG_PotentialAttrState_Request {\"attrstate_list\":{\"attrstate\":[{\"attr_type\":0,\"attr_mode\":0,\"attr_state\":0},{\"attr_type\":6,\"attr_mode\":1,\"attr_state\":1}]}}", sent);
+        Assert.DoesNotContain("window fashion_growconfig_panel", sent);
         JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
     }
 }

@@ -205,6 +205,7 @@ namespace ZentaRix
         
         private int _attr_type;
         [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attr_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [XmlAttribute("attr_type")]
         public int attr_type
         {
@@ -213,6 +214,7 @@ namespace ZentaRix
         }
         private int _attr_mode;
         [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"attr_mode", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [XmlAttribute("attr_mode")]
         public int attr_mode
         {
@@ -221,6 +223,7 @@ namespace ZentaRix
         }
         private int _attr_state;
         [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"attr_state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [XmlAttribute("attr_state")]
         public int attr_state
         {
@@ -244,6 +247,7 @@ namespace ZentaRix
         /// arrive.
         /// </summary>
         private List<PBPotentialAttrState> _attrstate = new List<PBPotentialAttrState>();
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attrstate", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [XmlElement("attrstate", Order=1)]
         public List<PBPotentialAttrState> attrstate
         {
@@ -268,6 +272,7 @@ namespace ZentaRix
         /// </summary>
         private PBPotentialAttrList _attrstate_list;
         [global::System.ComponentModel.DefaultValue(null)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attrstate_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [XmlElement("attrstate_list", Order=1)]
         public PBPotentialAttrList attrstate_list
         {
@@ -303,6 +308,7 @@ namespace ZentaRix
         /// Null when the reply carries no list, so check before iterating.
         /// </summary>
         [global::System.ComponentModel.DefaultValue(null)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"attrstate_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [XmlElement("attrstate_list", Order=2)]
         public PBPotentialAttrList attrstate_list
         {
