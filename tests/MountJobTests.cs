@@ -15,7 +15,8 @@ using Xunit;
 // rides the Cloud Horse with a Wind Rune in its first slot; Ann has no mount, and the code says so.
 // The fashion window's growth tab shows the fashion weapon's stage and constitution bar: saving
 // before a roll is refused by the code, a roll shows its gain and saving it fills the bar. Its
-// settings choose what a roll grows: with nothing ticked the code refuses to close them.
+// settings choose what a roll grows: with nothing ticked the code refuses to close them. Ten rolls
+// list the rolls, the best kept to be saved.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -192,6 +193,27 @@ public class MountJobTests
         string sent = Logged(() => JobRun.Do("click " + Settings + "Selecte/cb2", "frames 2", "click " + Settings + "Btn1", "frames 5", "show"));
         Assert.Contains("server got: MSG_PotentialAttrState_Request {\"attrstate_list\":{\"attrstate\":[{\"attr_type\":0,\"attr_mode\":0,\"attr_state\":0},{\"attr_type\":6,\"attr_mode\":1,\"attr_state\":1}]}}", sent);
         Assert.DoesNotContain("window fashion_growconfig_panel", sent);
+        JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    [Fact]
+    public void TenRollsListTheRollsAndSaveTheBest()
+    {
+        const string Growth = "fashion_panel/Anchor/Window/potential/window/";
+        const string Rolls = "fashion_growlist_panel/Anchor/Window/";
+        JobRun.EnterWorld("rider", "Rider");
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fashion", "frames 5", "click fashion_panel/rAnchor/Tab3", "frames 5");
+        string screen = Logged(() => JobRun.Do("click " + Growth + "cb1", "click " + Growth + "Btn1", "frames 10", "show"));
+        Assert.Contains("server got: MSG_PotentialTenFeed_Request {}", screen);
+        Assert.Contains("window fashion_growlist_panel (CFashionGrowListPanel)", screen);
+        Assert.Contains(Rolls + "SuccessResult/p0/l0: Total", screen);
+        Assert.Contains(Rolls + "FaultResult/list/group0/num: Roll 2", screen);
+        Assert.Contains(Rolls + "FaultResult/list/group1/num: Roll 1", screen);
+
+        string saved = Logged(() => JobRun.Do("click " + Rolls + "Btn2", "frames 10", "show"));
+        Assert.Contains("server got: MSG_PotentialTenReplace_Request {}", saved);
+        Assert.DoesNotContain("window fashion_growlist_panel", saved);
+        Assert.Contains("The growth is saved", Notices());
         JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
     }
 }

@@ -98,6 +98,7 @@ namespace ZentaRix
         /// no wrapper, and an empty list writes nothing.
         /// </summary>
         private List<PBMsgPotentialTenResult> _result_list = new List<PBMsgPotentialTenResult>();
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"result_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [XmlElement("result_list", Order=2)]
         public List<PBMsgPotentialTenResult> result_list
         {
@@ -110,6 +111,7 @@ namespace ZentaRix
         /// </summary>
         private bool _success;
         [global::System.ComponentModel.DefaultValue(default(bool))]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"success", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [XmlAttribute("success")]
         public bool success
         {
@@ -133,6 +135,7 @@ namespace ZentaRix
         
         private int _feed_times;
         [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"feed_times", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [XmlAttribute("feed_times")]
         public int feed_times
         {
@@ -144,6 +147,7 @@ namespace ZentaRix
         /// May be null per entry; no element means no property list for that entry.
         /// </summary>
         [global::System.ComponentModel.DefaultValue(null)]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"pro_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [XmlElement("pro_list", Order=3)]
         public PBProperties pro_list
         {
