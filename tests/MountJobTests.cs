@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using FenteDex;
 using Xunit;
 
@@ -10,6 +11,12 @@ using Xunit;
 // bag holds; the curse track asks for ten 玄铁 where the bag holds five, and the server refuses.
 // The main menu's Fashion opens fashion_panel; its wardrobe tab shows the stored Cloud Robe, whose
 // look is worn and taken off again; the Crane Coat, not owned, has nothing stored to wear.
+// Another player's details (the friend window's player menu) show his mount on the mount tab: Bob
+// rides the Cloud Horse with a Wind Rune in its first slot; Ann has no mount, and the code says so.
+// The fashion window's growth tab shows the fashion weapon's stage and constitution bar: saving
+// before a roll is refused by the code, a roll shows its gain and saving it fills the bar. Its
+// settings choose what a roll grows: with nothing ticked the code refuses to close them. Ten rolls
+// list the rolls, the best kept to be saved.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -101,6 +108,112 @@ public class MountJobTests
         string refused = Logged(() => JobRun.Do("click " + Wardrobe + "b2", "frames 5"));
         Assert.DoesNotContain("MSG_WardrobeFashionApplyShape_Request", refused);
         Assert.Contains("Choose a stored fashion first", Notices());
+        JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // A player's details from his row in the friend window (the tab's list, his menu, Details),
+    // then the looked-at player's mount tab.
+    static string MountOf(string tab, string name)
+    {
+        const string Friends = "friends_panel/Anchor/Window/";
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5");
+        string screen = JobRun.Do("click " + Friends + tab, "frames 3", "show");
+        string line = screen.Split('\n').First(l => l.Trim().StartsWith(Friends + "list/ListView/") && l.TrimEnd().EndsWith("/l0: " + name)).Trim();
+        JobRun.Do("click " + line.Substring(0, line.LastIndexOf("/l0:")) + "/it1/b1", "frames 5");
+        return Logged(() => JobRun.Do("click function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/item2",
+            "frames 10", "click player_background_panel/rAnchor/Tab4", "frames 10", "show"));
+    }
+
+    [Fact]
+    public void AnotherPlayersMountShowsWithItsRunesAndNoMountIsSaid()
+    {
+        const string Mount = "player_feijian_panel/Anchor/";
+        JobRun.EnterWorld("rider", "Rider");
+        string screen = MountOf("tab1", "Bob");
+        Assert.Contains("server got: MSG_CharInfo_Request {\"char_id\":16793993216,", screen);
+        Assert.Contains("window player_feijian_panel (CPlayerMountPanel)", screen);
+        Assert.Contains(Mount + "Window/Label1: Cloud Horse", screen);
+        Assert.Contains(Mount + "fuwen/fuwen1/p1/lv: Lv.3", screen);
+        Assert.Contains(Mount + "fuwen/fuwen1/p1/it0/rla: m_Con +25", screen);
+        Assert.Contains("tips_panel/Anchor/Window1/name: Wind Rune",
+            JobRun.Do("click " + Mount + "fuwen/fuwen1/p1/it0/b1", "frames 5", "show"));
+        GameUIManager.instance.CloseWindow("tips_panel");
+        JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
+
+        screen = MountOf("tab0", "Ann");
+        Assert.Contains("server got: MSG_CharInfo_Request {\"char_id\":16777216000,", screen);
+        Assert.Contains("window player_feijian_panel (CPlayerMountPanel)", screen);
+        Assert.Contains("This player has no mount out", Notices());
+        JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
+        GameUIManager.instance.CloseWindow("friends_panel");
+    }
+
+    [Fact]
+    public void GrowingTheFashionWeaponRollsAndSavesAndNothingRolledIsNotSaved()
+    {
+        const string Growth = "fashion_panel/Anchor/Window/potential/window/";
+        JobRun.EnterWorld("rider", "Rider");
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fashion", "frames 5");
+        string screen = JobRun.Do("click fashion_panel/rAnchor/Tab3", "frames 5", "show");
+        Assert.Contains(Growth + "Phase/Phase: Stage one", screen);
+        Assert.Contains(Growth + "Phase/Bar/Label: 20/100", screen);
+        Assert.Contains(Growth + "DevelopAttr/Attr1/Bar/Label: 0.3% / 5%", screen);
+
+        string refused = Logged(() => JobRun.Do("click " + Growth + "Btn2", "frames 5"));
+        Assert.DoesNotContain("MSG_PotentialReplace_Request", refused);
+        Assert.Contains("Roll first: there is nothing to save", Notices());
+
+        string rolled = Logged(() => JobRun.Do("click " + Growth + "Btn1", "frames 10", "show"));
+        Assert.Contains("server got: MSG_PotentialFeed_Request {}", rolled);
+        Assert.Contains(Growth + "DevelopAttr/Attr1/AttrChange: +0.15%", rolled);
+        string saved = Logged(() => JobRun.Do("click " + Growth + "Btn2", "frames 10", "show"));
+        Assert.Contains("server got: MSG_PotentialReplace_Request {}", saved);
+        Assert.Contains(Growth + "Phase/Bar/Label: 35/100", saved);
+        Assert.Contains(Growth + "DevelopAttr/Attr1/Bar/Label: 0.45% / 5%", saved);
+        Assert.Contains("The growth is saved", Notices());
+        JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    [Fact]
+    public void TheGrowthSettingsSendWhatARollGrowsAndNothingTickedIsRefused()
+    {
+        const string Settings = "fashion_growconfig_panel/Anchor/Window/";
+        JobRun.EnterWorld("rider", "Rider");
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fashion", "frames 5", "click fashion_panel/rAnchor/Tab3", "frames 5");
+        string screen = JobRun.Do("click fashion_panel/Anchor/Window/potential/window/Btn_Config", "frames 5", "show");
+        Assert.Contains("window fashion_growconfig_panel (CFashionGrowPanel)", screen);
+        Assert.Contains(Settings + "Tips1/Label: A roll grows the overall potential", screen);
+
+        // the overall potential unticked, nothing else ticked: not sent, the settings stay open
+        string refused = Logged(() => JobRun.Do("click " + Settings + "Selecte/cb1", "frames 2", "click " + Settings + "Btn1", "frames 5", "show"));
+        Assert.DoesNotContain("MSG_PotentialAttrState_Request", refused);
+        Assert.Contains(Settings + "Tips2/Label: A roll grows the ticked attributes", refused);
+        Assert.Contains("Tick at least one thing to grow", Notices());
+
+        string sent = Logged(() => JobRun.Do("click " + Settings + "Selecte/cb2", "frames 2", "click " + Settings + "Btn1", "frames 5", "show"));
+        Assert.Contains("server got: MSG_PotentialAttrState_Request {\"attrstate_list\":{\"attrstate\":[{\"attr_type\":0,\"attr_mode\":0,\"attr_state\":0},{\"attr_type\":6,\"attr_mode\":1,\"attr_state\":1}]}}", sent);
+        Assert.DoesNotContain("window fashion_growconfig_panel", sent);
+        JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    [Fact]
+    public void TenRollsListTheRollsAndSaveTheBest()
+    {
+        const string Growth = "fashion_panel/Anchor/Window/potential/window/";
+        const string Rolls = "fashion_growlist_panel/Anchor/Window/";
+        JobRun.EnterWorld("rider", "Rider");
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fashion", "frames 5", "click fashion_panel/rAnchor/Tab3", "frames 5");
+        string screen = Logged(() => JobRun.Do("click " + Growth + "cb1", "click " + Growth + "Btn1", "frames 10", "show"));
+        Assert.Contains("server got: MSG_PotentialTenFeed_Request {}", screen);
+        Assert.Contains("window fashion_growlist_panel (CFashionGrowListPanel)", screen);
+        Assert.Contains(Rolls + "SuccessResult/p0/l0: Total", screen);
+        Assert.Contains(Rolls + "FaultResult/list/group0/num: Roll 2", screen);
+        Assert.Contains(Rolls + "FaultResult/list/group1/num: Roll 1", screen);
+
+        string saved = Logged(() => JobRun.Do("click " + Rolls + "Btn2", "frames 10", "show"));
+        Assert.Contains("server got: MSG_PotentialTenReplace_Request {}", saved);
+        Assert.DoesNotContain("window fashion_growlist_panel", saved);
+        Assert.Contains("The growth is saved", Notices());
         JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
     }
 }
