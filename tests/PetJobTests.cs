@@ -79,9 +79,10 @@ public class PetJobTests : IDisposable
         Assert.Contains(Train + "Bar2/Label: 3级", screen);
         Assert.Contains(Train + "l2: Power 90", screen);
         Assert.Contains(Train + "btn0/Label: Fight", screen);
-        // The guard and equipment tabs ask whether the server opened their functions (it did not).
-        screen = Logged("FuncNotOpen", "click pet_background_panel/rAnchor/Tab4", "frames 3", "show");
-        Assert.False(GameUIManager.instance.IsPanelVisible("pet_guard_panel"));
+        // The guard and equipment tabs ask whether the server opened their functions (the
+        // equipment's it did not).
+        screen = Logged("FuncNotOpen", "click pet_background_panel/rAnchor/Tab6", "frames 3", "show");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_equip_panel"));
         Assert.True(GameUIManager.instance.IsPanelVisible("pet_train_panel"));
         JobRun.Do("click pet_background_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_background_panel"));
@@ -187,6 +188,33 @@ public class PetJobTests : IDisposable
         Assert.Contains(won + "/bg2/Label: 胜", screen);
         JobRun.Do("click pet_pvp_preview_panel/Anchor/Window/Btn0", "click pet_pvp_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_pvp_panel"));
+    }
+
+    // The guard tab (its function opened by the server) shows the guard slot of the pet config's
+    // new guard levels with the chosen pet's bonus; feeding without a pet chosen is refused by the
+    // code, the pet is set to guard (the list shows it first, guarding) and taken back.
+    [Fact]
+    public void APetSetToGuardIsShownGuardingAndTakenBack()
+    {
+        const string Guard = "pet_guard_panel/Anchor/Window/";
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        screen = Logged(Guard + "name: Puff", "click pet_background_panel/rAnchor/Tab4", "frames 3", "show");
+        Assert.Contains(Guard + "lv: 1级", screen);
+        Assert.Contains(Guard + "exp/Label: 20/100", screen);
+        Assert.Contains(Guard + "cur/l1: 15%", screen);
+        Assert.Contains(Guard + "cur/l3: 29", screen);
+        Assert.Contains(Guard + "nxt/l0: 2级守护加成", screen);
+        Assert.Contains(Guard + "btn0/Label: 守护", screen);
+        screen = Logged("-23334", "click " + Guard + "btn2", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_UpLevelPetGuard_Request", screen);
+        screen = Logged(Guard + "btn0/Label: 取消守护", "click " + Guard + "btn0");
+        Assert.Contains("server got: MSG_TakePetGuard_Request {\"guard_slot\":0,\"entity_id\":9002}", screen);
+        Assert.Contains(Row(screen, "Puff") + "/select/lable: 守护中", screen);
+        Assert.True(PetManager.GetInstance().IsGuardPet(9002));
+        screen = Logged(Guard + "btn0/Label: 守护", "click " + Guard + "btn0");
+        Assert.Contains("server got: MSG_TakeBackPetGuard_Request {\"guard_slot\":0,\"entity_id\":9002}", screen);
+        Assert.False(PetManager.GetInstance().IsGuardPet(9002));
     }
 
     [Fact]
