@@ -192,7 +192,8 @@ public class PetJobTests : IDisposable
 
     // The guard tab (its function opened by the server) shows the guard slot of the pet config's
     // new guard levels with the chosen pet's bonus; feeding without a pet chosen is refused by the
-    // code, the pet is set to guard (the list shows it first, guarding) and taken back.
+    // code, the fox chosen shows the slot's exp after it (its sheet's 50) and is fed to it; the
+    // pet is set to guard (the list shows it first, guarding) and taken back.
     [Fact]
     public void APetSetToGuardIsShownGuardingAndTakenBack()
     {
@@ -208,6 +209,15 @@ public class PetJobTests : IDisposable
         Assert.Contains(Guard + "btn0/Label: 守护", screen);
         screen = Logged("-23334", "click " + Guard + "btn2", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_UpLevelPetGuard_Request", screen);
+        screen = Logged("/l_name: 灵狐", "click " + Guard + "it/b1", "frames 3", "show");
+        string fox = screen.Split('\n').Last(l => l.Trim().StartsWith("skill_select_panel/") && l.Trim().EndsWith("/l_name: 灵狐")).Trim();
+        screen = Logged(Guard + "exp/Label: 70/100", "click " + fox.Substring(0, fox.Length - "/l_name: 灵狐".Length), "frames 3", "show");
+        Assert.Contains(Guard + "lv: 1级", screen);
+        screen = Logged(Guard + "tip: 选择灵兽喂养", "click " + Guard + "btn2", "frames 5", "show");
+        Assert.Contains("server got: MSG_UpLevelPetGuard_Request {\"guard_slot\":0,\"eat_pet_id\":9001}", screen);
+        screen = screen.Substring(screen.LastIndexOf("window pet_background_panel", StringComparison.Ordinal));
+        Assert.DoesNotContain("/name: 灵狐", screen);
+        Assert.Contains(Guard + "exp/Label: 70/100", screen);
         screen = Logged(Guard + "btn0/Label: 取消守护", "click " + Guard + "btn0");
         Assert.Contains("server got: MSG_TakePetGuard_Request {\"guard_slot\":0,\"entity_id\":9002}", screen);
         Assert.Contains(Row(screen, "Puff") + "/select/lable: 守护中", screen);
