@@ -227,6 +227,25 @@ public class PetJobTests : IDisposable
         Assert.False(PetManager.GetInstance().IsGuardPet(9002));
     }
 
+    // The skills tab shows the chosen pet's skills (of the battle config): a skill's tip, an empty
+    // slot's message; picking a skill without a book is refused by the code.
+    [Fact]
+    public void ThePetsSkillsShowTheirTipsAndPickingWithoutABookIsRefused()
+    {
+        const string Skill = "pet_skill_panel/Anchor/Skill/";
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2", "click pet_background_panel/rAnchor/Tab3", "frames 3");
+        Assert.True(GameUIManager.instance.IsPanelVisible("pet_skill_panel"));
+        screen = Logged("tips_panel/Anchor/Window3/name: Frost Palm", "click " + Skill + "it0/b1", "frames 3", "show");
+        screen = Logged("tips_panel/Anchor/Window3/name: Fire Palm", "click " + Skill + "it1/b1", "frames 3", "show");
+        screen = Logged("可学技能 0 个", "click " + Skill + "it2/b1", "frames 3", "show");
+        screen = Logged("PetSkillBookNull", "click " + Skill + "btn0", "frames 3", "click pet_pick_skill_panel/Anchor/learn/skill/Btn0", "frames 3", "show");
+        Assert.Contains("window pet_pick_skill_panel (CPetSkillPickPanel)", screen);
+        Assert.DoesNotContain("server got: MSG_PetSkillForget_Request", screen);
+        JobRun.Do("click pet_pick_skill_panel/Anchor/learn/btn", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_pick_skill_panel"));
+    }
+
     [Fact]
     public void APetInBattleIsNotReleasedAndOneAtRestIs()
     {
