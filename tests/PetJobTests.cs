@@ -246,6 +246,55 @@ public class PetJobTests : IDisposable
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_pick_skill_panel"));
     }
 
+    // The magic pets from the main menu: the window asks for them (the pet rules: 青鸾 woken, 白泽
+    // not, sheets 810001 and 810002); a row shows the magic pet, which goes to battle and rests;
+    // the training tab is refused by the code for the one not woken.
+    [Fact]
+    public void AMagicPetIsShownSentToBattleAndRested()
+    {
+        const string Level = "magicpet_background_panel/Anchor/shengji/P1/";
+        PetsWindow();
+        string screen = Logged("/name: 白泽", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/magicpet", "frames 3", "show");
+        Assert.Contains("server got: MSG_MagicPet_Info_Request {}", screen);
+        string row = screen.Split('\n').Last(l => l.Trim().StartsWith("magicpet_background_panel/Anchor/Bgwindow/") && l.Trim().EndsWith("/name: 青鸾")).Trim();
+        row = row.Substring(0, row.Length - "/name: 青鸾".Length);
+        Assert.Contains(row + "[1]/lv: 未唤醒", screen);
+        screen = Logged("MagicPetUnlock", "click " + row + "[1]", "frames 3", "click magicpet_background_panel/rAnchor/Tab1", "frames 3", "show");
+        Assert.Contains("magicpet_background_panel/Anchor/P1/name: 白泽", screen);
+        Assert.Contains(Level + "btn3/Label: 唤醒", screen);
+        Assert.DoesNotContain("server got: MSG_MagicPet_Active", screen);
+        screen = Logged(Level + "lvBar/Label: 40/300", "click " + row, "frames 3", "show");
+        Assert.Contains(Level + "lvBar/Title: 等级:3", screen);
+        Assert.Contains("magicpet_background_panel/Anchor/P1/name: 青鸾", screen);
+        Assert.Contains("magicpet_background_panel/Anchor/P1/fight: Power 150", screen);
+        Assert.Contains(Level + "btn4/Label: 参战", screen);
+        screen = Logged(Level + "btn5/Label: 休息", "click " + Level + "btn4", "frames 3", "show");
+        Assert.Contains("server got: MSG_MagicPet_Battle_Request {\"magic_pet_id\":1}", screen);
+        Assert.DoesNotContain(Level + "btn4/Label", screen.Substring(screen.LastIndexOf("window magicpet_background_panel", StringComparison.Ordinal)));
+        screen = Logged(Level + "btn4/Label: 参战", "click " + Level + "btn5", "frames 3", "show");
+        Assert.Contains("server got: MSG_MagicPet_Rest_Request {\"magic_pet_id\":1}", screen);
+        JobRun.Do("click magicpet_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_background_panel"));
+    }
+
+    // The magic pet messages carry the list, the pet in battle and the pet asked for.
+    [Fact]
+    public void TheMagicPetMessagesCarryTheirPetsAndIds()
+    {
+        MemoryStream stream = new MemoryStream();
+        ZentaRix.PBMsgMagicPetInfoResponse info = new ZentaRix.PBMsgMagicPetInfoResponse { ret_code = 1, battle_magic_pet_id = 2 };
+        info.magic_pet_list.Add(new ZentaRix.PBMagicPetItem { id = 2, sheet_name = "810002.magicpet" });
+        ProtoBuf.Serializer.Serialize(stream, info);
+        stream.Position = 0;
+        info = ProtoBuf.Serializer.Deserialize<ZentaRix.PBMsgMagicPetInfoResponse>(stream);
+        Assert.Equal(2, info.battle_magic_pet_id);
+        Assert.Equal("810002.magicpet", Assert.Single(info.magic_pet_list).sheet_name);
+        stream = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(stream, new ZentaRix.PBMsgMagicPetBattleRequest { magic_pet_id = 2 });
+        stream.Position = 0;
+        Assert.Equal(2, ProtoBuf.Serializer.Deserialize<ZentaRix.PBMsgMagicPetBattleRequest>(stream).magic_pet_id);
+    }
+
     [Fact]
     public void APetInBattleIsNotReleasedAndOneAtRestIs()
     {

@@ -32,6 +32,7 @@ namespace ZentaRix
     private int _battle_magic_pet_id = default(int);
     [XmlAttribute("battle_magic_pet_id")]
     [global::System.ComponentModel.DefaultValue(default(int))]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"battle_magic_pet_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int battle_magic_pet_id
     {
       get { return _battle_magic_pet_id; }

@@ -20,6 +20,7 @@ namespace ZentaRix
     private int _magic_pet_id = default(int);
     [XmlAttribute("magic_pet_id")]
     [global::System.ComponentModel.DefaultValue(default(int))]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"magic_pet_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int magic_pet_id
     {
       get { return _magic_pet_id; }

@@ -681,6 +681,7 @@ namespace ZentaRix
       set { _ret_code = value; }
     }
     [global::System.Xml.Serialization.XmlElement("magic_pet_list", Order=2)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"magic_pet_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<PBMagicPetItem> magic_pet_list
     {
       get { return _magic_pet_list; }
@@ -689,6 +690,7 @@ namespace ZentaRix
 
     [global::System.Xml.Serialization.XmlAttribute(AttributeName="battle_magic_pet_id")]
     [global::System.ComponentModel.DefaultValue(default(int))]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"battle_magic_pet_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int battle_magic_pet_id
     {
       get { return _battle_magic_pet_id; }
@@ -696,6 +698,7 @@ namespace ZentaRix
     }
     [global::System.Xml.Serialization.XmlAttribute(AttributeName="gift_magic_pet_id")]
     [global::System.ComponentModel.DefaultValue(default(int))]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"gift_magic_pet_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int gift_magic_pet_id
     {
       get { return _gift_magic_pet_id; }
@@ -703,6 +706,7 @@ namespace ZentaRix
     }
     [global::System.Xml.Serialization.XmlAttribute(AttributeName="gift_effect_name")]
     [global::System.ComponentModel.DefaultValue("")]
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"gift_effect_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string gift_effect_name
     {
       get { return _gift_effect_name; }
