@@ -247,8 +247,8 @@ public class PetJobTests : IDisposable
     }
 
     // The magic pets from the main menu: the window asks for them (the pet rules: 青鸾 woken, 白泽
-    // not, sheets 810001 and 810002); a row shows the magic pet, which goes to battle and rests;
-    // the training tab is refused by the code for the one not woken.
+    // not, sheets 810001 and 810002); a row shows the magic pet, which goes to battle, rests and
+    // levels up; the training tab is refused by the code for the one not woken.
     [Fact]
     public void AMagicPetIsShownSentToBattleAndRested()
     {
@@ -273,6 +273,10 @@ public class PetJobTests : IDisposable
         Assert.DoesNotContain(Level + "btn4/Label", screen.Substring(screen.LastIndexOf("window magicpet_background_panel", StringComparison.Ordinal)));
         screen = Logged(Level + "btn4/Label: 参战", "click " + Level + "btn5", "frames 3", "show");
         Assert.Contains("server got: MSG_MagicPet_Rest_Request {\"magic_pet_id\":1}", screen);
+        screen = Logged(Level + "lvBar/Title: 等级:4", "click " + Level + "btn2", "frames 3", "show");
+        Assert.Contains("server got: MSG_MagicPet_Upgrade_Request {\"magic_pet_id\":1}", screen);
+        Assert.Contains(row + "/lv: 4级", screen);
+        Assert.Contains(Level + "lvBar/Label: 0/400", screen);
         JobRun.Do("click magicpet_background_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_background_panel"));
     }
