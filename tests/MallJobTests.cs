@@ -11,6 +11,8 @@ using Xunit;
 // button opens mallbuy_panel (SuperBuyPanel), whose buy goes out as MSG_MallGoodsBuy_Request.
 // The mall's trade tab (open by the equipment rules' function list) has a sell page: an empty
 // place opens mallsell_panel (CMallSellPanel), whose sale goes out as MSG_Consign_Up_Request.
+// Stamina: the dungeon windows' energy purchase opens tili_buy_panel (CGoodsBuyPanel), whose buy
+// goes out as MSG_VIPAddEnergy_Request.
 public class MallJobTests
 {
     const string Mall = "mall_panel/Anchor/Window/";
@@ -18,6 +20,7 @@ public class MallJobTests
     const string Sell = "mallsell_panel/Anchor/Window/";
     const string Offers = "exchange_shop_panel/Anchor/Window/exchange/lv1/sv/ExUIGrid/ExUIDragPanelContents/mission/";
     const string Exchange = "exchange_mount_panel/Anchor/Window/";
+    const string Stamina = "tili_buy_panel/Anchor/Window/";
 
     // In the world afresh: the bag and the silver as the rules give them at the connection.
     static void EnterWorldAfresh()
@@ -47,6 +50,24 @@ public class MallJobTests
         ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgUpdateCharMoneyNotice { unbound_money = 5000 });
         byte[] bytes = body.ToArray();
         frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    // The server's database update of ../energy_vip.json (the player's VIP level), handed to the
+    // client's own dispatch as the game server's frame.
+    static void VipLevelComes(long level)
+    {
+        T3Network.ActionGeneric action = new T3Network.ActionGeneric();
+        T3Network.BitMemStream message = action.Message;
+        T3Network.GenericXmlMsgHeaderManager.Instance.PushNameToStream("DB_UPD_PLR", ref message);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgClientDatabaseUpdate { prop = new ZentaRix.ClientDatabaseProp { prop_type = ZentaRix.EClientDatabasePropType.VIP_LEVEL, prop_value = level } });
+        byte[] bytes = body.ToArray();
+        message.SerialArray(ref bytes);
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        T3Network.ActionFactory.Pack(action, ref frame);
         byte[] data = new byte[frame.Length()];
         Array.Copy(frame.Buffer(), data, data.Length);
         GameClient.GetInstance().GetNetManager().Dispatch(data);
@@ -216,5 +237,43 @@ public class MallJobTests
         Assert.Contains(Offers + "item0/num: 个人兑换：1/5", log);
         Assert.Contains(Offers + "item0/it0/l_num: 3/2", log);
         JobRun.Do("click exchange_shop_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The dungeon window's energy button opens the energy purchase: the 20 it costs, the player's
+    // VIP 0 allows no buys (0/0, VIP 1 allows 2), so its button only closes and nothing is sent.
+    // As VIP 1, a stage's fight button without energy opens it again (0/2, VIP 3 allows 5): the
+    // buy goes to the server, the window closes and the dungeon window shows the 120 energy.
+    [Fact]
+    public void BuyingEnergyFromTheDungeonWindowsNeedsAVipLevel()
+    {
+        EnterWorldAfresh();
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fuben", "frames 10",
+            "click fuben_panel/tlAnchor/window/btn_+", "frames 3", "show");
+        Assert.Contains("window tili_buy_panel (CGoodsBuyPanel)", screen);
+        Assert.Contains(Stamina + "rl1: 花费20购买120点体力", screen);
+        Assert.Contains(Stamina + "p0/l1: VIP0", screen);
+        Assert.Contains(Stamina + "p0/l2: 今日已购买0/0次", screen);
+        Assert.Contains(Stamina + "p1/l1: VIP1", screen);
+        Assert.Contains(Stamina + "p1/l2: 每日可购买2次", screen);
+        Assert.Contains(Stamina + "b1/l1: 关闭", screen);
+        string log = Logged("click " + Stamina + "b1", "frames 5", "show");
+        Assert.DoesNotContain("MSG_VIPAddEnergy_Request", log);
+        Assert.DoesNotContain("window tili_buy_panel", log);
+
+        VipLevelComes(1);
+        string hills = screen.Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("/name: Misty Hills"));
+        screen = JobRun.Do("frames 2", "click " + hills.Substring(0, hills.LastIndexOf("/name:")), "frames 5",
+            "click battle_info_panel/Anchor/Window/Btn3", "frames 3", "show");
+        Assert.Contains(Stamina + "p0/l1: VIP1", screen);
+        Assert.Contains(Stamina + "p0/l2: 今日已购买0/2次", screen);
+        Assert.Contains(Stamina + "p1/l1: VIP3", screen);
+        Assert.Contains(Stamina + "p1/l2: 每日可购买5次", screen);
+        Assert.Contains(Stamina + "b1/l1: 购买", screen);
+        log = Logged("click " + Stamina + "b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_VIPAddEnergy_Request {}", log);
+        Assert.DoesNotContain("window tili_buy_panel", log);
+        Assert.Contains("fuben_panel/tlAnchor/window/bar/l: 120/0", log);
+        VipLevelComes(0);
+        JobRun.Do("click battle_info_panel/Anchor/Window/Btn0", "click fuben_panel/trAnchor/Btn0", "frames 2");
     }
 }

@@ -71,6 +71,7 @@ namespace FenteDex
                 user.SetZhenQi(inform.zhenqi);
                 user.SetFriendValue(inform.youqing_point);
                 user.SetEnergy(inform.energy);
+                ClientEventManager.GetInstance().AddEvent(GameEventID.GEEnergyChanged);
                 user.SetRushValue(inform.rush_ticket);
                 user.SetGuildSalary(inform.guild_salary);
                 user.SetGuildContribution(inform.guild_contribution);
