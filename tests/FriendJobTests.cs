@@ -188,15 +188,31 @@ public class FriendJobTests : IDisposable
         Assert.Contains(Mail + "content: Welcome to the town.", log);
     }
 
-    // Flowers come from the bag: with none there, the menu's "Give flowers" offers the mall instead.
+    // Flowers come from the bag (three roses on connect): the chosen stack, up to its count, goes to
+    // the menu's player and leaves the bag; with none left, "Give flowers" offers the mall instead.
     [Fact]
-    public void GivingFlowersWithNoneInTheBagOffersToBuySome()
+    public void FlowersFromTheBagGoToThePlayerAndWithNoneLeftTheMallIsOffered()
     {
+        const string Select = "skill_select_panel/Anchor/window/";
+        const string Count = "input_num_panel/Anchor/Window/";
         FriendWindow();
         PlayerMenu("tab0", "Ann");
         string screen = JobRun.Do("click " + Menu + "item3", "frames 3", "show");
+        Assert.Contains(Select + "listview/ListView/item(Clone)/l_name: 玫瑰", screen);
+        Assert.Contains(Select + "listview/ListView/item(Clone)/it/l_num: ×3", screen);
+
+        screen = JobRun.Do("click " + Select + "listview/ListView/item(Clone)", "frames 3",
+            "click " + Count + "b_next", "click " + Count + "b_next", "click " + Count + "b_next", "show");
+        Assert.Contains(Count + "input: [3]", screen);
+        string log = Logged("click " + Count + "b_ok", "frames 5", "show");
+        Assert.Contains("server got: ITEM:USE_FLOWER {\"slot\":8,\"count\":3,\"receiver\":16777216000}", log);
+        Assert.DoesNotContain("window input_num_panel", log);
+        Assert.DoesNotContain("window function_menu_panel", log);
+
+        PlayerMenu("tab0", "Ann");
+        screen = JobRun.Do("click " + Menu + "item3", "frames 3", "show");
         Assert.Contains("affirm_panel/Anchor/Window/content: You have no flowers. Buy some?", screen);
-        Assert.DoesNotContain("window function_menu_panel", screen);
+        Assert.DoesNotContain("window skill_select_panel", screen);
         screen = JobRun.Do("click affirm_panel/Anchor/Window/b2", "frames 3", "show");
         Assert.DoesNotContain("window affirm_panel", screen);
     }

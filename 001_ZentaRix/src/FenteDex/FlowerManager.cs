@@ -12,7 +12,24 @@ namespace FenteDex
 
         bool mIsGiveFriend = true;
 
-        public FlowerManager() { }
+        public FlowerManager()
+        {
+            // The count prompt the player menu opens (input_num_panel) raises GESendUseFlower with
+            // the count and the flower's location.
+            Singleton<ClientEventManager>.GetInstance().AddProcessFunction(Common.GameEventID.GESendUseFlower, OnSendUseFlower);
+        }
+
+        void OnSendUseFlower(ClientEvent eve)
+        {
+            eve.GetParameterInt32(ref mFlowerNumber, 0);
+            eve.GetParameter(ref mFlowerInvLoc, 1);
+            if (mFlowerInvLoc == null || mFlowerNumber <= 0)
+            {
+                return;
+            }
+            mReceiverShortId = Singleton<PlayerMenuManager>.GetInstance().PlayerId;
+            SendGiveFlowerMsg((ushort)mFlowerInvLoc.Slot, (short)mFlowerNumber, mReceiverShortId);
+        }
 
         public bool IsGiveFriend
         {
