@@ -216,4 +216,105 @@ public class FriendJobTests : IDisposable
         screen = JobRun.Do("click affirm_panel/Anchor/Window/b2", "frames 3", "show");
         Assert.DoesNotContain("window affirm_panel", screen);
     }
+
+    const string Talk = "talk_panel/Anchor_BottomRight/Window/";
+
+    // The quest log's "A Wedding" (rules/marry.json), its track button, and the walk to Elder Wu
+    // until his talk window shows the functions the server listed for him.
+    static string TalkToElderWu()
+    {
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5");
+        string row = JobRun.Do("show").Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("/name: A Wedding"));
+        JobRun.Do("click " + row.Substring(0, row.IndexOf("/name: ")), "frames 5", "click task_panel/cAnchor/P0/Btn0");
+        string screen = string.Empty;
+        for (int i = 0; i < 60 && !screen.Contains(Talk + "Btn1/Label: Propose"); i++)
+        {
+            screen = JobRun.Do("frames 10", "show");
+        }
+        return screen;
+    }
+
+    // Elder Wu offers to marry; the divorces are offered only to the married (the talk window's
+    // check). Proposing to Ann: the proposal window shows both partners and the cost, the leader's
+    // ack is taken and Ann's yes follows; then the divorces are offered.
+    [Fact]
+    public void ProposingAtElderWuMarriesAnnAndThenTheDivorcesAreOffered()
+    {
+        const string Marry = "marry_panel/Anchor/Window/";
+        EnterWorldAfresh();
+        string screen = TalkToElderWu();
+        Assert.DoesNotContain(Talk + "Btn2/Label: Divorce by consent", screen);
+        Assert.False(MarryManager.Instance.IsMarriage);
+
+        string log = Logged("click " + Talk + "Btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_Marriage_Ready_Request {\"event_type\":\"enMarry\"}", log);
+        Assert.Contains(Marry + "label/l7: Ann", log);
+        Assert.Contains(Marry + "label/l6: Lv.12", log);
+        Assert.Contains(Marry + "label/l4: Wendy", log);
+        Assert.Contains(Marry + "rl1: [I=1,34,34]#ui_icon_1:tongqian[/I]520", log);
+
+        log = Logged("click " + Marry + "Btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_Marry_LeaderAck_Request {}", log);
+        Assert.DoesNotContain("window marry_panel", log);
+        Assert.True(MarryManager.Instance.IsMarriage);
+        Assert.Contains(Talk + "Btn2/Label: Divorce by consent", TalkToElderWu());
+    }
+
+    // Bob's proposal, as the server passes it on (what stubs/GameServer/marry_proposal.json sends),
+    // handed to the client's own dispatch as the game server's frame.
+    static void BobProposes()
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_Marry_LeaderAck_Notice;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref id);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgMarryLeaderAckNotice { ret_code = 1,
+            parter_info = new ZentaRix.PBMarryParterInfo { parter_id = 16793993216, parter_name = "Bob", parter_level = 9, role_type = ZentaRix.PBRelationRoleType.enMarryHusband } });
+        byte[] bytes = body.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    // A proposal asks for a yes by name; saying yes (the member's ack) marries the player to Bob.
+    [Fact]
+    public void SayingYesToBobsProposalMarriesThePlayer()
+    {
+        EnterWorldAfresh();
+        Assert.False(MarryManager.Instance.IsMarriage);
+        BobProposes();
+        string screen = JobRun.Do("frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Bob asks to marry you. Say yes?", screen);
+        string log = Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_Marry_MemberAck_Request {}", log);
+        Assert.DoesNotContain("window affirm_panel", log);
+        Assert.True(MarryManager.Instance.IsMarriage);
+        Assert.Equal("Bob", MarryManager.Instance.mPaterInfoList[0].member_name);
+    }
+
+    // Married (proposing to Ann), the divorce by consent: its window shows the cost, the leader's
+    // ack is taken, the marriage ends and the divorces are no longer offered.
+    [Fact]
+    public void ADivorceByConsentEndsTheMarriage()
+    {
+        EnterWorldAfresh();
+        TalkToElderWu();
+        JobRun.Do("click " + Talk + "Btn1", "frames 10", "click marry_panel/Anchor/Window/Btn1", "frames 10");
+        Assert.True(MarryManager.Instance.IsMarriage);
+
+        TalkToElderWu();
+        string log = Logged("click " + Talk + "Btn2", "frames 10", "show");
+        Assert.Contains("server got: MSG_Marriage_Ready_Request {\"event_type\":\"enDealDivorce\"}", log);
+        Assert.Contains("deal_divorce_panel/Anchor/l6: [I=1,34,34]#ui_icon_1:tongqian[/I]100", log);
+        log = Logged("click deal_divorce_panel/Anchor/Window/btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_DivorceDeal_LeaderAck_Request {}", log);
+        Assert.DoesNotContain("window deal_divorce_panel", log);
+        Assert.False(MarryManager.Instance.IsMarriage);
+        Assert.DoesNotContain(Talk + "Btn2/Label: Divorce by consent", TalkToElderWu());
+    }
 }

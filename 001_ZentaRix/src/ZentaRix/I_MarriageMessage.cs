@@ -74,6 +74,7 @@ namespace ZentaRix
         /// </summary>
         private PBRelationRoleType _role_type = PBRelationRoleType.enRelUnknown;
         [DefaultValue(PBRelationRoleType.enRelUnknown)]
+        [ProtoMember(2, IsRequired = false, Name=@"role_type")]
         [XmlAttribute("role_type")]
         public PBRelationRoleType role_type
         {
@@ -86,6 +87,7 @@ namespace ZentaRix
         /// </summary>
         private string _member_name = string.Empty;
         [DefaultValue("")]
+        [ProtoMember(3, IsRequired = false, Name=@"member_name")]
         [XmlAttribute("member_name")]
         public string member_name
         {
@@ -108,6 +110,7 @@ namespace ZentaRix
         
         private ulong _marriage_id;
         [DefaultValue(default(ulong))]
+        [ProtoMember(1, IsRequired = false, Name=@"marriage_id", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("marriage_id")]
         public ulong marriage_id
         {
@@ -120,6 +123,7 @@ namespace ZentaRix
         /// </summary>
         private uint _marriage_time = default(uint);
         [DefaultValue(default(uint))]
+        [ProtoMember(2, IsRequired = false, Name=@"marriage_time", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("marriage_time")]
         public uint marriage_time
         {
@@ -134,6 +138,7 @@ namespace ZentaRix
         /// are exempt. Any new element member here therefore needs an Order.
         /// </summary>
         private List<PBRelationMember> _marriage_member = new List<PBRelationMember>();
+        [ProtoMember(3, IsRequired = false, Name=@"marriage_member")]
         [XmlElement("marriage_member", Order = 3)]
         public List<PBRelationMember> marriage_member
         {
@@ -160,6 +165,7 @@ namespace ZentaRix
         /// </summary>
         private uint _is_marriage;
         [DefaultValue(default(uint))]
+        [ProtoMember(1, IsRequired = false, Name=@"is_marriage", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("is_marriage")]
         public uint is_marriage
         {
@@ -173,6 +179,7 @@ namespace ZentaRix
         /// </summary>
         private PBMarriageInfo _marriage_info = null;
         [DefaultValue(null)]
+        [ProtoMember(2, IsRequired = false, Name=@"marriage_info")]
         [XmlElement("marriage_info", Order = 2)]
         public PBMarriageInfo marriage_info
         {
@@ -195,6 +202,7 @@ namespace ZentaRix
         
         private string _member_name = string.Empty;
         [DefaultValue("")]
+        [ProtoMember(1, IsRequired = false, Name=@"member_name")]
         [XmlAttribute("member_name")]
         public string member_name
         {
@@ -218,6 +226,7 @@ namespace ZentaRix
         
         private ulong _parter_id;
         [DefaultValue(default(ulong))]
+        [ProtoMember(1, IsRequired = false, Name=@"parter_id", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("parter_id")]
         public ulong parter_id
         {
@@ -226,6 +235,7 @@ namespace ZentaRix
         }
         private string _parter_name = string.Empty;
         [DefaultValue("")]
+        [ProtoMember(2, IsRequired = false, Name=@"parter_name")]
         [XmlAttribute("parter_name")]
         public string parter_name
         {
@@ -237,6 +247,7 @@ namespace ZentaRix
         /// </summary>
         private int _parter_level;
         [DefaultValue(default(int))]
+        [ProtoMember(3, IsRequired = false, Name=@"parter_level", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("parter_level")]
         public int parter_level
         {
@@ -249,6 +260,7 @@ namespace ZentaRix
         /// </summary>
         private PBRelationRoleType _role_type = PBRelationRoleType.enRelUnknown;
         [DefaultValue(PBRelationRoleType.enRelUnknown)]
+        [ProtoMember(4, IsRequired = false, Name=@"role_type")]
         [XmlAttribute("role_type")]
         public PBRelationRoleType role_type
         {
@@ -276,6 +288,7 @@ namespace ZentaRix
         /// </summary>
         private PBMarryReadyType _event_type = PBMarryReadyType.enMarry;
         [DefaultValue(PBMarryReadyType.enMarry)]
+        [ProtoMember(1, IsRequired = false, Name=@"event_type")]
         [XmlAttribute("event_type")]
         public PBMarryReadyType event_type
         {
@@ -307,6 +320,7 @@ namespace ZentaRix
         }
         private PBMarryReadyType _event_type = PBMarryReadyType.enMarry;
         [DefaultValue(PBMarryReadyType.enMarry)]
+        [ProtoMember(2, IsRequired = false, Name=@"event_type")]
         [XmlAttribute("event_type")]
         public PBMarryReadyType event_type
         {
@@ -318,6 +332,7 @@ namespace ZentaRix
         /// </summary>
         private PBMarryParterInfo _parter_info = null;
         [DefaultValue(null)]
+        [ProtoMember(3, IsRequired = false, Name=@"parter_info")]
         [XmlElement("parter_info", Order = 3)]
         public PBMarryParterInfo parter_info
         {
@@ -399,6 +414,7 @@ namespace ZentaRix
         }
         private PBMarryParterInfo _parter_info = null;
         [DefaultValue(null)]
+        [ProtoMember(2, IsRequired = false, Name=@"parter_info")]
         [XmlElement("parter_info", Order = 2)]
         public PBMarryParterInfo parter_info
         {
@@ -554,6 +570,7 @@ namespace ZentaRix
         }
         private PBMarryParterInfo _parter_info = null;
         [DefaultValue(null)]
+        [ProtoMember(2, IsRequired = false, Name=@"parter_info")]
         [XmlElement("parter_info", Order = 2)]
         public PBMarryParterInfo parter_info
         {
