@@ -317,4 +317,23 @@ public class FriendJobTests : IDisposable
         Assert.False(MarryManager.Instance.IsMarriage);
         Assert.DoesNotContain(Talk + "Btn2/Label: Divorce by consent", TalkToElderWu());
     }
+
+    // Married, the forced divorce: its window shows the cost, a timed yes names the partner, and
+    // only then the request goes; the marriage ends.
+    [Fact]
+    public void AForcedDivorceAsksAgainNamingThePartnerAndEndsTheMarriage()
+    {
+        EnterWorldAfresh();
+        TalkToElderWu();
+        JobRun.Do("click " + Talk + "Btn1", "frames 10", "click marry_panel/Anchor/Window/Btn1", "frames 10");
+        TalkToElderWu();
+        string log = Logged("click " + Talk + "Btn3", "frames 10", "click force_divorce_panel/Anchor/Window/btn1", "frames 5", "show");
+        Assert.Contains("force_divorce_panel/Anchor/Window/l6: [I=1,34,34]#ui_icon_1:tongqian[/I]1000", log);
+        Assert.Contains("affirm_panel/Anchor/Window/content: Divorce Ann without consent?", log);
+        Assert.DoesNotContain("server got: MSG_DivorceForce_Request", log);
+        log = Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_DivorceForce_Request {}", log);
+        Assert.DoesNotContain("window force_divorce_panel", log);
+        Assert.False(MarryManager.Instance.IsMarriage);
+    }
 }
