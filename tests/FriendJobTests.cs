@@ -336,4 +336,25 @@ public class FriendJobTests : IDisposable
         Assert.DoesNotContain("window force_divorce_panel", log);
         Assert.False(MarryManager.Instance.IsMarriage);
     }
+
+    // The photo quest (event type 103, rules/marry.json): its track button opens the photograph
+    // window, with the player's name and server, and hands the quest in; its close button closes it.
+    [Fact]
+    public void TrackingThePhotoQuestOpensThePhotographWindowAndHandsItIn()
+    {
+        const string Photo = "photograph_panel/";
+        EnterWorldAfresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5");
+        string row = JobRun.Do("show").Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("/name: A Wedding Photo"));
+        JobRun.Do("click " + row.Substring(0, row.IndexOf("/name: ")), "frames 5");
+        string log = Logged("click task_panel/cAnchor/P0/Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_QuestCanAward_Request {\"quest_id\":104,", log);
+        Assert.Contains("window photograph_panel (PhotographPanel)", log);
+        Assert.Contains(Photo + "Anchor_b/Window/labelRoleName: Wendy", log);
+        Assert.Contains(Photo + "Anchor_b/Window/labelServerName: local", log);
+        Assert.DoesNotContain("/name: A Wedding Photo", log);
+
+        string screen = JobRun.Do("click " + Photo + "Anchor_tr/Window/btnClose", "frames 5", "show");
+        Assert.DoesNotContain("window photograph_panel", screen);
+    }
 }
