@@ -188,16 +188,26 @@ public class FriendJobTests : IDisposable
         Assert.Contains(Mail + "content: Welcome to the town.", log);
     }
 
-    // Flowers come from the bag (three roses on connect): the chosen stack, up to its count, goes to
-    // the menu's player and leaves the bag; with none left, "Give flowers" offers the mall instead.
+    // Flowers come from the bag: with none there, "Give flowers" offers the mall instead; with the
+    // gift mail's three roses taken, the chosen stack, up to its count, goes to the menu's player
+    // and leaves the bag.
     [Fact]
-    public void FlowersFromTheBagGoToThePlayerAndWithNoneLeftTheMallIsOffered()
+    public void FlowersFromTheBagGoToThePlayerAndWithNoneTheMallIsOffered()
     {
         const string Select = "skill_select_panel/Anchor/window/";
         const string Count = "input_num_panel/Anchor/Window/";
         FriendWindow();
         PlayerMenu("tab0", "Ann");
         string screen = JobRun.Do("click " + Menu + "item3", "frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: You have no flowers. Buy some?", screen);
+        Assert.DoesNotContain("window skill_select_panel", screen);
+        screen = JobRun.Do("click affirm_panel/Anchor/Window/b2", "frames 3", "show");
+        Assert.DoesNotContain("window affirm_panel", screen);
+
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mail", "frames 15", "click mail_panel/Anchor/Mail/btn0", "frames 15",
+            "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5");
+        PlayerMenu("tab0", "Ann");
+        screen = JobRun.Do("click " + Menu + "item3", "frames 3", "show");
         Assert.Contains(Select + "listview/ListView/item(Clone)/l_name: 玫瑰", screen);
         Assert.Contains(Select + "listview/ListView/item(Clone)/it/l_num: ×3", screen);
 
@@ -208,13 +218,7 @@ public class FriendJobTests : IDisposable
         Assert.Contains("server got: ITEM:USE_FLOWER {\"slot\":8,\"count\":3,\"receiver\":16777216000}", log);
         Assert.DoesNotContain("window input_num_panel", log);
         Assert.DoesNotContain("window function_menu_panel", log);
-
-        PlayerMenu("tab0", "Ann");
-        screen = JobRun.Do("click " + Menu + "item3", "frames 3", "show");
-        Assert.Contains("affirm_panel/Anchor/Window/content: You have no flowers. Buy some?", screen);
-        Assert.DoesNotContain("window skill_select_panel", screen);
-        screen = JobRun.Do("click affirm_panel/Anchor/Window/b2", "frames 3", "show");
-        Assert.DoesNotContain("window affirm_panel", screen);
+        Assert.Empty(PlayerInvManager.GetInstance().GetSortedList(PlayerInvManager.GetInstance().GetFormulaFilterParam(TItemSelectType.Flower)) ?? new System.Collections.Generic.List<INVENTORY.TInvLocation>());
     }
 
     const string Talk = "talk_panel/Anchor_BottomRight/Window/";
@@ -356,5 +360,27 @@ public class FriendJobTests : IDisposable
 
         string screen = JobRun.Do("click " + Photo + "Anchor_tr/Window/btnClose", "frames 5", "show");
         Assert.DoesNotContain("window photograph_panel", screen);
+    }
+
+    // The settings' game service page: its switch refuses other players' interactions
+    // (INTERACTION:SWITCH); the server's answer sets it, and the switch shows it; switched back,
+    // they are taken again.
+    [Fact]
+    public void TheSettingsSwitchRefusesOtherPlayersInteractions()
+    {
+        const string Page = "option_panel/Anchor/Window/";
+        EnterWorldAfresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/system", "frames 5", "click " + Page + "b4", "frames 3");
+        Assert.False(CInteractionManager.Instance.ForbidInteraction);
+        string log = Logged("click " + Page + "p4/jiaohu", "frames 5", "show");
+        Assert.Single(log.Split('\n').Where(l => l.StartsWith("server got: INTERACTION:SWITCH")));
+        Assert.Contains("server got: INTERACTION:SWITCH {\"on\":true}", log);
+        Assert.Contains(Page + "p4/jiaohu: (x)", log);
+        Assert.True(CInteractionManager.Instance.ForbidInteraction);
+
+        log = Logged("click " + Page + "p4/jiaohu", "frames 5", "show");
+        Assert.Contains("server got: INTERACTION:SWITCH {\"on\":false}", log);
+        Assert.Contains(Page + "p4/jiaohu: ( )", log);
+        Assert.False(CInteractionManager.Instance.ForbidInteraction);
     }
 }

@@ -107,7 +107,7 @@ public class UIToggle : MonoBehaviour
 			startsActive = state;
 			return;
 		}
-		if (mIsActive == state && mNotifying) return;
+		if (mIsActive == state) return;
 		mIsActive = state;
 		if (state) TurnOffGroup();
 		Notify();
