@@ -11,14 +11,19 @@ using Xunit;
 // the other away; its warehouse shows what the guild keeps. The guild chat's red bag button lists
 // the guild's red bags: giving one takes yuanbao the player lacks, and opening Mei's draws him
 // his share. Leaving the guild, the same entry opens the join window with the server's guild
-// list: a search by id finds one guild, and an application to it marks it applied. Each job ends
-// in the world, its windows closed.
+// list: a search by id finds one guild, and an application to it marks it applied. The character
+// window's skills tab opens the guild skills: Iron Body is learned up to what the guild has
+// researched, Swift Step, learned as far as researched, is refused by the code; the research tab
+// researches Swift Step, and Iron Body's research, costlier than the guild's funds, is refused by
+// the server. Each job ends in the world, its windows closed.
 public class GuildJobTests
 {
     const string Menu = "main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild";
     const string Detail = "guild_detail_panel/Anchor/Window/";
     const string Join = "guild_join_panel/Anchor/Window/";
     const string Members = "guild_members_panel/Anchor/";
+    const string Learn = "guild_skill_study_panel/Anchor/Window/list/ListView/";
+    const string Research = "guild_skill_research_panel/Anchor/Window/list/ListView/";
 
     // The path of the row (a clone of a list's template) whose label at the end shows the text.
     static string Row(string screen, string list, string label)
@@ -222,5 +227,70 @@ public class GuildJobTests
         Assert.Contains("/l0: Bob", opened);
         JobRun.Do("click guild_hbopen_panel/Anchor/Window/lv0/closebtn", "click " + Give + "lv0/bquit", "click chat_panel/CloseBtn", "frames 2");
         Assert.DoesNotContain("window guild_", JobRun.Do("show"));
+    }
+
+    // From the character window's skills tab to the guild skills window, on its learn tab.
+    static string OpenGuildSkills()
+    {
+        EnterWorldAfresh();
+        return Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+            "click property_background_panel/rAnchor/Tab2", "frames 10",
+            "click property_skill_panel/Anchor/Window0/Btn0", "frames 10", "show");
+    }
+
+    static void CloseGuildSkills()
+    {
+        JobRun.Do("click guild_skill_study_panel/trAnchor/Btn0", "frames 2", "click property_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("guild_skill_study_panel"));
+        Assert.False(GameUIManager.instance.IsPanelVisible("guild_skill_research_panel"));
+    }
+
+    [Fact]
+    public void LearningAGuildSkillStopsAtTheLevelTheGuildResearched()
+    {
+        string skills = OpenGuildSkills();
+        Assert.Contains("server got: MSG_GuildSkillInfo_Request {}", skills);
+        Assert.Contains(Learn + "item(Clone)/l0: Iron Body(1/2级)", skills);
+        Assert.Contains(Learn + "item(Clone)/p1/l2value: 100", skills);
+        Assert.Contains(Learn + "item(Clone)[1]/l0: Swift Step(1/1级)", skills);
+
+        string learned = Logged("click " + Learn + "item(Clone)/btn0", "frames 3", "show", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Learn this skill for 100 contribution?", learned);
+        Assert.Contains("server got: MSG_SkillLearn_Request {\"secial_id\":2001}", learned);
+        Assert.Contains(Learn + "item(Clone)/l0: Iron Body(2/2级)", learned);
+        Assert.Contains(Learn + "item(Clone)/p1/l2value: 200", learned);
+
+        // Swift Step is learned as far as the guild researched it: the code refuses, nothing is sent.
+        string refused = Logged("click " + Learn + "item(Clone)[1]/btn0", "frames 5", "show");
+        Assert.Contains("The guild must research this skill further first", refused);
+        Assert.DoesNotContain("server got: MSG_SkillLearn_Request", refused);
+        Assert.DoesNotContain("window affirm_panel", refused);
+        CloseGuildSkills();
+    }
+
+    [Fact]
+    public void ResearchingAGuildSkillSpendsTheGuildsFundsOrIsRefusedWhenTheyAreShort()
+    {
+        OpenGuildSkills();
+        string tab = Logged("click guild_skill_study_panel/rAnchor/Tab1", "frames 10", "show");
+        Assert.Contains("server got: MSG_SkillStudyInfo_Request {}", tab);
+        Assert.Contains("guild_skill_research_panel/Anchor/Window/p2/$l2_1: 5000", tab);
+        Assert.Contains(Research + "item(Clone)/l0: Iron Body", tab);
+        Assert.Contains(Research + "item(Clone)/p1/l2value: 6000", tab);
+        Assert.Contains(Research + "item(Clone)[1]/l3: 1级", tab);
+        Assert.Contains(Research + "item(Clone)[1]/p1/l2value: 1000", tab);
+
+        string researched = Logged("click " + Research + "item(Clone)[1]/btn0", "frames 3", "show", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Research this skill for 1000 guild funds?", researched);
+        Assert.Contains("server got: MSG_SkillStudy_Request {\"secial_id\":2002}", researched);
+        Assert.Contains(Research + "item(Clone)[1]/l3: 2级", researched);
+        Assert.Contains("guild_skill_research_panel/Anchor/Window/p2/$l2_1: 4000", researched);
+
+        // Iron Body's next level costs more than the guild has: the server refuses with its code.
+        string refused = Logged("click " + Research + "item(Clone)/btn0", "frames 3", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_SkillStudy_Request {\"secial_id\":2001}", refused);
+        Assert.Contains("The guild's funds are too low for this research", refused);
+        Assert.Contains(Research + "item(Clone)/l3: 2级", refused);
+        CloseGuildSkills();
     }
 }
