@@ -15,7 +15,10 @@ using Xunit;
 // window's skills tab opens the guild skills: Iron Body is learned up to what the guild has
 // researched, Swift Step, learned as far as researched, is refused by the code; the research tab
 // researches Swift Step, and Iron Body's research, costlier than the guild's funds, is refused by
-// the server. Each job ends in the world, its windows closed.
+// the server. The guild home's activities tab lists the manor war and the red bags: the manor war
+// is in its bidding stage, so watching it is refused by the code, its bidding window lists the
+// guilds' bids, a bid under the lowest allowed is refused by the code and a bid of 1500 puts Cloud
+// second. Each job ends in the world, its windows closed.
 public class GuildJobTests
 {
     const string Menu = "main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild";
@@ -24,6 +27,9 @@ public class GuildJobTests
     const string Members = "guild_members_panel/Anchor/";
     const string Learn = "guild_skill_study_panel/Anchor/Window/list/ListView/";
     const string Research = "guild_skill_research_panel/Anchor/Window/list/ListView/";
+    const string Activity = "guild_activity_panel/Anchor/Window/";
+    const string Bidding = "lingdi_bidding_time_panel/Anchor/Window/";
+    const string Bid = "lingdi_jingjia_panel/Anchor/Window/";
 
     // The path of the row (a clone of a list's template) whose label at the end shows the text.
     static string Row(string screen, string list, string label)
@@ -190,7 +196,7 @@ public class GuildJobTests
 
         // Only a plain member gives from the warehouse: the vice leader gets the code's message.
         string give = JobRun.Do("click tips_panel/Anchor/close", "click " + Store + "Btn1", "frames 5", "show");
-        Assert.Contains("[donthaveextentofpower]", give);
+        Assert.Contains("Your post does not allow this", give);
         Assert.DoesNotContain("window guild_give_panel", give);
 
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
@@ -292,5 +298,43 @@ public class GuildJobTests
         Assert.Contains("The guild's funds are too low for this research", refused);
         Assert.Contains(Research + "item(Clone)/l3: 2级", refused);
         CloseGuildSkills();
+    }
+
+    [Fact]
+    public void TheManorWarsBiddingListsTheBidsRefusesTooLowABidAndTakesCloudsBid()
+    {
+        EnterWorldAfresh();
+        string tab = Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10", "show");
+        Assert.Contains(Activity + "list/ListView/item(Clone)/Label1: [b]Manor War[/b]", tab);
+        Assert.Contains(Activity + "list/ListView/item(Clone)[1]/Label1: [b]Red Bags[/b]", tab);
+        Assert.Contains(Activity + "Label3: Manor War", tab);
+        Assert.Contains(Activity + "kuafu/Btn1/l1: Watch the battle", tab);
+
+        // Bidding, not fighting: there is no battle to watch yet.
+        Assert.Contains("The battle can be watched in the second and third rounds only", Logged("click " + Activity + "kuafu/Btn1", "frames 5", "show"));
+
+        string bids = Logged("click " + Activity + "kuafu/Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_SPMonorBat_SignInfo_Request {\"match_id\":0,\"force\":true}", bids);
+        Assert.Contains(Bidding + "time: Bidding ends in 01h00minutes00s", bids);
+        Assert.Contains(Bidding + "list/ListView/cache/l3: Moon", bids);
+        Assert.Contains(Bidding + "list/ListView/cache[1]/l3: Sun", bids);
+        Assert.Contains(Bidding + "note/Label: Your guild has not bid yet", bids);
+
+        string low = Logged("click " + Bidding + "Btn1", "frames 5", "type " + Bid + "Input 300", "click " + Bid + "Btn1", "frames 5", "show");
+        Assert.Contains(Bid + "funds: 5000", low);
+        Assert.Contains("The bid is below the lowest bid allowed", low);
+        Assert.DoesNotContain("server got: MSG_SPMonorBat_Sign_Request", low);
+
+        string bid = Logged("type " + Bid + "Input 1500", "click " + Bid + "Btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_SPMonorBat_Sign_Request {\"match_id\":0,\"append_cost\":1500}", bid);
+        Assert.DoesNotContain("window lingdi_jingjia_panel", bid);
+        Assert.Contains(Bidding + "mine/l1: Rank 2", bid);
+        Assert.Contains(Bidding + "mine/l3: Cloud", bid);
+        Assert.Contains(Bidding + "list/ListView/cache[1]/l3: Cloud", bid);
+        Assert.Equal(3500, GuildManager.GetInstance().m_MyGuildDetail.guild_money);
+
+        JobRun.Do("click " + Bidding + "Btn0", "frames 2");
+        Assert.DoesNotContain("window lingdi_", JobRun.Do("show"));
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
     }
 }
