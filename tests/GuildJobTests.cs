@@ -18,7 +18,9 @@ using Xunit;
 // the server. The guild home's activities tab lists the manor war and the red bags: the manor war
 // is in its bidding stage, so watching it is refused by the code, its bidding window lists the
 // guilds' bids, a bid under the lowest allowed is refused by the code and a bid of 1500 puts Cloud
-// second. Each job ends in the world, its windows closed.
+// second. When the war has ended, entering it shows the summary (what manor_settle.json sends):
+// Cloud won, the ranking and the rewards; the back button is ignored at first. Each job ends in
+// the world, its windows closed.
 public class GuildJobTests
 {
     const string Menu = "main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild";
@@ -335,6 +337,58 @@ public class GuildJobTests
 
         JobRun.Do("click " + Bidding + "Btn0", "frames 2");
         Assert.DoesNotContain("window lingdi_", JobRun.Do("show"));
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    // A message of the game server (what stubs/GameServer/manor_settle.json sends), handed to the
+    // client's own dispatch as the server's frame.
+    static void ServerSends(ZentaRix.EDalrotecMessageId message, object body)
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint id = (uint)message;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref id);
+        MemoryStream stream = new MemoryStream();
+        ProtoBuf.Serializer.NonGeneric.Serialize(stream, body);
+        byte[] bytes = stream.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    [Fact]
+    public void EnteringTheEndedManorWarShowsItsSummary()
+    {
+        EnterWorldAfresh();
+        ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattleInfo_Notice,
+            new ZentaRix.PBMsgMonorBattleInfoNotice { battle_type = ZentaRix.PBBattleType.eBattleType_ActEnd });
+        string enter = Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10",
+            "click " + Activity + "Btn0", "frames 5");
+        Assert.Contains("server got: MSG_SPMonorBat_Enter_Monor_Request {}", enter);
+
+        ZentaRix.PBMonorBattleSettleNotice settle = new ZentaRix.PBMonorBattleSettleNotice { is_win = true };
+        settle.rank_list.Add(new ZentaRix.PBMonorRank { rank = 1, guild_name = "Cloud", guild_id = 1, score = 820 });
+        settle.rank_list.Add(new ZentaRix.PBMonorRank { rank = 2, guild_name = "Moon", guild_id = 2, score = 560 });
+        settle.reward_list.Add(new ZentaRix.PBMsgItemQuantity { sheet_id = 400001, count = 5 });
+        ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattle_RaceOne_Settle_Notice, settle);
+        string summary = JobRun.Do("frames 5", "show");
+        const string Summary = "lingdi_jiesuan_panel/Anchor/";
+        Assert.Contains(Summary + "l5: 1", summary);
+        Assert.Contains(Summary + "l6: 820", summary);
+        Assert.Contains(Summary + "l7: Cloud", summary);
+        Assert.Contains(Summary + "it1/l_num: ×5", summary);
+        Assert.Contains(Summary + "listview/ListView/item(Clone)[1]/l2: Moon", summary);
+        Assert.Contains(Summary + "listview/ListView/item(Clone)[1]/l3: 560", summary);
+
+        // Too early a tap on back is ignored; seconds later it closes the summary.
+        Assert.Contains("window lingdi_jiesuan_panel", JobRun.Do("click " + Summary + "back", "frames 2", "show"));
+        Assert.DoesNotContain("window lingdi_jiesuan_panel", JobRun.Do("frames 100", "click " + Summary + "back", "frames 2", "show"));
+        ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattleInfo_Notice,
+            new ZentaRix.PBMsgMonorBattleInfoNotice { battle_type = ZentaRix.PBBattleType.eBattleType_Sign });
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
     }
 }
