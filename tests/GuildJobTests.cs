@@ -11,14 +11,27 @@ using Xunit;
 // the other away; its warehouse shows what the guild keeps. The guild chat's red bag button lists
 // the guild's red bags: giving one takes yuanbao the player lacks, and opening Mei's draws him
 // his share. Leaving the guild, the same entry opens the join window with the server's guild
-// list: a search by id finds one guild, and an application to it marks it applied. Each job ends
-// in the world, its windows closed.
+// list: a search by id finds one guild, and an application to it marks it applied. The character
+// window's skills tab opens the guild skills: Iron Body is learned up to what the guild has
+// researched, Swift Step, learned as far as researched, is refused by the code; the research tab
+// researches Swift Step, and Iron Body's research, costlier than the guild's funds, is refused by
+// the server. The guild home's activities tab lists the manor war and the red bags: the manor war
+// is in its bidding stage, so watching it is refused by the code, its bidding window lists the
+// guilds' bids, a bid under the lowest allowed is refused by the code and a bid of 1500 puts Cloud
+// second. When the war has ended, entering it shows the summary (what manor_settle.json sends):
+// Cloud won, the ranking and the rewards; the back button is ignored at first. Each job ends in
+// the world, its windows closed.
 public class GuildJobTests
 {
     const string Menu = "main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild";
     const string Detail = "guild_detail_panel/Anchor/Window/";
     const string Join = "guild_join_panel/Anchor/Window/";
     const string Members = "guild_members_panel/Anchor/";
+    const string Learn = "guild_skill_study_panel/Anchor/Window/list/ListView/";
+    const string Research = "guild_skill_research_panel/Anchor/Window/list/ListView/";
+    const string Activity = "guild_activity_panel/Anchor/Window/";
+    const string Bidding = "lingdi_bidding_time_panel/Anchor/Window/";
+    const string Bid = "lingdi_jingjia_panel/Anchor/Window/";
 
     // The path of the row (a clone of a list's template) whose label at the end shows the text.
     static string Row(string screen, string list, string label)
@@ -185,7 +198,7 @@ public class GuildJobTests
 
         // Only a plain member gives from the warehouse: the vice leader gets the code's message.
         string give = JobRun.Do("click tips_panel/Anchor/close", "click " + Store + "Btn1", "frames 5", "show");
-        Assert.Contains("[donthaveextentofpower]", give);
+        Assert.Contains("Your post does not allow this", give);
         Assert.DoesNotContain("window guild_give_panel", give);
 
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
@@ -222,5 +235,160 @@ public class GuildJobTests
         Assert.Contains("/l0: Bob", opened);
         JobRun.Do("click guild_hbopen_panel/Anchor/Window/lv0/closebtn", "click " + Give + "lv0/bquit", "click chat_panel/CloseBtn", "frames 2");
         Assert.DoesNotContain("window guild_", JobRun.Do("show"));
+    }
+
+    // From the character window's skills tab to the guild skills window, on its learn tab.
+    static string OpenGuildSkills()
+    {
+        EnterWorldAfresh();
+        return Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+            "click property_background_panel/rAnchor/Tab2", "frames 10",
+            "click property_skill_panel/Anchor/Window0/Btn0", "frames 10", "show");
+    }
+
+    static void CloseGuildSkills()
+    {
+        JobRun.Do("click guild_skill_study_panel/trAnchor/Btn0", "frames 2", "click property_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("guild_skill_study_panel"));
+        Assert.False(GameUIManager.instance.IsPanelVisible("guild_skill_research_panel"));
+    }
+
+    [Fact]
+    public void LearningAGuildSkillStopsAtTheLevelTheGuildResearched()
+    {
+        string skills = OpenGuildSkills();
+        Assert.Contains("server got: MSG_GuildSkillInfo_Request {}", skills);
+        Assert.Contains(Learn + "item(Clone)/l0: Iron Body(1/2级)", skills);
+        Assert.Contains(Learn + "item(Clone)/p1/l2value: 100", skills);
+        Assert.Contains(Learn + "item(Clone)[1]/l0: Swift Step(1/1级)", skills);
+
+        string learned = Logged("click " + Learn + "item(Clone)/btn0", "frames 3", "show", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Learn this skill for 100 contribution?", learned);
+        Assert.Contains("server got: MSG_SkillLearn_Request {\"secial_id\":2001}", learned);
+        Assert.Contains(Learn + "item(Clone)/l0: Iron Body(2/2级)", learned);
+        Assert.Contains(Learn + "item(Clone)/p1/l2value: 200", learned);
+
+        // Swift Step is learned as far as the guild researched it: the code refuses, nothing is sent.
+        string refused = Logged("click " + Learn + "item(Clone)[1]/btn0", "frames 5", "show");
+        Assert.Contains("The guild must research this skill further first", refused);
+        Assert.DoesNotContain("server got: MSG_SkillLearn_Request", refused);
+        Assert.DoesNotContain("window affirm_panel", refused);
+        CloseGuildSkills();
+    }
+
+    [Fact]
+    public void ResearchingAGuildSkillSpendsTheGuildsFundsOrIsRefusedWhenTheyAreShort()
+    {
+        OpenGuildSkills();
+        string tab = Logged("click guild_skill_study_panel/rAnchor/Tab1", "frames 10", "show");
+        Assert.Contains("server got: MSG_SkillStudyInfo_Request {}", tab);
+        Assert.Contains("guild_skill_research_panel/Anchor/Window/p2/$l2_1: 5000", tab);
+        Assert.Contains(Research + "item(Clone)/l0: Iron Body", tab);
+        Assert.Contains(Research + "item(Clone)/p1/l2value: 6000", tab);
+        Assert.Contains(Research + "item(Clone)[1]/l3: 1级", tab);
+        Assert.Contains(Research + "item(Clone)[1]/p1/l2value: 1000", tab);
+
+        string researched = Logged("click " + Research + "item(Clone)[1]/btn0", "frames 3", "show", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Research this skill for 1000 guild funds?", researched);
+        Assert.Contains("server got: MSG_SkillStudy_Request {\"secial_id\":2002}", researched);
+        Assert.Contains(Research + "item(Clone)[1]/l3: 2级", researched);
+        Assert.Contains("guild_skill_research_panel/Anchor/Window/p2/$l2_1: 4000", researched);
+
+        // Iron Body's next level costs more than the guild has: the server refuses with its code.
+        string refused = Logged("click " + Research + "item(Clone)/btn0", "frames 3", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_SkillStudy_Request {\"secial_id\":2001}", refused);
+        Assert.Contains("The guild's funds are too low for this research", refused);
+        Assert.Contains(Research + "item(Clone)/l3: 2级", refused);
+        CloseGuildSkills();
+    }
+
+    [Fact]
+    public void TheManorWarsBiddingListsTheBidsRefusesTooLowABidAndTakesCloudsBid()
+    {
+        EnterWorldAfresh();
+        string tab = Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10", "show");
+        Assert.Contains(Activity + "list/ListView/item(Clone)/Label1: [b]Manor War[/b]", tab);
+        Assert.Contains(Activity + "list/ListView/item(Clone)[1]/Label1: [b]Red Bags[/b]", tab);
+        Assert.Contains(Activity + "Label3: Manor War", tab);
+        Assert.Contains(Activity + "kuafu/Btn1/l1: Watch the battle", tab);
+
+        // Bidding, not fighting: there is no battle to watch yet.
+        Assert.Contains("The battle can be watched in the second and third rounds only", Logged("click " + Activity + "kuafu/Btn1", "frames 5", "show"));
+
+        string bids = Logged("click " + Activity + "kuafu/Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_SPMonorBat_SignInfo_Request {\"match_id\":0,\"force\":true}", bids);
+        Assert.Contains(Bidding + "time: Bidding ends in 01h00minutes00s", bids);
+        Assert.Contains(Bidding + "list/ListView/cache/l3: Moon", bids);
+        Assert.Contains(Bidding + "list/ListView/cache[1]/l3: Sun", bids);
+        Assert.Contains(Bidding + "note/Label: Your guild has not bid yet", bids);
+
+        string low = Logged("click " + Bidding + "Btn1", "frames 5", "type " + Bid + "Input 300", "click " + Bid + "Btn1", "frames 5", "show");
+        Assert.Contains(Bid + "funds: 5000", low);
+        Assert.Contains("The bid is below the lowest bid allowed", low);
+        Assert.DoesNotContain("server got: MSG_SPMonorBat_Sign_Request", low);
+
+        string bid = Logged("type " + Bid + "Input 1500", "click " + Bid + "Btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_SPMonorBat_Sign_Request {\"match_id\":0,\"append_cost\":1500}", bid);
+        Assert.DoesNotContain("window lingdi_jingjia_panel", bid);
+        Assert.Contains(Bidding + "mine/l1: Rank 2", bid);
+        Assert.Contains(Bidding + "mine/l3: Cloud", bid);
+        Assert.Contains(Bidding + "list/ListView/cache[1]/l3: Cloud", bid);
+        Assert.Equal(3500, GuildManager.GetInstance().m_MyGuildDetail.guild_money);
+
+        JobRun.Do("click " + Bidding + "Btn0", "frames 2");
+        Assert.DoesNotContain("window lingdi_", JobRun.Do("show"));
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    // A message of the game server (what stubs/GameServer/manor_settle.json sends), handed to the
+    // client's own dispatch as the server's frame.
+    static void ServerSends(ZentaRix.EDalrotecMessageId message, object body)
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint id = (uint)message;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref id);
+        MemoryStream stream = new MemoryStream();
+        ProtoBuf.Serializer.NonGeneric.Serialize(stream, body);
+        byte[] bytes = stream.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    [Fact]
+    public void EnteringTheEndedManorWarShowsItsSummary()
+    {
+        EnterWorldAfresh();
+        ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattleInfo_Notice,
+            new ZentaRix.PBMsgMonorBattleInfoNotice { battle_type = ZentaRix.PBBattleType.eBattleType_ActEnd });
+        string enter = Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10",
+            "click " + Activity + "Btn0", "frames 5");
+        Assert.Contains("server got: MSG_SPMonorBat_Enter_Monor_Request {}", enter);
+
+        ZentaRix.PBMonorBattleSettleNotice settle = new ZentaRix.PBMonorBattleSettleNotice { is_win = true };
+        settle.rank_list.Add(new ZentaRix.PBMonorRank { rank = 1, guild_name = "Cloud", guild_id = 1, score = 820 });
+        settle.rank_list.Add(new ZentaRix.PBMonorRank { rank = 2, guild_name = "Moon", guild_id = 2, score = 560 });
+        settle.reward_list.Add(new ZentaRix.PBMsgItemQuantity { sheet_id = 400001, count = 5 });
+        ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattle_RaceOne_Settle_Notice, settle);
+        string summary = JobRun.Do("frames 5", "show");
+        const string Summary = "lingdi_jiesuan_panel/Anchor/";
+        Assert.Contains(Summary + "l5: 1", summary);
+        Assert.Contains(Summary + "l6: 820", summary);
+        Assert.Contains(Summary + "l7: Cloud", summary);
+        Assert.Contains(Summary + "it1/l_num: ×5", summary);
+        Assert.Contains(Summary + "listview/ListView/item(Clone)[1]/l2: Moon", summary);
+        Assert.Contains(Summary + "listview/ListView/item(Clone)[1]/l3: 560", summary);
+
+        // Too early a tap on back is ignored; seconds later it closes the summary.
+        Assert.Contains("window lingdi_jiesuan_panel", JobRun.Do("click " + Summary + "back", "frames 2", "show"));
+        Assert.DoesNotContain("window lingdi_jiesuan_panel", JobRun.Do("frames 100", "click " + Summary + "back", "frames 2", "show"));
+        ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattleInfo_Notice,
+            new ZentaRix.PBMsgMonorBattleInfoNotice { battle_type = ZentaRix.PBBattleType.eBattleType_Sign });
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
     }
 }
