@@ -113,8 +113,9 @@ public class QuestJobTests : IDisposable
     [Fact]
     public void HandTheFinishedQuestInToTheNpcAndAcceptHisNextQuest()
     {
-        Assert.Contains("entity NPC  at (32, 0, 48)", JobRun.Do("show"));
+        Assert.Contains("entity NPC Elder Wu at (32, 0, 48)", JobRun.Do("show"));
         string screen = TrackToNpc("A Letter for the Elder");
+        Assert.Contains(Talk + "Anchor_Right/Window/Left/Name: Elder Wu:", screen);
         Assert.Contains(Talk + "Anchor_Right/Window/Left/Text: Ah, my letter at last. Thank you.", screen);
         Assert.Contains(Talk + "Anchor_Right/Window/Left/Btn0/Label: Hand in", screen);
         JobRun.Do("click " + Talk + "Anchor_Right/Window/Left/Btn0", "frames 10");
@@ -129,6 +130,22 @@ public class QuestJobTests : IDisposable
         JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5");
         ChooseQuest("Herbs for the Elder");
         Assert.Contains(Task + "P0/Btn0/Label: Track", JobRun.Do("show"));
+    }
+
+    // The meridian tab's help button opens the help window with the help config's text for that
+    // window (client_help_config); its close button closes it.
+    [Fact]
+    public void TheMeridianHelpButtonShowsTheHelpWindow()
+    {
+        const string Help = "help_panel/Anchor/Window/";
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+            "click property_background_panel/rAnchor/Tab5", "frames 10", "click property_jingmai_panel/Anchor/Window/btn_help", "frames 5", "show");
+        Assert.Contains("window help_panel (CHelpPanel)", screen);
+        Assert.Contains(Help + "Label1: Meridians", screen);
+        Assert.Contains(Help + "rl1: Train a point with its item and silver to raise its class.", screen);
+        Assert.DoesNotContain("help_panel/Anchor/Window2/", screen);
+        JobRun.Do("click " + Help + "back", "frames 5");
+        Assert.False(GameUIManager.instance.IsPanelVisible("help_panel"));
     }
 
     // The server's notice that the wisdom quiz opens (what stubs/GameServer/quiz_open.json sends),

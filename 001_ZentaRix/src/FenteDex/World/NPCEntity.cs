@@ -127,6 +127,19 @@ namespace FenteDex
             }
         }
 
+        /// <summary>
+        /// The NPC's default name is its sheet's show name (as StatueEntity gives its own).
+        /// </summary>
+        public override bool EngineBuild()
+        {
+            NpcSheet npcSheet = mSheet as NpcSheet;
+            if (mBars != null && npcSheet != null)
+            {
+                mBars.SetRealName(npcSheet.mShowName);
+            }
+            return base.EngineBuild();
+        }
+
         public override EntityType GetEntityType()
         {
             return EntityType.NPC;
