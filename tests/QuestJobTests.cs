@@ -133,9 +133,10 @@ public class QuestJobTests : IDisposable
     }
 
     // The meridian tab's help button opens the help window with the help config's text for that
-    // window (client_help_config); its close button closes it.
+    // window (client_help_config); its close button closes it. The tab's properties button opens
+    // it in its tips layout with the properties of the server's open points (two of m_Str +5).
     [Fact]
-    public void TheMeridianHelpButtonShowsTheHelpWindow()
+    public void TheMeridianHelpAndPropertiesButtonsShowTheHelpWindow()
     {
         const string Help = "help_panel/Anchor/Window/";
         string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
@@ -145,6 +146,13 @@ public class QuestJobTests : IDisposable
         Assert.Contains(Help + "rl1: Train a point with its item and silver to raise its class.", screen);
         Assert.DoesNotContain("help_panel/Anchor/Window2/", screen);
         JobRun.Do("click " + Help + "back", "frames 5");
+        Assert.False(GameUIManager.instance.IsPanelVisible("help_panel"));
+
+        screen = JobRun.Do("click property_jingmai_panel/Anchor/Window/btn_attr", "frames 5", "show");
+        Assert.Contains("help_panel/Anchor/Window2/Label1: Meridian properties", screen);
+        Assert.Contains("help_panel/Anchor/Window2/rl1: m_Str +10", screen);
+        Assert.DoesNotContain(Help, screen);
+        JobRun.Do("click help_panel/Anchor/Window2/back", "frames 5");
         Assert.False(GameUIManager.instance.IsPanelVisible("help_panel"));
     }
 
