@@ -225,12 +225,27 @@ public class BagJobTests : IDisposable
         return sb.ToString();
     }
 
+    // The quest log's quest "The Elder's Wares" (the bag rules give it), its track button walking
+    // the user to Elder Wu; there his talk lists the functions the server gave for him.
+    static string TalkToElderWu()
+    {
+        Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission");
+        Do("click task_panel/rAnchor/Tab0");
+        Do("click " + Row("task_panel", "cAnchor/List/sv/ListView/items", "The Elder's Wares"));
+        Assert.Contains("P0/Btn0/Label: Track", ShowWhen("task_panel", "P0/Btn0/Label: Track"));
+        Do("click task_panel/cAnchor/P0/Btn0");
+        for (int i = 0; i < 60 && !GameUIManager.instance.IsPanelVisible("talk_panel"); i++)
+            JobRun.Do("frames 10");                                           // the walk, at the program's pace
+        return ShowWhen("talk_panel", "Btn2/Label: Warehouse");
+    }
+
+    // Elder Wu's store function (MenuShop: store type 1, tab 0, his dataset 77)
     static void OpenStore()
     {
-        // an NPC's shop menu (CTalkPanel, "MenuShop"): the store type, the tab, the NPC
-        Singleton<ClientEventManager>.GetInstance();
-        GameUIManager.instance.ShowWindow("store_panel", true, new List<string> { "1", "0", "0" });
-        Frames(3);
+        string talk = TalkToElderWu();
+        Assert.Contains("talk_panel/Anchor_BottomRight/Window/Btn1/Label: Store", talk);
+        Assert.Contains("talk_panel/Anchor_BottomRight/Window/Btn2/Label: Warehouse", talk);
+        Assert.StartsWith("clicked", Do("click talk_panel/Anchor_BottomRight/Window/Btn1"));
     }
 
     [Fact]
@@ -249,6 +264,7 @@ public class BagJobTests : IDisposable
         string buy = Got("MSG_ShopGoodsBuy_Request");
         Assert.Contains("\"goods_id\":700001008", buy);
         Assert.Contains("\"goods_count\":1", buy);
+        Assert.Contains("\"npc_id\":77", buy);
         OpenBag();
         string bag = ShowWhen("package_panel", "Pack/l2: 7/20");
         mOut.WriteLine(bag);
@@ -291,9 +307,9 @@ public class BagJobTests : IDisposable
     [Fact]
     public void ItemsMoveToTheWarehouseAndBack()
     {
-        // an NPC's warehouse function raises GEUIOPEN with the window's name
-        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUIOPEN, "warehouse_panel");
-        Frames(3);
+        // Elder Wu's warehouse function: its event link raises GEUIOPEN with the window's name
+        TalkToElderWu();
+        Assert.StartsWith("clicked", Do("click talk_panel/Anchor_BottomRight/Window/Btn2"));
         string wh = ShowWhen("warehouse_panel", "Pack1/l1: 1/20");
         mOut.WriteLine(wh);
         Assert.Contains("Pack/l2: 6/20", wh);

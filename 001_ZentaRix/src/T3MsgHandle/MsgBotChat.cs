@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using T3Network;
 
 namespace T3MsgHandle
@@ -9,6 +10,33 @@ namespace T3MsgHandle
     {
         public override void RegisterMessageHandler()
         {
+            AddMessageHandler("BOTCHAT:NPC_FUNCTION", impulseNpcFunction);
+        }
+
+        /// <summary>
+        /// The server's answer to getNpcFunctionInfo: the NPC's name, then the count of its
+        /// functions and each function's fields in NpcFuncItem's order.
+        /// </summary>
+        private void impulseNpcFunction(ref BitMemStream stream)
+        {
+            string npcName = string.Empty;
+            uint count = 0;
+            stream.Serial(ref npcName);
+            stream.Serial(ref count);
+            List<NpcFuncItem> funcList = new List<NpcFuncItem>();
+            for (uint i = 0; i < count; i++)
+            {
+                NpcFuncItem item = new NpcFuncItem();
+                stream.Serial(ref item.mBtnName);
+                stream.Serial(ref item.Description);
+                stream.Serial(ref item.RequestLevel);
+                stream.Serial(ref item.mPramID);
+                stream.Serial(ref item.mPram0);
+                stream.Serial(ref item.Event);
+                stream.Serial(ref item.Switch);
+                funcList.Add(item);
+            }
+            NpcFunctionManager.Instance.OnNpcFunctionInfo(npcName, funcList);
         }
 
         /// <summary>
