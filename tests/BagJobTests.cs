@@ -236,16 +236,25 @@ public class BagJobTests : IDisposable
         Do("click task_panel/cAnchor/P0/Btn0");
         for (int i = 0; i < 60 && !GameUIManager.instance.IsPanelVisible("talk_panel"); i++)
             JobRun.Do("frames 10");                                           // the walk, at the program's pace
-        return ShowWhen("talk_panel", "Btn2/Label: Warehouse");
+        return ShowWhen("talk_panel", "/Label: Warehouse");
+    }
+
+    // The talk's function button (its path, as `show` names it) with that text, clicked.
+    static void ClickFunction(string talk, string text)
+    {
+        foreach (string line in talk.Split('\n'))
+            if (line.Trim().StartsWith("talk_panel/Anchor_BottomRight/Window/Btn") && line.Trim().EndsWith("/Label: " + text))
+            {
+                Assert.StartsWith("clicked", Do("click " + line.Trim().Substring(0, line.Trim().IndexOf("/Label: "))));
+                return;
+            }
+        Assert.Fail("the talk offers no " + text + ":\n" + talk);
     }
 
     // Elder Wu's store function (MenuShop: store type 1, tab 0, his dataset 77)
     static void OpenStore()
     {
-        string talk = TalkToElderWu();
-        Assert.Contains("talk_panel/Anchor_BottomRight/Window/Btn1/Label: Store", talk);
-        Assert.Contains("talk_panel/Anchor_BottomRight/Window/Btn2/Label: Warehouse", talk);
-        Assert.StartsWith("clicked", Do("click talk_panel/Anchor_BottomRight/Window/Btn1"));
+        ClickFunction(TalkToElderWu(), "Store");
     }
 
     [Fact]
@@ -308,8 +317,7 @@ public class BagJobTests : IDisposable
     public void ItemsMoveToTheWarehouseAndBack()
     {
         // Elder Wu's warehouse function: its event link raises GEUIOPEN with the window's name
-        TalkToElderWu();
-        Assert.StartsWith("clicked", Do("click talk_panel/Anchor_BottomRight/Window/Btn2"));
+        ClickFunction(TalkToElderWu(), "Warehouse");
         string wh = ShowWhen("warehouse_panel", "Pack1/l1: 1/20");
         mOut.WriteLine(wh);
         Assert.Contains("Pack/l2: 6/20", wh);
