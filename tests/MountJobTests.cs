@@ -13,6 +13,8 @@ using Xunit;
 // look is worn and taken off again; the Crane Coat, not owned, has nothing stored to wear.
 // Another player's details (the friend window's player menu) show his mount on the mount tab: Bob
 // rides the Cloud Horse with a Wind Rune in its first slot; Ann has no mount, and the code says so.
+// His carving tab lists the gem rule sheet's attributes with his carving levels; choosing one he has
+// not carved leaves the details as they were, choosing another carved one shows it.
 // The fashion window's growth tab shows the fashion weapon's stage and constitution bar: saving
 // before a roll is refused by the code, a roll shows its gain and saving it fills the bar. Its
 // settings choose what a roll grows: with nothing ticked the code refuses to close them. Ten rolls
@@ -113,7 +115,7 @@ public class MountJobTests
 
     // A player's details from his row in the friend window (the tab's list, his menu, Details),
     // then the looked-at player's mount tab.
-    static string MountOf(string tab, string name)
+    static string MountOf(string tab, string name, string shownTab = "Tab4")
     {
         const string Friends = "friends_panel/Anchor/Window/";
         JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5");
@@ -121,7 +123,7 @@ public class MountJobTests
         string line = screen.Split('\n').First(l => l.Trim().StartsWith(Friends + "list/ListView/") && l.TrimEnd().EndsWith("/l0: " + name)).Trim();
         JobRun.Do("click " + line.Substring(0, line.LastIndexOf("/l0:")) + "/it1/b1", "frames 5");
         return Logged(() => JobRun.Do("click function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/item2",
-            "frames 10", "click player_background_panel/rAnchor/Tab4", "frames 10", "show"));
+            "frames 10", "click player_background_panel/rAnchor/" + shownTab, "frames 10", "show"));
     }
 
     [Fact]
@@ -215,5 +217,28 @@ public class MountJobTests
         Assert.DoesNotContain("window fashion_growlist_panel", saved);
         Assert.Contains("The growth is saved", Notices());
         JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    [Fact]
+    public void AnotherPlayersCarvingShowsItsCarvedAttributesAndAnUncarvedOneChangesNothing()
+    {
+        const string Carve = "player_diaozhuo_panel/Anchor/Window/Carve/";
+        JobRun.EnterWorld("rider", "Rider");
+        string screen = MountOf("tab1", "Bob", "Tab5");
+        Assert.Contains("server got: MSG_CharInfo_Request {\"char_id\":16793993216,", screen);
+        Assert.Contains("window player_diaozhuo_panel (CPlayerGemPanel)", screen);
+        Assert.Contains(Carve + "ListView/item(Clone)/l0: Physical attack:+25%", screen);
+        Assert.Contains(Carve + "ListView/item(Clone)[2]/l0: Fire attack:+10%", screen);
+        Assert.Contains(Carve + "ListView1/item(Clone)[1]/l0: Fire attack:220", screen);
+        Assert.Contains(Carve + "p2/l3_value: +100", screen);
+
+        // max HP, which Bob has not carved: the details stay on physical attack
+        screen = JobRun.Do("click " + Carve + "ListView/item(Clone)[1]", "frames 5", "show");
+        Assert.Contains(Carve + "p2/l2: Physical attack carving", screen);
+        screen = JobRun.Do("click " + Carve + "ListView/item(Clone)[2]", "frames 5", "show");
+        Assert.Contains(Carve + "p2/l2: Fire attack carving", screen);
+        Assert.Contains(Carve + "p2/l3_value: +20", screen);
+        JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
+        GameUIManager.instance.CloseWindow("friends_panel");
     }
 }

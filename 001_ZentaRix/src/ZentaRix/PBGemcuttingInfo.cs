@@ -30,6 +30,7 @@ namespace ZentaRix
             return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
         }
 
+        [ProtoMember(3, IsRequired = false, Name=@"gemcutting_exp", DataFormat = DataFormat.TwosComplement)]
         [DefaultValue(0L), XmlAttribute("gemcutting_exp")]
         public uint gemcutting_exp
         {
@@ -43,6 +44,7 @@ namespace ZentaRix
             }
         }
 
+        [ProtoMember(2, IsRequired = false, Name=@"gemcutting_level", DataFormat = DataFormat.TwosComplement)]
         [DefaultValue(0L), XmlAttribute("gemcutting_level")]
         public uint gemcutting_level
         {
@@ -57,8 +59,8 @@ namespace ZentaRix
         }
 
         /// <summary>
-        /// The only element in this class. It starts as an empty list, so an entry with no
-        /// buff_info elements reads back with zero items.
+        /// It starts as an empty list, so an entry with no buff_info elements reads back with zero
+        /// items.
         /// </summary>
         [XmlElement("buff_info", Order=5)]
         public List<PBGemcuttingBuffInfo> buff_info
@@ -73,6 +75,7 @@ namespace ZentaRix
             }
         }
 
+        [ProtoMember(4, IsRequired = false, Name=@"buff_addition", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("buff_addition"), DefaultValue(0L)]
         public uint buff_addition
         {
@@ -86,6 +89,7 @@ namespace ZentaRix
             }
         }
 
+        [ProtoMember(1, IsRequired = false, Name=@"gem_type", DataFormat = DataFormat.TwosComplement)]
         [DefaultValue(0), XmlAttribute("gem_type")]
         public int gem_type
         {
