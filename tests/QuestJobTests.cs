@@ -198,4 +198,74 @@ public class QuestJobTests : IDisposable
         Assert.DoesNotContain("lv_wrong", screen);
         JobRun.Do("click " + Quiz + "lv0/bquit", "frames 2");
     }
+    // What stubs/GameServer/guidance_note.json sends at the connection (20 energy; the player's level
+    // put at 0, under the Misty Hills' level 1), handed to the client's own dispatch as the game
+    // server's frames.
+    static void GuidanceRulesCome()
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_UpdateCharMoney_Notice;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref id);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgUpdateCharMoneyNotice { unbound_money = 100, energy = 20 });
+        byte[] bytes = body.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+
+        T3Network.ActionGeneric action = new T3Network.ActionGeneric();
+        T3Network.BitMemStream message = action.Message;
+        T3Network.GenericXmlMsgHeaderManager.Instance.PushNameToStream("DB_UPD_PLR", ref message);
+        body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgClientDatabaseUpdate { prop = new ZentaRix.ClientDatabaseProp { prop_type = ZentaRix.EClientDatabasePropType.LEVEL, prop_value = 0 } });
+        bytes = body.ToArray();
+        message.SerialArray(ref bytes);
+        frame = new T3Network.BitMemStream();
+        T3Network.ActionFactory.Pack(action, ref frame);
+        data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    // A dungeon stage above the player's level: its fight button sends nothing and asks instead
+    // (PowerLow); its OK closes the stage's details and opens the guidance notes on the experience
+    // group (help_config): the group, its entries with the levels they need, the player's battle
+    // score against the recommended 500; the silver group has none (NoGuidanceNote); the close
+    // button closes them.
+    [Fact]
+    public void AStageAboveThePlayersLevelOffersTheGuidanceNotes()
+    {
+        const string Guide = "guidance_note_panel/Anchor/Window/";
+        GuidanceRulesCome();
+        string screen = JobRun.Do("frames 2", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fuben", "frames 10", "show");
+        string hills = Array.Find(screen.Split('\n'), l => l.EndsWith("/name: Misty Hills")).Trim();
+        JobRun.Do("click " + hills.Substring(0, hills.LastIndexOf("/name:")), "frames 5", "click battle_info_panel/Anchor/Window/Btn3", "frames 5");
+        screen = JobRun.Do("show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Your level is too low for this stage. See the guidance notes?", screen);
+        Assert.DoesNotContain("DUNGEON:ENTER", Log());
+
+        screen = JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        Assert.Contains("window guidance_note_panel (CGuidanceNotePanel)", screen);
+        Assert.DoesNotContain("window battle_info_panel", screen);
+        Assert.Contains("/name: Getting experience", screen);
+        Assert.Contains("/l0: Main quests", screen);
+        Assert.Contains("/l2: Needs level 1", screen);
+        Assert.Contains("/l0: Dungeons", screen);
+        Assert.Contains("/l2: Needs level 5", screen);
+        Assert.Contains(Guide + "l_my: 0", screen);
+        Assert.Contains(Guide + "l_recommend: 500", screen);
+
+        screen = JobRun.Do("click " + Guide + "group/Grid/Item(Clone)[1]", "frames 5", "show");
+        Assert.Contains(Guide + "group/Grid/Item(Clone)[1]/name: Getting silver", screen);
+        Assert.Contains(Guide + "none/l: No guidance notes here yet.", screen);
+        Assert.DoesNotContain("/l0: Main quests", screen);
+
+        JobRun.Do("click " + Guide + "close", "frames 5");
+        Assert.False(GameUIManager.instance.IsPanelVisible("guidance_note_panel"));
+    }
 }
