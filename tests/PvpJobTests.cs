@@ -256,4 +256,50 @@ public class PvpJobTests
         JobRun.Do("click activity_panel/trAnchor/Btn0", "frames 2");
         BackTo(found);
     }
+    // Elder Wu's camp change, in the world afresh (unmarried: his fourth function fits the talk
+    // window): the quest "A Wedding" walks to him, his "Change camp" asks the server for the camps;
+    // the window shows their scores and names (the last ranked one weak) and opens on the weakest's
+    // cost and gain; the strongest costs more 玄铁 than the bag holds (5 of 8); the second, chosen
+    // and asked, is named in the code's question, and the yes changes camp (the player leads the
+    // chat rules' team): the window closes.
+    [Fact]
+    public void ChangingCampAtElderWuAsksAndChangesToTheChosenCamp()
+    {
+        const string Talk = "talk_panel/Anchor_BottomRight/Window/";
+        const string Camp = "changecamp_panel/Anchor/Window/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        JobRun.Start();
+        if (found == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 30);
+        }
+        WorldJobTests.EnterWorld();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5");
+        string row = JobRun.Do("show").Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("/name: A Wedding"));
+        JobRun.Do("click " + row.Substring(0, row.IndexOf("/name: ")), "frames 5", "click task_panel/cAnchor/P0/Btn0");
+        string screen = string.Empty;
+        for (int i = 0; i < 60 && !screen.Contains("/Label: Change camp"); i++)
+        {
+            screen = JobRun.Do("frames 10", "show");
+        }
+        string button = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Talk) && l.EndsWith("/Label: Change camp"));
+
+        screen = Logged(() => JobRun.Do("click " + button.Substring(0, button.IndexOf("/Label:")), "frames 10", "show"));
+        Assert.Contains("server got: MSG_CheckTransCamp_Request {}", screen);
+        Assert.Contains(Camp + "camp0/score: 125万", screen);
+        Assert.Contains(Camp + "camp1/name: 逍遥", screen);
+        Assert.Contains(Camp + "camp2/name: 天机(weak)", screen);
+        Assert.Contains(Camp + "cost/it0/l_num: 5/3", screen);
+        Assert.Contains(Camp + "gain/it0/l_name: 真气", screen);
+        Assert.Contains(Camp + "cost/it0/l_num: 5/8", JobRun.Do("click " + Camp + "camp0", "frames 2", "show"));
+
+        screen = Logged(() => JobRun.Do("click " + Camp + "camp1", "click " + Camp + "btn_ok", "frames 10", "show"));
+        Assert.Contains("server got: MSG_ReadyTransCamp_Request {\"dest_camp_id\":2}", screen);
+        Assert.Contains("affirm_panel/Anchor/Window/content: Change to 逍遥?", screen);
+        screen = Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 10", "show"));
+        Assert.Contains("server got: MSG_TransCampLeader_Request {\"dest_camp_id\":2}", screen);
+        Assert.DoesNotContain("window changecamp_panel", screen);
+        BackTo(found);
+    }
 }

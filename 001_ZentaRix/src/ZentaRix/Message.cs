@@ -371,7 +371,7 @@ namespace ZentaRix
         }
         private int _camp_score = default(int);
         [XmlAttribute("camp_score")]
-        [DefaultValue(default(int))]
+        [ProtoMember(2, IsRequired = false, Name = @"camp_score", DataFormat = DataFormat.ZigZag), DefaultValue(default(int))]
         public int camp_score
         {
             get { return _camp_score; }
@@ -403,7 +403,7 @@ namespace ZentaRix
         /// </summary>
         private int _camp_rank = default(int);
         [XmlAttribute("camp_rank")]
-        [DefaultValue(default(int))]
+        [ProtoMember(5, IsRequired = false, Name = @"camp_rank", DataFormat = DataFormat.ZigZag), DefaultValue(default(int))]
         public int camp_rank
         {
             get { return _camp_rank; }
@@ -423,7 +423,7 @@ namespace ZentaRix
 
         private int _dest_camp_id = default(int);
         [XmlAttribute("dest_camp_id")]
-        [DefaultValue(default(int))]
+        [ProtoMember(1, IsRequired = false, Name = @"dest_camp_id", DataFormat = DataFormat.ZigZag), DefaultValue(default(int))]
         public int dest_camp_id
         {
             get { return _dest_camp_id; }
@@ -451,7 +451,7 @@ namespace ZentaRix
         }
         private int _dest_camp_id = default(int);
         [XmlAttribute("dest_camp_id")]
-        [DefaultValue(default(int))]
+        [ProtoMember(2, IsRequired = false, Name = @"dest_camp_id", DataFormat = DataFormat.ZigZag), DefaultValue(default(int))]
         public int dest_camp_id
         {
             get { return _dest_camp_id; }
@@ -514,7 +514,7 @@ namespace ZentaRix
 
         private int _dest_camp_id = default(int);
         [XmlAttribute("dest_camp_id")]
-        [DefaultValue(default(int))]
+        [ProtoMember(1, IsRequired = false, Name = @"dest_camp_id", DataFormat = DataFormat.ZigZag), DefaultValue(default(int))]
         public int dest_camp_id
         {
             get { return _dest_camp_id; }
