@@ -37,6 +37,14 @@ public class PvpJobTests
     // friend rules Ann), Ann's player menu open from her row.
     static string AnnsMenu()
     {
+        Afresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5");
+        return AnnsRow();
+    }
+
+    // In the world afresh: the connection's rules sent again, nothing left over from other jobs.
+    static void Afresh()
+    {
         JobRun.Start();
         if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
         {
@@ -44,8 +52,6 @@ public class PvpJobTests
             JobRun.Until(GameStateType.ELogin, 30);
         }
         WorldJobTests.EnterWorld();
-        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5");
-        return AnnsRow();
     }
 
     // Ann's player menu, from her row of the open friend window.
@@ -268,13 +274,7 @@ public class PvpJobTests
         const string Talk = "talk_panel/Anchor_BottomRight/Window/";
         const string Camp = "changecamp_panel/Anchor/Window/";
         GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
-        JobRun.Start();
-        if (found == GameStateType.EMainGame)
-        {
-            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
-            JobRun.Until(GameStateType.ELogin, 30);
-        }
-        WorldJobTests.EnterWorld();
+        Afresh();
         JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5");
         string row = JobRun.Do("show").Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("/name: A Wedding"));
         JobRun.Do("click " + row.Substring(0, row.IndexOf("/name: ")), "frames 5", "click task_panel/cAnchor/P0/Btn0");
@@ -300,6 +300,26 @@ public class PvpJobTests
         screen = Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 10", "show"));
         Assert.Contains("server got: MSG_TransCampLeader_Request {\"dest_camp_id\":2}", screen);
         Assert.DoesNotContain("window changecamp_panel", screen);
+        BackTo(found);
+    }
+
+    // The guild home's activities list the cross-server battle; its battle list, before the
+    // battle's races have begun (the server has told the client nothing of it), gets the code's
+    // message and asks the server nothing.
+    [Fact]
+    public void TheCrossServerBattleListBeforeTheRacesGetsTheCodesMessage()
+    {
+        const string Activities = "guild_activity_panel/Anchor/Window/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        Afresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild", "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10");
+        string screen = JobRun.Do("click " + Activities + "list/ListView/item(Clone)[2]", "frames 5", "show");
+        Assert.Contains(Activities + "Label3: Cross-server Battle", screen);
+        Assert.Contains(Activities + "kuafu/Btn1/l1: Battle list", screen);
+        screen = Logged(() => JobRun.Do("click " + Activities + "kuafu/Btn1", "frames 5", "show"));
+        Assert.Contains("rl1: The bidding is not open", screen);
+        Assert.DoesNotContain("MSG_SPImBat_BetInfo_Request", screen);
+        Assert.DoesNotContain("window spanbattlefightlist_panel", screen);
         BackTo(found);
     }
 }
