@@ -37,6 +37,14 @@ public class PvpJobTests
     // friend rules Ann), Ann's player menu open from her row.
     static string AnnsMenu()
     {
+        Afresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5");
+        return AnnsRow();
+    }
+
+    // In the world afresh: the connection's rules sent again, nothing left over from other jobs.
+    static void Afresh()
+    {
         JobRun.Start();
         if (GameStateManager.GetInstance().GetCurrentStateType() == GameStateType.EMainGame)
         {
@@ -44,8 +52,6 @@ public class PvpJobTests
             JobRun.Until(GameStateType.ELogin, 30);
         }
         WorldJobTests.EnterWorld();
-        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5");
-        return AnnsRow();
     }
 
     // Ann's player menu, from her row of the open friend window.
@@ -254,6 +260,74 @@ public class PvpJobTests
         screen = Logged(() => JobRun.Do("click " + Page + "Button", "frames 5"));
         Assert.Contains("server got: MSG_EventJoinActivity_Request {\"sheetId\":600070,\"arg1\":1}", screen);
         JobRun.Do("click activity_panel/trAnchor/Btn0", "frames 2");
+        BackTo(found);
+    }
+    // Elder Wu's camp change, in the world afresh (unmarried: his fourth function fits the talk
+    // window): the quest "A Wedding" walks to him, his "Change camp" asks the server for the camps;
+    // the window shows their scores and names (the last ranked one weak) and opens on the weakest's
+    // cost and gain; the strongest costs more 玄铁 than the bag holds (5 of 8); the second, chosen
+    // and asked, is named in the code's question, and the yes changes camp (the player leads the
+    // chat rules' team): the window closes.
+    [Fact]
+    public void ChangingCampAtElderWuAsksAndChangesToTheChosenCamp()
+    {
+        const string Talk = "talk_panel/Anchor_BottomRight/Window/";
+        const string Camp = "changecamp_panel/Anchor/Window/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        Afresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5");
+        string row = JobRun.Do("show").Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("/name: A Wedding"));
+        JobRun.Do("click " + row.Substring(0, row.IndexOf("/name: ")), "frames 5", "click task_panel/cAnchor/P0/Btn0");
+        string screen = string.Empty;
+        for (int i = 0; i < 60 && !screen.Contains("/Label: Propose"); i++)
+        {
+            screen = JobRun.Do("frames 10", "show");
+        }
+        // Elder Wu's functions as stubs/GameServer/camp_npc.json answers them (the shipped rules
+        // give his store and warehouse in the talk's last two places), handed on as MsgBotChat does
+        NpcFunctionManager.Instance.OnNpcFunctionInfo("500001.creature", new System.Collections.Generic.List<NpcFuncItem>
+        {
+            new NpcFuncItem { mBtnName = "npc_func_marry", Description = "Marry", RequestLevel = "0" },
+            new NpcFuncItem { mBtnName = "npc_func_switch_camp", Description = "SwitchCamp", RequestLevel = "0" },
+        });
+        screen = JobRun.Do("frames 5", "show");
+        string button = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Talk) && l.EndsWith("/Label: Change camp"));
+
+        screen = Logged(() => JobRun.Do("click " + button.Substring(0, button.IndexOf("/Label:")), "frames 10", "show"));
+        Assert.Contains("server got: MSG_CheckTransCamp_Request {}", screen);
+        Assert.Contains(Camp + "camp0/score: 125万", screen);
+        Assert.Contains(Camp + "camp1/name: 逍遥", screen);
+        Assert.Contains(Camp + "camp2/name: 天机(weak)", screen);
+        Assert.Contains(Camp + "cost/it0/l_num: 5/3", screen);
+        Assert.Contains(Camp + "gain/it0/l_name: 真气", screen);
+        Assert.Contains(Camp + "cost/it0/l_num: 5/8", JobRun.Do("click " + Camp + "camp0", "frames 2", "show"));
+
+        screen = Logged(() => JobRun.Do("click " + Camp + "camp1", "click " + Camp + "btn_ok", "frames 10", "show"));
+        Assert.Contains("server got: MSG_ReadyTransCamp_Request {\"dest_camp_id\":2}", screen);
+        Assert.Contains("affirm_panel/Anchor/Window/content: Change to 逍遥?", screen);
+        screen = Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 10", "show"));
+        Assert.Contains("server got: MSG_TransCampLeader_Request {\"dest_camp_id\":2}", screen);
+        Assert.DoesNotContain("window changecamp_panel", screen);
+        BackTo(found);
+    }
+
+    // The guild home's activities list the cross-server battle; its battle list, before the
+    // battle's races have begun (the server has told the client nothing of it), gets the code's
+    // message and asks the server nothing.
+    [Fact]
+    public void TheCrossServerBattleListBeforeTheRacesGetsTheCodesMessage()
+    {
+        const string Activities = "guild_activity_panel/Anchor/Window/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        Afresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild", "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10");
+        string screen = JobRun.Do("click " + Activities + "list/ListView/item(Clone)[2]", "frames 5", "show");
+        Assert.Contains(Activities + "Label3: Cross-server Battle", screen);
+        Assert.Contains(Activities + "kuafu/Btn1/l1: Battle list", screen);
+        screen = Logged(() => JobRun.Do("click " + Activities + "kuafu/Btn1", "frames 5", "show"));
+        Assert.Contains("rl1: The bidding is not open", screen);
+        Assert.DoesNotContain("MSG_SPImBat_BetInfo_Request", screen);
+        Assert.DoesNotContain("window spanbattlefightlist_panel", screen);
         BackTo(found);
     }
 }
