@@ -7,7 +7,7 @@ using Xunit;
 
 // The chat jobs from the start, as a player does them with run/'s typed commands: into the world
 // as Hero, the chat opened with the main interface's chat button; the game server stand-in answers
-// from rules/chat.json (each line comes back as Hero's, and Mei answers "ok").
+// from rules/chat.json (each line comes back as Hero's, and Bob answers "ok").
 public class ChatJobTests : IDisposable
 {
     const string Login = "login_panel/Anchor/Window/";
@@ -93,7 +93,7 @@ public class ChatJobTests : IDisposable
             Assert.Contains("server got: MSG_Chat_Require {\"chat_channel\":" + channel + ",\"chat_content\":\"" + text + "\"", screen);
             Assert.Contains(Chat + "Title: " + title, screen);
             Assert.Contains("/l0: " + text + "\n", screen);
-            Assert.Contains("/l0: ok\n", screen);   // Mei's answer
+            Assert.Contains("/l0: ok\n", screen);   // Bob's answer
             Assert.Matches(Regex.Escape(MainLine) + "[0-2]: .*◆Hero.*: " + text + "\n", screen);
         }
         // A second world line within the world channel's wait is refused with the code's message
@@ -109,11 +109,19 @@ public class ChatJobTests : IDisposable
     public void ALoudspeakerMessageScrollsInTheHornNoticesAndTheMainChatLine()
     {
         OpenChat();
-        // as a horn item's use opens it (its use config's trigger names the window)
-        UseItemManager.GetInstance().UseDiffItemManager("loudspeaker_panel", UseItemEventType.UseItem, new INVENTORY.TInvLocation(INVENTORY.TInventory.enBag, 0));
-        string screen = Run("type loudspeaker_panel/Anchor/Window/Input buy my sword", "click loudspeaker_panel/Anchor/Window/b2", "frames 10", "show");
-        Assert.Contains("server got: ITEM:USE_HORN", screen);
-        Assert.Contains("buy my sword", screen.Substring(screen.IndexOf("server got: ITEM:USE_HORN")));
+        // the horn in the bag (cell 10, three of them): its tip's Use opens the loudspeaker, as
+        // bag_use's item_use_config says for a Horn item
+        string bag = Run("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag", "frames 3", "show");
+        string horn = Regex.Match(bag, "(package_panel/\\S*)/l_name: 喇叭").Groups[1].Value;
+        string screen = Run("click " + horn + "/b1", "frames 3", "click tips_panel/Anchor/Window0/list/btn0", "frames 3", "show");
+        Assert.Contains("loudspeaker_panel/img/l_name: 喇叭", screen);
+        Assert.Contains("loudspeaker_panel/img/l_num: ×3", screen);
+        // nothing typed: the send does nothing and the loudspeaker stays open
+        screen = Run("click loudspeaker_panel/Anchor/Window/b2", "frames 3", "show");
+        Assert.DoesNotContain("server got: ITEM:USE_HORN", screen);
+        Assert.True(GameUIManager.instance.IsPanelVisible("loudspeaker_panel"));
+        screen = Run("type loudspeaker_panel/Anchor/Window/Input buy my sword", "click loudspeaker_panel/Anchor/Window/b2", "frames 10", "show");
+        Assert.Contains("server got: ITEM:USE_HORN {\"index\":10,\"text\":\"buy my sword\"}", screen);
         Assert.False(GameUIManager.instance.IsPanelVisible("loudspeaker_panel"));
         Assert.Matches("horn_information_panel/Anchor/Window/horn/item0/rl_info: .*◆Hero.*buy my sword", screen);
         Assert.Matches(Regex.Escape(MainLine) + "[0-2]: .*喇叭.*◆Hero.*: buy my sword", screen);
@@ -136,21 +144,23 @@ public class ChatJobTests : IDisposable
     public void ALineFromABlacklistedSenderIsDropped()
     {
         OpenChat();
-        // Mei (88) on the black list, as the friend list holds it (nothing on this path fills it)
-        FriendDate mei = new FriendDate { char_base = new ZentaRix.PBCharFriendBase { char_id = 88 } };
-        FriendManager.GetInstance().mBlackList.Add(mei);
-        try
-        {
-            string before = Send("Tab2", "anyone there");
-            string after = Send("Tab2", "still there");
-            Assert.Contains("server got: MSG_Chat_Require {\"chat_channel\":2,\"chat_content\":\"still there\"", after);
-            Assert.Contains("/l0: still there\n", after);
-            Assert.Equal(Rows(before, "◆Mei"), Rows(after, "◆Mei"));
-        }
-        finally
-        {
-            FriendManager.GetInstance().mBlackList.Remove(mei);
-        }
+        const string Menu = "function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/";
+        // Bob (the recent contact) from the friend window's list to the black list; cancelled at first
+        string screen = Run("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5", "click friends_panel/Anchor/Window/tab1", "frames 3",
+            "click friends_panel/Anchor/Window/list/ListView/cache/it1/b1", "frames 5", "click " + Menu + "item4", "frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Put this player on the black list?", screen);
+        screen = Run("click affirm_panel/Anchor/Window/b2", "frames 5");
+        Assert.DoesNotContain("server got: MSG_FriendAddFriend_Request", screen);
+        string before = Send("Tab2", "anyone there");
+        Assert.Contains("/l1: [S=ChnTeam]队伍[/S][E=29,16793993216,Bob,0][S=ChtPlayer]◆Bob[/S][/E] \n", before);
+        // now confirmed: Bob's answers to the next line are dropped
+        screen = Run("click friends_panel/Anchor/Window/list/ListView/cache/it1/b1", "frames 5", "click " + Menu + "item4", "frames 3",
+            "click affirm_panel/Anchor/Window/b1", "frames 5");
+        Assert.Contains("server got: MSG_FriendAddFriend_Request {\"add_ty\":\"EFriendAddType_Black\",\"char_id\":16793993216}", screen);
+        string after = Send("Tab2", "still there");
+        Assert.Contains("server got: MSG_Chat_Require {\"chat_channel\":2,\"chat_content\":\"still there\"", after);
+        Assert.Contains("/l0: still there\n", after);
+        Assert.Equal(Rows(before, "◆Bob"), Rows(after, "◆Bob"));
     }
 
     [Fact]
