@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Common;
 using FenteDex;
@@ -100,7 +101,7 @@ public class ChatJobTests : IDisposable
         // and not sent; the text stays in the input.
         string again = Send("Tab1", "hello again");
         Assert.DoesNotContain("\"chat_content\":\"hello again\"", again);
-        Assert.Contains("SPEAK_TOOFAST", again);
+        Assert.Contains("award/item1/rl1: You speak too fast, wait a moment", again);
         Assert.Contains(Chat + "InputObj/Input: [hello again]", again);
         Run("type " + Chat + "InputObj/Input");
     }
@@ -170,5 +171,72 @@ public class ChatJobTests : IDisposable
         string screen = Run("click " + Chat + "Tab3", "frames 2", "type " + Chat + "InputObj/Input", "click " + Chat + "InputObj/btn2", "frames 10", "show");
         Assert.DoesNotContain("server got: MSG_Chat_Require", screen);
         Assert.Contains(Chat + "InputObj/Input: []", screen);
+    }
+
+    // The chat window's setting button opens the channel switches (channel_select_panel): the
+    // team channel switched off, its lines stay out of the main interface's chat line.
+    [Fact]
+    public void AChannelSwitchedOffKeepsItsLinesOutOfTheMainChatLineButTheSystemChannelStaysOn()
+    {
+        OpenChat();
+        const string Select = "channel_select_panel/Anchor/Window/";
+        try
+        {
+            string screen = Run("click " + Chat + "SettingBtn", "frames 3", "show");
+            Assert.Contains(Select + "channel/2: (x)", screen);
+            // the system channel cannot be switched off: the code's notice on the bulletin board
+            screen = Run("click " + Select + "channel/8", "frames 3", "show");
+            Assert.Contains(Select + "channel/8: (x)", screen);
+            Assert.Contains("bulletin_board_panel/cAnchor/Window/sv/ExUIGrid/ExUIDragPanelContents/award/item1/rl1: The system channel cannot be turned off.", screen);
+            screen = Run("click " + Select + "channel/2", "frames 2", "show");
+            Assert.Contains(Select + "channel/2: ( )", screen);
+            Run("click " + Select + "b1", "frames 2");
+            Assert.False(GameUIManager.instance.IsPanelVisible("channel_select_panel"));
+            // the team line comes back in the chat window, not in the main interface's chat line
+            screen = Send("Tab2", "quiet team");
+            Assert.Contains("server got: MSG_Chat_Require {\"chat_channel\":2,\"chat_content\":\"quiet team\"", screen);
+            Assert.Contains("/l0: quiet team\n", screen);
+            Assert.DoesNotMatch(Regex.Escape(MainLine) + "[0-2]: .*quiet team", screen);
+            // the notices gone, the bulletin board closes by itself
+            Run("frames 150");
+            Assert.False(GameUIManager.instance.IsPanelVisible("bulletin_board_panel"));
+            screen = Run("click " + Chat + "SettingBtn", "frames 3", "click " + Select + "channel/2", "click " + Select + "Btn0", "frames 2", "show");
+            Assert.DoesNotContain("window channel_select_panel", screen);
+            Assert.Equal(1, UnityEngine.PlayerPrefs.GetInt(xyjClient.Setting.ChannelOpenSetKey + "2"));
+        }
+        finally
+        {
+            // the switch is a saved preference: on again for later runs, whatever happened
+            UnityEngine.PlayerPrefs.SetInt(xyjClient.Setting.ChannelOpenSetKey + "2", 1);
+        }
+    }
+
+    // The settings window's line button opens the line choice (chanel_panel) with the server's
+    // three lines; a line chosen and confirmed is asked for and the server moves the player there;
+    // asked again at once, the code refuses.
+    [Fact]
+    public void ALineChosenInTheLineWindowMovesThePlayerThereAndTooSoonAgainIsRefused()
+    {
+        OpenChat();
+        const string Line = "chanel_panel/Anchor/window/";
+        string screen = Run("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/system", "frames 3", "click option_panel/Anchor/Window/p1/btline", "frames 5", "show");
+        Assert.Contains("server got: BRANCH:GET_LINE_NUM {}", screen);
+        Assert.Contains(Line + "Label: Change line", screen);
+        MatchCollection rows = Regex.Matches(screen, Regex.Escape(Line) + "(listview/ListView/[^/]*)/btn/l1: (.)线");
+        Assert.Equal("123", string.Concat(rows.Select(row => row.Groups[2].Value)));
+        Assert.Equal(1, ServerBranchManager.GetInstance().GetCurLine());
+        screen = Run("click " + Line + rows[1].Groups[1].Value + "/btn", "frames 2", "click " + Line + "Btn1", "frames 5");
+        Assert.Contains("server got: BRANCH:CHANGE_LINE {\"line\":2}", screen);
+        Assert.False(GameUIManager.instance.IsPanelVisible("chanel_panel"));
+        Assert.Equal(2, ServerBranchManager.GetInstance().GetCurLine());
+        // again, within the code's wait: its notice, nothing sent, the window stays
+        screen = Run("click option_panel/Anchor/Window/p1/btline", "frames 5", "show");
+        rows = Regex.Matches(screen, Regex.Escape(Line) + "(listview/ListView/[^/]*)/btn/l1: (.)线");
+        screen = Run("click " + Line + rows[2].Groups[1].Value + "/btn", "frames 2", "click " + Line + "Btn1", "frames 3", "show");
+        Assert.DoesNotContain("server got: BRANCH:CHANGE_LINE", screen);
+        Assert.Contains("bulletin_board_panel/cAnchor/Window/sv/ExUIGrid/ExUIDragPanelContents/award/item1/rl1: Too frequent, try again later", screen);
+        Assert.True(GameUIManager.instance.IsPanelVisible("chanel_panel"));
+        Run("click " + Line + "btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("chanel_panel"));
     }
 }
