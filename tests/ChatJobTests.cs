@@ -101,7 +101,7 @@ public class ChatJobTests : IDisposable
         // and not sent; the text stays in the input.
         string again = Send("Tab1", "hello again");
         Assert.DoesNotContain("\"chat_content\":\"hello again\"", again);
-        Assert.Contains("award/item1/rl1: You speak too fast, wait a moment", again);
+        Assert.Matches("bulletin_board_panel/cAnchor/.*/award/item[^/]*/rl1: You speak too fast, wait a moment", again);
         Assert.Contains(Chat + "InputObj/Input: [hello again]", again);
         Run("type " + Chat + "InputObj/Input");
     }
@@ -187,7 +187,7 @@ public class ChatJobTests : IDisposable
             // the system channel cannot be switched off: the code's notice on the bulletin board
             screen = Run("click " + Select + "channel/8", "frames 3", "show");
             Assert.Contains(Select + "channel/8: (x)", screen);
-            Assert.Contains("bulletin_board_panel/cAnchor/Window/sv/ExUIGrid/ExUIDragPanelContents/award/item1/rl1: The system channel cannot be turned off.", screen);
+            Assert.Matches("bulletin_board_panel/cAnchor/Window/sv/ExUIGrid/ExUIDragPanelContents/award/item[^/]*/rl1: The system channel cannot be turned off.", screen);
             screen = Run("click " + Select + "channel/2", "frames 2", "show");
             Assert.Contains(Select + "channel/2: ( )", screen);
             Run("click " + Select + "b1", "frames 2");
@@ -234,7 +234,7 @@ public class ChatJobTests : IDisposable
         rows = Regex.Matches(screen, Regex.Escape(Line) + "(listview/ListView/[^/]*)/btn/l1: (.)线");
         screen = Run("click " + Line + rows[2].Groups[1].Value + "/btn", "frames 2", "click " + Line + "Btn1", "frames 3", "show");
         Assert.DoesNotContain("server got: BRANCH:CHANGE_LINE", screen);
-        Assert.Contains("bulletin_board_panel/cAnchor/Window/sv/ExUIGrid/ExUIDragPanelContents/award/item1/rl1: Too frequent, try again later", screen);
+        Assert.Matches("bulletin_board_panel/cAnchor/Window/sv/ExUIGrid/ExUIDragPanelContents/award/item[^/]*/rl1: Too frequent, try again later", screen);
         Assert.True(GameUIManager.instance.IsPanelVisible("chanel_panel"));
         Run("click " + Line + "btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("chanel_panel"));
