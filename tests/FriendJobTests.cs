@@ -188,16 +188,199 @@ public class FriendJobTests : IDisposable
         Assert.Contains(Mail + "content: Welcome to the town.", log);
     }
 
-    // Flowers come from the bag: with none there, the menu's "Give flowers" offers the mall instead.
+    // Flowers come from the bag: with none there, "Give flowers" offers the mall instead; with the
+    // gift mail's three roses taken, the chosen stack, up to its count, goes to the menu's player
+    // and leaves the bag.
     [Fact]
-    public void GivingFlowersWithNoneInTheBagOffersToBuySome()
+    public void FlowersFromTheBagGoToThePlayerAndWithNoneTheMallIsOffered()
     {
+        const string Select = "skill_select_panel/Anchor/window/";
+        const string Count = "input_num_panel/Anchor/Window/";
         FriendWindow();
         PlayerMenu("tab0", "Ann");
         string screen = JobRun.Do("click " + Menu + "item3", "frames 3", "show");
         Assert.Contains("affirm_panel/Anchor/Window/content: You have no flowers. Buy some?", screen);
-        Assert.DoesNotContain("window function_menu_panel", screen);
+        Assert.DoesNotContain("window skill_select_panel", screen);
         screen = JobRun.Do("click affirm_panel/Anchor/Window/b2", "frames 3", "show");
         Assert.DoesNotContain("window affirm_panel", screen);
+
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mail", "frames 15", "click mail_panel/Anchor/Mail/btn0", "frames 15",
+            "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5");
+        PlayerMenu("tab0", "Ann");
+        screen = JobRun.Do("click " + Menu + "item3", "frames 3", "show");
+        Assert.Contains(Select + "listview/ListView/item(Clone)/l_name: 玫瑰", screen);
+        Assert.Contains(Select + "listview/ListView/item(Clone)/it/l_num: ×3", screen);
+
+        screen = JobRun.Do("click " + Select + "listview/ListView/item(Clone)", "frames 3",
+            "click " + Count + "b_next", "click " + Count + "b_next", "click " + Count + "b_next", "show");
+        Assert.Contains(Count + "input: [3]", screen);
+        string log = Logged("click " + Count + "b_ok", "frames 5", "show");
+        Assert.Contains("server got: ITEM:USE_FLOWER {\"slot\":8,\"count\":3,\"receiver\":16777216000}", log);
+        Assert.DoesNotContain("window input_num_panel", log);
+        Assert.DoesNotContain("window function_menu_panel", log);
+        Assert.Empty(PlayerInvManager.GetInstance().GetSortedList(PlayerInvManager.GetInstance().GetFormulaFilterParam(TItemSelectType.Flower)) ?? new System.Collections.Generic.List<INVENTORY.TInvLocation>());
+    }
+
+    const string Talk = "talk_panel/Anchor_BottomRight/Window/";
+
+    // The quest log's "A Wedding" (rules/marry.json), its track button, and the walk to Elder Wu
+    // until his talk window shows the functions the server listed for him.
+    static string TalkToElderWu()
+    {
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5");
+        string row = JobRun.Do("show").Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("/name: A Wedding"));
+        JobRun.Do("click " + row.Substring(0, row.IndexOf("/name: ")), "frames 5", "click task_panel/cAnchor/P0/Btn0");
+        string screen = string.Empty;
+        for (int i = 0; i < 60 && !screen.Contains(Talk + "Btn1/Label: Propose"); i++)
+        {
+            screen = JobRun.Do("frames 10", "show");
+        }
+        return screen;
+    }
+
+    // Elder Wu offers to marry; the divorces are offered only to the married (the talk window's
+    // check). Proposing to Ann: the proposal window shows both partners and the cost, the leader's
+    // ack is taken and Ann's yes follows; then the divorces are offered.
+    [Fact]
+    public void ProposingAtElderWuMarriesAnnAndThenTheDivorcesAreOffered()
+    {
+        const string Marry = "marry_panel/Anchor/Window/";
+        EnterWorldAfresh();
+        string screen = TalkToElderWu();
+        Assert.DoesNotContain(Talk + "Btn2/Label: Divorce by consent", screen);
+        Assert.False(MarryManager.Instance.IsMarriage);
+
+        string log = Logged("click " + Talk + "Btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_Marriage_Ready_Request {\"event_type\":\"enMarry\"}", log);
+        Assert.Contains(Marry + "label/l7: Ann", log);
+        Assert.Contains(Marry + "label/l6: Lv.12", log);
+        Assert.Contains(Marry + "label/l4: Wendy", log);
+        Assert.Contains(Marry + "rl1: [I=1,34,34]#ui_icon_1:tongqian[/I]520", log);
+
+        log = Logged("click " + Marry + "Btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_Marry_LeaderAck_Request {}", log);
+        Assert.DoesNotContain("window marry_panel", log);
+        Assert.True(MarryManager.Instance.IsMarriage);
+        Assert.Contains(Talk + "Btn2/Label: Divorce by consent", TalkToElderWu());
+    }
+
+    // Bob's proposal, as the server passes it on (what stubs/GameServer/marry_proposal.json sends),
+    // handed to the client's own dispatch as the game server's frame.
+    static void BobProposes()
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_Marry_LeaderAck_Notice;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref id);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgMarryLeaderAckNotice { ret_code = 1,
+            parter_info = new ZentaRix.PBMarryParterInfo { parter_id = 16793993216, parter_name = "Bob", parter_level = 9, role_type = ZentaRix.PBRelationRoleType.enMarryHusband } });
+        byte[] bytes = body.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    // A proposal asks for a yes by name; saying yes (the member's ack) marries the player to Bob.
+    [Fact]
+    public void SayingYesToBobsProposalMarriesThePlayer()
+    {
+        EnterWorldAfresh();
+        Assert.False(MarryManager.Instance.IsMarriage);
+        BobProposes();
+        string screen = JobRun.Do("frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Bob asks to marry you. Say yes?", screen);
+        string log = Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_Marry_MemberAck_Request {}", log);
+        Assert.DoesNotContain("window affirm_panel", log);
+        Assert.True(MarryManager.Instance.IsMarriage);
+        Assert.Equal("Bob", MarryManager.Instance.mPaterInfoList[0].member_name);
+    }
+
+    // Married (proposing to Ann), the divorce by consent: its window shows the cost, the leader's
+    // ack is taken, the marriage ends and the divorces are no longer offered.
+    [Fact]
+    public void ADivorceByConsentEndsTheMarriage()
+    {
+        EnterWorldAfresh();
+        TalkToElderWu();
+        JobRun.Do("click " + Talk + "Btn1", "frames 10", "click marry_panel/Anchor/Window/Btn1", "frames 10");
+        Assert.True(MarryManager.Instance.IsMarriage);
+
+        TalkToElderWu();
+        string log = Logged("click " + Talk + "Btn2", "frames 10", "show");
+        Assert.Contains("server got: MSG_Marriage_Ready_Request {\"event_type\":\"enDealDivorce\"}", log);
+        Assert.Contains("deal_divorce_panel/Anchor/l6: [I=1,34,34]#ui_icon_1:tongqian[/I]100", log);
+        log = Logged("click deal_divorce_panel/Anchor/Window/btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_DivorceDeal_LeaderAck_Request {}", log);
+        Assert.DoesNotContain("window deal_divorce_panel", log);
+        Assert.False(MarryManager.Instance.IsMarriage);
+        Assert.DoesNotContain(Talk + "Btn2/Label: Divorce by consent", TalkToElderWu());
+    }
+
+    // Married, the forced divorce: its window shows the cost, a timed yes names the partner, and
+    // only then the request goes; the marriage ends.
+    [Fact]
+    public void AForcedDivorceAsksAgainNamingThePartnerAndEndsTheMarriage()
+    {
+        EnterWorldAfresh();
+        TalkToElderWu();
+        JobRun.Do("click " + Talk + "Btn1", "frames 10", "click marry_panel/Anchor/Window/Btn1", "frames 10");
+        TalkToElderWu();
+        string log = Logged("click " + Talk + "Btn3", "frames 10", "click force_divorce_panel/Anchor/Window/btn1", "frames 5", "show");
+        Assert.Contains("force_divorce_panel/Anchor/Window/l6: [I=1,34,34]#ui_icon_1:tongqian[/I]1000", log);
+        Assert.Contains("affirm_panel/Anchor/Window/content: Divorce Ann without consent?", log);
+        Assert.DoesNotContain("server got: MSG_DivorceForce_Request", log);
+        log = Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_DivorceForce_Request {}", log);
+        Assert.DoesNotContain("window force_divorce_panel", log);
+        Assert.False(MarryManager.Instance.IsMarriage);
+    }
+
+    // The photo quest (event type 103, rules/marry.json): its track button opens the photograph
+    // window, with the player's name and server, and hands the quest in; its close button closes it.
+    [Fact]
+    public void TrackingThePhotoQuestOpensThePhotographWindowAndHandsItIn()
+    {
+        const string Photo = "photograph_panel/";
+        EnterWorldAfresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5");
+        string row = JobRun.Do("show").Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("/name: A Wedding Photo"));
+        JobRun.Do("click " + row.Substring(0, row.IndexOf("/name: ")), "frames 5");
+        string log = Logged("click task_panel/cAnchor/P0/Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_QuestCanAward_Request {\"quest_id\":104,", log);
+        Assert.Contains("window photograph_panel (PhotographPanel)", log);
+        Assert.Contains(Photo + "Anchor_b/Window/labelRoleName: Wendy", log);
+        Assert.Contains(Photo + "Anchor_b/Window/labelServerName: local", log);
+        Assert.DoesNotContain("/name: A Wedding Photo", log);
+
+        string screen = JobRun.Do("click " + Photo + "Anchor_tr/Window/btnClose", "frames 5", "show");
+        Assert.DoesNotContain("window photograph_panel", screen);
+    }
+
+    // The settings' game service page: its switch refuses other players' interactions
+    // (INTERACTION:SWITCH); the server's answer sets it, and the switch shows it; switched back,
+    // they are taken again.
+    [Fact]
+    public void TheSettingsSwitchRefusesOtherPlayersInteractions()
+    {
+        const string Page = "option_panel/Anchor/Window/";
+        EnterWorldAfresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/system", "frames 5", "click " + Page + "b4", "frames 3");
+        Assert.False(CInteractionManager.Instance.ForbidInteraction);
+        string log = Logged("click " + Page + "p4/jiaohu", "frames 5", "show");
+        Assert.Single(log.Split('\n').Where(l => l.StartsWith("server got: INTERACTION:SWITCH")));
+        Assert.Contains("server got: INTERACTION:SWITCH {\"on\":true}", log);
+        Assert.Contains(Page + "p4/jiaohu: (x)", log);
+        Assert.True(CInteractionManager.Instance.ForbidInteraction);
+
+        log = Logged("click " + Page + "p4/jiaohu", "frames 5", "show");
+        Assert.Contains("server got: INTERACTION:SWITCH {\"on\":false}", log);
+        Assert.Contains(Page + "p4/jiaohu: ( )", log);
+        Assert.False(CInteractionManager.Instance.ForbidInteraction);
     }
 }

@@ -79,9 +79,10 @@ public class PetJobTests : IDisposable
         Assert.Contains(Train + "Bar2/Label: 3级", screen);
         Assert.Contains(Train + "l2: Power 90", screen);
         Assert.Contains(Train + "btn0/Label: Fight", screen);
-        // The guard and equipment tabs ask whether the server opened their functions (it did not).
-        screen = Logged("FuncNotOpen", "click pet_background_panel/rAnchor/Tab4", "frames 3", "show");
-        Assert.False(GameUIManager.instance.IsPanelVisible("pet_guard_panel"));
+        // The guard and equipment tabs ask whether the server opened their functions (the
+        // equipment's it did not).
+        screen = Logged("FuncNotOpen", "click pet_background_panel/rAnchor/Tab6", "frames 3", "show");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_equip_panel"));
         Assert.True(GameUIManager.instance.IsPanelVisible("pet_train_panel"));
         JobRun.Do("click pet_background_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_background_panel"));
@@ -187,6 +188,115 @@ public class PetJobTests : IDisposable
         Assert.Contains(won + "/bg2/Label: 胜", screen);
         JobRun.Do("click pet_pvp_preview_panel/Anchor/Window/Btn0", "click pet_pvp_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_pvp_panel"));
+    }
+
+    // The guard tab (its function opened by the server) shows the guard slot of the pet config's
+    // new guard levels with the chosen pet's bonus; feeding without a pet chosen is refused by the
+    // code, the fox chosen shows the slot's exp after it (its sheet's 50) and is fed to it; the
+    // pet is set to guard (the list shows it first, guarding) and taken back.
+    [Fact]
+    public void APetSetToGuardIsShownGuardingAndTakenBack()
+    {
+        const string Guard = "pet_guard_panel/Anchor/Window/";
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        screen = Logged(Guard + "name: Puff", "click pet_background_panel/rAnchor/Tab4", "frames 3", "show");
+        Assert.Contains(Guard + "lv: 1级", screen);
+        Assert.Contains(Guard + "exp/Label: 20/100", screen);
+        Assert.Contains(Guard + "cur/l1: 15%", screen);
+        Assert.Contains(Guard + "cur/l3: 29", screen);
+        Assert.Contains(Guard + "nxt/l0: 2级守护加成", screen);
+        Assert.Contains(Guard + "btn0/Label: 守护", screen);
+        screen = Logged("-23334", "click " + Guard + "btn2", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_UpLevelPetGuard_Request", screen);
+        screen = Logged("/l_name: 灵狐", "click " + Guard + "it/b1", "frames 3", "show");
+        string fox = screen.Split('\n').Last(l => l.Trim().StartsWith("skill_select_panel/") && l.Trim().EndsWith("/l_name: 灵狐")).Trim();
+        screen = Logged(Guard + "exp/Label: 70/100", "click " + fox.Substring(0, fox.Length - "/l_name: 灵狐".Length), "frames 3", "show");
+        Assert.Contains(Guard + "lv: 1级", screen);
+        screen = Logged(Guard + "tip: 选择灵兽喂养", "click " + Guard + "btn2", "frames 5", "show");
+        Assert.Contains("server got: MSG_UpLevelPetGuard_Request {\"guard_slot\":0,\"eat_pet_id\":9001}", screen);
+        screen = screen.Substring(screen.LastIndexOf("window pet_background_panel", StringComparison.Ordinal));
+        Assert.DoesNotContain("/name: 灵狐", screen);
+        Assert.Contains(Guard + "exp/Label: 70/100", screen);
+        screen = Logged(Guard + "btn0/Label: 取消守护", "click " + Guard + "btn0");
+        Assert.Contains("server got: MSG_TakePetGuard_Request {\"guard_slot\":0,\"entity_id\":9002}", screen);
+        Assert.Contains(Row(screen, "Puff") + "/select/lable: 守护中", screen);
+        Assert.True(PetManager.GetInstance().IsGuardPet(9002));
+        screen = Logged(Guard + "btn0/Label: 守护", "click " + Guard + "btn0");
+        Assert.Contains("server got: MSG_TakeBackPetGuard_Request {\"guard_slot\":0,\"entity_id\":9002}", screen);
+        Assert.False(PetManager.GetInstance().IsGuardPet(9002));
+    }
+
+    // The skills tab shows the chosen pet's skills (of the battle config): a skill's tip, an empty
+    // slot's message; picking a skill without a book is refused by the code.
+    [Fact]
+    public void ThePetsSkillsShowTheirTipsAndPickingWithoutABookIsRefused()
+    {
+        const string Skill = "pet_skill_panel/Anchor/Skill/";
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2", "click pet_background_panel/rAnchor/Tab3", "frames 3");
+        Assert.True(GameUIManager.instance.IsPanelVisible("pet_skill_panel"));
+        screen = Logged("tips_panel/Anchor/Window3/name: Frost Palm", "click " + Skill + "it0/b1", "frames 3", "show");
+        screen = Logged("tips_panel/Anchor/Window3/name: Fire Palm", "click " + Skill + "it1/b1", "frames 3", "show");
+        screen = Logged("可学技能 0 个", "click " + Skill + "it2/b1", "frames 3", "show");
+        screen = Logged("PetSkillBookNull", "click " + Skill + "btn0", "frames 3", "click pet_pick_skill_panel/Anchor/learn/skill/Btn0", "frames 3", "show");
+        Assert.Contains("window pet_pick_skill_panel (CPetSkillPickPanel)", screen);
+        Assert.DoesNotContain("server got: MSG_PetSkillForget_Request", screen);
+        JobRun.Do("click pet_pick_skill_panel/Anchor/learn/btn", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_pick_skill_panel"));
+    }
+
+    // The magic pets from the main menu: the window asks for them (the pet rules: 青鸾 woken, 白泽
+    // not, sheets 810001 and 810002); a row shows the magic pet, which goes to battle, rests and
+    // levels up; the training tab is refused by the code for the one not woken.
+    [Fact]
+    public void AMagicPetIsShownSentToBattleAndRested()
+    {
+        const string Level = "magicpet_background_panel/Anchor/shengji/P1/";
+        PetsWindow();
+        string screen = Logged("/name: 白泽", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/magicpet", "frames 3", "show");
+        Assert.Contains("server got: MSG_MagicPet_Info_Request {}", screen);
+        string row = screen.Split('\n').Last(l => l.Trim().StartsWith("magicpet_background_panel/Anchor/Bgwindow/") && l.Trim().EndsWith("/name: 青鸾")).Trim();
+        row = row.Substring(0, row.Length - "/name: 青鸾".Length);
+        Assert.Contains(row + "[1]/lv: 未唤醒", screen);
+        screen = Logged("MagicPetUnlock", "click " + row + "[1]", "frames 3", "click magicpet_background_panel/rAnchor/Tab1", "frames 3", "show");
+        Assert.Contains("magicpet_background_panel/Anchor/P1/name: 白泽", screen);
+        Assert.Contains(Level + "btn3/Label: 唤醒", screen);
+        Assert.DoesNotContain("server got: MSG_MagicPet_Active", screen);
+        screen = Logged(Level + "lvBar/Label: 40/300", "click " + row, "frames 3", "show");
+        Assert.Contains(Level + "lvBar/Title: 等级:3", screen);
+        Assert.Contains("magicpet_background_panel/Anchor/P1/name: 青鸾", screen);
+        Assert.Contains("magicpet_background_panel/Anchor/P1/fight: Power 150", screen);
+        Assert.Contains(Level + "btn4/Label: 参战", screen);
+        screen = Logged(Level + "btn5/Label: 休息", "click " + Level + "btn4", "frames 3", "show");
+        Assert.Contains("server got: MSG_MagicPet_Battle_Request {\"magic_pet_id\":1}", screen);
+        Assert.DoesNotContain(Level + "btn4/Label", screen.Substring(screen.LastIndexOf("window magicpet_background_panel", StringComparison.Ordinal)));
+        screen = Logged(Level + "btn4/Label: 参战", "click " + Level + "btn5", "frames 3", "show");
+        Assert.Contains("server got: MSG_MagicPet_Rest_Request {\"magic_pet_id\":1}", screen);
+        screen = Logged(Level + "lvBar/Title: 等级:4", "click " + Level + "btn2", "frames 3", "show");
+        Assert.Contains("server got: MSG_MagicPet_Upgrade_Request {\"magic_pet_id\":1}", screen);
+        Assert.Contains(row + "/lv: 4级", screen);
+        Assert.Contains(Level + "lvBar/Label: 0/400", screen);
+        JobRun.Do("click magicpet_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_background_panel"));
+    }
+
+    // The magic pet messages carry the list, the pet in battle and the pet asked for.
+    [Fact]
+    public void TheMagicPetMessagesCarryTheirPetsAndIds()
+    {
+        MemoryStream stream = new MemoryStream();
+        ZentaRix.PBMsgMagicPetInfoResponse info = new ZentaRix.PBMsgMagicPetInfoResponse { ret_code = 1, battle_magic_pet_id = 2 };
+        info.magic_pet_list.Add(new ZentaRix.PBMagicPetItem { id = 2, sheet_name = "810002.magicpet" });
+        ProtoBuf.Serializer.Serialize(stream, info);
+        stream.Position = 0;
+        info = ProtoBuf.Serializer.Deserialize<ZentaRix.PBMsgMagicPetInfoResponse>(stream);
+        Assert.Equal(2, info.battle_magic_pet_id);
+        Assert.Equal("810002.magicpet", Assert.Single(info.magic_pet_list).sheet_name);
+        stream = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(stream, new ZentaRix.PBMsgMagicPetBattleRequest { magic_pet_id = 2 });
+        stream.Position = 0;
+        Assert.Equal(2, ProtoBuf.Serializer.Deserialize<ZentaRix.PBMsgMagicPetBattleRequest>(stream).magic_pet_id);
     }
 
     [Fact]

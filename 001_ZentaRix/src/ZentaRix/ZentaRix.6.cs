@@ -38,6 +38,7 @@ namespace ZentaRix
         /// <summary>
         /// Stays null when no pro_list element arrives, so readers must check before use.
         /// </summary>
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"pro_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         [XmlElement("pro_list", Order=2)]
         public PBProperties pro_list
@@ -97,6 +98,7 @@ namespace ZentaRix
         /// no wrapper, and an empty list writes nothing.
         /// </summary>
         private List<PBMsgPotentialTenResult> _result_list = new List<PBMsgPotentialTenResult>();
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"result_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [XmlElement("result_list", Order=2)]
         public List<PBMsgPotentialTenResult> result_list
         {
@@ -109,6 +111,7 @@ namespace ZentaRix
         /// </summary>
         private bool _success;
         [global::System.ComponentModel.DefaultValue(default(bool))]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"success", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [XmlAttribute("success")]
         public bool success
         {
@@ -132,6 +135,7 @@ namespace ZentaRix
         
         private int _feed_times;
         [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"feed_times", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [XmlAttribute("feed_times")]
         public int feed_times
         {
@@ -143,6 +147,7 @@ namespace ZentaRix
         /// May be null per entry; no element means no property list for that entry.
         /// </summary>
         [global::System.ComponentModel.DefaultValue(null)]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"pro_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [XmlElement("pro_list", Order=3)]
         public PBProperties pro_list
         {
@@ -204,6 +209,7 @@ namespace ZentaRix
         
         private int _attr_type;
         [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attr_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [XmlAttribute("attr_type")]
         public int attr_type
         {
@@ -212,6 +218,7 @@ namespace ZentaRix
         }
         private int _attr_mode;
         [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"attr_mode", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [XmlAttribute("attr_mode")]
         public int attr_mode
         {
@@ -220,6 +227,7 @@ namespace ZentaRix
         }
         private int _attr_state;
         [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"attr_state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [XmlAttribute("attr_state")]
         public int attr_state
         {
@@ -243,6 +251,7 @@ namespace ZentaRix
         /// arrive.
         /// </summary>
         private List<PBPotentialAttrState> _attrstate = new List<PBPotentialAttrState>();
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attrstate", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [XmlElement("attrstate", Order=1)]
         public List<PBPotentialAttrState> attrstate
         {
@@ -267,6 +276,7 @@ namespace ZentaRix
         /// </summary>
         private PBPotentialAttrList _attrstate_list;
         [global::System.ComponentModel.DefaultValue(null)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attrstate_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [XmlElement("attrstate_list", Order=1)]
         public PBPotentialAttrList attrstate_list
         {
@@ -302,6 +312,7 @@ namespace ZentaRix
         /// Null when the reply carries no list, so check before iterating.
         /// </summary>
         [global::System.ComponentModel.DefaultValue(null)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"attrstate_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [XmlElement("attrstate_list", Order=2)]
         public PBPotentialAttrList attrstate_list
         {
