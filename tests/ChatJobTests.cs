@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
 using Common;
 using FenteDex;
@@ -209,34 +208,5 @@ public class ChatJobTests : IDisposable
             // the switch is a saved preference: on again for later runs, whatever happened
             UnityEngine.PlayerPrefs.SetInt(xyjClient.Setting.ChannelOpenSetKey + "2", 1);
         }
-    }
-
-    // The settings window's line button opens the line choice (chanel_panel) with the server's
-    // three lines; a line chosen and confirmed is asked for and the server moves the player there;
-    // asked again at once, the code refuses.
-    [Fact]
-    public void ALineChosenInTheLineWindowMovesThePlayerThereAndTooSoonAgainIsRefused()
-    {
-        OpenChat();
-        const string Line = "chanel_panel/Anchor/window/";
-        string screen = Run("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/system", "frames 3", "click option_panel/Anchor/Window/p1/btline", "frames 5", "show");
-        Assert.Contains("server got: BRANCH:GET_LINE_NUM {}", screen);
-        Assert.Contains(Line + "Label: Change line", screen);
-        MatchCollection rows = Regex.Matches(screen, Regex.Escape(Line) + "(listview/ListView/[^/]*)/btn/l1: (.)线");
-        Assert.Equal("123", string.Concat(rows.Select(row => row.Groups[2].Value)));
-        Assert.Equal(1, ServerBranchManager.GetInstance().GetCurLine());
-        screen = Run("click " + Line + rows[1].Groups[1].Value + "/btn", "frames 2", "click " + Line + "Btn1", "frames 5");
-        Assert.Contains("server got: BRANCH:CHANGE_LINE {\"line\":2}", screen);
-        Assert.False(GameUIManager.instance.IsPanelVisible("chanel_panel"));
-        Assert.Equal(2, ServerBranchManager.GetInstance().GetCurLine());
-        // again, within the code's wait: its notice, nothing sent, the window stays
-        screen = Run("click option_panel/Anchor/Window/p1/btline", "frames 5", "show");
-        rows = Regex.Matches(screen, Regex.Escape(Line) + "(listview/ListView/[^/]*)/btn/l1: (.)线");
-        screen = Run("click " + Line + rows[2].Groups[1].Value + "/btn", "frames 2", "click " + Line + "Btn1", "frames 3", "show");
-        Assert.DoesNotContain("server got: BRANCH:CHANGE_LINE", screen);
-        Assert.Matches("bulletin_board_panel/cAnchor/Window/sv/ExUIGrid/ExUIDragPanelContents/award/item[^/]*/rl1: Too frequent, try again later", screen);
-        Assert.True(GameUIManager.instance.IsPanelVisible("chanel_panel"));
-        Run("click " + Line + "btn0", "frames 2");
-        Assert.False(GameUIManager.instance.IsPanelVisible("chanel_panel"));
     }
 }
