@@ -101,6 +101,42 @@ public class TeamJobTests
         BackTo(found);
     }
 
+    // Bob is online (the friend rules' connect) and his character information reports team
+    // members (the bag rules' answer for his id), so his menu offers to apply to his team, but
+    // only to a player in no team: in the team the connection gives, it offers the invitation.
+    // Out of it (leaving as above), the application goes out for Bob and the team rules accept
+    // it: the player is in Bob's team, Bob its leader, and Bob's menu offers the invitation again.
+    [Fact]
+    public void ApplyingToAnOnlinePlayersTeamPutsThePlayerInIt()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        AnnsMenu();
+        Assert.True(TeamManager.GetInstance().IsInTeam());
+        string screen = JobRun.Do("click " + Friends + "tab1", "frames 3", "show");
+        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Friends + "list/ListView/") && l.EndsWith("/l0: Bob"));
+        string bob = "click " + row.Substring(0, row.LastIndexOf("/l0:")) + "/it1/b1";
+        screen = Logged(() => JobRun.Do(bob, "frames 10", "show"));
+        Assert.Contains("server got: MSG_CharInfo_Request {\"char_id\":16793993216,", screen);
+        Assert.Contains(Menu + "item5/rl: Invite to team", screen);
+
+        TeamManager.GetInstance().LeaveTeam();
+        JobRun.Do("frames 10");
+        Assert.False(TeamManager.GetInstance().IsInTeam());
+        Assert.Contains(Menu + "item5/rl: Apply to team", JobRun.Do(bob, "frames 10", "show"));
+        screen = Logged(() => JobRun.Do("click " + Menu + "item5", "frames 10", "show"));
+        Assert.Contains("server got: MSG_TeamApply_Request {\"member_full_id\":16793993216,\"is_force\":false}", screen);
+        TeamManager team = TeamManager.GetInstance();
+        Assert.True(team.IsInTeam());
+        Assert.False(team.IsLeader());
+        Assert.Equal("Bob", team.GetTeamMember(team.GetLeaderIndex()).Name);
+        Assert.Contains(Menu + "item5/rl: Invite to team", JobRun.Do(bob, "frames 10", "show"));
+        team.LeaveTeam();
+        JobRun.Do("frames 10");
+        GameUIManager.instance.CloseWindow("function_menu_panel");
+        GameUIManager.instance.CloseWindow("friends_panel");
+        BackTo(found);
+    }
+
     // The team battle's row of the activity window (an activity entry of the team battle kind)
     // opens its details, which ask for the list of teams (the list the rules give is empty: the
     // player without a team gets the create row). The create row opens the team window; its
