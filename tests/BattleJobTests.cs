@@ -14,23 +14,6 @@ public class BattleJobTests : IDisposable
     const string Skills = "battle_interface_panel/BRAnchor/Window/skill/";
     const string Rows = "property_skill_panel/Anchor/Window1/LIst/Tasble/";
 
-    // What the run printed (the game server stand-in's lines among them) while the commands ran.
-    static string Logged(Func<string> run)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            log.WriteLine(run());
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     public void Dispose()
     {
         ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
@@ -55,18 +38,18 @@ public class BattleJobTests : IDisposable
         Assert.Contains("entity NPC  at (18, 0, 18)\n", screen + "\n");
         Assert.Contains("entity NPC  at (14, 0, 20)\n", screen + "\n");
 
-        string log = Logged(() => JobRun.Do("click " + Skills + "s0/b1", "frames 30", "show"));
+        string log = JobRun.Logged(() => JobRun.Do("click " + Skills + "s0/b1", "frames 30", "show"));
         Assert.Contains("server got: MSG_UseSkill_Request {\"suite_id\":1001", log);
         Assert.Contains("entity NPC  at (18, 0, 18), dead", log);
         Assert.Contains(Skills + "s0/CD: ", log);   // seconds left of the 3 the server gave
         Assert.Contains("No target to attack nearby", log);
 
-        log = Logged(() => JobRun.Do("frames 40", "click " + Skills + "s1/b1", "frames 30", "show"));
+        log = JobRun.Logged(() => JobRun.Do("frames 40", "click " + Skills + "s1/b1", "frames 30", "show"));
         Assert.Contains("server got: MSG_UseSkill_Request {\"suite_id\":1002", log);
         Assert.Contains("entity NPC  at (14, 0, 20), dead", log);
 
         // Thunder Palm, not learned, stays locked: the code's message, nothing cast
-        log = Logged(() => JobRun.Do("click " + Skills + "s2/b1", "frames 5", "show"));
+        log = JobRun.Logged(() => JobRun.Do("click " + Skills + "s2/b1", "frames 5", "show"));
         Assert.DoesNotContain("MSG_UseSkill_Request", log);
         Assert.Contains("This skill is not learned yet", log);
     }
@@ -102,10 +85,10 @@ public class BattleJobTests : IDisposable
         Assert.Contains("Next level: needs level 1, costs", screen);
         JobRun.Do("click tips_panel/Anchor/close", "frames 2");
 
-        string log = Logged(() => JobRun.Do("click " + Rows + "Skill0/Btn0", "frames 5"));
+        string log = JobRun.Logged(() => JobRun.Do("click " + Rows + "Skill0/Btn0", "frames 5"));
         Assert.DoesNotContain("MSG_SkillLvUp_Request", log);
 
-        log = Logged(() => JobRun.Do("click " + Rows + "Skill2/Btn0", "frames 10", "show"));
+        log = JobRun.Logged(() => JobRun.Do("click " + Rows + "Skill2/Btn0", "frames 10", "show"));
         Assert.Contains("server got: MSG_SkillLvUp_Request {\"skill_secial_id\":1003}", log);
         Assert.Contains(Rows + "Skill2/rl1: 1级", log);
         Assert.DoesNotContain(Skills + "s2/lock/label", log);

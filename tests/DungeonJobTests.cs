@@ -13,23 +13,6 @@ public class DungeonJobTests : IDisposable
     const string Fuben = "fuben_panel/";
     const string Info = "battle_info_panel/Anchor/Window/";
 
-    // What the run printed (the game server stand-in's lines among them) while the commands ran.
-    static string Logged(Func<string> run)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            log.WriteLine(run());
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     // The Misty Hills' row as `show` names it (a new row or one taken back from the list's cache).
     static string HillsRow(string screen)
     {
@@ -77,11 +60,11 @@ public class DungeonJobTests : IDisposable
         JobRun.EnterWorld("raider", "Raider");
         string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fuben", "frames 10", "show");
         JobRun.Do("click " + HillsRow(screen), "frames 5");
-        string log = Logged(() => JobRun.Do("click " + Info + "Btn3", "frames 5", "show"));
+        string log = JobRun.Logged(() => JobRun.Do("click " + Info + "Btn3", "frames 5", "show"));
         Assert.DoesNotContain("DUNGEON:ENTER", log);
         Assert.Contains("affirm_panel/Anchor/Window/content: 体力不足，仍要进入副本吗？", log);
 
-        log = Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5"));
+        log = JobRun.Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5"));
         Assert.Contains("server got: DUNGEON:ENTER {\"sheet_id\":600001,\"from_panel\":true}", log);
         JobRun.Until(GameStateType.ELoadScene, 5);
         JobRun.Until(GameStateType.EMainGame, 10);

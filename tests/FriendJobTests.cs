@@ -27,23 +27,6 @@ public class FriendJobTests : IDisposable
         }
     }
 
-    // What the run printed (the game server stand-in's lines among them) while the commands ran.
-    static string Logged(params string[] commands)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            log.WriteLine(JobRun.Do(commands));
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     // Back to the login screen if in the world, then in again as Wendy (as WorldJobTests enters).
     static void EnterWorldAfresh()
     {
@@ -88,7 +71,7 @@ public class FriendJobTests : IDisposable
         Assert.Contains("function_menu_panel/Anchor/Window/lv0/l_name: Bob", screen);
         Assert.Contains(Menu + "item0/rl: Add friend", screen);
 
-        string log = Logged("click " + Menu + "item0", "frames 5", "click " + Window + "tab0", "frames 3", "show");
+        string log = JobRun.Logged("click " + Menu + "item0", "frames 5", "click " + Window + "tab0", "frames 3", "show");
         Assert.Contains("server got: MSG_FriendAddFriend_Request {\"add_ty\":\"EFriendAddType_Friend\",\"char_id\":16793993216}", log);
         Assert.Contains("/l0: Bob", log);
         Assert.Contains("/l0: Ann", log);
@@ -104,7 +87,7 @@ public class FriendJobTests : IDisposable
 
         screen = JobRun.Do("click " + Menu + "item0", "frames 3", "show");
         Assert.Contains("affirm_panel/Anchor/Window/content: Delete this friend?", screen);
-        string log = Logged("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        string log = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
         Assert.Contains("server got: MSG_FriendRemoveFriend_Request {\"char_id\":16777216000}", log);
         Assert.DoesNotContain("/l0: Ann", log);
         Assert.False(FriendManager.GetInstance().IsFriend(16777216000));
@@ -118,7 +101,7 @@ public class FriendJobTests : IDisposable
         string screen = JobRun.Do("click " + Menu + "item4", "frames 3", "show");
         Assert.Contains("affirm_panel/Anchor/Window/content: Move this friend to the black list?", screen);
 
-        string log = Logged("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        string log = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
         Assert.Contains("server got: MSG_FriendMoveTarget_Request {\"char_id\":16777216000,\"from_ty\":1,\"to_ty\":4}", log);
         Assert.DoesNotContain("/l0: Ann", log);
         screen = JobRun.Do("click " + Window + "tab3", "frames 3", "show");
@@ -129,7 +112,7 @@ public class FriendJobTests : IDisposable
         PlayerMenu("tab1", "Bob");
         screen = JobRun.Do("click " + Menu + "item4", "frames 3", "show");
         Assert.Contains("affirm_panel/Anchor/Window/content: Put this player on the black list?", screen);
-        log = Logged("click affirm_panel/Anchor/Window/b1", "frames 5", "click " + Window + "tab3", "frames 3", "show");
+        log = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 5", "click " + Window + "tab3", "frames 3", "show");
         Assert.Contains("server got: MSG_FriendAddFriend_Request {\"add_ty\":\"EFriendAddType_Black\",\"char_id\":16793993216}", log);
         Assert.Contains("/l0: Bob", log);
         Assert.True(FriendManager.GetInstance().IsInBlackList(16793993216));
@@ -142,7 +125,7 @@ public class FriendJobTests : IDisposable
     {
         FriendWindow();
         PlayerMenu("tab0", "Ann");
-        string log = Logged("click " + Menu + "item2", "frames 5", "show");
+        string log = JobRun.Logged("click " + Menu + "item2", "frames 5", "show");
         Assert.Contains("server got: MSG_CharInfo_Request {", log);
         Assert.Contains("16777216000", log);
         Assert.DoesNotContain("window function_menu_panel", log);
@@ -154,7 +137,7 @@ public class FriendJobTests : IDisposable
         string screen = FriendWindow();
         screen = JobRun.Do("click " + Window + "tab1", "frames 3", "show");
         JobRun.Do("click " + Row(screen, "Bob"), "frames 3");
-        string log = Logged("click " + Window + "chat/btn_send", "frames 3", "type " + Window + "chat/input hello Bob",
+        string log = JobRun.Logged("click " + Window + "chat/btn_send", "frames 3", "type " + Window + "chat/input hello Bob",
             "click " + Window + "chat/btn_send", "frames 5", "show");
         // An empty line is not sent; the typed one is, to Bob's role id.
         Assert.Single(log.Split('\n').Where(l => l.StartsWith("server got: MSG_Chat_Private_Require")));
@@ -167,7 +150,7 @@ public class FriendJobTests : IDisposable
     {
         const string Mail = "mail_panel/Anchor/Mail/";
         EnterWorldAfresh();
-        string log = Logged("frames 5", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mail", "frames 15", "show");
+        string log = JobRun.Logged("frames 5", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mail", "frames 15", "show");
         // The newest unread mail is chosen as the window opens, and read.
         Assert.Contains(Mail + "mailnum: 2/", log);
         Assert.Contains(Mail + "title: A gift", log);
@@ -175,11 +158,11 @@ public class FriendJobTests : IDisposable
         Assert.Contains("server got: MSG_MailBox_Require {\"op_type\":1,\"mail_list\":[1]", log);
         Assert.Contains(Mail + "btn0/Label: Take", log);
 
-        log = Logged("click " + Mail + "btn0", "frames 15", "show");
+        log = JobRun.Logged("click " + Mail + "btn0", "frames 15", "show");
         Assert.Contains("server got: MSG_MailBox_Require {\"op_type\":3,\"mail_list\":[1]", log);
         Assert.Contains(Mail + "btn0/Label: Delete", log);
 
-        log = Logged("click " + Mail + "btn0", "frames 15", "show");
+        log = JobRun.Logged("click " + Mail + "btn0", "frames 15", "show");
         Assert.Contains("server got: MSG_MailBox_Require {\"op_type\":2,\"mail_list\":[1]", log);
         Assert.Contains(Mail + "mailnum: 1/", log);
         Assert.DoesNotContain("/title: A gift", log);
@@ -214,7 +197,7 @@ public class FriendJobTests : IDisposable
         screen = JobRun.Do("click " + Select + "listview/ListView/item(Clone)", "frames 3",
             "click " + Count + "b_next", "click " + Count + "b_next", "click " + Count + "b_next", "show");
         Assert.Contains(Count + "input: [3]", screen);
-        string log = Logged("click " + Count + "b_ok", "frames 5", "show");
+        string log = JobRun.Logged("click " + Count + "b_ok", "frames 5", "show");
         Assert.Contains("server got: ITEM:USE_FLOWER {\"slot\":8,\"count\":3,\"receiver\":16777216000}", log);
         Assert.DoesNotContain("window input_num_panel", log);
         Assert.DoesNotContain("window function_menu_panel", log);
@@ -250,14 +233,14 @@ public class FriendJobTests : IDisposable
         Assert.DoesNotContain(Talk + "Btn2/Label: Divorce by consent", screen);
         Assert.False(MarryManager.Instance.IsMarriage);
 
-        string log = Logged("click " + Talk + "Btn1", "frames 10", "show");
+        string log = JobRun.Logged("click " + Talk + "Btn1", "frames 10", "show");
         Assert.Contains("server got: MSG_Marriage_Ready_Request {\"event_type\":\"enMarry\"}", log);
         Assert.Contains(Marry + "label/l7: Ann", log);
         Assert.Contains(Marry + "label/l6: Lv.12", log);
         Assert.Contains(Marry + "label/l4: Wendy", log);
         Assert.Contains(Marry + "rl1: [I=1,34,34]#ui_icon_1:tongqian[/I]520", log);
 
-        log = Logged("click " + Marry + "Btn1", "frames 10", "show");
+        log = JobRun.Logged("click " + Marry + "Btn1", "frames 10", "show");
         Assert.Contains("server got: MSG_Marry_LeaderAck_Request {}", log);
         Assert.DoesNotContain("window marry_panel", log);
         Assert.True(MarryManager.Instance.IsMarriage);
@@ -294,7 +277,7 @@ public class FriendJobTests : IDisposable
         BobProposes();
         string screen = JobRun.Do("frames 3", "show");
         Assert.Contains("affirm_panel/Anchor/Window/content: Bob asks to marry you. Say yes?", screen);
-        string log = Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        string log = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
         Assert.Contains("server got: MSG_Marry_MemberAck_Request {}", log);
         Assert.DoesNotContain("window affirm_panel", log);
         Assert.True(MarryManager.Instance.IsMarriage);
@@ -312,10 +295,10 @@ public class FriendJobTests : IDisposable
         Assert.True(MarryManager.Instance.IsMarriage);
 
         TalkToElderWu();
-        string log = Logged("click " + Talk + "Btn2", "frames 10", "show");
+        string log = JobRun.Logged("click " + Talk + "Btn2", "frames 10", "show");
         Assert.Contains("server got: MSG_Marriage_Ready_Request {\"event_type\":\"enDealDivorce\"}", log);
         Assert.Contains("deal_divorce_panel/Anchor/l6: [I=1,34,34]#ui_icon_1:tongqian[/I]100", log);
-        log = Logged("click deal_divorce_panel/Anchor/Window/btn1", "frames 10", "show");
+        log = JobRun.Logged("click deal_divorce_panel/Anchor/Window/btn1", "frames 10", "show");
         Assert.Contains("server got: MSG_DivorceDeal_LeaderAck_Request {}", log);
         Assert.DoesNotContain("window deal_divorce_panel", log);
         Assert.False(MarryManager.Instance.IsMarriage);
@@ -331,11 +314,11 @@ public class FriendJobTests : IDisposable
         TalkToElderWu();
         JobRun.Do("click " + Talk + "Btn1", "frames 10", "click marry_panel/Anchor/Window/Btn1", "frames 10");
         TalkToElderWu();
-        string log = Logged("click " + Talk + "Btn3", "frames 10", "click force_divorce_panel/Anchor/Window/btn1", "frames 5", "show");
+        string log = JobRun.Logged("click " + Talk + "Btn3", "frames 10", "click force_divorce_panel/Anchor/Window/btn1", "frames 5", "show");
         Assert.Contains("force_divorce_panel/Anchor/Window/l6: [I=1,34,34]#ui_icon_1:tongqian[/I]1000", log);
         Assert.Contains("affirm_panel/Anchor/Window/content: Divorce Ann without consent?", log);
         Assert.DoesNotContain("server got: MSG_DivorceForce_Request", log);
-        log = Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        log = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
         Assert.Contains("server got: MSG_DivorceForce_Request {}", log);
         Assert.DoesNotContain("window force_divorce_panel", log);
         Assert.False(MarryManager.Instance.IsMarriage);
@@ -351,7 +334,7 @@ public class FriendJobTests : IDisposable
         JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mission", "frames 5", "click task_panel/rAnchor/Tab0", "frames 5");
         string row = JobRun.Do("show").Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("/name: A Wedding Photo"));
         JobRun.Do("click " + row.Substring(0, row.IndexOf("/name: ")), "frames 5");
-        string log = Logged("click task_panel/cAnchor/P0/Btn0", "frames 10", "show");
+        string log = JobRun.Logged("click task_panel/cAnchor/P0/Btn0", "frames 10", "show");
         Assert.Contains("server got: MSG_QuestCanAward_Request {\"quest_id\":104,", log);
         Assert.Contains("window photograph_panel (PhotographPanel)", log);
         Assert.Contains(Photo + "Anchor_b/Window/labelRoleName: Wendy", log);
@@ -372,13 +355,13 @@ public class FriendJobTests : IDisposable
         EnterWorldAfresh();
         JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/system", "frames 5", "click " + Page + "b4", "frames 3");
         Assert.False(CInteractionManager.Instance.ForbidInteraction);
-        string log = Logged("click " + Page + "p4/jiaohu", "frames 5", "show");
+        string log = JobRun.Logged("click " + Page + "p4/jiaohu", "frames 5", "show");
         Assert.Single(log.Split('\n').Where(l => l.StartsWith("server got: INTERACTION:SWITCH")));
         Assert.Contains("server got: INTERACTION:SWITCH {\"on\":true}", log);
         Assert.Contains(Page + "p4/jiaohu: (x)", log);
         Assert.True(CInteractionManager.Instance.ForbidInteraction);
 
-        log = Logged("click " + Page + "p4/jiaohu", "frames 5", "show");
+        log = JobRun.Logged("click " + Page + "p4/jiaohu", "frames 5", "show");
         Assert.Contains("server got: INTERACTION:SWITCH {\"on\":false}", log);
         Assert.Contains(Page + "p4/jiaohu: ( )", log);
         Assert.False(CInteractionManager.Instance.ForbidInteraction);

@@ -16,23 +16,6 @@ public class GrowthJobTests
     const string Lines = "chanel_panel/Anchor/window/";
     const string XiuXian = "xiuxian_panel/Anchor/Window/";
 
-    // What the run printed (the game server stand-in's lines among them) while the commands ran.
-    static string Logged(params string[] commands)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            log.WriteLine(JobRun.Do(commands));
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     // The path of the line window's row showing text (its rows are named by the list view).
     static string LineRow(string screen, string text)
     {
@@ -44,7 +27,7 @@ public class GrowthJobTests
     public void TheMainMenuOpensTheCharacterWindowOnTheAttributesTheServerGave()
     {
         WorldJobTests.EnterWorld();
-        string log = Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5", "show");
+        string log = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5", "show");
         // The property notice of the entry went through MsgProperty to PropertyManager; the menu
         // entry opens the character window on its attributes tab.
         Assert.Equal(12, PropertyManager.GetInstance().GetPropertyValue(CharPropertyType.CPT_Str));
@@ -60,10 +43,10 @@ public class GrowthJobTests
         WorldJobTests.EnterWorld();
         // A change-name book used from slot 3 opens the window with its slot (UIToolTipManagerEx).
         GameUIManager.instance.ShowWindow("rename_panel", true, new List<string> { "3" });
-        string log = Logged("frames 2", "click " + Rename + "b1", "frames 5", "show");
+        string log = JobRun.Logged("frames 2", "click " + Rename + "b1", "frames 5", "show");
         Assert.DoesNotContain("server got: MSG_CharNameChange_Request", log);
         Assert.Contains("RENAME_NULL_NAME", log);
-        log = Logged("type " + Rename + "AccountInput Wendy2", "click " + Rename + "b1", "frames 10", "show");
+        log = JobRun.Logged("type " + Rename + "AccountInput Wendy2", "click " + Rename + "b1", "frames 10", "show");
         Assert.Contains("server got: MSG_CharNameChange_Request {\"item_slot\":3,\"new_name\":\"Wendy2\"}", log);
         Assert.Contains("RENAME_SUCCESS", log);
         Assert.False(GameUIManager.instance.IsPanelVisible("rename_panel"));
@@ -73,7 +56,7 @@ public class GrowthJobTests
     public void TheMeridianTabShowsTheServersPointsAndTrainsAnOpenOneButNotOneShortOfItems()
     {
         WorldJobTests.EnterWorld();
-        string log = Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+        string log = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
             "click property_background_panel/rAnchor/Tab5", "frames 10", "show");
         // The tab asks the server for the meridians; its notice opens points 0 and 1 of the sheet's
         // page, and the last open point is chosen: point 1, whose training needs 9 of 400001.sitem.
@@ -82,14 +65,14 @@ public class GrowthJobTests
         Assert.Contains(Meridian + "right/class: Gray", log);
         Assert.Matches("right/it_cost/l_num: [0-9]+/9", log);
         // Too few items: the code names the cost item and sends nothing; a shut point says so.
-        log = Logged("click " + Meridian + "right/btn_train", "frames 5", "click " + Meridian + "nodes/item2", "frames 3", "show");
+        log = JobRun.Logged("click " + Meridian + "right/btn_train", "frames 5", "click " + Meridian + "nodes/item2", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_Xiuzhen_Upgrade_Request", log);
         Assert.Contains("[400001.sitem]", log);
         Assert.Contains("[ItemNotOpen]", log);
         // Point 0 costs one: its training reaches the server and the answer raises it to White.
-        log = Logged("click " + Meridian + "nodes/item0", "frames 3", "show");
+        log = JobRun.Logged("click " + Meridian + "nodes/item0", "frames 3", "show");
         Assert.Contains(Meridian + "right/exp/Label: 4/10", log);
-        log = Logged("click " + Meridian + "right/btn_train", "frames 10", "show");
+        log = JobRun.Logged("click " + Meridian + "right/btn_train", "frames 10", "show");
         Assert.Contains("server got: MSG_Xiuzhen_Upgrade_Request {\"mai_id\":0,\"chong_id\":0,\"xue_id\":0}", log);
         Assert.Contains(Meridian + "right/class: White", log);
         Assert.Contains(Meridian + "right/exp/Label: 0/20", log);
@@ -100,7 +83,7 @@ public class GrowthJobTests
     public void TheXinFaTabListsTheServersSlotsAndTrainingOneRaisesItsLevel()
     {
         WorldJobTests.EnterWorld();
-        string log = Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+        string log = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
             "click property_background_panel/rAnchor/Tab4", "frames 10", "show");
         // The info answer goes through MsgXinFa to XinFaManager, whose event presses the attack tab.
         Assert.Contains("server got: MSG_Xinfa_Info_Request {}", log);
@@ -108,7 +91,7 @@ public class GrowthJobTests
         Assert.Contains(XinFa + "list/a0/Bar/Label: 50/200", log);
         Assert.Contains(XinFa + "icons/i1/l0: BaiCao Lv 1", log);
         // A slot's icon opens its upgrade view; training it is answered under the request's id.
-        log = Logged("click " + XinFa + "icons/i0", "frames 3", "click " + XinFa + "upgrade/btn_train", "frames 10", "show");
+        log = JobRun.Logged("click " + XinFa + "icons/i0", "frames 3", "click " + XinFa + "upgrade/btn_train", "frames 10", "show");
         Assert.Contains("server got: MSG_Xinfa_Upgrade_Request {\"slot_id\":1}", log);
         Assert.Contains(XinFa + "upgrade/level: Level 3", log);
         Assert.Contains(XinFa + "upgrade/exp/Label: 0/300", log);
@@ -120,19 +103,19 @@ public class GrowthJobTests
     public void TheSettingsChangeTheLineToAChosenOneAndRefuseASecondChangeAtOnce()
     {
         WorldJobTests.EnterWorld();
-        string screen = Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/system", "frames 5",
+        string screen = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/system", "frames 5",
             "click option_panel/Anchor/Window/p1/btline", "frames 10", "show");
         // The line count (3) and the current line (1) came on connecting; the button asks again.
         Assert.Contains("server got: BRANCH:GET_LINE_NUM {}", screen);
         Assert.Contains(LineRow(screen, "1线") + "/btn/ss1: *", screen);
-        string log = Logged("click " + LineRow(screen, "2线") + "/btn", "frames 2", "click " + Lines + "Btn1", "frames 10");
+        string log = JobRun.Logged("click " + LineRow(screen, "2线") + "/btn", "frames 2", "click " + Lines + "Btn1", "frames 10");
         Assert.Contains("server got: BRANCH:CHANGE_LINE {\"line\":2}", log);
         Assert.False(GameUIManager.instance.IsPanelVisible("chanel_panel"));
         // The answer puts the player on line 2, which the window marks when it opens again; a
         // change asked again within the code's 1.5 seconds is refused with its message.
-        screen = Logged("click option_panel/Anchor/Window/p1/btline", "frames 10", "show");
+        screen = JobRun.Logged("click option_panel/Anchor/Window/p1/btline", "frames 10", "show");
         Assert.Contains(LineRow(screen, "2线") + "/btn/ss1: *", screen);
-        log = Logged("click " + LineRow(screen, "3线") + "/btn", "click " + Lines + "Btn1", "frames 5", "show");
+        log = JobRun.Logged("click " + LineRow(screen, "3线") + "/btn", "click " + Lines + "Btn1", "frames 5", "show");
         Assert.DoesNotContain("server got: BRANCH:CHANGE_LINE", log);
         Assert.Contains("[CLIENT_REQUIRE_TOO_FREQUENCLY]", log);
         JobRun.Do("click " + Lines + "btn0", "click option_panel/trAnchor/Btn0", "frames 2");
@@ -142,7 +125,7 @@ public class GrowthJobTests
     public void TheSoulTabRaisesAnAcupointOfTheChannelAndRefusesOneCostingMoreCoinThanTheBagHas()
     {
         WorldJobTests.EnterWorld();
-        string log = Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+        string log = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
             "click property_background_panel/rAnchor/Tab3", "frames 10", "show");
         // The player's role table (TianMen) opens the Ren channel in realm 0; the server's info has
         // no acupoint raised; the next one costs 50 coin.
@@ -150,12 +133,12 @@ public class GrowthJobTests
         Assert.Contains(XiuXian + "P1/top/channelName: Ren", log);
         Assert.Contains(XiuXian + "P1/top/Label3: 0/3", log);
         Assert.Contains(XiuXian + "P1/p4/Label5: 50", log);
-        log = Logged("click " + XiuXian + "P1/Btn0", "frames 10", "show");
+        log = JobRun.Logged("click " + XiuXian + "P1/Btn0", "frames 10", "show");
         Assert.Contains("server got: MSG_XueWeiUp_Request {\"jing_mai_index\":900060}", log);
         Assert.Contains(XiuXian + "P1/top/Label3: 1/3", log);
         Assert.Contains(XiuXian + "P1/p4/Label5: 500", log);
         // The next acupoint costs more coin than the player has: the code refuses it, sending nothing.
-        log = Logged("click " + XiuXian + "P1/Btn0", "frames 5", "show");
+        log = JobRun.Logged("click " + XiuXian + "P1/Btn0", "frames 5", "show");
         Assert.DoesNotContain("server got: MSG_XueWeiUp_Request", log);
         Assert.Contains("[XIUXIAN_STUDY_FAILED_BECAUSEOF_MONEY]", log);
         JobRun.Do("click property_background_panel/trAnchor/Btn0", "frames 2");

@@ -40,23 +40,6 @@ public class GuildJobTests
         return line.Substring(0, line.LastIndexOf('/'));
     }
 
-    // What the run printed (the game server stand-in's lines among them) while the commands ran.
-    static string Logged(params string[] commands)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            log.WriteLine(JobRun.Do(commands));
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     // Back to the login screen if past it, then in again, so the connection's messages put the
     // player in Cloud afresh (once more from the login screen if the way in stalled, as after
     // some other job tests).
@@ -82,41 +65,41 @@ public class GuildJobTests
     public void LeavingTheGuildThenSearchingOneByIdAndApplyingMarksItApplied()
     {
         EnterWorldAfresh();
-        string home = Logged("click " + Menu, "frames 10", "show");
+        string home = JobRun.Logged("click " + Menu, "frames 10", "show");
         Assert.Contains("server got: MSG_GuildDetail_Request {\"guild_id\":1}", home);
         Assert.Contains(Detail + "group0/Label1: Cloud(1)", home);
         Assert.Contains(Detail + "group0/Label8: Mei", home);
         Assert.Contains(Detail + "group0/Label10: 副帮主", home);
 
-        string left = Logged("click " + Detail + "Btn3", "frames 2", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        string left = JobRun.Logged("click " + Detail + "Btn3", "frames 2", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
         Assert.Contains("server got: MSG_GuildQuit_Request {}", left);
         Assert.DoesNotContain("window guild_background_panel", left);
         Assert.Equal(0uL, GuildManager.GetInstance().m_MyGuildID);
 
-        string list = Logged("click " + Menu, "frames 10", "show");
+        string list = JobRun.Logged("click " + Menu, "frames 10", "show");
         Assert.Contains("server got: MSG_GuildSearch_Request {\"guild_id\":0,\"same_city\":false}", list);
         Assert.Contains("window guild_general_panel", list);
         Assert.Contains("/l_name: Moon", list);
         Assert.Contains("/l_name: Sun", list);
 
         // A name is no guild id: the code logs it and sends nothing.
-        string named = Logged("type " + Join + "search/Input Sun", "click " + Join + "search/Btn1", "frames 5");
+        string named = JobRun.Logged("type " + Join + "search/Input Sun", "click " + Join + "search/Btn1", "frames 5");
         Assert.Contains("Sunconvert to ulong faild!", named);
         Assert.DoesNotContain("server got: MSG_GuildSearch_Request", named);
 
-        string found = Logged("type " + Join + "search/Input 3", "click " + Join + "search/Btn1", "frames 10", "show");
+        string found = JobRun.Logged("type " + Join + "search/Input 3", "click " + Join + "search/Btn1", "frames 10", "show");
         Assert.Contains("server got: MSG_GuildSearch_Request {\"guild_id\":3,\"same_city\":false}", found);
         Assert.Contains("/l_name: Sun", found);
         Assert.DoesNotContain("/l_name: Moon", found);
         Assert.Contains(Join + "Label5: Power needed: 80", found);
         Assert.Contains(Join + "Btn2/Label: Apply", found);
 
-        string applied = Logged("click " + Join + "Btn2", "frames 10", "show");
+        string applied = JobRun.Logged("click " + Join + "Btn2", "frames 10", "show");
         Assert.Contains("server got: MSG_GuildApplyJoin_Request {\"guild_id\":3}", applied);
         Assert.Contains(Join + "Btn2/Label: Cancel application", applied);
         Assert.Contains("/l_shenqing: Applied", applied);
 
-        string cancelled = Logged("click " + Join + "Btn2", "frames 10", "show");
+        string cancelled = JobRun.Logged("click " + Join + "Btn2", "frames 10", "show");
         Assert.Contains("server got: MSG_GuildCancelApply_Request {\"guild_id\":3}", cancelled);
         Assert.Contains(Join + "Btn2/Label: Apply", cancelled);
         Assert.DoesNotContain("/l_shenqing: Applied", cancelled);
@@ -128,7 +111,7 @@ public class GuildJobTests
     public void TheMembersShowTheirPostsAndTheViceLeaderMakesBobAnElder()
     {
         EnterWorldAfresh();
-        string list = Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab1", "frames 10", "show");
+        string list = JobRun.Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab1", "frames 10", "show");
         Assert.Contains("server got: MSG_GuildMemberList_Request {}", list);
         Assert.Contains(Members + "Window/group0/cb/l1: 3/3", list);
         string bob = Row(list, Members + "Window/listview/ListView/", "/NameLabel: Bob");
@@ -146,7 +129,7 @@ public class GuildJobTests
         string elder = Row(posts, Members + "Window1/list/ListView/", "/l1: 长老");
         Assert.Contains("/l1: 精英", posts);
 
-        string given = Logged("click " + elder, "frames 10", "show");
+        string given = JobRun.Logged("click " + elder, "frames 10", "show");
         Assert.Contains("server got: MSG_GuildMemberPostChange_Request {\"member_char_id\":[2],\"post\":\"eGMP_Elder\"}", given);
         Assert.Contains(Row(given, Members + "Window/listview/ListView/", "/NameLabel: Bob") + "/PositionLabel: 长老", given);
         Assert.Contains("[Guild_Appoint_Success]", given);
@@ -160,19 +143,19 @@ public class GuildJobTests
     {
         const string Apply = "guild_member_apply_panel/Anchor/Window/listview/ListView/";
         EnterWorldAfresh();
-        string asking = Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab4", "frames 10", "show");
+        string asking = JobRun.Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab4", "frames 10", "show");
         Assert.Contains("server got: MSG_GuildApplicants_Request {}", asking);
         string lin = Row(asking, Apply, "/NameLabel: Lin");
         Assert.Contains(lin + "/JobLabel: BaiCao", asking);
         Assert.Contains("/NameLabel: Tao", asking);
 
-        string taken = Logged("click " + lin + "/b_agree", "frames 10", "show");
+        string taken = JobRun.Logged("click " + lin + "/b_agree", "frames 10", "show");
         Assert.Contains("server got: MSG_Guild_InnerOpIdxStart {\"agreed_char_id\":[5],\"refused_char_id\":[]}", taken);
         Assert.DoesNotContain("/NameLabel: Lin", taken);
         string tao = Row(taken, Apply, "/NameLabel: Tao");
         Assert.Equal(4, GuildManager.GetInstance().m_MyGuildMemberList.Count);
 
-        string away = Logged("click " + tao + "/b_refuse", "frames 10", "show");
+        string away = JobRun.Logged("click " + tao + "/b_refuse", "frames 10", "show");
         Assert.Contains("server got: MSG_Guild_InnerOpIdxStart {\"agreed_char_id\":[],\"refused_char_id\":[6]}", away);
         Assert.DoesNotContain("/NameLabel: Tao", away);
 
@@ -213,19 +196,19 @@ public class GuildJobTests
         {
             JobRun.Do("click main_interface_panel/menu_panel/CAnchor/Window/Chat/Btn0", "frames 2");
         }
-        string bags = Logged("click chat_panel/Anchor/BgWindow/Tab3", "frames 2", "click chat_panel/Anchor/BgWindow/redBtn", "frames 10", "show");
+        string bags = JobRun.Logged("click chat_panel/Anchor/BgWindow/Tab3", "frames 2", "click chat_panel/Anchor/BgWindow/redBtn", "frames 10", "show");
         Assert.Contains("server got: MSG_RedBag_List_Request {}", bags);
         Assert.Contains("server got: MSG_RedBag_Count_Request {}", bags);
         string mei = Row(bags, Give + "lv0/list/ListView/items/", "/l0: Mei");
         Assert.Contains(mei + "/l2: Happy ne...", bags);
 
         // 50 yuanbao typed with none: the code's message, and the gift is refused for want of a sum.
-        string refused = Logged("type " + Give + "lv0/Input1 50", "type " + Give + "lv0/Input2 3", "click " + Give + "b_ok", "frames 5", "show");
+        string refused = JobRun.Logged("type " + Give + "lv0/Input1 50", "type " + Give + "lv0/Input2 3", "click " + Give + "b_ok", "frames 5", "show");
         Assert.Contains("[CASH_NOT_ENOUGH]", refused);
         Assert.Contains("[Guild_RedBag_NoNum]", refused);
         Assert.DoesNotContain("MSG_RedBag_Send_Request", refused);
 
-        string opened = Logged("click " + mei, "frames 15", "show");
+        string opened = JobRun.Logged("click " + mei, "frames 15", "show");
         Assert.Contains("server got: MSG_RedBag_Open_Request {\"red_id\":7}", opened);
         Assert.Contains("guild_hbopen_panel/Anchor/Window/lv0/l0: Mei's red bag", opened);
         Assert.Contains("guild_hbopen_panel/Anchor/Window/lv0/l1: Happy new year", opened);
@@ -241,7 +224,7 @@ public class GuildJobTests
     static string OpenGuildSkills()
     {
         EnterWorldAfresh();
-        return Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+        return JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
             "click property_background_panel/rAnchor/Tab2", "frames 10",
             "click property_skill_panel/Anchor/Window0/Btn0", "frames 10", "show");
     }
@@ -262,14 +245,14 @@ public class GuildJobTests
         Assert.Contains(Learn + "item(Clone)/p1/l2value: 100", skills);
         Assert.Contains(Learn + "item(Clone)[1]/l0: Swift Step(1/1级)", skills);
 
-        string learned = Logged("click " + Learn + "item(Clone)/btn0", "frames 3", "show", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        string learned = JobRun.Logged("click " + Learn + "item(Clone)/btn0", "frames 3", "show", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
         Assert.Contains("affirm_panel/Anchor/Window/content: Learn this skill for 100 contribution?", learned);
         Assert.Contains("server got: MSG_SkillLearn_Request {\"secial_id\":2001}", learned);
         Assert.Contains(Learn + "item(Clone)/l0: Iron Body(2/2级)", learned);
         Assert.Contains(Learn + "item(Clone)/p1/l2value: 200", learned);
 
         // Swift Step is learned as far as the guild researched it: the code refuses, nothing is sent.
-        string refused = Logged("click " + Learn + "item(Clone)[1]/btn0", "frames 5", "show");
+        string refused = JobRun.Logged("click " + Learn + "item(Clone)[1]/btn0", "frames 5", "show");
         Assert.Contains("The guild must research this skill further first", refused);
         Assert.DoesNotContain("server got: MSG_SkillLearn_Request", refused);
         Assert.DoesNotContain("window affirm_panel", refused);
@@ -280,7 +263,7 @@ public class GuildJobTests
     public void ResearchingAGuildSkillSpendsTheGuildsFundsOrIsRefusedWhenTheyAreShort()
     {
         OpenGuildSkills();
-        string tab = Logged("click guild_skill_study_panel/rAnchor/Tab1", "frames 10", "show");
+        string tab = JobRun.Logged("click guild_skill_study_panel/rAnchor/Tab1", "frames 10", "show");
         Assert.Contains("server got: MSG_SkillStudyInfo_Request {}", tab);
         Assert.Contains("guild_skill_research_panel/Anchor/Window/p2/$l2_1: 5000", tab);
         Assert.Contains(Research + "item(Clone)/l0: Iron Body", tab);
@@ -288,14 +271,14 @@ public class GuildJobTests
         Assert.Contains(Research + "item(Clone)[1]/l3: 1级", tab);
         Assert.Contains(Research + "item(Clone)[1]/p1/l2value: 1000", tab);
 
-        string researched = Logged("click " + Research + "item(Clone)[1]/btn0", "frames 3", "show", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        string researched = JobRun.Logged("click " + Research + "item(Clone)[1]/btn0", "frames 3", "show", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
         Assert.Contains("affirm_panel/Anchor/Window/content: Research this skill for 1000 guild funds?", researched);
         Assert.Contains("server got: MSG_SkillStudy_Request {\"secial_id\":2002}", researched);
         Assert.Contains(Research + "item(Clone)[1]/l3: 2级", researched);
         Assert.Contains("guild_skill_research_panel/Anchor/Window/p2/$l2_1: 4000", researched);
 
         // Iron Body's next level costs more than the guild has: the server refuses with its code.
-        string refused = Logged("click " + Research + "item(Clone)/btn0", "frames 3", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        string refused = JobRun.Logged("click " + Research + "item(Clone)/btn0", "frames 3", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
         Assert.Contains("server got: MSG_SkillStudy_Request {\"secial_id\":2001}", refused);
         Assert.Contains("The guild's funds are too low for this research", refused);
         Assert.Contains(Research + "item(Clone)/l3: 2级", refused);
@@ -306,28 +289,28 @@ public class GuildJobTests
     public void TheManorWarsBiddingListsTheBidsRefusesTooLowABidAndTakesCloudsBid()
     {
         EnterWorldAfresh();
-        string tab = Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10", "show");
+        string tab = JobRun.Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10", "show");
         Assert.Contains(Activity + "list/ListView/item(Clone)/Label1: [b]Manor War[/b]", tab);
         Assert.Contains(Activity + "list/ListView/item(Clone)[1]/Label1: [b]Red Bags[/b]", tab);
         Assert.Contains(Activity + "Label3: Manor War", tab);
         Assert.Contains(Activity + "kuafu/Btn1/l1: Watch the battle", tab);
 
         // Bidding, not fighting: there is no battle to watch yet.
-        Assert.Contains("The battle can be watched in the second and third rounds only", Logged("click " + Activity + "kuafu/Btn1", "frames 5", "show"));
+        Assert.Contains("The battle can be watched in the second and third rounds only", JobRun.Logged("click " + Activity + "kuafu/Btn1", "frames 5", "show"));
 
-        string bids = Logged("click " + Activity + "kuafu/Btn0", "frames 10", "show");
+        string bids = JobRun.Logged("click " + Activity + "kuafu/Btn0", "frames 10", "show");
         Assert.Contains("server got: MSG_SPMonorBat_SignInfo_Request {\"match_id\":0,\"force\":true}", bids);
         Assert.Contains(Bidding + "time: Bidding ends in 01h00minutes00s", bids);
         Assert.Contains(Bidding + "list/ListView/cache/l3: Moon", bids);
         Assert.Contains(Bidding + "list/ListView/cache[1]/l3: Sun", bids);
         Assert.Contains(Bidding + "note/Label: Your guild has not bid yet", bids);
 
-        string low = Logged("click " + Bidding + "Btn1", "frames 5", "type " + Bid + "Input 300", "click " + Bid + "Btn1", "frames 5", "show");
+        string low = JobRun.Logged("click " + Bidding + "Btn1", "frames 5", "type " + Bid + "Input 300", "click " + Bid + "Btn1", "frames 5", "show");
         Assert.Contains(Bid + "funds: 5000", low);
         Assert.Contains("The bid is below the lowest bid allowed", low);
         Assert.DoesNotContain("server got: MSG_SPMonorBat_Sign_Request", low);
 
-        string bid = Logged("type " + Bid + "Input 1500", "click " + Bid + "Btn1", "frames 10", "show");
+        string bid = JobRun.Logged("type " + Bid + "Input 1500", "click " + Bid + "Btn1", "frames 10", "show");
         Assert.Contains("server got: MSG_SPMonorBat_Sign_Request {\"match_id\":0,\"append_cost\":1500}", bid);
         Assert.DoesNotContain("window lingdi_jingjia_panel", bid);
         Assert.Contains(Bidding + "mine/l1: Rank 2", bid);
@@ -366,7 +349,7 @@ public class GuildJobTests
         EnterWorldAfresh();
         ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattleInfo_Notice,
             new ZentaRix.PBMsgMonorBattleInfoNotice { battle_type = ZentaRix.PBBattleType.eBattleType_ActEnd });
-        string enter = Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10",
+        string enter = JobRun.Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10",
             "click " + Activity + "Btn0", "frames 5");
         Assert.Contains("server got: MSG_SPMonorBat_Enter_Monor_Request {}", enter);
 

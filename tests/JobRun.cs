@@ -48,6 +48,30 @@ public static class JobRun
 		return string.Join("\n", said);
 	}
 
+	// What the run printed (the game server stand-in's lines among them) while run ran, then what
+	// it returned.
+	public static string Logged(System.Func<string> run)
+	{
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		System.IO.TextWriter console = System.Console.Out;
+		System.Console.SetOut(System.IO.TextWriter.Synchronized(log));
+		try
+		{
+			log.WriteLine(run());
+		}
+		finally
+		{
+			System.Console.SetOut(console);
+		}
+		return log.ToString();
+	}
+
+	// What the run printed while the commands ran, then what they printed.
+	public static string Logged(params string[] commands)
+	{
+		return Logged(() => Do(commands));
+	}
+
 	const string LoginPath = "login_panel/Anchor/Window/";
 	const string CreatePath = "char_create_panel/RightAnchor/Window/";
 

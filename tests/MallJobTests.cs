@@ -73,27 +73,10 @@ public class MallJobTests
         GameClient.GetInstance().GetNetManager().Dispatch(data);
     }
 
-    // What the run printed (the game server stand-in's lines among them) while the commands ran.
-    static string Logged(params string[] commands)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            log.WriteLine(JobRun.Do(commands));
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     // The mall open on a shop tab (Tab0 仙玉 .. Tab3 限时), its first shelf shown: what `show` printed.
     static string OpenMall(string shopTab)
     {
-        string log = Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5");
+        string log = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5");
         Assert.Contains("server got: MSG_MallInfo_Request {\"shop_id\":8}", log);
         return JobRun.Do("click " + Mall + "tabs/" + shopTab, "click " + Mall + "mall/shelves/Tab0", "frames 3", "show");
     }
@@ -122,13 +105,13 @@ public class MallJobTests
         Assert.Contains(Buy + "lv2/it1/l_name: 真气", buy);
         Assert.Contains(Buy + "lv2/Input/ss1: [2]", buy);
         Assert.Contains(Buy + "lv2/rl3: [I=1,34,34]#ui_icon_1:tongqian[/I]40", buy);
-        string log = Logged("click " + Buy + "lv1/b1", "frames 10", "show");
+        string log = JobRun.Logged("click " + Buy + "lv1/b1", "frames 10", "show");
         Assert.Contains("server got: MSG_MallGoodsBuy_Request {\"shop_id\":8,\"goods_id\":1,\"quantity\":2}", log);
         Assert.DoesNotContain("window mallbuy_panel", log);
 
         mall = JobRun.Do("click " + Mall + "tabs/Tab0", "frames 3", "show");
         Assert.Contains(Mall + "mall/shelves/Tab0/Label: 道具", mall);
-        log = Logged("click " + Row(mall, "玄铁") + "/b_buy_M", "click " + Buy + "lv1/b1", "frames 10", "show");
+        log = JobRun.Logged("click " + Row(mall, "玄铁") + "/b_buy_M", "click " + Buy + "lv1/b1", "frames 10", "show");
         Assert.Contains("server got: MSG_MallGoodsBuy_Request {\"shop_id\":8,\"goods_id\":2,\"quantity\":1}", log);
 
         string bag = JobRun.Do("click mall_panel/trAnchor/Btn0", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag", "frames 5", "show");
@@ -147,7 +130,7 @@ public class MallJobTests
         string mall = OpenMall("Tab3");
         string buy = JobRun.Do("click " + Row(mall, "青锋剑") + "/b_buy_M", "show");
         Assert.Contains(Buy + "lv2/rl2: [I=1,34,34]#ui_icon_1:tongqian[/I]500", buy);
-        string log = Logged("click " + Buy + "lv1/b1", "frames 10", "show");
+        string log = JobRun.Logged("click " + Buy + "lv1/b1", "frames 10", "show");
         Assert.Contains("rl1: 银两不足", log);
         Assert.DoesNotContain("MSG_MallGoodsBuy_Request", log);
         Assert.Contains("window mallbuy_panel (SuperBuyPanel)", log);
@@ -170,8 +153,8 @@ public class MallJobTests
     public void PuttingAStackOnSaleNeedsAPriceAndTheFee()
     {
         EnterWorldAfresh();
-        Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5", "click " + Mall + "tabs/Tab4", "frames 2");
-        string log = Logged("click " + Mall + "jiaoyi/tabs/sell", "frames 5", "show");
+        JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5", "click " + Mall + "tabs/Tab4", "frames 2");
+        string log = JobRun.Logged("click " + Mall + "jiaoyi/tabs/sell", "frames 5", "show");
         Assert.Contains("server got: MSG_Consign_MyList_Request {}", log);
         Assert.Contains(Mall + "jiaoyi/sell/num: 0/5", log);
         string place = Mall + "jiaoyi/sell/ListView/items/template(Clone)";
@@ -186,15 +169,15 @@ public class MallJobTests
         Assert.Contains(Sell + "right/num/Input: [2]", screen);
         JobRun.Do("click " + Sell + "right/num/b_next", "click " + Sell + "right/num/b_next", "click " + Sell + "right/num/b_next", "click " + Sell + "right/num/b_next");
 
-        log = Logged("type " + Sell + "right/price/Input 50", "click " + Sell + "right/b_sell", "frames 5", "show");
+        log = JobRun.Logged("type " + Sell + "right/price/Input 50", "click " + Sell + "right/b_sell", "frames 5", "show");
         Assert.Contains("rl1: Unknow Error [CONSIGN_FEE_NOTENOUGH]", log);
         SilverComes();
-        log = Logged("frames 2", "type " + Sell + "right/price/Input x", "click " + Sell + "right/b_sell", "frames 5", "show");
+        log = JobRun.Logged("frames 2", "type " + Sell + "right/price/Input x", "click " + Sell + "right/b_sell", "frames 5", "show");
         Assert.Contains(Sell + "right/price/Input: []", log);
         Assert.Contains("rl1: Unknow Error [CONSIGN_PRICE_INPUT]", log);
         Assert.DoesNotContain("MSG_Consign_Up_Request", log);
 
-        log = Logged("type " + Sell + "right/price/Input 50", "click " + Sell + "right/b_sell", "frames 10", "show");
+        log = JobRun.Logged("type " + Sell + "right/price/Input 50", "click " + Sell + "right/b_sell", "frames 10", "show");
         Assert.Contains("server got: MSG_Consign_Up_Request {\"item_slot\":1,\"quantity\":5,\"price\":50}", log);
         Assert.Contains("rl1: Unknow Error [CONSIGN_SUCCESS]", log);
         Assert.Contains(Mall + "jiaoyi/sell/num: 1/5", log);
@@ -212,7 +195,7 @@ public class MallJobTests
     {
         EnterWorldAfresh();
         Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUIOPEN, "exchange_shop_panel");
-        string log = Logged("frames 10", "show");
+        string log = JobRun.Logged("frames 10", "show");
         Assert.Contains("server got: MSG_ExchangeShop_List_Request {}", log);
         Assert.Contains("server got: MSG_ExchangeShop_Info_Request {\"shop_id\":2}", log);
         Assert.Contains("window exchange_shop_panel (CExchangeShopPanel)", log);
@@ -231,7 +214,7 @@ public class MallJobTests
         Assert.Contains("rl1: Unknow Error [NOT_UP_MAXNUM]", screen);
         Assert.Contains(Exchange + "lv2/Input/ss1: [2]", screen);
 
-        log = Logged("click " + Exchange + "lv2/b-", "click " + Exchange + "lv1/b1", "frames 10", "show");
+        log = JobRun.Logged("click " + Exchange + "lv2/b-", "click " + Exchange + "lv1/b1", "frames 10", "show");
         Assert.Contains("server got: MSG_ExchangeShop_Ex_Request {\"shop_id\":2,\"goods_id\":1,\"quantity\":1}", log);
         Assert.DoesNotContain("window exchange_mount_panel", log);
         Assert.Contains(Offers + "item0/num: 个人兑换：1/5", log);
@@ -256,7 +239,7 @@ public class MallJobTests
         Assert.Contains(Stamina + "p1/l1: VIP1", screen);
         Assert.Contains(Stamina + "p1/l2: 每日可购买2次", screen);
         Assert.Contains(Stamina + "b1/l1: 关闭", screen);
-        string log = Logged("click " + Stamina + "b1", "frames 5", "show");
+        string log = JobRun.Logged("click " + Stamina + "b1", "frames 5", "show");
         Assert.DoesNotContain("MSG_VIPAddEnergy_Request", log);
         Assert.DoesNotContain("window tili_buy_panel", log);
 
@@ -269,7 +252,7 @@ public class MallJobTests
         Assert.Contains(Stamina + "p1/l1: VIP3", screen);
         Assert.Contains(Stamina + "p1/l2: 每日可购买5次", screen);
         Assert.Contains(Stamina + "b1/l1: 购买", screen);
-        log = Logged("click " + Stamina + "b1", "frames 10", "show");
+        log = JobRun.Logged("click " + Stamina + "b1", "frames 10", "show");
         Assert.Contains("server got: MSG_VIPAddEnergy_Request {}", log);
         Assert.DoesNotContain("window tili_buy_panel", log);
         Assert.Contains("fuben_panel/tlAnchor/window/bar/l: 120/0", log);

@@ -23,23 +23,6 @@ public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
 
-    // What the run printed (the game server stand-in's lines among them) while the commands ran.
-    static string Logged(Func<string> run)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            log.WriteLine(run());
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     [Fact]
     public void TheMountButtonRidesTheActiveMountAndGetsOffIt()
     {
@@ -49,11 +32,11 @@ public class MountJobTests
             JobRun.Do("click " + MountButton, "frames 10");
         }
 
-        string ride = Logged(() => JobRun.Do("click " + MountButton, "frames 10", "show"));
+        string ride = JobRun.Logged(() => JobRun.Do("click " + MountButton, "frames 10", "show"));
         Assert.Contains("server got: MSG_MountRideOrRest_Request {\"mount_slotid\":0,\"ride_or_rest\":1}", ride);
         Assert.Matches(@"entity User \S* at \([^)]*\) on mount Cloud Horse", ride);
 
-        string rest = Logged(() => JobRun.Do("click " + MountButton, "frames 10", "show"));
+        string rest = JobRun.Logged(() => JobRun.Do("click " + MountButton, "frames 10", "show"));
         Assert.Contains("server got: MSG_MountRideOrRest_Request {\"mount_slotid\":0,\"ride_or_rest\":2}", rest);
         Assert.DoesNotContain(" on mount ", rest);
     }
@@ -76,12 +59,12 @@ public class MountJobTests
         Assert.Contains("mount_panel/show/name: Cloud Horse", screen);
         Assert.Matches(@"mount_panel/moyuan/it0/l_num: \d+/10", screen);
 
-        string trained = Logged(() => JobRun.Do("click mount_panel/xianyuan/shengji", "frames 10", "show"));
+        string trained = JobRun.Logged(() => JobRun.Do("click mount_panel/xianyuan/shengji", "frames 10", "show"));
         Assert.Contains("server got: MSG_UpgradeLuckRequest {\"type\":\"eLuckType_XianYuan\",\"sheet_id\":\"700001008.sitem\"}", trained);
         Assert.Contains("mount_panel/xianyuan/p1/l0: Luck level 一, 三 stars", trained);
         Assert.Contains("mount_panel/show/l0: Luck 30", trained);
 
-        string refused = Logged(() => JobRun.Do("click mount_panel/moyuan/shengji", "frames 10"));
+        string refused = JobRun.Logged(() => JobRun.Do("click mount_panel/moyuan/shengji", "frames 10"));
         Assert.Contains("server got: MSG_UpgradeLuckRequest {\"type\":\"eLuckType_MoYuan\",\"sheet_id\":\"400001.sitem\"}", refused);
         Assert.Contains("Not enough material to train the mount", Notices());
         Assert.Contains("mount_panel/moyuan/p1/l0: Curse level 一, 零 stars", JobRun.Do("show"));
@@ -94,20 +77,20 @@ public class MountJobTests
         const string Wardrobe = "fashion_panel/Anchor/Window/garderobe/";
         JobRun.EnterWorld("rider", "Rider");
         JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fashion", "frames 5");
-        string screen = Logged(() => JobRun.Do("click fashion_panel/rAnchor/Tab5", "frames 10", "show"));
+        string screen = JobRun.Logged(() => JobRun.Do("click fashion_panel/rAnchor/Tab5", "frames 10", "show"));
         Assert.Contains("server got: MSG_WardrobeFashion_Request {}", screen);
         Assert.Contains(Wardrobe + "yichu/it0/l_name: Cloud Robe", screen);
         Assert.Contains(Wardrobe + "listview/ListView/item(Clone)[1]/it0/l_name: Crane Coat", screen);
 
-        string worn = Logged(() => JobRun.Do("click " + Wardrobe + "b2", "frames 5"));
+        string worn = JobRun.Logged(() => JobRun.Do("click " + Wardrobe + "b2", "frames 5"));
         Assert.Contains("server got: MSG_WardrobeFashionApplyShape_Request {\"shape_slot\":{\"part\":\"enFashion_Clothes\",\"type\":1,\"slot\":0}}", worn);
-        string off = Logged(() => JobRun.Do("click " + Wardrobe + "b3", "frames 5"));
+        string off = JobRun.Logged(() => JobRun.Do("click " + Wardrobe + "b3", "frames 5"));
         Assert.Contains("server got: MSG_WardrobeShapeReset_Request {\"part\":\"enFashion_Clothes\"}", off);
 
         // the Crane Coat: its description, nothing stored; wearing asks for a stored fashion
         Assert.Contains(Wardrobe + "l3: A coat of white crane feathers.",
             JobRun.Do("click " + Wardrobe + "listview/ListView/item(Clone)[1]", "frames 5", "show"));
-        string refused = Logged(() => JobRun.Do("click " + Wardrobe + "b2", "frames 5"));
+        string refused = JobRun.Logged(() => JobRun.Do("click " + Wardrobe + "b2", "frames 5"));
         Assert.DoesNotContain("MSG_WardrobeFashionApplyShape_Request", refused);
         Assert.Contains("Choose a stored fashion first", Notices());
         JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
@@ -122,7 +105,7 @@ public class MountJobTests
         string screen = JobRun.Do("click " + Friends + tab, "frames 3", "show");
         string line = screen.Split('\n').First(l => l.Trim().StartsWith(Friends + "list/ListView/") && l.TrimEnd().EndsWith("/l0: " + name)).Trim();
         JobRun.Do("click " + line.Substring(0, line.LastIndexOf("/l0:")) + "/it1/b1", "frames 5");
-        return Logged(() => JobRun.Do("click function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/item2",
+        return JobRun.Logged(() => JobRun.Do("click function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/item2",
             "frames 10", "click player_background_panel/rAnchor/" + shownTab, "frames 10", "show"));
     }
 
@@ -161,14 +144,14 @@ public class MountJobTests
         Assert.Contains(Growth + "Phase/Bar/Label: 20/100", screen);
         Assert.Contains(Growth + "DevelopAttr/Attr1/Bar/Label: 0.3% / 5%", screen);
 
-        string refused = Logged(() => JobRun.Do("click " + Growth + "Btn2", "frames 5"));
+        string refused = JobRun.Logged(() => JobRun.Do("click " + Growth + "Btn2", "frames 5"));
         Assert.DoesNotContain("MSG_PotentialReplace_Request", refused);
         Assert.Contains("Roll first: there is nothing to save", Notices());
 
-        string rolled = Logged(() => JobRun.Do("click " + Growth + "Btn1", "frames 10", "show"));
+        string rolled = JobRun.Logged(() => JobRun.Do("click " + Growth + "Btn1", "frames 10", "show"));
         Assert.Contains("server got: MSG_PotentialFeed_Request {}", rolled);
         Assert.Contains(Growth + "DevelopAttr/Attr1/AttrChange: +0.15%", rolled);
-        string saved = Logged(() => JobRun.Do("click " + Growth + "Btn2", "frames 10", "show"));
+        string saved = JobRun.Logged(() => JobRun.Do("click " + Growth + "Btn2", "frames 10", "show"));
         Assert.Contains("server got: MSG_PotentialReplace_Request {}", saved);
         Assert.Contains(Growth + "Phase/Bar/Label: 35/100", saved);
         Assert.Contains(Growth + "DevelopAttr/Attr1/Bar/Label: 0.45% / 5%", saved);
@@ -187,12 +170,12 @@ public class MountJobTests
         Assert.Contains(Settings + "Tips1/Label: A roll grows the overall potential", screen);
 
         // the overall potential unticked, nothing else ticked: not sent, the settings stay open
-        string refused = Logged(() => JobRun.Do("click " + Settings + "Selecte/cb1", "frames 2", "click " + Settings + "Btn1", "frames 5", "show"));
+        string refused = JobRun.Logged(() => JobRun.Do("click " + Settings + "Selecte/cb1", "frames 2", "click " + Settings + "Btn1", "frames 5", "show"));
         Assert.DoesNotContain("MSG_PotentialAttrState_Request", refused);
         Assert.Contains(Settings + "Tips2/Label: A roll grows the ticked attributes", refused);
         Assert.Contains("Tick at least one thing to grow", Notices());
 
-        string sent = Logged(() => JobRun.Do("click " + Settings + "Selecte/cb2", "frames 2", "click " + Settings + "Btn1", "frames 5", "show"));
+        string sent = JobRun.Logged(() => JobRun.Do("click " + Settings + "Selecte/cb2", "frames 2", "click " + Settings + "Btn1", "frames 5", "show"));
         Assert.Contains("server got: MSG_PotentialAttrState_Request {\"attrstate_list\":{\"attrstate\":[{\"attr_type\":0,\"attr_mode\":0,\"attr_state\":0},{\"attr_type\":6,\"attr_mode\":1,\"attr_state\":1}]}}", sent);
         Assert.DoesNotContain("window fashion_growconfig_panel", sent);
         JobRun.Do("click fashion_panel/trAnchor/Btn0", "frames 2");
@@ -205,14 +188,14 @@ public class MountJobTests
         const string Rolls = "fashion_growlist_panel/Anchor/Window/";
         JobRun.EnterWorld("rider", "Rider");
         JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fashion", "frames 5", "click fashion_panel/rAnchor/Tab3", "frames 5");
-        string screen = Logged(() => JobRun.Do("click " + Growth + "cb1", "click " + Growth + "Btn1", "frames 10", "show"));
+        string screen = JobRun.Logged(() => JobRun.Do("click " + Growth + "cb1", "click " + Growth + "Btn1", "frames 10", "show"));
         Assert.Contains("server got: MSG_PotentialTenFeed_Request {}", screen);
         Assert.Contains("window fashion_growlist_panel (CFashionGrowListPanel)", screen);
         Assert.Contains(Rolls + "SuccessResult/p0/l0: Total", screen);
         Assert.Contains(Rolls + "FaultResult/list/group0/num: Roll 2", screen);
         Assert.Contains(Rolls + "FaultResult/list/group1/num: Roll 1", screen);
 
-        string saved = Logged(() => JobRun.Do("click " + Rolls + "Btn2", "frames 10", "show"));
+        string saved = JobRun.Logged(() => JobRun.Do("click " + Rolls + "Btn2", "frames 10", "show"));
         Assert.Contains("server got: MSG_PotentialTenReplace_Request {}", saved);
         Assert.DoesNotContain("window fashion_growlist_panel", saved);
         Assert.Contains("The growth is saved", Notices());

@@ -16,23 +16,6 @@ public class PvpJobTests
     const string Menu = "function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/";
     const string Duel = "juedou_panel/Anchor/Window/";
 
-    // What the run printed (the game server stand-in's lines among them) while the commands ran.
-    static string Logged(Func<string> run)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            log.WriteLine(run());
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     // In the world afresh (the bag rules' connect messages give the 玄铁 a challenge costs, the
     // friend rules Ann), Ann's player menu open from her row.
     static string AnnsMenu()
@@ -129,7 +112,7 @@ public class PvpJobTests
         Assert.Contains(Duel + "information/rl2: You challenge to a duel", screen);
         Assert.Contains(Duel + "challenge/rl: Challenge", screen);
 
-        screen = Logged(() => JobRun.Do("click " + Duel + "challenge", "frames 10", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click " + Duel + "challenge", "frames 10", "show"));
         Assert.Contains("server got: MSG_ApplyDuel_Request {\"dec_roleid\":1000,\"gatewayid\":0,\"slot\":7}", screen);
         Assert.Contains("DUEL_CHALLENGE_SUCCESS", screen);
         // The server's notice that the duel waits names the challenger by his role: the shipped
@@ -147,7 +130,7 @@ public class PvpJobTests
         Assert.Contains(Duel + "challenge/rl: Waiting ", screen);
 
         string row = AnnsRow().Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("rl: Duel"));
-        screen = Logged(() => JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/rl:")), "frames 5", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/rl:")), "frames 5", "show"));
         Assert.DoesNotContain("MSG_ApplyDuel_Request", screen);
         Assert.Contains("DUEL_WATTING_PROMTER", screen);
 
@@ -170,13 +153,13 @@ public class PvpJobTests
         Assert.Contains(Duel + "lv1/b2/rl: Refuse (", screen);
         Assert.DoesNotContain(Duel + "challenge/rl", screen);
 
-        screen = Logged(() => JobRun.Do("click " + Duel + "lv1/b2", "frames 10", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click " + Duel + "lv1/b2", "frames 10", "show"));
         Assert.Contains("server got: MSG_DoDuel_Request {\"optype\":\"Duel_Reject\"", screen);
         Assert.Contains("DUEL_REFUSE_SUCCESS", screen);
         Assert.DoesNotContain("window juedou_panel", screen);
 
         Assert.Contains(Duel + "lv1/b1/Label: Accept", AnnChallenges());
-        screen = Logged(() => JobRun.Do("click " + Duel + "lv1/b1", "frames 10", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click " + Duel + "lv1/b1", "frames 10", "show"));
         Assert.Contains("server got: MSG_DoDuel_Request {\"optype\":\"Duel_Agree\"", screen);
         Assert.DoesNotContain("window juedou_panel", screen);
         BackTo(found);
@@ -190,19 +173,19 @@ public class PvpJobTests
     {
         GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
         Assert.Contains(Menu + "item7/rl: Challenge", AnnsMenu());
-        string screen = Logged(() => JobRun.Do("click " + Menu + "item7", "frames 5", "show"));
+        string screen = JobRun.Logged(() => JobRun.Do("click " + Menu + "item7", "frames 5", "show"));
         Assert.Contains("server got: MSG_PlayerPKRequest_Request {\"player_id\":16777216000}", screen);
         Assert.Contains("message_box_panel/Anchor/Window/rl1: Waiting for the answer to your challenge", screen);
         Assert.Contains("message_box_panel/Anchor/Window/lv1/b3/rl: Cancel (10)", screen);
 
-        screen = Logged(() => JobRun.Do("click message_box_panel/Anchor/Window/lv1/b3", "frames 5", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click message_box_panel/Anchor/Window/lv1/b3", "frames 5", "show"));
         Assert.Contains("server got: MSG_PlayerPKCancel_Report {}", screen);
         Assert.DoesNotContain("window message_box_panel", screen);
 
         JobRun.Do("click " + Friends + "tab1", "frames 5");
         string row = JobRun.Do("show").Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Friends + "list/ListView/") && l.EndsWith("/l0: Bob"));
         JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/l0:")) + "/it1/b1", "frames 5");
-        screen = Logged(() => JobRun.Do("click " + Menu + "item7", "frames 5", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click " + Menu + "item7", "frames 5", "show"));
         Assert.Contains("server got: MSG_PlayerPKRequest_Request {\"player_id\":16793993216}", screen);
         Assert.Contains("challenge_reject", screen);
         Assert.DoesNotContain("window message_box_panel", screen);
@@ -220,7 +203,7 @@ public class PvpJobTests
             new ZentaRix.PBMsgPlayerPKRequestNotice { player_name = "Ann", char_level = 12, char_role = 1 });
         string screen = JobRun.Do("frames 2", "show");
         Assert.Contains("affirm_panel/Anchor/Window/content: Ann (level 12 ", screen);
-        screen = Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5", "show"));
         Assert.Contains("server got: MSG_PlayerPKResponse_Report {\"accept\":true}", screen);
         Assert.DoesNotContain("window affirm_panel", screen);
         BackTo(found);
@@ -238,7 +221,7 @@ public class PvpJobTests
         WorldJobTests.EnterWorld();
         JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/activity", "frames 5");
         // the page asks every five seconds
-        string screen = Logged(() => JobRun.Do("click activity_panel/rAnchor/item1", "frames 160", "show"));
+        string screen = JobRun.Logged(() => JobRun.Do("click activity_panel/rAnchor/item1", "frames 160", "show"));
         Assert.Contains("activity_panel/rAnchor/item1/Label: World bosses", screen);
         Assert.Contains("server got: MSG_WildActStatus_Request {}", screen);
         Assert.Contains(Page + "listview1/ListView/item(Clone)/name: Town", screen);
@@ -257,7 +240,7 @@ public class PvpJobTests
         Assert.DoesNotContain("/l2: 45.5%", screen);
 
         JobRun.Do("click " + Page + "listview1/ListView/item(Clone)", "frames 5");
-        screen = Logged(() => JobRun.Do("click " + Page + "Button", "frames 5"));
+        screen = JobRun.Logged(() => JobRun.Do("click " + Page + "Button", "frames 5"));
         Assert.Contains("server got: MSG_EventJoinActivity_Request {\"sheetId\":600070,\"arg1\":1}", screen);
         JobRun.Do("click activity_panel/trAnchor/Btn0", "frames 2");
         BackTo(found);
@@ -293,7 +276,7 @@ public class PvpJobTests
         screen = JobRun.Do("frames 5", "show");
         string button = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Talk) && l.EndsWith("/Label: Change camp"));
 
-        screen = Logged(() => JobRun.Do("click " + button.Substring(0, button.IndexOf("/Label:")), "frames 10", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click " + button.Substring(0, button.IndexOf("/Label:")), "frames 10", "show"));
         Assert.Contains("server got: MSG_CheckTransCamp_Request {}", screen);
         Assert.Contains(Camp + "camp0/score: 125万", screen);
         Assert.Contains(Camp + "camp1/name: 逍遥", screen);
@@ -302,10 +285,10 @@ public class PvpJobTests
         Assert.Contains(Camp + "gain/it0/l_name: 真气", screen);
         Assert.Contains(Camp + "cost/it0/l_num: 5/8", JobRun.Do("click " + Camp + "camp0", "frames 2", "show"));
 
-        screen = Logged(() => JobRun.Do("click " + Camp + "camp1", "click " + Camp + "btn_ok", "frames 10", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click " + Camp + "camp1", "click " + Camp + "btn_ok", "frames 10", "show"));
         Assert.Contains("server got: MSG_ReadyTransCamp_Request {\"dest_camp_id\":2}", screen);
         Assert.Contains("affirm_panel/Anchor/Window/content: Change to 逍遥?", screen);
-        screen = Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 10", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 10", "show"));
         Assert.Contains("server got: MSG_TransCampLeader_Request {\"dest_camp_id\":2}", screen);
         Assert.DoesNotContain("window changecamp_panel", screen);
         BackTo(found);
@@ -324,7 +307,7 @@ public class PvpJobTests
         string screen = JobRun.Do("click " + Activities + "list/ListView/item(Clone)[2]", "frames 5", "show");
         Assert.Contains(Activities + "Label3: Cross-server Battle", screen);
         Assert.Contains(Activities + "kuafu/Btn1/l1: Battle list", screen);
-        screen = Logged(() => JobRun.Do("click " + Activities + "kuafu/Btn1", "frames 5", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click " + Activities + "kuafu/Btn1", "frames 5", "show"));
         Assert.Contains("rl1: The bidding is not open", screen);
         Assert.DoesNotContain("MSG_SPImBat_BetInfo_Request", screen);
         Assert.DoesNotContain("window spanbattlefightlist_panel", screen);

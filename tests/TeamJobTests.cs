@@ -19,23 +19,6 @@ public class TeamJobTests
     const string BattleTeam = "activity_teambattleteam_panel/Anchor/Window/Team/";
     const string Create = "teambattle_create_panel/Anchor/Window/";
 
-    // What the run printed (the game server stand-in's lines among them) while the commands ran.
-    static string Logged(Func<string> run)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            log.WriteLine(run());
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     // In the world afresh (the friend rules' connect messages give Ann as a friend), her player
     // menu open from her row.
     static string AnnsMenu()
@@ -65,7 +48,7 @@ public class TeamJobTests
     static string InviteAnn()
     {
         Assert.Contains(Menu + "item5/rl: Invite to team", AnnsMenu());
-        return Logged(() => JobRun.Do("click " + Menu + "item5", "frames 10", "show"));
+        return JobRun.Logged(() => JobRun.Do("click " + Menu + "item5", "frames 10", "show"));
     }
 
     [Fact]
@@ -90,7 +73,7 @@ public class TeamJobTests
         GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
         InviteAnn();
         Assert.True(TeamManager.GetInstance().IsInTeam());
-        string screen = Logged(() =>
+        string screen = JobRun.Logged(() =>
         {
             TeamManager.GetInstance().LeaveTeam();
             return JobRun.Do("frames 10", "show");
@@ -115,7 +98,7 @@ public class TeamJobTests
         string screen = JobRun.Do("click " + Friends + "tab1", "frames 3", "show");
         string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Friends + "list/ListView/") && l.EndsWith("/l0: Bob"));
         string bob = "click " + row.Substring(0, row.LastIndexOf("/l0:")) + "/it1/b1";
-        screen = Logged(() => JobRun.Do(bob, "frames 10", "show"));
+        screen = JobRun.Logged(() => JobRun.Do(bob, "frames 10", "show"));
         Assert.Contains("server got: MSG_CharInfo_Request {\"char_id\":16793993216,", screen);
         Assert.Contains(Menu + "item5/rl: Invite to team", screen);
 
@@ -123,7 +106,7 @@ public class TeamJobTests
         JobRun.Do("frames 10");
         Assert.False(TeamManager.GetInstance().IsInTeam());
         Assert.Contains(Menu + "item5/rl: Apply to team", JobRun.Do(bob, "frames 10", "show"));
-        screen = Logged(() => JobRun.Do("click " + Menu + "item5", "frames 10", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click " + Menu + "item5", "frames 10", "show"));
         Assert.Contains("server got: MSG_TeamApply_Request {\"member_full_id\":16793993216,\"is_force\":false}", screen);
         TeamManager team = TeamManager.GetInstance();
         Assert.True(team.IsInTeam());
@@ -150,7 +133,7 @@ public class TeamJobTests
         WorldJobTests.EnterWorld();
         string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/activity", "frames 5", "show");
         string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Activities) && l.Contains("/name: Team Battle"));
-        screen = Logged(() => JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/name:")), "frames 5", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/name:")), "frames 5", "show"));
         Assert.Contains("server got: MSG_SpanTeam_CropsList_Request", screen);
         Assert.Contains(Battle + "lv1/title: [b]Team Battle[/b]", screen);
 
@@ -158,14 +141,14 @@ public class TeamJobTests
         Assert.Contains("window activity_teambattleteam_panel (CUITeamBattlePanel)", screen);
         Assert.Contains(BattleTeam + "list/t0/button/l0: Create team", screen);
 
-        screen = Logged(() => JobRun.Do("click " + BattleTeam + "lv0/create_team/button", "click " + Create + "Btn1", "frames 5", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click " + BattleTeam + "lv0/create_team/button", "click " + Create + "Btn1", "frames 5", "show"));
         Assert.Contains("rl1: Give the team a name", screen);
         Assert.DoesNotContain("MSG_SpanTeam_CreateCrop_Request", screen);
 
         // closed, then opened again from an empty member card's "Create team"
         screen = JobRun.Do("click " + Create + "b1", "frames 2", "click " + BattleTeam + "list/t1/button", "frames 2", "show");
         Assert.Contains("window teambattle_create_panel (CUITeamCreatePanel)", screen);
-        screen = Logged(() => JobRun.Do("type " + Create + "Input0 Tigers", "click " + Create + "Btn1", "frames 10", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("type " + Create + "Input0 Tigers", "click " + Create + "Btn1", "frames 10", "show"));
         Assert.Contains("server got: MSG_SpanTeam_CreateCrop_Request", screen);
         Assert.Contains("rl1: Team created", screen);
         Assert.DoesNotContain("window teambattle_create_panel", screen);

@@ -12,23 +12,6 @@ public class WorldJobTests : IDisposable
     const string Create = "char_create_panel/RightAnchor/Window/";
     const string Main = "main_interface_panel/";
 
-    // What the run printed (the game server stand-in's lines among them) while the commands ran.
-    static string Logged(params string[] commands)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            log.WriteLine(JobRun.Do(commands));
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     // Into the world as Wendy (her character made on the first login): what `show` printed there.
     internal static string EnterWorld()
     {
@@ -65,7 +48,7 @@ public class WorldJobTests : IDisposable
     {
         string before = EnterWorld();
         Assert.Contains("entity ", before);
-        string log = Logged("drag " + Main + "rocker_panel/Anchor/Window/Rocker 0 100", "frames 5", "show");
+        string log = JobRun.Logged("drag " + Main + "rocker_panel/Anchor/Window/Rocker 0 100", "frames 5", "show");
         // Up on the pad is forward on the ground: each step goes to the server, and the player
         // stands somewhere else than before.
         Assert.Contains("server got: ACTION_POSITION {", log);
