@@ -94,6 +94,61 @@ public class BattleJobTests : IDisposable
         Assert.DoesNotContain(Skills + "s2/lock/label", log);
     }
 
+    // A monster's strike as the server reports it (what stubs/GameServer/user_death.json answers a
+    // cast with): the monster at 18, 18 hit the user for all his 300 hp and he died. `show` has him
+    // dead and his skill buttons cast nothing. No message of the server sets his mode to death (the
+    // client reads no mode value), so the code's dead flag clears itself after its two seconds and
+    // the skills cast again; no revive choice exists (resurrection_panel has no panel class).
+    [Fact]
+    public void AMonstersStrikeTheServerReportsKillsThePlayer()
+    {
+        JobRun.EnterWorld("victim", "Victim");
+        T3MsgHandle.MsgDungeon.SendEnterDungeonEx(1, false);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.Do("frames 10");
+
+        ZentaRix.PBReport report = new ZentaRix.PBReport { src = 78, all_cmd_list = new ZentaRix.PBCmdActAll() };
+        ZentaRix.PBCmdAct use = new ZentaRix.PBCmdAct();
+        use.cmd_list.Add(new ZentaRix.PBCmdUnit { ActionID = ZentaRix.EFightAction.UseSkill, datasetID = 78 });
+        use.cmd_list[0].Param.AddRange(new[] { 1001, 1 });
+        ZentaRix.PBCmdAct struck = new ZentaRix.PBCmdAct();
+        struck.cmd_list.Add(new ZentaRix.PBCmdUnit { ActionID = ZentaRix.EFightAction.HIT, datasetID = 1 });
+        struck.cmd_list.Add(new ZentaRix.PBCmdUnit { ActionID = ZentaRix.EFightAction.Hurt, datasetID = 1, srcDatasetID = 78 });
+        struck.cmd_list[1].Param.AddRange(new[] { 300, 0, 0, 0, 300 });
+        struck.cmd_list.Add(new ZentaRix.PBCmdUnit { ActionID = ZentaRix.EFightAction.Dead, datasetID = 1, srcDatasetID = 78 });
+        report.all_cmd_list.all_cmd_list.Add(use);
+        report.all_cmd_list.all_cmd_list.Add(struck);
+        ServerSends(ZentaRix.EDalrotecMessageId.MSG_FightReport_Notice, new ZentaRix.PBMsgFightReportNotice { report = report });
+
+        string log = JobRun.Logged("frames 3", "show", "click " + Skills + "s0/b1", "frames 3");
+        Assert.Contains("entity User Victim at (16, 0, 16), dead", log);
+        Assert.DoesNotContain("MSG_UseSkill_Request", log);
+
+        log = JobRun.Logged("frames 70", "click " + Skills + "s0/b1", "frames 5", "show");
+        Assert.Contains("server got: MSG_UseSkill_Request {\"suite_id\":1001", log);
+        Assert.Contains("entity User Victim at (16, 0, 16)\n", log);
+    }
+
+    // A message of the game server, handed to the client's own dispatch as the server's frame.
+    static void ServerSends(ZentaRix.EDalrotecMessageId message, object body)
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint id = (uint)message;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref id);
+        MemoryStream stream = new MemoryStream();
+        ProtoBuf.Serializer.NonGeneric.Serialize(stream, body);
+        byte[] bytes = stream.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
     // The fight messages' dataset ids are uint fields; marked ZigZag (a signed encoding) they could
     // not be written at all, and the skill request never left the client.
     [Fact]
