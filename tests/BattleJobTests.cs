@@ -119,7 +119,7 @@ public class BattleJobTests : IDisposable
         struck.cmd_list.Add(new ZentaRix.PBCmdUnit { ActionID = ZentaRix.EFightAction.Dead, datasetID = 1, srcDatasetID = 78 });
         report.all_cmd_list.all_cmd_list.Add(use);
         report.all_cmd_list.all_cmd_list.Add(struck);
-        ServerSends(ZentaRix.EDalrotecMessageId.MSG_FightReport_Notice, new ZentaRix.PBMsgFightReportNotice { report = report });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_FightReport_Notice, new ZentaRix.PBMsgFightReportNotice { report = report });
 
         string log = JobRun.Logged("frames 3", "show", "click " + Skills + "s0/b1", "frames 3");
         Assert.Contains("entity User Victim at (16, 0, 16), dead", log);
@@ -128,25 +128,6 @@ public class BattleJobTests : IDisposable
         log = JobRun.Logged("frames 70", "click " + Skills + "s0/b1", "frames 5", "show");
         Assert.Contains("server got: MSG_UseSkill_Request {\"suite_id\":1001", log);
         Assert.Contains("entity User Victim at (16, 0, 16)\n", log);
-    }
-
-    // A message of the game server, handed to the client's own dispatch as the server's frame.
-    static void ServerSends(ZentaRix.EDalrotecMessageId message, object body)
-    {
-        T3Network.BitMemStream frame = new T3Network.BitMemStream();
-        bool isSmallCode = true;
-        uint code = T3Network.Action.ACTION_PROTO_CODE;
-        uint id = (uint)message;
-        frame.Serial(ref isSmallCode);
-        frame.Serial(ref code, 2);
-        frame.Serial(ref id);
-        MemoryStream stream = new MemoryStream();
-        ProtoBuf.Serializer.NonGeneric.Serialize(stream, body);
-        byte[] bytes = stream.ToArray();
-        frame.SerialArray(ref bytes);
-        byte[] data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
     }
 
     // The fight messages' dataset ids are uint fields; marked ZigZag (a signed encoding) they could

@@ -323,31 +323,11 @@ public class GuildJobTests
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
     }
 
-    // A message of the game server (what stubs/GameServer/manor_settle.json sends), handed to the
-    // client's own dispatch as the server's frame.
-    static void ServerSends(ZentaRix.EDalrotecMessageId message, object body)
-    {
-        T3Network.BitMemStream frame = new T3Network.BitMemStream();
-        bool isSmallCode = true;
-        uint code = T3Network.Action.ACTION_PROTO_CODE;
-        uint id = (uint)message;
-        frame.Serial(ref isSmallCode);
-        frame.Serial(ref code, 2);
-        frame.Serial(ref id);
-        MemoryStream stream = new MemoryStream();
-        ProtoBuf.Serializer.NonGeneric.Serialize(stream, body);
-        byte[] bytes = stream.ToArray();
-        frame.SerialArray(ref bytes);
-        byte[] data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
-    }
-
     [Fact]
     public void EnteringTheEndedManorWarShowsItsSummary()
     {
         EnterWorldAfresh();
-        ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattleInfo_Notice,
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattleInfo_Notice,
             new ZentaRix.PBMsgMonorBattleInfoNotice { battle_type = ZentaRix.PBBattleType.eBattleType_ActEnd });
         string enter = JobRun.Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10",
             "click " + Activity + "Btn0", "frames 5");
@@ -357,7 +337,7 @@ public class GuildJobTests
         settle.rank_list.Add(new ZentaRix.PBMonorRank { rank = 1, guild_name = "Cloud", guild_id = 1, score = 820 });
         settle.rank_list.Add(new ZentaRix.PBMonorRank { rank = 2, guild_name = "Moon", guild_id = 2, score = 560 });
         settle.reward_list.Add(new ZentaRix.PBMsgItemQuantity { sheet_id = 400001, count = 5 });
-        ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattle_RaceOne_Settle_Notice, settle);
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattle_RaceOne_Settle_Notice, settle);
         string summary = JobRun.Do("frames 5", "show");
         const string Summary = "lingdi_jiesuan_panel/Anchor/";
         Assert.Contains(Summary + "l5: 1", summary);
@@ -370,7 +350,7 @@ public class GuildJobTests
         // Too early a tap on back is ignored; seconds later it closes the summary.
         Assert.Contains("window lingdi_jiesuan_panel", JobRun.Do("click " + Summary + "back", "frames 2", "show"));
         Assert.DoesNotContain("window lingdi_jiesuan_panel", JobRun.Do("frames 100", "click " + Summary + "back", "frames 2", "show"));
-        ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattleInfo_Notice,
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattleInfo_Notice,
             new ZentaRix.PBMsgMonorBattleInfoNotice { battle_type = ZentaRix.PBBattleType.eBattleType_Sign });
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
     }

@@ -109,4 +109,24 @@ public static class JobRun
 		}
 		return JobRun.Do("frames 5", "show");
 	}
+
+	// A protobuf message of the game server, handed to the client's own dispatch as the server's
+	// frame (what a hand-run rules file would send).
+	public static void ServerSends(ZentaRix.EDalrotecMessageId message, object body)
+	{
+		T3Network.BitMemStream frame = new T3Network.BitMemStream();
+		bool isSmallCode = true;
+		uint code = T3Network.Action.ACTION_PROTO_CODE;
+		uint id = (uint)message;
+		frame.Serial(ref isSmallCode);
+		frame.Serial(ref code, 2);
+		frame.Serial(ref id);
+		System.IO.MemoryStream stream = new System.IO.MemoryStream();
+		ProtoBuf.Serializer.NonGeneric.Serialize(stream, body);
+		byte[] bytes = stream.ToArray();
+		frame.SerialArray(ref bytes);
+		byte[] data = new byte[frame.Length()];
+		System.Array.Copy(frame.Buffer(), data, data.Length);
+		GameClient.GetInstance().GetNetManager().Dispatch(data);
+	}
 }

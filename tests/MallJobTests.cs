@@ -39,20 +39,7 @@ public class MallJobTests
     // client's own dispatch as the game server's frame.
     static void SilverComes()
     {
-        T3Network.BitMemStream frame = new T3Network.BitMemStream();
-        bool isSmallCode = true;
-        uint code = T3Network.Action.ACTION_PROTO_CODE;
-        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_UpdateCharMoney_Notice;
-        frame.Serial(ref isSmallCode);
-        frame.Serial(ref code, 2);
-        frame.Serial(ref id);
-        MemoryStream body = new MemoryStream();
-        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgUpdateCharMoneyNotice { unbound_money = 5000 });
-        byte[] bytes = body.ToArray();
-        frame.SerialArray(ref bytes);
-        byte[] data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_UpdateCharMoney_Notice, new ZentaRix.PBMsgUpdateCharMoneyNotice { unbound_money = 5000 });
     }
 
     // The server's database update of ../energy_vip.json (the player's VIP level), handed to the
