@@ -6,8 +6,9 @@ using FenteDex;
 using Xunit;
 
 // The growth jobs from the start, as a player does them: the attributes the server gave (the
-// character window from the main menu), changing the name, training a meridian and a xinfa,
-// raising an acupoint of the cultivation, and changing the line (branch) from the settings. Each test stays in the world.
+// character window from the main menu), changing the name with a book from the bag, training a
+// meridian and a xinfa, raising an acupoint of the cultivation, and changing the line (branch)
+// from the settings. Each test stays in the world.
 public class GrowthJobTests
 {
     const string Rename = "rename_panel/Anchor/Window/";
@@ -37,19 +38,48 @@ public class GrowthJobTests
         Assert.False(GameUIManager.instance.IsPanelVisible("property_background_panel"));
     }
 
+    // The change-name book stubs/GameServer/rename_book.json gives at the connection (cell 11),
+    // handed to the client's own dispatch as the game server's frame.
+    static void RenameBookComes()
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref id);
+        MemoryStream body = new MemoryStream();
+        ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };
+        add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 11, sheet_id = 300003, quantity = 1 });
+        ProtoBuf.Serializer.Serialize(body, add);
+        byte[] bytes = body.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
     [Fact]
-    public void AnEmptyNameIsRefusedAndATypedOneIsSentAndTheAnswerCloses()
+    public void TheBagsChangeNameBookOpensTheRenameWhichRefusesAnEmptyNameAndSendsATypedOne()
     {
         WorldJobTests.EnterWorld();
-        // A change-name book used from slot 3 opens the window with its slot (UIToolTipManagerEx).
-        GameUIManager.instance.ShowWindow("rename_panel", true, new List<string> { "3" });
-        string log = JobRun.Logged("frames 2", "click " + Rename + "b1", "frames 5", "show");
+        RenameBookComes();
+        string bag = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag", "frames 5", "show");
+        string cell = bag.Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("/l_name: 更名符"));
+        // The book's tip offers its special use (bag_use.xml), which opens the rename on its cell.
+        string log = JobRun.Logged("click " + cell.Substring(0, cell.IndexOf("/l_name")) + "/b1", "frames 3",
+            "click tips_panel/Anchor/Window0/list/btn0", "frames 2", "click " + Rename + "b1", "frames 5", "show");
+        Assert.Contains("window rename_panel (ChangeName)", log);
         Assert.DoesNotContain("server got: MSG_CharNameChange_Request", log);
-        Assert.Contains("RENAME_NULL_NAME", log);
+        Assert.Contains("[RENAME_NULL_NAME]", log);
         log = JobRun.Logged("type " + Rename + "AccountInput Wendy2", "click " + Rename + "b1", "frames 10", "show");
-        Assert.Contains("server got: MSG_CharNameChange_Request {\"item_slot\":3,\"new_name\":\"Wendy2\"}", log);
-        Assert.Contains("RENAME_SUCCESS", log);
+        Assert.Contains("server got: MSG_CharNameChange_Request {\"item_slot\":11,\"new_name\":\"Wendy2\"}", log);
+        Assert.Contains("[RENAME_SUCCESS]", log);
         Assert.False(GameUIManager.instance.IsPanelVisible("rename_panel"));
+        // The answer used the book up: its cell is empty.
+        Assert.DoesNotContain("更名符", log);
+        JobRun.Do("click package_panel/trAnchor/Btn0", "frames 2");
     }
 
     [Fact]
