@@ -42,22 +42,9 @@ public class GrowthJobTests
     // handed to the client's own dispatch as the game server's frame.
     static void RenameBookComes()
     {
-        T3Network.BitMemStream frame = new T3Network.BitMemStream();
-        bool isSmallCode = true;
-        uint code = T3Network.Action.ACTION_PROTO_CODE;
-        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response;
-        frame.Serial(ref isSmallCode);
-        frame.Serial(ref code, 2);
-        frame.Serial(ref id);
-        MemoryStream body = new MemoryStream();
         ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };
         add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 11, sheet_id = 300003, quantity = 1 });
-        ProtoBuf.Serializer.Serialize(body, add);
-        byte[] bytes = body.ToArray();
-        frame.SerialArray(ref bytes);
-        byte[] data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
     }
 
     [Fact]
