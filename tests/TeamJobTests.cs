@@ -120,20 +120,33 @@ public class TeamJobTests
         BackTo(found);
     }
 
-    // The team battle's row of the activity window (an activity entry of the team battle kind)
-    // opens its details, which ask for the list of teams (the list the rules give is empty: the
-    // player without a team gets the create row). The create row opens the team window; its
-    // create button (or an empty member card's) asks a name: an empty one is refused with the
-    // code's text and sends nothing, a typed one goes to the server, whose answer says the team
-    // was made (the name and the team carry no field on the wire: the window stays without one).
+    // The team battle's details from its row of the activity window (an activity entry of the team
+    // battle kind): they ask for the list of teams (the rules give Bob's team Dragons; the player
+    // without a team gets the create row first).
+    static string TeamBattle()
+    {
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/activity", "frames 5", "show");
+        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Activities) && l.Contains("/name: Team Battle"));
+        return JobRun.Logged(() => JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/name:")), "frames 5", "show"));
+    }
+
+    static void CloseTeamBattle()
+    {
+        string screen = JobRun.Do("click activity_teambattleteam_panel/trAnchor/Btn0", "click " + Battle + "Btn0", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window activity_", screen);
+    }
+
+    // The create row opens the team window; its create button (or an empty member card's) asks
+    // a name: an empty one is refused with the code's text and sends nothing, a typed one goes to
+    // the server, whose answer says the team was made and gives it: the window shows it under
+    // the typed name with the player in it. Leaving it (the leave button, confirmed) empties the
+    // window again.
     [Fact]
     public void ATeamBattleTeamIsCreatedUnderATypedName()
     {
         GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
-        WorldJobTests.EnterWorld();
-        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/activity", "frames 5", "show");
-        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Activities) && l.Contains("/name: Team Battle"));
-        screen = JobRun.Logged(() => JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/name:")), "frames 5", "show"));
+        string screen = TeamBattle();
         Assert.Contains("server got: MSG_SpanTeam_CropsList_Request", screen);
         Assert.Contains(Battle + "lv1/title: [b]Team Battle[/b]", screen);
 
@@ -149,12 +162,55 @@ public class TeamJobTests
         screen = JobRun.Do("click " + Create + "b1", "frames 2", "click " + BattleTeam + "list/t1/button", "frames 2", "show");
         Assert.Contains("window teambattle_create_panel (CUITeamCreatePanel)", screen);
         screen = JobRun.Logged(() => JobRun.Do("type " + Create + "Input0 Tigers", "click " + Create + "Btn1", "frames 10", "show"));
-        Assert.Contains("server got: MSG_SpanTeam_CreateCrop_Request", screen);
+        Assert.Contains("server got: MSG_SpanTeam_CreateCrop_Request {\"corps_name\":\"Tigers\"}", screen);
         Assert.Contains("rl1: Team created", screen);
         Assert.DoesNotContain("window teambattle_create_panel", screen);
+        Assert.Contains(BattleTeam + "team_info/team_name: Tigers", screen);
+        Assert.Contains(BattleTeam + "list/t0/l_name: Wendy", screen);
 
-        screen = JobRun.Do("click activity_teambattleteam_panel/trAnchor/Btn0", "click " + Battle + "Btn0", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
-        Assert.DoesNotContain("window activity_", screen);
+        screen = JobRun.Logged(() => JobRun.Do("click " + BattleTeam + "lv0/drop_team/button", "click affirm_panel/Anchor/Window/b1", "frames 10", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_ExitCrop_Request", screen);
+        Assert.DoesNotContain(BattleTeam + "team_info/team_name: Tigers", screen);
+        Assert.Contains(BattleTeam + "list/t0/button/l0: Create team", screen);
+        CloseTeamBattle();
+        BackTo(found);
+    }
+
+    // A listed team's detail button asks for the team and the team window shows it: its name,
+    // scores and members (Bob, its leader, and Ann), the empty cards offering to apply. Applying
+    // goes to the server, which accepts it: the code's "applied" text shows and the team, now the
+    // player's own, shows him in it. A member's card opens his card (Bob's); the leave button,
+    // confirmed, takes the player out: his team is then none.
+    [Fact]
+    public void ATeamBattleTeamFromTheListTakesThePlayerIn()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        string screen = TeamBattle();
+        Assert.Contains(Battle + "team/list/ListView/item(Clone)[1]/Team/team_name: Dragons", screen);
+        Assert.Contains(Battle + "team/list/ListView/item(Clone)[1]/Team/Bar0/Label: 2/4", screen);
+
+        screen = JobRun.Logged(() => JobRun.Do("click " + Battle + "team/list/ListView/item(Clone)[1]/Team/btn", "frames 5", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_CropInfo_Request {\"crop_id\":7}", screen);
+        Assert.Contains(BattleTeam + "team_info/team_name: Dragons", screen);
+        Assert.Contains(BattleTeam + "team_info/team_grade: Score: 120", screen);
+        Assert.Contains(BattleTeam + "list/t0/l_name: Bob", screen);
+        Assert.Contains(BattleTeam + "list/t1/l_pwr: Power 2100", screen);
+        Assert.Contains(BattleTeam + "list/t2/button/l0: Apply to join", screen);
+
+        screen = JobRun.Logged(() => JobRun.Do("click " + BattleTeam + "lv0/apply_team/button", "frames 10", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_ApplyJoinCrop_Request {\"crops_id\":7}", screen);
+        Assert.Contains("rl1: Application sent", screen);
+        Assert.Contains(BattleTeam + "list/t2/l_name: Wendy", screen);
+        Assert.Equal("Dragons", TeamManager.GetInstance().GetMyCrops().crops_name);
+
+        screen = JobRun.Do("click " + BattleTeam + "list/t0", "frames 2", "show");
+        Assert.Contains("activity_teamdetail_panel/Anchor/Window/lv0/l_name: Bob", screen);
+        Assert.Contains("activity_teamdetail_panel/Anchor/Window/lv0/l_prof: BaiCao", screen);
+        screen = JobRun.Logged(() => JobRun.Do("click activity_teamdetail_panel/Anchor/Window/lv0/bquit", "click " + BattleTeam + "lv0/drop_team/button", "click affirm_panel/Anchor/Window/b1", "frames 10", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_ExitCrop_Request", screen);
+        Assert.Null(TeamManager.GetInstance().GetMyCrops());
+        Assert.Contains(BattleTeam + "list/t0/button/l0: Create team", screen);
+        CloseTeamBattle();
         BackTo(found);
     }
 }

@@ -250,6 +250,7 @@ namespace ZentaRix
 		
 		private global::ProtoBuf.IExtension extensionObject;
 		[XmlAttribute("corps_name")]
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"corps_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[DefaultValue("")]
 		public string corps_name {get; set;} = string.Empty;
 
@@ -367,6 +368,7 @@ namespace ZentaRix
 		public string char_name {get; set;} = string.Empty;
 
 		[XmlAttribute("char_role")]
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"char_role", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
 		[DefaultValue(default(int))]
 		public int char_role
 		{
@@ -382,6 +384,7 @@ namespace ZentaRix
 			set { _char_gender = value; }
 		}
 		[XmlAttribute("char_level")]
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"char_level", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
 		[DefaultValue(default(int))]
 		public int char_level
 		{
@@ -401,6 +404,7 @@ namespace ZentaRix
 		}
 		[DefaultValue(default(uint))]
 		[XmlAttribute("battle_score")]
+		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"battle_score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		public uint battle_score
 		{
 			get { return _battle_score; }
@@ -532,10 +536,6 @@ namespace ZentaRix
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 			=> global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
 	}
-	/// <summary>
-	/// No member here has a ProtoMember number. The scores, names, members and applicants are
-	/// written only to XML, never to protobuf.
-	/// </summary>
 	[Serializable, XmlType(TypeName = "PBCropsInfo"), ProtoContract(Name = @"PBCropsInfo")]
 	public class PBCropsInfo : global::ProtoBuf.IExtensible
 	{
@@ -549,23 +549,27 @@ namespace ZentaRix
 		private global::ProtoBuf.IExtension extensionObject;
 		[DefaultValue(default(ulong))]
 		[XmlAttribute("crops_id")]
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"crops_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		public ulong crops_id
 		{
 			get { return _crops_id; }
 			set { _crops_id = value; }
 		}
 		[XmlAttribute("crops_name")]
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"crops_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[DefaultValue("")]
 		public string crops_name {get; set;} = string.Empty;
 
 		[DefaultValue(default(uint))]
 		[XmlAttribute("score")]
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		public uint score
 		{
 			get { return _score; }
 			set { _score = value; }
 		}
 		[XmlAttribute("history_score")]
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"history_score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(default(uint))]
 		public uint history_score
 		{
@@ -574,6 +578,7 @@ namespace ZentaRix
 		}
 		[DefaultValue(default(int))]
 		[XmlAttribute("rank_grade")]
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"rank_grade", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
 		public int rank_grade
 		{
 			get { return _rank_grade; }
@@ -581,6 +586,7 @@ namespace ZentaRix
 		}
 		[DefaultValue(default(uint))]
 		[XmlAttribute("master_role_id")]
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"master_role_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		public uint master_role_id
 		{
 			get { return _master_role_id; }
@@ -588,12 +594,15 @@ namespace ZentaRix
 		}
 		[DefaultValue("")]
 		[XmlAttribute("master_name")]
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"master_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public string master_name {get; set;} = string.Empty;
 
 		[XmlElement("member", Order = 8)]
+		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"member", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public System.Collections.Generic.List<PBCropsMemberInfo> member {get; set;} = new System.Collections.Generic.List<PBCropsMemberInfo>();
 
 		[XmlElement("applicants", Order = 9)]
+		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"applicants", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public System.Collections.Generic.List<PBCropApplicantInfo> applicants {get; set;} = new System.Collections.Generic.List<PBCropApplicantInfo>();
 
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
@@ -638,11 +647,8 @@ namespace ZentaRix
 			get { return _ret_code; }
 			set { _ret_code = value; }
 		}
-		/// <summary>
-		/// crops_list has no ProtoMember number, so only ret_code is carried over protobuf. A reply
-		/// read from protobuf has an empty crops_list.
-		/// </summary>
 		[XmlElement("crops_list", Order = 2)]
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"crops_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public System.Collections.Generic.List<PBCropsInfo> crops_list {get; set;} = new System.Collections.Generic.List<PBCropsInfo>();
 
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)

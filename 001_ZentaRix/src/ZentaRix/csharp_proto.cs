@@ -64,6 +64,7 @@ namespace ZentaRix {
     public class PBMsgApplyJoinCropsRequest : global::ProtoBuf.IExtensible {
         private ulong _crops_id = default(ulong);
         [global::System.ComponentModel.DefaultValue(default(ulong))]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"crops_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("crops_id")]
         public ulong crops_id {
             get { return _crops_id; }
@@ -211,6 +212,7 @@ namespace ZentaRix {
         }
         private PBCropsInfo _crops_info = null;
         [global::System.ComponentModel.DefaultValue(default(PBCropsInfo))]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"crops_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.Xml.Serialization.XmlElement("crops_info", Order = 2)]
         public PBCropsInfo crops_info {
             get { return _crops_info; }
@@ -226,6 +228,7 @@ namespace ZentaRix {
     public class PBMsgMyCropInfoNotice : global::ProtoBuf.IExtensible {
         private PBCropsInfo _crops_info = null;
         [global::System.ComponentModel.DefaultValue(default(PBCropsInfo))]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"crops_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.Xml.Serialization.XmlElement("crops_info", Order = 1)]
         public PBCropsInfo crops_info {
             get { return _crops_info; }
@@ -241,6 +244,7 @@ namespace ZentaRix {
     public class PBMsgCropsInfoRequest : global::ProtoBuf.IExtensible {
         private ulong _crop_id = default(ulong);
         [global::System.ComponentModel.DefaultValue(default(ulong))]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"crop_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("crop_id")]
         public ulong crop_id {
             get { return _crop_id; }
@@ -264,6 +268,7 @@ namespace ZentaRix {
         }
         private PBCropsInfo _crops_info = null;
         [global::System.ComponentModel.DefaultValue(default(PBCropsInfo))]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"crops_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.Xml.Serialization.XmlElement("crops_info", Order = 2)]
         public PBCropsInfo crops_info {
             get { return _crops_info; }

@@ -726,10 +726,15 @@ namespace FenteDex
             mMyCrops = (info == null || info.crops_id == 0) ? null : info;
         }
 
-        /// <summary>A team looked at from the list (not necessarily mine).</summary>
+        /// <summary>
+        /// A team looked at from the list (not necessarily mine): the team window shows it as the
+        /// current team, and its cards and apply button act on it.
+        /// </summary>
         public void OpenTeamDelInfo(PBCropsInfo info)
         {
             mOtherCrops = info;
+            mCurCrops = info;
+            GameUIManager.instance.ShowWindow("activity_teambattleteam_panel", true, null, null);
         }
 
         public void OnCropsList(PBMsgCropsListResponse rs)
