@@ -213,4 +213,42 @@ public class TeamJobTests
         CloseTeamBattle();
         BackTo(found);
     }
+
+    // The details' enter button opens the team battle's main window, which asks for the player's
+    // team, its liveness and the ranking: without a team it shows no members and offers no ready
+    // button (the code's check). In Dragons (applied to as above) it shows the team's members
+    // and a member's ready button: pressing it goes to the server, whose answer turns it into
+    // "Cancel ready". The team window from the main window's team button, its leave button
+    // confirmed, takes the player out again.
+    [Fact]
+    public void ATeamBattleIsEnteredAndAMemberGetsReady()
+    {
+        const string Main = "activity_teambattlemain_panel/Anchor/Window/info/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        TeamBattle();
+        string screen = JobRun.Logged(() => JobRun.Do("click " + Battle + "lv1/Btn0", "frames 10", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_MyCropInfo_Request", screen);
+        Assert.Contains("server got: MSG_SpanTeam_Liveness_Request", screen);
+        Assert.Contains("activity_teambattlemain_panel/Anchor/Window/liveness/bar: <0.3>", screen);
+        Assert.Contains(Main + "headtop: Qualifiers", screen);
+        Assert.DoesNotContain(Main + "Member/member1/l3", screen);
+        Assert.DoesNotContain(Main + "preapare/Label", screen);
+
+        JobRun.Do("click activity_teambattlemain_panel/ToprightAnchor/Btn0", "click " + Battle + "team/list/ListView/item(Clone)[1]/Team/btn", "frames 5",
+            "click " + BattleTeam + "lv0/apply_team/button", "frames 10", "click activity_teambattleteam_panel/trAnchor/Btn0");
+        screen = JobRun.Do("click " + Battle + "lv1/Btn0", "frames 10", "show");
+        Assert.Contains(Main + "Member/member1/l3: Bob", screen);
+        Assert.Contains(Main + "Member/member3/l3: Wendy", screen);
+        Assert.Contains(Main + "preapare/Label: Ready", screen);
+        screen = JobRun.Logged(() => JobRun.Do("click " + Main + "preapare", "frames 10", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_GetReady_Matching_Request", screen);
+        Assert.Contains(Main + "preapare/Label: Cancel ready", screen);
+
+        screen = JobRun.Do("click " + Main + "teaminfo", "frames 5", "click " + BattleTeam + "lv0/drop_team/button", "click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Null(TeamManager.GetInstance().GetMyCrops());
+        Assert.Contains(BattleTeam + "list/t0/button/l0: Create team", screen);
+        JobRun.Do("click activity_teambattlemain_panel/ToprightAnchor/Btn0");
+        CloseTeamBattle();
+        BackTo(found);
+    }
 }

@@ -932,22 +932,24 @@ namespace FenteDex
         #region liveness
         public void LivenessInfo(PBMsgLivenessResponse rs)
         {
-            if (rs == null || rs.ret_code != 0)
+            if (rs == null)
             {
                 return;
             }
             CurAllLiveness = rs.liveness;
             mRewardStatus = rs.reward_status;
             mRemainTime = rs.remain_time;
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETeamLiveness);
         }
 
         public void LivenessAwardInfo(PBMsgLivenessGetRewardResponse rs)
         {
-            if (rs == null || rs.ret_code != 0)
+            if (rs == null)
             {
                 return;
             }
             mRewardStatus = rs.reward_status;
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETeamLiveness);
         }
 
         /// <summary>
