@@ -8,8 +8,8 @@ using Xunit;
 // menu, his row's button) offers the team invitation; the team rules make the team with the
 // player as its leader. Leaving goes out as TeamManager.LeaveTeam (the call the activity team list
 // makes; no window of the world here offers it). The team battle's row of the activity window
-// leads to its team window, where a team is named and created. Each job ends where it found the
-// client.
+// leads to its team window, where a team is named and created or a listed team joined and left,
+// and to its main window, where a member gets ready. Each job ends where it found the client.
 public class TeamJobTests
 {
     const string Friends = "friends_panel/Anchor/Window/";
