@@ -77,6 +77,35 @@ public class QuestJobTests : IDisposable
 
     const string Talk = "talk_panel/";
 
+    // The main interface's tracker shows the quest QuestMgrEx tracks (the finished one first); a
+    // click on its row walks the user on the path finder's way to Elder Wu, whose talk window
+    // opens; the quest handed in, the tracker follows to the next main-line quest.
+    [Fact]
+    public void TheTrackerShowsTheTrackedQuestAndItsClickWalksToTheNpc()
+    {
+        const string Tracker = "main_interface_panel/quest_tracking_panel/Anchor/Window/item";
+        string screen = JobRun.Do("show");
+        Assert.Contains(Tracker + "/name: A Letter for the Elder", screen);
+        Assert.Contains(Tracker + "/process: Bring the letter to Elder Wu", screen);
+
+        Vector3[] way = null;
+        PathManager.GetInstance().OnFindWayOnce += w => way = w;
+        JobRun.Do("click " + Tracker);
+        for (int i = 0; i < 60 && !GameUIManager.instance.IsPanelVisible("talk_panel"); i++)
+        {
+            JobRun.Do("frames 10");
+        }
+        Assert.NotNull(way);
+        Assert.True(way.Length > 2);
+        Assert.Contains("server got: ACTION_POSITION", Log());
+        Assert.True((UserAt() - new Vector3(32, 0, 48)).magnitude <= 2f, "the user stands at " + UserAt());
+
+        JobRun.Do("click " + Talk + "Anchor_Right/Window/Left/Btn0", "frames 10");
+        screen = JobRun.Do("show");
+        Assert.Contains(Tracker + "/name: The Elder's Wares", screen);
+        Assert.DoesNotContain(Tracker + "/name: A Letter for the Elder", screen);
+    }
+
     // The quest log's row that shows the quest (its path, as `show` names it), clicked.
     static void ChooseQuest(string title)
     {
