@@ -60,8 +60,8 @@ namespace FenteDex
         }
 
         /// <summary>
-        /// The user's name is the selected character's, as the character list gave it; it reaches
-        /// the head bars the way a name string from the server does.
+        /// The user's name and id are the selected character's, as the character list gave them; the
+        /// name reaches the head bars the way a name string from the server does.
         /// </summary>
         public override bool BuildEntity(byte slot, T3Sheets.EntitySheet entitySheet)
         {
@@ -70,6 +70,7 @@ namespace FenteDex
             if (summary != null)
             {
                 UserName = summary.Name;
+                mEntityID = (long)summary.CharID;
                 onStringAvailable(0, ref UserName);
             }
             return built;
