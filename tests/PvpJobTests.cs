@@ -294,23 +294,124 @@ public class PvpJobTests
         BackTo(found);
     }
 
+    const string Activities = "guild_activity_panel/Anchor/Window/";
+    const string Fights = "spanbattlefightlist_panel/Anchor/Window/";
+    const string Support = "spanbattlesupport_panel/Anchor/Window/";
+
+    // In the world afresh, the guild home's activities open (the server tells of the cross-server
+    // battle) and the cross-server battle chosen.
+    static string CrossServerBattle()
+    {
+        Afresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild", "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10");
+        return JobRun.Do("click " + Activities + "list/ListView/item(Clone)[2]", "frames 5", "show");
+    }
+
+    // The battle list open: asked of the server, it shows the player's group.
+    static string FightList()
+    {
+        CrossServerBattle();
+        return JobRun.Logged("click " + Activities + "kuafu/Btn1", "frames 10", "show");
+    }
+
+    static void CloseFightList()
+    {
+        JobRun.Do("click " + Fights + "Btn0", "frames 2");
+    }
+
     // The guild home's activities list the cross-server battle; its battle list, before the
-    // battle's races have begun (the server has told the client nothing of it), gets the code's
-    // message and asks the server nothing.
+    // battle's races have begun (the server's news of the battle names a race start to come), gets
+    // the code's message and asks the server nothing.
     [Fact]
     public void TheCrossServerBattleListBeforeTheRacesGetsTheCodesMessage()
     {
-        const string Activities = "guild_activity_panel/Anchor/Window/";
         GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
-        Afresh();
-        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild", "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10");
-        string screen = JobRun.Do("click " + Activities + "list/ListView/item(Clone)[2]", "frames 5", "show");
+        string screen = CrossServerBattle();
         Assert.Contains(Activities + "Label3: Cross-server Battle", screen);
         Assert.Contains(Activities + "kuafu/Btn1/l1: Battle list", screen);
-        screen = JobRun.Logged(() => JobRun.Do("click " + Activities + "kuafu/Btn1", "frames 5", "show"));
+        Notice(ZentaRix.EDalrotecMessageId.MSG_SPImBattleInfo_Response,
+            new ZentaRix.PBMatchBasic { match_id = 1, origin_match_id = 1, match_status = 0, race_start_time = 1797296400 });
+        screen = JobRun.Logged(() => JobRun.Do("frames 2", "click " + Activities + "kuafu/Btn1", "frames 5", "show"));
         Assert.Contains("rl1: The bidding is not open", screen);
         Assert.DoesNotContain("MSG_SPImBat_BetInfo_Request", screen);
         Assert.DoesNotContain("window spanbattlefightlist_panel", screen);
+        BackTo(found);
+    }
+
+    // In the races, the battle list asks for the backing and shows the player's group (Group A):
+    // the first round's matches as fought, the second round's (now) lit, the third not started;
+    // Group B's tab shows its own guilds.
+    [Fact]
+    public void TheCrossServerBattleListShowsTheGroupsRounds()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        string screen = FightList();
+        Assert.Contains("server got: MSG_SPImBat_BetInfo_Request {}", screen);
+        Assert.Contains(Fights + "time: Next fight at ", screen);
+        Assert.Contains(Fights + "groupfight/r0/it0/1/0/name: [a0a0a0]Moon\nlocal[-]", screen);
+        Assert.Contains(Fights + "groupfight/r1/it0/0/0/name: [ffd700]Cloud\nlocal[-]", screen);
+        Assert.Contains(Fights + "groupfight/r1/it0/1/0/name: [ffd700]Sun\nlocal[-]", screen);
+        Assert.Contains(Fights + "groupfight/r2/it0/0/0/name: [a0a0a0]Not started[-]", screen);
+
+        screen = JobRun.Do("click " + Fights + "group/tabs/tab1", "frames 2", "show");
+        Assert.Contains(Fights + "groupfight/r1/it0/0/0/name: [ffd700]Wind\nlocal[-]", screen);
+        Assert.DoesNotContain("Cloud", screen.Substring(screen.IndexOf("window spanbattlefightlist_panel")));
+        CloseFightList();
+        BackTo(found);
+    }
+
+    // A guild of the round now fought (Sun) is backed: its window shows it and its rate, the code
+    // asks to back it with the chosen gold, and the yes reaches the server, whose answer marks the
+    // bet. Backing a guild of the round already fought (Moon) gets the code's -23400, and nothing
+    // is sent.
+    [Fact]
+    public void BackingAGuildOfTheRoundNowFoughtIsAskedAndSent()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        FightList();
+        string screen = JobRun.Do("click " + Fights + "groupfight/r1/it0/1/0", "frames 10", "show");
+        Assert.Contains(Support + "name: Sun", screen);
+        Assert.Contains(Support + "bet: Rate 1.5", screen);
+        Assert.Contains(Support + "levels/lv1/rl: [I=1,34,34]#ui_icon_1:jinyuanbao[/I]500", screen);
+        screen = JobRun.Do("click " + Support + "levels/lv0", "click " + Support + "Btn1", "frames 5", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Back this guild at rate 1.5 for [I=1,34,34]#ui_icon_1:jinyuanbao[/I]100?", screen);
+        screen = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 10");
+        Assert.Contains("server got: MSG_SPImBat_Betting_Request {\"guild_id\":3,\"bet_lv\":1}", screen);
+        // the bet's level stays chosen, the other is closed (the tabs' sprites)
+        CSpanBattleSupportPanel panel = (CSpanBattleSupportPanel)GameUIManager.instance.GetWindow("spanbattlesupport_panel");
+        Assert.True(panel.m_SupportLevel[0].pressed);
+        Assert.True(panel.m_SupportLevel[1].disable);
+
+        JobRun.Do("click " + Support + "Btn0", "frames 2", "click " + Fights + "groupfight/r0/it0/1/0", "frames 10");
+        screen = JobRun.Logged("click " + Support + "Btn1", "frames 5", "show");
+        Assert.Contains(Support + "name: Moon", screen);
+        Assert.Contains("Unknow Error [-23400]", screen);
+        Assert.DoesNotContain("window affirm_panel", screen);
+        Assert.DoesNotContain("MSG_SPImBat_Betting_Request", screen);
+        JobRun.Do("click " + Support + "Btn0", "frames 2");
+        CloseFightList();
+        BackTo(found);
+    }
+
+    // The battle list's support rank asks for the backing again: the guilds by the gold backed
+    // (rank, server, guild, gold) and the player's guild's rank.
+    [Fact]
+    public void TheSupportRankListsTheBackedGuilds()
+    {
+        const string Rank = "spanbattlesupportrank_panel/Anchor/Window/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        FightList();
+        string screen = JobRun.Logged("click " + Fights + "group/support", "frames 10", "show");
+        Assert.Contains("server got: MSG_SPImBat_BetInfo_Request {}", screen);
+        Assert.Contains(Rank + "mine: My guild's rank: 2", screen);
+        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Rank + "list/ListView/") && l.EndsWith("/l3: Sun"));
+        row = row.Substring(0, row.LastIndexOf("/l3:"));
+        Assert.Contains(row + "/l1: 1", screen);
+        Assert.Contains(row + "/l2: local", screen);
+        Assert.Contains(row + "/rl: [I=1,34,34]#ui_icon_1:jinyuanbao[/I]5000", screen);
+        Assert.Contains("/l3: Cloud", screen);
+        JobRun.Do("click " + Rank + "Btn0", "frames 2");
+        CloseFightList();
         BackTo(found);
     }
 }
