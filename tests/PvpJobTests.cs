@@ -245,6 +245,39 @@ public class PvpJobTests
         JobRun.Do("click activity_panel/trAnchor/Btn0", "frames 2");
         BackTo(found);
     }
+    // The Demon Ox King of the Hills revives on line 2 (the server's relive notice, what
+    // stubs/GameServer/boss_hills.json answers for the bosses): chosen on the world bosses' page,
+    // its go button takes the player to the Hills (map 2), beside the boss. The client is left at
+    // the login screen (the Hills are not the world the other jobs start in).
+    [Fact]
+    public void GoingToARevivedWorldBossTakesThePlayerBesideIt()
+    {
+        const string Page = "activity_panel/Anchor/Window/list/yewai/";
+        WorldJobTests.EnterWorld();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/activity", "frames 5", "click activity_panel/rAnchor/item1");
+        // the page asks every five seconds: the notice comes just after an answer
+        string log = string.Empty;
+        for (int i = 0; i < 20 && !log.Contains("MSG_WildActStatus_Request"); i++)
+        {
+            log = JobRun.Logged("frames 10");
+        }
+        Notice(ZentaRix.EDalrotecMessageId.MSG_WildActStatus_Notice, new ZentaRix.PBMsgWildBossReliveNotice
+        {
+            wild_status = { new ZentaRix.PBWildActStatus { activity_sheet = 600070, map_id = 2, line_number = 2, left_hp = 8000, map_x = 20, map_y = 20 } },
+        });
+        string screen = JobRun.Do("frames 1", "click " + Page + "listview1/ListView/item(Clone)[1]", "frames 2", "show");
+        Assert.Contains("/l2: 80%", screen);
+        Assert.Contains("/l3: Line 2", screen);
+        screen = JobRun.Logged("click " + Page + "Button", "frames 60", "show");
+        Assert.Contains("server got: MSG_EventJoinActivity_Request {\"sheetId\":600070,\"arg1\":2}", screen);
+        Assert.Equal(2, GameClient.GetInstance().MapID);
+        Assert.Matches(@"entity User \S+ at \(18, 0, 20\)", screen);
+        Assert.Contains("entity NPC Demon Ox King at (20, 0, 20)", screen);
+        ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+        JobRun.Until(GameStateType.ELogin, 10);
+        JobRun.Do("frames 1");
+    }
+
     // Elder Wu's camp change, in the world afresh (unmarried: his fourth function fits the talk
     // window): the quest "A Wedding" walks to him, his "Change camp" asks the server for the camps;
     // the window shows their scores and names (the last ranked one weak) and opens on the weakest's

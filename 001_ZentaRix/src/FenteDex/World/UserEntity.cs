@@ -223,12 +223,13 @@ namespace FenteDex
         }
 
         /// <summary>
-        /// A new scene is loaded: the user stands on its ground, and its mount takes its height
-        /// there.
+        /// A new scene is loaded: the user stands where the server put him (the reference
+        /// position), on its ground, and its mount takes its height there.
         /// </summary>
         public void DoSomethingAfterSceneLoaded()
         {
-            Vector3 pos = mPosition;
+            GetS2CPositon();
+            Vector3 pos = mWantPos;
             pos.y = SceneManager.GetInstance().GetHeight(pos);
             SetPosition(pos);
             ResetMountPosition();
