@@ -373,7 +373,7 @@ public class PvpJobTests
 
     // In the races, the battle list asks for the backing and shows the player's group (Group A):
     // the first round's matches as fought, the second round's (now) lit, the third not started;
-    // Group B's tab shows its own guilds.
+    // Group B's tab shows its own guilds; the schedule shows the rounds' times.
     [Fact]
     public void TheCrossServerBattleListShowsTheGroupsRounds()
     {
@@ -389,6 +389,11 @@ public class PvpJobTests
         screen = JobRun.Do("click " + Fights + "group/tabs/tab1", "frames 2", "show");
         Assert.Contains(Fights + "groupfight/r1/it0/0/0/name: [ffd700]Wind\nlocal[-]", screen);
         Assert.DoesNotContain("Cloud", screen.Substring(screen.IndexOf("window spanbattlefightlist_panel")));
+
+        // the schedule: each round's day and hours
+        screen = JobRun.Do("click " + Fights + "Btn2", "frames 2", "show");
+        Assert.Matches(@"fight_time_panel/Anchor/Window/t2: \d{4}-\d\d-\d\d\n\d\d:\d\d-\d\d:\d\d", screen);
+        JobRun.Do("click fight_time_panel/Anchor/Window/Btn0", "frames 2");
         CloseFightList();
         BackTo(found);
     }
