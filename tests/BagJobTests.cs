@@ -134,7 +134,7 @@ public class BagJobTests : IDisposable
         string bag = Show("package_panel");
         mOut.WriteLine(bag);
         // filled/open cells, each item's name and count
-        Assert.Contains("Pack/l2: 7/20", bag);   // with chat.json's horns (cell 10)
+        Assert.Contains("Pack/l2: 8/20", bag);   // with chat.json's horns (cell 10), the chest (cell 11)
         Assert.Contains("/l_name: 青锋剑", bag);
         Assert.Contains("/l_num: ×5", bag);
     }
@@ -168,9 +168,9 @@ public class BagJobTests : IDisposable
         mOut.WriteLine(Do("click tips_panel/Anchor/Window0/list/btn0"));          // Use
         Assert.Equal("{\"slot\":2,\"count\":1,\"use_param\":\"\"}", Got("MSG_ItemUse_Request"));
         // the server's answer takes it out of its cell
-        string bag = ShowWhen("package_panel", "Pack/l2: 6/20");
+        string bag = ShowWhen("package_panel", "Pack/l2: 7/20");
         mOut.WriteLine(bag);
-        Assert.Contains("Pack/l2: 6/20", bag);
+        Assert.Contains("Pack/l2: 7/20", bag);
 
         // the use prompt an event link opens for an item (GEUIOPEN: the window, the item's sheet id)
         Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUIOPEN, "use_item_panel", "100001");
@@ -275,9 +275,9 @@ public class BagJobTests : IDisposable
         Assert.Contains("\"goods_count\":1", buy);
         Assert.Contains("\"npc_id\":77", buy);
         OpenBag();
-        string bag = ShowWhen("package_panel", "Pack/l2: 8/20");
+        string bag = ShowWhen("package_panel", "Pack/l2: 9/20");
         mOut.WriteLine(bag);
-        Assert.Contains("Pack/l2: 8/20", bag);
+        Assert.Contains("Pack/l2: 9/20", bag);
     }
 
     [Fact]
@@ -301,7 +301,7 @@ public class BagJobTests : IDisposable
         Do("click " + BagCell("青锋剑"));
         mOut.WriteLine(Do("click tips_panel/Anchor/Window0/list/btn1"));          // Sell
         Assert.Equal("{\"slot_list\":[{\"inv_type\":2,\"slot\":0,\"count\":1}]}", Got("MSG_ItemSell_Request"));
-        string bag = ShowWhen("package_panel", "Pack/l2: 6/20");
+        string bag = ShowWhen("package_panel", "Pack/l2: 7/20");
         mOut.WriteLine(bag);
         Assert.DoesNotContain("青锋剑", bag);
     }
@@ -320,7 +320,7 @@ public class BagJobTests : IDisposable
         ClickFunction(TalkToElderWu(), "Warehouse");
         string wh = ShowWhen("warehouse_panel", "Pack1/l1: 1/20");
         mOut.WriteLine(wh);
-        Assert.Contains("Pack/l2: 7/20", wh);
+        Assert.Contains("Pack/l2: 8/20", wh);
         Assert.Contains("Pack1/l1: 1/20", wh);
 
         // the bag's 真气 ×5: its tip offers to store it
@@ -330,7 +330,7 @@ public class BagJobTests : IDisposable
         Assert.Equal("{\"bag_slot\":1,\"rep_cell\":4}", Got("MSG_Rep_RecvFromBag_Request"));
         wh = ShowWhen("warehouse_panel", "Pack1/l1: 2/20");
         mOut.WriteLine(wh);
-        Assert.Contains("Pack/l2: 6/20", wh);
+        Assert.Contains("Pack/l2: 7/20", wh);
         Assert.Contains("Pack1/l1: 2/20", wh);
 
         // the chest's sword back to the bag
@@ -339,7 +339,7 @@ public class BagJobTests : IDisposable
         Assert.Equal("{\"cell\":4,\"slot\":0}", Got("MSG_Rep_MoveToBag_Request"));
         wh = ShowWhen("warehouse_panel", "Pack1/l1: 1/20");
         mOut.WriteLine(wh);
-        Assert.Contains("Pack/l2: 7/20", wh);
+        Assert.Contains("Pack/l2: 8/20", wh);
         Assert.Contains("Pack1/l1: 1/20", wh);
 
         // the change-chest window lists the chest the server gave
@@ -366,7 +366,33 @@ public class BagJobTests : IDisposable
         mOut.WriteLine(Show("affirm_panel"));
         Do("click affirm_panel/Anchor/Window/b1");
         Assert.Equal("{\"slot\":5,\"count\":1,\"use_param\":\"700001008.sitem\"}", Got("MSG_ItemUse_Request"));
-        Assert.DoesNotContain("新手礼盒", ShowWhen("package_panel", "Pack/l2: 6/20"));
+        Assert.DoesNotContain("新手礼盒", ShowWhen("package_panel", "Pack/l2: 7/20"));
+    }
+
+    [Fact]
+    public void OpeningATreasureChestPreviewsItsItemsAndListsWhatTheServerGave()
+    {
+        OpenBag();
+        // the tip of a gift (item type Gift, bag_use.xml): Preview lists the gifts_item config's items
+        ClickForTip(BagCell("百宝箱"));
+        Do("click tips_panel/Anchor/Window0/list/btn1");                       // Preview
+        string preview = Show("skill_select_panel");
+        mOut.WriteLine(preview);
+        Assert.Contains("window/Label: What the gift holds", preview);
+        Assert.Contains("item(Clone)/l_name: 玄铁", preview);
+        Assert.Contains("item(Clone)[1]/it/l_num: ×10", preview);
+        Do("click skill_select_panel/Anchor/window/btn0");
+
+        // used: the server's open-gift notice names what came into the bag
+        ClickForTip(BagCell("百宝箱"));
+        Do("click tips_panel/Anchor/Window0/list/btn0");                       // Use
+        Assert.Equal("{\"slot\":11,\"count\":1,\"use_param\":\"\"}", Got("MSG_ItemUse_Request"));
+        string gave = ShowWhen("skill_select_panel", "The gift gave");
+        mOut.WriteLine(gave);
+        Assert.Contains("item(Clone)/it/l_num: ×2", gave);
+        Assert.Contains("item(Clone)[1]/l_name: 真气", gave);
+        Assert.DoesNotContain("百宝箱", ShowWhen("package_panel", "Pack/l2: 9/20"));
+        Do("click skill_select_panel/Anchor/window/btn0");
     }
 
     [Fact]
@@ -382,7 +408,7 @@ public class BagJobTests : IDisposable
         Do("click goldbag_panel/Anchor/Window/b_open");
         Assert.Equal("{\"slot\":6,\"count\":1,\"logic_code\":1,\"open_type\":1}", Got("MSG_ItemUse_Special_Request"));
         Assert.Contains("Window/l_times: 4", ShowWhen("goldbag_panel", "l_times: 4"));
-        Assert.DoesNotContain("金钱袋", ShowWhen("package_panel", "Pack/l2: 6/20"));
+        Assert.DoesNotContain("金钱袋", ShowWhen("package_panel", "Pack/l2: 7/20"));
     }
 
     [Fact]
@@ -413,6 +439,6 @@ public class BagJobTests : IDisposable
         Do("click quick_compose_panel/Anchor/Window/b_compose");
         Assert.Equal("{\"designer_slot\":{\"inv_type\":2,\"slot\":7},\"combine_count\":1,\"is_bind\":false}", Got("MSG_MatComb_Request"));
         Assert.Contains("Window/count: 2", ShowWhen("quick_compose_panel", "count: 2"));
-        Assert.Contains("Pack/l2: 8/20", ShowWhen("package_panel", "Pack/l2: 8/20"));
+        Assert.Contains("Pack/l2: 9/20", ShowWhen("package_panel", "Pack/l2: 9/20"));
     }
 }
