@@ -395,6 +395,38 @@ public class BagJobTests : IDisposable
         Do("click skill_select_panel/Anchor/window/btn0");
     }
 
+    // The lottery the bag rules open at the connection (EVENTS:OPENED_EVENTS: a CLotteryAct) is a tab
+    // of the recharge window, shown first; its page (CLotteryPanel) shows what may be won.
+    [Fact]
+    public void ALotteryDrawShowsWhatItBroughtAndTenDrawsWithoutTheYuanbaoAskToRecharge()
+    {
+        const string Left = "top_up_panel/Anchor/Window/tenreward/left/";
+        Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/recharge");
+        string page = ShowWhen("top_up_panel", "Free this time");
+        mOut.WriteLine(page);
+        Assert.Contains("mission/item0/rl1: Lucky draw", page);
+        Assert.Contains(Left + "it0/l_name: 青锋剑", page);
+        Assert.Contains(Left + "l4: Free draws: 1/1", page);
+
+        // ten draws cost 100 yuanbao, which the user lacks: the code offers the recharge, sends nothing
+        Do("click " + Left + "b2");
+        Assert.Contains("content: You need [I=1,34,34]#ui_icon_1:xianyu[/I][S=SLackRed]100[/S]. Recharge?", Show("affirm_panel"));
+        Do("click affirm_panel/Anchor/Window/b2");
+        Assert.DoesNotContain("server got: MSG_EventLotteryRequest", Log());
+
+        // the free draw: its result (tickets_bonus_panel) shows the draw's 玄铁 and the ten 真气 won
+        Do("click " + Left + "b1");
+        Assert.Equal("{\"act_id\":7,\"type\":1}", Got("MSG_EventLotteryRequest"));
+        string result = ShowWhen("tickets_bonus_panel", "真气");
+        mOut.WriteLine(result);
+        Assert.Contains("lotteryPrompt: You spent 0 points and got 玄铁 x1.", result);
+        Assert.Contains("one/it0/l_name: 真气", result);
+        Assert.Contains("one/it0/l_num: ×10", result);
+        Do("click tickets_bonus_panel/Anchor/Window/one/b2");                  // back
+        Assert.Contains(Left + "l4: No free draws left", Show("top_up_panel"));
+        Do("click top_up_panel/trAnchor/Btn0");
+    }
+
     [Fact]
     public void OpeningAGoldenBagShowsTheTimesAndTheServerTakesTheBag()
     {

@@ -39,7 +39,8 @@ public class ChargeJobTests
         Assert.Contains("server got: MSG_ExchangeShop_Info_Request", log);
         Assert.Contains("server got: MSG_MallInfo_Request", log);
         Assert.Contains("window top_up_panel (CUIPayAwardPanel2)", screen);
-        Assert.Contains("mission/item0/rl1: VIP", screen);
+        Assert.Contains("mission/item1/rl1: VIP", screen);   // after the bag rules' lottery
+        screen = JobRun.Do("click top_up_panel/rAnchor/sv/ExUIGrid/ExUIDragPanelContents/mission/item1", "frames 2", "show");
         Assert.Contains(Vip + "l2: 1/3", screen);
         Assert.Contains(Vip + "pb/rl1: [I=1,34,34]#ui_icon_1:xianyu[/I]0/60", screen);
 
