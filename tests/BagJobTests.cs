@@ -407,6 +407,7 @@ public class BagJobTests : IDisposable
         Assert.Contains("mission/item0/rl1: Lucky draw", page);
         Assert.Contains(Left + "it0/l_name: 青锋剑", page);
         Assert.Contains(Left + "l4: Free draws: 1/1", page);
+        Assert.Contains("tenreward/right/list0/ListView/cache/content: Bob drew 青锋剑 x1", page);
 
         // ten draws cost 100 yuanbao, which the user lacks: the code offers the recharge, sends nothing
         Do("click " + Left + "b2");

@@ -116,7 +116,7 @@ public class MallJobTests
 
         string bag = JobRun.Do("click mall_panel/trAnchor/Btn0", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag", "frames 5", "show");
         Assert.DoesNotContain("window mall_panel", bag);
-        Assert.Contains("package_panel/Anchor/Window/Pack/l2: 9/20", bag);
+        Assert.Contains("package_panel/Anchor/Window/Pack/l2: 10/20", bag);
         Assert.Matches(new Regex(@"(\S+)/l_num: ×2\s+\1/l_name: 真气"), bag);
         JobRun.Do("click package_panel/trAnchor/Btn0", "frames 2");
     }
