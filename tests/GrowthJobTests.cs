@@ -38,12 +38,12 @@ public class GrowthJobTests
         Assert.False(GameUIManager.instance.IsPanelVisible("property_background_panel"));
     }
 
-    // The change-name book stubs/GameServer/rename_book.json gives at the connection (cell 11),
+    // The change-name book stubs/GameServer/rename_book.json gives at the connection (cell 15),
     // handed to the client's own dispatch as the game server's frame.
     static void RenameBookComes()
     {
         ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };
-        add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 11, sheet_id = 300003, quantity = 1 });
+        add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 15, sheet_id = 300003, quantity = 1 });
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
     }
 
@@ -61,7 +61,7 @@ public class GrowthJobTests
         Assert.DoesNotContain("server got: MSG_CharNameChange_Request", log);
         Assert.Contains("[RENAME_NULL_NAME]", log);
         log = JobRun.Logged("type " + Rename + "AccountInput Wendy2", "click " + Rename + "b1", "frames 10", "show");
-        Assert.Contains("server got: MSG_CharNameChange_Request {\"item_slot\":11,\"new_name\":\"Wendy2\"}", log);
+        Assert.Contains("server got: MSG_CharNameChange_Request {\"item_slot\":15,\"new_name\":\"Wendy2\"}", log);
         Assert.Contains("[RENAME_SUCCESS]", log);
         Assert.False(GameUIManager.instance.IsPanelVisible("rename_panel"));
         // The answer used the book up: its cell is empty.
