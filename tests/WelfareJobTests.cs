@@ -1,11 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using FenteDex;
 using Xunit;
 
-// The welfare and activity jobs from the main menu: the welfare window's daily tabs and its
-// kitchen page, the day's liveness and its chests in the activity window, the activity calendar.
+// The welfare and activity jobs from the main menu: the welfare window's daily tabs, its
+// sign-in and kitchen pages, the day's liveness and its chests in the activity window, the activity calendar.
 // Each job closes its windows and leaves the client in the world.
 public class WelfareJobTests
 {
@@ -51,6 +52,45 @@ public class WelfareJobTests
 
         screen = JobRun.Do("click welfare_panel/Anchor/Window/bgwindow/trAnchor/Btn0", "frames 2", "show");
         Assert.DoesNotContain("window welfare_panel", screen);
+    }
+
+    // The welfare window's sign-in page shows the month the server gave at the connection: four
+    // days and their rewards, one taken, day 2 missed ("Sign again"), day 3 to take ("Take", its
+    // day tag). Taking day 3 (MSG_Sign_DailyReward_Request) is answered with it taken: its button
+    // goes, a second touch on its reward only shows the item's tip. Signing day 2 again asks first
+    // and, with five of the ten 玄铁 it costs, gets the code's message (-23501) and sends nothing.
+    [Fact]
+    public void TheSignInPageTakesTodaysRewardOnceAndRefusesASignAgainWithoutItsCost()
+    {
+        const string Page = "welfare_panel/Anchor/Window/meiri/qiandao/";
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("click " + Menu + "welfare", "frames 5",
+            "click welfare_panel/Anchor/Window/meiri/listview1/ListView/item(Clone)", "frames 5", "show");
+        Assert.Contains(Page + "l2value: 2", screen);
+        // the cells as `show` names them (clones of the list's template, or ones taken back from its cache)
+        MatchCollection names = Regex.Matches(screen, Regex.Escape(Page + "List/") + @"(\S+)/it/l_name: (.*)");
+        Assert.Equal(new[] { "真气", "金钱袋", "玄铁", "青锋剑" }, names.Select(name => name.Groups[2].Value.Trim()));
+        string missed = Page + "List/" + names[1].Groups[1].Value + "/", today = Page + "List/" + names[2].Groups[1].Value + "/";
+        Assert.Contains(missed + "tag_get/l0: Sign again", screen);
+        Assert.Contains(today + "tag_get/l0: Take", screen);
+        Assert.Contains(today + "tag_tl/l0: Day 3", screen);
+
+        string log = ServerLog(() => screen = JobRun.Do("click " + today + "tag_get", "frames 5", "show"));
+        Assert.Contains("server got: MSG_Sign_DailyReward_Request {\"id\":2}", log);
+        Assert.DoesNotContain(today + "tag_get/l0", screen);
+        log = ServerLog(() => screen = JobRun.Do("click " + today + "it/b1", "frames 5", "show"));
+        Assert.DoesNotContain("server got", log);
+        Assert.Contains("tips_panel/Anchor/Window1/name: 玄铁", screen);
+
+        log = ServerLog(() => screen = JobRun.Do("click tips_panel/Anchor/close", "click " + missed + "tag_get", "frames 2", "show"));
+        Assert.Contains("affirm_panel/Anchor/Window/content: Sign this day again for [ffffff]玄铁[-] x10?", screen);
+        log = ServerLog(() => screen = JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5", "show"));
+        Assert.DoesNotContain("server got", log);
+        Assert.Contains("rl1: Too few items to sign this day again", screen);
+
+        screen = JobRun.Do("click welfare_panel/Anchor/Window/bgwindow/trAnchor/Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window welfare_panel", screen);
+        Assert.DoesNotContain("window affirm_panel", screen);
     }
 
     // The main menu's Activity entry (window 14) opens activity_panel, which asks for the day's

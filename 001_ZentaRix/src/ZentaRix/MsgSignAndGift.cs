@@ -17,6 +17,7 @@ namespace ZentaRix
 		/// an element with no attributes at all. The same rule holds for every DefaultValue(0) int
 		/// member in this file.
 		/// </summary>
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(0), XmlAttribute("id")]
 		public int id
 		{
@@ -25,6 +26,7 @@ namespace ZentaRix
 		}
 
 		private int _state;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(0), XmlAttribute("state")]
 		public int state
 		{
@@ -48,6 +50,7 @@ namespace ZentaRix
 	public class PBMsgSignInfo : IExtensible
 	{
 		private uint _newersign_logindays;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"newersign_logindays", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(0L), XmlAttribute("newersign_logindays")]
 		public uint newersign_logindays
 		{
@@ -56,6 +59,7 @@ namespace ZentaRix
 		}
 
 		private uint _newersign_rewardstate;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"newersign_rewardstate", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(0L), XmlAttribute("newersign_rewardstate")]
 		public uint newersign_rewardstate
 		{
@@ -64,6 +68,7 @@ namespace ZentaRix
 		}
 
 		private uint _dailysign_rewardstate;
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"dailysign_rewardstate", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(0L), XmlAttribute("dailysign_rewardstate")]
 		public uint dailysign_rewardstate
 		{
@@ -72,6 +77,7 @@ namespace ZentaRix
 		}
 
 		private uint _dailysign_vip_rewardstate;
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"dailysign_vip_rewardstate", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(0L), XmlAttribute("dailysign_vip_rewardstate")]
 		public uint dailysign_vip_rewardstate
 		{
@@ -80,6 +86,7 @@ namespace ZentaRix
 		}
 
 		private uint _level_rewardstate;
+		[global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"level_rewardstate", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(0L), XmlAttribute("level_rewardstate")]
 		public uint level_rewardstate
 		{
@@ -88,6 +95,7 @@ namespace ZentaRix
 		}
 
 		private uint _online_rewardstate;
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"online_rewardstate", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(0L), XmlAttribute("online_rewardstate")]
 		public uint online_rewardstate
 		{
@@ -96,6 +104,7 @@ namespace ZentaRix
 		}
 
 		private uint _logic_day;
+		[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"logic_day", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(0L), XmlAttribute("logic_day")]
 		public uint logic_day
 		{
@@ -124,6 +133,7 @@ namespace ZentaRix
 	/// sequence. Attributes always sit on the start tag, ahead of any child elements.
 	/// </summary>
 	private uint _month_day;
+		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"month_day", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(0L), XmlAttribute("month_day")]
 		public uint month_day
 		{

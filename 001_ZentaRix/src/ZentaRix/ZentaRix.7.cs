@@ -6,8 +6,8 @@ using System.Xml.Serialization;
 namespace ZentaRix
 {
   /// <summary>
-  /// Root of the sign-in and reward settings. Only members marked ProtoMember take part in the
-  /// binary form, and none of these five sections is marked, so they are carried by XML alone.
+  /// Root of the sign-in and reward settings. In the binary form each section's tag is its
+  /// XmlElement Order.
   /// </summary>
   [Serializable, XmlType(TypeName="PBSignBaseConfig"), ProtoContract(Name=@"PBSignBaseConfig")]
   public class PBSignBaseConfig : IExtensible
@@ -159,10 +159,6 @@ namespace ZentaRix
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
   
-  /// <summary>
-  /// name (tag 1) is the only member in the binary form. The reward list and sprite names come from
-  /// XML.
-  /// </summary>
   [Serializable, XmlType(TypeName="PBMonthSign"), ProtoContract(Name=@"PBMonthSign")]
   public class PBMonthSign : IExtensible
   {
@@ -174,14 +170,14 @@ namespace ZentaRix
       set { _name = value; }
     }
     private string _cost_sheet = "";
-    [XmlAttribute("cost_sheet"), DefaultValue("")]
+    [XmlAttribute("cost_sheet"), ProtoMember(2, IsRequired = false, Name=@"cost_sheet", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
     public string cost_sheet
     {
       get { return _cost_sheet; }
       set { _cost_sheet = value; }
     }
     private int _cost_num = default(int);
-    [XmlAttribute("cost_num"), DefaultValue(default(int))]
+    [XmlAttribute("cost_num"), ProtoMember(3, IsRequired = false, Name=@"cost_num", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(default(int))]
     public int cost_num
     {
       get { return _cost_num; }
@@ -197,35 +193,35 @@ namespace ZentaRix
     }
 
     private string _buqian_sprite = "";
-    [XmlAttribute("buqian_sprite"), DefaultValue("")]
+    [XmlAttribute("buqian_sprite"), ProtoMember(5, IsRequired = false, Name=@"buqian_sprite", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
     public string buqian_sprite
     {
       get { return _buqian_sprite; }
       set { _buqian_sprite = value; }
     }
     private string _lingqu_sprite = "";
-    [XmlAttribute("lingqu_sprite"), DefaultValue("")]
+    [XmlAttribute("lingqu_sprite"), ProtoMember(6, IsRequired = false, Name=@"lingqu_sprite", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
     public string lingqu_sprite
     {
       get { return _lingqu_sprite; }
       set { _lingqu_sprite = value; }
     }
     private string _vip_sprite = "";
-    [XmlAttribute("vip_sprite"), DefaultValue("")]
+    [XmlAttribute("vip_sprite"), ProtoMember(7, IsRequired = false, Name=@"vip_sprite", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
     public string vip_sprite
     {
       get { return _vip_sprite; }
       set { _vip_sprite = value; }
     }
     private string _daytag_sprite = "";
-    [XmlAttribute("daytag_sprite"), DefaultValue("")]
+    [XmlAttribute("daytag_sprite"), ProtoMember(8, IsRequired = false, Name=@"daytag_sprite", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
     public string daytag_sprite
     {
       get { return _daytag_sprite; }
       set { _daytag_sprite = value; }
     }
     private string _avaterSheetName = "";
-    [XmlAttribute("avaterSheetName"), DefaultValue("")]
+    [XmlAttribute("avaterSheetName"), ProtoMember(9, IsRequired = false, Name=@"avaterSheetName", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
     public string avaterSheetName
     {
       get { return _avaterSheetName; }
@@ -244,35 +240,35 @@ namespace ZentaRix
   public class PBMonthsignReward : IExtensible
   {
     private int _id = default(int);
-    [XmlAttribute("id"), DefaultValue(default(int))]
+    [XmlAttribute("id"), ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(default(int))]
     public int id
     {
       get { return _id; }
       set { _id = value; }
     }
     private string _sheet = "";
-    [XmlAttribute("sheet"), DefaultValue("")]
+    [XmlAttribute("sheet"), ProtoMember(2, IsRequired = false, Name=@"sheet", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
     public string sheet
     {
       get { return _sheet; }
       set { _sheet = value; }
     }
     private int _vip = default(int);
-    [XmlAttribute("vip"), DefaultValue(default(int))]
+    [XmlAttribute("vip"), ProtoMember(3, IsRequired = false, Name=@"vip", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(default(int))]
     public int vip
     {
       get { return _vip; }
       set { _vip = value; }
     }
     private int _times = default(int);
-    [XmlAttribute("times"), DefaultValue(default(int))]
+    [XmlAttribute("times"), ProtoMember(4, IsRequired = false, Name=@"times", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(default(int))]
     public int times
     {
       get { return _times; }
       set { _times = value; }
     }
     private int _quantity = default(int);
-    [XmlAttribute("quantity"), DefaultValue(default(int))]
+    [XmlAttribute("quantity"), ProtoMember(5, IsRequired = false, Name=@"quantity", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(default(int))]
     public int quantity
     {
       get { return _quantity; }
@@ -283,7 +279,7 @@ namespace ZentaRix
     /// "True" makes the read throw.
     /// </summary>
     private bool _isdaytag = default(bool);
-    [XmlAttribute("isdaytag"), DefaultValue(default(bool))]
+    [XmlAttribute("isdaytag"), ProtoMember(6, IsRequired = false, Name=@"isdaytag", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(default(bool))]
     public bool isdaytag
     {
       get { return _isdaytag; }
