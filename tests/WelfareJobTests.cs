@@ -33,7 +33,9 @@ public class WelfareJobTests
 
     // The main menu's Welfare entry (OpenUIManager, window 37) opens welfare_panel on its daily
     // tab: the tabs of the config daily_tab_cfg. The kitchen tab asks the server for the meal
-    // status; its answer (no meal open) shows the code's text and greys the meal button.
+    // status: the meal times of the sign config, the first meal open. Eating it
+    // (MSG_AddEnergy_Request) is answered with the meal taken: the code's text says no meal is
+    // open and greys the meal button, so a second touch asks nothing.
     [Fact]
     public void TheWelfareEntryShowsTheDailyTabsAndTheKitchenAsksTheServer()
     {
@@ -46,6 +48,11 @@ public class WelfareJobTests
         string log = ServerLog(() => screen = JobRun.Do("click welfare_panel/Anchor/Window/meiri/listview1/ListView/item(Clone)[1]",
             "frames 5", "show"));
         Assert.Contains("server got: MSG_AddEnergyInfo_Request", log);
+        Assert.Contains("welfare_panel/Anchor/Window/meiri/tili/l0value: 12:00-14:00", screen);
+        Assert.Contains("welfare_panel/Anchor/Window/meiri/tili/l1value: 18:00-20:00", screen);
+        Assert.Contains("welfare_panel/Anchor/Window/meiri/tili/l2: The kitchen serves a meal now", screen);
+        log = ServerLog(() => screen = JobRun.Do("click welfare_panel/Anchor/Window/meiri/tili/btn", "frames 5", "show"));
+        Assert.Contains("server got: MSG_AddEnergy_Request", log);
         Assert.Contains("welfare_panel/Anchor/Window/meiri/tili/l2: The kitchen serves no meal now", screen);
         // with no meal open the meal button is greyed: a touch asks nothing
         Assert.DoesNotContain("server got", ServerLog(() => JobRun.Do("click welfare_panel/Anchor/Window/meiri/tili/btn", "frames 5")));

@@ -199,6 +199,7 @@ namespace ZentaRix
 	public class PBAddEnergyStatus : IExtensible
 	{
 		private int _energy_id;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"energy_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(0), XmlAttribute("energy_id")]
 		public int energy_id
 		{
@@ -211,6 +212,7 @@ namespace ZentaRix
 		/// attribute reads back as false.
 		/// </summary>
 		private bool _can_get;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"can_get", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[DefaultValue(false), XmlAttribute("can_get")]
 		public bool can_get
 		{
@@ -240,6 +242,7 @@ namespace ZentaRix
 	public class PBMsgAddEnergyResponse : IExtensible
 	{
 		private int _retCode;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"retCode", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(0), XmlAttribute("retCode")]
 		public int retCode
 		{
