@@ -387,8 +387,10 @@ public class BagJobTests : IDisposable
         ClickForTip(BagCell("百宝箱"));
         Do("click tips_panel/Anchor/Window0/list/btn0");                       // Use
         Assert.Equal("{\"slot\":11,\"count\":1,\"use_param\":\"\"}", Got("MSG_ItemUse_Request"));
-        string gave = ShowWhen("skill_select_panel", "The gift gave");
+        ShowWhen("skill_select_panel", "The gift gave");
+        string gave = ShowWhen("skill_select_panel", "item(Clone)[1]/l_name: 真气");   // its rows come frames later
         mOut.WriteLine(gave);
+        Assert.Contains("window/Label: The gift gave", gave);
         Assert.Contains("item(Clone)/it/l_num: ×2", gave);
         Assert.Contains("item(Clone)[1]/l_name: 真气", gave);
         Assert.DoesNotContain("百宝箱", ShowWhen("package_panel", "Pack/l2: 9/20"));
