@@ -281,6 +281,35 @@ public class PetJobTests : IDisposable
         Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_background_panel"));
     }
 
+    // The magic pets' array from the magic pets window: the window asks for it (the pet rules:
+    // group 1 with slots 1 and 2 empty, slot 3 locked; the magic pet config: group 2 not open);
+    // the closed group and the locked slot are refused by the code, an empty slot offers the woken
+    // magic pet not in the array, which put in shows in the slot with its bonus and the power.
+    [Fact]
+    public void AMagicPetPutInTheArrayShowsInItsSlot()
+    {
+        const string Array = "magicpet_array_panel/Anchor/";
+        const string Select = "magicpet_select_panel/Anchor/window/listview/ListView/items/template(Clone)";
+        PetsWindow();
+        Logged("/name: 白泽", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/magicpet", "frames 3", "show");
+        string screen = Logged(Array + "p1/mpet2/lable: 30级开启", "click magicpet_background_panel/Anchor/shengji/P1/btn1", "frames 3", "show");
+        Assert.Contains("server got: MSG_MagicPet_TeamSlot_Request {}", screen);
+        Assert.Contains("window magicpet_array_panel (CMagicpetArrayPanel)", screen);
+        Assert.Contains(Array + "p2/rl1: 总战力 0", screen);
+        screen = Logged("GuropTwoNot", "click " + Array + "p1/Tab2", "click " + Array + "p1/mpet2/b1", "frames 3", "show");
+        Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_select_panel"));
+        screen = Logged(Select + "/it/pet_name: 青鸾", "click " + Array + "p1/mpet0/b1", "frames 3", "show");
+        Assert.Contains(Select + "/lv: Lv.3", screen);
+        Assert.DoesNotContain("pet_name: 白泽", screen);
+        screen = Logged(Array + "p1/mpet0/l_name: 青鸾", "click " + Select, "frames 3", "show");
+        Assert.Contains("server got: MSG_MagicPet_JoinTeam_Request {\"magic_pet_id\":1,\"slot_id\":1}", screen);
+        Assert.Contains(Array + "p1/mpet0/lable: 力量:30", screen);
+        Assert.Contains(Array + "p2/rl1: 总战力 150\n力量:30", screen);
+        Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_select_panel"));
+        JobRun.Do("click " + Array + "btn", "click magicpet_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_array_panel"));
+    }
+
     // The magic pet messages carry the list, the pet in battle and the pet asked for.
     [Fact]
     public void TheMagicPetMessagesCarryTheirPetsAndIds()

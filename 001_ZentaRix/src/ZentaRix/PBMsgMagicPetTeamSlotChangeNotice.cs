@@ -83,6 +83,7 @@ namespace ZentaRix
     /// </summary>
     private int _value = default(int);
     [XmlAttribute("value")]
+    [ProtoMember(2, IsRequired = false, Name=@"value", DataFormat = DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int value
     {
