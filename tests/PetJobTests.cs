@@ -281,6 +281,38 @@ public class PetJobTests : IDisposable
         Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_background_panel"));
     }
 
+    // The pet dungeons from the main menu: the window asks for the PvE line-up (empty); a challenge
+    // without pets is refused by the code; a slot offers the pets to choose (the pet rules: the
+    // fox, Puff and Ann's fox already borrowed, which the code refuses); Puff chosen is set in the
+    // slot and the line-up's power shows.
+    [Fact]
+    public void APetPutInThePvELineUpShowsInItsSlot()
+    {
+        const string PvE = "pet_pve_panel/Anchor/Window/";
+        const string Rows = "pet_battleselect_panel/Anchor/Window/list/ListView/items/template(Clone)";
+        PetsWindow();
+        string screen = Logged(PvE + "pet2/button/l1", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/petpve", "frames 3", "show");
+        Assert.Contains("server got: MSG_PetPVEBattleInfo_Request {}", screen);
+        Assert.Contains(PvE + "score: 战力 0", screen);
+        screen = Logged("-23339", "click " + PvE + "b_challenge", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_EnterDungeon", screen);
+        screen = Logged(Rows + "[2]/l_friend: Ann", "click " + PvE + "pet1/button", "frames 3", "show");
+        Assert.Contains("server got: MSG_GetBattlePetList_Request {\"pet_array_type\":\"ePetArray_PvE\"}", screen);
+        Assert.Contains(Rows + "[1]/l_lv: Lv.3", screen);
+        Assert.Contains(Rows + "[2]/l_select: 已借用", screen);
+        screen = Logged("-23340", "click " + Rows + "[2]", "click pet_battleselect_panel/Anchor/Window/Btn1", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_SetPetBattleArray_Request", screen);
+        Assert.True(GameUIManager.instance.IsPanelVisible("pet_battleselect_panel"));
+        screen = Logged(PvE + "pet1/button/l_name: Puff", "click " + Rows + "[1]", "click pet_battleselect_panel/Anchor/Window/Btn1", "frames 3", "show");
+        Assert.Contains("server got: MSG_SetPetBattleArray_Request {\"index\":1,\"pet_id\":9002,\"pet_array_type\":\"ePetArray_PvE\"}", screen);
+        Assert.Contains(PvE + "pet1/button/l2: 3", screen);
+        Assert.Contains(PvE + "score: 战力 90", screen);
+        Assert.Contains(PvE + "pet0/button/l1: 点击上阵", screen);
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_battleselect_panel"));
+        JobRun.Do("click pet_pve_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_pve_panel"));
+    }
+
     // The magic pets' array from the magic pets window: the window asks for it (the pet rules:
     // group 1 with slots 1 and 2 empty, slot 3 locked; the magic pet config: group 2 not open);
     // the closed group and the locked slot are refused by the code, an empty slot offers the woken
