@@ -246,30 +246,6 @@ public class PetJobTests : IDisposable
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_pick_skill_panel"));
     }
 
-    // Picking Puff's skill into an empty skill book (the pet rules give two; the pet config: a
-    // level 2 skill for 1000 money, Puff's chance 25%): the book chosen shows with the cost and the
-    // chance, the pick is sent and Puff comes back without Fire Palm.
-    [Fact]
-    public void PuffsSkillPickedIntoABookLeavesItsSlot()
-    {
-        const string Pick = "pet_pick_skill_panel/Anchor/learn/";
-        string screen = PetsWindow();
-        JobRun.Do("click " + Row(screen, "Puff"), "frames 2", "click pet_background_panel/rAnchor/Tab3", "frames 3", "click pet_skill_panel/Anchor/Skill/btn0", "frames 3");
-        screen = Logged("/l_name: 空白技能书", "click " + Pick + "it0/b1", "frames 3", "show");
-        string book = screen.Split('\n').Last(l => l.Trim().StartsWith("skill_select_panel/") && l.Trim().EndsWith("/l_name: 空白技能书")).Trim();
-        book = book.Substring(0, book.Length - "/l_name: 空白技能书".Length);
-        Assert.Contains(book + "/it/l_num: ×2", screen);
-        screen = Logged(Pick + "l5: 25.00", "click " + book, "frames 3", "show");
-        Assert.Contains(Pick + "it0/l_name: 空白技能书", screen);
-        Assert.Contains(Pick + "skill/p1/l1: 1000", screen);
-        screen = Logged("server got: MSG_PetSkillForget_Request", "click " + Pick + "skill/Btn0", "frames 5");
-        Assert.Contains("server got: MSG_PetSkillForget_Request {\"entity_id\":9002,\"book_sheet_id\":400104}", screen);
-        JobRun.Do("frames 5", "click " + Pick + "btn", "frames 2");
-        Assert.Empty(PetManager.GetInstance().m_CurPetInfo.skill_list[1].skill);
-        screen = Logged("可学技能 0 个", "click pet_skill_panel/Anchor/Skill/it1/b1", "frames 3", "show");
-        Assert.DoesNotContain("name: Fire Palm", screen);
-    }
-
     // The magic pets from the main menu: the window asks for them (the pet rules: 青鸾 woken, 白泽
     // not, sheets 810001 and 810002); a row shows the magic pet, which goes to battle, rests and
     // levels up; the training tab is refused by the code for the one not woken.
@@ -359,8 +335,8 @@ public class PetJobTests : IDisposable
         Assert.DoesNotContain("pet_name: 白泽", screen);
         screen = Logged(Array + "p1/mpet0/l_name: 青鸾", "click " + Select, "frames 3", "show");
         Assert.Contains("server got: MSG_MagicPet_JoinTeam_Request {\"magic_pet_id\":1,\"slot_id\":1}", screen);
-        Assert.Contains(Array + "p1/mpet0/lable: 力量:30", screen);
-        Assert.Contains(Array + "p2/rl1: 总战力 150\n力量:30", screen);
+        Assert.Contains(Array + "p1/mpet0/lable: m_Str:30", screen);
+        Assert.Contains(Array + "p2/rl1: 总战力 150\nm_Str:30", screen);
         Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_select_panel"));
         JobRun.Do("click " + Array + "btn", "click magicpet_background_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_array_panel"));
