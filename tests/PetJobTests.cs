@@ -190,6 +190,35 @@ public class PetJobTests : IDisposable
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_pvp_panel"));
     }
 
+    // The pet arena with Puff set in the PvP line-up: a challenge to Ann asks first (fewer than three
+    // pets), then is fought (the pet rules answer with its result) and the result window shows both
+    // sides: won, the ranks after it and each line-up.
+    [Fact]
+    public void AnArenaChallengeWithPuffInTheLineUpShowsTheFightsResult()
+    {
+        const string Arena = "pet_pvp_panel/Anchor/Window/";
+        const string Result = "pet_jiesuan_panel/Anchor/";
+        PetsWindow();
+        Logged("/l1: Ann", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/petpvp", "frames 3", "show");
+        string screen = Logged(Arena + "pet1/button/l_name: Puff", "click " + Arena + "pet1/button", "frames 3",
+            "click pet_battleselect_panel/Anchor/Window/list/ListView/items/template(Clone)[1]", "click pet_battleselect_panel/Anchor/Window/Btn1", "frames 3", "show");
+        Assert.Contains("server got: MSG_SetPetBattleArray_Request {\"index\":1,\"pet_id\":9002,\"pet_array_type\":\"ePetArray_PvP\"}", screen);
+        Assert.Contains(Arena + "score: 战力 90", screen);
+        string ann = screen.Split('\n').Last(l => l.Trim().EndsWith("/l1: Ann")).Trim();
+        ann = ann.Substring(0, ann.Length - "/l1: Ann".Length);
+        screen = Logged("affirm_panel/Anchor/Window/content: 参战灵兽不足3只", "click " + ann + "/Btn0", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetBattleFight_Request", screen);
+        screen = Logged(Result + "right/name: Ann", "click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetBattleFight_Request {\"key\":501,\"is_robot\":false}", screen);
+        Assert.Contains(Result + "win/Label: 胜利", screen);
+        Assert.Contains(Result + "left/rank: 第10名 上升2", screen);
+        Assert.Contains(Result + "left/pet1/button/l_name: Puff", screen);
+        Assert.Contains(Result + "right/rank: 第12名 下降2", screen);
+        Assert.Contains(Result + "right/pet0/button/l_battlescore: 战力 130", screen);
+        JobRun.Do("click " + Result + "Texture", "click pet_pvp_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_jiesuan_panel"));
+    }
+
     // The guard tab (its function opened by the server) shows the guard slot of the pet config's
     // new guard levels with the chosen pet's bonus; feeding without a pet chosen is refused by the
     // code, the fox chosen shows the slot's exp after it (its sheet's 50) and is fed to it; the

@@ -17,6 +17,7 @@ namespace ZentaRix
 		
 		private uint _key;
 		[XmlAttribute("key")]
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="key", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(default(uint))]
 		public uint key
 		{
@@ -29,6 +30,7 @@ namespace ZentaRix
 		/// </summary>
 		private bool _is_robot;
 		[XmlAttribute("is_robot")]
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="is_robot", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[DefaultValue(default(bool))]
 		public bool is_robot
 		{
