@@ -161,8 +161,9 @@ public class PetJobTests : IDisposable
         Assert.Contains("培养成功", screen);
     }
 
-    // The pet arena from the main menu: the server's ranks and the player's own rank, a challenge
-    // without pets in the line-up refused by the code, new opponents, the battle record.
+    // The pet arena from the main menu: the server's ranks (the opponents' power of their pets) and
+    // the player's own rank, a challenge without pets in the line-up refused by the code, new
+    // opponents, the battle record.
     [Fact]
     public void ThePetArenaShowsTheRanksNewOpponentsAndTheRecord()
     {
@@ -175,6 +176,8 @@ public class PetJobTests : IDisposable
         string ann = screen.Split('\n').Last(l => l.Trim().EndsWith("/l1: Ann")).Trim();
         ann = ann.Substring(0, ann.Length - "/l1: Ann".Length);
         Assert.Contains(ann + "/name: 第10名", screen);
+        Assert.Contains(ann + "/l2: 战力 130", screen);
+        Assert.Contains("[1]/l2: 战力 70", screen);
         screen = Logged("-23339", "click " + ann + "/Btn0", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_PetPvPBattle", screen);
         screen = Logged("/l1: Bob", "click " + Arena + "b_fresh", "frames 3", "show");

@@ -17,6 +17,7 @@ namespace ZentaRix
 		
 		private ulong _pet_entity_id;
 		[XmlAttribute("pet_entity_id")]
+		[global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name="pet_entity_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(default(ulong))]
 		public ulong pet_entity_id
 		{
@@ -30,6 +31,7 @@ namespace ZentaRix
 		/// </summary>
 		private string _pet_sheet = string.Empty;
 		[XmlAttribute("pet_sheet")]
+		[global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name="pet_sheet", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[DefaultValue("")]
 		public string pet_sheet
 		{
@@ -40,6 +42,7 @@ namespace ZentaRix
 		private int _pet_level;
 		[DefaultValue(default(int))]
 		[XmlAttribute("pet_level")]
+		[global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false, Name="pet_level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		public int pet_level
 		{
 			get { return _pet_level; }
@@ -48,6 +51,7 @@ namespace ZentaRix
 
 		private int _pet_battle_score;
 		[XmlAttribute("pet_battle_score")]
+		[global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = false, Name="pet_battle_score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(default(int))]
 		public int pet_battle_score
 		{
@@ -109,6 +113,7 @@ namespace ZentaRix
 
 		private int _char_gender;
 		[XmlAttribute("char_gender")]
+		[global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = false, Name="char_gender", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
 		[DefaultValue(default(int))]
 		public int char_gender
 		{
@@ -129,6 +134,7 @@ namespace ZentaRix
 		private string _head_icon = string.Empty;
 		[DefaultValue("")]
 		[XmlAttribute("head_icon")]
+		[global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = false, Name="head_icon", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public string head_icon
 		{
 			get { return _head_icon; }
@@ -151,6 +157,7 @@ namespace ZentaRix
 		/// </summary>
 		private List<PBPetBattleInfoOne> _pet_info_list = new List<PBPetBattleInfoOne>();
 		[XmlElement("pet_info_list", Order=8)]
+		[global::ProtoBuf.ProtoMemberAttribute(8, IsRequired = false, Name="pet_info_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public List<PBPetBattleInfoOne> pet_info_list
 		{
 			get { return _pet_info_list; }
@@ -159,6 +166,7 @@ namespace ZentaRix
 
 		private List<PBRobotPetInfo> _robot_pet_info_list = new List<PBRobotPetInfo>();
 		[XmlElement("robot_pet_info_list", Order=9)]
+		[global::ProtoBuf.ProtoMemberAttribute(9, IsRequired = false, Name="robot_pet_info_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public List<PBRobotPetInfo> robot_pet_info_list
 		{
 			get { return _robot_pet_info_list; }
@@ -168,6 +176,7 @@ namespace ZentaRix
 		private uint _rank;
 		[DefaultValue(default(uint))]
 		[XmlAttribute("rank")]
+		[global::ProtoBuf.ProtoMemberAttribute(10, IsRequired = false, Name="rank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		public uint rank
 		{
 			get { return _rank; }
@@ -176,6 +185,7 @@ namespace ZentaRix
 
 		private uint _gateway_id;
 		[XmlAttribute("gateway_id")]
+		[global::ProtoBuf.ProtoMemberAttribute(11, IsRequired = false, Name="gateway_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(default(uint))]
 		public uint gateway_id
 		{
@@ -185,6 +195,7 @@ namespace ZentaRix
 
 		private uint _camp_id;
 		[XmlAttribute("camp_id")]
+		[global::ProtoBuf.ProtoMemberAttribute(12, IsRequired = false, Name="camp_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(default(uint))]
 		public uint camp_id
 		{
