@@ -161,8 +161,9 @@ public class PetJobTests : IDisposable
         Assert.Contains("培养成功", screen);
     }
 
-    // The pet arena from the main menu: the server's ranks and the player's own rank, a challenge
-    // without pets in the line-up refused by the code, new opponents, the battle record.
+    // The pet arena from the main menu: the server's ranks (the opponents' power of their pets) and
+    // the player's own rank, a challenge without pets in the line-up refused by the code, new
+    // opponents, the battle record.
     [Fact]
     public void ThePetArenaShowsTheRanksNewOpponentsAndTheRecord()
     {
@@ -175,6 +176,8 @@ public class PetJobTests : IDisposable
         string ann = screen.Split('\n').Last(l => l.Trim().EndsWith("/l1: Ann")).Trim();
         ann = ann.Substring(0, ann.Length - "/l1: Ann".Length);
         Assert.Contains(ann + "/name: 第10名", screen);
+        Assert.Contains(ann + "/l2: 战力 130", screen);
+        Assert.Contains("[1]/l2: 战力 70", screen);
         screen = Logged("-23339", "click " + ann + "/Btn0", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_PetPvPBattle", screen);
         screen = Logged("/l1: Bob", "click " + Arena + "b_fresh", "frames 3", "show");
@@ -188,6 +191,35 @@ public class PetJobTests : IDisposable
         Assert.Contains(won + "/bg2/Label: 胜", screen);
         JobRun.Do("click pet_pvp_preview_panel/Anchor/Window/Btn0", "click pet_pvp_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_pvp_panel"));
+    }
+
+    // The pet arena with Puff set in the PvP line-up: a challenge to Ann asks first (fewer than three
+    // pets), then is fought (the pet rules answer with its result) and the result window shows both
+    // sides: won, the ranks after it and each line-up.
+    [Fact]
+    public void AnArenaChallengeWithPuffInTheLineUpShowsTheFightsResult()
+    {
+        const string Arena = "pet_pvp_panel/Anchor/Window/";
+        const string Result = "pet_jiesuan_panel/Anchor/";
+        PetsWindow();
+        Logged("/l1: Ann", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/petpvp", "frames 3", "show");
+        string screen = Logged(Arena + "pet1/button/l_name: Puff", "click " + Arena + "pet1/button", "frames 3",
+            "click pet_battleselect_panel/Anchor/Window/list/ListView/items/template(Clone)[1]", "click pet_battleselect_panel/Anchor/Window/Btn1", "frames 3", "show");
+        Assert.Contains("server got: MSG_SetPetBattleArray_Request {\"index\":1,\"pet_id\":9002,\"pet_array_type\":\"ePetArray_PvP\"}", screen);
+        Assert.Contains(Arena + "score: 战力 90", screen);
+        string ann = screen.Split('\n').Last(l => l.Trim().EndsWith("/l1: Ann")).Trim();
+        ann = ann.Substring(0, ann.Length - "/l1: Ann".Length);
+        screen = Logged("affirm_panel/Anchor/Window/content: 参战灵兽不足3只", "click " + ann + "/Btn0", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetBattleFight_Request", screen);
+        screen = Logged(Result + "right/name: Ann", "click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetBattleFight_Request {\"key\":501,\"is_robot\":false}", screen);
+        Assert.Contains(Result + "win/Label: 胜利", screen);
+        Assert.Contains(Result + "left/rank: 第10名 上升2", screen);
+        Assert.Contains(Result + "left/pet1/button/l_name: Puff", screen);
+        Assert.Contains(Result + "right/rank: 第12名 下降2", screen);
+        Assert.Contains(Result + "right/pet0/button/l_battlescore: 战力 130", screen);
+        JobRun.Do("click " + Result + "Texture", "click pet_pvp_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_jiesuan_panel"));
     }
 
     // The guard tab (its function opened by the server) shows the guard slot of the pet config's
@@ -279,6 +311,67 @@ public class PetJobTests : IDisposable
         Assert.Contains(Level + "lvBar/Label: 0/400", screen);
         JobRun.Do("click magicpet_background_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_background_panel"));
+    }
+
+    // The pet dungeons from the main menu: the window asks for the PvE line-up (empty); a challenge
+    // without pets is refused by the code; a slot offers the pets to choose (the pet rules: the
+    // fox, Puff and Ann's fox already borrowed, which the code refuses); Puff chosen is set in the
+    // slot and the line-up's power shows.
+    [Fact]
+    public void APetPutInThePvELineUpShowsInItsSlot()
+    {
+        const string PvE = "pet_pve_panel/Anchor/Window/";
+        const string Rows = "pet_battleselect_panel/Anchor/Window/list/ListView/items/template(Clone)";
+        PetsWindow();
+        string screen = Logged(PvE + "pet2/button/l1", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/petpve", "frames 3", "show");
+        Assert.Contains("server got: MSG_PetPVEBattleInfo_Request {}", screen);
+        Assert.Contains(PvE + "score: 战力 0", screen);
+        screen = Logged("-23339", "click " + PvE + "b_challenge", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_EnterDungeon", screen);
+        screen = Logged(Rows + "[2]/l_friend: Ann", "click " + PvE + "pet1/button", "frames 3", "show");
+        Assert.Contains("server got: MSG_GetBattlePetList_Request {\"pet_array_type\":\"ePetArray_PvE\"}", screen);
+        Assert.Contains(Rows + "[1]/l_lv: Lv.3", screen);
+        Assert.Contains(Rows + "[2]/l_select: 已借用", screen);
+        screen = Logged("-23340", "click " + Rows + "[2]", "click pet_battleselect_panel/Anchor/Window/Btn1", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_SetPetBattleArray_Request", screen);
+        Assert.True(GameUIManager.instance.IsPanelVisible("pet_battleselect_panel"));
+        screen = Logged(PvE + "pet1/button/l_name: Puff", "click " + Rows + "[1]", "click pet_battleselect_panel/Anchor/Window/Btn1", "frames 3", "show");
+        Assert.Contains("server got: MSG_SetPetBattleArray_Request {\"index\":1,\"pet_id\":9002,\"pet_array_type\":\"ePetArray_PvE\"}", screen);
+        Assert.Contains(PvE + "pet1/button/l2: 3", screen);
+        Assert.Contains(PvE + "score: 战力 90", screen);
+        Assert.Contains(PvE + "pet0/button/l1: 点击上阵", screen);
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_battleselect_panel"));
+        JobRun.Do("click pet_pve_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_pve_panel"));
+    }
+
+    // The magic pets' array from the magic pets window: the window asks for it (the pet rules:
+    // group 1 with slots 1 and 2 empty, slot 3 locked; the magic pet config: group 2 not open);
+    // the closed group and the locked slot are refused by the code, an empty slot offers the woken
+    // magic pet not in the array, which put in shows in the slot with its bonus and the power.
+    [Fact]
+    public void AMagicPetPutInTheArrayShowsInItsSlot()
+    {
+        const string Array = "magicpet_array_panel/Anchor/";
+        const string Select = "magicpet_select_panel/Anchor/window/listview/ListView/items/template(Clone)";
+        PetsWindow();
+        Logged("/name: 白泽", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/magicpet", "frames 3", "show");
+        string screen = Logged(Array + "p1/mpet2/lable: 30级开启", "click magicpet_background_panel/Anchor/shengji/P1/btn1", "frames 3", "show");
+        Assert.Contains("server got: MSG_MagicPet_TeamSlot_Request {}", screen);
+        Assert.Contains("window magicpet_array_panel (CMagicpetArrayPanel)", screen);
+        Assert.Contains(Array + "p2/rl1: 总战力 0", screen);
+        screen = Logged("GuropTwoNot", "click " + Array + "p1/Tab2", "click " + Array + "p1/mpet2/b1", "frames 3", "show");
+        Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_select_panel"));
+        screen = Logged(Select + "/it/pet_name: 青鸾", "click " + Array + "p1/mpet0/b1", "frames 3", "show");
+        Assert.Contains(Select + "/lv: Lv.3", screen);
+        Assert.DoesNotContain("pet_name: 白泽", screen);
+        screen = Logged(Array + "p1/mpet0/l_name: 青鸾", "click " + Select, "frames 3", "show");
+        Assert.Contains("server got: MSG_MagicPet_JoinTeam_Request {\"magic_pet_id\":1,\"slot_id\":1}", screen);
+        Assert.Contains(Array + "p1/mpet0/lable: m_Str:30", screen);
+        Assert.Contains(Array + "p2/rl1: 总战力 150\nm_Str:30", screen);
+        Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_select_panel"));
+        JobRun.Do("click " + Array + "btn", "click magicpet_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_array_panel"));
     }
 
     // The magic pet messages carry the list, the pet in battle and the pet asked for.
