@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using FenteDex;
+using ZentaRix;
 using Xunit;
 
 // The mount jobs from the start: in the world (the mount rules give two mounts, the training's two
@@ -19,6 +20,9 @@ using Xunit;
 // before a roll is refused by the code, a roll shows its gain and saving it fills the bar. Its
 // settings choose what a roll grows: with nothing ticked the code refuses to close them. Ten rolls
 // list the rolls, the best kept to be saved.
+// Star souls in the bag (what stubs/GameServer/soul_stars.json sends): a star's tip upgrades it in
+// xinghun_shengji_panel with the mount's East Star Chips; the level 2 star needs more chips than the
+// mount holds and the server refuses, the level 1 star becomes level 2 and the chips drop to two.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -223,5 +227,67 @@ public class MountJobTests
         Assert.Contains(Carve + "p2/l3_value: +20", screen);
         JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
         GameUIManager.instance.CloseWindow("friends_panel");
+    }
+
+    // A message of the game server, handed to the client's own dispatch as the server's frame.
+    static void Comes(EDalrotecMessageId id, object message)
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint messageId = (uint)id;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref messageId);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.NonGeneric.Serialize(body, message);
+        byte[] bytes = body.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    [Fact]
+    public void AStarSoulFromTheBagIsUpgradedWithTheMountsChipsAndTooFewChipsAreRefused()
+    {
+        const string Upgrade = "xinghun_shengji_panel/Anchor/Window/";
+        JobRun.EnterWorld("rider", "Rider");
+        PBMsgItemAddInform stars = new PBMsgItemAddInform { inv_type = 2 };
+        stars.item_list.Add(new PBMsgInvSlot { slot = 12, sheet_id = 830001, quantity = 1 });
+        stars.item_list.Add(new PBMsgInvSlot { slot = 13, sheet_id = 830002, quantity = 1 });
+        Comes(EDalrotecMessageId.MSG_ItemAdd_Response, stars);
+        string bag = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag", "frames 5", "show");
+        string[] cells = bag.Split('\n').Where(l => l.TrimEnd().EndsWith("/l_name: Wolf Star"))
+            .Select(l => l.Trim().Substring(0, l.Trim().IndexOf("/l_name"))).ToArray();
+        Assert.Equal(2, cells.Length);
+
+        // the level 2 star (the bag sorts it first): 20 chips where the mount holds 12
+        string screen = JobRun.Do("click " + cells[0] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn0", "frames 5", "show");
+        Assert.Contains("window xinghun_shengji_panel (CMountSoulStarUpgradePanel)", screen);
+        Assert.Contains(Upgrade + "lv: 2级", screen);
+        Assert.Contains(Upgrade + "cost/need: Needed: 20", screen);
+        string refused = JobRun.Logged("click " + Upgrade + "btn_upgrade", "frames 10");
+        Assert.Contains("server got: MSG_SoulStarLevelUp_Request {\"bag_type\":2,\"slot_id\":13,\"mount_slotid\":0,\"level_up\":3,\"cur_page\":0}", refused);
+        Assert.Contains("Not enough star chips to upgrade the star soul", Notices());
+        GameUIManager.instance.CloseWindow("xinghun_shengji_panel");
+
+        // the level 1 star: 10 of the 12 chips make it level 2
+        screen = JobRun.Do("click " + cells[1] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn0", "frames 5", "show");
+        Assert.Contains(Upgrade + "lv: 1级", screen);
+        Assert.Contains(Upgrade + "cost/own: Held: 12", screen);
+        Assert.Contains(Upgrade + "next/attr0/Num0: 60", screen);
+        string upgraded = JobRun.Logged("click " + Upgrade + "btn_upgrade", "frames 10", "show");
+        Assert.Contains("server got: MSG_SoulStarLevelUp_Request {\"bag_type\":2,\"slot_id\":12,\"mount_slotid\":0,\"level_up\":2,\"cur_page\":0}", upgraded);
+        Assert.Contains(Upgrade + "lv: 2级", upgraded);
+        Assert.Contains(Upgrade + "cost/own: Held: 2", upgraded);
+        Assert.Contains(Upgrade + "next/attr0/Name: Top level", upgraded);
+        GameUIManager.instance.CloseWindow("xinghun_shengji_panel");
+        GameUIManager.instance.CloseWindow("package_panel");
+
+        PBMsgItemRemoveInform gone = new PBMsgItemRemoveInform { inv_type = 2, op_type = 6 };
+        gone.item_list.Add(new PBMsgInvSlot { slot = 12 });
+        gone.item_list.Add(new PBMsgInvSlot { slot = 13 });
+        Comes(EDalrotecMessageId.MSG_ItemRm_Response, gone);
     }
 }
