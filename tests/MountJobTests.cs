@@ -22,7 +22,8 @@ using Xunit;
 // list the rolls, the best kept to be saved.
 // Star souls in the bag (what stubs/GameServer/soul_stars.json sends): a star's tip upgrades it in
 // xinghun_shengji_panel with the mount's East Star Chips; the level 2 star needs more chips than the
-// mount holds and the server refuses, the level 1 star becomes level 2 and the chips drop to two.
+// mount holds and the server refuses, the level 1 star becomes level 2 and the chips drop to two;
+// decomposing the level 2 star (after the question; cancelled, nothing is sent) gives its chips back.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -248,21 +249,44 @@ public class MountJobTests
         GameClient.GetInstance().GetNetManager().Dispatch(data);
     }
 
-    [Fact]
-    public void AStarSoulFromTheBagIsUpgradedWithTheMountsChipsAndTooFewChipsAreRefused()
+    // The two Wolf Stars of stubs/GameServer/soul_stars.json in the bag (cells 12 and 13) and the
+    // mount's twelve chips, as the server sends them; the bag's cells of the Wolf Stars (the level 2
+    // star first, as the bag sorts them).
+    static string[] StarSoulsInTheBag()
     {
-        const string Upgrade = "xinghun_shengji_panel/Anchor/Window/";
-        JobRun.EnterWorld("rider", "Rider");
         PBMsgItemAddInform stars = new PBMsgItemAddInform { inv_type = 2 };
         stars.item_list.Add(new PBMsgInvSlot { slot = 12, sheet_id = 830001, quantity = 1 });
         stars.item_list.Add(new PBMsgInvSlot { slot = 13, sheet_id = 830002, quantity = 1 });
         Comes(EDalrotecMessageId.MSG_ItemAdd_Response, stars);
+        PBMsgSoulStarInfo chips = new PBMsgSoulStarInfo();
+        chips.soul_star_chip_list.Add(new PBMsgSoulStarChip { soul_direction = 3, left_num = 12, chip_sheet = 830009 });
+        Comes(EDalrotecMessageId.MSG_SoulStarInfoNotice, new PBMsgSoulStarInfoNotice { soul_star_notice = chips });
         string bag = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag", "frames 5", "show");
-        string[] cells = bag.Split('\n').Where(l => l.TrimEnd().EndsWith("/l_name: Wolf Star"))
+        return bag.Split('\n').Where(l => l.TrimEnd().EndsWith("/l_name: Wolf Star"))
             .Select(l => l.Trim().Substring(0, l.Trim().IndexOf("/l_name"))).ToArray();
+    }
+
+    // the bag's star souls taken out again, the windows closed
+    static void StarSoulsGone()
+    {
+        GameUIManager.instance.CloseWindow("xinghun_shengji_panel");
+        GameUIManager.instance.CloseWindow("package_panel");
+        PBMsgItemRemoveInform gone = new PBMsgItemRemoveInform { inv_type = 2, op_type = 6 };
+        gone.item_list.Add(new PBMsgInvSlot { slot = 12 });
+        gone.item_list.Add(new PBMsgInvSlot { slot = 13 });
+        Comes(EDalrotecMessageId.MSG_ItemRm_Response, gone);
+    }
+
+    const string Upgrade = "xinghun_shengji_panel/Anchor/Window/";
+
+    [Fact]
+    public void AStarSoulFromTheBagIsUpgradedWithTheMountsChipsAndTooFewChipsAreRefused()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        string[] cells = StarSoulsInTheBag();
         Assert.Equal(2, cells.Length);
 
-        // the level 2 star (the bag sorts it first): 20 chips where the mount holds 12
+        // the level 2 star: 20 chips where the mount holds 12
         string screen = JobRun.Do("click " + cells[0] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn0", "frames 5", "show");
         Assert.Contains("window xinghun_shengji_panel (CMountSoulStarUpgradePanel)", screen);
         Assert.Contains(Upgrade + "lv: 2级", screen);
@@ -282,12 +306,28 @@ public class MountJobTests
         Assert.Contains(Upgrade + "lv: 2级", upgraded);
         Assert.Contains(Upgrade + "cost/own: Held: 2", upgraded);
         Assert.Contains(Upgrade + "next/attr0/Name: Top level", upgraded);
-        GameUIManager.instance.CloseWindow("xinghun_shengji_panel");
-        GameUIManager.instance.CloseWindow("package_panel");
+        StarSoulsGone();
+    }
 
-        PBMsgItemRemoveInform gone = new PBMsgItemRemoveInform { inv_type = 2, op_type = 6 };
-        gone.item_list.Add(new PBMsgInvSlot { slot = 12 });
-        gone.item_list.Add(new PBMsgInvSlot { slot = 13 });
-        Comes(EDalrotecMessageId.MSG_ItemRm_Response, gone);
+    [Fact]
+    public void DecomposingAStarSoulGivesItsChipsBackAndCancellingSendsNothing()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        string[] cells = StarSoulsInTheBag();
+        string screen = JobRun.Do("click " + cells[0] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn1", "frames 5", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Decompose it for 10 star chips?", screen);
+        string cancelled = JobRun.Logged("click affirm_panel/Anchor/Window/b2", "frames 5");
+        Assert.DoesNotContain("MSG_SoulStarDecomposeRequest", cancelled);
+
+        JobRun.Do("click " + cells[0] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn1", "frames 5");
+        string decomposed = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_SoulStarDecomposeRequest {\"mount_slotid\":0,\"bag_slot_id\":[13],\"inv_type\":2}", decomposed);
+        string[] left = decomposed.Split('\n').Where(l => l.TrimEnd().EndsWith("/l_name: Wolf Star"))
+            .Select(l => l.Trim().Substring(0, l.Trim().IndexOf("/l_name"))).ToArray();
+        Assert.Single(left);
+        screen = JobRun.Do("click " + left[0] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn0", "frames 5", "show");
+        Assert.Contains(Upgrade + "lv: 1级", screen);
+        Assert.Contains(Upgrade + "cost/own: Held: 22", screen);
+        StarSoulsGone();
     }
 }
