@@ -23,7 +23,8 @@ using Xunit;
 // Star souls in the bag (what stubs/GameServer/soul_stars.json sends): a star's tip upgrades it in
 // xinghun_shengji_panel with the mount's East Star Chips; the level 2 star needs more chips than the
 // mount holds and the server refuses, the level 1 star becomes level 2 and the chips drop to two;
-// decomposing the level 2 star (after the question; cancelled, nothing is sent) gives its chips back.
+// decomposing the level 2 star (after the question; cancelled, nothing is sent) gives its chips back;
+// one of three Star Chip Pouches opened (the count prompt) adds five chips.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -249,7 +250,8 @@ public class MountJobTests
         GameClient.GetInstance().GetNetManager().Dispatch(data);
     }
 
-    // The two Wolf Stars of stubs/GameServer/soul_stars.json in the bag (cells 12 and 13) and the
+    // The two Wolf Stars and the three Star Chip Pouches of stubs/GameServer/soul_stars.json in the
+    // bag (cells 12, 13, 14) and the
     // mount's twelve chips, as the server sends them; the bag's cells of the Wolf Stars (the level 2
     // star first, as the bag sorts them).
     static string[] StarSoulsInTheBag()
@@ -257,6 +259,7 @@ public class MountJobTests
         PBMsgItemAddInform stars = new PBMsgItemAddInform { inv_type = 2 };
         stars.item_list.Add(new PBMsgInvSlot { slot = 12, sheet_id = 830001, quantity = 1 });
         stars.item_list.Add(new PBMsgInvSlot { slot = 13, sheet_id = 830002, quantity = 1 });
+        stars.item_list.Add(new PBMsgInvSlot { slot = 14, sheet_id = 830010, quantity = 3 });
         Comes(EDalrotecMessageId.MSG_ItemAdd_Response, stars);
         PBMsgSoulStarInfo chips = new PBMsgSoulStarInfo();
         chips.soul_star_chip_list.Add(new PBMsgSoulStarChip { soul_direction = 3, left_num = 12, chip_sheet = 830009 });
@@ -274,6 +277,7 @@ public class MountJobTests
         PBMsgItemRemoveInform gone = new PBMsgItemRemoveInform { inv_type = 2, op_type = 6 };
         gone.item_list.Add(new PBMsgInvSlot { slot = 12 });
         gone.item_list.Add(new PBMsgInvSlot { slot = 13 });
+        gone.item_list.Add(new PBMsgInvSlot { slot = 14 });
         Comes(EDalrotecMessageId.MSG_ItemRm_Response, gone);
     }
 
@@ -328,6 +332,32 @@ public class MountJobTests
         screen = JobRun.Do("click " + left[0] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn0", "frames 5", "show");
         Assert.Contains(Upgrade + "lv: 1级", screen);
         Assert.Contains(Upgrade + "cost/own: Held: 22", screen);
+        StarSoulsGone();
+    }
+
+    [Fact]
+    public void OpeningOneOfThreeStarChipPouchesAddsItsChips()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        StarSoulsInTheBag();
+        string bag = JobRun.Do("show");
+        string line = bag.Split('\n').First(l => l.TrimEnd().EndsWith("/l_name: Star Chip Pouch")).Trim();
+        string pouch = line.Substring(0, line.IndexOf("/l_name"));
+        Assert.Contains(pouch + "/l_num: ×3", bag);
+
+        string screen = JobRun.Do("click " + pouch + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn0", "frames 5", "show");
+        Assert.Contains("window input_num_panel (ConsignNBInputPanel)", screen);
+        string opened = JobRun.Logged("click input_num_panel/Anchor/Window/b_ok", "frames 10", "show");
+        Assert.Contains("server got: MSG_SoulStarGiftDecomposeRequest {\"inv_type\":2,\"bag_slot_id\":14,\"mount_id\":0,\"item_num\":1}", opened);
+        line = opened.Split('\n').First(l => l.TrimEnd().EndsWith("/l_name: Star Chip Pouch")).Trim();
+        Assert.Contains(line.Substring(0, line.IndexOf("/l_name")) + "/l_num: ×2", opened);
+
+        // the chips the level 1 star's upgrade counts on: 12 and the pouch's 5
+        string[] left = opened.Split('\n').Where(l => l.TrimEnd().EndsWith("/l_name: Wolf Star"))
+            .Select(l => l.Trim().Substring(0, l.Trim().IndexOf("/l_name"))).ToArray();
+        screen = JobRun.Do("click " + left[1] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn0", "frames 5", "show");
+        Assert.Contains(Upgrade + "lv: 1级", screen);
+        Assert.Contains(Upgrade + "cost/own: Held: 17", screen);
         StarSoulsGone();
     }
 }

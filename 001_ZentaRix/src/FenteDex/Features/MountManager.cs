@@ -47,6 +47,9 @@ namespace FenteDex
         public void Init()
         {
             Singleton<ConfigLoaderManager>.GetInstance().AddLoadConfigFunction(EConfigID.eRuneLottery, "rune_lottery", LoadRuneLotteryCfg);
+            // the count the prompt of a star soul gift's decompose (its tip) gives back
+            ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GESoulStarDecomposeGift, OnDecomposeGiftCount);
+            ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GESoulStarDecomposeGift, OnDecomposeGiftCount);
         }
 
         public void Clear()
@@ -827,6 +830,20 @@ namespace FenteDex
         public void DecomposeSoulStarGift(int invType, int slot, int num)
         {
             MsgMount.SendSoulStarGiftDecomposeRequest(invType, slot, m_CurMountSlotId, num);
+        }
+
+        /// <summary>Parameter 0 the count chosen, 1 the gift's location (the count prompt's event).</summary>
+        private void OnDecomposeGiftCount(ClientEvent eve)
+        {
+            int count = 0;
+            TInvLocation location = null;
+            eve.GetParameterInt32(ref count, 0);
+            eve.GetParameter(ref location, 1);
+            if (location == null)
+            {
+                return;
+            }
+            DecomposeSoulStarGift((int)location.InvType, location.Slot, count);
         }
 
         /// <summary>One decompose request per inventory the selected stars are in.</summary>
