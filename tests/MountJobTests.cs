@@ -9,7 +9,8 @@ using Xunit;
 // tracks and open the mount functions at the connection), the main interface's mount button rides
 // the active mount and, tapped again, rests it; the user's entity carries the mount while it rides.
 // The main menu's Mount opens the training (mount_panel): the luck track trains on 真气, which the
-// bag holds; the curse track asks for ten 玄铁 where the bag holds five, and the server refuses.
+// bag holds; the curse track asks for ten 玄铁 where the bag holds five, and the server refuses. A
+// luck track at five stars advances after its rings have turned.
 // The main menu's Fashion opens fashion_panel; its wardrobe tab shows the stored Cloud Robe, whose
 // look is worn and taken off again; the Crane Coat, not owned, has nothing stored to wear.
 // Another player's details (the friend window's player menu) show his mount on the mount tab: Bob
@@ -74,6 +75,32 @@ public class MountJobTests
         Assert.Contains("server got: MSG_UpgradeLuckRequest {\"type\":\"eLuckType_MoYuan\",\"sheet_id\":\"400001.sitem\"}", refused);
         Assert.Contains("Not enough material to train the mount", Notices());
         Assert.Contains("mount_panel/moyuan/p1/l0: Curse level 一, 零 stars", JobRun.Do("show"));
+        GameUIManager.instance.CloseWindow("mount_panel");
+    }
+
+    // The luck track at five stars (what stubs/GameServer/mount_five_stars.json sends): the train
+    // button reads Advance; tapped with the 真气 it asks for in the bag, the rings turn first (the
+    // button hidden, nothing sent) and the request goes when the outer ring has turned.
+    [Fact]
+    public void ALuckTrackAtFiveStarsAdvancesAfterItsRingsTurn()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        PBMsgMountLuck five = new PBMsgMountLuck { type = PBELuckType.eLuckType_XianYuan, cur_level = 1, cur_start = 5,
+            cur_luck_value = 50, cur_battle = 75, next_level = 2, next_start = 0, next_luck_value = 60, next_battle = 90 };
+        five.pb_Item.Add(new PBLuckItem { sheetId = "700001008.sitem", num = 1 });
+        PBMsgMountAllLuckResponse tracks = new PBMsgMountAllLuckResponse { ret_code = 1 };
+        tracks.luck_info.Add(five);
+        Comes(EDalrotecMessageId.MSG_GetLuckInfoResponse, tracks);
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mount", "frames 5", "show");
+        Assert.Contains("mount_panel/xianyuan/p1/l0: Luck level 一, 五 stars", screen);
+        Assert.Contains("mount_panel/xianyuan/shengji/Label: Advance", screen);
+
+        string turning = JobRun.Logged("click mount_panel/xianyuan/shengji", "frames 5", "show");
+        Assert.DoesNotContain("MSG_UpgradeLuckRequest", turning);
+        Assert.DoesNotContain("mount_panel/xianyuan/shengji/Label", turning);
+        string sent = JobRun.Logged("frames 40", "show");
+        Assert.Contains("server got: MSG_UpgradeLuckRequest {\"type\":\"eLuckType_XianYuan\",\"sheet_id\":\"700001008.sitem\"}", sent);
+        Assert.Contains("mount_panel/xianyuan/shengji/Label: Train", sent);
         GameUIManager.instance.CloseWindow("mount_panel");
     }
 
