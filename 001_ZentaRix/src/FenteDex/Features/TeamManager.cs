@@ -726,10 +726,15 @@ namespace FenteDex
             mMyCrops = (info == null || info.crops_id == 0) ? null : info;
         }
 
-        /// <summary>A team looked at from the list (not necessarily mine).</summary>
+        /// <summary>
+        /// A team looked at from the list (not necessarily mine): the team window shows it as the
+        /// current team, and its cards and apply button act on it.
+        /// </summary>
         public void OpenTeamDelInfo(PBCropsInfo info)
         {
             mOtherCrops = info;
+            mCurCrops = info;
+            GameUIManager.instance.ShowWindow("activity_teambattleteam_panel", true, null, null);
         }
 
         public void OnCropsList(PBMsgCropsListResponse rs)
@@ -927,22 +932,24 @@ namespace FenteDex
         #region liveness
         public void LivenessInfo(PBMsgLivenessResponse rs)
         {
-            if (rs == null || rs.ret_code != 0)
+            if (rs == null)
             {
                 return;
             }
             CurAllLiveness = rs.liveness;
             mRewardStatus = rs.reward_status;
             mRemainTime = rs.remain_time;
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETeamLiveness);
         }
 
         public void LivenessAwardInfo(PBMsgLivenessGetRewardResponse rs)
         {
-            if (rs == null || rs.ret_code != 0)
+            if (rs == null)
             {
                 return;
             }
             mRewardStatus = rs.reward_status;
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETeamLiveness);
         }
 
         /// <summary>
