@@ -2,13 +2,15 @@ using System;
 using System.IO;
 using System.Linq;
 using FenteDex;
+using ZentaRix;
 using Xunit;
 
 // The mount jobs from the start: in the world (the mount rules give two mounts, the training's two
 // tracks and open the mount functions at the connection), the main interface's mount button rides
 // the active mount and, tapped again, rests it; the user's entity carries the mount while it rides.
 // The main menu's Mount opens the training (mount_panel): the luck track trains on 真气, which the
-// bag holds; the curse track asks for ten 玄铁 where the bag holds five, and the server refuses.
+// bag holds; the curse track asks for ten 玄铁 where the bag holds five, and the server refuses. A
+// luck track at five stars advances after its rings have turned.
 // The main menu's Fashion opens fashion_panel; its wardrobe tab shows the stored Cloud Robe, whose
 // look is worn and taken off again; the Crane Coat, not owned, has nothing stored to wear.
 // Another player's details (the friend window's player menu) show his mount on the mount tab: Bob
@@ -19,6 +21,11 @@ using Xunit;
 // before a roll is refused by the code, a roll shows its gain and saving it fills the bar. Its
 // settings choose what a roll grows: with nothing ticked the code refuses to close them. Ten rolls
 // list the rolls, the best kept to be saved.
+// Star souls in the bag (what stubs/GameServer/soul_stars.json sends): a star's tip upgrades it in
+// xinghun_shengji_panel with the mount's East Star Chips; the level 2 star needs more chips than the
+// mount holds and the server refuses, the level 1 star becomes level 2 and the chips drop to two;
+// decomposing the level 2 star (after the question; cancelled, nothing is sent) gives its chips back;
+// one of three Star Chip Pouches opened (the count prompt) adds five chips.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -68,6 +75,32 @@ public class MountJobTests
         Assert.Contains("server got: MSG_UpgradeLuckRequest {\"type\":\"eLuckType_MoYuan\",\"sheet_id\":\"400001.sitem\"}", refused);
         Assert.Contains("Not enough material to train the mount", Notices());
         Assert.Contains("mount_panel/moyuan/p1/l0: Curse level 一, 零 stars", JobRun.Do("show"));
+        GameUIManager.instance.CloseWindow("mount_panel");
+    }
+
+    // The luck track at five stars (what stubs/GameServer/mount_five_stars.json sends): the train
+    // button reads Advance; tapped with the 真气 it asks for in the bag, the rings turn first (the
+    // button hidden, nothing sent) and the request goes when the outer ring has turned.
+    [Fact]
+    public void ALuckTrackAtFiveStarsAdvancesAfterItsRingsTurn()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        PBMsgMountLuck five = new PBMsgMountLuck { type = PBELuckType.eLuckType_XianYuan, cur_level = 1, cur_start = 5,
+            cur_luck_value = 50, cur_battle = 75, next_level = 2, next_start = 0, next_luck_value = 60, next_battle = 90 };
+        five.pb_Item.Add(new PBLuckItem { sheetId = "700001008.sitem", num = 1 });
+        PBMsgMountAllLuckResponse tracks = new PBMsgMountAllLuckResponse { ret_code = 1 };
+        tracks.luck_info.Add(five);
+        Comes(EDalrotecMessageId.MSG_GetLuckInfoResponse, tracks);
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mount", "frames 5", "show");
+        Assert.Contains("mount_panel/xianyuan/p1/l0: Luck level 一, 五 stars", screen);
+        Assert.Contains("mount_panel/xianyuan/shengji/Label: Advance", screen);
+
+        string turning = JobRun.Logged("click mount_panel/xianyuan/shengji", "frames 5", "show");
+        Assert.DoesNotContain("MSG_UpgradeLuckRequest", turning);
+        Assert.DoesNotContain("mount_panel/xianyuan/shengji/Label", turning);
+        string sent = JobRun.Logged("frames 40", "show");
+        Assert.Contains("server got: MSG_UpgradeLuckRequest {\"type\":\"eLuckType_XianYuan\",\"sheet_id\":\"700001008.sitem\"}", sent);
+        Assert.Contains("mount_panel/xianyuan/shengji/Label: Train", sent);
         GameUIManager.instance.CloseWindow("mount_panel");
     }
 
@@ -223,5 +256,135 @@ public class MountJobTests
         Assert.Contains(Carve + "p2/l3_value: +20", screen);
         JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
         GameUIManager.instance.CloseWindow("friends_panel");
+    }
+
+    // A message of the game server, handed to the client's own dispatch as the server's frame.
+    static void Comes(EDalrotecMessageId id, object message)
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint messageId = (uint)id;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref messageId);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.NonGeneric.Serialize(body, message);
+        byte[] bytes = body.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    // The two Wolf Stars and the three Star Chip Pouches of stubs/GameServer/soul_stars.json in the
+    // bag (cells 12, 13, 14) and the
+    // mount's twelve chips, as the server sends them; the bag's cells of the Wolf Stars (the level 2
+    // star first, as the bag sorts them).
+    static string[] StarSoulsInTheBag()
+    {
+        PBMsgItemAddInform stars = new PBMsgItemAddInform { inv_type = 2 };
+        stars.item_list.Add(new PBMsgInvSlot { slot = 12, sheet_id = 830001, quantity = 1 });
+        stars.item_list.Add(new PBMsgInvSlot { slot = 13, sheet_id = 830002, quantity = 1 });
+        stars.item_list.Add(new PBMsgInvSlot { slot = 14, sheet_id = 830010, quantity = 3 });
+        Comes(EDalrotecMessageId.MSG_ItemAdd_Response, stars);
+        PBMsgSoulStarInfo chips = new PBMsgSoulStarInfo();
+        chips.soul_star_chip_list.Add(new PBMsgSoulStarChip { soul_direction = 3, left_num = 12, chip_sheet = 830009 });
+        Comes(EDalrotecMessageId.MSG_SoulStarInfoNotice, new PBMsgSoulStarInfoNotice { soul_star_notice = chips });
+        string bag = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag", "frames 5", "show");
+        return bag.Split('\n').Where(l => l.TrimEnd().EndsWith("/l_name: Wolf Star"))
+            .Select(l => l.Trim().Substring(0, l.Trim().IndexOf("/l_name"))).ToArray();
+    }
+
+    // the bag's star souls taken out again, the windows closed
+    static void StarSoulsGone()
+    {
+        GameUIManager.instance.CloseWindow("xinghun_shengji_panel");
+        GameUIManager.instance.CloseWindow("package_panel");
+        PBMsgItemRemoveInform gone = new PBMsgItemRemoveInform { inv_type = 2, op_type = 6 };
+        gone.item_list.Add(new PBMsgInvSlot { slot = 12 });
+        gone.item_list.Add(new PBMsgInvSlot { slot = 13 });
+        gone.item_list.Add(new PBMsgInvSlot { slot = 14 });
+        Comes(EDalrotecMessageId.MSG_ItemRm_Response, gone);
+    }
+
+    const string Upgrade = "xinghun_shengji_panel/Anchor/Window/";
+
+    [Fact]
+    public void AStarSoulFromTheBagIsUpgradedWithTheMountsChipsAndTooFewChipsAreRefused()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        string[] cells = StarSoulsInTheBag();
+        Assert.Equal(2, cells.Length);
+
+        // the level 2 star: 20 chips where the mount holds 12
+        string screen = JobRun.Do("click " + cells[0] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn0", "frames 5", "show");
+        Assert.Contains("window xinghun_shengji_panel (CMountSoulStarUpgradePanel)", screen);
+        Assert.Contains(Upgrade + "lv: 2级", screen);
+        Assert.Contains(Upgrade + "cost/need: Needed: 20", screen);
+        string refused = JobRun.Logged("click " + Upgrade + "btn_upgrade", "frames 10");
+        Assert.Contains("server got: MSG_SoulStarLevelUp_Request {\"bag_type\":2,\"slot_id\":13,\"mount_slotid\":0,\"level_up\":3,\"cur_page\":0}", refused);
+        Assert.Contains("Not enough star chips to upgrade the star soul", Notices());
+        GameUIManager.instance.CloseWindow("xinghun_shengji_panel");
+
+        // the level 1 star: 10 of the 12 chips make it level 2
+        screen = JobRun.Do("click " + cells[1] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn0", "frames 5", "show");
+        Assert.Contains(Upgrade + "lv: 1级", screen);
+        Assert.Contains(Upgrade + "cost/own: Held: 12", screen);
+        Assert.Contains(Upgrade + "next/attr0/Num0: 60", screen);
+        string upgraded = JobRun.Logged("click " + Upgrade + "btn_upgrade", "frames 10", "show");
+        Assert.Contains("server got: MSG_SoulStarLevelUp_Request {\"bag_type\":2,\"slot_id\":12,\"mount_slotid\":0,\"level_up\":2,\"cur_page\":0}", upgraded);
+        Assert.Contains(Upgrade + "lv: 2级", upgraded);
+        Assert.Contains(Upgrade + "cost/own: Held: 2", upgraded);
+        Assert.Contains(Upgrade + "next/attr0/Name: Top level", upgraded);
+        StarSoulsGone();
+    }
+
+    [Fact]
+    public void DecomposingAStarSoulGivesItsChipsBackAndCancellingSendsNothing()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        string[] cells = StarSoulsInTheBag();
+        string screen = JobRun.Do("click " + cells[0] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn1", "frames 5", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Decompose it for 10 star chips?", screen);
+        string cancelled = JobRun.Logged("click affirm_panel/Anchor/Window/b2", "frames 5");
+        Assert.DoesNotContain("MSG_SoulStarDecomposeRequest", cancelled);
+
+        JobRun.Do("click " + cells[0] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn1", "frames 5");
+        string decomposed = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_SoulStarDecomposeRequest {\"mount_slotid\":0,\"bag_slot_id\":[13],\"inv_type\":2}", decomposed);
+        string[] left = decomposed.Split('\n').Where(l => l.TrimEnd().EndsWith("/l_name: Wolf Star"))
+            .Select(l => l.Trim().Substring(0, l.Trim().IndexOf("/l_name"))).ToArray();
+        Assert.Single(left);
+        screen = JobRun.Do("click " + left[0] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn0", "frames 5", "show");
+        Assert.Contains(Upgrade + "lv: 1级", screen);
+        Assert.Contains(Upgrade + "cost/own: Held: 22", screen);
+        StarSoulsGone();
+    }
+
+    [Fact]
+    public void OpeningOneOfThreeStarChipPouchesAddsItsChips()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        StarSoulsInTheBag();
+        string bag = JobRun.Do("show");
+        string line = bag.Split('\n').First(l => l.TrimEnd().EndsWith("/l_name: Star Chip Pouch")).Trim();
+        string pouch = line.Substring(0, line.IndexOf("/l_name"));
+        Assert.Contains(pouch + "/l_num: ×3", bag);
+
+        string screen = JobRun.Do("click " + pouch + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn0", "frames 5", "show");
+        Assert.Contains("window input_num_panel (ConsignNBInputPanel)", screen);
+        string opened = JobRun.Logged("click input_num_panel/Anchor/Window/b_ok", "frames 10", "show");
+        Assert.Contains("server got: MSG_SoulStarGiftDecomposeRequest {\"inv_type\":2,\"bag_slot_id\":14,\"mount_id\":0,\"item_num\":1}", opened);
+        line = opened.Split('\n').First(l => l.TrimEnd().EndsWith("/l_name: Star Chip Pouch")).Trim();
+        Assert.Contains(line.Substring(0, line.IndexOf("/l_name")) + "/l_num: ×2", opened);
+
+        // the chips the level 1 star's upgrade counts on: 12 and the pouch's 5
+        string[] left = opened.Split('\n').Where(l => l.TrimEnd().EndsWith("/l_name: Wolf Star"))
+            .Select(l => l.Trim().Substring(0, l.Trim().IndexOf("/l_name"))).ToArray();
+        screen = JobRun.Do("click " + left[1] + "/b1", "frames 5", "click tips_panel/Anchor/Window0/list/btn0", "frames 5", "show");
+        Assert.Contains(Upgrade + "lv: 1级", screen);
+        Assert.Contains(Upgrade + "cost/own: Held: 17", screen);
+        StarSoulsGone();
     }
 }
