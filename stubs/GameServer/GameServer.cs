@@ -394,6 +394,8 @@ public static class GameServer
 		JsonObject rule = Rule(name);
 		if (rule == null || rule["send"] == null)
 			return;
+		// An answer's messages go out in one write, as one burst, so the client reads them together.
+		MemoryStream burst = new MemoryStream();
 		foreach (JsonNode template in rule["send"].AsArray())
 		{
 			if (template["when"] is JsonObject when && !Matches(when, request))
@@ -448,7 +450,8 @@ public static class GameServer
 			bytesOut[2] = (byte)(length >> 8);
 			bytesOut[3] = (byte)length;
 			Array.Copy(frame.Buffer(), 0, bytesOut, 4, length);
-			stream.Write(bytesOut, 0, bytesOut.Length);
+			burst.Write(bytesOut, 0, bytesOut.Length);
 		}
+		stream.Write(burst.GetBuffer(), 0, (int)burst.Length);
 	}
 }
