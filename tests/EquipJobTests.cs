@@ -382,4 +382,120 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Assert.Contains("equip_fumo_panel/Anchor/Window/P0/l2: AttachPowerUp", screen);
         Do("click equip_background_panel/trAnchor/Btn0");
     }
+
+    // the rune window as the worn sword's tip opens it (its Zhenyan button, shown for equipment
+    // with rune sockets; the tip opened as in the taking off), on its socketing tab with the worn
+    // sword chosen
+    static void OpenRunesForTheWornSword()
+    {
+        OpenBag();
+        Singleton<CommonTipsManager>.GetInstance().ShowItemToolTip(UIToolTipManagerEx.TTipPlaceType.enEquip, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1));
+        Do("frames 10");
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn1/Label: Zhenyan", Do("show"));
+        Do("click tips_panel/Anchor/Window0/list/btn1");
+        Do("click fuwen_change_panel/rAnchor/Tab1");
+        Do("click fuwen_change_panel/Anchor/lv1/it0/b1");
+        // the pick window lists the bag's sword and the worn one (the orange sword has no sockets)
+        Pick("青锋剑");
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/it0/l_name: 青锋剑", Do("show"));
+    }
+
+    // the server's item notice of stubs/GameServer/rune_bag.json (two runes 烈火符文 in bag cell
+    // 11), handed to the client's own dispatch as the game server's frame
+    static void RunesComeInTheBag()
+    {
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        bool isSmallCode = true;
+        uint code = T3Network.Action.ACTION_PROTO_CODE;
+        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response;
+        frame.Serial(ref isSmallCode);
+        frame.Serial(ref code, 2);
+        frame.Serial(ref id);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgItemAddInform { inv_type = 2, item_list = { new ZentaRix.PBMsgInvSlot { slot = 11, sheet_id = 850001, quantity = 2 } } });
+        byte[] bytes = body.ToArray();
+        frame.SerialArray(ref bytes);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    // the first row of the pick window that names this item, taken (its OK where a touch on the
+    // row only marks it)
+    static void Pick(string itemName)
+    {
+        foreach (string line in Do("show").Split('\n'))
+        {
+            string row = line.Trim();
+            if (row.StartsWith("skill_select_panel/Anchor/window/listview/ListView/") && row.EndsWith("/l_name: " + itemName))
+            {
+                Do("click " + row.Substring(0, row.IndexOf("/l_name")));
+                if (Do("show").Contains("window skill_select_panel"))
+                {
+                    Do("click skill_select_panel/Anchor/window/style1/Btn1");
+                }
+                return;
+            }
+        }
+        Assert.Fail("the pick window lists no " + itemName);
+    }
+
+    [Fact]
+    public void RunesOpenTheSwordsSocketAndSetTheBagsRuneInIt()
+    {
+        RunesComeInTheBag();
+        OpenRunesForTheWornSword();
+        int before = Log().Length;
+
+        // the second socket asks for level 99: the code's message, nothing sent
+        Do("click fuwen_change_panel/Anchor/lv1/it2/b1");
+        Assert.Contains("GEMOPENLEVEL", Notices());
+        Assert.DoesNotContain("server got: MSG_EquipRune_OpenSlot_Request", Log().Substring(before));
+
+        // the first: its cost asked (one 真气), then opened
+        Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
+        Assert.Contains("affirm_panel/Anchor/Window/content: GemExcavate_ClueOn", Do("show"));
+        Do("click affirm_panel/Anchor/Window/b1");
+        Assert.Equal("{\"bag_type\":1,\"equip_slot\":1,\"open_slot\":0}", Got("MSG_EquipRune_OpenSlot_Request"));
+        Assert.Contains("EquipRuneOpenSuccess", Notices());
+
+        // the open socket offers the bag's runes; the one taken is set in it
+        Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
+        Pick("烈火符文");
+        Assert.Equal("{\"bag_type\":1,\"equip_slot\":1,\"rune_slot\":11,\"mount_slot\":0}", Got("MSG_EquipRune_Mount_Request"));
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文", Do("show"));
+        Assert.Contains("EquipRuneFillSuccess", Notices());
+        Do("click fuwen_change_panel/trAnchor/Btn0");
+        Do("click package_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void RunesTakeTheSetRuneOutThroughItsTip()
+    {
+        RunesComeInTheBag();
+        OpenRunesForTheWornSword();
+        if (!Do("show").Contains("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文"))
+        {
+            // the rune set first (the socket opened if it is not)
+            Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
+            if (Do("show").Contains("window affirm_panel"))
+            {
+                Do("click affirm_panel/Anchor/Window/b1");
+                Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
+            }
+            Pick("烈火符文");
+        }
+
+        // the set rune's tip offers its removal, which empties the socket
+        Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
+        string screen = Do("show");
+        Assert.Contains("tips_panel/Anchor/Window1/name: 烈火符文", screen);
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: RemoveRune", screen);
+        Do("click tips_panel/Anchor/Window0/list/btn0");
+        Assert.Equal("{\"bag_type\":1,\"equip_slot\":1,\"unmount_slot\":0}", Got("MSG_EquipRune_Unmount_Request"));
+        Assert.DoesNotContain("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文", Do("show"));
+        Assert.Contains("EquipRuneOutSuccess", Notices());
+        Do("click fuwen_change_panel/trAnchor/Btn0");
+        Do("click package_panel/trAnchor/Btn0");
+    }
 }
