@@ -498,4 +498,35 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");
     }
+
+    [Fact]
+    public void RunesConvertTwoBagRunesIntoANewOne()
+    {
+        RunesComeInTheBag();
+        OpenRunesForTheWornSword();
+        Do("click fuwen_change_panel/rAnchor/Tab2");
+
+        // converting with no rune chosen: the code's message, nothing sent
+        int before = Log().Length;
+        Do("click fuwen_change_panel/Anchor/lv3/btn1");
+        Assert.Contains("PUT_MAINRUNE_FIRST", Notices());
+        Assert.DoesNotContain("server got: MSG_EquipRune_Transfer_Request", Log().Substring(before));
+
+        // the main and the second rune, both from the bag's two; the result shown
+        Do("click fuwen_change_panel/Anchor/lv3/it0/b1");
+        Pick("烈火符文");
+        Do("click fuwen_change_panel/Anchor/lv3/it1/b1");
+        Pick("烈火符文");
+        string screen = Do("show");
+        Assert.Contains("fuwen_change_panel/Anchor/lv3/it0/l_name: 烈火符文", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv3/it1/l_name: 烈火符文", screen);
+        Do("click fuwen_change_panel/Anchor/lv3/btn1");
+        Assert.Equal("{\"main_slot\":11,\"second_slot\":11}", Got("MSG_EquipRune_Transfer_Request"));
+        screen = Do("show");
+        Assert.Contains("fuwen_change_panel/Anchor/lv3/it2/l_name: 寒冰符文", screen);
+        Assert.DoesNotContain("fuwen_change_panel/Anchor/lv3/it0/l_name", screen);
+        Assert.Contains("EquipRuneChangeSuccess", Notices());
+        Do("click fuwen_change_panel/trAnchor/Btn0");
+        Do("click package_panel/trAnchor/Btn0");
+    }
 }
