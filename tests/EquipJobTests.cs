@@ -463,7 +463,10 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
         Pick("烈火符文");
         Assert.Equal("{\"bag_type\":1,\"equip_slot\":1,\"rune_slot\":11,\"mount_slot\":0}", Got("MSG_EquipRune_Mount_Request"));
-        Assert.Contains("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文", Do("show"));
+        string screen = Do("show");
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文", screen);
+        // its property (constitution +20) on the page
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/rune_property/l8: zhen_yan_namem_Con +20", screen);
         Assert.Contains("EquipRuneFillSuccess", Notices());
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");
@@ -515,6 +518,8 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         // the main and the second rune, both from the bag's two; the result shown
         Do("click fuwen_change_panel/Anchor/lv3/it0/b1");
         Pick("烈火符文");
+        // its cost, 500 silver, more than the player's 100: shown in the code's shortage red
+        Assert.Contains("fuwen_change_panel/Anchor/lv3/money: [I=1,34,34]#ui_icon_1:tongqian[/I][S=SLackRed]500[/S]", Do("show"));
         Do("click fuwen_change_panel/Anchor/lv3/it1/b1");
         Pick("烈火符文");
         string screen = Do("show");
