@@ -420,6 +420,23 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         GameClient.GetInstance().GetNetManager().Dispatch(data);
     }
 
+    // the bag's rune set in the worn sword's first socket, unless it is there (the socket opened
+    // if it is not)
+    static void SetTheRune()
+    {
+        if (Do("show").Contains("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文"))
+        {
+            return;
+        }
+        Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
+        if (Do("show").Contains("window affirm_panel"))
+        {
+            Do("click affirm_panel/Anchor/Window/b1");
+            Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
+        }
+        Pick("烈火符文");
+    }
+
     // the first row of the pick window that names this item, taken (its OK where a touch on the
     // row only marks it)
     static void Pick(string itemName)
@@ -477,17 +494,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
     {
         RunesComeInTheBag();
         OpenRunesForTheWornSword();
-        if (!Do("show").Contains("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文"))
-        {
-            // the rune set first (the socket opened if it is not)
-            Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
-            if (Do("show").Contains("window affirm_panel"))
-            {
-                Do("click affirm_panel/Anchor/Window/b1");
-                Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
-            }
-            Pick("烈火符文");
-        }
+        SetTheRune();
 
         // the set rune's tip offers its removal, which empties the socket
         Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
@@ -531,6 +538,25 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Assert.Contains("fuwen_change_panel/Anchor/lv3/it2/l_name: 寒冰符文", screen);
         Assert.DoesNotContain("fuwen_change_panel/Anchor/lv3/it0/l_name", screen);
         Assert.Contains("EquipRuneChangeSuccess", Notices());
+        Do("click fuwen_change_panel/trAnchor/Btn0");
+        Do("click package_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void RunesListTheGroupOfTheRuneSetInTheWornSword()
+    {
+        RunesComeInTheBag();
+        OpenRunesForTheWornSword();
+        SetTheRune();
+
+        // my runes: the group of the set rune (its sheet's fuwen1.rune_group), the set rune's name
+        // in the group's colour, and the properties one and two runes of it give
+        Do("click fuwen_change_panel/rAnchor/Tab0");
+        string screen = Do("show");
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l0: [c][006ad6]烈火[-][/c]寒冰", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l1: NPropertym_Con +10", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l2: NPropertym_Con +30", screen);
+        Assert.DoesNotContain("fuwen_change_panel/Anchor/lv2/none", screen);
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");
     }
