@@ -484,6 +484,9 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Assert.Contains("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文", screen);
         // its property (constitution +20) on the page
         Assert.Contains("fuwen_change_panel/Anchor/lv1/rune_property/l8: zhen_yan_namem_Con +20", screen);
+        // and its group's row: the group 烈火寒冰, what one rune of it gives
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/group_property_list/group0/l7: [c][006ad6]烈火[-][/c]寒冰", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/group_property_list/group0/l8: NPropertym_Con +10", screen);
         Assert.Contains("EquipRuneFillSuccess", Notices());
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");
