@@ -563,4 +563,21 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");
     }
+
+    [Fact]
+    public void RunesHandbookPageShowsItsGroupsWithTheSetRuneMarked()
+    {
+        RunesComeInTheBag();
+        OpenRunesForTheWornSword();
+        SetTheRune();
+
+        // the handbook's class page (rune_handbook.rune_handbook: Blue, 蓝色) lists its group; the
+        // player owns a rune of it, so the group comes with that rune marked in its colour
+        Do("click fuwen_change_panel/rAnchor/Tab0");
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/Tab0[1]/Label: 蓝色", Do("show"));
+        Do("click fuwen_change_panel/Anchor/lv2/Tab0[1]");
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l0: [c][006ad6]烈火[-][/c]寒冰", Do("show"));
+        Do("click fuwen_change_panel/trAnchor/Btn0");
+        Do("click package_panel/trAnchor/Btn0");
+    }
 }

@@ -54,16 +54,19 @@ public class CEquipRuneManager : Singleton<CEquipRuneManager>
     }
 
     /// <summary>
-    /// The same by rune sheet name (handbook lists name their runes).
+    /// The player's group of that group sheet (handbook lists name their groups); null when the
+    /// player has no rune of it.
     /// </summary>
-    public EquipRuneGroupData GetEquipRuneGroupData(string runeSheetName)
+    public EquipRuneGroupData GetEquipRuneGroupData(string groupSheet)
     {
-        T3Sheets.ItemSheet itemSheet = Singleton<SheetManager>.GetInstance().GetItemSheet(runeSheetName);
-        if (itemSheet == null)
+        for (int i = 0; i < mGroupDataList.Count; i++)
         {
-            return null;
+            if (mGroupDataList[i].m_GroupSheet == groupSheet)
+            {
+                return mGroupDataList[i];
+            }
         }
-        return GetEquipRuneGroupData((int)itemSheet.sheetID.ID);
+        return null;
     }
 
     /// <summary>
