@@ -382,4 +382,189 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Assert.Contains("equip_fumo_panel/Anchor/Window/P0/l2: AttachPowerUp", screen);
         Do("click equip_background_panel/trAnchor/Btn0");
     }
+
+    // the rune window as the worn sword's tip opens it (its Zhenyan button, shown for equipment
+    // with rune sockets; the tip opened as in the taking off), on its socketing tab with the worn
+    // sword chosen
+    static void OpenRunesForTheWornSword()
+    {
+        OpenBag();
+        Singleton<CommonTipsManager>.GetInstance().ShowItemToolTip(UIToolTipManagerEx.TTipPlaceType.enEquip, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1));
+        Do("frames 10");
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn1/Label: Zhenyan", Do("show"));
+        Do("click tips_panel/Anchor/Window0/list/btn1");
+        Do("click fuwen_change_panel/rAnchor/Tab1");
+        Do("click fuwen_change_panel/Anchor/lv1/it0/b1");
+        // the pick window lists the bag's sword and the worn one (the orange sword has no sockets)
+        Pick("青锋剑");
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/it0/l_name: 青锋剑", Do("show"));
+    }
+
+    // the server's item notice of stubs/GameServer/rune_bag.json (two runes 烈火符文 in bag cell
+    // 19), handed to the client's own dispatch as the game server's frame
+    static void RunesComeInTheBag()
+    {
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, new ZentaRix.PBMsgItemAddInform { inv_type = 2, item_list = { new ZentaRix.PBMsgInvSlot { slot = 19, sheet_id = 850001, quantity = 2 } } });
+    }
+
+    // the bag's rune set in the worn sword's first socket, unless it is there (the socket opened
+    // if it is not)
+    static void SetTheRune()
+    {
+        if (Do("show").Contains("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文"))
+        {
+            return;
+        }
+        Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
+        if (Do("show").Contains("window affirm_panel"))
+        {
+            Do("click affirm_panel/Anchor/Window/b1");
+            Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
+        }
+        Pick("烈火符文");
+    }
+
+    // the first row of the pick window that names this item, taken (its OK where a touch on the
+    // row only marks it)
+    static void Pick(string itemName)
+    {
+        foreach (string line in Do("show").Split('\n'))
+        {
+            string row = line.Trim();
+            if (row.StartsWith("skill_select_panel/Anchor/window/listview/ListView/") && row.EndsWith("/l_name: " + itemName))
+            {
+                Do("click " + row.Substring(0, row.IndexOf("/l_name")));
+                if (Do("show").Contains("window skill_select_panel"))
+                {
+                    Do("click skill_select_panel/Anchor/window/style1/Btn1");
+                }
+                return;
+            }
+        }
+        Assert.Fail("the pick window lists no " + itemName);
+    }
+
+    [Fact]
+    public void RunesOpenTheSwordsSocketAndSetTheBagsRuneInIt()
+    {
+        RunesComeInTheBag();
+        OpenRunesForTheWornSword();
+        int before = Log().Length;
+
+        // the second socket asks for level 99: the code's message, nothing sent
+        Do("click fuwen_change_panel/Anchor/lv1/it2/b1");
+        Assert.Contains("GEMOPENLEVEL", Notices());
+        Assert.DoesNotContain("server got: MSG_EquipRune_OpenSlot_Request", Log().Substring(before));
+
+        // the first: its cost asked (one 真气), then opened
+        Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
+        Assert.Contains("affirm_panel/Anchor/Window/content: GemExcavate_ClueOn", Do("show"));
+        Do("click affirm_panel/Anchor/Window/b1");
+        Assert.Equal("{\"bag_type\":1,\"equip_slot\":1,\"open_slot\":0}", Got("MSG_EquipRune_OpenSlot_Request"));
+        Assert.Contains("EquipRuneOpenSuccess", Notices());
+
+        // the open socket offers the bag's runes; the one taken is set in it
+        Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
+        Pick("烈火符文");
+        Assert.Equal("{\"bag_type\":1,\"equip_slot\":1,\"rune_slot\":19,\"mount_slot\":0}", Got("MSG_EquipRune_Mount_Request"));
+        string screen = Do("show");
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文", screen);
+        // its property (constitution +20) on the page
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/rune_property/l8: zhen_yan_namem_Con +20", screen);
+        // and its group's row: the group 烈火寒冰, what one rune of it gives
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/group_property_list/group0/l7: [c][006ad6]烈火[-][/c]寒冰", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/group_property_list/group0/l8: NPropertym_Con +10", screen);
+        Assert.Contains("EquipRuneFillSuccess", Notices());
+        Do("click fuwen_change_panel/trAnchor/Btn0");
+        Do("click package_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void RunesTakeTheSetRuneOutThroughItsTip()
+    {
+        RunesComeInTheBag();
+        OpenRunesForTheWornSword();
+        SetTheRune();
+
+        // the set rune's tip offers its removal, which empties the socket
+        Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
+        string screen = Do("show");
+        Assert.Contains("tips_panel/Anchor/Window1/name: 烈火符文", screen);
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: RemoveRune", screen);
+        Do("click tips_panel/Anchor/Window0/list/btn0");
+        Assert.Equal("{\"bag_type\":1,\"equip_slot\":1,\"unmount_slot\":0}", Got("MSG_EquipRune_Unmount_Request"));
+        Assert.DoesNotContain("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文", Do("show"));
+        Assert.Contains("EquipRuneOutSuccess", Notices());
+        Do("click fuwen_change_panel/trAnchor/Btn0");
+        Do("click package_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void RunesConvertTwoBagRunesIntoANewOne()
+    {
+        RunesComeInTheBag();
+        OpenRunesForTheWornSword();
+        Do("click fuwen_change_panel/rAnchor/Tab2");
+
+        // converting with no rune chosen: the code's message, nothing sent
+        int before = Log().Length;
+        Do("click fuwen_change_panel/Anchor/lv3/btn1");
+        Assert.Contains("PUT_MAINRUNE_FIRST", Notices());
+        Assert.DoesNotContain("server got: MSG_EquipRune_Transfer_Request", Log().Substring(before));
+
+        // the main and the second rune, both from the bag's two; the result shown
+        Do("click fuwen_change_panel/Anchor/lv3/it0/b1");
+        Pick("烈火符文");
+        // its cost, 500 silver, more than the player's 100: shown in the code's shortage red
+        Assert.Contains("fuwen_change_panel/Anchor/lv3/money: [I=1,34,34]#ui_icon_1:tongqian[/I][S=SLackRed]500[/S]", Do("show"));
+        Do("click fuwen_change_panel/Anchor/lv3/it1/b1");
+        Pick("烈火符文");
+        string screen = Do("show");
+        Assert.Contains("fuwen_change_panel/Anchor/lv3/it0/l_name: 烈火符文", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv3/it1/l_name: 烈火符文", screen);
+        Do("click fuwen_change_panel/Anchor/lv3/btn1");
+        Assert.Equal("{\"main_slot\":19,\"second_slot\":19}", Got("MSG_EquipRune_Transfer_Request"));
+        screen = Do("show");
+        Assert.Contains("fuwen_change_panel/Anchor/lv3/it2/l_name: 寒冰符文", screen);
+        Assert.DoesNotContain("fuwen_change_panel/Anchor/lv3/it0/l_name", screen);
+        Assert.Contains("EquipRuneChangeSuccess", Notices());
+        Do("click fuwen_change_panel/trAnchor/Btn0");
+        Do("click package_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void RunesListTheGroupOfTheRuneSetInTheWornSword()
+    {
+        RunesComeInTheBag();
+        OpenRunesForTheWornSword();
+        SetTheRune();
+
+        // my runes: the group of the set rune (its sheet's fuwen1.rune_group), the set rune's name
+        // in the group's colour, and the properties one and two runes of it give
+        Do("click fuwen_change_panel/rAnchor/Tab0");
+        string screen = Do("show");
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l0: [c][006ad6]烈火[-][/c]寒冰", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l1: NPropertym_Con +10", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l2: NPropertym_Con +30", screen);
+        Assert.DoesNotContain("fuwen_change_panel/Anchor/lv2/none", screen);
+        Do("click fuwen_change_panel/trAnchor/Btn0");
+        Do("click package_panel/trAnchor/Btn0");
+    }
+
+    [Fact]
+    public void RunesHandbookPageShowsItsGroupsWithTheSetRuneMarked()
+    {
+        RunesComeInTheBag();
+        OpenRunesForTheWornSword();
+        SetTheRune();
+
+        // the handbook's class page (rune_handbook.rune_handbook: Blue, 蓝色) lists its group; the
+        // player owns a rune of it, so the group comes with that rune marked in its colour
+        Do("click fuwen_change_panel/rAnchor/Tab0");
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/Tab0[1]/Label: 蓝色", Do("show"));
+        Do("click fuwen_change_panel/Anchor/lv2/Tab0[1]");
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l0: [c][006ad6]烈火[-][/c]寒冰", Do("show"));
+        Do("click fuwen_change_panel/trAnchor/Btn0");
+        Do("click package_panel/trAnchor/Btn0");
+    }
 }
