@@ -278,6 +278,34 @@ public class PetJobTests : IDisposable
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_pick_skill_panel"));
     }
 
+    // The skills tab's learning window (CPetSkillLearnPanel): learning without a book is refused
+    // by the code; the bag's Thunder Palm book (stubs/GameServer/pet_books.json's, cell 18, handed
+    // to the client as the server's frame) chosen shows its skill and cost, and learning it sends
+    // the request: Puff comes back with Thunder Palm (the pet rules).
+    [Fact]
+    public void ASkillLearnedFromABookIsAddedToThePetsSkills()
+    {
+        const string Learn = "pet_get_skill_panel/Anchor/learn/";
+        string screen = PetsWindow();
+        ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };
+        add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 18, sheet_id = 400105, quantity = 1 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2", "click pet_background_panel/rAnchor/Tab3", "frames 3");
+        screen = Logged("PetSkillBookFull", "click pet_skill_panel/Anchor/Skill/btn1", "frames 3", "click " + Learn + "skill/Btn0", "frames 3", "show");
+        Assert.Contains("window pet_get_skill_panel (CPetSkillLearnPanel)", screen);
+        Assert.DoesNotContain("server got: MSG_PetSkillLearn_Request", screen);
+        screen = Logged("/l_name: 惊雷掌技能书", "click " + Learn + "skill/it1/b1", "frames 3", "show");
+        string row = screen.Split('\n').Last(l => l.Trim().StartsWith("skill_select_panel/") && l.Trim().EndsWith("/l_name: 惊雷掌技能书")).Trim();
+        screen = Logged(Learn + "skill/l0: Thunder Palm", "click " + row.Substring(0, row.Length - "/l_name: 惊雷掌技能书".Length), "frames 3", "show");
+        Assert.Contains(Learn + "skill/it1/l1: 500", screen);
+        screen = Logged("server got: MSG_PetSkillLearn_Request", "click " + Learn + "skill/Btn0", "frames 5");
+        Assert.Contains("server got: MSG_PetSkillLearn_Request {\"entity_id\":9002,\"book_id\":400105}", screen);
+        screen = Logged("tips_panel/Anchor/Window3/name: Thunder Palm", "click " + Learn + "it2/b1", "frames 3", "show");
+        Assert.Contains("tips_panel/Anchor/Window3/name: Thunder Palm", screen);
+        JobRun.Do("click " + Learn + "btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_get_skill_panel"));
+    }
+
     // The magic pets from the main menu: the window asks for them (the pet rules: 青鸾 woken, 白泽
     // not, sheets 810001 and 810002); a row shows the magic pet, which goes to battle, rests and
     // levels up; the training tab is refused by the code for the one not woken.
