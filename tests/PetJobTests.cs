@@ -79,11 +79,11 @@ public class PetJobTests : IDisposable
         Assert.Contains(Train + "Bar2/Label: 3级", screen);
         Assert.Contains(Train + "l2: Power 90", screen);
         Assert.Contains(Train + "btn0/Label: Fight", screen);
-        // The guard and equipment tabs ask whether the server opened their functions (the
-        // equipment's it did not).
-        screen = Logged("FuncNotOpen", "click pet_background_panel/rAnchor/Tab6", "frames 3", "show");
-        Assert.False(GameUIManager.instance.IsPanelVisible("pet_equip_panel"));
-        Assert.True(GameUIManager.instance.IsPanelVisible("pet_train_panel"));
+        // The equipment tab asks whether the server opened its function (the mount rules' notice
+        // opens it, 134).
+        screen = Logged("window pet_equip_panel (CPetEquipPanel)", "click pet_background_panel/rAnchor/Tab6", "frames 3", "show");
+        Assert.DoesNotContain("FuncNotOpen", screen);
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_train_panel"));
         JobRun.Do("click pet_background_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_background_panel"));
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_train_panel"));
@@ -304,6 +304,33 @@ public class PetJobTests : IDisposable
         Assert.Contains("tips_panel/Anchor/Window3/name: Thunder Palm", screen);
         JobRun.Do("click " + Learn + "btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_get_skill_panel"));
+    }
+
+    // The equipment tab (CPetEquipPanel, the pet equipment sheet): the fox wears the collar
+    // 灵兽项圈; its level up with five 玄铁 of the six asked is refused by the code; with five more
+    // (handed to the client as the server's frame) it sends the request and the collar comes back
+    // with one star (the pet rules): its score goes from 10 to 20.
+    [Fact]
+    public void APetsEquipmentIsLevelledUpWithItsMaterial()
+    {
+        const string Grow = "pet_equip_panel/Anchor/Window/grow/";
+        const string Piece = "pet_equip_panel/Anchor/Window/Equip/t1/t0/";
+        PetsWindow();
+        string screen = Logged(Piece + "l_name: 灵兽项圈", "click pet_background_panel/rAnchor/Tab6", "frames 3", "show");
+        Assert.Contains("pet_equip_panel/Anchor/Window/Equip/show/name: 灵狐", screen);
+        screen = Logged(Grow + "t1/l_num: 5/6", "click " + Piece + "b1", "frames 3", "show");
+        Assert.Contains(Grow + "Attribute/Attr0/Num0: 10", screen);
+        screen = Logged("PET_EQUIP_MATERIAL_NOT_ENOUGH", "click " + Grow + "b_qianghua", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetEquipUpLevel_Request", screen);
+        ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };
+        add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 19, sheet_id = 400001, quantity = 5 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
+        screen = Logged(Grow + "t1/l_num: 10/6", "frames 2", "click " + Piece + "b1", "frames 3", "show");
+        screen = Logged(Grow + "Attribute/Attr0/Num0: 20", "click " + Grow + "b_qianghua", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetEquipUpLevel_Request {\"pet_id\":9001,\"slot\":0}", screen);
+        Assert.Contains(Grow + "Attribute/Attr0/Num0: 20", screen);
+        JobRun.Do("click pet_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_equip_panel"));
     }
 
     // The magic pets from the main menu: the window asks for them (the pet rules: 青鸾 woken, 白泽
