@@ -79,11 +79,11 @@ public class PetJobTests : IDisposable
         Assert.Contains(Train + "Bar2/Label: 3级", screen);
         Assert.Contains(Train + "l2: Power 90", screen);
         Assert.Contains(Train + "btn0/Label: Fight", screen);
-        // The guard and equipment tabs ask whether the server opened their functions (the
-        // equipment's it did not).
-        screen = Logged("FuncNotOpen", "click pet_background_panel/rAnchor/Tab6", "frames 3", "show");
-        Assert.False(GameUIManager.instance.IsPanelVisible("pet_equip_panel"));
-        Assert.True(GameUIManager.instance.IsPanelVisible("pet_train_panel"));
+        // The equipment tab asks whether the server opened its function (the mount rules' notice
+        // opens it, 134).
+        screen = Logged("window pet_equip_panel (CPetEquipPanel)", "click pet_background_panel/rAnchor/Tab6", "frames 3", "show");
+        Assert.DoesNotContain("FuncNotOpen", screen);
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_train_panel"));
         JobRun.Do("click pet_background_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_background_panel"));
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_train_panel"));
@@ -276,6 +276,61 @@ public class PetJobTests : IDisposable
         Assert.DoesNotContain("server got: MSG_PetSkillForget_Request", screen);
         JobRun.Do("click pet_pick_skill_panel/Anchor/learn/btn", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_pick_skill_panel"));
+    }
+
+    // The skills tab's learning window (CPetSkillLearnPanel): learning without a book is refused
+    // by the code; the bag's Thunder Palm book (stubs/GameServer/pet_books.json's, cell 18, handed
+    // to the client as the server's frame) chosen shows its skill and cost, and learning it sends
+    // the request: Puff comes back with Thunder Palm (the pet rules).
+    [Fact]
+    public void ASkillLearnedFromABookIsAddedToThePetsSkills()
+    {
+        const string Learn = "pet_get_skill_panel/Anchor/learn/";
+        string screen = PetsWindow();
+        ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };
+        add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 18, sheet_id = 400105, quantity = 1 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2", "click pet_background_panel/rAnchor/Tab3", "frames 3");
+        screen = Logged("PetSkillBookFull", "click pet_skill_panel/Anchor/Skill/btn1", "frames 3", "click " + Learn + "skill/Btn0", "frames 3", "show");
+        Assert.Contains("window pet_get_skill_panel (CPetSkillLearnPanel)", screen);
+        Assert.DoesNotContain("server got: MSG_PetSkillLearn_Request", screen);
+        screen = Logged("/l_name: 惊雷掌技能书", "click " + Learn + "skill/it1/b1", "frames 3", "show");
+        string row = screen.Split('\n').Last(l => l.Trim().StartsWith("skill_select_panel/") && l.Trim().EndsWith("/l_name: 惊雷掌技能书")).Trim();
+        screen = Logged(Learn + "skill/l0: Thunder Palm", "click " + row.Substring(0, row.Length - "/l_name: 惊雷掌技能书".Length), "frames 3", "show");
+        Assert.Contains(Learn + "skill/it1/l1: 500", screen);
+        screen = Logged("server got: MSG_PetSkillLearn_Request", "click " + Learn + "skill/Btn0", "frames 5");
+        Assert.Contains("server got: MSG_PetSkillLearn_Request {\"entity_id\":9002,\"book_id\":400105}", screen);
+        screen = Logged("tips_panel/Anchor/Window3/name: Thunder Palm", "click " + Learn + "it2/b1", "frames 3", "show");
+        Assert.Contains("tips_panel/Anchor/Window3/name: Thunder Palm", screen);
+        JobRun.Do("click " + Learn + "btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_get_skill_panel"));
+    }
+
+    // The equipment tab (CPetEquipPanel, the pet equipment sheet): the fox wears the collar
+    // 灵兽项圈; its level up with five 玄铁 of the six asked is refused by the code; with five more
+    // (handed to the client as the server's frame) it sends the request and the collar comes back
+    // with one star (the pet rules): its score goes from 10 to 20.
+    [Fact]
+    public void APetsEquipmentIsLevelledUpWithItsMaterial()
+    {
+        const string Grow = "pet_equip_panel/Anchor/Window/grow/";
+        const string Piece = "pet_equip_panel/Anchor/Window/Equip/t1/t0/";
+        PetsWindow();
+        string screen = Logged(Piece + "l_name: 灵兽项圈", "click pet_background_panel/rAnchor/Tab6", "frames 3", "show");
+        Assert.Contains("pet_equip_panel/Anchor/Window/Equip/show/name: 灵狐", screen);
+        screen = Logged(Grow + "t1/l_num: 5/6", "click " + Piece + "b1", "frames 3", "show");
+        Assert.Contains(Grow + "Attribute/Attr0/Num0: 10", screen);
+        screen = Logged("PET_EQUIP_MATERIAL_NOT_ENOUGH", "click " + Grow + "b_qianghua", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetEquipUpLevel_Request", screen);
+        ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };
+        add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 19, sheet_id = 400001, quantity = 5 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
+        screen = Logged(Grow + "t1/l_num: 10/6", "frames 2", "click " + Piece + "b1", "frames 3", "show");
+        screen = Logged(Grow + "Attribute/Attr0/Num0: 20", "click " + Grow + "b_qianghua", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetEquipUpLevel_Request {\"pet_id\":9001,\"slot\":0}", screen);
+        Assert.Contains(Grow + "Attribute/Attr0/Num0: 20", screen);
+        JobRun.Do("click pet_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_equip_panel"));
     }
 
     // The magic pets from the main menu: the window asks for them (the pet rules: 青鸾 woken, 白泽
