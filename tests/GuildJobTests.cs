@@ -19,8 +19,10 @@ using Xunit;
 // is in its bidding stage, so watching it is refused by the code, its bidding window lists the
 // guilds' bids, a bid under the lowest allowed is refused by the code and a bid of 1500 puts Cloud
 // second. When the war has ended, entering it shows the summary (what manor_settle.json sends):
-// Cloud won, the ranking and the rewards; the back button is ignored at first. Each job ends in
-// the world, its windows closed.
+// Cloud won, the ranking and the rewards; the back button is ignored at first. The details' add
+// funds button opens the donation window: yuanbao or an item raise the guild's funds, and more
+// yuanbao than the player has are refused by the server. Each job ends in the world, its windows
+// closed.
 public class GuildJobTests
 {
     const string Menu = "main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild";
@@ -352,6 +354,35 @@ public class GuildJobTests
         Assert.DoesNotContain("window lingdi_jiesuan_panel", JobRun.Do("frames 100", "click " + Summary + "back", "frames 2", "show"));
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattleInfo_Notice,
             new ZentaRix.PBMsgMonorBattleInfoNotice { battle_type = ZentaRix.PBBattleType.eBattleType_Sign });
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void DonatingYuanbaoOrAnItemRaisesTheGuildsFundsAndTooMuchYuanbaoIsRefused()
+    {
+        EnterWorldAfresh();
+        const string Donation = "guild_donation_panel/Anchor/Window/";
+        string opened = JobRun.Logged("click " + Menu, "frames 10", "click " + Detail + "group1/Btn0", "frames 3", "show");
+        Assert.Contains(Donation + "group0/Input: [10]", opened);
+        Assert.Contains(Donation + "group1/Input: [1]", opened);
+        Assert.Contains(Donation + "group2/Label1: 5000", opened);
+
+        string blue = JobRun.Logged("click " + Donation + "group0/Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildDonate_Request {\"type\":\"eGuildDonate_Blue\",\"count\":10}", blue);
+        Assert.Contains(Donation + "group2/Label1: 5100", blue);
+        Assert.Contains(Donation + "group2/Label3: 100", blue);
+        Assert.Contains(Detail + "group0/p1/Label12: 5100", blue);
+
+        string item = JobRun.Logged("click " + Donation + "group1/Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildDonate_Request {\"type\":\"eGuildDonate_Item\",\"count\":1}", item);
+        Assert.Contains(Donation + "group2/Label1: 5050", item);
+
+        string refused = JobRun.Logged("type " + Donation + "group0/Input 1000", "click " + Donation + "group0/Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildDonate_Request {\"type\":\"eGuildDonate_Blue\",\"count\":1000}", refused);
+        Assert.Contains("You have too little yuanbao for this donation", refused);
+        Assert.Contains(Donation + "group2/Label1: 5050", refused);
+
+        JobRun.Do("click " + Donation + "Btn0", "frames 2");
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
     }
 }
