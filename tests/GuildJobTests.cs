@@ -21,8 +21,9 @@ using Xunit;
 // second. When the war has ended, entering it shows the summary (what manor_settle.json sends):
 // Cloud won, the ranking and the rewards; the back button is ignored at first. The details' add
 // funds button opens the donation window: yuanbao or an item raise the guild's funds, and more
-// yuanbao than the player has are refused by the server. Each job ends in the world, its windows
-// closed.
+// yuanbao than the player has are refused by the server. Out of the guild, the join window's
+// create tab founds one: with no name the server refuses, "Star" opens its home with the player
+// its leader. Each job ends in the world, its windows closed.
 public class GuildJobTests
 {
     const string Menu = "main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild";
@@ -384,5 +385,32 @@ public class GuildJobTests
 
         JobRun.Do("click " + Donation + "Btn0", "frames 2");
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void FoundingAGuildWithNoNameIsRefusedAndStarOpensItsHome()
+    {
+        EnterWorldAfresh();
+        const string Establish = "guild_establish_panel/Anchor/Window/";
+        JobRun.Do("click " + Menu, "frames 10", "click " + Detail + "Btn3", "frames 2", "click affirm_panel/Anchor/Window/b1", "frames 10");
+        string opened = JobRun.Do("click " + Menu, "frames 10", "click guild_general_panel/rAnchor/Tab1", "frames 3", "show");
+        Assert.Contains(Establish + "Btn0/Label1: 50000", opened);
+        Assert.Contains(Establish + "Btn1/Label1: 5000", opened);
+
+        string refused = JobRun.Logged("click " + Establish + "Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildCreate_Request {\"cost_type\":\"eCT_GoldCoin\",\"guild_info\":{\"guild_id\":0,\"guild_name\":\"\"", refused);
+        Assert.Contains("Give the guild a name", refused);
+        Assert.Contains("window guild_establish_panel", refused);
+
+        string founded = JobRun.Logged("type " + Establish + "Input1 Star", "type " + Establish + "Input2 Shine on", "click " + Establish + "Btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildCreate_Request {\"cost_type\":\"eCT_BlueDiamond\",\"guild_info\":{\"guild_id\":0,\"guild_name\":\"Star\"", founded);
+        Assert.DoesNotContain("window guild_establish_panel", founded);
+        Assert.Contains(Detail + "group0/Label1: Star(4)", founded);
+        Assert.Contains(Detail + "group0/Label10: 帮主", founded);
+
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+        // The join window reopens on the tab last chosen (the create tab here): back to the join
+        // tab a new user starts on.
+        GuildManager.GetInstance().m_GuildType = GuildType.GT_Jion;
     }
 }

@@ -28,7 +28,7 @@
 // or { "pb": "Class", "fields": {...} } for a protobuf body. A string value "$name" anywhere takes the
 // request's field (member or named value) of that name. A message sent with "when": { "field": value }
 // goes only when the request's fields have those values (one request, several kinds: the mailbox's
-// read, take and delete). A request without a rule is logged (a
+// read, take and delete); a nested object names only the nested fields it checks. A request without a rule is logged (a
 // protobuf one by field number) and left unanswered. No state, no game rules.
 using System;
 using System.Collections.Generic;
@@ -383,7 +383,9 @@ public static class GameServer
 		foreach (KeyValuePair<string, JsonNode> field in when)
 		{
 			JsonNode value;
-			if (!request.TryGetPropertyValue(field.Key, out value) || value == null || value.ToJsonString() != field.Value.ToJsonString())
+			if (!request.TryGetPropertyValue(field.Key, out value) || value == null)
+				return false;
+			if (field.Value is JsonObject inner && value is JsonObject nested ? !Matches(inner, nested) : value.ToJsonString() != field.Value.ToJsonString())
 				return false;
 		}
 		return true;
