@@ -19,8 +19,11 @@ using Xunit;
 // is in its bidding stage, so watching it is refused by the code, its bidding window lists the
 // guilds' bids, a bid under the lowest allowed is refused by the code and a bid of 1500 puts Cloud
 // second. When the war has ended, entering it shows the summary (what manor_settle.json sends):
-// Cloud won, the ranking and the rewards; the back button is ignored at first. Each job ends in
-// the world, its windows closed.
+// Cloud won, the ranking and the rewards; the back button is ignored at first. The details' add
+// funds button opens the donation window: yuanbao or an item raise the guild's funds, and more
+// yuanbao than the player has are refused by the server. Out of the guild, the join window's
+// create tab founds one: with no name the server refuses, "Star" opens its home with the player
+// its leader. Each job ends in the world, its windows closed.
 public class GuildJobTests
 {
     const string Menu = "main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/guild";
@@ -353,5 +356,61 @@ public class GuildJobTests
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattleInfo_Notice,
             new ZentaRix.PBMsgMonorBattleInfoNotice { battle_type = ZentaRix.PBBattleType.eBattleType_Sign });
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void DonatingYuanbaoOrAnItemRaisesTheGuildsFundsAndTooMuchYuanbaoIsRefused()
+    {
+        EnterWorldAfresh();
+        const string Donation = "guild_donation_panel/Anchor/Window/";
+        string opened = JobRun.Logged("click " + Menu, "frames 10", "click " + Detail + "group1/Btn0", "frames 3", "show");
+        Assert.Contains(Donation + "group0/Input: [10]", opened);
+        Assert.Contains(Donation + "group1/Input: [1]", opened);
+        Assert.Contains(Donation + "group2/Label1: 5000", opened);
+
+        string blue = JobRun.Logged("click " + Donation + "group0/Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildDonate_Request {\"type\":\"eGuildDonate_Blue\",\"count\":10}", blue);
+        Assert.Contains(Donation + "group2/Label1: 5100", blue);
+        Assert.Contains(Donation + "group2/Label3: 100", blue);
+        Assert.Contains(Detail + "group0/p1/Label12: 5100", blue);
+
+        string item = JobRun.Logged("click " + Donation + "group1/Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildDonate_Request {\"type\":\"eGuildDonate_Item\",\"count\":1}", item);
+        Assert.Contains(Donation + "group2/Label1: 5050", item);
+
+        string refused = JobRun.Logged("type " + Donation + "group0/Input 1000", "click " + Donation + "group0/Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildDonate_Request {\"type\":\"eGuildDonate_Blue\",\"count\":1000}", refused);
+        Assert.Contains("You have too little yuanbao for this donation", refused);
+        Assert.Contains(Donation + "group2/Label1: 5050", refused);
+
+        JobRun.Do("click " + Donation + "Btn0", "frames 2");
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void FoundingAGuildWithNoNameIsRefusedAndStarOpensItsHome()
+    {
+        EnterWorldAfresh();
+        const string Establish = "guild_establish_panel/Anchor/Window/";
+        JobRun.Do("click " + Menu, "frames 10", "click " + Detail + "Btn3", "frames 2", "click affirm_panel/Anchor/Window/b1", "frames 10");
+        string opened = JobRun.Do("click " + Menu, "frames 10", "click guild_general_panel/rAnchor/Tab1", "frames 3", "show");
+        Assert.Contains(Establish + "Btn0/Label1: 50000", opened);
+        Assert.Contains(Establish + "Btn1/Label1: 5000", opened);
+
+        string refused = JobRun.Logged("click " + Establish + "Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildCreate_Request {\"cost_type\":\"eCT_GoldCoin\",\"guild_info\":{\"guild_id\":0,\"guild_name\":\"\"", refused);
+        Assert.Contains("Give the guild a name", refused);
+        Assert.Contains("window guild_establish_panel", refused);
+
+        string founded = JobRun.Logged("type " + Establish + "Input1 Star", "type " + Establish + "Input2 Shine on", "click " + Establish + "Btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildCreate_Request {\"cost_type\":\"eCT_BlueDiamond\",\"guild_info\":{\"guild_id\":0,\"guild_name\":\"Star\"", founded);
+        Assert.DoesNotContain("window guild_establish_panel", founded);
+        Assert.Contains(Detail + "group0/Label1: Star(4)", founded);
+        Assert.Contains(Detail + "group0/Label10: 帮主", founded);
+
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+        // The join window reopens on the tab last chosen (the create tab here): back to the join
+        // tab a new user starts on.
+        GuildManager.GetInstance().m_GuildType = GuildType.GT_Jion;
     }
 }
