@@ -452,4 +452,52 @@ public class PvpJobTests
         CloseFightList();
         BackTo(found);
     }
+
+    // The main menu's Arena (arena_panel): at level 1 the code's level check refuses it; at level
+    // 10 it shows the server's kills, its match goes to the server, whose match is confirmed, and
+    // the opponent the server names shows.
+    [Fact]
+    public void TheArenaMatchesAndNamesTheOpponent()
+    {
+        const string Arena = "arena_panel/Anchor/Window/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        WorldJobTests.EnterWorld();
+        LevelComes(1);
+        string screen = JobRun.Do("frames 2", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/arena", "frames 5", "show");
+        Assert.Contains("The arena opens at level 9", screen);
+        Assert.DoesNotContain("window arena_panel", screen);
+
+        LevelComes(10);
+        screen = JobRun.Logged("frames 2", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/arena", "frames 5", "show");
+        Assert.Contains("server got: MSG_ArenaGetPvPKills_Request {}", screen);
+        Assert.Contains(Arena + "kills: 7", screen);
+        screen = JobRun.Logged("click " + Arena + "match", "frames 5", "show");
+        Assert.Contains("server got: PVP:ASK_FOR_MATCH {\"type\":0}", screen);
+        Assert.Contains(Arena + "lv1/rl: 30", screen);
+        screen = JobRun.Logged("click " + Arena + "lv1/b1", "frames 5", "show");
+        Assert.Contains("server got: PVP:OK_IN {}", screen);
+        Assert.Contains(Arena + "enemy: Ann 12", screen);
+        Assert.Contains("Waiting for the other side", screen);
+        JobRun.Do("click " + Arena + "close", "frames 2");
+        LevelComes(1);
+        BackTo(found);
+    }
+
+    // The server's database update of the player's level (what ../arena_level.json sends at the
+    // connection), handed to the client's own dispatch as the game server's frame.
+    static void LevelComes(long level)
+    {
+        T3Network.ActionGeneric action = new T3Network.ActionGeneric();
+        T3Network.BitMemStream message = action.Message;
+        T3Network.GenericXmlMsgHeaderManager.Instance.PushNameToStream("DB_UPD_PLR", ref message);
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgClientDatabaseUpdate { prop = new ZentaRix.ClientDatabaseProp { prop_type = ZentaRix.EClientDatabasePropType.LEVEL, prop_value = level } });
+        byte[] bytes = body.ToArray();
+        message.SerialArray(ref bytes);
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        T3Network.ActionFactory.Pack(action, ref frame);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
 }
