@@ -12,6 +12,7 @@ using Xunit;
 public class GrowthJobTests
 {
     const string Rename = "rename_panel/Anchor/Window/";
+    const string Attribute = "property_attribute_panel/Anchor/Window/list/";
     const string Meridian = "property_jingmai_panel/Anchor/Window/";
     const string XinFa = "property_xinfa_panel/Anchor/Window/";
     const string Lines = "chanel_panel/Anchor/window/";
@@ -34,8 +35,25 @@ public class GrowthJobTests
         Assert.Equal(12, PropertyManager.GetInstance().GetPropertyValue(CharPropertyType.CPT_Str));
         Assert.Equal(320, PropertyManager.GetInstance().GetPropertyValue(CharPropertyType.CPT_MaxHP));
         Assert.Contains("window property_background_panel (CPropertyBackgroundPanel)", log);
+        // The tab's own window lists them in ProItem rows, attack as its min-max.
+        Assert.Contains(Attribute + "item0/name: m_Str\n  " + Attribute + "item0/value: 12", log);
+        Assert.Contains(Attribute + "item5/name: m_MaxHP\n  " + Attribute + "item5/value: 320", log);
+        Assert.Contains(Attribute + "item7/value: 20-26", log);
+        // A new notice from the server redraws the rows (PropertyManager's GECharacterProperty).
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_RefreshProperty_Notice, EntryProperty(13));
+        Assert.Contains(Attribute + "item0/value: 13", JobRun.Do("frames 2", "show"));
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_RefreshProperty_Notice, EntryProperty(12));
         JobRun.Do("click property_background_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("property_background_panel"));
+        Assert.False(GameUIManager.instance.IsPanelVisible("property_attribute_panel"));
+    }
+
+    // The values rules/growth.json sends at the connection, with another strength.
+    static ZentaRix.PBMsgRefreshPropertyNotice EntryProperty(uint strength)
+    {
+        return new ZentaRix.PBMsgRefreshPropertyNotice { Level = 1, CharProperty = new ZentaRix.PBMsgCharProperty {
+            CurHP = 320, MaxHP = 320, CurMP = 150, MaxMP = 150, Str = strength, Wis = 8, Sta = 10, Spr = 7, Con = 9,
+            PAttackMin = 20, PAttackMax = 26, PDefence = 15, MDefence = 11 } };
     }
 
     // The change-name book stubs/GameServer/rename_book.json gives at the connection (cell 15),
