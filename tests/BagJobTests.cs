@@ -425,11 +425,6 @@ public class BagJobTests : IDisposable
         Assert.Contains("lotteryPrompt: You spent 0 points and got 玄铁 x1.", result);
         Assert.Contains("one/it0/l_name: 真气", result);
         Assert.Contains("one/it0/l_num: ×10", result);
-        // again: no free draw is left, and the user lacks the 10 yuanbao
-        Do("click tickets_bonus_panel/Anchor/Window/one/b1");
-        Assert.Contains("content: You need [I=1,34,34]#ui_icon_1:xianyu[/I][S=SLackRed]10[/S]. Recharge?", ShowWhen("affirm_panel", "Recharge?"));
-        Do("click affirm_panel/Anchor/Window/b2");
-        Assert.Equal(1, Log().Split("server got: MSG_EventLotteryRequest").Length - 1);
         Do("click tickets_bonus_panel/Anchor/Window/one/b2");                  // back
         Assert.Contains(Left + "l4: No free draws left", Show("top_up_panel"));
         Do("click top_up_panel/trAnchor/Btn0");

@@ -29,7 +29,8 @@
 // request's field (member or named value) of that name. A message sent with "when": { "field": value }
 // goes only when the request's fields have those values (one request, several kinds: the mailbox's
 // read, take and delete); a nested object names only the nested fields it checks. A request without a rule is logged (a
-// protobuf one by field number) and left unanswered. No state, no game rules.
+// protobuf one by field number) and left unanswered. An answer's messages go out in one write.
+// No state, no game rules.
 using System;
 using System.Collections.Generic;
 using System.IO;
