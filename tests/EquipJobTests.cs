@@ -382,4 +382,49 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Assert.Contains("equip_fumo_panel/Anchor/Window/P0/l2: AttachPowerUp", screen);
         Do("click equip_background_panel/trAnchor/Btn0");
     }
+
+    // the sword in the bag's cell 0, as the connection gives it (the wearing test may have worn it)
+    static void BagSwordInCellZero()
+    {
+        ZentaRix.PBMsgSlotInform inform = new ZentaRix.PBMsgSlotInform { inv_type = 2 };
+        inform.slot_info = new ZentaRix.PBMsgInvSlot { slot = 0, sheet_id = 100001, quantity = 1 };
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_Slot_Inform, inform);
+        Do("frames 2");
+    }
+
+    [Fact]
+    public void ResolveTakesThePickedBagSwordAndShowsTheLingqiItGave()
+    {
+        BagSwordInCellZero();
+        OpenEquipmentScreen();
+        Do("click equip_background_panel/rAnchor/Tab3");
+        int before = Log().Length;
+
+        // nothing picked: the code sends nothing
+        Do("click equip_resolve_panel/Anchor/Window/b1");
+        Do("frames 10");
+        Assert.DoesNotContain("server got: MSG_ItemDis_Request", Log().Substring(before));
+
+        // the pick window lists the bag's equipment; the sword is picked and resolved
+        Do("click equip_resolve_panel/Anchor/Window/it1/b1");
+        string row = null;
+        foreach (string line in Do("show").Split('\n'))
+        {
+            if (line.Trim().StartsWith("skill_select_panel/Anchor/window/listview/ListView/") && line.Trim().EndsWith("/l_name: 青锋剑"))
+            {
+                row = line.Trim().Substring(0, line.Trim().IndexOf("/l_name"));
+            }
+        }
+        Assert.NotNull(row);
+        Do("click " + row);
+        Assert.Contains("equip_resolve_panel/Anchor/Window/it1/l_name: 青锋剑", Do("show"));
+        Do("click equip_resolve_panel/Anchor/Window/b1");
+        Assert.Equal("{\"slot_list\":[0]}", Got("MSG_ItemDis_Request"));
+
+        // the server takes it out of the bag and gives 20 lingqi, which the window shows
+        Assert.Contains("equip_resolve_panel/Anchor/Window/lq/l_num: 20", Do("show"));
+        Assert.Null(PlayerInvManager.GetInstance().GetItem(new INVENTORY.TInvLocation(INVENTORY.TInventory.enBag, 0))?.GetSheet());
+        Do("click equip_background_panel/trAnchor/Btn0");
+        BagSwordInCellZero();
+    }
 }
