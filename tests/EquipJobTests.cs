@@ -383,6 +383,60 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click equip_background_panel/trAnchor/Btn0");
     }
 
+    // the row of the pick window `skill_select_panel` that shows this item's name, clicked
+    static void Pick(string itemName)
+    {
+        foreach (string line in Do("show").Split('\n'))
+        {
+            string row = line.Trim();
+            if (row.StartsWith("skill_select_panel/Anchor/window/listview/ListView/") && row.EndsWith("/l_name: " + itemName))
+            {
+                Do("click " + row.Substring(0, row.IndexOf("/l_name")));
+                return;
+            }
+        }
+        Assert.Fail("the pick window lists no " + itemName);
+    }
+
+    // a worn sword's slot as the server informs it (equipment slot, sheet, upgrade level)
+    static void WornSword(int slot, uint sheet, int level)
+    {
+        ZentaRix.PBMsgSlotInform inform = new ZentaRix.PBMsgSlotInform { inv_type = 1 };
+        inform.slot_info = new ZentaRix.PBMsgInvSlot { slot = slot, sheet_id = sheet, quantity = 1, enchant_lv = level };
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_Slot_Inform, inform);
+        Do("frames 2");
+    }
+
+    [Fact]
+    public void InheritHandsTheUpgradedSwordsLevelToTheOrangeSword()
+    {
+        // the sword as an upgrade leaves it (level 1), the orange sword as the connection wears it
+        WornSword(1, 100001, 1);
+        WornSword(2, 100002, 0);
+        OpenEquipmentScreen();
+        Do("click equip_upgrade_panel/Anchor/Window/right/btn_inherit");
+        Do("frames 5");
+
+        // the first pick lists only upgraded equipment; the second any equipment
+        Do("click equip_inherit_panel/Anchor/Window/it0/b1");
+        Assert.DoesNotMatch("skill_select_panel/\\S*/l_name: 赤霄剑", Do("show"));
+        Pick("青锋剑");
+        Do("click equip_inherit_panel/Anchor/Window/it1/b1");
+        Pick("赤霄剑");
+        string screen = Do("show");
+        Assert.Contains("equip_inherit_panel/Anchor/Window/it0/l_lv: +1", screen);
+        Assert.Contains("equip_inherit_panel/Anchor/Window/it1/l_lv: +0", screen);
+        Do("click equip_inherit_panel/Anchor/Window/b1");
+        Assert.Equal("{\"old_item\":{\"inv_type\":1,\"slot\":1},\"new_item\":{\"inv_type\":1,\"slot\":2}}", Got("MSG_Legacy_Request"));
+
+        // the answer: the level has moved to the orange sword
+        screen = Do("show");
+        Assert.Contains("equip_inherit_panel/Anchor/Window/it0/l_lv: +0", screen);
+        Assert.Contains("equip_inherit_panel/Anchor/Window/it1/l_lv: +1", screen);
+        Do("click equip_background_panel/trAnchor/Btn0");
+        WornSword(2, 100002, 0);
+    }
+
     // the sword in the bag's cell 0, as the connection gives it (the wearing test may have worn it)
     static void BagSwordInCellZero()
     {
@@ -407,16 +461,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
 
         // the pick window lists the bag's equipment; the sword is picked and resolved
         Do("click equip_resolve_panel/Anchor/Window/it1/b1");
-        string row = null;
-        foreach (string line in Do("show").Split('\n'))
-        {
-            if (line.Trim().StartsWith("skill_select_panel/Anchor/window/listview/ListView/") && line.Trim().EndsWith("/l_name: 青锋剑"))
-            {
-                row = line.Trim().Substring(0, line.Trim().IndexOf("/l_name"));
-            }
-        }
-        Assert.NotNull(row);
-        Do("click " + row);
+        Pick("青锋剑");
         Assert.Contains("equip_resolve_panel/Anchor/Window/it1/l_name: 青锋剑", Do("show"));
         Do("click equip_resolve_panel/Anchor/Window/b1");
         Assert.Equal("{\"slot_list\":[0]}", Got("MSG_ItemDis_Request"));
