@@ -566,5 +566,78 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l0: [c][006ad6]烈火[-][/c]寒冰", Do("show"));
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");
+    // a worn sword's slot as the server informs it (equipment slot, sheet, upgrade level)
+    static void WornSword(int slot, uint sheet, int level)
+    {
+        ZentaRix.PBMsgSlotInform inform = new ZentaRix.PBMsgSlotInform { inv_type = 1 };
+        inform.slot_info = new ZentaRix.PBMsgInvSlot { slot = slot, sheet_id = sheet, quantity = 1, enchant_lv = level };
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_Slot_Inform, inform);
+        Do("frames 2");
+    }
+
+    [Fact]
+    public void InheritHandsTheUpgradedSwordsLevelToTheOrangeSword()
+    {
+        // the sword as an upgrade leaves it (level 1), the orange sword as the connection wears it
+        WornSword(1, 100001, 1);
+        WornSword(2, 100002, 0);
+        OpenEquipmentScreen();
+        Do("click equip_upgrade_panel/Anchor/Window/right/btn_inherit");
+        Do("frames 5");
+
+        // the first pick lists only upgraded equipment; the second any equipment
+        Do("click equip_inherit_panel/Anchor/Window/it0/b1");
+        Assert.DoesNotMatch("skill_select_panel/\\S*/l_name: 赤霄剑", Do("show"));
+        Pick("青锋剑");
+        Do("click equip_inherit_panel/Anchor/Window/it1/b1");
+        Pick("赤霄剑");
+        string screen = Do("show");
+        Assert.Contains("equip_inherit_panel/Anchor/Window/it0/l_lv: +1", screen);
+        Assert.Contains("equip_inherit_panel/Anchor/Window/it1/l_lv: +0", screen);
+        Do("click equip_inherit_panel/Anchor/Window/b1");
+        Assert.Equal("{\"old_item\":{\"inv_type\":1,\"slot\":1},\"new_item\":{\"inv_type\":1,\"slot\":2}}", Got("MSG_Legacy_Request"));
+
+        // the answer: the level has moved to the orange sword
+        screen = Do("show");
+        Assert.Contains("equip_inherit_panel/Anchor/Window/it0/l_lv: +0", screen);
+        Assert.Contains("equip_inherit_panel/Anchor/Window/it1/l_lv: +1", screen);
+        Do("click equip_background_panel/trAnchor/Btn0");
+        WornSword(2, 100002, 0);
+    }
+
+    // the sword in the bag's cell 0, as the connection gives it (the wearing test may have worn it)
+    static void BagSwordInCellZero()
+    {
+        ZentaRix.PBMsgSlotInform inform = new ZentaRix.PBMsgSlotInform { inv_type = 2 };
+        inform.slot_info = new ZentaRix.PBMsgInvSlot { slot = 0, sheet_id = 100001, quantity = 1 };
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_Slot_Inform, inform);
+        Do("frames 2");
+    }
+
+    [Fact]
+    public void ResolveTakesThePickedBagSwordAndShowsTheLingqiItGave()
+    {
+        BagSwordInCellZero();
+        OpenEquipmentScreen();
+        Do("click equip_background_panel/rAnchor/Tab3");
+        int before = Log().Length;
+
+        // nothing picked: the code sends nothing
+        Do("click equip_resolve_panel/Anchor/Window/b1");
+        Do("frames 10");
+        Assert.DoesNotContain("server got: MSG_ItemDis_Request", Log().Substring(before));
+
+        // the pick window lists the bag's equipment; the sword is picked and resolved
+        Do("click equip_resolve_panel/Anchor/Window/it1/b1");
+        Pick("青锋剑");
+        Assert.Contains("equip_resolve_panel/Anchor/Window/it1/l_name: 青锋剑", Do("show"));
+        Do("click equip_resolve_panel/Anchor/Window/b1");
+        Assert.Equal("{\"slot_list\":[0]}", Got("MSG_ItemDis_Request"));
+
+        // the server takes it out of the bag and gives 20 lingqi, which the window shows
+        Assert.Contains("equip_resolve_panel/Anchor/Window/lq/l_num: 20", Do("show"));
+        Assert.Null(PlayerInvManager.GetInstance().GetItem(new INVENTORY.TInvLocation(INVENTORY.TInventory.enBag, 0))?.GetSheet());
+        Do("click equip_background_panel/trAnchor/Btn0");
+        BagSwordInCellZero();
     }
 }
