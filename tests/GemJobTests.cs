@@ -1,0 +1,55 @@
+using System.Linq;
+using FenteDex;
+using Xunit;
+
+// Setting and removing gems from the start: in the world afresh (the gem rules' connect messages
+// put two 攻击宝石 in bag cell 16 and a 气血宝石 in cell 17), the main menu's jewel entry opens
+// jewel_panel, whose state the gem rules answer (the weapon's hole 1 open and empty, hole 2 with a
+// 气血宝石). A bag gem picked into the empty hole is set there; the set gem's tip removes it.
+public class GemJobTests
+{
+    const string Picker = "skill_select_panel/Anchor/window/listview/ListView/";
+
+    [Fact]
+    public void ABagGemPickedIntoAnOpenHoleIsSetAndASetGemsTipRemovesIt()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        JobRun.Start();
+        if (found == GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 30);
+        }
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/jewel", "frames 10", "show");
+        Assert.Contains("server got: MSG_GemState_Request", screen);
+        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith("jewel_panel/") && l.EndsWith("/l: GemSlotWeapon"));
+        row = row.Substring(0, row.LastIndexOf("/l:"));
+        Assert.Contains(row + "/J2/name: 气血宝石", screen);
+
+        // the open empty hole offers the bag's gems; the 攻击宝石 picked is set there
+        screen = JobRun.Do("click " + row + "/J1/it0/b1", "frames 5", "show");
+        string gem = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Picker) && l.EndsWith("/l_name: 攻击宝石"));
+        screen = JobRun.Logged("click " + gem.Substring(0, gem.LastIndexOf("/l_name:")), "frames 10", "show");
+        Assert.Contains("server got: MSG_GemEnchase_Request {\"gem_type\":0,\"gem_index\":0,\"sheetId\":860001}", screen);
+        Assert.Contains("/J1/name: 攻击宝石", screen);
+        Assert.Equal(1, PlayerInvManager.GetInstance().GetItem(new INVENTORY.TInvLocation(INVENTORY.TInventory.enBag, 16)).GetQuantity());
+
+        // the set 气血宝石's tip: RemoveGem takes it out of its hole
+        screen = JobRun.Do("click " + row.Replace("item(Clone)", "cache") + "/J2/it0/b1", "frames 5", "show");
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: RemoveGem", screen);
+        screen = JobRun.Logged("click tips_panel/Anchor/Window0/list/btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_GemRemove_Request {\"gem_type\":0,\"gem_index\":1}", screen);
+        Assert.DoesNotContain("/J2/name: 气血宝石", screen);
+        Assert.Contains("/J1/name: 攻击宝石", screen);
+
+        GameUIManager.instance.CloseWindowToRollback("jewel_panel");
+        JobRun.Do("frames 2");
+        if (found != GameStateType.EMainGame)
+        {
+            ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+            JobRun.Until(GameStateType.ELogin, 10);
+            JobRun.Do("frames 1");
+        }
+    }
+}
