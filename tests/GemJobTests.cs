@@ -2,13 +2,22 @@ using System.Linq;
 using FenteDex;
 using Xunit;
 
-// Setting and removing gems from the start: in the world afresh (the gem rules' connect messages
-// put two 攻击宝石 in bag cell 16 and a 气血宝石 in cell 17), the main menu's jewel entry opens
-// jewel_panel, whose state the gem rules answer (the weapon's hole 1 open and empty, hole 2 with a
-// 气血宝石). A bag gem picked into the empty hole is set there; the set gem's tip removes it.
+// Setting and removing gems from the start: in the world afresh with the gems of
+// stubs/GameServer/gems.json (two 攻击宝石 in bag cell 16, a 气血宝石 in cell 17), the main menu's
+// jewel entry opens jewel_panel, whose state the gem rules answer (the weapon's hole 1 open and empty, hole 2 with a
+// 气血宝石). A bag gem picked into the empty hole is set there (a 气血宝石 the server refuses for
+// too little silver: its message shows); the set gem's tip removes it.
 public class GemJobTests
 {
     const string Picker = "skill_select_panel/Anchor/window/listview/ListView/";
+
+    // the notices the bulletin board shows now and those still queued for it
+    static string Notices()
+    {
+        MsgPanel.MsgInfoList queued = new MsgPanel.MsgInfoList();
+        Singleton<MsgPanelManager>.GetInstance().AddMsgToList(ref queued);
+        return JobRun.Do("show") + "\n" + queued.GetRichText();
+    }
 
     [Fact]
     public void ABagGemPickedIntoAnOpenHoleIsSetAndASetGemsTipRemovesIt()
@@ -21,15 +30,26 @@ public class GemJobTests
             JobRun.Until(GameStateType.ELogin, 30);
         }
         WorldJobTests.EnterWorld();
+        // the gems stubs/GameServer/gems.json gives at the connection, handed to the client's own
+        // dispatch as the game server's frame
+        ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };
+        add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 16, sheet_id = 860001, quantity = 2 });
+        add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 17, sheet_id = 860002, quantity = 1 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
         string screen = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/jewel", "frames 10", "show");
         Assert.Contains("server got: MSG_GemState_Request", screen);
         string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith("jewel_panel/") && l.EndsWith("/l: GemSlotWeapon"));
         row = row.Substring(0, row.LastIndexOf("/l:"));
         Assert.Contains(row + "/J2/name: 气血宝石", screen);
 
-        // the open empty hole offers the bag's gems; the 攻击宝石 picked is set there
+        // the open empty hole offers the bag's gems; the 气血宝石 is refused (too little silver),
+        // the 攻击宝石 is set there
         screen = JobRun.Do("click " + row + "/J1/it0/b1", "frames 5", "show");
-        string gem = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Picker) && l.EndsWith("/l_name: 攻击宝石"));
+        string gem = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Picker) && l.EndsWith("/l_name: 气血宝石"));
+        JobRun.Do("click " + gem.Substring(0, gem.LastIndexOf("/l_name:")), "frames 10");
+        Assert.Contains("Not enough silver to set the gem", Notices());
+        screen = JobRun.Do("click " + row + "/J1/it0/b1", "frames 5", "show");
+        gem = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Picker) && l.EndsWith("/l_name: 攻击宝石"));
         screen = JobRun.Logged("click " + gem.Substring(0, gem.LastIndexOf("/l_name:")), "frames 10", "show");
         Assert.Contains("server got: MSG_GemEnchase_Request {\"gem_type\":0,\"gem_index\":0,\"sheetId\":860001}", screen);
         Assert.Contains("/J1/name: 攻击宝石", screen);
