@@ -566,6 +566,8 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l0: [c][006ad6]烈火[-][/c]寒冰", Do("show"));
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");
+    }
+
     // a worn sword's slot as the server informs it (equipment slot, sheet, upgrade level)
     static void WornSword(int slot, uint sheet, int level)
     {
