@@ -251,4 +251,68 @@ public class TeamJobTests
         CloseTeamBattle();
         BackTo(found);
     }
+
+    // The player's new team (as above) is his to lead: the rules name him its master by his role
+    // id, which the login stand-in gives the account's first character. Its team window then shows
+    // the leader's applications tab (hidden before, to a player without a team): Cleo's application
+    // waits there; accepting it goes to the server, whose answer puts her on the second card and
+    // leaves no application. The leader's own card, leaving confirmed, takes him out again.
+    static string LeadTigers()
+    {
+        string screen = TeamBattle();
+        screen = JobRun.Do("click " + Battle + "team/list/ListView/item(Clone)/NoTeam/btn", "frames 2", "click activity_teambattleteam_panel/rAnchor/Tab2");
+        Assert.Contains("activity_teambattleteam_panel/rAnchor/Tab2: not active", screen);
+        return JobRun.Do("click " + BattleTeam + "lv0/create_team/button", "type " + Create + "Input0 Tigers", "click " + Create + "Btn1", "frames 10",
+            "click activity_teambattleteam_panel/rAnchor/Tab2", "frames 3", "show");
+    }
+
+    static void LeaveFromOwnCard()
+    {
+        string screen = JobRun.Logged(() => JobRun.Do("click activity_teambattleteam_panel/rAnchor/Tab0", "frames 2", "click " + BattleTeam + "list/t0", "frames 2",
+            "click activity_teamdetail_panel/Anchor/Window/b_help/btns/b4", "click affirm_panel/Anchor/Window/b1", "frames 10", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_ExitCrop_Request", screen);
+        Assert.Contains(BattleTeam + "list/t0/button/l0: Create team", screen);
+        CloseTeamBattle();
+    }
+
+    [Fact]
+    public void TheLeaderAcceptsAnApplicationToHisTeam()
+    {
+        const string Examin = "activity_teambattleteam_panel/Anchor/Window/examin/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        string screen = LeadTigers();
+        Assert.True(TeamManager.GetInstance().IsTeamLeader(TeamManager.GetInstance().GetMyCrops()));
+        Assert.Contains(Examin + "listview/ListView/item(Clone)/l1: Cleo", screen);
+        Assert.Contains(Examin + "listview/ListView/item(Clone)/l6: Power 1800", screen);
+
+        screen = JobRun.Logged(() => JobRun.Do("click " + Examin + "listview/ListView/item(Clone)/b_accept", "frames 10", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_JoinCrops_Request {\"role_id\":1002,\"bagree\":true}", screen);
+        Assert.Contains(Examin + "tip1: No applications", screen);
+        screen = JobRun.Do("click activity_teambattleteam_panel/rAnchor/Tab0", "frames 2", "show");
+        Assert.Contains(BattleTeam + "list/t1/l_name: Cleo", screen);
+        LeaveFromOwnCard();
+        BackTo(found);
+    }
+
+    // With Cleo accepted (as above), the leader's own card offers no kick (the code's check), hers
+    // does: the kick goes to the server, whose answer leaves the leader alone in the team.
+    [Fact]
+    public void TheLeaderKicksAMemberFromHerCard()
+    {
+        const string Card = "activity_teamdetail_panel/Anchor/Window/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        LeadTigers();
+        JobRun.Do("click activity_teambattleteam_panel/Anchor/Window/examin/listview/ListView/item(Clone)/b_accept", "frames 10", "click activity_teambattleteam_panel/rAnchor/Tab0", "frames 2");
+        string screen = JobRun.Do("click " + BattleTeam + "list/t0", "frames 2", "click " + Card + "b_help/btns/b6", "click " + Card + "lv0/bquit");
+        Assert.Contains(Card + "b_help/btns/b6: not active", screen);
+
+        screen = JobRun.Do("click " + BattleTeam + "list/t1", "frames 2", "show");
+        Assert.Contains(Card + "lv0/l_name: Cleo", screen);
+        screen = JobRun.Logged(() => JobRun.Do("click " + Card + "b_help/btns/b6", "frames 10", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_KickOut_Request {\"role_id\":1002}", screen);
+        Assert.DoesNotContain(BattleTeam + "list/t1/l_name: Cleo", screen);
+        Assert.Contains(BattleTeam + "list/t1/button/l0: Invite a friend", screen);
+        LeaveFromOwnCard();
+        BackTo(found);
+    }
 }

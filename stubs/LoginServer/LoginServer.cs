@@ -1,8 +1,9 @@
 // Stand-in for the game's login server (a sign-in service): an HTTP server on this machine that
 // answers the URLs LoginManager and GameTransporter build (login, register, random name, create,
 // delete and cancel-delete role, join shard) in the text the client parses. It takes any account
-// with a non-empty password, keeps the accounts and roles made while it runs (in memory), and its
-// join-shard answer names the game server given to Start. It logs each request it gets as
+// with a non-empty password, keeps the accounts and roles made while it runs (in memory; each
+// account's roles are numbered from 1, so its first character is the player the game server's rules
+// name 1), and its join-shard answer names the game server given to Start. It logs each request it gets as
 // "login server got: NAME query".
 using System;
 using System.Collections.Generic;
@@ -46,7 +47,6 @@ public static class LoginServer
 	static readonly object s_lock = new object();
 	static readonly Dictionary<string, Account> s_accounts = new Dictionary<string, Account>();
 	static ulong s_nextUserId = 10001;
-	static uint s_nextRoleId = 1;
 	static int s_nextName = 1;
 
 	// Each request got, in order ("NAME query"), for the tests.
@@ -198,7 +198,7 @@ public static class LoginServer
 		foreach (Account a in s_accounts.Values)
 			foreach (Role r in a.Roles)
 				if (r.Name == name) return Json(new Dictionary<string, object> { { "ret_code", NameRepeated } });
-		Role role = new Role { RoleId = s_nextRoleId++, Name = name };
+		Role role = new Role { RoleId = (uint)account.Roles.Count + 1, Name = name };
 		ulong.TryParse(q["vpa"], out role.VpA);
 		ulong.TryParse(q["vpb"], out role.VpB);
 		ulong.TryParse(q["vpc"], out role.VpC);

@@ -465,8 +465,8 @@ namespace ZentaRix
 		private uint _battle_score = default(uint);
 		private global::ProtoBuf.IExtension extensionObject;
 		/// <summary>
-		/// Uses the same numbers as PBCropsMemberInfo for the fields both types share, so tags 1,
-		/// 2, 3 and 5 decode the same way in either type. guild_name has no number here.
+		/// Uses the same numbers as PBCropsMemberInfo for the fields both types share, so tags 1
+		/// to 6 and 9 decode the same way in either type. guild_name has no number here.
 		/// </summary>
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"role_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(default(uint))]
@@ -490,6 +490,7 @@ namespace ZentaRix
 		public string char_name {get; set;} = string.Empty;
 
 		[XmlAttribute("char_role")]
+		[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"char_role", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
 		[DefaultValue(default(int))]
 		public int char_role
 		{
@@ -505,6 +506,7 @@ namespace ZentaRix
 			set { _char_gender = value; }
 		}
 		[XmlAttribute("char_level")]
+		[global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"char_level", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
 		[DefaultValue(default(int))]
 		public int char_level
 		{
@@ -523,6 +525,7 @@ namespace ZentaRix
 			set { _camp_id = value; }
 		}
 		[XmlAttribute("battle_score")]
+		[global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"battle_score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(default(uint))]
 		public uint battle_score
 		{

@@ -165,6 +165,7 @@ namespace ZentaRix {
         }
         private bool _bagree = default(bool);
         [global::System.ComponentModel.DefaultValue(default(bool))]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"bagree", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.Xml.Serialization.XmlAttribute("bagree")]
         public bool bagree {
             get { return _bagree; }
