@@ -266,6 +266,13 @@ public class TeamJobTests
             "click activity_teambattleteam_panel/rAnchor/Tab2", "frames 3", "show");
     }
 
+    // Cleo's row of the applications page on the screen
+    static string CleosRow(string screen)
+    {
+        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith("activity_teambattleteam_panel/Anchor/Window/examin/listview/ListView/") && l.EndsWith("/l1: Cleo"));
+        return row.Substring(0, row.LastIndexOf("/l1:"));
+    }
+
     static void LeaveFromOwnCard()
     {
         string screen = JobRun.Logged(() => JobRun.Do("click activity_teambattleteam_panel/rAnchor/Tab0", "frames 2", "click " + BattleTeam + "list/t0", "frames 2",
@@ -282,10 +289,10 @@ public class TeamJobTests
         GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
         string screen = LeadTigers();
         Assert.True(TeamManager.GetInstance().IsTeamLeader(TeamManager.GetInstance().GetMyCrops()));
-        Assert.Contains(Examin + "listview/ListView/item(Clone)/l1: Cleo", screen);
-        Assert.Contains(Examin + "listview/ListView/item(Clone)/l6: Power 1800", screen);
+        string row = CleosRow(screen);
+        Assert.Contains(row + "/l6: Power 1800", screen);
 
-        screen = JobRun.Logged(() => JobRun.Do("click " + Examin + "listview/ListView/item(Clone)/b_accept", "frames 10", "show"));
+        screen = JobRun.Logged(() => JobRun.Do("click " + row + "/b_accept", "frames 10", "show"));
         Assert.Contains("server got: MSG_SpanTeam_JoinCrops_Request {\"role_id\":1002,\"bagree\":true}", screen);
         Assert.Contains(Examin + "tip1: No applications", screen);
         screen = JobRun.Do("click activity_teambattleteam_panel/rAnchor/Tab0", "frames 2", "show");
@@ -301,9 +308,9 @@ public class TeamJobTests
     {
         const string Card = "activity_teamdetail_panel/Anchor/Window/";
         GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
-        LeadTigers();
-        JobRun.Do("click activity_teambattleteam_panel/Anchor/Window/examin/listview/ListView/item(Clone)/b_accept", "frames 10", "click activity_teambattleteam_panel/rAnchor/Tab0", "frames 2");
-        string screen = JobRun.Do("click " + BattleTeam + "list/t0", "frames 2", "click " + Card + "b_help/btns/b6", "click " + Card + "lv0/bquit");
+        string screen = JobRun.Do("click " + CleosRow(LeadTigers()) + "/b_accept", "frames 10", "click activity_teambattleteam_panel/rAnchor/Tab0", "frames 2", "show");
+        Assert.Contains(BattleTeam + "list/t1/l_name: Cleo", screen);
+        screen = JobRun.Do("click " + BattleTeam + "list/t0", "frames 2", "click " + Card + "b_help/btns/b6", "click " + Card + "lv0/bquit");
         Assert.Contains(Card + "b_help/btns/b6: not active", screen);
 
         screen = JobRun.Do("click " + BattleTeam + "list/t1", "frames 2", "show");
