@@ -251,21 +251,8 @@ public class FriendJobTests : IDisposable
     // handed to the client's own dispatch as the game server's frame.
     static void BobProposes()
     {
-        T3Network.BitMemStream frame = new T3Network.BitMemStream();
-        bool isSmallCode = true;
-        uint code = T3Network.Action.ACTION_PROTO_CODE;
-        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_Marry_LeaderAck_Notice;
-        frame.Serial(ref isSmallCode);
-        frame.Serial(ref code, 2);
-        frame.Serial(ref id);
-        MemoryStream body = new MemoryStream();
-        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgMarryLeaderAckNotice { ret_code = 1,
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_Marry_LeaderAck_Notice, new ZentaRix.PBMsgMarryLeaderAckNotice { ret_code = 1,
             parter_info = new ZentaRix.PBMarryParterInfo { parter_id = 16793993216, parter_name = "Bob", parter_level = 9, role_type = ZentaRix.PBRelationRoleType.enMarryHusband } });
-        byte[] bytes = body.ToArray();
-        frame.SerialArray(ref bytes);
-        byte[] data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
     }
 
     // A proposal asks for a yes by name; saying yes (the member's ack) marries the player to Bob.

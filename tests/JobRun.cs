@@ -129,4 +129,22 @@ public static class JobRun
 		System.Array.Copy(frame.Buffer(), data, data.Length);
 		GameClient.GetInstance().GetNetManager().Dispatch(data);
 	}
+
+	// The game server's update of one of the player's values (DB_UPD_PLR), handed to the client's
+	// own dispatch as the server's frame.
+	public static void ServerUpdatesPlayer(ZentaRix.EClientDatabasePropType type, long value)
+	{
+		T3Network.ActionGeneric action = new T3Network.ActionGeneric();
+		T3Network.BitMemStream message = action.Message;
+		T3Network.GenericXmlMsgHeaderManager.Instance.PushNameToStream("DB_UPD_PLR", ref message);
+		System.IO.MemoryStream body = new System.IO.MemoryStream();
+		ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgClientDatabaseUpdate { prop = new ZentaRix.ClientDatabaseProp { prop_type = type, prop_value = value } });
+		byte[] bytes = body.ToArray();
+		message.SerialArray(ref bytes);
+		T3Network.BitMemStream frame = new T3Network.BitMemStream();
+		T3Network.ActionFactory.Pack(action, ref frame);
+		byte[] data = new byte[frame.Length()];
+		System.Array.Copy(frame.Buffer(), data, data.Length);
+		GameClient.GetInstance().GetNetManager().Dispatch(data);
+	}
 }

@@ -46,18 +46,7 @@ public class MallJobTests
     // client's own dispatch as the game server's frame.
     static void VipLevelComes(long level)
     {
-        T3Network.ActionGeneric action = new T3Network.ActionGeneric();
-        T3Network.BitMemStream message = action.Message;
-        T3Network.GenericXmlMsgHeaderManager.Instance.PushNameToStream("DB_UPD_PLR", ref message);
-        MemoryStream body = new MemoryStream();
-        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgClientDatabaseUpdate { prop = new ZentaRix.ClientDatabaseProp { prop_type = ZentaRix.EClientDatabasePropType.VIP_LEVEL, prop_value = level } });
-        byte[] bytes = body.ToArray();
-        message.SerialArray(ref bytes);
-        T3Network.BitMemStream frame = new T3Network.BitMemStream();
-        T3Network.ActionFactory.Pack(action, ref frame);
-        byte[] data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
+        JobRun.ServerUpdatesPlayer(ZentaRix.EClientDatabasePropType.VIP_LEVEL, level);
     }
 
     // The mall open on a shop tab (Tab0 仙玉 .. Tab3 限时), its first shelf shown: what `show` printed.

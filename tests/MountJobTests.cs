@@ -261,20 +261,7 @@ public class MountJobTests
     // A message of the game server, handed to the client's own dispatch as the server's frame.
     static void Comes(EDalrotecMessageId id, object message)
     {
-        T3Network.BitMemStream frame = new T3Network.BitMemStream();
-        bool isSmallCode = true;
-        uint code = T3Network.Action.ACTION_PROTO_CODE;
-        uint messageId = (uint)id;
-        frame.Serial(ref isSmallCode);
-        frame.Serial(ref code, 2);
-        frame.Serial(ref messageId);
-        MemoryStream body = new MemoryStream();
-        ProtoBuf.Serializer.NonGeneric.Serialize(body, message);
-        byte[] bytes = body.ToArray();
-        frame.SerialArray(ref bytes);
-        byte[] data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
+        JobRun.ServerSends(id, message);
     }
 
     // The two Wolf Stars and the three Star Chip Pouches of stubs/GameServer/soul_stars.json in the

@@ -58,20 +58,7 @@ public class PvpJobTests
     // The server's notice, handed to the client's own dispatch as the game server's frame.
     static void Notice(ZentaRix.EDalrotecMessageId message, object notice)
     {
-        T3Network.BitMemStream frame = new T3Network.BitMemStream();
-        bool isSmallCode = true;
-        uint code = T3Network.Action.ACTION_PROTO_CODE;
-        uint id = (uint)message;
-        frame.Serial(ref isSmallCode);
-        frame.Serial(ref code, 2);
-        frame.Serial(ref id);
-        MemoryStream body = new MemoryStream();
-        ProtoBuf.Serializer.NonGeneric.Serialize(body, notice);
-        byte[] bytes = body.ToArray();
-        frame.SerialArray(ref bytes);
-        byte[] data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
+        JobRun.ServerSends(message, notice);
     }
 
     static void DuelNotice(ZentaRix.PBMsgDuelInfoNotice notice)
@@ -487,17 +474,6 @@ public class PvpJobTests
     // connection), handed to the client's own dispatch as the game server's frame.
     static void LevelComes(long level)
     {
-        T3Network.ActionGeneric action = new T3Network.ActionGeneric();
-        T3Network.BitMemStream message = action.Message;
-        T3Network.GenericXmlMsgHeaderManager.Instance.PushNameToStream("DB_UPD_PLR", ref message);
-        MemoryStream body = new MemoryStream();
-        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgClientDatabaseUpdate { prop = new ZentaRix.ClientDatabaseProp { prop_type = ZentaRix.EClientDatabasePropType.LEVEL, prop_value = level } });
-        byte[] bytes = body.ToArray();
-        message.SerialArray(ref bytes);
-        T3Network.BitMemStream frame = new T3Network.BitMemStream();
-        T3Network.ActionFactory.Pack(action, ref frame);
-        byte[] data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
+        JobRun.ServerUpdatesPlayer(ZentaRix.EClientDatabasePropType.LEVEL, level);
     }
 }

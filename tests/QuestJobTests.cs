@@ -189,20 +189,7 @@ public class QuestJobTests : IDisposable
     // handed to the client's own dispatch as the game server's frame.
     static void QuizOpens()
     {
-        T3Network.BitMemStream frame = new T3Network.BitMemStream();
-        bool isSmallCode = true;
-        uint code = T3Network.Action.ACTION_PROTO_CODE;
-        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_EventWisdomQuestOpen_Notice;
-        frame.Serial(ref isSmallCode);
-        frame.Serial(ref code, 2);
-        frame.Serial(ref id);
-        MemoryStream body = new MemoryStream();
-        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgWisdomQuestOpenNotice { act_id = 68 });
-        byte[] bytes = body.ToArray();
-        frame.SerialArray(ref bytes);
-        byte[] data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_EventWisdomQuestOpen_Notice, new ZentaRix.PBMsgWisdomQuestOpenNotice { act_id = 68 });
     }
 
     // The quiz opens, the player joins and starts it; a wrong answer is judged wrong (the answer
@@ -232,33 +219,8 @@ public class QuestJobTests : IDisposable
     // server's frames.
     static void GuidanceRulesCome()
     {
-        T3Network.BitMemStream frame = new T3Network.BitMemStream();
-        bool isSmallCode = true;
-        uint code = T3Network.Action.ACTION_PROTO_CODE;
-        uint id = (uint)ZentaRix.EDalrotecMessageId.MSG_UpdateCharMoney_Notice;
-        frame.Serial(ref isSmallCode);
-        frame.Serial(ref code, 2);
-        frame.Serial(ref id);
-        MemoryStream body = new MemoryStream();
-        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgUpdateCharMoneyNotice { unbound_money = 100, energy = 20 });
-        byte[] bytes = body.ToArray();
-        frame.SerialArray(ref bytes);
-        byte[] data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
-
-        T3Network.ActionGeneric action = new T3Network.ActionGeneric();
-        T3Network.BitMemStream message = action.Message;
-        T3Network.GenericXmlMsgHeaderManager.Instance.PushNameToStream("DB_UPD_PLR", ref message);
-        body = new MemoryStream();
-        ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgClientDatabaseUpdate { prop = new ZentaRix.ClientDatabaseProp { prop_type = ZentaRix.EClientDatabasePropType.LEVEL, prop_value = 0 } });
-        bytes = body.ToArray();
-        message.SerialArray(ref bytes);
-        frame = new T3Network.BitMemStream();
-        T3Network.ActionFactory.Pack(action, ref frame);
-        data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_UpdateCharMoney_Notice, new ZentaRix.PBMsgUpdateCharMoneyNotice { unbound_money = 100, energy = 20 });
+        JobRun.ServerUpdatesPlayer(ZentaRix.EClientDatabasePropType.LEVEL, 0);
     }
 
     // A dungeon stage above the player's level: its fight button sends nothing and asks instead
