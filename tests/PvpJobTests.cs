@@ -180,7 +180,8 @@ public class PvpJobTests
     }
 
     // Ann challenges the player: the code asks him whether he takes it up; his yes goes to the
-    // server.
+    // server, which gives the challenge's result: the result window (player_pk_panel) shows him
+    // the winner against Ann.
     [Fact]
     public void AChallengeForThePlayerIsAnswered()
     {
@@ -193,6 +194,10 @@ public class PvpJobTests
         screen = JobRun.Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5", "show"));
         Assert.Contains("server got: MSG_PlayerPKResponse_Report {\"accept\":true}", screen);
         Assert.DoesNotContain("window affirm_panel", screen);
+        Assert.Contains("player_pk_panel/Anchor/Window/name: Ann", screen);
+        Assert.Contains("player_pk_panel/Anchor/Window/win/Label: Victory", screen);
+        Assert.DoesNotContain("player_pk_panel/Anchor/Window/lose/", screen);
+        Assert.DoesNotContain("window player_pk_panel", JobRun.Do("click player_pk_panel/Anchor/Window/close", "frames 2", "show"));
         BackTo(found);
     }
 
