@@ -360,6 +360,30 @@ public class PvpJobTests
         Assert.Contains("rl1: The bidding is not open", screen);
         Assert.DoesNotContain("MSG_SPImBat_BetInfo_Request", screen);
         Assert.DoesNotContain("window spanbattlefightlist_panel", screen);
+        screen = JobRun.Logged(() => JobRun.Do("click " + Activities + "kuafu/Btn0", "frames 5", "show"));
+        Assert.DoesNotContain("MSG_SPImBat_SignInfo_Request", screen);
+        Assert.DoesNotContain("window new_bidding_time_panel", screen);
+        BackTo(found);
+    }
+
+    // In the races, the battle's bidding asks the server for the bids and shows them, the highest
+    // first (of two equal bids the earlier), the time to bid over, and the player's guild's
+    // standing.
+    [Fact]
+    public void TheCrossServerBattleBiddingListsTheGuildsBids()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        CrossServerBattle();
+        string screen = JobRun.Logged(() => JobRun.Do("click " + Activities + "kuafu/Btn0", "frames 10", "show"));
+        const string Bids = "new_bidding_time_panel/Anchor/Window/";
+        Assert.Contains("server got: MSG_SPImBat_SignInfo_Request {\"match_id\":0,\"force\":true}", screen);
+        Assert.Contains(Bids + "time: Bidding ends in time over", screen);
+        Assert.Contains(Bids + "list/ListView/item(Clone)/l3: Sun", screen);
+        Assert.Contains(Bids + "list/ListView/item(Clone)[1]/l3: Wind", screen);
+        Assert.Contains(Bids + "list/ListView/item(Clone)[2]/l3: Cloud", screen);
+        Assert.Contains(Bids + "mine/l1: Rank 3", screen);
+        Assert.Contains(Bids + "mine/rl: [I=1,34,34]#ui_icon_1:bangpaizijin[/I]2500", screen);
+        Assert.DoesNotContain("window new_bidding_time_panel", JobRun.Do("click " + Bids + "Btn0", "frames 2", "show"));
         BackTo(found);
     }
 
