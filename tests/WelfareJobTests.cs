@@ -206,4 +206,36 @@ public class WelfareJobTests
         screen = JobRun.Do("click key_input_panel/Anchor/Window/Btn0", "frames 2", "show");
         Assert.DoesNotContain("window key_input_panel", screen);
     }
+
+    // The main menu's World level entry (window 123) opens worldlv_panel, which asks for the rank
+    // list of the world level the server gave at the connection (3): its players, Ann and Bob.
+    // A world level nobody has reached (4, as the server's update notice would give it) shows the
+    // code's no-player text and no row.
+    [Fact]
+    public void TheWorldLevelShowsItsPlayersOrNone()
+    {
+        const string Window = "worldlv_panel/Anchor/Window/";
+        WorldJobTests.EnterWorld();
+        string screen = null;
+        string log = ServerLog(() => screen = JobRun.Do("click " + Menu + "worldlv", "frames 10", "show"));
+        Assert.Contains("server got: MSG_WorldLevelInfo_Request {\"wl_ids\":[3]}", log);
+        Assert.Contains("window worldlv_panel (CWorldLevelPanel)", screen);
+        Assert.Contains(Window + "lv: 3", screen);
+        Assert.Contains(Window + "list/ListView/item(Clone)/name: Ann", screen);
+        Assert.Contains(Window + "list/ListView/item(Clone)[1]/name: Bob", screen);
+        Assert.Contains(Window + "list/ListView/item(Clone)[1]/lv: 40", screen);
+        Assert.DoesNotContain(Window + "none:", screen);
+
+        JobRun.Do("click " + Window + "Btn0", "frames 2");
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_WorldLevelUpdate_Notice, new ZentaRix.PBMsgWorldLevelInfoResponse { current_id = 4 });
+        log = ServerLog(() => screen = JobRun.Do("frames 2", "click " + Menu + "worldlv", "frames 10", "show"));
+        Assert.Contains("server got: MSG_WorldLevelInfo_Request {\"wl_ids\":[4]}", log);
+        Assert.Contains(Window + "lv: 4", screen);
+        Assert.Contains(Window + "none: Empty", screen);
+        Assert.DoesNotContain("/name: Ann", screen);
+
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_WorldLevelUpdate_Notice, new ZentaRix.PBMsgWorldLevelInfoResponse { current_id = 3 });
+        screen = JobRun.Do("frames 2", "click " + Window + "Btn0", "frames 2", "show");
+        Assert.DoesNotContain("window worldlv_panel", screen);
+    }
 }

@@ -571,6 +571,7 @@ namespace Common
         enGEItemUnEquip,
         enGEVitaInfoUpdate,
         enLoadCfgErr,
+        GEWorldLevelChanged,
         GEIdCount,
     }
 }

@@ -5,7 +5,8 @@ using FenteDex;
 using ZentaRix;
 
 /// <summary>
-/// Keeps the world level the server reports (its current id and the rank list behind it).
+/// Keeps the world level the server reports (its current id and the rank list behind it);
+/// GEWorldLevelChanged tells worldlv_panel of each answer.
 /// </summary>
 public class WorldLevelManager : Singleton<WorldLevelManager>
 {
@@ -43,5 +44,6 @@ public class WorldLevelManager : Singleton<WorldLevelManager>
                 mRanks.AddRange(body.infos.ranks);
             }
         }
+        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEWorldLevelChanged);
     }
 }
