@@ -322,4 +322,32 @@ public class TeamJobTests
         LeaveFromOwnCard();
         BackTo(found);
     }
+
+    // A team battle round's end: the server's notice (what rules teambattle_end.json sends) opens
+    // the summary with the player's side beside the other, a row a member pair (a side with fewer
+    // members leaves its part of the last rows empty); its OK is taken only after a few seconds.
+    [Fact]
+    public void TheServerEndsATeamBattleRoundWithItsSummary()
+    {
+        const string Summary = "teambattle_regular_summary_panel/Anchor/window/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        WorldJobTests.EnterWorld();
+        ZentaRix.PBMsgSTBattleEndNotice end = new ZentaRix.PBMsgSTBattleEndNotice { my_camp = new ZentaRix.PBSTBattleEndCamp { is_win = true }, other_camp = new ZentaRix.PBSTBattleEndCamp() };
+        end.my_camp.member_list.Add(new ZentaRix.PBSTBattleEndCampMember { char_name = "Wendy", delta_rank_score = 12, rank_score = 1012, score = 40 });
+        end.other_camp.member_list.Add(new ZentaRix.PBSTBattleEndCampMember { char_name = "Bob", delta_rank_score = -8, rank_score = 1100, score = 30 });
+        end.other_camp.member_list.Add(new ZentaRix.PBSTBattleEndCampMember { char_name = "Ann", delta_rank_score = -6, rank_score = 950, score = 10 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SpanTeam_Battle_End_Notice, end);
+        string screen = JobRun.Do("frames 5", "show");
+        Assert.Contains("window teambattle_regular_summary_panel", screen);
+        Assert.Contains(Summary + "group0/listview/ListView/item(Clone)/p0/l0: Wendy", screen);
+        Assert.Contains(Summary + "group0/listview/ListView/item(Clone)/p0/l2: +12", screen);
+        Assert.Contains(Summary + "group0/listview/ListView/item(Clone)/p1/l0: Bob", screen);
+        Assert.Contains(Summary + "group0/listview/ListView/item(Clone)/p1/l2: -8", screen);
+        Assert.Contains(Summary + "group0/listview/ListView/item(Clone)[1]/p1/l5: 10", screen);
+        Assert.DoesNotContain(Summary + "group0/listview/ListView/item(Clone)[1]/p0/", screen);
+
+        Assert.Contains("window teambattle_regular_summary_panel", JobRun.Do("click " + Summary + "b1", "frames 2", "show"));
+        Assert.DoesNotContain("window teambattle_regular_summary_panel", JobRun.Do("frames 100", "click " + Summary + "b1", "frames 2", "show"));
+        BackTo(found);
+    }
 }

@@ -1833,6 +1833,8 @@ namespace ZentaRix
   [Serializable, ProtoContract(Name = @"PBMsgSTBattleEndNotice")]
   public class PBMsgSTBattleEndNotice : IExtensible
   {
+    [ProtoMember(1, Name = @"my_camp")] public PBSTBattleEndCamp my_camp { get; set; }
+    [ProtoMember(2, Name = @"other_camp")] public PBSTBattleEndCamp other_camp { get; set; }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }

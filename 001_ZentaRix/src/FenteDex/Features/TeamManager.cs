@@ -889,8 +889,8 @@ namespace FenteDex
         public void STBattleRegularSummary(PBMsgSTBattleEndNotice rs)
         {
             mRegularSummary = rs;
-            mCampMy = null;
-            mCampOther = null;
+            mCampMy = rs.my_camp;
+            mCampOther = rs.other_camp;
             GameUIManager.instance.ShowWindow("teambattle_regular_summary_panel");
         }
 
