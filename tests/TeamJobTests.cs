@@ -323,6 +323,50 @@ public class TeamJobTests
         BackTo(found);
     }
 
+    // The leader hands the lead to Cleo (accepted as above) from her card: the server's answer
+    // names her the master, so the applications tab hides from him and his own card offers no
+    // disband but a member's leave, which takes him out.
+    [Fact]
+    public void TheLeaderHandsTheLeadOverFromAMembersCard()
+    {
+        const string Card = "activity_teamdetail_panel/Anchor/Window/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        JobRun.Do("click " + CleosRow(LeadTigers()) + "/b_accept", "frames 10", "click activity_teambattleteam_panel/rAnchor/Tab0", "frames 2");
+        string screen = JobRun.Logged(() => JobRun.Do("click " + BattleTeam + "list/t1", "frames 2", "click " + Card + "b_help/btns/b5", "frames 10",
+            "click activity_teambattleteam_panel/rAnchor/Tab2"));
+        Assert.Contains("server got: MSG_SpanTeam_ChangeLeader_Request", screen);
+        Assert.Contains("\"new_leader\":1002,\"crop_id\":9}", screen);
+        Assert.Contains("activity_teambattleteam_panel/rAnchor/Tab2: not active", screen);
+        Assert.False(TeamManager.GetInstance().IsTeamLeader(TeamManager.GetInstance().GetMyCrops()));
+
+        screen = JobRun.Logged(() => JobRun.Do("click " + BattleTeam + "list/t0", "frames 2", "click " + Card + "b_help/btns/b3",
+            "click " + Card + "b_help/btns/b7", "click affirm_panel/Anchor/Window/b1", "frames 10", "show"));
+        Assert.Contains(Card + "b_help/btns/b3: not active", screen);
+        Assert.Contains("server got: MSG_SpanTeam_ExitCrop_Request", screen);
+        Assert.Contains(BattleTeam + "list/t0/button/l0: Create team", screen);
+        CloseTeamBattle();
+        BackTo(found);
+    }
+
+    // The leader's own card disbands his team, asked first: the server's answer says so and leaves
+    // him without a team.
+    [Fact]
+    public void TheLeaderDisbandsHisTeamFromHisOwnCard()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        LeadTigers();
+        string screen = JobRun.Do("click activity_teambattleteam_panel/rAnchor/Tab0", "frames 2", "click " + BattleTeam + "list/t0", "frames 2",
+            "click activity_teamdetail_panel/Anchor/Window/b_help/btns/b3", "frames 2", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Disband the team?", screen);
+        screen = JobRun.Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 10", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_DisbandedCrops_Request", screen);
+        Assert.Contains("Team disbanded", screen);
+        Assert.Null(TeamManager.GetInstance().GetMyCrops());
+        Assert.Contains(BattleTeam + "list/t0/button/l0: Create team", screen);
+        CloseTeamBattle();
+        BackTo(found);
+    }
+
     // A team battle round's end: the server's notice (what rules teambattle_end.json sends) opens
     // the summary with the player's side beside the other, a row a member pair (a side with fewer
     // members leaves its part of the last rows empty); its OK is taken only after a few seconds.

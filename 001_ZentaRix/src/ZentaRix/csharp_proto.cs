@@ -485,6 +485,7 @@ namespace ZentaRix {
     public class PNMsgCropChangeLeaderRequest : global::ProtoBuf.IExtensible {
         private uint _old_leader = default(uint);
         [global::System.ComponentModel.DefaultValue(default(uint))]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"old_leader", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("old_leader")]
         public uint old_leader {
             get { return _old_leader; }
@@ -492,6 +493,7 @@ namespace ZentaRix {
         }
         private uint _new_leader = default(uint);
         [global::System.ComponentModel.DefaultValue(default(uint))]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"new_leader", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("new_leader")]
         public uint new_leader {
             get { return _new_leader; }
@@ -499,6 +501,7 @@ namespace ZentaRix {
         }
         private ulong _crop_id = default(ulong);
         [global::System.ComponentModel.DefaultValue(default(ulong))]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"crop_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("crop_id")]
         public ulong crop_id {
             get { return _crop_id; }
