@@ -84,6 +84,57 @@ public class TeamJobTests
         BackTo(found);
     }
 
+    // Ann invites the player (the server's notice, what a hand-run rules file would send): he is
+    // asked, and his answer goes to the server. Declined, he stays out of her team; agreed, the
+    // server's answer puts him in it, Ann its leader.
+    [Fact]
+    public void AnInvitedPlayerAnswersTheInvitation()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        WorldJobTests.EnterWorld();
+        TeamManager.GetInstance().LeaveTeam();
+        JobRun.Do("frames 10");
+        ZentaRix.PBMsgTeamProposalNotice invitation = new ZentaRix.PBMsgTeamProposalNotice { invater_full_id = 16777216000, invater_name = System.Text.Encoding.UTF8.GetBytes("Ann"), team_id = 5 };
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_TeamProposal_Notice, invitation);
+        Assert.Contains("affirm_panel/Anchor/Window/content: Ann invites you to a team", JobRun.Do("frames 2", "show"));
+        string screen = JobRun.Logged("click affirm_panel/Anchor/Window/b2", "frames 10");
+        Assert.Contains("server got: MSG_TeamProposalAnswer_Request {\"team_id\":5,\"answer_type\":\"enPBTeamAnswerType_Refuse\"}", screen);
+        Assert.False(TeamManager.GetInstance().IsInTeam());
+
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_TeamProposal_Notice, invitation);
+        screen = JobRun.Logged("frames 2", "click affirm_panel/Anchor/Window/b1", "frames 10");
+        Assert.Contains("server got: MSG_TeamProposalAnswer_Request {\"team_id\":5,\"answer_type\":\"enPBTeamAnswerType_Agree\"}", screen);
+        TeamManager team = TeamManager.GetInstance();
+        Assert.True(team.IsInTeam());
+        Assert.False(team.IsLeader());
+        Assert.Equal("Ann", team.GetTeamMember(team.GetLeaderIndex()).Name);
+        team.LeaveTeam();
+        JobRun.Do("frames 10");
+        BackTo(found);
+    }
+
+    // A member of the player's team (the connection puts him in one, as its leader) invited Cleo:
+    // the server asks the leader, and his agreement names Cleo as the one invited and Ann as the
+    // one who invited her; the server's answer adds Cleo to the team.
+    [Fact]
+    public void TheLeaderLetsAMembersInviteeIn()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        InviteAnn();
+        ZentaRix.PBMsgTeamProposalExamineNotice examine = new ZentaRix.PBMsgTeamProposalExamineNotice { invater_full_id = 16777216000, invatee_full_id = 16810770432, invatee_name = System.Text.Encoding.UTF8.GetBytes("Cleo") };
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_TeamProposalExamine_Notice, examine);
+        Assert.Contains("affirm_panel/Anchor/Window/content: Let Cleo join the team?", JobRun.Do("frames 2", "show"));
+        string screen = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 10");
+        Assert.Contains("server got: MSG_TeamProposalExamineAnswer_Request {\"invater_full_id\":16777216000,\"invatee_full_id\":16810770432,\"answer_type\":\"enPBTeamAnswerType_Agree\"}", screen);
+        TeamManager team = TeamManager.GetInstance();
+        Assert.Equal("Cleo", team.GetTeamMember(team.GetIndexByRoleId(1002)).Name);
+        team.LeaveTeam();
+        JobRun.Do("frames 10");
+        GameUIManager.instance.CloseWindow("function_menu_panel");
+        GameUIManager.instance.CloseWindow("friends_panel");
+        BackTo(found);
+    }
+
     // Bob is online (the friend rules' connect) and his character information reports team
     // members (the bag rules' answer for his id), so his menu offers to apply to his team, but
     // only to a player in no team: in the team the connection gives, it offers the invitation.

@@ -506,8 +506,8 @@ namespace FenteDex
             string name = notice.invatee_name == null ? string.Empty : Encoding.UTF8.GetString(notice.invatee_name);
             string words = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("TeamExamineInvite"), name);
             Singleton<AffrimManager>.GetInstance().ShowAffrimWindow(words,
-                () => MsgTeam.SendExamineAnswerRequest(PBTeamAnswerType.enPBTeamAnswerType_Agree, inviter, invitee),
-                () => MsgTeam.SendExamineAnswerRequest(PBTeamAnswerType.enPBTeamAnswerType_Refuse, inviter, invitee));
+                () => MsgTeam.SendExamineAnswerRequest(PBTeamAnswerType.enPBTeamAnswerType_Agree, invitee, inviter),
+                () => MsgTeam.SendExamineAnswerRequest(PBTeamAnswerType.enPBTeamAnswerType_Refuse, invitee, inviter));
         }
 
         public void OnOpenInvitUI(PBMsgScreenPlayerInfoResponse rs)
