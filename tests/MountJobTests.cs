@@ -26,6 +26,9 @@ using Xunit;
 // mount holds and the server refuses, the level 1 star becomes level 2 and the chips drop to two;
 // decomposing the level 2 star (after the question; cancelled, nothing is sent) gives its chips back;
 // one of three Star Chip Pouches opened (the count prompt) adds five chips.
+// The main menu's MountRune opens the mount's runes: the Wind Rune in its first slot; the draw view
+// lists the pool's runes, one draw gives a Wind Rune (the code's message, the rune bag's row), ten
+// the server refuses for too little spirit.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -373,5 +376,30 @@ public class MountJobTests
         Assert.Contains(Upgrade + "lv: 1级", screen);
         Assert.Contains(Upgrade + "cost/own: Held: 17", screen);
         StarSoulsGone();
+    }
+
+    const string Runes = "mount_runes_panel/";
+
+    [Fact]
+    public void TheMountsRunesShowItsSlotsAndADrawGivesARuneAndTenDrawsAreRefused()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mountrune", "frames 5", "show");
+        Assert.Contains("window mount_runes_panel (CMountRunesPanel)", screen);
+        Assert.Contains(Runes + "fuwen1/p1/it0/it/l_name: Wind Rune", screen);
+        Assert.Contains(Runes + "fuwen1/p1/lv: Lv.3", screen);
+
+        screen = JobRun.Do("click " + Runes + "fuwen1/p2/fuwenPack/b_huoqu", "frames 5", "show");
+        Assert.Contains(Runes + "fuwen2/list/ListView/item(Clone)/it/l_name: Wind Rune", screen);
+        string drawn = JobRun.Logged("click " + Runes + "fuwen2/p3/b_one", "frames 60");
+        Assert.Contains("server got: MSG_RuneLottery_Request {\"is_ten\":false}", drawn);
+        Assert.Contains("Rune drawn in [S=SClassGreen]the green draw[/S]: [S=SClassWhite]Wind Rune[/S]", Notices());
+
+        string refused = JobRun.Logged("click " + Runes + "fuwen2/p3/b_ten", "frames 60");
+        Assert.Contains("server got: MSG_RuneLottery_Request {\"is_ten\":true}", refused);
+        Assert.Contains("Not enough spirit to draw the runes", Notices());
+        screen = JobRun.Do("click " + Runes + "fuwen2/p4/Pack/b_getrune", "frames 5", "show");
+        Assert.Contains(Runes + "fuwen1/inlay_list/ListView/item(Clone)/it/l_name: Wind Rune", screen);
+        GameUIManager.instance.CloseWindow("mount_runes_panel");
     }
 }

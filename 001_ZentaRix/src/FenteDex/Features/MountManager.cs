@@ -488,13 +488,24 @@ namespace FenteDex
             }
         }
 
-        /// <summary>The draw moves on to the pool the server names next.</summary>
+        /// <summary>
+        /// The draw moves on to the pool the server names next; the runes drawn are kept for the rune
+        /// panel's message (it clears them once shown).
+        /// </summary>
         public void ResMountRuneLottery(PBMsgRuneLotteryResponse response)
         {
             MountUnit unit = GetCurMountUnit();
             if (unit != null)
             {
                 unit.m_CurLotterySlotId = response.next_id;
+                for (int i = 0; i < response.rune_list.Count; i++)
+                {
+                    ItemSheet sheet = Singleton<SheetManager>.GetInstance().GetItemSheet((uint)response.rune_list[i]);
+                    if (sheet != null)
+                    {
+                        unit.m_LotteryRuneList.Add(sheet);
+                    }
+                }
             }
         }
 
