@@ -28,7 +28,8 @@ using Xunit;
 // one of three Star Chip Pouches opened (the count prompt) adds five chips.
 // The main menu's MountRune opens the mount's runes: the Wind Rune in its first slot; the draw view
 // lists the pool's runes, one draw gives a Wind Rune (the code's message, the rune bag's row), ten
-// the server refuses for too little spirit.
+// the server refuses for too little spirit. The slot's rune's tip opens its upgrade: the bag's rune,
+// ticked, is priced and fed to it; with it unticked the code refuses.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -380,6 +381,13 @@ public class MountJobTests
 
     const string Runes = "mount_runes_panel/";
 
+    // the path of the Wind Rune's row in the list at list (rows are item(Clone) or, reused, cache)
+    static string RuneRow(string screen, string list)
+    {
+        string line = screen.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith(list) && l.EndsWith("/it/l_name: Wind Rune"));
+        return line == null ? null : line.Substring(0, line.IndexOf("/it/l_name"));
+    }
+
     [Fact]
     public void TheMountsRunesShowItsSlotsAndADrawGivesARuneAndTenDrawsAreRefused()
     {
@@ -390,7 +398,7 @@ public class MountJobTests
         Assert.Contains(Runes + "fuwen1/p1/lv: Lv.3", screen);
 
         screen = JobRun.Do("click " + Runes + "fuwen1/p2/fuwenPack/b_huoqu", "frames 5", "show");
-        Assert.Contains(Runes + "fuwen2/list/ListView/item(Clone)/it/l_name: Wind Rune", screen);
+        Assert.NotNull(RuneRow(screen, Runes + "fuwen2/list/ListView/"));
         string drawn = JobRun.Logged("click " + Runes + "fuwen2/p3/b_one", "frames 60");
         Assert.Contains("server got: MSG_RuneLottery_Request {\"is_ten\":false}", drawn);
         Assert.Contains("Rune drawn in [S=SClassGreen]the green draw[/S]: [S=SClassWhite]Wind Rune[/S]", Notices());
@@ -399,7 +407,43 @@ public class MountJobTests
         Assert.Contains("server got: MSG_RuneLottery_Request {\"is_ten\":true}", refused);
         Assert.Contains("Not enough spirit to draw the runes", Notices());
         screen = JobRun.Do("click " + Runes + "fuwen2/p4/Pack/b_getrune", "frames 5", "show");
-        Assert.Contains(Runes + "fuwen1/inlay_list/ListView/item(Clone)/it/l_name: Wind Rune", screen);
+        Assert.NotNull(RuneRow(screen, Runes + "fuwen1/inlay_list/ListView/"));
+        GameUIManager.instance.CloseWindow("mount_runes_panel");
+    }
+
+    const string RuneUp = "feijian_fuwen_level_panel/Anchor/";
+
+    [Fact]
+    public void ARuneOfTheMountIsFedTheBagsRunesAndNothingChosenIsRefused()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        PBMsgItemAddInform drawn = new PBMsgItemAddInform { inv_type = (int)INVENTORY.TInventory.enRune };
+        drawn.item_list.Add(new PBMsgInvSlot { slot = 0, sheet_id = 820003, quantity = 1 });
+        Comes(EDalrotecMessageId.MSG_ItemAdd_Response, drawn);
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mountrune", "frames 5",
+            "click " + Runes + "fuwen1/p1/it0", "frames 5", "show");
+        Assert.Contains("window rune_tips_panel (RuneTipsExPanel)", screen);
+        Assert.Contains("rune_tips_panel/Anchor/Window1/name: Wind Rune", screen);
+        Assert.Contains("rune_tips_panel/Anchor/Window0/list/btn0/Label: LevelUp", screen);
+
+        // the bag's rune is ticked to feed it: the server says what it costs
+        string opened = JobRun.Logged("click rune_tips_panel/Anchor/Window0/list/btn0", "frames 10", "show");
+        Assert.Contains("window feijian_fuwen_level_panel (CMountRunesUpgradePanel)", opened);
+        Assert.Contains("server got: MSG_RuneLvUpQueryRequest {\"mount_slotid\":0,\"rune_index\":0,\"bag_type\":21,\"designer_index\":[0]}", opened);
+        string row = RuneRow(opened, RuneUp + "p2/list/ListView/");
+        Assert.NotNull(row);
+        Assert.Contains(RuneUp + "cost/l1: 20", opened);
+
+        // untick it: nothing to feed
+        string refused = JobRun.Logged("click " + row, "frames 5", "click " + RuneUp + "p2/Btn0", "frames 10");
+        Assert.DoesNotContain("MSG_RuneLevelUp_Request", refused);
+        Assert.Contains("Choose the runes to feed it first", Notices());
+
+        string fed = JobRun.Logged("click " + row, "frames 5", "click " + RuneUp + "p2/Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_RuneLevelUp_Request {\"mount_slotid\":0,\"bag_type\":21,\"rune_index\":0,\"designer_index\":[0]}", fed);
+        Assert.Contains("The rune took the runes fed to it", Notices());
+        Assert.Null(RuneRow(fed, RuneUp + "p2/list/ListView/"));
+        GameUIManager.instance.CloseWindow("feijian_fuwen_level_panel");
         GameUIManager.instance.CloseWindow("mount_runes_panel");
     }
 }

@@ -5,7 +5,7 @@ using Common;
 /// <summary>
 /// One row of the rune bag list in the mount rune window (CMountRunesPanel): the owned rune at its
 /// row of RuneManager.m_OwenRuneList ("it"). Clicking it makes that bag rune RuneManager's pick
-/// and sends GERuneChange.
+/// and sends GERuneChange, and shows the rune's tip (rune_tips_panel) with the mount rune buttons.
 /// </summary>
 public class InlayRuneItem : UIListItem
 {
@@ -56,5 +56,6 @@ public class InlayRuneItem : UIListItem
         }
         Singleton<RuneManager>.GetInstance().SetSelectGameSlot(item, -1, INVENTORY.TInventory.enRune);
         ClientEventManager.GetInstance().AddEvent(GameEventID.GERuneChange);
+        Singleton<CommonTipsManager>.GetInstance().ShowRuneToolTip(item, ShowTipsType.STT_RunePackSlot, mLocation);
     }
 }

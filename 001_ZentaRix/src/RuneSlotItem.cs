@@ -7,6 +7,7 @@ using Common;
 /// lock for slots the mount can't use yet ("lock") and a highlight ("ss1"). Clicking it makes it
 /// RuneManager's selected equipped slot (and, when empty and open, the slot a rune goes into)
 /// and sends GERuneChange; the panel then calls GemSelect on it. One slot is highlighted at a time.
+/// A slot holding a rune shows the rune's tip (rune_tips_panel) with the mount rune buttons.
 /// </summary>
 public class RuneSlotItem
 {
@@ -88,5 +89,10 @@ public class RuneSlotItem
             runes.m_CanEquipRuneSlotIndex = mSlotId;
         }
         ClientEventManager.GetInstance().AddEvent(GameEventID.GERuneChange);
+        if (mRune != null)
+        {
+            Singleton<CommonTipsManager>.GetInstance().ShowRuneToolTip(mRune, ShowTipsType.STT_RuneInlaySlot,
+                new INVENTORY.TInvLocation(INVENTORY.TInventory.enRuneEquip, mSlotId));
+        }
     }
 }

@@ -5,12 +5,13 @@ using Common;
 /// Opens the tooltips. A Show... call queues what the tip shows (a TipShowParam: the kind of tip,
 /// the item, skill or pet, its buttons) and shows the tip window; the window takes the queued
 /// parameter in its OnShow with FetchTipShowParam (and closes itself when there is none). Items
-/// and skills go to "tips_panel", pets to "pet_tips_ex_panel".
+/// and skills go to "tips_panel", pets to "pet_tips_ex_panel", mount runes to "rune_tips_panel".
 /// </summary>
 public partial class CommonTipsManager : Singleton<CommonTipsManager>
 {
     public const string TipsWindow = "tips_panel";
     public const string PetTipsWindow = "pet_tips_ex_panel";
+    public const string RuneTipsWindow = "rune_tips_panel";
 
     /// <summary>What the shared text input window is open for.</summary>
     public ECommonInputType m_ECommonInputType;
@@ -66,6 +67,17 @@ public partial class CommonTipsManager : Singleton<CommonTipsManager>
     public void ShowItemToolTip(object item, ShowTipsType type = ShowTipsType.STT_ItemSheet)
     {
         Show(TipsWindow, type, item, null, null);
+    }
+
+    /// <summary>
+    /// The tip of a mount rune: a rune of the rune bag (STT_RunePackSlot, its GameItemSlot) or of
+    /// the mount's rune slots (STT_RuneInlaySlot, its RuneUnit), with the mount rune place's
+    /// buttons for the rune at loc.
+    /// </summary>
+    public void ShowRuneToolTip(object rune, ShowTipsType type, INVENTORY.TInvLocation loc)
+    {
+        Show(RuneTipsWindow, type, rune, null,
+            Singleton<UIToolTipManagerEx>.GetInstance().GetTipButton(UIToolTipManagerEx.TTipPlaceType.enMountRune, loc));
     }
 
     /// <summary>An item tip with these buttons.</summary>
