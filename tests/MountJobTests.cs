@@ -30,6 +30,8 @@ using Xunit;
 // lists the pool's runes, one draw gives a Wind Rune (the code's message, the rune bag's row), ten
 // the server refuses for too little spirit. The slot's rune's tip opens its upgrade: the bag's rune,
 // ticked, is priced and fed to it; with it unticked the code refuses.
+// The main menu's MountStar opens the star souls with the mount's chips; its exchange makes West chips
+// of East ones at five a chip: more than held is refused by the code, one West chip is made.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -445,5 +447,38 @@ public class MountJobTests
         Assert.Null(RuneRow(fed, RuneUp + "p2/list/ListView/"));
         GameUIManager.instance.CloseWindow("feijian_fuwen_level_panel");
         GameUIManager.instance.CloseWindow("mount_runes_panel");
+    }
+
+    const string Exchange = "xinghun_zhuanhuan_panel/Anchor/Window/";
+
+    [Fact]
+    public void StarChipsAreExchangedAtTheRateAndMoreThanHeldIsRefused()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        PBMsgSoulStarInfo chips = new PBMsgSoulStarInfo();
+        chips.soul_star_chip_list.Add(new PBMsgSoulStarChip { soul_direction = 3, left_num = 12, chip_sheet = 830009 });
+        chips.soul_star_chip_list.Add(new PBMsgSoulStarChip { soul_direction = 2, left_num = 0, chip_sheet = 830011 });
+        Comes(EDalrotecMessageId.MSG_SoulStarInfoNotice, new PBMsgSoulStarInfoNotice { soul_star_notice = chips });
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mountstar", "frames 5", "show");
+        Assert.Contains("window mount_star_panel (CMountStarPanel)", screen);
+        Assert.Contains("mount_star_panel/LeftWindow/suipian/dong_value: 12", screen);
+
+        screen = JobRun.Do("click mount_star_panel/LeftWindow/Btn0", "frames 5", "show");
+        Assert.Contains(Exchange + "cur/name: East Star Chip", screen);
+        Assert.Contains(Exchange + "next/name: West Star Chip", screen);
+        Assert.Contains(Exchange + "rate: 5 chips make one", screen);
+
+        // three West chips would take fifteen East chips of the twelve
+        string refused = JobRun.Logged("type " + Exchange + "num/Input 3", "click " + Exchange + "btn_ok", "frames 5", "show");
+        Assert.Contains(Exchange + "cur/count: Held: 12 (-15)", refused);
+        Assert.DoesNotContain("MSG_SoulStarTranfromRequest", refused);
+        Assert.Contains("Not enough star chips to exchange", Notices());
+
+        string made = JobRun.Logged("click " + Exchange + "num/reduce", "click " + Exchange + "num/reduce", "click " + Exchange + "btn_ok", "frames 10", "show");
+        Assert.Contains("server got: MSG_SoulStarTranfromRequest {\"from_soul_star_type\":3,\"to_soul_star_type\":2,\"transform_num\":5,\"mount_slotid\":0}", made);
+        Assert.Contains(Exchange + "next/count: Held: 1 (+1)", made);
+        Assert.Contains("mount_star_panel/LeftWindow/suipian/xi_value: 1", made);
+        GameUIManager.instance.CloseWindow("xinghun_zhuanhuan_panel");
+        GameUIManager.instance.CloseWindow("mount_star_panel");
     }
 }

@@ -260,6 +260,9 @@ namespace FenteDex
                 case (int)Window.MountRune:
                     GameUIManager.instance.ShowWindow("mount_runes_panel", true, ps, null);
                     break;
+                case (int)Window.MountStar:
+                    GameUIManager.instance.ShowWindow("mount_star_panel", true, ps, null);
+                    break;
                 case (int)Window.XianMeng:
                     {
                         // An id of zero or less means no guild, so the guild search panel is
