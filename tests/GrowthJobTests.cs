@@ -178,4 +178,33 @@ public class GrowthJobTests
         Assert.Contains("[XIUXIAN_STUDY_FAILED_BECAUSEOF_MONEY]", log);
         JobRun.Do("click property_background_panel/trAnchor/Btn0", "frames 2");
     }
+
+    [Fact]
+    public void TheTitlesWindowShowsTheServersTitlesWearsAnOwnedOneAndRefusesOneNotWon()
+    {
+        const string Titles = "property_title_panel/Anchor/Window/";
+        WorldJobTests.EnterWorld();
+        // Elder Wu's titles function (stubs/GameServer/growth_npc.json): its event link raises
+        // GEUIOPEN with the window, as the talk's button hands it to NpcFuncManager.
+        NpcFuncManager.Instance.NpcFuncEvent("474:property_title_panel");
+        string screen = JobRun.Do("frames 5", "show");
+        // The achievement tab: Hero (owned, the server's notice at connecting) first and chosen,
+        // Champion (not won) cut to four letters.
+        Assert.Contains("window property_title_panel (CPropertyTitlePanel)", screen);
+        Assert.Contains("/name: [S=TipNameLv2]Hero[/S]", screen);
+        Assert.Contains("/name: Cham...", screen);
+        Assert.Contains(Titles + "info/effect: Attack +10", screen);
+        Assert.Contains(Titles + "btn_appear/Label: Wear its look", screen);
+        string log = JobRun.Logged("click " + Titles + "btn_appear", "frames 10", "show");
+        Assert.Contains("server got: MSG_ChangeCharacterTitle_Request {\"title_sheet\":900101,\"type\":\"EUseType_Apperance\"}", log);
+        Assert.Contains(Titles + "btn_appear/Label: Take off its look", log);
+        Assert.Contains(Titles + "info/s1/Label: look worn", log);
+        // A title not won offers only the code's refusal.
+        string champion = log.Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("/name: Cham..."));
+        log = JobRun.Logged("click " + champion.Substring(0, champion.IndexOf("/name: ")), "frames 2", "click " + Titles + "btn_invalid", "frames 2", "show");
+        Assert.DoesNotContain("btn_appear", log);
+        Assert.Contains("You have not won this title yet.", log);
+        Assert.DoesNotContain("server got: MSG_ChangeCharacterTitle_Request", log);
+        JobRun.Do("click " + Titles + "btn_close", "frames 2");
+    }
 }

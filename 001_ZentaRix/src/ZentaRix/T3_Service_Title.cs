@@ -27,7 +27,7 @@ namespace ZentaRix
             return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
         }
 
-        [XmlAttribute("title_sheet"), DefaultValue(0L)]
+        [XmlAttribute("title_sheet"), DefaultValue(0L), ProtoMember(1, IsRequired=false, Name="title_sheet", DataFormat=DataFormat.TwosComplement)]
         public uint title_sheet
         {
             get
@@ -40,7 +40,7 @@ namespace ZentaRix
             }
         }
 
-        [DefaultValue(EUseTitleType.EUseType_Apperance), XmlAttribute("type")]
+        [DefaultValue(EUseTitleType.EUseType_Apperance), XmlAttribute("type"), ProtoMember(2, IsRequired=false, Name="type", DataFormat=DataFormat.TwosComplement)]
         public EUseTitleType type
         {
             get
@@ -103,7 +103,7 @@ namespace ZentaRix
             return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
         }
 
-        [XmlAttribute("title_sheet"), DefaultValue(0L)]
+        [XmlAttribute("title_sheet"), DefaultValue(0L), ProtoMember(1, IsRequired=false, Name="title_sheet", DataFormat=DataFormat.TwosComplement)]
         public uint title_sheet
         {
             get
@@ -116,7 +116,7 @@ namespace ZentaRix
             }
         }
 
-        [DefaultValue(false), XmlAttribute("is_active")]
+        [DefaultValue(false), XmlAttribute("is_active"), ProtoMember(2, IsRequired=false, Name="is_active", DataFormat=DataFormat.Default)]
         public bool is_active
         {
             get
@@ -129,7 +129,7 @@ namespace ZentaRix
             }
         }
 
-        [XmlAttribute("is_use_apperance"), DefaultValue(false)]
+        [XmlAttribute("is_use_apperance"), DefaultValue(false), ProtoMember(3, IsRequired=false, Name="is_use_apperance", DataFormat=DataFormat.Default)]
         public bool is_use_apperance
         {
             get
@@ -142,7 +142,7 @@ namespace ZentaRix
             }
         }
 
-        [DefaultValue(false), XmlAttribute("is_use_buff")]
+        [DefaultValue(false), XmlAttribute("is_use_buff"), ProtoMember(4, IsRequired=false, Name="is_use_buff", DataFormat=DataFormat.Default)]
         public bool is_use_buff
         {
             get
@@ -155,7 +155,7 @@ namespace ZentaRix
             }
         }
 
-        [DefaultValue(0L), XmlAttribute("remaining_time")]
+        [DefaultValue(0L), XmlAttribute("remaining_time"), ProtoMember(5, IsRequired=false, Name="remaining_time", DataFormat=DataFormat.TwosComplement)]
         public uint remaining_time
         {
             get
@@ -168,7 +168,7 @@ namespace ZentaRix
             }
         }
 
-        [DefaultValue(false), XmlAttribute("is_first_active")]
+        [DefaultValue(false), XmlAttribute("is_first_active"), ProtoMember(6, IsRequired=false, Name="is_first_active", DataFormat=DataFormat.Default)]
         public bool is_first_active
         {
             get
