@@ -8,7 +8,8 @@ using Xunit;
 // The growth jobs from the start, as a player does them: the attributes the server gave (the
 // character window from the main menu), changing the name with a book from the bag, training a
 // meridian and a xinfa, raising an acupoint of the cultivation, and changing the line (branch)
-// from the settings. Each test stays in the world.
+// from the settings, wearing a title and changing the job (the windows an NPC function's event link
+// opens). Each test stays in the world, but the job change, which goes back to the login.
 public class GrowthJobTests
 {
     const string Rename = "rename_panel/Anchor/Window/";
@@ -206,5 +207,43 @@ public class GrowthJobTests
         Assert.Contains("You have not won this title yet.", log);
         Assert.DoesNotContain("server got: MSG_ChangeCharacterTitle_Request", log);
         JobRun.Do("click " + Titles + "btn_close", "frames 2");
+    }
+
+    [Fact]
+    public void TheJobChangeRefusesTooFewOfItsCostAndChangesToTheChosenJobBackToTheLogin()
+    {
+        const string Jobs = "changerole_panel/Anchor/Window/";
+        WorldJobTests.EnterWorld();
+        // The bag as the connection gave it: five 玄铁 (cell 7), the treasure chest's two (cell 12)
+        // not yet come.
+        ZentaRix.PBMsgItemRemoveInform taken = new ZentaRix.PBMsgItemRemoveInform { inv_type = 2, op_type = 6 };
+        taken.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 12 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemRm_Response, taken);
+        // Elder Wu's job change function (stubs/GameServer/growth_npc.json): its event link.
+        NpcFuncManager.Instance.NpcFuncEvent("474:changerole_panel");
+        string screen = JobRun.Do("frames 5", "show");
+        // The first job of change_role_config (BaiCao) is chosen; the player's own (TianMen) is
+        // marked current; the change costs six 玄铁 (change_job.xml), more than the bag holds.
+        Assert.Contains(Jobs + "zyselect/Tab0/ss_class: chosen", screen);
+        Assert.Contains(Jobs + "zyselect/Tab1/dangqian: current", screen);
+        Assert.Contains(Jobs + "it1/l_num: 5/6", screen);
+        string log = JobRun.Logged("click " + Jobs + "btn1", "frames 5", "show");
+        Assert.Contains("[CHANGE_JOB_NOITEM]", log);
+        Assert.DoesNotContain("server got: MSG_ChangeJob_Query_Request", log);
+        // The chest's two 玄铁 come (its use's answer): the count is redrawn and the query goes.
+        ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };
+        add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 12, sheet_id = 400001, quantity = 2 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
+        Assert.Contains(Jobs + "it1/l_num: 7/6", JobRun.Do("frames 2", "show"));
+        log = JobRun.Logged("click " + Jobs + "btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_ChangeJob_Query_Request {\"dst_role\":2}", log);
+        Assert.Contains("changeback_panel/Anchor/Window/l1: Change your job to BaiCao?", log);
+        Assert.Contains("changeback_panel/Anchor/Window/p2/l_cost: 2万", log);
+        // The change is answered done: the client goes back to the login.
+        log = JobRun.Logged("click changeback_panel/Anchor/Window/b2", "frames 10");
+        Assert.Contains("server got: MSG_ChangeJob_Request {\"role\":2,\"gender\":1,\"color\":0}", log);
+        JobRun.Until(GameStateType.ELogin, 10);
+        Assert.Equal(GameStateType.ELogin, GameStateManager.GetInstance().GetCurrentStateType());
+        JobRun.Do("frames 1");
     }
 }
