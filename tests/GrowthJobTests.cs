@@ -246,4 +246,28 @@ public class GrowthJobTests
         Assert.Equal(GameStateType.ELogin, GameStateManager.GetInstance().GetCurrentStateType());
         JobRun.Do("frames 1");
     }
+
+    [Fact]
+    public void AnotherPlayersXinfaTabShowsTheSlotsTheServerGaveHim()
+    {
+        const string Friends = "friends_panel/Anchor/Window/";
+        const string Other = "player_xinfa_panel/Anchor/Window/";
+        WorldJobTests.EnterWorld();
+        // Bob's details from his row of the friend window's recent contacts (his menu, Details),
+        // then the looked-at player's xinfa tab.
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5");
+        string screen = JobRun.Do("click " + Friends + "tab1", "frames 3", "show");
+        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Friends + "list/ListView/") && l.EndsWith("/l0: Bob"));
+        JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/l0:")) + "/it1/b1", "frames 5");
+        string log = JobRun.Logged("click function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/item2",
+            "frames 10", "click player_background_panel/rAnchor/Tab6", "frames 10", "show");
+        Assert.Contains("server got: MSG_CharInfo_Request {\"char_id\":16793993216,", log);
+        Assert.Contains("window player_xinfa_panel (CPlayerXinFaPanel)", log);
+        Assert.Contains(Other + "score: 150", log);
+        Assert.Contains(Other + "left/i0/l0: TianMen Lv 4", log);
+        Assert.Contains(Other + "left/i1/l0: BaiCao Lv 2", log);
+        JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("player_xinfa_panel"));
+        GameUIManager.instance.CloseWindow("friends_panel");
+    }
 }
