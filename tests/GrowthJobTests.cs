@@ -270,4 +270,20 @@ public class GrowthJobTests
         Assert.False(GameUIManager.instance.IsPanelVisible("player_xinfa_panel"));
         GameUIManager.instance.CloseWindow("friends_panel");
     }
+
+    [Fact]
+    public void TheRadarShowsTheSceneTheLineAndTheUsersPlaceAsHeMoves()
+    {
+        const string Radar = "main_interface_panel/radar_panel/Anchor_Bottom/Window/o/";
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("frames 20", "show");
+        Assert.Contains(Radar + "l: SSCamp0•town", screen);
+        // The line the server last gave (the line change may have moved the player).
+        Assert.Contains(Radar + "l3: Line " + ServerBranchManager.GetInstance().GetCurLine(), screen);
+        string place = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Radar + "l2: ("));
+        // The joystick moves the user; the radar's place follows (redrawn each half second).
+        screen = JobRun.Do("drag main_interface_panel/rocker_panel/Anchor/Window/Rocker 0 100", "frames 30", "show");
+        Assert.Matches(@"o/l2: \(\d+, \d+\)", screen);
+        Assert.DoesNotContain(place, screen);
+    }
 }
