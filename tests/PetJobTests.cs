@@ -463,4 +463,33 @@ public class PetJobTests : IDisposable
         Assert.DoesNotContain("/name: Puff", screen.Substring(screen.LastIndexOf("window pet_background_panel", StringComparison.Ordinal)));
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_free_tip_panel"));
     }
+
+    // The pet dungeons' list (the PetHouse dungeon sheets, notes/pet6_sheets_gen.py): the first,
+    // 灵兽试炼一, chosen shows its recommended power, reward and its two rock spirits; the second
+    // needs unlocking, so the code hides the challenge and shows the lock. With Puff in the line-up
+    // the challenge asks first (fewer than three pets) and enters the chosen dungeon.
+    [Fact]
+    public void AChallengeWithPuffInTheLineUpEntersTheChosenPetDungeon()
+    {
+        const string PvE = "pet_pve_panel/Anchor/Window/";
+        const string Rows = PvE + "list/ListView/items/cache";
+        PetsWindow();
+        string screen = Logged(PvE + "dungeon/it0/l_name: 玄铁", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/petpve", "frames 3", "show");
+        Assert.Contains(Rows + "[1]/Pet/button/l_name: 石灵", screen);
+        Assert.Contains(PvE + "dungeon/score: 推荐战力 120", screen);
+        Assert.Contains(PvE + "dungeon/pet1/button/l2: 5", screen);
+        screen = Logged(PvE + "dungeon/lock: 未解锁", "click " + Rows + "[1]/Pet/button", "frames 2", "show");
+        Assert.Contains("click " + PvE + "b_challenge: not active", JobRun.Do("click " + PvE + "b_challenge"));
+        JobRun.Do("click " + Rows + "/Pet/button", "frames 2", "click " + PvE + "pet0/button", "frames 3");
+        screen = Logged(PvE + "pet0/button/l_name: Puff", "click pet_battleselect_panel/Anchor/Window/list/ListView/items/template(Clone)[1]",
+            "click pet_battleselect_panel/Anchor/Window/Btn1", "frames 3", "show");
+        Assert.DoesNotContain(PvE + "dungeon/lock", screen.Substring(screen.LastIndexOf("window pet_pve_panel", StringComparison.Ordinal)));
+        screen = Logged("affirm_panel/Anchor/Window/content: 参战灵兽不足3只", "click " + PvE + "b_challenge", "frames 3", "show");
+        Assert.DoesNotContain("server got: DUNGEON:ENTER", screen);
+        screen = Logged("server got: DUNGEON:ENTER", "click affirm_panel/Anchor/Window/b1", "frames 5");
+        Assert.Contains("server got: DUNGEON:ENTER {\"sheet_id\":600201,\"from_panel\":true}", screen);
+        // The battle rules' answer loads the dungeon's map; the scene change closes the window.
+        JobRun.Until(GameStateType.EMainGame, 20);
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_pve_panel"));
+    }
 }

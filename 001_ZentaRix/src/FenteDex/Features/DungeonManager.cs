@@ -135,7 +135,7 @@ namespace FenteDex
         /// <summary>
         /// Builds the region chapters from the REGION_MAP sheets (RegionMapType 4 are the monster
         /// chapters, kept as Seek; the others are Normal) and the pet dungeon list from the
-        /// PetHouse dungeons. The region records register their stages in the index map.
+        /// PetHouse dungeons. The region records and the pet dungeons register in the index map.
         /// </summary>
         public void InitAllListBySheetEx()
         {
@@ -169,6 +169,7 @@ namespace FenteDex
                     if (sheet != null && sheet.GetDungeonType() == TDungeonType.PetHouse)
                     {
                         mPetDungeonList.Add(sheet);
+                        AddDungeonDetailToIndexMap(sheet.sheetID.ID, new DungeonDetail(sheet.sheetID.ID));
                     }
                 }
             }
