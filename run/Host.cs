@@ -126,16 +126,18 @@ public static class Host
 	// a touch on the object: pressed, released, clicked, as NGUI's input sends them
 	static void Click(string[] words, List<string> lines)
 	{
-		if (words.Length != 2)
+		if (words.Length < 2)
 		{
 			lines.Add("click: give the path");
 			return;
 		}
+		// the rest of the line: an object's name may hold a space (pet_equip_panel's "b_ genghuan")
+		string path = string.Join(" ", words, 1, words.Length - 1);
 		string error;
-		GameObject go = FindActive(words[1], out error);
+		GameObject go = FindActive(path, out error);
 		if (go == null)
 		{
-			lines.Add("click " + words[1] + ": " + error);
+			lines.Add("click " + path + ": " + error);
 			return;
 		}
 		Touch(go);
@@ -143,7 +145,7 @@ public static class Host
 		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		UICamera.currentTouch = null;
-		lines.Add("clicked " + words[1]);
+		lines.Add("clicked " + path);
 	}
 
 	// the input is selected, its text replaced by TEXT one character at a time, and let go

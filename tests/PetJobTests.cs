@@ -492,4 +492,27 @@ public class PetJobTests : IDisposable
         JobRun.Until(GameStateType.EMainGame, 20);
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_pve_panel"));
     }
+
+    // Replacing a pet's equipment: the fox's collar chosen, the equipment window's change button
+    // ("b_ genghuan") opens the replacement window with the other pet, Puff, and its two-star
+    // collar at the pet config's cost; confirming sends the request and the pets swap their pieces
+    // (the pet rules): the fox's collar now scores 30 and is at its top class.
+    [Fact]
+    public void APetsPieceReplacedWithAnotherPetsShowsTheSwappedPiece()
+    {
+        const string Grow = "pet_equip_panel/Anchor/Window/grow/";
+        const string Replace = "pet_equip_replace_panel/Anchor/window/";
+        PetsWindow();
+        JobRun.Do("click pet_background_panel/rAnchor/Tab6", "frames 3");
+        string screen = Logged(Grow + "Attribute/Attr0/Num0: 10", "click pet_equip_panel/Anchor/Window/Equip/t1/t0/b1", "frames 3", "show");
+        screen = Logged(Replace + "money: 200", "click " + Grow + "b_ genghuan", "frames 3", "show");
+        Assert.Contains("window pet_equip_replace_panel (CPetEquipReplacePanel)", screen);
+        Assert.Contains(Replace + "listview/ListView/items/template(Clone)/l1: Puff Lv.3", screen);
+        Assert.Contains(Replace + "listview/ListView/items/template(Clone)/it/equip_name: 灵兽项圈 一阶", screen);
+        screen = Logged(Grow + "Attribute/Attr0/Num0: 30", "click " + Replace + "Btn1", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetEquipReplace_Request {\"dest_pet_id\":9002,\"src_pet_id\":9001,\"slot\":0}", screen);
+        Assert.Contains(Grow + "Tips: PetAchieveMaxClass", screen);
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_equip_replace_panel"));
+        JobRun.Do("click pet_background_panel/trAnchor/Btn0", "frames 2");
+    }
 }
