@@ -515,4 +515,28 @@ public class PetJobTests : IDisposable
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_equip_replace_panel"));
         JobRun.Do("click pet_background_panel/trAnchor/Btn0", "frames 2");
     }
+
+    // A pet equipment piece's tip (CPetEquipTipPanel): the fox's collar chosen in the equipment
+    // window and Puff's two-star collar in the replacement window each show their name, class and
+    // property (the pet equipment sheet's constitution: 10 with no star, 30 with two); the
+    // background closes it.
+    [Fact]
+    public void APetsPieceAndAnotherPetsShowTheirTips()
+    {
+        const string Tip = "tips_petequip_panel/Anchor/Window2/";
+        PetsWindow();
+        JobRun.Do("click pet_background_panel/rAnchor/Tab6", "frames 3", "click pet_equip_panel/Anchor/Window/Equip/t1/t0/b1", "frames 3");
+        string screen = Logged(Tip + "list/p1/a0(Clone)/l1: 10", "click pet_equip_panel/Anchor/Window/grow/Info/t0/b1", "frames 3", "show");
+        Assert.Contains("window tips_petequip_panel (CPetEquipTipPanel)", screen);
+        Assert.Contains(Tip + "p0/l0: [ffffff]灵兽项圈[-]", screen);
+        Assert.Contains(Tip + "p0/l3value: 一阶", screen);
+        Assert.Contains(Tip + "list/p1/a0(Clone)/l0: m_Con", screen);
+        JobRun.Do("click tips_petequip_panel/Anchor/allBg", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("tips_petequip_panel"));
+        JobRun.Do("click pet_equip_panel/Anchor/Window/grow/b_ genghuan", "frames 3");
+        screen = Logged(Tip + "list/p1/a0(Clone)/l1: 30", "click pet_equip_replace_panel/Anchor/window/listview/ListView/items/template(Clone)/it/b1", "frames 3", "show");
+        Assert.Contains(Tip + "p0/it/l_name: 灵兽项圈", screen);
+        JobRun.Do("click tips_petequip_panel/Anchor/allBg", "click pet_equip_replace_panel/Anchor/window/btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_equip_replace_panel"));
+    }
 }
