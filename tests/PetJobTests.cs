@@ -539,4 +539,26 @@ public class PetJobTests : IDisposable
         JobRun.Do("click tips_petequip_panel/Anchor/allBg", "click pet_equip_replace_panel/Anchor/window/btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_equip_replace_panel"));
     }
+
+    // A pet's growth: the inner view tab (pet_back_panel) of Puff asks for the growth and opens the
+    // growth window (pet_add_panel, CPetGrowthPanel; the pet rules: three aptitude trainings left);
+    // training the constitution, the first row, sends the request and Puff comes back with it at
+    // 1600 and two trainings left.
+    [Fact]
+    public void TrainingAPetsConstitutionUsesOneOfTheDaysTrainings()
+    {
+        const string Add = "pet_add_panel/Anchor/Window/";
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        screen = Logged("pet_back_panel/Anchor/huantong/l2: Adult", "click pet_background_panel/rAnchor/Tab1", "frames 3", "show");
+        Assert.Contains("window pet_back_panel (CPetBackPanel)", screen);
+        screen = Logged(Add + "times: 今日剩余 3 次", "click pet_back_panel/Anchor/huantong/btn2", "frames 3", "show");
+        Assert.Contains("server got: MSG_PetGrowthInfo_Request {\"entity_id\":9002}", screen);
+        Assert.Contains(Add + "list/ListView/items/template(Clone)/l2: m_PetCon", screen);
+        screen = Logged(Add + "times: 今日剩余 2 次", "click " + Add + "btn1", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetGrowth_Request {\"entity_id\":9002,\"prop_type\":\"enPetGrowth_Con\"}", screen);
+        Assert.Equal(1600, PetManager.GetInstance().GetPetById(9002).grow_pro.property[0]);
+        JobRun.Do("click " + Add + "btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_add_panel"));
+    }
 }
