@@ -463,4 +463,102 @@ public class PetJobTests : IDisposable
         Assert.DoesNotContain("/name: Puff", screen.Substring(screen.LastIndexOf("window pet_background_panel", StringComparison.Ordinal)));
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_free_tip_panel"));
     }
+
+    // The pet dungeons' list (the PetHouse dungeon sheets, notes/pet6_sheets_gen.py): the first,
+    // 灵兽试炼一, chosen shows its recommended power, reward and its two rock spirits; the second
+    // needs unlocking, so the code hides the challenge and shows the lock. With Puff in the line-up
+    // the challenge asks first (fewer than three pets) and enters the chosen dungeon.
+    [Fact]
+    public void AChallengeWithPuffInTheLineUpEntersTheChosenPetDungeon()
+    {
+        const string PvE = "pet_pve_panel/Anchor/Window/";
+        const string Rows = PvE + "list/ListView/items/cache";
+        PetsWindow();
+        string screen = Logged(PvE + "dungeon/it0/l_name: 玄铁", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/petpve", "frames 3", "show");
+        Assert.Contains(Rows + "[1]/Pet/button/l_name: 石灵", screen);
+        Assert.Contains(PvE + "dungeon/score: 推荐战力 120", screen);
+        Assert.Contains(PvE + "dungeon/pet1/button/l2: 5", screen);
+        screen = Logged(PvE + "dungeon/lock: 未解锁", "click " + Rows + "[1]/Pet/button", "frames 2", "show");
+        Assert.Contains("click " + PvE + "b_challenge: not active", JobRun.Do("click " + PvE + "b_challenge"));
+        JobRun.Do("click " + Rows + "/Pet/button", "frames 2", "click " + PvE + "pet0/button", "frames 3");
+        screen = Logged(PvE + "pet0/button/l_name: Puff", "click pet_battleselect_panel/Anchor/Window/list/ListView/items/template(Clone)[1]",
+            "click pet_battleselect_panel/Anchor/Window/Btn1", "frames 3", "show");
+        Assert.DoesNotContain(PvE + "dungeon/lock", screen.Substring(screen.LastIndexOf("window pet_pve_panel", StringComparison.Ordinal)));
+        screen = Logged("affirm_panel/Anchor/Window/content: 参战灵兽不足3只", "click " + PvE + "b_challenge", "frames 3", "show");
+        Assert.DoesNotContain("server got: DUNGEON:ENTER", screen);
+        screen = Logged("server got: DUNGEON:ENTER", "click affirm_panel/Anchor/Window/b1", "frames 5");
+        Assert.Contains("server got: DUNGEON:ENTER {\"sheet_id\":600201,\"from_panel\":true}", screen);
+        // The battle rules' answer loads the dungeon's map; the scene change closes the window.
+        JobRun.Until(GameStateType.EMainGame, 20);
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_pve_panel"));
+    }
+
+    // Replacing a pet's equipment: the fox's collar chosen, the equipment window's change button
+    // ("b_ genghuan") opens the replacement window with the other pet, Puff, and its two-star
+    // collar at the pet config's cost; confirming sends the request and the pets swap their pieces
+    // (the pet rules): the fox's collar now scores 30 and is at its top class.
+    [Fact]
+    public void APetsPieceReplacedWithAnotherPetsShowsTheSwappedPiece()
+    {
+        const string Grow = "pet_equip_panel/Anchor/Window/grow/";
+        const string Replace = "pet_equip_replace_panel/Anchor/window/";
+        PetsWindow();
+        JobRun.Do("click pet_background_panel/rAnchor/Tab6", "frames 3");
+        string screen = Logged(Grow + "Attribute/Attr0/Num0: 10", "click pet_equip_panel/Anchor/Window/Equip/t1/t0/b1", "frames 3", "show");
+        screen = Logged(Replace + "money: 200", "click " + Grow + "b_ genghuan", "frames 3", "show");
+        Assert.Contains("window pet_equip_replace_panel (CPetEquipReplacePanel)", screen);
+        Assert.Contains(Replace + "listview/ListView/items/template(Clone)/l1: Puff Lv.3", screen);
+        Assert.Contains(Replace + "listview/ListView/items/template(Clone)/it/equip_name: 灵兽项圈 一阶", screen);
+        screen = Logged(Grow + "Attribute/Attr0/Num0: 30", "click " + Replace + "Btn1", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetEquipReplace_Request {\"dest_pet_id\":9002,\"src_pet_id\":9001,\"slot\":0}", screen);
+        Assert.Contains(Grow + "Tips: PetAchieveMaxClass", screen);
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_equip_replace_panel"));
+        JobRun.Do("click pet_background_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // A pet equipment piece's tip (CPetEquipTipPanel): the fox's collar chosen in the equipment
+    // window and Puff's two-star collar in the replacement window each show their name, class and
+    // property (the pet equipment sheet's constitution: 10 with no star, 30 with two); the
+    // background closes it.
+    [Fact]
+    public void APetsPieceAndAnotherPetsShowTheirTips()
+    {
+        const string Tip = "tips_petequip_panel/Anchor/Window2/";
+        PetsWindow();
+        JobRun.Do("click pet_background_panel/rAnchor/Tab6", "frames 3", "click pet_equip_panel/Anchor/Window/Equip/t1/t0/b1", "frames 3");
+        string screen = Logged(Tip + "list/p1/a0(Clone)/l1: 10", "click pet_equip_panel/Anchor/Window/grow/Info/t0/b1", "frames 3", "show");
+        Assert.Contains("window tips_petequip_panel (CPetEquipTipPanel)", screen);
+        Assert.Contains(Tip + "p0/l0: [ffffff]灵兽项圈[-]", screen);
+        Assert.Contains(Tip + "p0/l3value: 一阶", screen);
+        Assert.Contains(Tip + "list/p1/a0(Clone)/l0: m_Con", screen);
+        JobRun.Do("click tips_petequip_panel/Anchor/allBg", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("tips_petequip_panel"));
+        JobRun.Do("click pet_equip_panel/Anchor/Window/grow/b_ genghuan", "frames 3");
+        screen = Logged(Tip + "list/p1/a0(Clone)/l1: 30", "click pet_equip_replace_panel/Anchor/window/listview/ListView/items/template(Clone)/it/b1", "frames 3", "show");
+        Assert.Contains(Tip + "p0/it/l_name: 灵兽项圈", screen);
+        JobRun.Do("click tips_petequip_panel/Anchor/allBg", "click pet_equip_replace_panel/Anchor/window/btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_equip_replace_panel"));
+    }
+
+    // A pet's growth: the inner view tab (pet_back_panel) of Puff asks for the growth and opens the
+    // growth window (pet_add_panel, CPetGrowthPanel; the pet rules: three aptitude trainings left);
+    // training the constitution, the first row, sends the request and Puff comes back with it at
+    // 1600 and two trainings left.
+    [Fact]
+    public void TrainingAPetsConstitutionUsesOneOfTheDaysTrainings()
+    {
+        const string Add = "pet_add_panel/Anchor/Window/";
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        screen = Logged("pet_back_panel/Anchor/huantong/l2: Adult", "click pet_background_panel/rAnchor/Tab1", "frames 3", "show");
+        Assert.Contains("window pet_back_panel (CPetBackPanel)", screen);
+        screen = Logged(Add + "times: 今日剩余 3 次", "click pet_back_panel/Anchor/huantong/btn2", "frames 3", "show");
+        Assert.Contains("server got: MSG_PetGrowthInfo_Request {\"entity_id\":9002}", screen);
+        Assert.Contains(Add + "list/ListView/items/template(Clone)/l2: m_PetCon", screen);
+        screen = Logged(Add + "times: 今日剩余 2 次", "click " + Add + "btn1", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetGrowth_Request {\"entity_id\":9002,\"prop_type\":\"enPetGrowth_Con\"}", screen);
+        Assert.Equal(1600, PetManager.GetInstance().GetPetById(9002).grow_pro.property[0]);
+        JobRun.Do("click " + Add + "btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_add_panel"));
+    }
 }
