@@ -11,6 +11,9 @@ using Xunit;
 // button opens mallbuy_panel (SuperBuyPanel), whose buy goes out as MSG_MallGoodsBuy_Request.
 // The mall's trade tab (open by the equipment rules' function list) has a sell page: an empty
 // place opens mallsell_panel (CMallSellPanel), whose sale goes out as MSG_Consign_Up_Request.
+// The trade tab's buy page lists the categories of the trade config; a category asks for the
+// goods other players sell in it (MSG_Consign_Search_Request), and a row's buy, confirmed, goes out
+// as MSG_Consign_Buy_Request.
 // Stamina: the dungeon windows' energy purchase opens tili_buy_panel (CGoodsBuyPanel), whose buy
 // goes out as MSG_VIPAddEnergy_Request.
 public class MallJobTests
@@ -21,6 +24,7 @@ public class MallJobTests
     const string Offers = "exchange_shop_panel/Anchor/Window/exchange/lv1/sv/ExUIGrid/ExUIDragPanelContents/mission/";
     const string Exchange = "exchange_mount_panel/Anchor/Window/";
     const string Stamina = "tili_buy_panel/Anchor/Window/";
+    const string Goods = "mall_panel/Anchor/Window/jiaoyi/buy/ListView/items/cache/";
 
     // In the world afresh: the bag and the silver as the rules give them at the connection.
     static void EnterWorldAfresh()
@@ -234,5 +238,43 @@ public class MallJobTests
         Assert.Contains("fuben_panel/tlAnchor/window/bar/l: 120/0", log);
         VipLevelComes(0);
         JobRun.Do("click battle_info_panel/Anchor/Window/Btn0", "click fuben_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The trade's buy page shows the config's categories, the first (装备) chosen: a sword another
+    // player sells for 50 仙玉; 材料 shows three 玄铁 for 12. With no 仙玉 the sword's buy offers a
+    // top-up (the code's No_Blue_Stone) and sends nothing; with 100 (the server's notice of
+    // stubs/GameServer/mall_yuanbao.json) the buy, confirmed, goes to the server, 50 仙玉 are left
+    // and the sword lands in the bag.
+    [Fact]
+    public void BuyingASwordAnotherPlayerSellsOnTheTradesBuyPage()
+    {
+        EnterWorldAfresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5");
+        string log = JobRun.Logged("click " + Mall + "tabs/Tab4", "frames 5", "show");
+        Assert.Contains("server got: MSG_Consign_Search_Request {\"sift_type\":1,", log);
+        Assert.Contains(Mall + "jiaoyi/buy/sorts/items/template(Clone)/Label: 装备", log);
+        Assert.Contains(Mall + "jiaoyi/buy/sorts/items/template(Clone)[1]/Label: 材料", log);
+        Assert.Contains(Goods + "it/l_name: 青锋剑", log);
+        Assert.Contains(Goods + "price: 50", log);
+        log = JobRun.Logged("click " + Mall + "jiaoyi/buy/sorts/items/template(Clone)[1]", "frames 5", "show");
+        Assert.Contains("server got: MSG_Consign_Search_Request {\"sift_type\":4,", log);
+        Assert.Contains(Goods + "it/l_name: 玄铁", log);
+        Assert.Contains(Goods + "it/l_num: ×3", log);
+
+        JobRun.Do("click " + Mall + "jiaoyi/buy/sorts/items/template(Clone)", "frames 5");
+        log = JobRun.Logged("click " + Goods + "b_buy_M", "frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: 仙玉不足，是否前往充值？", log);
+        Assert.DoesNotContain("MSG_Consign_Buy_Request", log);
+        JobRun.Do("click affirm_panel/Anchor/Window/b2", "frames 2");
+
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_UpdateCharMoney_Notice, new ZentaRix.PBMsgUpdateCharMoneyNotice { unbound_money = 100, unbound_yuanbao = 100 });
+        string screen = JobRun.Do("frames 2", "click " + Goods + "b_buy_M", "frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: 确定购买该物品吗？", screen);
+        log = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_Consign_Buy_Request {\"consign_id\":21}", log);
+        Assert.Contains(Mall + "jiaoyi/money: [I=1,34,34]#ui_icon_1:xianyu[/I]50", log);
+        string bag = JobRun.Do("click mall_panel/trAnchor/Btn0", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag", "frames 5", "show");
+        Assert.Contains("package_panel/Anchor/Window/Pack/l2: 9/20", bag);
+        JobRun.Do("click package_panel/trAnchor/Btn0", "frames 2");
     }
 }

@@ -50,9 +50,22 @@ public class ConsignManager : Singleton<ConsignManager>
         mEndFlag = 1;
         mToolTipItem = null;
         mToolTipConsignId = 0;
+        Singleton<ConfigLoaderManager>.GetInstance().AddLoadConfigFunction(EConfigID.eCTradeConfig, "trade_config", LoadTradeConfig, mTradeCfgList.Clear);
     }
 
     #region configs
+    // The trade config (交易配置): the categories of the trade's buy page, in their order.
+    private void LoadTradeConfig(string xmlText)
+    {
+        List<PBTradeCfg> list = Assets.Scripts.Logic.Utility.GenericXmlSerializer.ReadFromXmlString<List<PBTradeCfg>>(xmlText);
+        if (list == null)
+        {
+            return;
+        }
+        mTradeCfgList.Clear();
+        mTradeCfgList.AddRange(list);
+    }
+
     public List<PBTradeCfg> GetPBTradeCfgList()
     {
         return mTradeCfgList;
