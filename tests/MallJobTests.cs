@@ -277,4 +277,51 @@ public class MallJobTests
         Assert.Contains("package_panel/Anchor/Window/Pack/l2: 9/20", bag);
         JobRun.Do("click package_panel/trAnchor/Btn0", "frames 2");
     }
+
+    // The consignment (id, item, count, price, sale status) as the server lists it, far from expiring.
+    static ZentaRix.PBMsgMyConsign Consignment(ulong id, uint sheetId, int quantity, int price, int status)
+    {
+        return new ZentaRix.PBMsgMyConsign { info = new ZentaRix.PBMsgConsign { id = id, sheet_id = sheetId, quantity = quantity, price = price },
+            sale_status = status, expiration = 1893456000 };
+    }
+
+    // The sale page's place (its path) that shows this item.
+    static string Place(string screen, string itemName)
+    {
+        string line = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Mall + "jiaoyi/sell/ListView/items/") && l.EndsWith("/it/l_name: " + itemName));
+        return line.Substring(0, line.LastIndexOf("/it/l_name:"));
+    }
+
+    // The sale page as stubs/GameServer/mall_sold.json lists it: five 真气 another player bought
+    // and two 玄铁 still on sale. The sold place's button takes the reward: the place empties. The
+    // other's, confirmed, takes the 玄铁 down: they come back to the bag.
+    [Fact]
+    public void TakingTheRewardOfGoodsAnotherPlayerBoughtAndTakingDownTheRest()
+    {
+        EnterWorldAfresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5", "click " + Mall + "tabs/Tab4", "frames 2",
+            "click " + Mall + "jiaoyi/tabs/sell", "frames 5");
+        ZentaRix.PBMsgConsignMyListResponse list = new ZentaRix.PBMsgConsignMyListResponse { ret_code = 1, max_count = 5 };
+        list.my_list.Add(Consignment(1, 700001008, 5, 50, 1));
+        list.my_list.Add(Consignment(2, 400001, 2, 30, 0));
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_Consign_MyList_Response, list);
+        string screen = JobRun.Do("frames 2", "show");
+        Assert.Contains(Mall + "jiaoyi/sell/num: 2/5", screen);
+        Assert.Contains(Place(screen, "玄铁") + "/price: 30", screen);
+
+        string log = JobRun.Logged("click " + Place(screen, "真气") + "/b_buy_M", "frames 10", "show");
+        Assert.Contains("server got: MSG_Consign_GetReward_Request {\"consign_id\":1}", log);
+        Assert.Contains(Mall + "jiaoyi/sell/num: 1/5", log);
+        Assert.DoesNotContain("/it/l_name: 真气", log);
+
+        screen = JobRun.Do("click " + Place(log, "玄铁") + "/b_buy_M", "frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: 确定下架该物品吗？", screen);
+        log = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_Consign_Down_Request {\"consign_id\":2}", log);
+        Assert.Contains(Mall + "jiaoyi/sell/num: 0/5", log);
+        string bag = JobRun.Do("click mall_panel/trAnchor/Btn0", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag", "frames 5", "show");
+        Assert.Contains("package_panel/Anchor/Window/Pack/l2: 9/20", bag);
+        Assert.Matches(new Regex(@"(\S+)/l_num: ×2\s+\1/l_name: 玄铁"), bag);
+        JobRun.Do("click package_panel/trAnchor/Btn0", "frames 2");
+    }
 }
