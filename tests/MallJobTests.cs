@@ -241,7 +241,7 @@ public class MallJobTests
     }
 
     // The trade's buy page shows the config's categories, the first (装备) chosen: a sword another
-    // player sells for 50 仙玉; 材料 shows three 玄铁 for 12. With no 仙玉 the sword's buy offers a
+    // player sells for 50 仙玉 (its item asks for the consignment's tip); 材料 shows three 玄铁 for 12. With no 仙玉 the sword's buy offers a
     // top-up (the code's No_Blue_Stone) and sends nothing; with 100 (the server's notice of
     // stubs/GameServer/mall_yuanbao.json) the buy, confirmed, goes to the server, 50 仙玉 are left
     // and the sword lands in the bag.
@@ -256,7 +256,10 @@ public class MallJobTests
         Assert.Contains(Mall + "jiaoyi/buy/sorts/items/template(Clone)[1]/Label: 材料", log);
         Assert.Contains(Goods + "it/l_name: 青锋剑", log);
         Assert.Contains(Goods + "price: 50", log);
-        log = JobRun.Logged("click " + Mall + "jiaoyi/buy/sorts/items/template(Clone)[1]", "frames 5", "show");
+        log = JobRun.Logged("click " + Goods + "it/b1", "frames 5", "show");
+        Assert.Contains("server got: MSG_Consign_Tip_Request {\"consign_id\":21}", log);
+        Assert.Contains("tips_panel/Anchor/Window2/name: 青锋剑", log);
+        log = JobRun.Logged("click tips_panel/Anchor/close", "click " + Mall + "jiaoyi/buy/sorts/items/template(Clone)[1]", "frames 5", "show");
         Assert.Contains("server got: MSG_Consign_Search_Request {\"sift_type\":4,", log);
         Assert.Contains(Goods + "it/l_name: 玄铁", log);
         Assert.Contains(Goods + "it/l_num: ×3", log);
