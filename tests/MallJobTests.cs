@@ -241,7 +241,8 @@ public class MallJobTests
     }
 
     // The trade's buy page shows the config's categories, the first (装备) chosen: a sword another
-    // player sells for 50 仙玉 (its item asks for the consignment's tip); 材料 shows three 玄铁 for 12. With no 仙玉 the sword's buy offers a
+    // player sells for 50 仙玉 (its item asks for the consignment's tip); 材料 shows three 玄铁 for 12,
+    // its only page: no page before it or after it (the code's messages). With no 仙玉 the sword's buy offers a
     // top-up (the code's No_Blue_Stone) and sends nothing; with 100 (the server's notice of
     // stubs/GameServer/mall_yuanbao.json) the buy, confirmed, goes to the server, 50 仙玉 are left
     // and the sword lands in the bag.
@@ -263,6 +264,12 @@ public class MallJobTests
         Assert.Contains("server got: MSG_Consign_Search_Request {\"sift_type\":4,", log);
         Assert.Contains(Goods + "it/l_name: 玄铁", log);
         Assert.Contains(Goods + "it/l_num: ×3", log);
+        Assert.Contains(Mall + "jiaoyi/buy/page/value: 第1/1页", log);
+        log = JobRun.Logged("click " + Mall + "jiaoyi/buy/page/pre", "frames 2", "show");
+        Assert.Contains("Unknow Error [CONSIGN_PAGE_HEAD]", log);
+        log = JobRun.Logged("click " + Mall + "jiaoyi/buy/page/next", "frames 2", "show");
+        Assert.Contains("Unknow Error [CONSIGN_PAGE_TAIL]", log);
+        Assert.DoesNotContain("MSG_Consign_Search_Request", log);
 
         JobRun.Do("click " + Mall + "jiaoyi/buy/sorts/items/template(Clone)", "frames 5");
         log = JobRun.Logged("click " + Goods + "b_buy_M", "frames 3", "show");
