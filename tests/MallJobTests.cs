@@ -241,8 +241,8 @@ public class MallJobTests
     }
 
     // The trade's buy page shows the config's categories, the first (装备) chosen: a sword another
-    // player sells for 50 仙玉 (its item asks for the consignment's tip); 材料 shows three 玄铁 for 12,
-    // its only page: no page before it or after it (the code's messages). With no 仙玉 the sword's buy offers a
+    // player sells for 50 仙玉 (its item asks for the consignment's tip); 材料 offers its kind 矿石,
+    // which shows three 玄铁 for 12, its only page: no page before it or after it (the code's messages). With no 仙玉 the sword's buy offers a
     // top-up (the code's No_Blue_Stone) and sends nothing; with 100 (the server's notice of
     // stubs/GameServer/mall_yuanbao.json) the buy, confirmed, goes to the server, 50 仙玉 are left
     // and the sword lands in the bag.
@@ -260,8 +260,10 @@ public class MallJobTests
         log = JobRun.Logged("click " + Goods + "it/b1", "frames 5", "show");
         Assert.Contains("server got: MSG_Consign_Tip_Request {\"consign_id\":21}", log);
         Assert.Contains("tips_panel/Anchor/Window2/name: 青锋剑", log);
-        log = JobRun.Logged("click tips_panel/Anchor/close", "click " + Mall + "jiaoyi/buy/sorts/items/template(Clone)[1]", "frames 5", "show");
-        Assert.Contains("server got: MSG_Consign_Search_Request {\"sift_type\":4,", log);
+        string kinds = JobRun.Do("click tips_panel/Anchor/close", "click " + Mall + "jiaoyi/buy/sorts/items/template(Clone)[1]", "frames 5", "show");
+        Assert.Contains(Mall + "jiaoyi/buy/sift/ListView/items/template(Clone)/l_name: 矿石", kinds);
+        log = JobRun.Logged("click " + Mall + "jiaoyi/buy/sift/ListView/items/template(Clone)/b_buy_M", "frames 5", "show");
+        Assert.Contains("server got: MSG_Consign_Search_Request {\"sift_type\":4,\"site_type\":[35],", log);
         Assert.Contains(Goods + "it/l_name: 玄铁", log);
         Assert.Contains(Goods + "it/l_num: ×3", log);
         Assert.Contains(Mall + "jiaoyi/buy/page/value: 第1/1页", log);
@@ -333,5 +335,22 @@ public class MallJobTests
         Assert.Contains("package_panel/Anchor/Window/Pack/l2: 9/20", bag);
         Assert.Matches(new Regex(@"(\S+)/l_num: ×2\s+\1/l_name: 玄铁"), bag);
         JobRun.Do("click package_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The trade's search by name: typing 玄铁 lists the item; its search asks for the 玄铁 on sale
+    // in its category (材料), which the buy page shows.
+    [Fact]
+    public void SearchingTheTradeByAnItemsName()
+    {
+        EnterWorldAfresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5", "click " + Mall + "tabs/Tab4", "frames 5");
+        string screen = JobRun.Do("click " + Mall + "jiaoyi/buy/b_search", "type " + Mall + "jiaoyi/buy/search/Input 玄铁", "frames 2", "show");
+        Assert.Contains(Mall + "jiaoyi/buy/search/ListView/items/template(Clone)/l_name: 玄铁", screen);
+        string log = JobRun.Logged("click " + Mall + "jiaoyi/buy/search/b_search", "frames 5", "show");
+        Assert.Contains("server got: MSG_Consign_Search_Request {\"sift_type\":4,\"site_type\":[],", log);
+        Assert.Contains("\"search_list\":[400001]", log);
+        Assert.DoesNotContain("  " + Mall + "jiaoyi/buy/search/", log);
+        Assert.Contains(Goods + "it/l_name: 玄铁", log);
+        JobRun.Do("click mall_panel/trAnchor/Btn0", "frames 2");
     }
 }
