@@ -338,9 +338,10 @@ public class MallJobTests
     }
 
     // The trade's search by name: typing 玄铁 lists the item; its search asks for the 玄铁 on sale
-    // in its category (材料), which the buy page shows.
+    // in its category (材料), which the buy page shows. The category 热门 asks the server for the hot
+    // goods (玄铁), and choosing one searches for it the same way.
     [Fact]
-    public void SearchingTheTradeByAnItemsName()
+    public void SearchingTheTradeByAnItemsNameAndAmongTheHotGoods()
     {
         EnterWorldAfresh();
         JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5", "click " + Mall + "tabs/Tab4", "frames 5");
@@ -350,6 +351,13 @@ public class MallJobTests
         Assert.Contains("server got: MSG_Consign_Search_Request {\"sift_type\":4,\"site_type\":[],", log);
         Assert.Contains("\"search_list\":[400001]", log);
         Assert.DoesNotContain("  " + Mall + "jiaoyi/buy/search/", log);
+        Assert.Contains(Goods + "it/l_name: 玄铁", log);
+
+        log = JobRun.Logged("click " + Mall + "jiaoyi/buy/sorts/items/template(Clone)[2]", "frames 5", "show");
+        Assert.Contains("server got: MSG_Consign_HotSale_Request {}", log);
+        Assert.Contains(Mall + "jiaoyi/buy/sift/ListView/items/template(Clone)/l_name: 玄铁", log);
+        log = JobRun.Logged("click " + Mall + "jiaoyi/buy/sift/ListView/items/template(Clone)/b_buy_M", "frames 5", "show");
+        Assert.Contains("\"search_list\":[400001]", log);
         Assert.Contains(Goods + "it/l_name: 玄铁", log);
         JobRun.Do("click mall_panel/trAnchor/Btn0", "frames 2");
     }

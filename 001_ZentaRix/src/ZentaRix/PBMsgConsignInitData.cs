@@ -256,6 +256,7 @@ public partial class PBMsgHotItemList : IExtensible
     private List<PBMsgHotItem> _hot_item_list = new List<PBMsgHotItem>();
 
     [XmlElement("hot_item_list", Order = 1)]
+    [global::ProtoBuf.ProtoMember(1, Name=@"hot_item_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public List<PBMsgHotItem> hot_item_list
     {
         get { return _hot_item_list; }
