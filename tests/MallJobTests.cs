@@ -11,6 +11,9 @@ using Xunit;
 // button opens mallbuy_panel (SuperBuyPanel), whose buy goes out as MSG_MallGoodsBuy_Request.
 // The mall's trade tab (open by the equipment rules' function list) has a sell page: an empty
 // place opens mallsell_panel (CMallSellPanel), whose sale goes out as MSG_Consign_Up_Request.
+// The trade tab's buy page lists the categories of the trade config; a category asks for the
+// goods other players sell in it (MSG_Consign_Search_Request), and a row's buy, confirmed, goes out
+// as MSG_Consign_Buy_Request.
 // Stamina: the dungeon windows' energy purchase opens tili_buy_panel (CGoodsBuyPanel), whose buy
 // goes out as MSG_VIPAddEnergy_Request.
 public class MallJobTests
@@ -21,6 +24,7 @@ public class MallJobTests
     const string Offers = "exchange_shop_panel/Anchor/Window/exchange/lv1/sv/ExUIGrid/ExUIDragPanelContents/mission/";
     const string Exchange = "exchange_mount_panel/Anchor/Window/";
     const string Stamina = "tili_buy_panel/Anchor/Window/";
+    const string Goods = "mall_panel/Anchor/Window/jiaoyi/buy/ListView/items/cache/";
 
     // In the world afresh: the bag and the silver as the rules give them at the connection.
     static void EnterWorldAfresh()
@@ -234,5 +238,127 @@ public class MallJobTests
         Assert.Contains("fuben_panel/tlAnchor/window/bar/l: 120/0", log);
         VipLevelComes(0);
         JobRun.Do("click battle_info_panel/Anchor/Window/Btn0", "click fuben_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The trade's buy page shows the config's categories, the first (装备) chosen: a sword another
+    // player sells for 50 仙玉 (its item asks for the consignment's tip); 材料 offers its kind 矿石,
+    // which shows three 玄铁 for 12, its only page: no page before it or after it (the code's messages). With no 仙玉 the sword's buy offers a
+    // top-up (the code's No_Blue_Stone) and sends nothing; with 100 (the server's notice of
+    // stubs/GameServer/mall_yuanbao.json) the buy, confirmed, goes to the server, 50 仙玉 are left
+    // and the sword lands in the bag.
+    [Fact]
+    public void BuyingASwordAnotherPlayerSellsOnTheTradesBuyPage()
+    {
+        EnterWorldAfresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5");
+        string log = JobRun.Logged("click " + Mall + "tabs/Tab4", "frames 5", "show");
+        Assert.Contains("server got: MSG_Consign_Search_Request {\"sift_type\":1,", log);
+        Assert.Contains(Mall + "jiaoyi/buy/sorts/items/template(Clone)/Label: 装备", log);
+        Assert.Contains(Mall + "jiaoyi/buy/sorts/items/template(Clone)[1]/Label: 材料", log);
+        Assert.Contains(Goods + "it/l_name: 青锋剑", log);
+        Assert.Contains(Goods + "price: 50", log);
+        log = JobRun.Logged("click " + Goods + "it/b1", "frames 5", "show");
+        Assert.Contains("server got: MSG_Consign_Tip_Request {\"consign_id\":21}", log);
+        Assert.Contains("tips_panel/Anchor/Window2/name: 青锋剑", log);
+        string kinds = JobRun.Do("click tips_panel/Anchor/close", "click " + Mall + "jiaoyi/buy/sorts/items/template(Clone)[1]", "frames 5", "show");
+        Assert.Contains(Mall + "jiaoyi/buy/sift/ListView/items/template(Clone)/l_name: 矿石", kinds);
+        log = JobRun.Logged("click " + Mall + "jiaoyi/buy/sift/ListView/items/template(Clone)/b_buy_M", "frames 5", "show");
+        Assert.Contains("server got: MSG_Consign_Search_Request {\"sift_type\":4,\"site_type\":[35],", log);
+        Assert.Contains(Goods + "it/l_name: 玄铁", log);
+        Assert.Contains(Goods + "it/l_num: ×3", log);
+        Assert.Contains(Mall + "jiaoyi/buy/page/value: 第1/1页", log);
+        log = JobRun.Logged("click " + Mall + "jiaoyi/buy/page/pre", "frames 2", "show");
+        Assert.Contains("Unknow Error [CONSIGN_PAGE_HEAD]", log);
+        log = JobRun.Logged("click " + Mall + "jiaoyi/buy/page/next", "frames 2", "show");
+        Assert.Contains("Unknow Error [CONSIGN_PAGE_TAIL]", log);
+        Assert.DoesNotContain("MSG_Consign_Search_Request", log);
+
+        JobRun.Do("click " + Mall + "jiaoyi/buy/sorts/items/template(Clone)", "frames 5");
+        log = JobRun.Logged("click " + Goods + "b_buy_M", "frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: 仙玉不足，是否前往充值？", log);
+        Assert.DoesNotContain("MSG_Consign_Buy_Request", log);
+        JobRun.Do("click affirm_panel/Anchor/Window/b2", "frames 2");
+
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_UpdateCharMoney_Notice, new ZentaRix.PBMsgUpdateCharMoneyNotice { unbound_money = 100, unbound_yuanbao = 100 });
+        string screen = JobRun.Do("frames 2", "click " + Goods + "b_buy_M", "frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: 确定购买该物品吗？", screen);
+        log = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_Consign_Buy_Request {\"consign_id\":21}", log);
+        Assert.Contains(Mall + "jiaoyi/money: [I=1,34,34]#ui_icon_1:xianyu[/I]50", log);
+        string bag = JobRun.Do("click mall_panel/trAnchor/Btn0", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag", "frames 5", "show");
+        Assert.Contains("package_panel/Anchor/Window/Pack/l2: 9/20", bag);
+        JobRun.Do("click package_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The consignment (id, item, count, price, sale status) as the server lists it, far from expiring.
+    static ZentaRix.PBMsgMyConsign Consignment(ulong id, uint sheetId, int quantity, int price, int status)
+    {
+        return new ZentaRix.PBMsgMyConsign { info = new ZentaRix.PBMsgConsign { id = id, sheet_id = sheetId, quantity = quantity, price = price },
+            sale_status = status, expiration = 1893456000 };
+    }
+
+    // The sale page's place (its path) that shows this item.
+    static string Place(string screen, string itemName)
+    {
+        string line = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Mall + "jiaoyi/sell/ListView/items/") && l.EndsWith("/it/l_name: " + itemName));
+        return line.Substring(0, line.LastIndexOf("/it/l_name:"));
+    }
+
+    // The sale page as stubs/GameServer/mall_sold.json lists it: five 真气 another player bought
+    // and two 玄铁 still on sale. The sold place's button takes the reward: the place empties. The
+    // other's, confirmed, takes the 玄铁 down: they come back to the bag.
+    [Fact]
+    public void TakingTheRewardOfGoodsAnotherPlayerBoughtAndTakingDownTheRest()
+    {
+        EnterWorldAfresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5", "click " + Mall + "tabs/Tab4", "frames 2",
+            "click " + Mall + "jiaoyi/tabs/sell", "frames 5");
+        ZentaRix.PBMsgConsignMyListResponse list = new ZentaRix.PBMsgConsignMyListResponse { ret_code = 1, max_count = 5 };
+        list.my_list.Add(Consignment(1, 700001008, 5, 50, 1));
+        list.my_list.Add(Consignment(2, 400001, 2, 30, 0));
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_Consign_MyList_Response, list);
+        string screen = JobRun.Do("frames 2", "show");
+        Assert.Contains(Mall + "jiaoyi/sell/num: 2/5", screen);
+        Assert.Contains(Place(screen, "玄铁") + "/price: 30", screen);
+
+        string log = JobRun.Logged("click " + Place(screen, "真气") + "/b_buy_M", "frames 10", "show");
+        Assert.Contains("server got: MSG_Consign_GetReward_Request {\"consign_id\":1}", log);
+        Assert.Contains(Mall + "jiaoyi/sell/num: 1/5", log);
+        Assert.DoesNotContain("/it/l_name: 真气", log);
+
+        screen = JobRun.Do("click " + Place(log, "玄铁") + "/b_buy_M", "frames 3", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: 确定下架该物品吗？", screen);
+        log = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 10", "show");
+        Assert.Contains("server got: MSG_Consign_Down_Request {\"consign_id\":2}", log);
+        Assert.Contains(Mall + "jiaoyi/sell/num: 0/5", log);
+        string bag = JobRun.Do("click mall_panel/trAnchor/Btn0", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/bag", "frames 5", "show");
+        Assert.Contains("package_panel/Anchor/Window/Pack/l2: 9/20", bag);
+        Assert.Matches(new Regex(@"(\S+)/l_num: ×2\s+\1/l_name: 玄铁"), bag);
+        JobRun.Do("click package_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The trade's search by name: typing 玄铁 lists the item; its search asks for the 玄铁 on sale
+    // in its category (材料), which the buy page shows. The category 热门 asks the server for the hot
+    // goods (玄铁), and choosing one searches for it the same way.
+    [Fact]
+    public void SearchingTheTradeByAnItemsNameAndAmongTheHotGoods()
+    {
+        EnterWorldAfresh();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mall", "frames 5", "click " + Mall + "tabs/Tab4", "frames 5");
+        string screen = JobRun.Do("click " + Mall + "jiaoyi/buy/b_search", "type " + Mall + "jiaoyi/buy/search/Input 玄铁", "frames 2", "show");
+        Assert.Contains(Mall + "jiaoyi/buy/search/ListView/items/template(Clone)/l_name: 玄铁", screen);
+        string log = JobRun.Logged("click " + Mall + "jiaoyi/buy/search/b_search", "frames 5", "show");
+        Assert.Contains("server got: MSG_Consign_Search_Request {\"sift_type\":4,\"site_type\":[],", log);
+        Assert.Contains("\"search_list\":[400001]", log);
+        Assert.DoesNotContain("  " + Mall + "jiaoyi/buy/search/", log);
+        Assert.Contains(Goods + "it/l_name: 玄铁", log);
+
+        log = JobRun.Logged("click " + Mall + "jiaoyi/buy/sorts/items/template(Clone)[2]", "frames 5", "show");
+        Assert.Contains("server got: MSG_Consign_HotSale_Request {}", log);
+        Assert.Contains(Mall + "jiaoyi/buy/sift/ListView/items/template(Clone)/l_name: 玄铁", log);
+        log = JobRun.Logged("click " + Mall + "jiaoyi/buy/sift/ListView/items/template(Clone)/b_buy_M", "frames 5", "show");
+        Assert.Contains("\"search_list\":[400001]", log);
+        Assert.Contains(Goods + "it/l_name: 玄铁", log);
+        JobRun.Do("click mall_panel/trAnchor/Btn0", "frames 2");
     }
 }
