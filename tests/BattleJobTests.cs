@@ -147,4 +147,27 @@ public class BattleJobTests : IDisposable
         Assert.Equal(78u, unit.datasetID);
         Assert.Equal(1u, unit.srcDatasetID);
     }
+
+    // Entering the dungeon (the Misty Hills, sheet 600001) the server says it runs with 300
+    // seconds left (MSG_DungeonRun_Notice); the dungeon map's HUD (scene_ui_control_config.xml)
+    // holds the statistics window, whose clock counts the time down. Back at the login the
+    // dungeon is forgotten.
+    [Fact]
+    public void TheDungeonsStatisticsCountItsTimeDown()
+    {
+        JobRun.EnterWorld("counter", "Counter");
+        Assert.DoesNotContain("fuben_statistics_panel", JobRun.Do("show"));
+        string log = JobRun.Logged(() => { T3MsgHandle.MsgDungeon.SendEnterDungeonEx(600001, false); return JobRun.Do("frames 5"); });
+        Assert.Contains("server got: DUNGEON:ENTER {\"sheet_id\":600001,\"from_panel\":false}", log);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        string screen = JobRun.Do("frames 5", "show");
+        Assert.Contains("window fuben_statistics_panel (DungeonStatPanel)", screen);
+        string clock = Array.Find(screen.Split('\n'), l => l.Contains("fuben_statistics_panel/Anchor/Window/l8: "));
+        Assert.Matches("l8: 00:0(5:00|4:5[5-9])$", clock);
+
+        screen = JobRun.Do("frames 90", "show");   // three seconds
+        Assert.DoesNotContain(clock, screen);
+        Assert.Contains("fuben_statistics_panel/Anchor/Window/l8: 00:04:5", screen);
+    }
 }

@@ -22,6 +22,28 @@ namespace T3MsgHandle
             AddDalrotecMessageHandler(EDalrotecMessageId.MSG_DungeonPetPvERound_Notice, OnDungeonPetPvERoundNotice);
             AddDalrotecMessageHandler(EDalrotecMessageId.MSG_PetBattleStarInfo_Notice, OnPetBattleStarInfoNotice);
             AddDalrotecMessageHandler(EDalrotecMessageId.MSG_PetBattlePvPSettelUp_Notice, OnPetBattlePvPSettelUpNotice);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_DungeonRun_Notice, OnDungeonRunNotice);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_NewGroupMonsterCome_Notice, OnNewGroupMonsterComeNotice);
+        }
+
+        /// <summary>
+        /// The dungeon the player is in runs (with its time left) or has ended.
+        /// </summary>
+        public static void OnDungeonRunNotice(ref BitMemStream msg)
+        {
+            PBMsgDungeonRunNotice pb = msg.ReadPB<PBMsgDungeonRunNotice>();
+            if (pb != null)
+                DungeonManager.GetInstance().OnDungeonRunNotice(pb);
+        }
+
+        /// <summary>
+        /// A new wave of monsters in the tower: its number of the total.
+        /// </summary>
+        public static void OnNewGroupMonsterComeNotice(ref BitMemStream msg)
+        {
+            PBMsgNewGroupMonsterComeNotice pb = msg.ReadPB<PBMsgNewGroupMonsterComeNotice>();
+            if (pb != null)
+                SkyFightManager.GetInstance().ImpulseMonsterWaveInfo(pb);
         }
 
         public static void OnWeddingDungeonInfoNotice(ref BitMemStream msg)

@@ -1063,5 +1063,7 @@ namespace ZentaRix
         MSG_PetBattlePvPSettelUp_Notice = 1050,
         MSG_PetStash_Request = 1051,
         MSG_PetUnStash_Request = 1053,
+        MSG_DungeonRun_Notice = 1054,
+        MSG_NewGroupMonsterCome_Notice = 1055,
     }
 }

@@ -322,6 +322,17 @@ namespace FenteDex
             mIsWatchBattle = false;
         }
 
+        /// <summary>
+        /// The server's word that the dungeon sheet_id runs, left_time seconds left, or has ended
+        /// (running 0); the statistics window (DungeonStatPanel) restarts its countdown.
+        /// </summary>
+        public void OnDungeonRunNotice(PBMsgDungeonRunNotice notice)
+        {
+            mCurDungeonSheetId = notice.running != 0 ? notice.sheet_id : 0;
+            mStatistics.SetTimeRemaining(notice.running != 0 ? notice.left_time : 0);
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GERefreshBattleTime);
+        }
+
         public DungeonStatistics GetStatistics()
         {
             return mStatistics;
