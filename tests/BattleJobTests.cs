@@ -170,4 +170,38 @@ public class BattleJobTests : IDisposable
         Assert.DoesNotContain(clock, screen);
         Assert.Contains("fuben_statistics_panel/Anchor/Window/l8: 00:04:5", screen);
     }
+
+    // The dungeon window asks for the player's list (DUNGEON:GET_LIST); the answer of
+    // dungeon_cleared.json (the Misty Hills cleared once, one star) gives the stage's details its
+    // sweep button. Without sweep tickets the code refuses (RushTikNull), nothing is sent; with the
+    // money notice's three tickets the sweep goes (DUNGEON:RUSH) and its answer opens the sweep
+    // window (wipe_panel1) with the sweep's rewards.
+    [Fact]
+    public void AClearedStageIsSweptWithATicket()
+    {
+        JobRun.EnterWorld("sweeper", "Sweeper");
+        string log = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fuben", "frames 10");
+        Assert.Contains("server got: DUNGEON:GET_LIST {}", log);
+        ZentaRix.PBMsgDungeonListResponse list = new ZentaRix.PBMsgDungeonListResponse();
+        list.dungeon_records.Add(new ZentaRix.PBMsgDungeonRecord { sheet_id = 600001, clearance_times = 1, best_star = 1 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_DungeonList_Response, list);
+        string screen = JobRun.Do("frames 5", "show");
+        Assert.Contains("/name: Dark Cave", screen);
+        string hills = Array.Find(screen.Split('\n'), l => l.EndsWith("/name: Misty Hills")).Trim();
+
+        screen = JobRun.Do("click " + hills.Substring(0, hills.Length - "/name: Misty Hills".Length), "frames 5", "show");
+        Assert.Contains("battle_info_panel/Anchor/Window/p1/l5: 0/5", screen);
+        log = JobRun.Logged("click battle_info_panel/Anchor/Window/Btn1", "frames 5", "show");
+        Assert.DoesNotContain("DUNGEON:RUSH", log);
+        Assert.Contains("No sweep tickets left", log);
+
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_UpdateCharMoney_Notice,
+            new ZentaRix.PBMsgUpdateCharMoneyNotice { unbound_money = 100, energy = 20, rush_ticket = 3 });
+        log = JobRun.Logged("frames 2", "click battle_info_panel/Anchor/Window/Btn1", "frames 10", "show");
+        Assert.Contains("server got: DUNGEON:RUSH {\"sheet_id\":600001,\"rush_type\":1,\"rush_times\":1}", log);
+        Assert.Contains("window wipe_panel1 (CWipe)", log);
+        Assert.Contains("wipe_panel1/Anchor/Window/l5: 3/5", log);
+        Assert.Contains("/Label0: Sweep 1", log);
+        Assert.Contains("/it0/l_num: ×2", log);
+    }
 }

@@ -24,6 +24,28 @@ namespace T3MsgHandle
             AddDalrotecMessageHandler(EDalrotecMessageId.MSG_PetBattlePvPSettelUp_Notice, OnPetBattlePvPSettelUpNotice);
             AddDalrotecMessageHandler(EDalrotecMessageId.MSG_DungeonRun_Notice, OnDungeonRunNotice);
             AddDalrotecMessageHandler(EDalrotecMessageId.MSG_NewGroupMonsterCome_Notice, OnNewGroupMonsterComeNotice);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_DungeonList_Response, OnDungeonListResponse);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_DungeonRush_Response, OnDungeonRushResponse);
+        }
+
+        /// <summary>
+        /// The answer to SendGetDungeonListEx: the player's record of each stage and the chests.
+        /// </summary>
+        public static void OnDungeonListResponse(ref BitMemStream msg)
+        {
+            PBMsgDungeonListResponse pb = msg.ReadPB<PBMsgDungeonListResponse>();
+            if (pb != null)
+                DungeonManager.GetInstance().OnDungeonList(pb);
+        }
+
+        /// <summary>
+        /// The answer to SendDungeonRush: the rewards of each sweep (the sweep window shows them).
+        /// </summary>
+        public static void OnDungeonRushResponse(ref BitMemStream msg)
+        {
+            PBMsgDungeonRushResponse pb = msg.ReadPB<PBMsgDungeonRushResponse>();
+            if (pb != null)
+                CRegionMapManager.GetInstance().SetRushList(pb);
         }
 
         /// <summary>

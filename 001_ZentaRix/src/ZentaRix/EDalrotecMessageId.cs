@@ -1065,5 +1065,7 @@ namespace ZentaRix
         MSG_PetUnStash_Request = 1053,
         MSG_DungeonRun_Notice = 1054,
         MSG_NewGroupMonsterCome_Notice = 1055,
+        MSG_DungeonList_Response = 1056,
+        MSG_DungeonRush_Response = 1057,
     }
 }

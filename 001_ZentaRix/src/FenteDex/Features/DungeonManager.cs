@@ -61,7 +61,6 @@ namespace FenteDex
         /// <summary>Sheet id of the stage chosen in the dungeon window (its details: battle_info_panel).</summary>
         public uint mCurSelectDungeonSheetId;
         public bool mIsWatchBattle;
-        public int mWipNum;
         public int mCurChallengePetDungeon;
 
         public int mCurChapterIndex;
@@ -96,13 +95,12 @@ namespace FenteDex
             ResetDungeonManager();
         }
 
-        /// <summary>Return to login: forgets the player's progress in the panel and the running dungeon.</summary>
+        /// <summary>Return to login: forgets the player's progress (the server's list) and the running dungeon.</summary>
         public void ResetDungeonManager()
         {
             mCurDungeonSheetId = 0;
             mCurSelectDungeonSheetId = 0;
             mIsWatchBattle = false;
-            mWipNum = 0;
             mCurChallengePetDungeon = 0;
             mCurChapterIndex = 0;
             mCurSelectChapterIndex = 0;
@@ -119,6 +117,15 @@ namespace FenteDex
             mSpanWildNpc = null;
             mDungeonGroupType = TDungeonGroupType.Normal;
             mStatistics.Clear();
+            mDungeonListSuccess = false;
+            foreach (Dictionary<uint, DungeonDetail> map in new[] { mRegionDetailMap, mDungeonDetailMap })
+            {
+                foreach (DungeonDetail detail in map.Values)
+                {
+                    detail.BestStar = 0;
+                    detail.ClearanceTimes = 0;
+                }
+            }
         }
 
         /// <summary>After a scene connect the old timers are gone; a changed dungeon also ends a pending leave.</summary>
@@ -172,7 +179,6 @@ namespace FenteDex
                     }
                 }
             }
-            mDungeonListSuccess = true;
         }
 
         public void AddDungeonDetailToIndexMap(uint sheetId, DungeonDetail detail)
@@ -333,15 +339,36 @@ namespace FenteDex
             Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GERefreshBattleTime);
         }
 
+        /// <summary>
+        /// The server's list (the answer to DUNGEON:GET_LIST): each stage's clearances and best
+        /// star, the chests' states; the dungeon window lists the stages again.
+        /// </summary>
+        public void OnDungeonList(PBMsgDungeonListResponse response)
+        {
+            for (int i = 0; i < response.dungeon_records.Count; ++i)
+            {
+                DungeonDetail detail = GetDungeonInfoBySheetID(response.dungeon_records[i].sheet_id);
+                if (detail != null)
+                {
+                    detail.ClearanceTimes = response.dungeon_records[i].clearance_times;
+                    detail.BestStar = response.dungeon_records[i].best_star;
+                }
+            }
+            Singleton<CRegionMapManager>.GetInstance().SetChestStatus(response);
+            mDungeonListSuccess = true;
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GERefreshMapList);
+        }
+
         public DungeonStatistics GetStatistics()
         {
             return mStatistics;
         }
 
-        /// <summary>Sweeps left for the player.</summary>
+        /// <summary>Sweeps left for the player: the sweep tickets of the money notice.</summary>
         public int GetWipNum()
         {
-            return mWipNum;
+            UserEntity user = Singleton<EntityManager>.GetInstance().GetUserEntity();
+            return user == null ? 0 : user.GetRushValue();
         }
 
         /// <summary>Energy one run of the stage costs: its access cost at the best star reached.</summary>

@@ -373,6 +373,11 @@ namespace FenteDex
             mRushValue = value;
         }
 
+        public int GetRushValue()
+        {
+            return mRushValue;
+        }
+
         public int GetGuildSalary()
         {
             return mGuildSalary;
