@@ -204,4 +204,25 @@ public class BattleJobTests : IDisposable
         Assert.Contains("/Label0: Sweep 1", log);
         Assert.Contains("/it0/l_num: ×2", log);
     }
+
+    // In the tower a new wave of monsters comes (what tower_wave.json sends after a kill): the
+    // wave window (pata_message_panel) opens with its number of the total and follows the next.
+    [Fact]
+    public void TheTowersWaveWindowCountsTheWaves()
+    {
+        JobRun.EnterWorld("climber", "Climber");
+        T3MsgHandle.MsgDungeon.SendEnterDungeonEx(600001, false);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.Do("frames 5");
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_NewGroupMonsterCome_Notice, new ZentaRix.PBMsgNewGroupMonsterComeNotice
+            { pbNotice = new ZentaRix.PBMsgNewGroupMonsterComeNoticePbNotice { group_index = 1, total_index = 3 } });
+        string screen = JobRun.Do("frames 2", "show");
+        Assert.Contains("window pata_message_panel (UISkyFightPanel)", screen);
+        Assert.Contains("pata_message_panel/Anchor/Window/rl1: 1/3", screen);
+
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_NewGroupMonsterCome_Notice, new ZentaRix.PBMsgNewGroupMonsterComeNotice
+            { pbNotice = new ZentaRix.PBMsgNewGroupMonsterComeNoticePbNotice { group_index = 2, total_index = 3 } });
+        Assert.Contains("pata_message_panel/Anchor/Window/rl1: 2/3", JobRun.Do("frames 2", "show"));
+    }
 }
