@@ -225,4 +225,29 @@ public class BattleJobTests : IDisposable
             { pbNotice = new ZentaRix.PBMsgNewGroupMonsterComeNoticePbNotice { group_index = 2, total_index = 3 } });
         Assert.Contains("pata_message_panel/Anchor/Window/rl1: 2/3", JobRun.Do("frames 2", "show"));
     }
+
+    // Leaving the dungeon: a fight's summary that the code closes with a leave (here the pet
+    // arena's result, pet_jiesuan_panel) sends MSG_DungeonLeave_Request; the battle rules end the
+    // dungeon and take the player back to map 1, whose HUD has no statistics window.
+    [Fact]
+    public void ClosingAFightsSummaryLeavesTheDungeon()
+    {
+        JobRun.EnterWorld("leaver", "Leaver");
+        T3MsgHandle.MsgDungeon.SendEnterDungeonEx(600001, false);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        Assert.Contains("window fuben_statistics_panel", JobRun.Do("frames 5", "show"));
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_PetBattlePvPSettelUp_Notice,
+            new ZentaRix.PBMsgPetBattlePvPSettelUpNotice { my_name = "Leaver", fighter_name = "Ann" });
+        Assert.Contains("window pet_jiesuan_panel", JobRun.Do("frames 5", "show"));
+
+        string log = JobRun.Logged("click pet_jiesuan_panel/Anchor/Texture", "frames 5");
+        Assert.Contains("server got: MSG_DungeonLeave_Request {}", log);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        string screen = JobRun.Do("frames 5", "show");
+        Assert.Equal(1, GameClient.GetInstance().MapID);
+        Assert.DoesNotContain("fuben_statistics_panel", screen);
+        Assert.Contains("entity User Leaver at (16, 0, 16)", screen);
+    }
 }

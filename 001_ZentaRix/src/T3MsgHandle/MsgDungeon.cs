@@ -235,6 +235,14 @@ namespace T3MsgHandle
             SendToServer<PBMsgWorldBossToCampRequest>(EDalrotecMessageId.MSG_WorldBossToCamp_Request, pb);
         }
 
+        /// <summary>
+        /// Leaves the dungeon the player is in.
+        /// </summary>
+        public static void SendDungeonLeaveRequest()
+        {
+            SendToServer<PBMsgDungeonLeaveRequest>(EDalrotecMessageId.MSG_DungeonLeave_Request, new PBMsgDungeonLeaveRequest());
+        }
+
         public static void SendEnterLinkDungeonRequest()
         {
             SendToServer<PBMsgEnterLinkDungeonRequest>(EDalrotecMessageId.MSG_EnterLinkDungeon_Request, new PBMsgEnterLinkDungeonRequest());

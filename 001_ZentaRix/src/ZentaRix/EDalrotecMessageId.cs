@@ -1067,5 +1067,6 @@ namespace ZentaRix
         MSG_NewGroupMonsterCome_Notice = 1055,
         MSG_DungeonList_Response = 1056,
         MSG_DungeonRush_Response = 1057,
+        MSG_DungeonLeave_Request = 1058,
     }
 }

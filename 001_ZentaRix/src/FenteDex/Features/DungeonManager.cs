@@ -414,12 +414,13 @@ namespace FenteDex
         }
 
         /// <summary>
-        /// Asks to leave the dungeon. No leave request exists among the T3MsgHandle senders yet, so
-        /// only the request is recorded (mLeaveRequested) until a scene change clears it.
+        /// Asks to leave the dungeon; the request stays recorded (mLeaveRequested) until a scene
+        /// change clears it.
         /// </summary>
         public void LeaveDungeon()
         {
             mLeaveRequested = true;
+            T3MsgHandle.MsgDungeon.SendDungeonLeaveRequest();
         }
 
         /// <summary>
