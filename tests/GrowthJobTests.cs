@@ -8,7 +8,8 @@ using Xunit;
 // The growth jobs from the start, as a player does them: the attributes the server gave (the
 // character window from the main menu), changing the name with a book from the bag, training a
 // meridian and a xinfa, raising an acupoint of the cultivation, and changing the line (branch)
-// from the settings. Each test stays in the world.
+// from the settings, wearing a title and changing the job (the windows an NPC function's event link
+// opens). Each test stays in the world, but the job change, which goes back to the login.
 public class GrowthJobTests
 {
     const string Rename = "rename_panel/Anchor/Window/";
@@ -177,5 +178,112 @@ public class GrowthJobTests
         Assert.DoesNotContain("server got: MSG_XueWeiUp_Request", log);
         Assert.Contains("[XIUXIAN_STUDY_FAILED_BECAUSEOF_MONEY]", log);
         JobRun.Do("click property_background_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    [Fact]
+    public void TheTitlesWindowShowsTheServersTitlesWearsAnOwnedOneAndRefusesOneNotWon()
+    {
+        const string Titles = "property_title_panel/Anchor/Window/";
+        WorldJobTests.EnterWorld();
+        // Elder Wu's titles function (stubs/GameServer/growth_npc.json): its event link raises
+        // GEUIOPEN with the window, as the talk's button hands it to NpcFuncManager.
+        NpcFuncManager.Instance.NpcFuncEvent("474:property_title_panel");
+        string screen = JobRun.Do("frames 5", "show");
+        // The achievement tab: Hero (owned, the server's notice at connecting) first and chosen,
+        // Champion (not won) cut to four letters.
+        Assert.Contains("window property_title_panel (CPropertyTitlePanel)", screen);
+        Assert.Contains("/name: [S=TipNameLv2]Hero[/S]", screen);
+        Assert.Contains("/name: Cham...", screen);
+        Assert.Contains(Titles + "info/effect: Attack +10", screen);
+        Assert.Contains(Titles + "btn_appear/Label: Wear its look", screen);
+        string log = JobRun.Logged("click " + Titles + "btn_appear", "frames 10", "show");
+        Assert.Contains("server got: MSG_ChangeCharacterTitle_Request {\"title_sheet\":900101,\"type\":\"EUseType_Apperance\"}", log);
+        Assert.Contains(Titles + "btn_appear/Label: Take off its look", log);
+        Assert.Contains(Titles + "info/s1/Label: look worn", log);
+        // A title not won offers only the code's refusal.
+        string champion = log.Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("/name: Cham..."));
+        log = JobRun.Logged("click " + champion.Substring(0, champion.IndexOf("/name: ")), "frames 2", "click " + Titles + "btn_invalid", "frames 2", "show");
+        Assert.DoesNotContain("btn_appear", log);
+        Assert.Contains("You have not won this title yet.", log);
+        Assert.DoesNotContain("server got: MSG_ChangeCharacterTitle_Request", log);
+        JobRun.Do("click " + Titles + "btn_close", "frames 2");
+    }
+
+    [Fact]
+    public void TheJobChangeRefusesTooFewOfItsCostAndChangesToTheChosenJobBackToTheLogin()
+    {
+        const string Jobs = "changerole_panel/Anchor/Window/";
+        WorldJobTests.EnterWorld();
+        // The bag as the connection gave it: five 玄铁 (cell 7), the treasure chest's two (cell 12)
+        // not yet come.
+        ZentaRix.PBMsgItemRemoveInform taken = new ZentaRix.PBMsgItemRemoveInform { inv_type = 2, op_type = 6 };
+        taken.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 12 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemRm_Response, taken);
+        // Elder Wu's job change function (stubs/GameServer/growth_npc.json): its event link.
+        NpcFuncManager.Instance.NpcFuncEvent("474:changerole_panel");
+        string screen = JobRun.Do("frames 5", "show");
+        // The first job of change_role_config (BaiCao) is chosen; the player's own (TianMen) is
+        // marked current; the change costs six 玄铁 (change_job.xml), more than the bag holds.
+        Assert.Contains(Jobs + "zyselect/Tab0/ss_class: chosen", screen);
+        Assert.Contains(Jobs + "zyselect/Tab1/dangqian: current", screen);
+        Assert.Contains(Jobs + "it1/l_num: 5/6", screen);
+        string log = JobRun.Logged("click " + Jobs + "btn1", "frames 5", "show");
+        Assert.Contains("[CHANGE_JOB_NOITEM]", log);
+        Assert.DoesNotContain("server got: MSG_ChangeJob_Query_Request", log);
+        // The chest's two 玄铁 come (its use's answer): the count is redrawn and the query goes.
+        ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };
+        add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 12, sheet_id = 400001, quantity = 2 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
+        Assert.Contains(Jobs + "it1/l_num: 7/6", JobRun.Do("frames 2", "show"));
+        log = JobRun.Logged("click " + Jobs + "btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_ChangeJob_Query_Request {\"dst_role\":2}", log);
+        Assert.Contains("changeback_panel/Anchor/Window/l1: Change your job to BaiCao?", log);
+        Assert.Contains("changeback_panel/Anchor/Window/p2/l_cost: 2万", log);
+        // The change is answered done: the client goes back to the login.
+        log = JobRun.Logged("click changeback_panel/Anchor/Window/b2", "frames 10");
+        Assert.Contains("server got: MSG_ChangeJob_Request {\"role\":2,\"gender\":1,\"color\":0}", log);
+        JobRun.Until(GameStateType.ELogin, 10);
+        Assert.Equal(GameStateType.ELogin, GameStateManager.GetInstance().GetCurrentStateType());
+        JobRun.Do("frames 1");
+    }
+
+    [Fact]
+    public void AnotherPlayersXinfaTabShowsTheSlotsTheServerGaveHim()
+    {
+        const string Friends = "friends_panel/Anchor/Window/";
+        const string Other = "player_xinfa_panel/Anchor/Window/";
+        WorldJobTests.EnterWorld();
+        // Bob's details from his row of the friend window's recent contacts (his menu, Details),
+        // then the looked-at player's xinfa tab.
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5");
+        string screen = JobRun.Do("click " + Friends + "tab1", "frames 3", "show");
+        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Friends + "list/ListView/") && l.EndsWith("/l0: Bob"));
+        JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/l0:")) + "/it1/b1", "frames 5");
+        string log = JobRun.Logged("click function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/item2",
+            "frames 10", "click player_background_panel/rAnchor/Tab6", "frames 10", "show");
+        Assert.Contains("server got: MSG_CharInfo_Request {\"char_id\":16793993216,", log);
+        Assert.Contains("window player_xinfa_panel (CPlayerXinFaPanel)", log);
+        Assert.Contains(Other + "score: 150", log);
+        Assert.Contains(Other + "left/i0/l0: TianMen Lv 4", log);
+        Assert.Contains(Other + "left/i1/l0: BaiCao Lv 2", log);
+        JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("player_xinfa_panel"));
+        GameUIManager.instance.CloseWindow("friends_panel");
+    }
+
+    [Fact]
+    public void TheRadarShowsTheSceneTheLineAndTheUsersPlaceAsHeMoves()
+    {
+        const string Radar = "main_interface_panel/radar_panel/Anchor_Bottom/Window/o/";
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("frames 20", "show");
+        Assert.Contains(Radar + "l: SSCamp0•town", screen);
+        // The line the server last gave (the line change may have moved the player).
+        Assert.Contains(Radar + "l3: Line " + ServerBranchManager.GetInstance().GetCurLine(), screen);
+        string place = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Radar + "l2: ("));
+        // The joystick moves the user; the radar's place follows (redrawn each half second).
+        screen = JobRun.Do("drag main_interface_panel/rocker_panel/Anchor/Window/Rocker 0 100", "frames 30", "show");
+        Assert.Matches(@"o/l2: \(\d+, \d+\)", screen);
+        Assert.DoesNotContain(place, screen);
     }
 }

@@ -26,6 +26,12 @@ using Xunit;
 // mount holds and the server refuses, the level 1 star becomes level 2 and the chips drop to two;
 // decomposing the level 2 star (after the question; cancelled, nothing is sent) gives its chips back;
 // one of three Star Chip Pouches opened (the count prompt) adds five chips.
+// The main menu's MountRune opens the mount's runes: the Wind Rune in its first slot; the draw view
+// lists the pool's runes, one draw gives a Wind Rune (the code's message, the rune bag's row), ten
+// the server refuses for too little spirit. The slot's rune's tip opens its upgrade: the bag's rune,
+// ticked, is priced and fed to it; with it unticked the code refuses.
+// The main menu's MountStar opens the star souls with the mount's chips; its exchange makes West chips
+// of East ones at five a chip: more than held is refused by the code, one West chip is made.
 public class MountJobTests
 {
     const string MountButton = "main_interface_panel/menu_panel/MRAnchor/Window/Npc/feijian";
@@ -373,5 +379,106 @@ public class MountJobTests
         Assert.Contains(Upgrade + "lv: 1级", screen);
         Assert.Contains(Upgrade + "cost/own: Held: 17", screen);
         StarSoulsGone();
+    }
+
+    const string Runes = "mount_runes_panel/";
+
+    // the path of the Wind Rune's row in the list at list (rows are item(Clone) or, reused, cache)
+    static string RuneRow(string screen, string list)
+    {
+        string line = screen.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith(list) && l.EndsWith("/it/l_name: Wind Rune"));
+        return line == null ? null : line.Substring(0, line.IndexOf("/it/l_name"));
+    }
+
+    [Fact]
+    public void TheMountsRunesShowItsSlotsAndADrawGivesARuneAndTenDrawsAreRefused()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mountrune", "frames 5", "show");
+        Assert.Contains("window mount_runes_panel (CMountRunesPanel)", screen);
+        Assert.Contains(Runes + "fuwen1/p1/it0/it/l_name: Wind Rune", screen);
+        Assert.Contains(Runes + "fuwen1/p1/lv: Lv.3", screen);
+
+        screen = JobRun.Do("click " + Runes + "fuwen1/p2/fuwenPack/b_huoqu", "frames 5", "show");
+        Assert.NotNull(RuneRow(screen, Runes + "fuwen2/list/ListView/"));
+        string drawn = JobRun.Logged("click " + Runes + "fuwen2/p3/b_one", "frames 60");
+        Assert.Contains("server got: MSG_RuneLottery_Request {\"is_ten\":false}", drawn);
+        Assert.Contains("Rune drawn in [S=SClassGreen]the green draw[/S]: [S=SClassWhite]Wind Rune[/S]", Notices());
+
+        string refused = JobRun.Logged("click " + Runes + "fuwen2/p3/b_ten", "frames 60");
+        Assert.Contains("server got: MSG_RuneLottery_Request {\"is_ten\":true}", refused);
+        Assert.Contains("Not enough spirit to draw the runes", Notices());
+        screen = JobRun.Do("click " + Runes + "fuwen2/p4/Pack/b_getrune", "frames 5", "show");
+        Assert.NotNull(RuneRow(screen, Runes + "fuwen1/inlay_list/ListView/"));
+        GameUIManager.instance.CloseWindow("mount_runes_panel");
+    }
+
+    const string RuneUp = "feijian_fuwen_level_panel/Anchor/";
+
+    [Fact]
+    public void ARuneOfTheMountIsFedTheBagsRunesAndNothingChosenIsRefused()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        PBMsgItemAddInform drawn = new PBMsgItemAddInform { inv_type = (int)INVENTORY.TInventory.enRune };
+        drawn.item_list.Add(new PBMsgInvSlot { slot = 0, sheet_id = 820003, quantity = 1 });
+        Comes(EDalrotecMessageId.MSG_ItemAdd_Response, drawn);
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mountrune", "frames 5",
+            "click " + Runes + "fuwen1/p1/it0", "frames 5", "show");
+        Assert.Contains("window rune_tips_panel (RuneTipsExPanel)", screen);
+        Assert.Contains("rune_tips_panel/Anchor/Window1/name: Wind Rune", screen);
+        Assert.Contains("rune_tips_panel/Anchor/Window0/list/btn0/Label: LevelUp", screen);
+
+        // the bag's rune is ticked to feed it: the server says what it costs
+        string opened = JobRun.Logged("click rune_tips_panel/Anchor/Window0/list/btn0", "frames 10", "show");
+        Assert.Contains("window feijian_fuwen_level_panel (CMountRunesUpgradePanel)", opened);
+        Assert.Contains("server got: MSG_RuneLvUpQueryRequest {\"mount_slotid\":0,\"rune_index\":0,\"bag_type\":21,\"designer_index\":[0]}", opened);
+        string row = RuneRow(opened, RuneUp + "p2/list/ListView/");
+        Assert.NotNull(row);
+        Assert.Contains(RuneUp + "cost/l1: 20", opened);
+
+        // untick it: nothing to feed
+        string refused = JobRun.Logged("click " + row, "frames 5", "click " + RuneUp + "p2/Btn0", "frames 10");
+        Assert.DoesNotContain("MSG_RuneLevelUp_Request", refused);
+        Assert.Contains("Choose the runes to feed it first", Notices());
+
+        string fed = JobRun.Logged("click " + row, "frames 5", "click " + RuneUp + "p2/Btn0", "frames 10", "show");
+        Assert.Contains("server got: MSG_RuneLevelUp_Request {\"mount_slotid\":0,\"bag_type\":21,\"rune_index\":0,\"designer_index\":[0]}", fed);
+        Assert.Contains("The rune took the runes fed to it", Notices());
+        Assert.Null(RuneRow(fed, RuneUp + "p2/list/ListView/"));
+        GameUIManager.instance.CloseWindow("feijian_fuwen_level_panel");
+        GameUIManager.instance.CloseWindow("mount_runes_panel");
+    }
+
+    const string Exchange = "xinghun_zhuanhuan_panel/Anchor/Window/";
+
+    [Fact]
+    public void StarChipsAreExchangedAtTheRateAndMoreThanHeldIsRefused()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        PBMsgSoulStarInfo chips = new PBMsgSoulStarInfo();
+        chips.soul_star_chip_list.Add(new PBMsgSoulStarChip { soul_direction = 3, left_num = 12, chip_sheet = 830009 });
+        chips.soul_star_chip_list.Add(new PBMsgSoulStarChip { soul_direction = 2, left_num = 0, chip_sheet = 830011 });
+        Comes(EDalrotecMessageId.MSG_SoulStarInfoNotice, new PBMsgSoulStarInfoNotice { soul_star_notice = chips });
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mountstar", "frames 5", "show");
+        Assert.Contains("window mount_star_panel (CMountStarPanel)", screen);
+        Assert.Contains("mount_star_panel/LeftWindow/suipian/dong_value: 12", screen);
+
+        screen = JobRun.Do("click mount_star_panel/LeftWindow/Btn0", "frames 5", "show");
+        Assert.Contains(Exchange + "cur/name: East Star Chip", screen);
+        Assert.Contains(Exchange + "next/name: West Star Chip", screen);
+        Assert.Contains(Exchange + "rate: 5 chips make one", screen);
+
+        // three West chips would take fifteen East chips of the twelve
+        string refused = JobRun.Logged("type " + Exchange + "num/Input 3", "click " + Exchange + "btn_ok", "frames 5", "show");
+        Assert.Contains(Exchange + "cur/count: Held: 12 (-15)", refused);
+        Assert.DoesNotContain("MSG_SoulStarTranfromRequest", refused);
+        Assert.Contains("Not enough star chips to exchange", Notices());
+
+        string made = JobRun.Logged("click " + Exchange + "num/reduce", "click " + Exchange + "num/reduce", "click " + Exchange + "btn_ok", "frames 10", "show");
+        Assert.Contains("server got: MSG_SoulStarTranfromRequest {\"from_soul_star_type\":3,\"to_soul_star_type\":2,\"transform_num\":5,\"mount_slotid\":0}", made);
+        Assert.Contains(Exchange + "next/count: Held: 1 (+1)", made);
+        Assert.Contains("mount_star_panel/LeftWindow/suipian/xi_value: 1", made);
+        GameUIManager.instance.CloseWindow("xinghun_zhuanhuan_panel");
+        GameUIManager.instance.CloseWindow("mount_star_panel");
     }
 }

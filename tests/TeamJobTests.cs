@@ -84,6 +84,57 @@ public class TeamJobTests
         BackTo(found);
     }
 
+    // Ann invites the player (the server's notice, what a hand-run rules file would send): he is
+    // asked, and his answer goes to the server. Declined, he stays out of her team; agreed, the
+    // server's answer puts him in it, Ann its leader.
+    [Fact]
+    public void AnInvitedPlayerAnswersTheInvitation()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        WorldJobTests.EnterWorld();
+        TeamManager.GetInstance().LeaveTeam();
+        JobRun.Do("frames 10");
+        ZentaRix.PBMsgTeamProposalNotice invitation = new ZentaRix.PBMsgTeamProposalNotice { invater_full_id = 16777216000, invater_name = System.Text.Encoding.UTF8.GetBytes("Ann"), team_id = 5 };
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_TeamProposal_Notice, invitation);
+        Assert.Contains("affirm_panel/Anchor/Window/content: Ann invites you to a team", JobRun.Do("frames 2", "show"));
+        string screen = JobRun.Logged("click affirm_panel/Anchor/Window/b2", "frames 10");
+        Assert.Contains("server got: MSG_TeamProposalAnswer_Request {\"team_id\":5,\"answer_type\":\"enPBTeamAnswerType_Refuse\"}", screen);
+        Assert.False(TeamManager.GetInstance().IsInTeam());
+
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_TeamProposal_Notice, invitation);
+        screen = JobRun.Logged("frames 2", "click affirm_panel/Anchor/Window/b1", "frames 10");
+        Assert.Contains("server got: MSG_TeamProposalAnswer_Request {\"team_id\":5,\"answer_type\":\"enPBTeamAnswerType_Agree\"}", screen);
+        TeamManager team = TeamManager.GetInstance();
+        Assert.True(team.IsInTeam());
+        Assert.False(team.IsLeader());
+        Assert.Equal("Ann", team.GetTeamMember(team.GetLeaderIndex()).Name);
+        team.LeaveTeam();
+        JobRun.Do("frames 10");
+        BackTo(found);
+    }
+
+    // A member of the player's team (the connection puts him in one, as its leader) invited Cleo:
+    // the server asks the leader, and his agreement names Cleo as the one invited and Ann as the
+    // one who invited her; the server's answer adds Cleo to the team.
+    [Fact]
+    public void TheLeaderLetsAMembersInviteeIn()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        InviteAnn();
+        ZentaRix.PBMsgTeamProposalExamineNotice examine = new ZentaRix.PBMsgTeamProposalExamineNotice { invater_full_id = 16777216000, invatee_full_id = 16810770432, invatee_name = System.Text.Encoding.UTF8.GetBytes("Cleo") };
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_TeamProposalExamine_Notice, examine);
+        Assert.Contains("affirm_panel/Anchor/Window/content: Let Cleo join the team?", JobRun.Do("frames 2", "show"));
+        string screen = JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 10");
+        Assert.Contains("server got: MSG_TeamProposalExamineAnswer_Request {\"invater_full_id\":16777216000,\"invatee_full_id\":16810770432,\"answer_type\":\"enPBTeamAnswerType_Agree\"}", screen);
+        TeamManager team = TeamManager.GetInstance();
+        Assert.Equal("Cleo", team.GetTeamMember(team.GetIndexByRoleId(1002)).Name);
+        team.LeaveTeam();
+        JobRun.Do("frames 10");
+        GameUIManager.instance.CloseWindow("function_menu_panel");
+        GameUIManager.instance.CloseWindow("friends_panel");
+        BackTo(found);
+    }
+
     // Bob is online (the friend rules' connect) and his character information reports team
     // members (the bag rules' answer for his id), so his menu offers to apply to his team, but
     // only to a player in no team: in the team the connection gives, it offers the invitation.
@@ -320,6 +371,78 @@ public class TeamJobTests
         Assert.DoesNotContain(BattleTeam + "list/t1/l_name: Cleo", screen);
         Assert.Contains(BattleTeam + "list/t1/button/l0: Invite a friend", screen);
         LeaveFromOwnCard();
+        BackTo(found);
+    }
+
+    // The leader hands the lead to Cleo (accepted as above) from her card: the server's answer
+    // names her the master, so the applications tab hides from him and his own card offers no
+    // disband but a member's leave, which takes him out.
+    [Fact]
+    public void TheLeaderHandsTheLeadOverFromAMembersCard()
+    {
+        const string Card = "activity_teamdetail_panel/Anchor/Window/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        JobRun.Do("click " + CleosRow(LeadTigers()) + "/b_accept", "frames 10", "click activity_teambattleteam_panel/rAnchor/Tab0", "frames 2");
+        string screen = JobRun.Logged(() => JobRun.Do("click " + BattleTeam + "list/t1", "frames 2", "click " + Card + "b_help/btns/b5", "frames 10",
+            "click activity_teambattleteam_panel/rAnchor/Tab2"));
+        Assert.Contains("server got: MSG_SpanTeam_ChangeLeader_Request", screen);
+        Assert.Contains("\"new_leader\":1002,\"crop_id\":9}", screen);
+        Assert.Contains("activity_teambattleteam_panel/rAnchor/Tab2: not active", screen);
+        Assert.False(TeamManager.GetInstance().IsTeamLeader(TeamManager.GetInstance().GetMyCrops()));
+
+        screen = JobRun.Logged(() => JobRun.Do("click " + BattleTeam + "list/t0", "frames 2", "click " + Card + "b_help/btns/b3",
+            "click " + Card + "b_help/btns/b7", "click affirm_panel/Anchor/Window/b1", "frames 10", "show"));
+        Assert.Contains(Card + "b_help/btns/b3: not active", screen);
+        Assert.Contains("server got: MSG_SpanTeam_ExitCrop_Request", screen);
+        Assert.Contains(BattleTeam + "list/t0/button/l0: Create team", screen);
+        CloseTeamBattle();
+        BackTo(found);
+    }
+
+    // The leader's own card disbands his team, asked first: the server's answer says so and leaves
+    // him without a team.
+    [Fact]
+    public void TheLeaderDisbandsHisTeamFromHisOwnCard()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        LeadTigers();
+        string screen = JobRun.Do("click activity_teambattleteam_panel/rAnchor/Tab0", "frames 2", "click " + BattleTeam + "list/t0", "frames 2",
+            "click activity_teamdetail_panel/Anchor/Window/b_help/btns/b3", "frames 2", "show");
+        Assert.Contains("affirm_panel/Anchor/Window/content: Disband the team?", screen);
+        screen = JobRun.Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 10", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_DisbandedCrops_Request", screen);
+        Assert.Contains("Team disbanded", screen);
+        Assert.Null(TeamManager.GetInstance().GetMyCrops());
+        Assert.Contains(BattleTeam + "list/t0/button/l0: Create team", screen);
+        CloseTeamBattle();
+        BackTo(found);
+    }
+
+    // A team battle round's end: the server's notice (what rules teambattle_end.json sends) opens
+    // the summary with the player's side beside the other, a row a member pair (a side with fewer
+    // members leaves its part of the last rows empty); its OK is taken only after a few seconds.
+    [Fact]
+    public void TheServerEndsATeamBattleRoundWithItsSummary()
+    {
+        const string Summary = "teambattle_regular_summary_panel/Anchor/window/";
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        WorldJobTests.EnterWorld();
+        ZentaRix.PBMsgSTBattleEndNotice end = new ZentaRix.PBMsgSTBattleEndNotice { my_camp = new ZentaRix.PBSTBattleEndCamp { is_win = true }, other_camp = new ZentaRix.PBSTBattleEndCamp() };
+        end.my_camp.member_list.Add(new ZentaRix.PBSTBattleEndCampMember { char_name = "Wendy", delta_rank_score = 12, rank_score = 1012, score = 40 });
+        end.other_camp.member_list.Add(new ZentaRix.PBSTBattleEndCampMember { char_name = "Bob", delta_rank_score = -8, rank_score = 1100, score = 30 });
+        end.other_camp.member_list.Add(new ZentaRix.PBSTBattleEndCampMember { char_name = "Ann", delta_rank_score = -6, rank_score = 950, score = 10 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SpanTeam_Battle_End_Notice, end);
+        string screen = JobRun.Do("frames 5", "show");
+        Assert.Contains("window teambattle_regular_summary_panel", screen);
+        Assert.Contains(Summary + "group0/listview/ListView/item(Clone)/p0/l0: Wendy", screen);
+        Assert.Contains(Summary + "group0/listview/ListView/item(Clone)/p0/l2: +12", screen);
+        Assert.Contains(Summary + "group0/listview/ListView/item(Clone)/p1/l0: Bob", screen);
+        Assert.Contains(Summary + "group0/listview/ListView/item(Clone)/p1/l2: -8", screen);
+        Assert.Contains(Summary + "group0/listview/ListView/item(Clone)[1]/p1/l5: 10", screen);
+        Assert.DoesNotContain(Summary + "group0/listview/ListView/item(Clone)[1]/p0/", screen);
+
+        Assert.Contains("window teambattle_regular_summary_panel", JobRun.Do("click " + Summary + "b1", "frames 2", "show"));
+        Assert.DoesNotContain("window teambattle_regular_summary_panel", JobRun.Do("frames 100", "click " + Summary + "b1", "frames 2", "show"));
         BackTo(found);
     }
 }
