@@ -147,4 +147,107 @@ public class BattleJobTests : IDisposable
         Assert.Equal(78u, unit.datasetID);
         Assert.Equal(1u, unit.srcDatasetID);
     }
+
+    // Entering the dungeon (the Misty Hills, sheet 600001) the server says it runs with 300
+    // seconds left (MSG_DungeonRun_Notice); the dungeon map's HUD (scene_ui_control_config.xml)
+    // holds the statistics window, whose clock counts the time down. Back at the login the
+    // dungeon is forgotten.
+    [Fact]
+    public void TheDungeonsStatisticsCountItsTimeDown()
+    {
+        JobRun.EnterWorld("counter", "Counter");
+        Assert.DoesNotContain("fuben_statistics_panel", JobRun.Do("show"));
+        string log = JobRun.Logged(() => { T3MsgHandle.MsgDungeon.SendEnterDungeonEx(600001, false); return JobRun.Do("frames 5"); });
+        Assert.Contains("server got: DUNGEON:ENTER {\"sheet_id\":600001,\"from_panel\":false}", log);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        string screen = JobRun.Do("frames 5", "show");
+        Assert.Contains("window fuben_statistics_panel (DungeonStatPanel)", screen);
+        string clock = Array.Find(screen.Split('\n'), l => l.Contains("fuben_statistics_panel/Anchor/Window/l8: "));
+        Assert.Matches("l8: 00:0(5:00|4:5[5-9])$", clock);
+
+        screen = JobRun.Do("frames 90", "show");   // three seconds
+        Assert.DoesNotContain(clock, screen);
+        Assert.Contains("fuben_statistics_panel/Anchor/Window/l8: 00:04:5", screen);
+    }
+
+    // The dungeon window asks for the player's list (DUNGEON:GET_LIST); the answer of
+    // dungeon_cleared.json (the Misty Hills cleared once, one star) gives the stage's details its
+    // sweep button. Without sweep tickets the code refuses (RushTikNull), nothing is sent; with the
+    // money notice's three tickets the sweep goes (DUNGEON:RUSH) and its answer opens the sweep
+    // window (wipe_panel1) with the sweep's rewards.
+    [Fact]
+    public void AClearedStageIsSweptWithATicket()
+    {
+        JobRun.EnterWorld("sweeper", "Sweeper");
+        string log = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fuben", "frames 10");
+        Assert.Contains("server got: DUNGEON:GET_LIST {}", log);
+        ZentaRix.PBMsgDungeonListResponse list = new ZentaRix.PBMsgDungeonListResponse();
+        list.dungeon_records.Add(new ZentaRix.PBMsgDungeonRecord { sheet_id = 600001, clearance_times = 1, best_star = 1 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_DungeonList_Response, list);
+        string screen = JobRun.Do("frames 5", "show");
+        Assert.Contains("/name: Dark Cave", screen);
+        string hills = Array.Find(screen.Split('\n'), l => l.EndsWith("/name: Misty Hills")).Trim();
+
+        screen = JobRun.Do("click " + hills.Substring(0, hills.Length - "/name: Misty Hills".Length), "frames 5", "show");
+        Assert.Contains("battle_info_panel/Anchor/Window/p1/l5: 0/5", screen);
+        log = JobRun.Logged("click battle_info_panel/Anchor/Window/Btn1", "frames 5", "show");
+        Assert.DoesNotContain("DUNGEON:RUSH", log);
+        Assert.Contains("No sweep tickets left", log);
+
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_UpdateCharMoney_Notice,
+            new ZentaRix.PBMsgUpdateCharMoneyNotice { unbound_money = 100, energy = 20, rush_ticket = 3 });
+        log = JobRun.Logged("frames 2", "click battle_info_panel/Anchor/Window/Btn1", "frames 10", "show");
+        Assert.Contains("server got: DUNGEON:RUSH {\"sheet_id\":600001,\"rush_type\":1,\"rush_times\":1}", log);
+        Assert.Contains("window wipe_panel1 (CWipe)", log);
+        Assert.Contains("wipe_panel1/Anchor/Window/l5: 3/5", log);
+        Assert.Contains("/Label0: Sweep 1", log);
+        Assert.Contains("/it0/l_num: ×2", log);
+    }
+
+    // In the tower a new wave of monsters comes (what tower_wave.json sends after a kill): the
+    // wave window (pata_message_panel) opens with its number of the total and follows the next.
+    [Fact]
+    public void TheTowersWaveWindowCountsTheWaves()
+    {
+        JobRun.EnterWorld("climber", "Climber");
+        T3MsgHandle.MsgDungeon.SendEnterDungeonEx(600001, false);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.Do("frames 5");
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_NewGroupMonsterCome_Notice, new ZentaRix.PBMsgNewGroupMonsterComeNotice
+            { pbNotice = new ZentaRix.PBMsgNewGroupMonsterComeNoticePbNotice { group_index = 1, total_index = 3 } });
+        string screen = JobRun.Do("frames 2", "show");
+        Assert.Contains("window pata_message_panel (UISkyFightPanel)", screen);
+        Assert.Contains("pata_message_panel/Anchor/Window/rl1: 1/3", screen);
+
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_NewGroupMonsterCome_Notice, new ZentaRix.PBMsgNewGroupMonsterComeNotice
+            { pbNotice = new ZentaRix.PBMsgNewGroupMonsterComeNoticePbNotice { group_index = 2, total_index = 3 } });
+        Assert.Contains("pata_message_panel/Anchor/Window/rl1: 2/3", JobRun.Do("frames 2", "show"));
+    }
+
+    // Leaving the dungeon: a fight's summary that the code closes with a leave (here the pet
+    // arena's result, pet_jiesuan_panel) sends MSG_DungeonLeave_Request; the battle rules end the
+    // dungeon and take the player back to map 1, whose HUD has no statistics window.
+    [Fact]
+    public void ClosingAFightsSummaryLeavesTheDungeon()
+    {
+        JobRun.EnterWorld("leaver", "Leaver");
+        T3MsgHandle.MsgDungeon.SendEnterDungeonEx(600001, false);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        Assert.Contains("window fuben_statistics_panel", JobRun.Do("frames 5", "show"));
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_PetBattlePvPSettelUp_Notice,
+            new ZentaRix.PBMsgPetBattlePvPSettelUpNotice { my_name = "Leaver", fighter_name = "Ann" });
+        Assert.Contains("window pet_jiesuan_panel", JobRun.Do("frames 5", "show"));
+
+        string log = JobRun.Logged("click pet_jiesuan_panel/Anchor/Texture", "frames 5");
+        Assert.Contains("server got: MSG_DungeonLeave_Request {}", log);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        string screen = JobRun.Do("frames 5", "show");
+        Assert.Equal(1, GameClient.GetInstance().MapID);
+        Assert.DoesNotContain("fuben_statistics_panel", screen);
+        Assert.Contains("entity User Leaver at (16, 0, 16)", screen);
+    }
 }

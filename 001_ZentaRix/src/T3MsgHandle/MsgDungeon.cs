@@ -22,6 +22,50 @@ namespace T3MsgHandle
             AddDalrotecMessageHandler(EDalrotecMessageId.MSG_DungeonPetPvERound_Notice, OnDungeonPetPvERoundNotice);
             AddDalrotecMessageHandler(EDalrotecMessageId.MSG_PetBattleStarInfo_Notice, OnPetBattleStarInfoNotice);
             AddDalrotecMessageHandler(EDalrotecMessageId.MSG_PetBattlePvPSettelUp_Notice, OnPetBattlePvPSettelUpNotice);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_DungeonRun_Notice, OnDungeonRunNotice);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_NewGroupMonsterCome_Notice, OnNewGroupMonsterComeNotice);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_DungeonList_Response, OnDungeonListResponse);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_DungeonRush_Response, OnDungeonRushResponse);
+        }
+
+        /// <summary>
+        /// The answer to SendGetDungeonListEx: the player's record of each stage and the chests.
+        /// </summary>
+        public static void OnDungeonListResponse(ref BitMemStream msg)
+        {
+            PBMsgDungeonListResponse pb = msg.ReadPB<PBMsgDungeonListResponse>();
+            if (pb != null)
+                DungeonManager.GetInstance().OnDungeonList(pb);
+        }
+
+        /// <summary>
+        /// The answer to SendDungeonRush: the rewards of each sweep (the sweep window shows them).
+        /// </summary>
+        public static void OnDungeonRushResponse(ref BitMemStream msg)
+        {
+            PBMsgDungeonRushResponse pb = msg.ReadPB<PBMsgDungeonRushResponse>();
+            if (pb != null)
+                CRegionMapManager.GetInstance().SetRushList(pb);
+        }
+
+        /// <summary>
+        /// The dungeon the player is in runs (with its time left) or has ended.
+        /// </summary>
+        public static void OnDungeonRunNotice(ref BitMemStream msg)
+        {
+            PBMsgDungeonRunNotice pb = msg.ReadPB<PBMsgDungeonRunNotice>();
+            if (pb != null)
+                DungeonManager.GetInstance().OnDungeonRunNotice(pb);
+        }
+
+        /// <summary>
+        /// A new wave of monsters in the tower: its number of the total.
+        /// </summary>
+        public static void OnNewGroupMonsterComeNotice(ref BitMemStream msg)
+        {
+            PBMsgNewGroupMonsterComeNotice pb = msg.ReadPB<PBMsgNewGroupMonsterComeNotice>();
+            if (pb != null)
+                SkyFightManager.GetInstance().ImpulseMonsterWaveInfo(pb);
         }
 
         public static void OnWeddingDungeonInfoNotice(ref BitMemStream msg)
@@ -189,6 +233,14 @@ namespace T3MsgHandle
             pb.camp_type = user != null ? user.mSSCampType : 0;
             pb.role_id = (uint)(GameClient.GetInstance().UserRoleId >> 24);
             SendToServer<PBMsgWorldBossToCampRequest>(EDalrotecMessageId.MSG_WorldBossToCamp_Request, pb);
+        }
+
+        /// <summary>
+        /// Leaves the dungeon the player is in.
+        /// </summary>
+        public static void SendDungeonLeaveRequest()
+        {
+            SendToServer<PBMsgDungeonLeaveRequest>(EDalrotecMessageId.MSG_DungeonLeave_Request, new PBMsgDungeonLeaveRequest());
         }
 
         public static void SendEnterLinkDungeonRequest()

@@ -1063,5 +1063,10 @@ namespace ZentaRix
         MSG_PetBattlePvPSettelUp_Notice = 1050,
         MSG_PetStash_Request = 1051,
         MSG_PetUnStash_Request = 1053,
+        MSG_DungeonRun_Notice = 1054,
+        MSG_NewGroupMonsterCome_Notice = 1055,
+        MSG_DungeonList_Response = 1056,
+        MSG_DungeonRush_Response = 1057,
+        MSG_DungeonLeave_Request = 1058,
     }
 }
