@@ -561,4 +561,25 @@ public class PetJobTests : IDisposable
         JobRun.Do("click " + Add + "btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_add_panel"));
     }
+
+    // A pet's aptitudes against its sheet's base properties (notes/pet7_sheets_gen.py): the inner
+    // view tab shows Puff's five aptitudes over their growth maxima, and so do the growth window's
+    // rows; the constitution trained comes back at 1600 of 2500.
+    [Fact]
+    public void APetsAptitudesShowAgainstTheirMaximaBeforeAndAfterTraining()
+    {
+        const string Back = "pet_back_panel/Anchor/huantong/";
+        const string Rows = "pet_add_panel/Anchor/Window/list/ListView/items/template(Clone)";
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        screen = Logged(Back + "Bar0/Label: 150/250", "click pet_background_panel/rAnchor/Tab1", "frames 3", "show");
+        Assert.Contains(Back + "Bar2/Label: 190/300", screen);
+        Assert.Contains(Back + "Bar4/Label: 130/200", screen);
+        screen = Logged(Rows + "/l1: 150/250", "click " + Back + "btn2", "frames 3", "show");
+        Assert.Contains(Rows + "[3]/l1: 110/200", screen);
+        screen = Logged(Rows + "/l1: 160/250", "click pet_add_panel/Anchor/Window/btn1", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetGrowth_Request {\"entity_id\":9002,\"prop_type\":\"enPetGrowth_Con\"}", screen);
+        Assert.Contains(Back + "Bar0/Label: 160/250", screen);
+        JobRun.Do("click pet_add_panel/Anchor/Window/btn0", "frames 2");
+    }
 }
