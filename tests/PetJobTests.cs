@@ -564,7 +564,8 @@ public class PetJobTests : IDisposable
 
     // A pet's aptitudes against its sheet's base properties (notes/pet7_sheets_gen.py): the inner
     // view tab shows Puff's five aptitudes over their growth maxima, and so do the growth window's
-    // rows; the constitution trained comes back at 1600 of 2500.
+    // rows; the constitution trained (one 玄铁 of the bag) comes back at 1600 of 2500; the battle
+    // growth's training without its pill is refused.
     [Fact]
     public void APetsAptitudesShowAgainstTheirMaximaBeforeAndAfterTraining()
     {
@@ -580,6 +581,15 @@ public class PetJobTests : IDisposable
         screen = Logged(Rows + "/l1: 160/250", "click pet_add_panel/Anchor/Window/btn1", "frames 5", "show");
         Assert.Contains("server got: MSG_PetGrowth_Request {\"entity_id\":9002,\"prop_type\":\"enPetGrowth_Con\"}", screen);
         Assert.Contains(Back + "Bar0/Label: 160/250", screen);
+        Assert.Contains(Back + "Bar5/Label: 0.9/1.2", screen);
+        Assert.Contains("pet_add_panel/Anchor/Window/it/l_name: 玄铁", screen);
+        // The battle growth costs the game setting's growth pill, which the bag lacks: the code's
+        // GROWTH_ITEM_NOT_ENOUGH1 shows and nothing is sent.
+        screen = Logged("pet_add_panel/Anchor/Window/it/l_name: 灵兽成长丹", "click " + Rows + "[5]", "frames 2", "show");
+        Assert.Contains(Rows + "[5]/l1: 0.9/1.2", screen);
+        Assert.Contains("pet_add_panel/Anchor/Window/cost: 2000", screen);
+        screen = Logged("GROWTH_ITEM_NOT_ENOUGH1", "click pet_add_panel/Anchor/Window/btn1", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetGrowth_Request", screen);
         JobRun.Do("click pet_add_panel/Anchor/Window/btn0", "frames 2");
     }
 }
