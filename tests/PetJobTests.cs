@@ -592,4 +592,34 @@ public class PetJobTests : IDisposable
         Assert.DoesNotContain("server got: MSG_PetGrowth_Request", screen);
         JobRun.Do("click pet_add_panel/Anchor/Window/btn0", "frames 2");
     }
+
+    // A pet's rebirth (pet_replace_panel, the inner view tab's btn1): the whole rebirth tab shows
+    // Puff's aptitudes and the cost (the pet sheet's 玄铁); keeping before an offer is refused by the
+    // code; the rebirth asks first, and the offered aptitudes show beside the present ones; kept,
+    // they become Puff's (the pet rules).
+    [Fact]
+    public void APetsRebirthOffersNewAptitudesWhichAreKept()
+    {
+        const string Window = "pet_replace_panel/Anchor/Window/";
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2", "click pet_background_panel/rAnchor/Tab1", "frames 3");
+        screen = Logged(Window + "it0/l_name: 玄铁", "click pet_back_panel/Anchor/huantong/btn1", "frames 3", "click " + Window + "Tab0", "frames 3", "show");
+        Assert.Contains("window pet_replace_panel (CPetReplacePanel)", screen);
+        Assert.Contains(Window + "P0/Bar0/Label: 150/250", screen);
+        Assert.Contains(Window + "p2/l2: 500", screen);
+        screen = Logged("[30133]", "click " + Window + "btn2", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetRenasceneReplace_Request", screen);
+        JobRun.Do("click " + Window + "btn1", "frames 3");
+        screen = Logged(Window + "P1/Bar0/Label: 180/250", "click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetNewRenascence_Request {\"entity_id\":9002,\"renascence_type\":\"EPRT_ALL\"}", screen);
+        Assert.Contains(Window + "P1/Bar5/Label: 1/1.2", screen);
+        Assert.Contains(Window + "P0/Bar0/Label: 150/250", screen);
+        JobRun.Do("click " + Window + "btn2", "frames 3");
+        screen = Logged(Window + "P0/Bar0/Label: 180/250", "click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetRenasceneReplace_Request {\"entity_id\":9002,\"replace_type\":\"EPRT_ALL\"}", screen);
+        Assert.Contains(Window + "P0/Bar5/Label: 1/1.2", screen);
+        Assert.Contains(Window + "P1/Bar0/Label: 00", screen);
+        JobRun.Do("click pet_replace_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_replace_panel"));
+    }
 }
