@@ -561,4 +561,65 @@ public class PetJobTests : IDisposable
         JobRun.Do("click " + Add + "btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_add_panel"));
     }
+
+    // A pet's aptitudes against its sheet's base properties (notes/pet7_sheets_gen.py): the inner
+    // view tab shows Puff's five aptitudes over their growth maxima, and so do the growth window's
+    // rows; the constitution trained (one 玄铁 of the bag) comes back at 1600 of 2500; the battle
+    // growth's training without its pill is refused.
+    [Fact]
+    public void APetsAptitudesShowAgainstTheirMaximaBeforeAndAfterTraining()
+    {
+        const string Back = "pet_back_panel/Anchor/huantong/";
+        const string Rows = "pet_add_panel/Anchor/Window/list/ListView/items/template(Clone)";
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        screen = Logged(Back + "Bar0/Label: 150/250", "click pet_background_panel/rAnchor/Tab1", "frames 3", "show");
+        Assert.Contains(Back + "Bar2/Label: 190/300", screen);
+        Assert.Contains(Back + "Bar4/Label: 130/200", screen);
+        screen = Logged(Rows + "/l1: 150/250", "click " + Back + "btn2", "frames 3", "show");
+        Assert.Contains(Rows + "[3]/l1: 110/200", screen);
+        screen = Logged(Rows + "/l1: 160/250", "click pet_add_panel/Anchor/Window/btn1", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetGrowth_Request {\"entity_id\":9002,\"prop_type\":\"enPetGrowth_Con\"}", screen);
+        Assert.Contains(Back + "Bar0/Label: 160/250", screen);
+        Assert.Contains(Back + "Bar5/Label: 0.9/1.2", screen);
+        Assert.Contains("pet_add_panel/Anchor/Window/it/l_name: 玄铁", screen);
+        // The battle growth costs the game setting's growth pill, which the bag lacks: the code's
+        // GROWTH_ITEM_NOT_ENOUGH1 shows and nothing is sent.
+        screen = Logged("pet_add_panel/Anchor/Window/it/l_name: 灵兽成长丹", "click " + Rows + "[5]", "frames 2", "show");
+        Assert.Contains(Rows + "[5]/l1: 0.9/1.2", screen);
+        Assert.Contains("pet_add_panel/Anchor/Window/cost: 2000", screen);
+        screen = Logged("GROWTH_ITEM_NOT_ENOUGH1", "click pet_add_panel/Anchor/Window/btn1", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetGrowth_Request", screen);
+        JobRun.Do("click pet_add_panel/Anchor/Window/btn0", "frames 2");
+    }
+
+    // A pet's rebirth (pet_replace_panel, the inner view tab's btn1): the whole rebirth tab shows
+    // Puff's aptitudes and the cost (the pet sheet's 玄铁); keeping before an offer is refused by the
+    // code; the rebirth asks first, and the offered aptitudes show beside the present ones; kept,
+    // they become Puff's (the pet rules).
+    [Fact]
+    public void APetsRebirthOffersNewAptitudesWhichAreKept()
+    {
+        const string Window = "pet_replace_panel/Anchor/Window/";
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2", "click pet_background_panel/rAnchor/Tab1", "frames 3");
+        screen = Logged(Window + "it0/l_name: 玄铁", "click pet_back_panel/Anchor/huantong/btn1", "frames 3", "click " + Window + "Tab0", "frames 3", "show");
+        Assert.Contains("window pet_replace_panel (CPetReplacePanel)", screen);
+        Assert.Contains(Window + "P0/Bar0/Label: 150/250", screen);
+        Assert.Contains(Window + "p2/l2: 500", screen);
+        screen = Logged("[30133]", "click " + Window + "btn2", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_PetRenasceneReplace_Request", screen);
+        JobRun.Do("click " + Window + "btn1", "frames 3");
+        screen = Logged(Window + "P1/Bar0/Label: 180/250", "click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetNewRenascence_Request {\"entity_id\":9002,\"renascence_type\":\"EPRT_ALL\"}", screen);
+        Assert.Contains(Window + "P1/Bar5/Label: 1/1.2", screen);
+        Assert.Contains(Window + "P0/Bar0/Label: 150/250", screen);
+        JobRun.Do("click " + Window + "btn2", "frames 3");
+        screen = Logged(Window + "P0/Bar0/Label: 180/250", "click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetRenasceneReplace_Request {\"entity_id\":9002,\"replace_type\":\"EPRT_ALL\"}", screen);
+        Assert.Contains(Window + "P0/Bar5/Label: 1/1.2", screen);
+        Assert.Contains(Window + "P1/Bar0/Label: 00", screen);
+        JobRun.Do("click pet_replace_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("pet_replace_panel"));
+    }
 }
