@@ -238,4 +238,41 @@ public class WelfareJobTests
         screen = JobRun.Do("frames 2", "click " + Window + "Btn0", "frames 2", "show");
         Assert.DoesNotContain("window worldlv_panel", screen);
     }
+
+    // The radar's map button opens the area map (activity_map_panel) of a map the map marker
+    // config lists (map 1, town): its name, its teleport and NPC marks as rows, the user's marker
+    // on the map. Elder Wu's row walks the user to him and talks (talk_panel), which closes the
+    // map. In the dungeon (map 2, not in the config) the button opens nothing.
+    [Fact]
+    public void TheRadarsMapButtonOpensTheAreaMapAndItsNpcRowWalksThere()
+    {
+        const string Radar = "click main_interface_panel/radar_panel/Anchor_Bottom/Window/o/bf/ss1";
+        const string Map = "activity_map_panel/Anchor/Window/";
+        JobRun.EnterWorld("mapper", "Mapper");
+        if (GameClient.GetInstance().MapID != 2)
+        {
+            T3MsgHandle.MsgDungeon.SendEnterDungeonEx(1, false);
+            JobRun.Until(GameStateType.ELoadScene, 5);
+            JobRun.Until(GameStateType.EMainGame, 10);
+        }
+        string screen = JobRun.Do("frames 5", Radar, "frames 5", "show");
+        Assert.Contains("clicked main_interface_panel/radar_panel", screen);
+        Assert.DoesNotContain("window activity_map_panel", screen);
+
+        T3MsgHandle.MsgDungeon.SendDungeonLeaveRequest();
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        screen = JobRun.Do("frames 5", Radar, "frames 20", "show");
+        Assert.Contains("window activity_map_panel (CUIAreaMapPanel)", screen);
+        Assert.Contains(Map + "name: town", screen);
+        Assert.Contains(Map + "list/ListView/item0/name: Town gate", screen);
+        Assert.Contains(Map + "list/ListView/item1/name: Elder Wu", screen);
+        CUIAreaMapPanel panel = GameUIManager.instance.GetWindow("activity_map_panel") as CUIAreaMapPanel;
+        Assert.NotEqual(UnityEngine.Vector3.zero, panel.mUserTran.localPosition);
+
+        screen = JobRun.Do("click " + Map + "list/ListView/item1", "frames 300", "show");
+        Assert.Contains("talk_panel/Anchor_BottomLeft/Window/Left/Name: Elder Wu", screen);
+        Assert.DoesNotContain("window activity_map_panel", screen);
+        JobRun.Do("click talk_panel/Anchor_BottomRight/Window/Btn0", "frames 2");
+    }
 }
