@@ -250,4 +250,31 @@ public class BattleJobTests : IDisposable
         Assert.DoesNotContain("fuben_statistics_panel", screen);
         Assert.Contains("entity User Leaver at (16, 0, 16)", screen);
     }
+
+    // The multi-sweep: the Misty Hills' sheet gives a one-star run's energy (5), so with 20 energy
+    // and three tickets the details offer three sweeps (Btn2, opened by the functions 56 and 57 of
+    // mount.json's notice). Without tickets the code refuses (RushTikNull), nothing is sent; with
+    // them DUNGEON:RUSH goes as a multi-sweep of three and the sweep window lists the three.
+    [Fact]
+    public void AClearedStageIsSweptThreeTimesAtOnce()
+    {
+        JobRun.EnterWorld("multisweeper", "Multi");
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/fuben", "frames 10");
+        ZentaRix.PBMsgDungeonListResponse list = new ZentaRix.PBMsgDungeonListResponse();
+        list.dungeon_records.Add(new ZentaRix.PBMsgDungeonRecord { sheet_id = 600001, clearance_times = 1, best_star = 1 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_DungeonList_Response, list);
+        string hills = Array.Find(JobRun.Do("frames 5", "show").Split('\n'), l => l.EndsWith("/name: Misty Hills")).Trim();
+        JobRun.Do("click " + hills.Substring(0, hills.Length - "/name: Misty Hills".Length), "frames 5");
+        string log = JobRun.Logged("click battle_info_panel/Anchor/Window/Btn2", "frames 5", "show");
+        Assert.DoesNotContain("DUNGEON:RUSH", log);
+        Assert.Contains("No sweep tickets left", log);
+
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_UpdateCharMoney_Notice,
+            new ZentaRix.PBMsgUpdateCharMoneyNotice { unbound_money = 100, energy = 20, rush_ticket = 3 });
+        Assert.Contains("battle_info_panel/Anchor/Window/Btn2/img: Sweep three times", JobRun.Do("frames 2", "show"));
+        log = JobRun.Logged("click battle_info_panel/Anchor/Window/Btn2", "frames 10", "show");
+        Assert.Contains("server got: DUNGEON:RUSH {\"sheet_id\":600001,\"rush_type\":2,\"rush_times\":3}", log);
+        Assert.Contains("window wipe_panel1 (CWipe)", log);
+        Assert.Contains("/item(Clone)[2]/Label0: Sweep 3", log);
+    }
 }
