@@ -267,6 +267,7 @@ public class WelfareJobTests
         Assert.Contains(Map + "name: town", screen);
         Assert.Contains(Map + "list/ListView/item0/name: Town gate", screen);
         Assert.Contains(Map + "list/ListView/item1/name: Elder Wu", screen);
+        Assert.Matches(@"Popup List/Popup List/Label: [1-9]线", screen); // the server's line, not -1
         CUIAreaMapPanel panel = GameUIManager.instance.GetWindow("activity_map_panel") as CUIAreaMapPanel;
         Assert.NotEqual(UnityEngine.Vector3.zero, panel.mUserTran.localPosition);
 

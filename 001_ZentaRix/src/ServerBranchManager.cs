@@ -57,6 +57,7 @@ public class ServerBranchManager : Singleton<ServerBranchManager>
         byte newLine = 1;
         stream.Serial(ref newLine);
         mCurLine = newLine;
+        GameClient.Instance.LineId = newLine;
 
         //发送通知
         Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEServiceBranchChange);
