@@ -49,8 +49,7 @@ public class FriendJobTests : IDisposable
     // back from its cache).
     static string Row(string screen, string name)
     {
-        string line = screen.Split('\n').First(l => l.Trim().StartsWith(Window + "list/ListView/") && l.TrimEnd().EndsWith("/l0: " + name));
-        return line.Trim().Substring(0, line.Trim().LastIndexOf("/l0:"));
+        return JobRun.Row(screen, Window + "list/ListView/", "/l0: " + name);
     }
 
     // The tab's list, then the player's menu from his row.

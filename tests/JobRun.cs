@@ -38,6 +38,19 @@ public static class JobRun
 	}
 
 	// the commands one after the other; what they printed
+	// The path of the row that `show` printed a line of: the first line starting with start and
+	// ending with end, without end (null when there is none).
+	public static string Row(string screen, string start, string end)
+	{
+		foreach (string printed in screen.Split('\n'))
+		{
+			string line = printed.Trim();
+			if (line.StartsWith(start) && line.EndsWith(end))
+				return line.Substring(0, line.Length - end.Length);
+		}
+		return null;
+	}
+
 	public static string Do(params string[] commands)
 	{
 		List<string> said = new List<string>();

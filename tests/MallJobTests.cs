@@ -64,8 +64,7 @@ public class MallJobTests
     // The mall row (its path) that shows this item.
     static string Row(string screen, string itemName)
     {
-        string line = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Mall + "mall/ListView/items/") && l.EndsWith("/it/l_name: " + itemName));
-        return line.Substring(0, line.LastIndexOf("/it/l_name:"));
+        return JobRun.Row(screen, Mall + "mall/ListView/items/", "/it/l_name: " + itemName);
     }
 
     // Buying two 真气 (20 silver each) and a 玄铁 of the other shop: each purchase goes to the
@@ -300,8 +299,7 @@ public class MallJobTests
     // The sale page's place (its path) that shows this item.
     static string Place(string screen, string itemName)
     {
-        string line = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Mall + "jiaoyi/sell/ListView/items/") && l.EndsWith("/it/l_name: " + itemName));
-        return line.Substring(0, line.LastIndexOf("/it/l_name:"));
+        return JobRun.Row(screen, Mall + "jiaoyi/sell/ListView/items/", "/it/l_name: " + itemName);
     }
 
     // The sale page as stubs/GameServer/mall_sold.json lists it: five 真气 another player bought

@@ -386,8 +386,7 @@ public class MountJobTests
     // the path of the Wind Rune's row in the list at list (rows are item(Clone) or, reused, cache)
     static string RuneRow(string screen, string list)
     {
-        string line = screen.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith(list) && l.EndsWith("/it/l_name: Wind Rune"));
-        return line == null ? null : line.Substring(0, line.IndexOf("/it/l_name"));
+        return JobRun.Row(screen, list, "/it/l_name: Wind Rune");
     }
 
     [Fact]
