@@ -54,4 +54,128 @@ public class ChargeJobTests
         screen = JobRun.Do("click top_up_panel/trAnchor/Btn0", "frames 2", "show");
         Assert.DoesNotContain("window top_up_panel", screen);
     }
+
+    const string Tabs = "top_up_panel/rAnchor/sv/ExUIGrid/ExUIDragPanelContents/mission/";
+    const string Offers = "recharge_panel/Anchor/Window/list/ListView/";
+    const string Daily = "top_up_panel/Anchor/Window/liveness/";
+    const string Days = Daily + "lv1/sv/ExUIGrid/ExUIDragPanelContents/mission/";
+
+    // The recharge window's tab of that name: its path.
+    static string Tab(string name)
+    {
+        return JobRun.Row(JobRun.Do("show"), Tabs, "/rl1: " + name);
+    }
+
+    // A named message of the game server, its values in order, handed to the client's own dispatch
+    // as the server's frame (what a hand-run rules file sends).
+    static void ServerSendsNamed(string name, params object[] values)
+    {
+        T3Network.ActionGeneric action = new T3Network.ActionGeneric();
+        T3Network.BitMemStream message = action.Message;
+        T3Network.GenericXmlMsgHeaderManager.Instance.PushNameToStream(name, ref message);
+        foreach (object value in values)
+        {
+            switch (value)
+            {
+                case int i: message.Serial(ref i); break;
+                case uint u: message.Serial(ref u); break;
+                case bool b: message.Serial(ref b); break;
+                case string s: message.Serial(ref s); break;
+            }
+        }
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        T3Network.ActionFactory.Pack(action, ref frame);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
+    // The VIP page's charge button (VipRewardPanel) closes top_up_panel and opens the recharge window
+    // (ChargePanel, recharge_panel), which asks the server for its charge offers
+    // (GameSetting.UseRemoteChargeConfig); rules/charge.json's three show as ChargeItem rows.
+    [Fact]
+    public void TheVipPagesChargeButtonOpensTheRechargeWindowWithTheServersOffers()
+    {
+        WorldJobTests.EnterWorld();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/recharge", "frames 10");
+        JobRun.Do("click " + Tab("VIP"), "frames 2");
+        string log = JobRun.Logged("click " + Vip + "b1", "frames 5", "show");
+        Assert.Contains("server got: MSG_ChargeConfig_Request", log);
+        Assert.Contains("window recharge_panel (ChargePanel)", log);
+        Assert.DoesNotContain("window top_up_panel", log);
+        string row = JobRun.Row(log, Offers, "/btn0/l: 6元");
+        Assert.Contains(row + "/l1: 60[I=1,34,34]#ui_icon_1:xianyu[/I]", log);
+        Assert.Contains(row + "/l2: +6 bonus", log);
+        Assert.NotNull(JobRun.Row(log, Offers, "/btn0/l: 30元"));
+        row = JobRun.Row(log, Offers, "/btn0/l: 98元");
+        Assert.Contains(row + "/l1: 980[I=1,34,34]#ui_icon_1:xianyu[/I]", log);
+        Assert.DoesNotContain(row + "/l2", log);   // tag 1: no bonus
+        JobRun.Do("click recharge_panel/Anchor/Window/Btn0", "frames 2");
+    }
+
+    // The lottery's ten draws without the yuanbao offer the recharge (affirm_panel), which opens the
+    // recharge window. An offer picked goes to the pay SDK (OKSDKPay); its stand-in answers unpaid
+    // through onPayFinish, the code logs it, and nothing goes to the server: nothing is granted.
+    [Fact]
+    public void AnOfferPickedIsAnsweredUnpaidAndNothingIsGranted()
+    {
+        WorldJobTests.EnterWorld();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/recharge", "frames 10");
+        JobRun.Do("click " + Tab("Lucky draw"), "frames 2", "click top_up_panel/Anchor/Window/tenreward/left/b2", "frames 2");
+        string screen = JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
+        string row = JobRun.Row(screen, Offers, "/btn0/l: 30元");
+        Assert.NotNull(row);
+        string log = JobRun.Logged("click " + row + "/btn0", "frames 5", "show");
+        Assert.Contains("OKSDKPay:info 30 2 仙玉 3000", log);
+        Assert.Contains("onPayFinish ==== {\"code\":0}", log);
+        Assert.DoesNotContain("server got:", log);
+        Assert.Contains(row + "/btn0/l: 30元", log);
+        JobRun.Do("click recharge_panel/Anchor/Window/Btn0", "click top_up_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The daily charge activity the server opens (what stubs/GameServer/daily_charge.json sends at
+    // the connection) is a tab of top_up_panel: its page (CDailyChargePanel) shows the days, today's
+    // (day 2) first with its pay button. Paying goes to the pay SDK and is answered unpaid; touched
+    // again at once the code asks to wait (FIRST_CHARGE_BTN_TIP). The page's charge button opens the
+    // recharge window. The activity is closed again at the end.
+    [Fact]
+    public void TheDailyChargePagePaysTodayUnpaidAndItsChargeButtonOpensTheRechargeWindow()
+    {
+        WorldJobTests.EnterWorld();
+        ServerSendsNamed("EVENTS:EVENT_INFO", 1, 349, 25, 8u, 0, 0, 3, 0,
+            "Charge on all three days: a sword", 1, 100001u, 1, false,
+            3,
+            1, 1, "Day {0}: {1}", 1, 700001008u, 2, false, 1, 11u, "600", 6u, 60u, "", "60 仙玉",
+            2, 0, "Day {0}: {1}", 1, 400001u, 3, false, 1, 12u, "600", 6u, 60u, "", "60 仙玉",
+            3, 0, "Day {0}: {1}", 1, 100001u, 1, false, 1, 13u, "600", 6u, 60u, "", "60 仙玉",
+            2u, 3, 1, 0, 0, 3, 1, 1, 1, 1u, 3u);
+        try
+        {
+            JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/recharge", "frames 10");
+            string page = JobRun.Do("click " + Tab("Daily charge"), "frames 2", "show");
+            Assert.Contains(Daily + "l_1: Charge on all three days: a sword", page);
+            Assert.Contains(Daily + "l_2: Days charged: 1", page);
+            Assert.Contains(Daily + "it0/l_name: 青锋剑", page);
+            Assert.Contains(Days + "item0/rl1: Day 2: 0/60[I=1,34,34]#ui_icon_1:xianyu[/I]", page);
+            Assert.Contains(Days + "item0/b_ok/Label: Charge", page);
+            Assert.Contains(Days + "item2/rl1: Day 1: 60/60[I=1,34,34]#ui_icon_1:xianyu[/I]", page);
+
+            string log = JobRun.Logged("click " + Days + "item0/b_ok", "frames 3");
+            Assert.Contains("OKSDKPay:info 6 12 仙玉 600", log);
+            Assert.Contains("onPayFinish ==== {\"code\":0}", log);
+            Assert.DoesNotContain("server got:", log);
+            string screen = JobRun.Do("click " + Days + "item0/b_ok", "frames 3", "show");
+            Assert.Contains("The charge is on its way: wait a moment before trying again", screen);
+
+            log = JobRun.Logged("click " + Daily + "lv1/b1", "frames 5", "show");
+            Assert.Contains("server got: MSG_ChargeConfig_Request", log);
+            Assert.Contains("window recharge_panel (ChargePanel)", log);
+            Assert.DoesNotContain("window top_up_panel", log);
+        }
+        finally
+        {
+            ServerSendsNamed("EVENTS:EVENT_INFO", 2, 8u);
+            JobRun.Do("click recharge_panel/Anchor/Window/Btn0", "click top_up_panel/trAnchor/Btn0", "frames 2");
+        }
+    }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity's engine API): Java bridge; there is no Android here, so calls do nothing and return default. Written from the callers.
+// Stand-in for UnityEngine (Unity's engine API): Java bridge; there is no Android here, so calls do nothing and return default, but for the pay SDK's class (its stand-in, OKSDK.cs, answers). Written from the callers.
 using System;
 
 namespace UnityEngine
@@ -10,9 +10,15 @@ namespace UnityEngine
 
 	public class AndroidJavaObject : IDisposable
 	{
-		public AndroidJavaObject(string className, params object[] args) { }
+		readonly string mClassName;
 
-		public void Call(string methodName, params object[] args) { }
+		public AndroidJavaObject(string className, params object[] args) { mClassName = className; }
+
+		public void Call(string methodName, params object[] args)
+		{
+			if (mClassName == OKSDK.ClassName)
+				OKSDK.Call(methodName, args);
+		}
 		public FieldType GetStatic<FieldType>(string fieldName) { return default(FieldType); }
 		public void Dispose() { }
 	}

@@ -572,6 +572,7 @@ namespace Common
         enGEVitaInfoUpdate,
         enLoadCfgErr,
         GEWorldLevelChanged,
+        GEChargeListChanged,
         GEIdCount,
     }
 }

@@ -51,6 +51,47 @@ public class ChargeManager : Singleton<ChargeManager>
     }
 
     /// <summary>
+    /// The server's charge offers (its answer to MsgClient.SendChargeConfigRequest) replace the
+    /// list; an offer of another channel than the client's (ch_id, as the daily charge's offers
+    /// are chosen) is left out. Raises GEChargeListChanged.
+    /// </summary>
+    public void LoadChargeConfig(ZentaRix.PBChargeConf conf)
+    {
+        mChargeInfoList.Clear();
+        if (conf != null)
+        {
+            foreach (ZentaRix.PBChargeInfo charge in conf.charge_list)
+            {
+                if (charge == null || (!string.IsNullOrEmpty(charge.ch_id) && charge.ch_id != xyjClient.mADIDConfg.CHID))
+                {
+                    continue;
+                }
+                ChargeInfo info = new ChargeInfo();
+                info.Id = charge.id;
+                info.Name = charge.name;
+                info.Code = charge.code;
+                info.BICode = charge.bi_code;
+                info.Feename = charge.fee_name;
+                info.Info = charge.info;
+                info.PriceInfo = charge.price_info;
+                info.BlueDiamond = charge.blue_diamond;
+                info.RMB = charge.rmb;
+                info.TitleInfo = charge.title_info;
+                info.ChargeDesc = charge.charge_desc;
+                info.DouDou = charge.doudou;
+                info.SheetName = charge.sheet_name;
+                info.Number = charge.number;
+                info.Tag = charge.tag;
+                info.AttachCode = charge.attach_code;
+                info.IconName = charge.icon_name;
+                info.ChargeBuy = charge.charge_buy;
+                mChargeInfoList.Add(info);
+            }
+        }
+        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEChargeListChanged);
+    }
+
+    /// <summary>
     /// The platform's localized product names and descriptions, in offer order: entry i renames
     /// offer i; extra entries are ignored and empty ones keep the offer's own text.
     /// </summary>

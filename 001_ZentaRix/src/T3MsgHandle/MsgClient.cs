@@ -20,6 +20,7 @@ namespace T3MsgHandle
             AddMessageHandler("CONNECTION:USER_CHAR", ImpulseUserChar);
             AddMessageHandler("CONNECTION:USER_ROLE", ImpulseUserRole);
             AddMessageHandler("CONNECTION:READY", ImpulseServerReady);
+            AddDalrotecMessageHandler(EDalrotecMessageId.MSG_ChargeConfig_Response, OnChargeConfigResponse);
         }
 
         /// <summary>
@@ -104,6 +105,31 @@ namespace T3MsgHandle
             {
                 PushToServer(outMsg);
             }
+        }
+
+        /// <summary>
+        /// Asks the server for its charge offers (GameSetting.UseRemoteChargeConfig); the answer
+        /// fills ChargeManager's list.
+        /// </summary>
+        public static void SendChargeConfigRequest()
+        {
+            PBChargeConfigRequest request = new PBChargeConfigRequest();
+            CharSummary charsum = GameClient.GetInstance().GetSelectChar();
+            if (charsum != null)
+            {
+                request.char_id = charsum.CharID;
+            }
+            SendToServer(EDalrotecMessageId.MSG_ChargeConfig_Request, request);
+        }
+
+        public static void OnChargeConfigResponse(ref BitMemStream msg)
+        {
+            PBChargeConfigResponse response = msg.ReadPB<PBChargeConfigResponse>();
+            if (response == null)
+            {
+                return;
+            }
+            Singleton<ChargeManager>.GetInstance().LoadChargeConfig(response.charge_conf);
         }
 
         /// <summary>

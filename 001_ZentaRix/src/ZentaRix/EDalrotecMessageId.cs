@@ -1068,5 +1068,7 @@ namespace ZentaRix
         MSG_DungeonList_Response = 1056,
         MSG_DungeonRush_Response = 1057,
         MSG_DungeonLeave_Request = 1058,
+        MSG_ChargeConfig_Request = 1059,
+        MSG_ChargeConfig_Response = 1060,
     }
 }
