@@ -352,4 +352,37 @@ public class FriendJobTests : IDisposable
         Assert.Contains(Page + "p4/jiaohu: ( )", log);
         Assert.False(CInteractionManager.Instance.ForbidInteraction);
     }
+
+    // Another player's pages (player_background_panel's Tab1, Tab2, Tab7): Bob's pet in battle and,
+    // switched to, his guard pet; his sword's gems; his magic pets. Ann has no guard pet (the code's
+    // -23332 when switching) and no magic pets (the page's none).
+    [Fact]
+    public void AnotherPlayersPetsGemsAndMagicPetsShowOnHisPages()
+    {
+        const string Pet = "player_pet_panel/Anchor/";
+        const string Tabs = "player_background_panel/rAnchor/";
+        FriendWindow();
+        PlayerMenu("tab1", "Bob");
+        string screen = JobRun.Logged("click " + Menu + "item2", "frames 10", "click " + Tabs + "Tab1", "frames 5", "show");
+        Assert.Contains("server got: MSG_CharInfo_Request {\"char_id\":16793993216,", screen);
+        Assert.Contains(Pet + "left/name: Feather", screen);
+        Assert.Contains(Pet + "right/apt/a0/value: 160", screen);
+        screen = JobRun.Do("click " + Pet + "btn", "frames 3", "show");
+        Assert.Contains(Pet + "left/name: 灵狐", screen);
+        Assert.Contains(Pet + "left/guard: 2", screen);
+        screen = JobRun.Do("click " + Tabs + "Tab2", "frames 5", "show");
+        Assert.Contains("player_jewel_panel/Anchor/Window/list/ListView/items/template(Clone)/l: 青锋剑", screen);
+        Assert.Contains("template(Clone)/J2/it0/l_name: 气血宝石", screen);
+        screen = JobRun.Do("click " + Tabs + "Tab7", "frames 5", "show");
+        Assert.Contains("magicpet_player_panel/Anchor/P1/name: 青鸾", screen);
+        Assert.Contains("magicpet_player_panel/Anchor/shengji/P1/lvBar/Label: Lv.5", screen);
+        JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
+        PlayerMenu("tab0", "Ann");
+        screen = JobRun.Do("click " + Menu + "item2", "frames 10", "click " + Tabs + "Tab1", "frames 5", "click " + Pet + "btn", "frames 3", "show");
+        Assert.Contains("This player has no guard pet", screen);
+        Assert.Contains(Pet + "left/name: 灵狐", screen);
+        screen = JobRun.Do("click " + Tabs + "Tab7", "frames 5", "show");
+        Assert.Contains("magicpet_player_panel/Anchor/right0/Label: 暂无幻兽", screen);
+        JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
+    }
 }

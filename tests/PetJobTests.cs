@@ -622,4 +622,136 @@ public class PetJobTests : IDisposable
         JobRun.Do("click pet_replace_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_replace_panel"));
     }
+
+    // The pets window's book (pet_config's pet_book, CPetBookPanel): a row a pet of the book, the
+    // chosen pet's form and its ways to get it; the crane's way opens the pet arena (its request
+    // answered), the fox's mall way is not open and does nothing.
+    [Fact]
+    public void ThePetBookShowsEachPetsFormAndItsWaysToGetIt()
+    {
+        const string Book = "pet_book_panel/Anchor/Window/";
+        PetsWindow();
+        string screen = Logged(Book + "info/name: 灵狐", "click pet_background_panel/rAnchor/Tab5", "frames 5", "show");
+        Assert.Contains(Book + "info/Tab0/Label: 幼年", screen);
+        Assert.Contains(Book + "info/path/ListView/items/cache[1]/name: 商城购买", screen);
+        screen = Logged("window pet_pve_panel", "click " + Book + "info/path/ListView/items/cache[1]", "frames 3",
+            "click " + Book + "list/ListView/items/template(Clone)[1]", "frames 3", "show");
+        Assert.Contains(Book + "info/name: 仙鹤", screen);
+        Assert.DoesNotContain("server got: MSG_PetPVEBattleInfo_Request", screen);
+        screen = Logged("window pet_pvp_panel", "click " + Book + "info/path/ListView/items/cache", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetPVPBattleInfo_Request {}", screen);
+    }
+
+    // A pet's life (pet_life_panel, the aptitude page's P1/btn): the pet config's life pill; with none
+    // in the bag using sends nothing; with the two of stubs/GameServer/pet_life.json (handed to the
+    // client as the server's frame) one is fed and Puff comes back with 20 more life.
+    [Fact]
+    public void APetsLifeIsRaisedWithTheLifePill()
+    {
+        const string Life = "pet_life_panel/Anchor/levelup/";
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        screen = Logged(Life + "Bar0/Label: 60/100", "click " + Train + "btn", "frames 3", "click " + Life + "btn1", "frames 3", "show");
+        Assert.Contains(Life + "l0: 灵兽寿元丹", screen);
+        Assert.Contains(Life + "it0/l_num: ×0", screen);
+        Assert.DoesNotContain("server got: MSG_PetDrug_Request", screen);
+        ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };
+        add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 19, sheet_id = 400107, quantity = 2 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
+        screen = Logged(Life + "Bar0/Label: 80/100", "frames 3", "click " + Life + "btn1", "frames 5", "show");
+        Assert.Contains("server got: MSG_PetDrug_Request {\"entity_id\":9002,\"item_id\":400107,\"item_number\":1}", screen);
+        JobRun.Do("click " + Life + "btn", "frames 2");
+    }
+
+    // A magic pet's skills (the magic pets window's Tab2): a locked slot is refused by the code; the
+    // open empty slot 1 chosen, Thunder Palm from the skill list is put in it; slot 0 raised with
+    // its 玄铁 comes back at level 2 (the pet rules).
+    [Fact]
+    public void AMagicPetsSkillIsPutInAnOpenSlotAndRaised()
+    {
+        const string Skill = "magicpet_background_panel/Anchor/skill/";
+        PetsWindow();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/magicpet", "frames 5");
+        string screen = Logged(Skill + "P0/s0/class_num: 1级", "click magicpet_background_panel/rAnchor/Tab2", "frames 3", "show");
+        Assert.Contains(Skill + "P1/DevelopAttr/DevelopAttr2/Attr1/AttrNum: 40", screen);
+        Assert.Contains(Skill + "P1/item/l_num: 5/2", screen);
+        screen = Logged("This skill slot is not open yet", "click " + Skill + "P0/s3/b1", "frames 3", "show");
+        screen = Logged("/name: Thunder Palm", "click " + Skill + "P0/s1/b1", "click " + Skill + "Tab1", "frames 3", "show");
+        string row = JobRun.Row(screen, Skill + "P2/", "/name: Thunder Palm");
+        screen = Logged("server got: MSG_MagicPet_SlotEquiment_Request", "click " + row + "/but0", "frames 5");
+        Assert.Contains("{\"magic_pet_id\":1,\"skill_slot_id\":1,\"skill_id\":1003}", screen);
+        Assert.Equal(1003, MagicPetManager.GetInstance().GetMagicInfoById(1).skill_slot_list[1].skill_id);
+        screen = Logged(Skill + "P0/s0/class_num: 2级", "click " + Skill + "Tab0", "click " + Skill + "P0/s0/b1", "click " + Skill + "P1/btn0", "frames 5", "show");
+        Assert.Contains("server got: MSG_MagicPet_SkillSlotTrain_Request {\"magic_pet_id\":1,\"skill_slot_id\":0}", screen);
+        JobRun.Do("click magicpet_background_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // A magic pet's gift (Tab3, CMagicGift on the magic pet sheet's gift tables): its level and exp;
+    // the level window (magicpet_level_panel) with a feather the bag lacks is refused by the code;
+    // two 灵羽 (stubs/GameServer/magicpet_feathers.json's, handed over as the server's frame) raise
+    // it to level 2.
+    [Fact]
+    public void AMagicPetsGiftIsRaisedWithFeathers()
+    {
+        const string Gift = "magicpet_background_panel/Anchor/tianfu/";
+        const string Level = "magicpet_level_panel/Anchor/levelup/";
+        PetsWindow();
+        ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };
+        add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 15, sheet_id = 280001185, quantity = 2 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/magicpet", "frames 5");
+        string screen = Logged(Gift + "P0/a0/Bar5/Label: 30/100", "click magicpet_background_panel/rAnchor/Tab3", "frames 3", "show");
+        Assert.Contains(Gift + "P2/Label1: 青羽之形", screen);
+        JobRun.Do("click " + Gift + "P1/btn1", "frames 3", "click " + Level + "it0/b1", "frames 3");
+        screen = Logged("Not enough 凤羽", "click skill_select_panel/Anchor/window/listview/ListView/item(Clone)[2]", "frames 3", "click " + Level + "btn1", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_MagicPet_UpOrBreak_Request", screen);
+        screen = JobRun.Do("click " + Level + "it0/b1", "frames 3", "show");
+        JobRun.Do("click " + JobRun.Row(screen, "skill_select_panel/", "/l_name: 灵羽"), "frames 3", "click " + Level + "btn+", "frames 2");
+        screen = Logged(Gift + "P0/a0/Bar5/Label: 30/200", "click " + Level + "btn1", "frames 5", "show");
+        Assert.Contains("server got: MSG_MagicPet_UpOrBreak_Request {\"flag\":0,\"count\":2,\"sheet_name\":\"280001185.sitem\",\"magic_pet_id\":1}", screen);
+        JobRun.Do("click magicpet_level_panel/Anchor/btn", "click magicpet_background_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // A pet's tip (pet_tips_ex_panel): from the pet equipment's pet pick (the row's icon) and from
+    // the server's pet details of another player (stubs/GameServer/pet_link.json's, handed over as
+    // the server's frames): a released pet's only gives the code's text, Bob's Feather its tip.
+    [Fact]
+    public void APetsTipShowsFromThePetPickAndFromAnotherPlayersPetDetails()
+    {
+        const string Tip = "pet_tips_ex_panel/Anchor/pet/";
+        PetsWindow();
+        JobRun.Do("click pet_background_panel/rAnchor/Tab6", "frames 3", "click pet_equip_panel/Anchor/Window/Equip/b_changepet", "frames 3");
+        string screen = Logged(Tip + "life: 60/100", "click skill_select_panel/Anchor/window/listview/ListView/item(Clone)/it/b1", "frames 3", "show");
+        Assert.Contains(Tip + "sv/apt/a0/Label: 150/250", screen);
+        Assert.Contains(Tip + "sv/equip/its/it0/l_name: 灵兽项圈", screen);
+        JobRun.Do("click pet_tips_ex_panel/Anchor/bg", "click skill_select_panel/Anchor/window/btn0", "frames 2");
+        ZentaRix.PBMsgCharInfoResponse details = new ZentaRix.PBMsgCharInfoResponse { ret_code = 1, client_id = 2, char_info = new ZentaRix.PBMsgCharInfo() };
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_CharInfo_Response, details);
+        details.char_info.pet_info = new ZentaRix.PBPetInfo { entity_id = 9301, level = 7, name = "Feather", sheet_id = 800002, life = 70,
+            grow_pro = new ZentaRix.PBPetBaseProperty(), property = new ZentaRix.PBPetProperty() };
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_CharInfo_Response, details);
+        screen = Logged(Tip + "life: 70/100", "frames 3", "show");
+        Assert.Contains("这只灵兽已被放生", screen);
+        Assert.Contains(Tip + "level: 7级", screen);
+        JobRun.Do("click pet_tips_ex_panel/Anchor/bg", "frames 2");
+    }
+
+    // The pet arena's record: Cara hides her details (char_id 0): her head gives the code's
+    // ER_Privacy_Set text; Ann's head asks for her and opens her menu.
+    [Fact]
+    public void AHiddenPlayersRecordGivesThePrivacyTextAndAnothersHisMenu()
+    {
+        const string Rows = "pet_pvp_preview_panel/Anchor/Window/list/ListView/items/";
+        PetsWindow();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/petpvp", "frames 3");
+        string screen = Logged("/l1: Cara", "click pet_pvp_panel/Anchor/Window/b_record", "frames 3", "show");
+        string cara = JobRun.Row(screen, Rows, "/l1: Cara");
+        string ann = JobRun.Row(screen, Rows, "/l1: Ann");
+        Assert.Equal(-23343, (int)eErrorCode.ER_Privacy_Set);
+        screen = Logged("This player keeps his details hidden", "click " + cara + "/player/head", "frames 3", "show");
+        Assert.DoesNotContain("server got: MSG_CharInfo_Request", screen);
+        screen = Logged("function_menu_panel/Anchor/Window/lv0/l_name: Ann", "click " + ann + "/player/head", "frames 5", "show");
+        Assert.Contains("server got: MSG_CharInfo_Request {\"char_id\":501,", screen);
+        JobRun.Do("click pet_pvp_preview_panel/Anchor/Window/Btn0", "click pet_pvp_panel/trAnchor/Btn0", "frames 2");
+    }
 }

@@ -19,6 +19,7 @@ namespace ZentaRix
     /// </summary>
     private int _magic_pet_id = default(int);
     [XmlAttribute("magic_pet_id")]
+    [ProtoMember(1, IsRequired = false, Name=@"magic_pet_id", DataFormat = DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int magic_pet_id
     {
@@ -30,6 +31,7 @@ namespace ZentaRix
     /// </summary>
     private int _skill_slot_id = default(int);
     [XmlAttribute("skill_slot_id")]
+    [ProtoMember(2, IsRequired = false, Name=@"skill_slot_id", DataFormat = DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int skill_slot_id
     {
