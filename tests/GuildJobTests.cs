@@ -46,7 +46,7 @@ public class GuildJobTests
     // Back to the login screen if past it, then in again, so the connection's messages put the
     // player in Cloud afresh (once more from the login screen if the way in stalled, as after
     // some other job tests).
-    static void EnterWorldAfresh()
+    internal static void EnterWorldAfresh()
     {
         JobRun.Start();
         for (int attempt = 0; attempt < 2; attempt++)
@@ -412,5 +412,180 @@ public class GuildJobTests
         // The join window reopens on the tab last chosen (the create tab here): back to the join
         // tab a new user starts on.
         GuildManager.GetInstance().m_GuildType = GuildType.GT_Jion;
+    }
+
+    [Fact]
+    public void TheJoinRulesTakeAPowerLimitOrAnyoneAndLettersTypedAreCleared()
+    {
+        const string Rules = "guild_setting_panel/Anchor/Window/lv1/";
+        EnterWorldAfresh();
+        string opened = JobRun.Logged("click " + Menu, "frames 10", "click " + Detail + "Btn6", "frames 3", "show");
+        Assert.Contains(Detail + "group0/Label24: 0", opened);
+        Assert.Contains(Rules + "ro2/InputMoney: []", opened);
+
+        // Letters are no power: the code empties the field.
+        Assert.Contains("(it holds \"\")", JobRun.Do("type " + Rules + "ro2/InputMoney abc"));
+
+        string power = JobRun.Logged("click " + Rules + "ro2", "type " + Rules + "ro2/InputMoney 500", "click " + Rules + "b1", "frames 10", "show");
+        Assert.Contains("\"limit_combat_power\":500,", power);
+        Assert.Contains("\"direct_limit\":[\"eGDJ_BattleScore\"]", power);
+        Assert.DoesNotContain("window guild_setting_panel", power);
+        Assert.Contains(Detail + "group0/Label24: 500", power);
+        Assert.Contains("The join rules are saved", power);
+
+        string reopened = JobRun.Do("click " + Detail + "Btn6", "frames 3", "show");
+        Assert.Contains(Rules + "ro2/check: ticked", reopened);
+        Assert.Contains(Rules + "ro2/InputMoney: [500]", reopened);
+        string anyone = JobRun.Logged("click " + Rules + "ro2", "click " + Rules + "ro3", "type " + Rules + "ro2/InputMoney 800", "click " + Rules + "b1", "frames 10", "show");
+        Assert.Contains("\"limit_combat_power\":800,", anyone);
+        Assert.Contains("\"direct_limit\":[\"eGDJ_Direct\"]", anyone);
+        Assert.Contains(Detail + "group0/Label24: 800", anyone);
+
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void TheOtherGuildsListTheServersGuilds()
+    {
+        const string Others = "guild_other_panel/Anchor/";
+        EnterWorldAfresh();
+        string list = JobRun.Logged("click " + Menu, "frames 10", "click " + Detail + "Btn7", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildSearch_Request {\"guild_id\":0,\"same_city\":false}", list);
+        string sun = JobRun.Row(list, Others + "Window/listview/ListView/", "/l_name: Sun");
+        Assert.Contains(sun + "/l_count: 25/40", list);
+        Assert.Contains(sun + "/l_pwr: 9400", list);
+        Assert.Contains("/l_name: Moon", list);
+
+        Assert.DoesNotContain("window guild_other_panel", JobRun.Do("click " + Others + "Btn0", "frames 2", "show"));
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void OutOfTheGuildTheSearchTabListsTheGuildsOfThePlayersCity()
+    {
+        const string Search = "guild_search_panel/Anchor/Window/listview/ListView/";
+        EnterWorldAfresh();
+        JobRun.Do("click " + Menu, "frames 10", "click " + Detail + "Btn3", "frames 2", "click affirm_panel/Anchor/Window/b1", "frames 10");
+        string city = JobRun.Logged("click " + Menu, "frames 10", "click guild_general_panel/rAnchor/Tab2", "frames 10", "show");
+        Assert.Contains("server got: MSG_GuildSearch_Request {\"guild_id\":0,\"same_city\":true}", city);
+        Assert.DoesNotContain("window guild_join_panel", city);
+        Assert.Contains(JobRun.Row(city, Search, "/l_name: Wind") + "/l_count: 8/30", city);
+        Assert.Contains(JobRun.Row(city, Search, "/l_name: Moon") + "/l_pwr: 5100", city);
+        Assert.DoesNotContain("/l_name: Sun", city);
+
+        string join = JobRun.Do("click guild_general_panel/rAnchor/Tab0", "frames 5", "show");
+        Assert.DoesNotContain("window guild_search_panel", join);
+        Assert.Contains("/l_name: Sun", join);
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_general_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void TheCrossServerBattlesMatchShowsBothGuildsItsEntryWaitsForTheRoundAndNotBeforeTheRaces()
+    {
+        const string Vs = "bangpaizhan_panel/Anchor/Window/";
+        EnterWorldAfresh();
+        string tab = JobRun.Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10", "show");
+        string battle = JobRun.Row(tab, Activity + "list/ListView/", "/Label1: [b]Cross-server Battle[/b]");
+        string match = JobRun.Do("click " + battle, "frames 3", "click " + Activity + "Btn0", "frames 5", "show");
+        Assert.Contains(Vs + "left/l1: Cloud (level 2)", match);
+        Assert.Contains(Vs + "left/l2: Power 3200", match);
+        Assert.Contains(Vs + "right/l1: Sun (level 2)", match);
+        Assert.Contains(Vs + "right/l0: Server local", match);
+
+        string enter = JobRun.Logged("click " + Vs + "Btn1", "frames 5", "click " + Vs + "Btn2", "frames 5", "show");
+        Assert.Contains("server got: MSG_SPImBat_Join_Request {\"match_id\":0,\"battle_id\":11}", enter);
+        Assert.Contains("The battle of this round has not begun", enter);
+        Assert.Contains("server got: MSG_SPImBat_Watching_Request {\"match_id\":0,\"battle_id\":11}", enter);
+        Assert.DoesNotContain("window bangpaizhan_panel", JobRun.Do("click " + Vs + "Btn0", "frames 2", "show"));
+
+        // Still taking bids: the code's message, no match window.
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPImBattleInfo_Response, new ZentaRix.PBMatchBasic { match_id = 1, origin_match_id = 1, match_status = 0 });
+        string early = JobRun.Do("frames 2", "click " + Activity + "Btn0", "frames 5", "show");
+        Assert.Contains("The cross-server battle's races have not begun", early);
+        Assert.DoesNotContain("window bangpaizhan_panel", early);
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    [Fact]
+    public void InTheManorWarsFirstRaceTheFlagIsRefusedAndTheGateTakesThePlayerToItsFightAndRanks()
+    {
+        const string Enter = "lingdizhan_panel/Anchor/Window/";
+        const string Fight = "lingdi_fight_panel/Anchor1/Window/";
+        EnterWorldAfresh();
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattleInfo_Notice,
+            new ZentaRix.PBMsgMonorBattleInfoNotice { battle_type = ZentaRix.PBBattleType.eBattleType_RaceOne });
+        string entry = JobRun.Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10",
+            "click " + Activity + "Btn0", "frames 5", "show");
+        Assert.Contains(Enter + "b1/Label: The gate", entry);
+        Assert.DoesNotContain("MSG_SPMonorBat_Enter_Monor_Request", entry);
+
+        string flag = JobRun.Logged("click " + Enter + "b2", "frames 10", "show");
+        Assert.Contains("server got: MSG_SPMonorBat_BattleFlag_Request {}", flag);
+        Assert.Contains("This part of the manor war is not under way", flag);
+
+        string gate = JobRun.Logged("click " + Enter + "b1", "frames 120", "show");
+        Assert.Contains("server got: MSG_SPMonorBat_MonorFight_Request {}", gate);
+        Assert.Equal(3, GameClient.GetInstance().MapID);
+        Assert.DoesNotContain("window lingdizhan_panel", gate);
+        Assert.Contains(Fight + "lv1/l1: Cloud", gate);
+        Assert.Contains(Fight + "lv1/l2: 120", gate);
+        string moon = JobRun.Row(gate, Fight + "lv1/listview/ListView/", "/rl1: Moon");
+        Assert.Contains(moon + "/rl2: 90", gate);
+        Assert.Contains("/rl1: Sun", gate);
+
+        Assert.Contains(Fight + "b2/Label: Hide", JobRun.Do("click " + Fight + "b1", "frames 30", "show"));
+        Assert.Contains(Fight + "b1/Label: Ranks", JobRun.Do("click " + Fight + "b2", "frames 30", "show"));
+
+        // The race's end closes the fight; its summary's back leaves the map.
+        ZentaRix.PBMonorBattleSettleNotice settle = new ZentaRix.PBMonorBattleSettleNotice { is_win = true };
+        settle.rank_list.Add(new ZentaRix.PBMonorRank { rank = 1, guild_name = "Cloud", guild_id = 1, score = 120 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattle_RaceOne_Settle_Notice, settle);
+        Assert.DoesNotContain("window lingdi_fight_panel", JobRun.Do("frames 5", "show"));
+        JobRun.Do("frames 100", "click lingdi_jiesuan_panel/Anchor/back", "frames 120");
+        Assert.Equal(1, GameClient.GetInstance().MapID);
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPMonorBattleInfo_Notice,
+            new ZentaRix.PBMsgMonorBattleInfoNotice { battle_type = ZentaRix.PBBattleType.eBattleType_Sign });
+    }
+
+    [Fact]
+    public void ARedBagGivenOrWaitingOnEnteringIsOfferedButNotOverTheChat()
+    {
+        const string Offer = "equip_suggestion_panel/Anchor/Window/";
+        EnterWorldAfresh();
+        ZentaRix.PBMSGRedBagNotice bob = new ZentaRix.PBMSGRedBagNotice
+        {
+            red_bag = new ZentaRix.PBRedBag
+            {
+                red_id = 8, send_val = 60, red_des = "For the gate",
+                send_char = new ZentaRix.PBRedBagChar { role_id = 2, char_id = 2, char_name = "Bob", char_level = 12, char_role = 1 }
+            }
+        };
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_RedBag_Notice, bob);
+        string offer = JobRun.Do("frames 5", "show");
+        Assert.Contains(Offer + "l3: A red bag waits in your guild", offer);
+        Assert.Contains(Offer + "b2/l: Have a look", offer);
+
+        string bags = JobRun.Logged("click " + Offer + "b2", "frames 10", "show");
+        Assert.Contains("server got: MSG_RedBag_List_Request {}", bags);
+        Assert.DoesNotContain("window equip_suggestion_panel", bags);
+        Assert.Contains("guild_hbgive_panel/Anchor/Window/lv0/list/ListView/items/", bags);
+        JobRun.Do("click guild_hbopen_panel/Anchor/Window/lv0/closebtn", "click guild_hbgive_panel/Anchor/Window/lv0/bquit", "frames 2");
+
+        // On entering, the first red bag list (Mei's bag, not drawn) is offered.
+        string login = JobRun.Logged(() =>
+        {
+            JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_RedBag_Login_Notice, new ZentaRix.PBMSGRedBagLoginNotice { is_localshard = 0 });
+            return JobRun.Do("frames 10", "show");
+        });
+        Assert.Contains("server got: MSG_RedBag_List_Request {}", login);
+        Assert.Contains(Offer + "b2/l: Have a look", login);
+        JobRun.Do("click " + Offer + "b1", "frames 2");
+
+        // Over the chat the code offers nothing.
+        JobRun.Do("click main_interface_panel/menu_panel/CAnchor/Window/Chat/Btn0", "frames 2");
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_RedBag_Notice, bob);
+        Assert.DoesNotContain("window equip_suggestion_panel", JobRun.Do("frames 5", "show"));
+        JobRun.Do("click chat_panel/CloseBtn", "frames 2");
+        Assert.DoesNotContain("window equip_suggestion_panel", JobRun.Do("show"));
     }
 }

@@ -488,7 +488,7 @@ class UIRankPanelDev : GameUIPanelBase
                 }
 
                 mTitleChildListView.AddItem<TitleChildListViewItem>(childCount, false);
-                mTitleChildListView.SetSelectByIndex(0);
+                mTitleChildListView.SetSelectByIndex(Singleton<RankNewManager>.GetInstance().mSelectIndex);
             }
         }
     }

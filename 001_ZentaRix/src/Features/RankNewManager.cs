@@ -61,6 +61,22 @@ public class RankNewManager : Singleton<RankNewManager>
     public void Init()
     {
         Clear();
+        Singleton<ConfigLoaderManager>.GetInstance().AddLoadConfigFunction(EConfigID.eCRank, "rank_config", LoadRankConfig, ClearRankConfig);
+    }
+
+    /// <summary>The boards' layout (config rank_config): categories and their boards.</summary>
+    private void LoadRankConfig(string xmlText)
+    {
+        RankClassify setting = Assets.Scripts.Logic.Utility.GenericXmlSerializer.ReadFromXmlString<RankClassify>(xmlText);
+        if (setting != null)
+        {
+            RankSetting = setting;
+        }
+    }
+
+    private void ClearRankConfig()
+    {
+        RankSetting = new RankClassify();
     }
 
     /// <summary>Forgets every received board and the selection (on leaving the game).</summary>
@@ -102,17 +118,48 @@ public class RankNewManager : Singleton<RankNewManager>
         return mGuildMineInfos.TryGetValue(Key(scope, type), out info) ? info : null;
     }
 
-    /// <summary>
-    /// Asks for a board. This protocol has no rank-list request message (EDalrotecMessageId lists
-    /// none, and PBMsgRankInfoRequest is sent nowhere), so only a board already received is shown
-    /// again: GEFlushPlayerInfo is raised for it.
-    /// </summary>
+    /// <summary>Asks the server for a board; its answer raises GEFlushPlayerInfo (scope, rank type).</summary>
     public void RequireRankList(ERankScope scope, ERankType type)
     {
-        if (mRankInfos.ContainsKey(Key(scope, type)))
+        T3MsgHandle.MsgNewRank.SendRankInfoRequest(scope, type);
+    }
+
+    public void OnCharRankResponse(PBMsgCharRankResponse response)
+    {
+        RankInfo info = new RankInfo();
+        info.mCharList = response.rank_chars;
+        OnRankInfo((ERankScope)response.rank_scope, (ERankType)response.rank_ty, info);
+    }
+
+    public void OnGuildRankResponse(PBMsgGuildRankResponse response)
+    {
+        RankInfo info = new RankInfo();
+        info.mGuildList = response.rank_guilds;
+        OnRankInfo((ERankScope)response.rank_scope, (ERankType)response.rank_ty, info);
+    }
+
+    private void OnRankInfo(ERankScope scope, ERankType type, RankInfo info)
+    {
+        mRankInfos[Key(scope, type)] = info;
+        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEFlushPlayerInfo, scope, type);
+    }
+
+    /// <summary>The player's (or, for a guild board, his guild's) place on a board.</summary>
+    public void OnRankMine(ERankScope scope, ERankType type, int rankMine, bool guild)
+    {
+        if (guild)
         {
-            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEFlushPlayerInfo, scope, type);
+            GuildMineInfo mine = new GuildMineInfo();
+            mine.rankMine = rankMine;
+            mGuildMineInfos[Key(scope, type)] = mine;
         }
+        else
+        {
+            RankMineInfo mine = new RankMineInfo();
+            mine.rankMine = rankMine;
+            mRankMineInfos[Key(scope, type)] = mine;
+        }
+        Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEFlushPlayerInfo, scope, type);
     }
 
     /// <summary>The board entry of the layout with that rank type, or null.</summary>

@@ -1068,5 +1068,10 @@ namespace ZentaRix
         MSG_DungeonList_Response = 1056,
         MSG_DungeonRush_Response = 1057,
         MSG_DungeonLeave_Request = 1058,
+        MSG_RankInfo_Request = 1059,
+        MSG_CharRank_Response = 1060,
+        MSG_GuildRank_Response = 1061,
+        MSG_CharMineRank_Response = 1062,
+        MSG_GuildMineRank_Response = 1063,
     }
 }

@@ -713,6 +713,7 @@ namespace ZentaRix
     public PBMSGRedBagNotice() {}
     
     private PBRedBag _red_bag = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"red_bag", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.Xml.Serialization.XmlElement("red_bag", Order = 1)]
     [global::System.ComponentModel.DefaultValue(null)]
     public PBRedBag red_bag
