@@ -1070,5 +1070,10 @@ namespace ZentaRix
         MSG_DungeonLeave_Request = 1058,
         MSG_ChargeConfig_Request = 1059,
         MSG_ChargeConfig_Response = 1060,
+        MSG_RankInfo_Request = 1061,
+        MSG_CharRank_Response = 1062,
+        MSG_GuildRank_Response = 1063,
+        MSG_CharMineRank_Response = 1064,
+        MSG_GuildMineRank_Response = 1065,
     }
 }
