@@ -97,6 +97,12 @@ public static class Host
 			case "drag":
 				Drag(words, lines);
 				break;
+			case "press":
+				Press(words, lines);
+				break;
+			case "release":
+				Release(lines);
+				break;
 			case "show":
 				Show(lines);
 				break;
@@ -105,7 +111,7 @@ public static class Host
 				lines.Add("quit");
 				break;
 			default:
-				lines.Add("unknown command: " + words[0] + " (frames N, click PATH, type PATH TEXT, drag PATH DX DY, show, quit)");
+				lines.Add("unknown command: " + words[0] + " (frames N, click PATH, type PATH TEXT, drag PATH DX DY, press PATH, release, show, quit)");
 				break;
 		}
 		return string.Join("\n", lines);
@@ -146,6 +152,42 @@ public static class Host
 		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		UICamera.currentTouch = null;
 		lines.Add("clicked " + path);
+	}
+
+	// a finger held down on the object (NGUI's OnPress true) until `release` lifts it
+	static GameObject mHeld;
+
+	static void Press(string[] words, List<string> lines)
+	{
+		if (words.Length != 2)
+		{
+			lines.Add("press: give the path");
+			return;
+		}
+		string error;
+		GameObject go = FindActive(words[1], out error);
+		if (go == null)
+		{
+			lines.Add("press " + words[1] + ": " + error);
+			return;
+		}
+		Release(lines);
+		Touch(go);
+		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		mHeld = go;
+		lines.Add("pressed " + words[1] + " (held)");
+	}
+
+	static void Release(List<string> lines)
+	{
+		if (mHeld == null)
+		{
+			return;
+		}
+		mHeld.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		UICamera.currentTouch = null;
+		mHeld = null;
+		lines.Add("released");
 	}
 
 	// the input is selected, its text replaced by TEXT one character at a time, and let go
@@ -282,7 +324,7 @@ public static class Host
 						lines.Add("  " + PathOf(label.transform) + ": " + label.text);
 					}
 				}
-				foreach (UISlider slider in view.GetComponentsInChildren<UISlider>(false))
+				foreach (UIProgressBar slider in view.GetComponentsInChildren<UIProgressBar>(false))
 				{
 					lines.Add("  " + PathOf(slider.transform) + ": <" + slider.value.ToString("0.##", CultureInfo.InvariantCulture) + ">");
 				}

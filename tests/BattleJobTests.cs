@@ -249,6 +249,8 @@ public class BattleJobTests : IDisposable
         Assert.Equal(1, GameClient.GetInstance().MapID);
         Assert.DoesNotContain("fuben_statistics_panel", screen);
         Assert.Contains("entity User Leaver at (16, 0, 16)", screen);
+        // the dungeon's monsters left the player's view (VISION:REMOVE) as he left
+        Assert.DoesNotContain("entity NPC  at", screen);
     }
 
     // The multi-sweep: the Misty Hills' sheet gives a one-star run's energy (5), so with 20 energy

@@ -45,7 +45,7 @@ public class ChargeJobTests
         Assert.Contains(Vip + "pb/rl1: [I=1,34,34]#ui_icon_1:xianyu[/I]0/60", screen);
 
         screen = JobRun.Do("click " + Vip + "b_left", "frames 2", "show");
-        Assert.Contains("[CONSIGN_PAGE_HEAD]", screen);
+        Assert.Contains("This is the first page", screen);
         Assert.Contains(Vip + "l2: 1/3", screen);
         screen = JobRun.Do("click " + Vip + "b_right", "frames 2", "show");
         Assert.Contains(Vip + "l2: 2/3", screen);

@@ -197,7 +197,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
 
         // advanced upgrade of an item not upgraded yet: the code's message
         Do("click equip_upgrade_panel/Anchor/Window/right/btn_highup");
-        Assert.Contains("UPEQUIP_HIGH_TIP", Notices());
+        Assert.Contains("Enchant this equipment first", Notices());
 
         Do("click equip_upgrade_panel/Anchor/Window/right/btn_up");
         Assert.Contains("\"vit_slot\":0", Got("MSG_Vita_Request"));
@@ -257,7 +257,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
 
         // the sword is whole now: repairing it again gives the code's message
         Do("click equip_repair_panel/Anchor/Window/right1/Btn1");
-        Assert.Contains("Equip_Not_Need_Fix", Notices());
+        Assert.Contains("Nothing needs repair", Notices());
         Do("click equip_background_panel/trAnchor/Btn0");
     }
 
@@ -271,7 +271,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
 
         // days that are no number: the code's message
         Do("type xufei_panel/Anchor/Window/lv2/Input/ss1 x");
-        Assert.Contains("input_1to30_Number", Notices());
+        Assert.Contains("Type a number from 1 to 30", Notices());
 
         Do("click xufei_panel/Anchor/Window/lv2/b+");
         Do("click xufei_panel/Anchor/Window/lv2/b+");
@@ -316,7 +316,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click equip_identify_panel/Anchor/Window/right/btn_identify");
         if (int.Parse(heldNeeded[0]) < int.Parse(heldNeeded[1]))
         {
-            Assert.Contains("21115", Notices());
+            Assert.Contains("Not enough material to identify", Notices());
         }
         else
         {
@@ -344,7 +344,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         OpenEquipmentScreen();
         Do("click equip_background_panel/rAnchor/Tab6");
         Assert.Contains("window equip_fumo_panel (CEquipFumoPanel)", Do("show"));
-        Assert.Contains("No_Fumo_Equip", Notices());
+        Assert.Contains("No equipment can be enchanted", Notices());
         Do("click equip_background_panel/trAnchor/Btn0");
 
         // the orange sword worn again from its bag cell
@@ -453,7 +453,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
 
         // the second socket asks for level 99: the code's message, nothing sent
         Do("click fuwen_change_panel/Anchor/lv1/it2/b1");
-        Assert.Contains("GEMOPENLEVEL", Notices());
+        Assert.Contains("This hole opens at level 99", Notices());
         Assert.DoesNotContain("server got: MSG_EquipRune_OpenSlot_Request", Log().Substring(before));
 
         // the first: its cost asked (one 真气), then opened
@@ -461,7 +461,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Assert.Contains("affirm_panel/Anchor/Window/content: GemExcavate_ClueOn", Do("show"));
         Do("click affirm_panel/Anchor/Window/b1");
         Assert.Equal("{\"bag_type\":1,\"equip_slot\":1,\"open_slot\":0}", Got("MSG_EquipRune_OpenSlot_Request"));
-        Assert.Contains("EquipRuneOpenSuccess", Notices());
+        Assert.Contains("The socket is open", Notices());
 
         // the open socket offers the bag's runes; the one taken is set in it
         Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
@@ -474,7 +474,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         // and its group's row: the group 烈火寒冰, what one rune of it gives
         Assert.Contains("fuwen_change_panel/Anchor/lv1/group_property_list/group0/l7: [c][006ad6]烈火[-][/c]寒冰", screen);
         Assert.Contains("fuwen_change_panel/Anchor/lv1/group_property_list/group0/l8: NPropertym_Con +10", screen);
-        Assert.Contains("EquipRuneFillSuccess", Notices());
+        Assert.Contains("The rune is set", Notices());
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");
     }
@@ -494,7 +494,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click tips_panel/Anchor/Window0/list/btn0");
         Assert.Equal("{\"bag_type\":1,\"equip_slot\":1,\"unmount_slot\":0}", Got("MSG_EquipRune_Unmount_Request"));
         Assert.DoesNotContain("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文", Do("show"));
-        Assert.Contains("EquipRuneOutSuccess", Notices());
+        Assert.Contains("The rune is taken out", Notices());
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");
     }
@@ -509,7 +509,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         // converting with no rune chosen: the code's message, nothing sent
         int before = Log().Length;
         Do("click fuwen_change_panel/Anchor/lv3/btn1");
-        Assert.Contains("PUT_MAINRUNE_FIRST", Notices());
+        Assert.Contains("Put in the main rune first", Notices());
         Assert.DoesNotContain("server got: MSG_EquipRune_Transfer_Request", Log().Substring(before));
 
         // the main and the second rune, both from the bag's two; the result shown
@@ -527,7 +527,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         screen = Do("show");
         Assert.Contains("fuwen_change_panel/Anchor/lv3/it2/l_name: 寒冰符文", screen);
         Assert.DoesNotContain("fuwen_change_panel/Anchor/lv3/it0/l_name", screen);
-        Assert.Contains("EquipRuneChangeSuccess", Notices());
+        Assert.Contains("The rune is changed", Notices());
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");
     }

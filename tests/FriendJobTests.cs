@@ -220,6 +220,49 @@ public class FriendJobTests : IDisposable
         return screen;
     }
 
+    // The marriage title window, as Elder Wu's ChanageTitle function opens it (the talk window's
+    // ShowWindow; stubs/GameServer/wedding_npc.json gives him the function): the titles of the
+    // change-title config, the chosen one's intimacy; taking one asks the server, whose answer
+    // gives it and closes the window.
+    [Fact]
+    public void AMarriageTitleIsChosenAndTaken()
+    {
+        const string Title = "marry_title_panel/Anchor/Window/";
+        WorldJobTests.EnterWorld();
+        GameUIManager.instance.ShowWindow("marry_title_panel");
+        string screen = JobRun.Do("frames 3", "show");
+        Assert.Contains(Title + "listview/ListView/item(Clone)/rl: Devoted Couple", screen);
+        Assert.Contains(Title + "listview/ListView/item(Clone)[1]/rl: Lovebirds", screen);
+        Assert.Contains(Title + "rl: [S=TextRed]100[/S]", screen);
+        Assert.Contains(Title + "rl: [S=TextRed]500[/S]", JobRun.Do("click " + Title + "listview/ListView/item(Clone)[1]", "frames 3", "show"));
+        string log = JobRun.Logged("click " + Title + "btn2", "frames 5", "show");
+        Assert.Contains("server got: MSG_Title_Change_Request {\"title_type\":1,\"select_sheet\":900112}", log);
+        Assert.Contains("The title is yours", log);
+        Assert.DoesNotContain("window marry_title_panel", log);
+    }
+
+    // Entering the wedding (Elder Wu's EnterWedding sends the request; the marriage rules take the
+    // couple to map 3, the wedding): the main interface opens the guest invitation's strip, its
+    // window shows the guests of those allowed, and buying places raises them.
+    [Fact]
+    public void TheCoupleInTheWeddingInvitesGuestsAndBuysPlaces()
+    {
+        const string Invite = "marry_invite_panel/Anchor/Window/";
+        WorldJobTests.EnterWorld();
+        T3MsgHandle.MsgDungeon.SendEnterWeddingDungeonRequest(MarryManager.Instance.mCoupleDungeonId, 0);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        Assert.Equal(3, GameClient.GetInstance().MapID);
+        Assert.Contains("window marry_invite_panel (CMarryInvitePanel)", JobRun.Do("frames 5", "show"));
+        string screen = JobRun.Do("click marry_invite_panel/Anchor1/Window/b_yaoqing", "frames 2", "show");
+        Assert.Contains(Invite + "l4: 2/10", screen);
+        string log = JobRun.Logged("click " + Invite + "b+", "frames 5", "show");
+        Assert.Contains("server got: MSG_BuyWeddingPlayerNum_Request {}", log);
+        Assert.Contains(Invite + "l4: 2/15", log);
+        ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+        JobRun.Until(GameStateType.ELogin, 10);
+    }
+
     // Elder Wu offers to marry; the divorces are offered only to the married (the talk window's
     // check). Proposing to Ann: the proposal window shows both partners and the cost, the leader's
     // ack is taken and Ann's yes follows; then the divorces are offered.

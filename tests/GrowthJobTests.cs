@@ -49,6 +49,21 @@ public class GrowthJobTests
         Assert.False(GameUIManager.instance.IsPanelVisible("property_attribute_panel"));
     }
 
+    // A property's title held shows its tip (PropertyTipsManager: property_tips_panel, the static
+    // string of the property's type); let go, the tip closes.
+    [Fact]
+    public void HoldingAPropertysTitleShowsItsTip()
+    {
+        WorldJobTests.EnterWorld();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5");
+        string screen = JobRun.Do("press " + Attribute + "item0/name", "frames 2", "show");
+        Assert.Contains("property_tips_panel/Anchor/Window/Label1: Strength raises your attack.", screen);
+        screen = JobRun.Do("press " + Attribute + "item4/name", "frames 2", "show");
+        Assert.Contains("property_tips_panel/Anchor/Window/Label1: Constitution raises your defence.", screen);
+        JobRun.Do("release", "click property_background_panel/trAnchor/Btn0", "frames 2");
+        Assert.False(GameUIManager.instance.IsPanelVisible("property_tips_panel"));
+    }
+
     // The values rules/growth.json sends at the connection, with another strength.
     static ZentaRix.PBMsgRefreshPropertyNotice EntryProperty(uint strength)
     {
@@ -78,10 +93,10 @@ public class GrowthJobTests
             "click tips_panel/Anchor/Window0/list/btn0", "frames 2", "click " + Rename + "b1", "frames 5", "show");
         Assert.Contains("window rename_panel (ChangeName)", log);
         Assert.DoesNotContain("server got: MSG_CharNameChange_Request", log);
-        Assert.Contains("[RENAME_NULL_NAME]", log);
+        Assert.Contains("Type a new name", log);
         log = JobRun.Logged("type " + Rename + "AccountInput Wendy2", "click " + Rename + "b1", "frames 10", "show");
         Assert.Contains("server got: MSG_CharNameChange_Request {\"item_slot\":15,\"new_name\":\"Wendy2\"}", log);
-        Assert.Contains("[RENAME_SUCCESS]", log);
+        Assert.Contains("Name changed", log);
         Assert.False(GameUIManager.instance.IsPanelVisible("rename_panel"));
         // The answer used the book up: its cell is empty.
         Assert.DoesNotContain("更名符", log);
@@ -104,7 +119,7 @@ public class GrowthJobTests
         log = JobRun.Logged("click " + Meridian + "right/btn_train", "frames 5", "click " + Meridian + "nodes/item2", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_Xiuzhen_Upgrade_Request", log);
         Assert.Contains("[400001.sitem]", log);
-        Assert.Contains("[ItemNotOpen]", log);
+        Assert.Contains("This point is not open yet", log);
         // Point 0 costs one: its training reaches the server and the answer raises it to White.
         log = JobRun.Logged("click " + Meridian + "nodes/item0", "frames 3", "show");
         Assert.Contains(Meridian + "right/exp/Label: 4/10", log);
@@ -153,7 +168,7 @@ public class GrowthJobTests
         Assert.Contains(LineRow(screen, "2线") + "/btn/ss1: *", screen);
         log = JobRun.Logged("click " + LineRow(screen, "3线") + "/btn", "click " + Lines + "Btn1", "frames 5", "show");
         Assert.DoesNotContain("server got: BRANCH:CHANGE_LINE", log);
-        Assert.Contains("[CLIENT_REQUIRE_TOO_FREQUENCLY]", log);
+        Assert.Contains("Too fast, wait a moment", log);
         JobRun.Do("click " + Lines + "btn0", "click option_panel/trAnchor/Btn0", "frames 2");
     }
 
@@ -176,7 +191,7 @@ public class GrowthJobTests
         // The next acupoint costs more coin than the player has: the code refuses it, sending nothing.
         log = JobRun.Logged("click " + XiuXian + "P1/Btn0", "frames 5", "show");
         Assert.DoesNotContain("server got: MSG_XueWeiUp_Request", log);
-        Assert.Contains("[XIUXIAN_STUDY_FAILED_BECAUSEOF_MONEY]", log);
+        Assert.Contains("Not enough silver to study", log);
         JobRun.Do("click property_background_panel/trAnchor/Btn0", "frames 2");
     }
 
@@ -228,7 +243,7 @@ public class GrowthJobTests
         Assert.Contains(Jobs + "zyselect/Tab1/dangqian: current", screen);
         Assert.Contains(Jobs + "it1/l_num: 5/6", screen);
         string log = JobRun.Logged("click " + Jobs + "btn1", "frames 5", "show");
-        Assert.Contains("[CHANGE_JOB_NOITEM]", log);
+        Assert.Contains("Not enough items to change class", log);
         Assert.DoesNotContain("server got: MSG_ChangeJob_Query_Request", log);
         // The chest's two 玄铁 come (its use's answer): the count is redrawn and the query goes.
         ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };

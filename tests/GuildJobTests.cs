@@ -124,7 +124,7 @@ public class GuildJobTests
 
         // Appointing with no member ticked: the code's message, no window.
         string none = JobRun.Do("click " + Members + "Window/group0/btn2", "frames 5", "show");
-        Assert.Contains("[PleaceSelectMember]", none);
+        Assert.Contains("Choose a member first", none);
         Assert.DoesNotContain(Members + "Window1/$l1", none);
 
         string posts = JobRun.Do("click " + bob + "/cb", "frames 2", "click " + Members + "Window/group0/btn2", "frames 5", "show");
@@ -135,7 +135,7 @@ public class GuildJobTests
         string given = JobRun.Logged("click " + elder, "frames 10", "show");
         Assert.Contains("server got: MSG_GuildMemberPostChange_Request {\"member_char_id\":[2],\"post\":\"eGMP_Elder\"}", given);
         Assert.Contains(Row(given, Members + "Window/listview/ListView/", "/NameLabel: Bob") + "/PositionLabel: 长老", given);
-        Assert.Contains("[Guild_Appoint_Success]", given);
+        Assert.Contains("Appointed", given);
         Assert.DoesNotContain(Members + "Window1/$l1", given);
 
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
@@ -207,8 +207,8 @@ public class GuildJobTests
 
         // 50 yuanbao typed with none: the code's message, and the gift is refused for want of a sum.
         string refused = JobRun.Logged("type " + Give + "lv0/Input1 50", "type " + Give + "lv0/Input2 3", "click " + Give + "b_ok", "frames 5", "show");
-        Assert.Contains("[CASH_NOT_ENOUGH]", refused);
-        Assert.Contains("[Guild_RedBag_NoNum]", refused);
+        Assert.Contains("Not enough money", refused);
+        Assert.Contains("Put some gold in the red packet", refused);
         Assert.DoesNotContain("MSG_RedBag_Send_Request", refused);
 
         string opened = JobRun.Logged("click " + mei, "frames 15", "show");

@@ -91,7 +91,7 @@ public class LoginJobTests : IDisposable
     {
         ToLoginScreen();
         int asked = LoginServer.Requests.Count;
-        LogIn("", "secret");
+        Assert.Contains("rl1: Type your account and password", LogIn("", "secret"));
         Assert.DoesNotContain(LoginServer.Requests.GetRange(asked, LoginServer.Requests.Count - asked), r => r.StartsWith("login "));
         Assert.True(GameUIManager.instance.IsPanelVisible("login_panel"));
 

@@ -149,16 +149,16 @@ public class MallJobTests
         JobRun.Do("click " + Sell + "right/num/b_next", "click " + Sell + "right/num/b_next", "click " + Sell + "right/num/b_next", "click " + Sell + "right/num/b_next");
 
         log = JobRun.Logged("type " + Sell + "right/price/Input 50", "click " + Sell + "right/b_sell", "frames 5", "show");
-        Assert.Contains("rl1: Unknow Error [CONSIGN_FEE_NOTENOUGH]", log);
+        Assert.Contains("rl1: Not enough silver for the fee", log);
         SilverComes();
         log = JobRun.Logged("frames 2", "type " + Sell + "right/price/Input x", "click " + Sell + "right/b_sell", "frames 5", "show");
         Assert.Contains(Sell + "right/price/Input: []", log);
-        Assert.Contains("rl1: Unknow Error [CONSIGN_PRICE_INPUT]", log);
+        Assert.Contains("rl1: Type a price", log);
         Assert.DoesNotContain("MSG_Consign_Up_Request", log);
 
         log = JobRun.Logged("type " + Sell + "right/price/Input 50", "click " + Sell + "right/b_sell", "frames 10", "show");
         Assert.Contains("server got: MSG_Consign_Up_Request {\"item_slot\":1,\"quantity\":5,\"price\":50}", log);
-        Assert.Contains("rl1: Unknow Error [CONSIGN_SUCCESS]", log);
+        Assert.Contains("rl1: Put up for sale", log);
         Assert.Contains(Mall + "jiaoyi/sell/num: 1/5", log);
         Assert.Matches(new Regex(@"(jiaoyi/sell/ListView/items/\S+)/it/l_name: 真气\s+\S*\1/price: 50"), log);
         Assert.Null(StackOfZhenQi(log));
@@ -190,7 +190,7 @@ public class MallJobTests
         Assert.Contains(Exchange + "lv2/it1/l_name: 青锋剑", screen);
         Assert.Contains(Exchange + "lv2/Input/ss1: [2]", screen);
         screen = JobRun.Do("click " + Exchange + "lv2/b+", "frames 2", "show");
-        Assert.Contains("rl1: Unknow Error [NOT_UP_MAXNUM]", screen);
+        Assert.Contains("rl1: That is the most you can exchange", screen);
         Assert.Contains(Exchange + "lv2/Input/ss1: [2]", screen);
 
         log = JobRun.Logged("click " + Exchange + "lv2/b-", "click " + Exchange + "lv1/b1", "frames 10", "show");
@@ -267,9 +267,9 @@ public class MallJobTests
         Assert.Contains(Goods + "it/l_num: ×3", log);
         Assert.Contains(Mall + "jiaoyi/buy/page/value: 第1/1页", log);
         log = JobRun.Logged("click " + Mall + "jiaoyi/buy/page/pre", "frames 2", "show");
-        Assert.Contains("Unknow Error [CONSIGN_PAGE_HEAD]", log);
+        Assert.Contains("This is the first page", log);
         log = JobRun.Logged("click " + Mall + "jiaoyi/buy/page/next", "frames 2", "show");
-        Assert.Contains("Unknow Error [CONSIGN_PAGE_TAIL]", log);
+        Assert.Contains("This is the last page", log);
         Assert.DoesNotContain("MSG_Consign_Search_Request", log);
 
         JobRun.Do("click " + Mall + "jiaoyi/buy/sorts/items/template(Clone)", "frames 5");

@@ -108,7 +108,7 @@ public class PetJobTests : IDisposable
     {
         string screen = PetsWindow();
         JobRun.Do("click " + Row(screen, "Puff"), "frames 2", "click " + Train + "btn1", "frames 2");
-        screen = Logged("petnameNULL", "type " + Rename + "Input", "click " + Rename + "Btn1", "frames 3", "show");
+        screen = Logged("Type the pet's name", "type " + Rename + "Input", "click " + Rename + "Btn1", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_PetRename_Request", screen);
         Assert.True(GameUIManager.instance.IsPanelVisible("pet_rename_panel"));
         screen = Logged(Train + "name: Fluffy", "type " + Rename + "Input Fluffy", "click " + Rename + "Btn1");
@@ -134,7 +134,7 @@ public class PetJobTests : IDisposable
         screen = Logged("pet_level_panel/Anchor/levelup/l1: 经验 +500", "click " + row, "frames 2", "show");
         Assert.Contains("pet_level_panel/Anchor/levelup/l0: 高级灵兽经验丹", screen);
         Assert.False(GameUIManager.instance.IsPanelVisible("skill_select_panel"));
-        screen = Logged("[400102.sitem]", "click pet_level_panel/Anchor/levelup/btn1", "frames 3", "show");
+        screen = Logged("No 高级灵兽经验丹 left", "click pet_level_panel/Anchor/levelup/btn1", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_PetDrug_Request", screen);
     }
 
@@ -147,7 +147,7 @@ public class PetJobTests : IDisposable
         const string Grow = "pet_grow_panel/Anchor/train/";
         string screen = PetsWindow();
         JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
-        screen = Logged("PetUnderStandull", "click pet_background_panel/rAnchor/Tab2", "frames 2", "click " + Grow + "btn1", "frames 3", "show");
+        screen = Logged("Choose an item first", "click pet_background_panel/rAnchor/Tab2", "frames 2", "click " + Grow + "btn1", "frames 3", "show");
         Assert.Contains(Grow + "a1/l1: 150", screen);
         Assert.Contains(Grow + "l2: 悟性 0", screen);
         Assert.DoesNotContain("server got: MSG_PetGrow_Request", screen);
@@ -178,7 +178,7 @@ public class PetJobTests : IDisposable
         Assert.Contains(ann + "/name: 第10名", screen);
         Assert.Contains(ann + "/l2: 战力 130", screen);
         Assert.Contains("[1]/l2: 战力 70", screen);
-        screen = Logged("-23339", "click " + ann + "/Btn0", "frames 3", "show");
+        screen = Logged("Set pets for the fight first", "click " + ann + "/Btn0", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_PetPvPBattle", screen);
         screen = Logged("/l1: Bob", "click " + Arena + "b_fresh", "frames 3", "show");
         Assert.Contains("server got: MSG_FlushPetPvPMatchInfo_Request {}", screen);
@@ -239,7 +239,7 @@ public class PetJobTests : IDisposable
         Assert.Contains(Guard + "cur/l3: 29", screen);
         Assert.Contains(Guard + "nxt/l0: 2级守护加成", screen);
         Assert.Contains(Guard + "btn0/Label: 守护", screen);
-        screen = Logged("-23334", "click " + Guard + "btn2", "frames 3", "show");
+        screen = Logged("Choose a pet to guard first", "click " + Guard + "btn2", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_UpLevelPetGuard_Request", screen);
         screen = Logged("/l_name: 灵狐", "click " + Guard + "it/b1", "frames 3", "show");
         string fox = screen.Split('\n').Last(l => l.Trim().StartsWith("skill_select_panel/") && l.Trim().EndsWith("/l_name: 灵狐")).Trim();
@@ -271,7 +271,7 @@ public class PetJobTests : IDisposable
         screen = Logged("tips_panel/Anchor/Window3/name: Frost Palm", "click " + Skill + "it0/b1", "frames 3", "show");
         screen = Logged("tips_panel/Anchor/Window3/name: Fire Palm", "click " + Skill + "it1/b1", "frames 3", "show");
         screen = Logged("可学技能 0 个", "click " + Skill + "it2/b1", "frames 3", "show");
-        screen = Logged("PetSkillBookNull", "click " + Skill + "btn0", "frames 3", "click pet_pick_skill_panel/Anchor/learn/skill/Btn0", "frames 3", "show");
+        screen = Logged("Choose a skill book first", "click " + Skill + "btn0", "frames 3", "click pet_pick_skill_panel/Anchor/learn/skill/Btn0", "frames 3", "show");
         Assert.Contains("window pet_pick_skill_panel (CPetSkillPickPanel)", screen);
         Assert.DoesNotContain("server got: MSG_PetSkillForget_Request", screen);
         JobRun.Do("click pet_pick_skill_panel/Anchor/learn/btn", "frames 2");
@@ -291,7 +291,7 @@ public class PetJobTests : IDisposable
         add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 18, sheet_id = 400105, quantity = 1 });
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
         JobRun.Do("click " + Row(screen, "Puff"), "frames 2", "click pet_background_panel/rAnchor/Tab3", "frames 3");
-        screen = Logged("PetSkillBookFull", "click pet_skill_panel/Anchor/Skill/btn1", "frames 3", "click " + Learn + "skill/Btn0", "frames 3", "show");
+        screen = Logged("Choose a skill book to learn", "click pet_skill_panel/Anchor/Skill/btn1", "frames 3", "click " + Learn + "skill/Btn0", "frames 3", "show");
         Assert.Contains("window pet_get_skill_panel (CPetSkillLearnPanel)", screen);
         Assert.DoesNotContain("server got: MSG_PetSkillLearn_Request", screen);
         screen = Logged("/l_name: 惊雷掌技能书", "click " + Learn + "skill/it1/b1", "frames 3", "show");
@@ -320,7 +320,7 @@ public class PetJobTests : IDisposable
         Assert.Contains("pet_equip_panel/Anchor/Window/Equip/show/name: 灵狐", screen);
         screen = Logged(Grow + "t1/l_num: 5/6", "click " + Piece + "b1", "frames 3", "show");
         Assert.Contains(Grow + "Attribute/Attr0/Num0: 10", screen);
-        screen = Logged("PET_EQUIP_MATERIAL_NOT_ENOUGH", "click " + Grow + "b_qianghua", "frames 3", "show");
+        screen = Logged("rl1: Not enough ", "click " + Grow + "b_qianghua", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_PetEquipUpLevel_Request", screen);
         ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2 };
         add.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 19, sheet_id = 400001, quantity = 5 });
@@ -346,7 +346,7 @@ public class PetJobTests : IDisposable
         string row = screen.Split('\n').Last(l => l.Trim().StartsWith("magicpet_background_panel/Anchor/Bgwindow/") && l.Trim().EndsWith("/name: 青鸾")).Trim();
         row = row.Substring(0, row.Length - "/name: 青鸾".Length);
         Assert.Contains(row + "[1]/lv: 未唤醒", screen);
-        screen = Logged("MagicPetUnlock", "click " + row + "[1]", "frames 3", "click magicpet_background_panel/rAnchor/Tab1", "frames 3", "show");
+        screen = Logged("This pet is not unlocked", "click " + row + "[1]", "frames 3", "click magicpet_background_panel/rAnchor/Tab1", "frames 3", "show");
         Assert.Contains("magicpet_background_panel/Anchor/P1/name: 白泽", screen);
         Assert.Contains(Level + "btn3/Label: 唤醒", screen);
         Assert.DoesNotContain("server got: MSG_MagicPet_Active", screen);
@@ -381,13 +381,13 @@ public class PetJobTests : IDisposable
         string screen = Logged(PvE + "pet2/button/l1", "click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/petpve", "frames 3", "show");
         Assert.Contains("server got: MSG_PetPVEBattleInfo_Request {}", screen);
         Assert.Contains(PvE + "score: 战力 0", screen);
-        screen = Logged("-23339", "click " + PvE + "b_challenge", "frames 3", "show");
+        screen = Logged("Set pets for the fight first", "click " + PvE + "b_challenge", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_EnterDungeon", screen);
         screen = Logged(Rows + "[2]/l_friend: Ann", "click " + PvE + "pet1/button", "frames 3", "show");
         Assert.Contains("server got: MSG_GetBattlePetList_Request {\"pet_array_type\":\"ePetArray_PvE\"}", screen);
         Assert.Contains(Rows + "[1]/l_lv: Lv.3", screen);
         Assert.Contains(Rows + "[2]/l_select: 已借用", screen);
-        screen = Logged("-23340", "click " + Rows + "[2]", "click pet_battleselect_panel/Anchor/Window/Btn1", "frames 3", "show");
+        screen = Logged("A borrowed pet can't fight here", "click " + Rows + "[2]", "click pet_battleselect_panel/Anchor/Window/Btn1", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_SetPetBattleArray_Request", screen);
         Assert.True(GameUIManager.instance.IsPanelVisible("pet_battleselect_panel"));
         screen = Logged(PvE + "pet1/button/l_name: Puff", "click " + Rows + "[1]", "click pet_battleselect_panel/Anchor/Window/Btn1", "frames 3", "show");
@@ -415,7 +415,7 @@ public class PetJobTests : IDisposable
         Assert.Contains("server got: MSG_MagicPet_TeamSlot_Request {}", screen);
         Assert.Contains("window magicpet_array_panel (CMagicpetArrayPanel)", screen);
         Assert.Contains(Array + "p2/rl1: 总战力 0", screen);
-        screen = Logged("GuropTwoNot", "click " + Array + "p1/Tab2", "click " + Array + "p1/mpet2/b1", "frames 3", "show");
+        screen = Logged("The second group is not open", "click " + Array + "p1/Tab2", "click " + Array + "p1/mpet2/b1", "frames 3", "show");
         Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_select_panel"));
         screen = Logged(Select + "/it/pet_name: 青鸾", "click " + Array + "p1/mpet0/b1", "frames 3", "show");
         Assert.Contains(Select + "/lv: Lv.3", screen);
@@ -453,7 +453,7 @@ public class PetJobTests : IDisposable
         string screen = PetsWindow();
         JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
         Logged(Train + "btn0/Label: Rest", "click " + Train + "btn0");
-        screen = Logged("-23335", "click " + Train + "btn2", "frames 3", "show");
+        screen = Logged("The pet out with you can't be set free", "click " + Train + "btn2", "frames 3", "show");
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_free_tip_panel"));
         Logged(Train + "btn0/Label: Fight", "click " + Train + "btn0");
         screen = Logged("pet_free_tip_panel/Anchor/Window/l3: Puff", "click " + Train + "btn2", "frames 2", "show");
@@ -588,7 +588,7 @@ public class PetJobTests : IDisposable
         screen = Logged("pet_add_panel/Anchor/Window/it/l_name: 灵兽成长丹", "click " + Rows + "[5]", "frames 2", "show");
         Assert.Contains(Rows + "[5]/l1: 0.9/1.2", screen);
         Assert.Contains("pet_add_panel/Anchor/Window/cost: 2000", screen);
-        screen = Logged("GROWTH_ITEM_NOT_ENOUGH1", "click pet_add_panel/Anchor/Window/btn1", "frames 3", "show");
+        screen = Logged("rl1: Not enough ", "click pet_add_panel/Anchor/Window/btn1", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_PetGrowth_Request", screen);
         JobRun.Do("click pet_add_panel/Anchor/Window/btn0", "frames 2");
     }
@@ -607,7 +607,7 @@ public class PetJobTests : IDisposable
         Assert.Contains("window pet_replace_panel (CPetReplacePanel)", screen);
         Assert.Contains(Window + "P0/Bar0/Label: 150/250", screen);
         Assert.Contains(Window + "p2/l2: 500", screen);
-        screen = Logged("[30133]", "click " + Window + "btn2", "frames 3", "show");
+        screen = Logged("No offer to accept", "click " + Window + "btn2", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_PetRenasceneReplace_Request", screen);
         JobRun.Do("click " + Window + "btn1", "frames 3");
         screen = Logged(Window + "P1/Bar0/Label: 180/250", "click affirm_panel/Anchor/Window/b1", "frames 5", "show");

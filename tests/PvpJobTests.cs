@@ -101,7 +101,7 @@ public class PvpJobTests
 
         screen = JobRun.Logged(() => JobRun.Do("click " + Duel + "challenge", "frames 10", "show"));
         Assert.Contains("server got: MSG_ApplyDuel_Request {\"dec_roleid\":1000,\"gatewayid\":0,\"slot\":7}", screen);
-        Assert.Contains("DUEL_CHALLENGE_SUCCESS", screen);
+        Assert.Contains("Duel challenge sent", screen);
         // The server's notice that the duel waits names the challenger by his role: the shipped
         // rules name role 1 (a new user's first character); the one for this player names his.
         DuelEnds();
@@ -119,7 +119,7 @@ public class PvpJobTests
         string row = AnnsRow().Split('\n').Select(l => l.Trim()).First(l => l.EndsWith("rl: Duel"));
         screen = JobRun.Logged(() => JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/rl:")), "frames 5", "show"));
         Assert.DoesNotContain("MSG_ApplyDuel_Request", screen);
-        Assert.Contains("DUEL_WATTING_PROMTER", screen);
+        Assert.Contains("A duel is already waiting", screen);
 
         DuelEnds();
         Assert.DoesNotContain("window juedou_panel", JobRun.Do("show"));
@@ -142,7 +142,7 @@ public class PvpJobTests
 
         screen = JobRun.Logged(() => JobRun.Do("click " + Duel + "lv1/b2", "frames 10", "show"));
         Assert.Contains("server got: MSG_DoDuel_Request {\"optype\":\"Duel_Reject\"", screen);
-        Assert.Contains("DUEL_REFUSE_SUCCESS", screen);
+        Assert.Contains("Duel refused", screen);
         Assert.DoesNotContain("window juedou_panel", screen);
 
         Assert.Contains(Duel + "lv1/b1/Label: Accept", AnnChallenges());
@@ -174,7 +174,7 @@ public class PvpJobTests
         JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/l0:")) + "/it1/b1", "frames 5");
         screen = JobRun.Logged(() => JobRun.Do("click " + Menu + "item7", "frames 5", "show"));
         Assert.Contains("server got: MSG_PlayerPKRequest_Request {\"player_id\":16793993216}", screen);
-        Assert.Contains("challenge_reject", screen);
+        Assert.Contains("The challenge was refused", screen);
         Assert.DoesNotContain("window message_box_panel", screen);
         BackTo(found);
     }
@@ -439,7 +439,7 @@ public class PvpJobTests
         JobRun.Do("click " + Support + "Btn0", "frames 2", "click " + Fights + "groupfight/r0/it0/1/0", "frames 10");
         screen = JobRun.Logged("click " + Support + "Btn1", "frames 5", "show");
         Assert.Contains(Support + "name: Moon", screen);
-        Assert.Contains("Unknow Error [-23400]", screen);
+        Assert.Contains("That round is already fought", screen);
         Assert.DoesNotContain("window affirm_panel", screen);
         Assert.DoesNotContain("MSG_SPImBat_Betting_Request", screen);
         JobRun.Do("click " + Support + "Btn0", "frames 2");

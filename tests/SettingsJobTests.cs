@@ -125,7 +125,7 @@ public class SettingsJobTests
             "click " + Chat + "Tab5", "frames 2", "show"));
         Assert.Contains("server got: MSG_Chat_Require {\"chat_channel\":8,\"chat_content\":\"\\\\level 10\"", log);
         Assert.DoesNotContain("additem", log);
-        Assert.Contains("rl1: Unknow Error [CHAT_WORDS_LIMIT]", screen);
+        Assert.Contains("rl1: The line is too long", screen);
         Assert.Contains(Chat + "Title: 系统", screen);
         Assert.Contains("/l0: GM command done\n", screen);
         Assert.Contains("◆GM： [/S][/E][S=ChnVIP]GM command done", screen);
@@ -143,7 +143,7 @@ public class SettingsJobTests
         const string Fumo = "equip_fumo_panel/Anchor/Window/";
         JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/equip", "frames 10");
         string screen = JobRun.Do("click equip_background_panel/rAnchor/Tab6", "click " + Fumo + "Btn3", "frames 10", "show");
-        Assert.Contains("rl1: Unknow Error [No_Fumo]", screen);
+        Assert.Contains("rl1: Enchant the equipment first", screen);
         Assert.DoesNotContain("window adaptive_tips_panel", screen);
 
         screen = JobRun.Do("click " + Fumo + "Btn3", "frames 5", "click " + Fumo + "Btn3", "frames 5", "show");

@@ -167,8 +167,38 @@ public class WelfareJobTests
         Assert.DoesNotContain("window activity_panel", screen);
     }
 
+    // A one-button activity's tip (activity_tips_panel): from its row, the ox hunt (level 10) whose
+    // join button the code greys for a player below it (nothing is sent); from the calendar, the
+    // hills patrol, whose join the welfare rules answer by taking the player to the hills.
+    [Fact]
+    public void AnActivitysTipOpensFromItsRowAndFromTheCalendar()
+    {
+        const string Tip = "activity_tips_panel/Anchor/Window/";
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("click " + Menu + "activity", "frames 5", "show");
+        string row = Regex.Match(screen, Regex.Escape(Activity + "list/ListView/") + @"(\S+)/name: Ox Hunt \(level 10\)").Groups[1].Value;
+        screen = JobRun.Do("click " + Activity + "list/ListView/" + row, "frames 5", "show");
+        Assert.Contains(Tip + "lv1/title: [b]Ox Hunt[/b]", screen);
+        Assert.Contains(Tip + "lv1/p_info/b_lv/Btn0/lvlabel: Needs level 10", screen);
+        string log = ServerLog(() => JobRun.Do("click " + Tip + "lv1/Btn0", "frames 5"));
+        Assert.DoesNotContain("MSG_EventJoinActivity_Request", log);
+
+        screen = JobRun.Do("click " + Tip + "Btn0", "click " + Activity + "calcudar", "frames 2", "show");
+        string cell = Regex.Match(screen, @"(calendar_panel/Anchor/listview/ListView/\S+)/l1: Hills Patrol").Groups[1].Value;
+        screen = JobRun.Do("click " + cell + "/it0/b1", "frames 5", "show");
+        Assert.Contains(Tip + "lv1/p_info/rl_desc: Walk the hills and drive the beasts off", screen);
+        log = ServerLog(() => JobRun.Do("click " + Tip + "lv1/Btn0", "frames 5"));
+        Assert.Contains("server got: MSG_EventJoinActivity_Request {\"sheetId\":91,", log);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        Assert.Equal(2, GameClient.GetInstance().MapID);
+        ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
+        JobRun.Until(GameStateType.ELogin, 10);
+    }
+
     // The activity window's calendar button opens calendar_panel: the week of the config's
-    // calendar line, the quiz on three of its days.
+    // calendar lines, the quiz on three days of the first, the hills patrol and the ox hunt on the
+    // second.
     [Fact]
     public void TheCalendarShowsTheWeekOfActivities()
     {
@@ -177,8 +207,8 @@ public class WelfareJobTests
         Assert.Contains("window calendar_panel (CActivityCalendarPanel)", screen);
         // the cells with a name, in order (the week's Monday first)
         MatchCollection cells = Regex.Matches(screen, @"calendar_panel/Anchor/listview/ListView/\S+/l1: (.*)");
-        Assert.Equal(3, cells.Count);
-        Assert.All(cells, cell => Assert.Equal("Wisdom Quiz", cell.Groups[1].Value.Trim()));
+        Assert.Equal(new[] { "Wisdom Quiz", "Wisdom Quiz", "Wisdom Quiz", "Hills Patrol", "Ox Hunt" },
+            cells.Cast<Match>().Select(cell => cell.Groups[1].Value.Trim()));
 
         screen = JobRun.Do("click calendar_panel/Anchor/guanbi", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
         Assert.DoesNotContain("window calendar_panel", screen);

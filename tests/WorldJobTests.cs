@@ -43,6 +43,29 @@ public class WorldJobTests : IDisposable
         Assert.Contains("\nentity ", screen);
     }
 
+    // The map's windows (scene_ui_control_config) include the names over heads: the player's and
+    // Elder Wu's. In the dungeon a monster struck shows its life bar (the fight report as the
+    // server sends it).
+    [Fact]
+    public void NamesShowOverTheHeadsAndAStruckMonstersLifeBar()
+    {
+        string screen = EnterWorld();
+        Assert.Contains("window head_name_panel (UIHeadInfoPanelEx)", screen);
+        Assert.Contains("/r1: Wendy\n", screen);
+        Assert.Contains("/r1: Elder Wu\n", screen);
+        T3MsgHandle.MsgDungeon.SendEnterDungeonEx(1, false);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        Assert.DoesNotContain("/pb1: <", JobRun.Do("frames 10", "show"));
+        ZentaRix.PBReport report = new ZentaRix.PBReport { src = 1, all_cmd_list = new ZentaRix.PBCmdActAll() };
+        ZentaRix.PBCmdAct struck = new ZentaRix.PBCmdAct();
+        struck.cmd_list.Add(new ZentaRix.PBCmdUnit { ActionID = ZentaRix.EFightAction.Hurt, datasetID = 78, srcDatasetID = 1 });
+        struck.cmd_list[0].Param.AddRange(new[] { 60, 0, 0, 60, 120 });
+        report.all_cmd_list.all_cmd_list.Add(struck);
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_FightReport_Notice, new ZentaRix.PBMsgFightReportNotice { report = report });
+        Assert.Contains("/pb1: <", JobRun.Do("frames 10", "show"));
+    }
+
     [Fact]
     public void DraggingTheJoystickWalksThePlayerAndSendsItsMoves()
     {

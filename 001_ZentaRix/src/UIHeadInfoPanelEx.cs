@@ -7,8 +7,8 @@ using Common;
 /// The head-info window: one UIHeadInfoEx (name label "r1" and blood bar) per entity slot, made
 /// from the view's "head" template under the "head_root" node. Entities ask for a head with
 /// GEUIAddHeadPanel (slot), drop it with GEUIEntityDeath / GEUIDeleteEnity, and show or hide the
-/// bar with GECharacterBloodShow (slot, show). Heads follow their entity in the world, facing the
-/// main camera, each frame while the window is shown.
+/// bar with GECharacterBloodShow (slot, show), its value following GEUpdateTargetHP (slot). Heads
+/// follow their entity in the world, facing the main camera, each frame while the window is shown.
 /// </summary>
 public class UIHeadInfoPanelEx : GameUIPanelBase
 {
@@ -50,6 +50,15 @@ public class UIHeadInfoPanelEx : GameUIPanelBase
     {
         instance = this;
         RegistEvents();
+        // The entities already in the scene (the login's, a new map's) ask for their heads now.
+        foreach (EntityCL entity in EntityManager.GetInstance().entityList)
+        {
+            CharacterEntity character = entity as CharacterEntity;
+            if (character != null)
+            {
+                character.AddHeadBar();
+            }
+        }
     }
 
     public override void OnRemove()
@@ -86,6 +95,7 @@ public class UIHeadInfoPanelEx : GameUIPanelBase
         ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GEUIEntityDeath, OnRemoveHead);
         ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GEUIDeleteEnity, OnRemoveHead);
         ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GECharacterBloodShow, OnBloodShow);
+        ClientEventManager.GetInstance().AddProcessFunction(GameEventID.GEUpdateTargetHP, OnBloodChange);
     }
 
     private void UnRegistEvents()
@@ -99,6 +109,7 @@ public class UIHeadInfoPanelEx : GameUIPanelBase
         ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GEUIEntityDeath, OnRemoveHead);
         ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GEUIDeleteEnity, OnRemoveHead);
         ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GECharacterBloodShow, OnBloodShow);
+        ClientEventManager.GetInstance().RemoveProcessFunction(GameEventID.GEUpdateTargetHP, OnBloodChange);
     }
 
     private static int GetSlotParam(ClientEvent eve)
@@ -172,6 +183,16 @@ public class UIHeadInfoPanelEx : GameUIPanelBase
             eve.GetParameterBool(ref show, 1);
         }
         head.ShowBloodBar(show);
+    }
+
+    /// <summary>The entity's shown life changed (GEUpdateTargetHP, slot): its bar follows.</summary>
+    private void OnBloodChange(ClientEvent eve)
+    {
+        UIHeadInfoEx head;
+        if (mHeads.TryGetValue(GetSlotParam(eve), out head) && head != null)
+        {
+            head.OnBloodValueChage();
+        }
     }
 
     /// <summary>A pooled head, or a new copy of the template (null when the view has none).</summary>

@@ -1149,6 +1149,14 @@ namespace FenteDex
 				{
 				}
 
+				/// <summary>
+				/// The head text built from the bars (mHeadName) goes to the head bar.
+				/// </summary>
+				public override void OnUpdateHeadInfo(bool checkName = true)
+				{
+						SetHeadInfo(mHeadName);
+				}
+
 				public void SetQuestStateIcon(uint state)
 				{
 						// mBars is dereferenced without a null check, unlike GetGateWayId.

@@ -441,6 +441,13 @@ namespace T3Network
 				AddVision(ref body);
 				return;
 			}
+			if (name == "VISION:REMOVE")   // an entity leaves the user's view (its slot): change 129 removes it
+			{
+				byte slot = 0;
+				body.Serial(ref slot);
+				_Changes.Enqueue(new Change { ShortId = slot, Property = 129 });
+				return;
+			}
 			MsgHeaderDelegate callback;
 			if (name != null && _GenericDelegates.TryGetValue(name, out callback))
 				callback(ref body);

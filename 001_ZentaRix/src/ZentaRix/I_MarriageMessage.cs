@@ -707,6 +707,7 @@ namespace ZentaRix
         public PBTitleChangeRequest() {}
         
         private int _title_type = default(int);
+        [ProtoMember(1, IsRequired = false, Name=@"title_type", DataFormat = DataFormat.ZigZag)]
         [XmlAttribute("title_type")]
         [DefaultValue(default(int))]
         public int title_type
@@ -718,6 +719,7 @@ namespace ZentaRix
         /// Unsigned, so negative values cannot be sent here.
         /// </summary>
         private uint _select_sheet = default(uint);
+        [ProtoMember(2, IsRequired = false, Name=@"select_sheet", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("select_sheet")]
         [DefaultValue(default(uint))]
         public uint select_sheet

@@ -128,13 +128,16 @@ namespace FenteDex
         }
 
         /// <summary>
-        /// The NPC's default name is its sheet's show name (as StatueEntity gives its own).
+        /// The NPC's default name is its sheet's show name (as StatueEntity gives its own); it
+        /// reaches the head bar the way a name string from the server does.
         /// </summary>
         public override bool EngineBuild()
         {
             NpcSheet npcSheet = mSheet as NpcSheet;
             if (mBars != null && npcSheet != null)
             {
+                string name = npcSheet.mShowName;
+                onStringAvailable(0, ref name);
                 mBars.SetRealName(npcSheet.mShowName);
             }
             return base.EngineBuild();
