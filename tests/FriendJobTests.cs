@@ -242,7 +242,7 @@ public class FriendJobTests : IDisposable
     }
 
     // Entering the wedding (Elder Wu's EnterWedding sends the request; the marriage rules take the
-    // couple to map 3, the wedding): the main interface opens the guest invitation's strip, its
+    // couple to map 4, the wedding): the main interface opens the guest invitation's strip, its
     // window shows the guests of those allowed, and buying places raises them.
     [Fact]
     public void TheCoupleInTheWeddingInvitesGuestsAndBuysPlaces()
@@ -252,7 +252,7 @@ public class FriendJobTests : IDisposable
         T3MsgHandle.MsgDungeon.SendEnterWeddingDungeonRequest(MarryManager.Instance.mCoupleDungeonId, 0);
         JobRun.Until(GameStateType.ELoadScene, 5);
         JobRun.Until(GameStateType.EMainGame, 10);
-        Assert.Equal(3, GameClient.GetInstance().MapID);
+        Assert.Equal(4, GameClient.GetInstance().MapID);
         Assert.Contains("window marry_invite_panel (CMarryInvitePanel)", JobRun.Do("frames 5", "show"));
         string screen = JobRun.Do("click marry_invite_panel/Anchor1/Window/b_yaoqing", "frames 2", "show");
         Assert.Contains(Invite + "l4: 2/10", screen);
