@@ -17,6 +17,11 @@ public static class Host
 	// frames a drag lasts: the finger moves by an equal step on each
 	public const int DragFrames = 30;
 
+	// NGUI's double click: a second click of the same object within this many seconds (real time)
+	public const float DoubleClickTime = 0.35f;
+	static GameObject mLastClicked;
+	static float mLastClickTime;
+
 	static GameState mShownState;
 
 	// set by the quit command
@@ -123,7 +128,8 @@ public static class Host
 		lines.Add("ran " + run + " frames (frame " + Time.frameCount + ")");
 	}
 
-	// a touch on the object: pressed, released, clicked, as NGUI's input sends them
+	// a touch on the object: pressed, released, clicked (and double-clicked when it is the same
+	// object's second click within DoubleClickTime), as NGUI's input sends them
 	static void Click(string[] words, List<string> lines)
 	{
 		if (words.Length < 2)
@@ -144,8 +150,15 @@ public static class Host
 		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		bool twice = go == mLastClicked && mLastClickTime + DoubleClickTime > RealTime.time;
+		if (twice)
+		{
+			go.SendMessage("OnDoubleClick", SendMessageOptions.DontRequireReceiver);
+		}
+		mLastClicked = go;
+		mLastClickTime = RealTime.time;
 		UICamera.currentTouch = null;
-		lines.Add("clicked " + path);
+		lines.Add((twice ? "double-clicked " : "clicked ") + path);
 	}
 
 	// the input is selected, its text replaced by TEXT one character at a time, and let go

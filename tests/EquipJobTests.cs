@@ -264,8 +264,11 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
     [Fact]
     public void RenewalCountsTheDaysCostAndSendsTheRenewal()
     {
-        // the renewal window as the item tip's Recharge button opens it, for the worn sword
-        GameUIManager.instance.ShowWindow("xufei_panel", true, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1));
+        // the worn sword's tip (as in the taking off): a renewable item of renew.xml, it has Recharge
+        Singleton<CommonTipsManager>.GetInstance().ShowItemToolTip(UIToolTipManagerEx.TTipPlaceType.enEquip, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1));
+        Do("frames 10");
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn1/Label: Recharge", Do("show"));
+        Do("click tips_panel/Anchor/Window0/list/btn1");
         Do("frames 5");
         Assert.Contains("xufei_panel/Anchor/Window/lv2/it1/l_name: 青锋剑", Do("show"));
 
@@ -384,15 +387,15 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
     }
 
     // the rune window as the worn sword's tip opens it (its Zhenyan button, shown for equipment
-    // with rune sockets; the tip opened as in the taking off), on its socketing tab with the worn
-    // sword chosen
+    // with rune sockets, after EquipOff and Recharge; the tip opened as in the taking off), on its
+    // socketing tab with the worn sword chosen
     static void OpenRunesForTheWornSword()
     {
         OpenBag();
         Singleton<CommonTipsManager>.GetInstance().ShowItemToolTip(UIToolTipManagerEx.TTipPlaceType.enEquip, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1));
         Do("frames 10");
-        Assert.Contains("tips_panel/Anchor/Window0/list/btn1/Label: Zhenyan", Do("show"));
-        Do("click tips_panel/Anchor/Window0/list/btn1");
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn2/Label: Zhenyan", Do("show"));
+        Do("click tips_panel/Anchor/Window0/list/btn2");
         Do("click fuwen_change_panel/rAnchor/Tab1");
         Do("click fuwen_change_panel/Anchor/lv1/it0/b1");
         // the pick window lists the bag's sword and the worn one (the orange sword has no sockets)

@@ -480,4 +480,113 @@ public class MountJobTests
         GameUIManager.instance.CloseWindow("xinghun_zhuanhuan_panel");
         GameUIManager.instance.CloseWindow("mount_star_panel");
     }
+
+    // A drawn rune put into the mount and taken out again through its tip (bag_use.xml's mount rune
+    // place: RuneEquip, RuneEquipOff): it goes into the first free slot and the rune bag's count
+    // follows; with both open slots set, the next rune goes to the slot that is not open and the
+    // server refuses; the set rune taken out is back in the rune bag.
+    [Fact]
+    public void ARuneGoesIntoTheMountAndOutAgainAndAShutSlotIsRefused()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        PBMsgItemAddInform drawn = new PBMsgItemAddInform { inv_type = (int)INVENTORY.TInventory.enRune };
+        drawn.item_list.Add(new PBMsgInvSlot { slot = 0, sheet_id = 820003, quantity = 1 });
+        Comes(EDalrotecMessageId.MSG_ItemAdd_Response, drawn);
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mountrune", "frames 5", "show");
+        Assert.Contains(Runes + "fuwen1/p2/fuwenPack/count: 1/40", screen);
+        JobRun.Do("click " + RuneRow(screen, Runes + "fuwen1/inlay_list/ListView/"), "frames 5");
+        string put = JobRun.Logged("click rune_tips_panel/Anchor/Window0/list/btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_RuneMountRequest {\"bag_slot\":0,\"mount_slotid\":0,\"rune_slot\":1}", put);
+        Assert.Contains(Runes + "fuwen1/p1/it1/it/l_name: Wind Rune", put);
+        Assert.Contains(Runes + "fuwen1/p2/fuwenPack/count: 0/40", put);
+
+        Comes(EDalrotecMessageId.MSG_ItemAdd_Response, drawn);
+        screen = JobRun.Do("frames 5", "show");
+        JobRun.Do("click " + RuneRow(screen, Runes + "fuwen1/inlay_list/ListView/"), "frames 5");
+        string refused = JobRun.Logged("click rune_tips_panel/Anchor/Window0/list/btn1", "frames 10");
+        Assert.Contains("\"rune_slot\":2}", refused);
+        Assert.Contains("The rune slot is not open", Notices());
+
+        JobRun.Do("click " + Runes + "fuwen1/p1/it1", "frames 5");
+        string taken = JobRun.Logged("click rune_tips_panel/Anchor/Window0/list/btn2", "frames 10", "show");
+        Assert.Contains("server got: MSG_RuneUnMountRequest {\"mount_slotid\":0,\"rune_slotid\":1}", taken);
+        Assert.DoesNotContain(Runes + "fuwen1/p1/it1/it/l_name", taken);
+        Assert.Contains(Runes + "fuwen1/p2/fuwenPack/count: 2/40", taken);
+        PBMsgItemRemoveInform gone = new PBMsgItemRemoveInform { inv_type = (int)INVENTORY.TInventory.enRune, op_type = 6 };
+        gone.item_list.Add(new PBMsgInvSlot { slot = 0 });
+        gone.item_list.Add(new PBMsgInvSlot { slot = 1 });
+        Comes(EDalrotecMessageId.MSG_ItemRm_Response, gone);
+        GameUIManager.instance.CloseWindow("mount_runes_panel");
+    }
+
+    const string Page = "mount_star_panel/RightWindow/sv/ExUIGrid/it0/";
+
+    // The star page of the soul star sheet (notes/i36_sheets.py): its two open East slots and a shut
+    // one (the mount's star info opens slots 0 and 1). The shut slot gives the code's message; an
+    // open one offers the star soul bag's East stars and sets the one chosen; the set star's window
+    // takes it off again.
+    [Fact]
+    public void AStarSoulIsSetOnThePageAndTakenOffAndAShutSlotSaysSo()
+    {
+        JobRun.EnterWorld("rider", "Rider");
+        PBMsgItemAddInform stars = new PBMsgItemAddInform { inv_type = (int)INVENTORY.TInventory.enInvSoulStarBag };
+        stars.item_list.Add(new PBMsgInvSlot { slot = 0, sheet_id = 830001, quantity = 1 });
+        Comes(EDalrotecMessageId.MSG_ItemAdd_Response, stars);
+        PBMsgSoulStarInfo info = new PBMsgSoulStarInfo();
+        info.soul_star_chip_list.Add(new PBMsgSoulStarChip { soul_direction = 3, left_num = 12, chip_sheet = 830009 });
+        info.soul_star_page.Add(new PBMsgSoulStarItem { page_num = 0, slot_index = 0, group_id = 1 });
+        info.soul_star_page.Add(new PBMsgSoulStarItem { page_num = 0, slot_index = 1, group_id = 1 });
+        Comes(EDalrotecMessageId.MSG_SoulStarInfoNotice, new PBMsgSoulStarInfoNotice { soul_star_notice = info });
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/mountstar", "frames 5", "show");
+        Assert.Contains(Page + "star0/l: 东", screen);
+        Assert.DoesNotContain(Page + "star2/l", screen);
+
+        JobRun.Do("click " + Page + "star2", "frames 5");
+        Assert.Contains("This star slot is not open yet", Notices());
+
+        screen = JobRun.Do("click " + Page + "star0", "frames 5", "show");
+        Assert.Contains("skill_select_panel/Anchor/window/listview/ListView/item(Clone)/l_name: Wolf Star", screen);
+        string set = JobRun.Logged("click skill_select_panel/Anchor/window/listview/ListView/item(Clone)", "frames 10", "show");
+        Assert.Contains("server got: MSG_SoulStarMountRequest {\"cur_page\":0,\"slot_id\":0,\"bag_slot_id\":0,\"mount_id\":0}", set);
+        Assert.Contains(Page + "star0/l1: 东星魂 1级", set);
+
+        JobRun.Do("click " + Page + "star0", "frames 5");
+        string off = JobRun.Logged("click xinghun_shengji_panel/Anchor/Window/btn_unequip", "frames 10", "show");
+        Assert.Contains("server got: MSG_SoulStarUnMountRequest {\"cur_page\":0,\"slot_id\":0,\"mount_id\":0}", off);
+        Assert.Contains(Page + "star0/l: 东", off);
+        PBMsgItemRemoveInform gone = new PBMsgItemRemoveInform { inv_type = (int)INVENTORY.TInventory.enInvSoulStarBag, op_type = 6 };
+        gone.item_list.Add(new PBMsgInvSlot { slot = 0 });
+        Comes(EDalrotecMessageId.MSG_ItemRm_Response, gone);
+        GameUIManager.instance.CloseWindow("skill_select_panel");
+        GameUIManager.instance.CloseWindow("mount_star_panel");
+    }
+
+    // A pet's equipment suit (b_gongming of the pets window's equipment tab; the suit sheet
+    // equip_suit.equip_whole_suit, notes/i36_sheets.py): the fox sent to battle has reached the
+    // first tier with its collar, the two-star tier next; Puff, neither in battle nor guarding, has
+    // none (the code's message).
+    [Fact]
+    public void APetsEquipmentSuitShowsItsTiersAndAPetOutOfBattleHasNone()
+    {
+        const string Equip = "pet_equip_panel/Anchor/Window/Equip/";
+        const string Suit = "equip_suitsx_panel/Anchor/Window/";
+        JobRun.EnterWorld("rider", "Rider");
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/pet", "frames 5");
+        string sent = JobRun.Logged("click pet_train_panel/Anchor/zizhi/P1/btn0", "frames 10");
+        Assert.Contains("server got: MSG_PetAcitve_Request {\"entity_id\":9001", sent);
+        string screen = JobRun.Do("click pet_background_panel/rAnchor/Tab6", "frames 10", "click " + Equip + "b_gongming", "frames 5", "show");
+        Assert.Contains(Equip + "show/name: 灵狐", screen);
+        Assert.Contains(Suit + "p1/L0: 灵兽套装", screen);
+        Assert.Contains(Suit + "p1/l0: 1/1 件 1 阶装备", screen);
+        Assert.Contains(Suit + "p1/l1: 20", screen);
+        Assert.Contains(Suit + "p2/L0: 灵兽套装·二星", screen);
+        Assert.Contains(Suit + "p2/l0: 0/1 件 1 阶装备", screen);
+
+        screen = JobRun.Do("click " + Suit + "guanbi", "click " + Equip + "b_changepet", "frames 5", "show");
+        JobRun.Do("click " + JobRun.Row(screen, "skill_select_panel/", "/l_name: Puff"), "frames 10", "click " + Equip + "b_gongming", "frames 5");
+        Assert.Contains("This pet has no equipment suit", Notices());
+        Assert.False(GameUIManager.instance.IsPanelVisible("equip_suitsx_panel"));
+        JobRun.Do("click pet_background_panel/rAnchor/Tab0", "frames 5", "click pet_train_panel/Anchor/zizhi/P1/btn0", "frames 10");
+        GameUIManager.instance.CloseWindow("pet_background_panel");
+    }
 }

@@ -328,8 +328,8 @@ public class CMountRunesPanel : GameUIPanelBase
             Singleton<ClientEventManager>.GetInstance().AddProcessFunction(GameEventID.GERuneLotterySuccess, RuneLotterySuccessRes);
             Singleton<ClientEventManager>.GetInstance().AddProcessFunction(GameEventID.GERuneOpenSlotSuccess, RuneOpenSlotSuccess);
             Singleton<ClientEventManager>.GetInstance().AddProcessFunction(GameEventID.GERuneOneKeyComposeRes, RuneOneKeyComposeSuccess);
-            Singleton<ClientEventManager>.GetInstance().AddProcessFunction(GameEventID.enGEItemAdd, RuneEquipOrUnEquip);
-            Singleton<ClientEventManager>.GetInstance().AddProcessFunction(GameEventID.enGEItemRemove, RuneEquipOrUnEquip);
+            Singleton<ClientEventManager>.GetInstance().AddProcessFunction(GameEventID.enGEItemAdd, FlushRuneBagPage);
+            Singleton<ClientEventManager>.GetInstance().AddProcessFunction(GameEventID.enGEItemRemove, FlushRuneBagPage);
             Singleton<ClientEventManager>.GetInstance().AddProcessFunction(GameEventID.GERuneChange, RuneChange);
             Singleton<ClientEventManager>.GetInstance().AddProcessFunction(GameEventID.GEFlushBagPage, FlushRuneBagPage);
             Singleton<ClientEventManager>.GetInstance().AddProcessFunction(GameEventID.GEMountRuneUpgradeQuery, OnRuneUpgradeQueryResponse);
@@ -346,8 +346,8 @@ public class CMountRunesPanel : GameUIPanelBase
             Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.GEMRuneEquipOrUnEquip, RuneEquipOrUnEquip);
             Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.GERuneOpenSlotSuccess, RuneOpenSlotSuccess);
             Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.GERuneOneKeyComposeRes, RuneOneKeyComposeSuccess);
-            Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.enGEItemAdd, RuneEquipOrUnEquip);
-            Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.enGEItemRemove, RuneEquipOrUnEquip);
+            Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.enGEItemAdd, FlushRuneBagPage);
+            Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.enGEItemRemove, FlushRuneBagPage);
             Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.GERuneChange, RuneChange);
             Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.GEFlushBagPage, FlushRuneBagPage);
             Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.GEMountRuneUpgradeQuery, OnRuneUpgradeQueryResponse);

@@ -264,6 +264,12 @@ public class UIPopupList : MonoBehaviour
 	public void Clear() { items.Clear(); }
 
 	public void AddItem(string text) { items.Add(text); }
+
+	// as NGUI's: with nothing chosen at the start, the first item is chosen
+	void Start()
+	{
+		if (string.IsNullOrEmpty(mSelected) && items.Count > 0) value = items[0];
+	}
 }
 
 // scrolls by moving its panel's transform and the panel's clip offset the other way

@@ -460,6 +460,12 @@ namespace FenteDex
 
         public void ResMountRuneEquipSlot(PBMsgRuneMountResponse response)
         {
+            // an empty slot takes the rune; a set one has it replaced
+            MountUnit unit = GetMountUnitBySlotID(response.mount_slotid);
+            if (unit != null && unit.FindRuneUnit(response.rune_slotid) == null)
+            {
+                unit.AddRunePro(response.rune_item, response.rune_slotid);
+            }
             ChangeRune(response.mount_slotid, response.rune_slotid, response.rune_item);
             OnItemChanged();
         }
