@@ -645,4 +645,37 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click equip_background_panel/trAnchor/Btn0");
         BagSwordInCellZero();
     }
+
+    // Changing a god equipment (godequipchange_panel, as Elder Wu's ChangeEquip opens it after a job
+    // change; the server's notice says there was one): the bag's god swords of
+    // stubs/GameServer/god_equip.json (notes/i36_sheets.py) in the pick window; the one chosen is
+    // priced by the server with what it becomes, and changed after the question.
+    [Fact]
+    public void AGodEquipmentIsPricedAndChangedIntoTheOneTheServerNames()
+    {
+        const string God = "godequipchange_panel/Anchor/Window/";
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_CharSignalDataNotice, new ZentaRix.PBMsgCharSignalNotice { is_change_role = true });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, new ZentaRix.PBMsgItemAddInform { inv_type = 2, item_list = {
+            new ZentaRix.PBMsgInvSlot { slot = 15, sheet_id = 100101, quantity = 1 }, new ZentaRix.PBMsgInvSlot { slot = 18, sheet_id = 100102, quantity = 1 } } });
+        Assert.True(CJobManager.Singleton.IsChangeJob);
+        GameUIManager.instance.ShowWindow("godequipchange_panel");
+        Do("click " + God + "zb/it0/b1");
+        Pick("神·赤霄剑");
+        Assert.Equal("{\"legacy_slot\":{\"inv_type\":2,\"slot\":15}}", Got("MSG_EquipTrans_Cost_Request"));
+        string screen = Do("show");
+        Assert.Contains(God + "zb/it3/l_name: 神·太阿剑", screen);
+        Assert.Contains(God + "p1/Label1: 5000", screen);
+        Assert.Contains(God + "p3/Label1: 100", screen);
+        Do("click " + God + "b_ok");
+        Assert.Contains("affirm_panel/Anchor/Window/content: 改造为 神·太阿剑（不保留强化）？", Do("show"));
+        Do("click affirm_panel/Anchor/Window/b1");
+        Assert.Equal("{\"legacy_slot\":{\"inv_type\":2,\"slot\":15},\"is_inherit\":false}", Got("MSG_EquipTrans_Request"));
+        Assert.DoesNotContain(God + "zb/it0/l_name", Do("show"));
+        Assert.Equal(100102u, PlayerInvManager.GetInstance().GetItem(new INVENTORY.TInvLocation(INVENTORY.TInventory.enBag, 15)).GetSheet().sheetID.ID);
+        Do("click " + God + "lv0/bquit");
+        ZentaRix.PBMsgItemRemoveInform gone = new ZentaRix.PBMsgItemRemoveInform { inv_type = 2, op_type = 6 };
+        gone.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 15 });
+        gone.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 18 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemRm_Response, gone);
+    }
 }

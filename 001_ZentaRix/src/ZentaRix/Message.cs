@@ -737,6 +737,7 @@ namespace ZentaRix
         /// </summary>
         private bool _is_inherit = default(bool);
         [XmlAttribute("is_inherit")]
+        [ProtoMember(2, Name = @"is_inherit")]
         [DefaultValue(default(bool))]
         public bool is_inherit
         {
