@@ -72,4 +72,32 @@ public class GemJobTests
             JobRun.Do("frames 1");
         }
     }
+
+    // Carving (the jewel window's Tab3, its page CJewelCarvePanel): the gem rule sheet's carving
+    // attributes with the gem state's carving levels; the first is chosen (physical attack, level
+    // 1, 40 of 100 exp, 玄铁 its material, notes/i36_sheets.py). With no material chosen the code
+    // refuses; one 玄铁 is sent and the server's new state shows 60 of 100.
+    [Fact]
+    public void CarvingAGemAttributeSendsItsMaterialAndNoneChosenIsRefused()
+    {
+        const string Carve = "jewel_panel/Anchor/carve/p2/";
+        WorldJobTests.EnterWorld();
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/jewel", "frames 10");
+        string screen = JobRun.Do("click jewel_panel/rAnchor/Tab3", "frames 5", "show");
+        Assert.Contains("jewel_panel/Anchor/carve/ListView/Grid/item(Clone)/l0: Physical attack:+10%", screen);
+        Assert.Contains(Carve + "Bar0/Label: 40/100", screen);
+        Assert.Contains(Carve + "j2/it0/l_name: 玄铁", screen);
+        Assert.Contains(Carve + "l4: Physical attack +25%", screen);
+
+        string refused = JobRun.Logged("type " + Carve + "material/Input 0", "click " + Carve + "Btn1", "frames 5");
+        Assert.DoesNotContain("MSG_GemCutting_Base_Request", refused);
+        Assert.Contains("Choose how much material to carve with", Notices());
+
+        string carved = JobRun.Logged("click " + Carve + "material/btn+", "click " + Carve + "Btn1", "frames 10", "show");
+        Assert.Contains("server got: MSG_GemCutting_Base_Request {\"request\":[{\"goods_sheet\":400001,\"goods_num\":1}],\"gem_type\":0}", carved);
+        Assert.Contains(Carve + "Bar0/Label: 60/100", carved);
+        JobRun.Do("click jewel_panel/rAnchor/Tab0", "frames 2");
+        GameUIManager.instance.CloseWindowToRollback("jewel_panel");
+        JobRun.Do("frames 2");
+    }
 }

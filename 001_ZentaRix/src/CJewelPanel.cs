@@ -11,11 +11,16 @@ using T3MsgHandle;
 /// holes as the server's gem state gives them (MSG_GemState_Request on show). An open empty hole
 /// offers the bag's gems (skill_select_panel) and sets the one picked (SendGemEnchase); a set gem's
 /// tip offers RemoveGem, whose GEGemClick takes it out (SendGemRemove). The answers redraw it.
+/// The tab Tab3 turns to the carving page (CJewelCarvePanel, the window's page by its help index),
+/// Tab0 back to the gems.
 /// </summary>
 public class CJewelPanel : GameUIPanelBase
 {
     UIListView mEquipListView = null;
     bool mEveListen = false;
+    // the carving page (CJewelCarvePanel, shown while its object is active) and the gem rows
+    GameObject mCarvePage = null;
+    GameObject mInlayPage = null;
 
     void Awake()
     {
@@ -24,6 +29,24 @@ public class CJewelPanel : GameUIPanelBase
         {
             mEquipListView = go.GetComponent<UIListView>();
         }
+        mInlayPage = ObjectCommon.GetChild(gameObject, "Anchor/Window", false);
+        mCarvePage = ObjectCommon.GetChild(gameObject, "Anchor/carve", false);
+        UIButton tab = ObjectCommon.GetChildUIButton(gameObject, "rAnchor/Tab0");
+        if (tab != null)
+        {
+            EventDelegate.Set(tab.onClick, () => ShowCarve(false));
+        }
+        tab = ObjectCommon.GetChildUIButton(gameObject, "rAnchor/Tab3");
+        if (tab != null)
+        {
+            EventDelegate.Set(tab.onClick, () => ShowCarve(true));
+        }
+    }
+
+    void ShowCarve(bool carve)
+    {
+        ObjectCommon.SetActive(mInlayPage, !carve);
+        ObjectCommon.SetActive(mCarvePage, carve);
     }
 
     public override void OnShow(object showParam = null)
