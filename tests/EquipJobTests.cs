@@ -678,4 +678,60 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         gone.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 18 });
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemRm_Response, gone);
     }
+
+    // Produce (the equipment screen's Tab4, equip_produce_panel): the combine sheet's recipes
+    // (notes/i36b_sheets.py), with the designers stubs/GameServer/produce.json puts in bag cells 4, 8
+    // and 10: 紫电剑 is made from the worn sword, then 龙泉剑 from the 紫电剑 (its row waits for one,
+    // its button off); 湛卢剑 the server refuses for too little silver, and the code says so.
+    [Fact]
+    public void ProduceMakesTwoPiecesOfTheWornSwordAndTooLittleSilverIsRefused()
+    {
+        const string List = "equip_produce_panel/Anchor/Window/ListView/Grid/";
+        BagSwordInCellZero();
+        WornSword(1, 100001, 0);
+        ZentaRix.PBMsgItemAddInform add = new ZentaRix.PBMsgItemAddInform { inv_type = 2, item_list = {
+            new ZentaRix.PBMsgInvSlot { slot = 4, sheet_id = 400201, quantity = 1 }, new ZentaRix.PBMsgInvSlot { slot = 8, sheet_id = 400202, quantity = 1 },
+            new ZentaRix.PBMsgInvSlot { slot = 10, sheet_id = 400203, quantity = 1 } } };
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
+        FiveXuantie();
+        OpenEquipmentScreen();
+        Do("click equip_background_panel/rAnchor/Tab4");
+        string screen = Do("show");
+        Assert.Contains("window equip_produce_panel (CEquipProducePanel)", screen);
+        string row = JobRun.Row(screen, List, "/it0/l_name: 龙泉剑");
+        Assert.Contains(row + "/it2/l_num: 0/1", screen);
+        Assert.Contains(row + "/it3/l_num: 5/2", screen);
+
+        Do("click " + JobRun.Row(screen, List, "/it0/l_name: 紫电剑") + "/Btn0");
+        Assert.Equal("{\"designer_slot\":{\"inv_type\":2,\"slot\":4},\"legacy_slot\":{\"inv_type\":1,\"slot\":1},\"is_bind\":true,\"is_cost\":false,\"legacy_state\":1}", Got("MSG_Combine_Request"));
+        Assert.Equal(100201u, PlayerInvManager.GetInstance().GetItem(new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1)).GetSheet().sheetID.ID);
+        screen = Do("show");
+        row = JobRun.Row(screen, List, "/it0/l_name: 龙泉剑");
+        Assert.Contains(row + "/it2/l_num: 1/1", screen);
+        Assert.Contains(row + "/it3/l_num: 3/2", screen);
+
+        Do("click " + row + "/Btn0");
+        Assert.StartsWith("{\"designer_slot\":{\"inv_type\":2,\"slot\":8},\"legacy_slot\":{\"inv_type\":1,\"slot\":1}", Got("MSG_Combine_Request"));
+        Assert.Equal(100202u, PlayerInvManager.GetInstance().GetItem(new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1)).GetSheet().sheetID.ID);
+
+        Do("click " + JobRun.Row(Do("show"), List, "/it0/l_name: 湛卢剑") + "/Btn0");
+        Assert.StartsWith("{\"designer_slot\":{\"inv_type\":2,\"slot\":10}", Got("MSG_Combine_Request"));
+        Assert.Contains("Not enough silver to produce this piece", Notices());
+
+        Do("click equip_background_panel/trAnchor/Btn0");
+        ZentaRix.PBMsgItemRemoveInform gone = new ZentaRix.PBMsgItemRemoveInform { inv_type = 2 };
+        gone.item_list.Add(new ZentaRix.PBMsgInvSlot { slot = 10 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemRm_Response, gone);
+        WornSword(1, 100001, 0);
+        FiveXuantie();
+    }
+
+    // the bag's five 玄铁 in cell 7, as the connection gives them
+    static void FiveXuantie()
+    {
+        ZentaRix.PBMsgSlotInform inform = new ZentaRix.PBMsgSlotInform { inv_type = 2 };
+        inform.slot_info = new ZentaRix.PBMsgInvSlot { slot = 7, sheet_id = 400001, quantity = 5 };
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_Slot_Inform, inform);
+        Do("frames 2");
+    }
 }
