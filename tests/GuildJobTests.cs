@@ -506,6 +506,90 @@ public class GuildJobTests
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
     }
 
+    // The match's entry taken (what stubs/GameServer/span_battle.json answers): on the battle's map 5
+    // the battle's window shows the camps' scores and the kill ranking; a cast there is answered by
+    // the battle's end, won or lost, whose summary shows both guilds' results; its OK, ignored at
+    // first, leaves the battle for the city (the battle rules' answer to leaving).
+    [Fact]
+    public void TheCrossServerBattleFoughtOnItsMapEndsInItsSummaryWonOrLostAndOkLeavesIt()
+    {
+        const string Melee = "melee_battle_panel/Anchor/Window/";
+        const string Summary = "bangpai_summary_panel/Anchor/window/";
+        EnterWorldAfresh();
+        foreach (bool won in new[] { true, false })
+        {
+            string tab = JobRun.Logged("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10", "show");
+            string battle = JobRun.Row(tab, Activity + "list/ListView/", "/Label1: [b]Cross-server Battle[/b]");
+            string join = JobRun.Logged("click " + battle, "frames 3", "click " + Activity + "Btn0", "frames 5",
+                "click bangpaizhan_panel/Anchor/Window/Btn1", "frames 5");
+            Assert.Contains("server got: MSG_SPImBat_Join_Request {\"match_id\":0,\"battle_id\":11}", join);
+            JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPImBat_Join_Response, new ZentaRix.PBResponseJoinBattle { ret_code = 1, match_id = 1 });
+            ServerMovesPlayer(5136000, -16000, 5);
+            ZentaRix.PBIMBattleMemberSync sync = new ZentaRix.PBIMBattleMemberSync { battle_id = 11 };
+            sync.members.Add(new ZentaRix.PBMemberSync { name = "Gus", player_id = 1, role_id = 1, camp_id = 3, area_score = 40 });
+            sync.members.Add(new ZentaRix.PBMemberSync { name = "Tao", player_id = 7, role_id = 7, camp_id = 4, area_score = 30 });
+            sync.camps.Add(new ZentaRix.PBIMBattleCampInfo { camp_id = 4, score = 450, gateway_id = 12, guild_name = "Sun" });
+            sync.camps.Add(new ZentaRix.PBIMBattleCampInfo { camp_id = 3, score = 600, gateway_id = 11, guild_name = "Cloud" });
+            JobRun.Do("frames 120");
+            JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPImBat_Member_Info_Sync, sync);
+            string map = JobRun.Do("frames 2", "show");
+            Assert.Equal(5, GameClient.GetInstance().MapID);
+            Assert.DoesNotContain("quest_tracking_panel", map);
+            Assert.Contains(Melee + "blue/l1: Cloud", map);
+            Assert.Contains(Melee + "blue/l2: 600/1000", map);
+            Assert.Contains(Melee + "red/l2: 450/1000", map);
+            Assert.Contains(Melee + "lv1/l1: 1", map);
+            Assert.Contains(JobRun.Row(map, Melee + "lv1/listview/ListView/", "/rl1: Tao") + "/rl2: 30", map);
+
+            Assert.Contains("server got: MSG_UseSkill_Request {\"suite_id\":" + (won ? 1001 : 1002),
+                JobRun.Logged("click battle_interface_panel/BRAnchor/Window/skill/s" + (won ? 0 : 1) + "/b1", "frames 5"));
+            ZentaRix.PBImpBattleEnd end = new ZentaRix.PBImpBattleEnd { battle_id = 11, battle_end = won ? 3 : 4, score_a = won ? 1000 : 600, score_b = won ? 450 : 1000,
+                camp_a = new ZentaRix.PBRewardCamp { camp = new ZentaRix.PBCamp { externId = 1, name = "Cloud", externGWId = 11 } },
+                camp_b = new ZentaRix.PBRewardCamp { camp = new ZentaRix.PBCamp { externId = 3, name = "Sun", externGWId = 12 } } };
+            end.camp_a.member_reward_list.Add(new ZentaRix.PBMemberReward { member = new ZentaRix.PBMemberSync { name = "Gus" } });
+            end.camp_b.member_reward_list.Add(new ZentaRix.PBMemberReward { member = new ZentaRix.PBMemberSync { name = "Tao" } });
+            JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPImBat_Battle_End_Imp, end);
+            string summary = JobRun.Do("frames 5", "show");
+            Assert.DoesNotContain("window melee_battle_panel", summary);
+            Assert.DoesNotContain("window main_interface_panel", summary);
+            Assert.Contains(Summary + "group0/l0: Cloud (纵横, server local): " + (won ? 1000 : 600), summary);
+            Assert.Contains(Summary + "group0/l2: Sun (逍遥, server local): " + (won ? 450 : 1000), summary);
+            Assert.Contains("/p1/l0: Tao", summary);
+            Assert.Equal(won ? "shengli" : "shibai", GameUIManager.instance.GetWindow("bangpai_summary_panel").transform.Find("Anchor/window/title0").GetComponent<UISprite>().spriteName);
+
+            Assert.DoesNotContain("MSG_DungeonLeave_Request", JobRun.Logged("click " + Summary + "b1", "frames 5"));
+            string left = JobRun.Logged("frames 100", "click " + Summary + "b1", "frames 120", "show");
+            Assert.Contains("server got: MSG_DungeonLeave_Request {}", left);
+            Assert.Equal(1, GameClient.GetInstance().MapID);
+            Assert.Contains("main_interface_panel/quest_tracking_panel", left);
+            Assert.DoesNotContain("window bangpai_summary_panel", left);
+        }
+        // The activities keep the battle chosen: the first (the manor war) again for the other jobs.
+        JobRun.Do("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10",
+            "click " + Activity + "list/ListView/item(Clone)", "frames 3", "click guild_background_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The server's map change (CONNECTION:USER_CHAR: position, heading, map), handed to the client's
+    // own dispatch as the server's frame.
+    static void ServerMovesPlayer(int x, int y, ushort map)
+    {
+        T3Network.ActionGeneric action = new T3Network.ActionGeneric();
+        T3Network.BitMemStream message = action.Message;
+        T3Network.GenericXmlMsgHeaderManager.Instance.PushNameToStream("CONNECTION:USER_CHAR", ref message);
+        int z = 0;
+        float heading = 0f;
+        message.Serial(ref x);
+        message.Serial(ref y);
+        message.Serial(ref z);
+        message.Serial(ref heading);
+        message.Serial(ref map);
+        T3Network.BitMemStream frame = new T3Network.BitMemStream();
+        T3Network.ActionFactory.Pack(action, ref frame);
+        byte[] data = new byte[frame.Length()];
+        Array.Copy(frame.Buffer(), data, data.Length);
+        GameClient.GetInstance().GetNetManager().Dispatch(data);
+    }
+
     [Fact]
     public void InTheManorWarsFirstRaceTheFlagIsRefusedAndTheGateTakesThePlayerToItsFightAndRanks()
     {
