@@ -370,15 +370,15 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Assert.Contains("equip_fumo_panel/Anchor/Window/it/l_name: 真气", screen);
         Assert.Matches("equip_fumo_panel/Anchor/Window/it/l_num: \\d+/2", screen);
         // its current enchantment: constitution +8, three stars
-        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a0/levelvalue0: m_Con +8(3Star)", screen);
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a0/levelvalue0: Constitution +8(3Star)", screen);
 
         // a new roll with the first enchant item: the new enchantment beside the current one, the
         // power it would add
         Do("click equip_fumo_panel/Anchor/Window/Btn0");
         Assert.Contains("\"oper\":\"enAttachOper_Attach\"", Got("MSG_EquipAttach_Request"));
         screen = Do("show");
-        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a0/levelvalue0: m_Con +8(3Star)", screen);
-        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a1/levelvalue0: m_Con +11(4Star)", screen);
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a0/levelvalue0: Constitution +8(3Star)", screen);
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a1/levelvalue0: Constitution +11(4Star)", screen);
         Assert.Contains("equip_fumo_panel/Anchor/Window/P0/l2: AttachPowerUp", screen);
         Do("click equip_background_panel/trAnchor/Btn0");
     }
@@ -470,10 +470,10 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         string screen = Do("show");
         Assert.Contains("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文", screen);
         // its property (constitution +20) on the page
-        Assert.Contains("fuwen_change_panel/Anchor/lv1/rune_property/l8: zhen_yan_namem_Con +20", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/rune_property/l8: zhen_yan_nameConstitution +20", screen);
         // and its group's row: the group 烈火寒冰, what one rune of it gives
         Assert.Contains("fuwen_change_panel/Anchor/lv1/group_property_list/group0/l7: [c][006ad6]烈火[-][/c]寒冰", screen);
-        Assert.Contains("fuwen_change_panel/Anchor/lv1/group_property_list/group0/l8: NPropertym_Con +10", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/group_property_list/group0/l8: NPropertyConstitution +10", screen);
         Assert.Contains("The rune is set", Notices());
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");
@@ -544,8 +544,8 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click fuwen_change_panel/rAnchor/Tab0");
         string screen = Do("show");
         Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l0: [c][006ad6]烈火[-][/c]寒冰", screen);
-        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l1: NPropertym_Con +10", screen);
-        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l2: NPropertym_Con +30", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l1: NPropertyConstitution +10", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l2: NPropertyConstitution +30", screen);
         Assert.DoesNotContain("fuwen_change_panel/Anchor/lv2/none", screen);
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");

@@ -37,8 +37,8 @@ public class GrowthJobTests
         Assert.Equal(320, PropertyManager.GetInstance().GetPropertyValue(CharPropertyType.CPT_MaxHP));
         Assert.Contains("window property_background_panel (CPropertyBackgroundPanel)", log);
         // The tab's own window lists them in ProItem rows, attack as its min-max.
-        Assert.Contains(Attribute + "item0/name: m_Str\n  " + Attribute + "item0/value: 12", log);
-        Assert.Contains(Attribute + "item5/name: m_MaxHP\n  " + Attribute + "item5/value: 320", log);
+        Assert.Contains(Attribute + "item0/name: Strength\n  " + Attribute + "item0/value: 12", log);
+        Assert.Contains(Attribute + "item5/name: Max HP\n  " + Attribute + "item5/value: 320", log);
         Assert.Contains(Attribute + "item7/value: 20-26", log);
         // A new notice from the server redraws the rows (PropertyManager's GECharacterProperty).
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_RefreshProperty_Notice, EntryProperty(13));

@@ -158,7 +158,7 @@ public class MountJobTests
         Assert.Contains("window player_feijian_panel (CPlayerMountPanel)", screen);
         Assert.Contains(Mount + "Window/Label1: Cloud Horse", screen);
         Assert.Contains(Mount + "fuwen/fuwen1/p1/lv: Lv.3", screen);
-        Assert.Contains(Mount + "fuwen/fuwen1/p1/it0/rla: m_Con +25", screen);
+        Assert.Contains(Mount + "fuwen/fuwen1/p1/it0/rla: Constitution +25", screen);
         Assert.Contains("tips_panel/Anchor/Window1/name: Wind Rune",
             JobRun.Do("click " + Mount + "fuwen/fuwen1/p1/it0/b1", "frames 5", "show"));
         GameUIManager.instance.CloseWindow("tips_panel");

@@ -422,8 +422,8 @@ public class PetJobTests : IDisposable
         Assert.DoesNotContain("pet_name: 白泽", screen);
         screen = Logged(Array + "p1/mpet0/l_name: 青鸾", "click " + Select, "frames 3", "show");
         Assert.Contains("server got: MSG_MagicPet_JoinTeam_Request {\"magic_pet_id\":1,\"slot_id\":1}", screen);
-        Assert.Contains(Array + "p1/mpet0/lable: m_Str:30", screen);
-        Assert.Contains(Array + "p2/rl1: 总战力 150\nm_Str:30", screen);
+        Assert.Contains(Array + "p1/mpet0/lable: Strength:30", screen);
+        Assert.Contains(Array + "p2/rl1: 总战力 150\nStrength:30", screen);
         Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_select_panel"));
         JobRun.Do("click " + Array + "btn", "click magicpet_background_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("magicpet_array_panel"));
@@ -530,7 +530,7 @@ public class PetJobTests : IDisposable
         Assert.Contains("window tips_petequip_panel (CPetEquipTipPanel)", screen);
         Assert.Contains(Tip + "p0/l0: [ffffff]灵兽项圈[-]", screen);
         Assert.Contains(Tip + "p0/l3value: 一阶", screen);
-        Assert.Contains(Tip + "list/p1/a0(Clone)/l0: m_Con", screen);
+        Assert.Contains(Tip + "list/p1/a0(Clone)/l0: Constitution", screen);
         JobRun.Do("click tips_petequip_panel/Anchor/allBg", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("tips_petequip_panel"));
         JobRun.Do("click pet_equip_panel/Anchor/Window/grow/b_ genghuan", "frames 3");
@@ -554,7 +554,7 @@ public class PetJobTests : IDisposable
         Assert.Contains("window pet_back_panel (CPetBackPanel)", screen);
         screen = Logged(Add + "times: 今日剩余 3 次", "click pet_back_panel/Anchor/huantong/btn2", "frames 3", "show");
         Assert.Contains("server got: MSG_PetGrowthInfo_Request {\"entity_id\":9002}", screen);
-        Assert.Contains(Add + "list/ListView/items/template(Clone)/l2: m_PetCon", screen);
+        Assert.Contains(Add + "list/ListView/items/template(Clone)/l2: Constitution", screen);
         screen = Logged(Add + "times: 今日剩余 2 次", "click " + Add + "btn1", "frames 5", "show");
         Assert.Contains("server got: MSG_PetGrowth_Request {\"entity_id\":9002,\"prop_type\":\"enPetGrowth_Con\"}", screen);
         Assert.Equal(1600, PetManager.GetInstance().GetPetById(9002).grow_pro.property[0]);

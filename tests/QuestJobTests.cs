@@ -163,7 +163,7 @@ public class QuestJobTests : IDisposable
 
     // The meridian tab's help button opens the help window with the help config's text for that
     // window (client_help_config); its close button closes it. The tab's properties button opens
-    // it in its tips layout with the properties of the server's open points (two of m_Str +5).
+    // it in its tips layout with the properties of the server's open points (two of Strength +5).
     [Fact]
     public void TheMeridianHelpAndPropertiesButtonsShowTheHelpWindow()
     {
@@ -179,7 +179,7 @@ public class QuestJobTests : IDisposable
 
         screen = JobRun.Do("click property_jingmai_panel/Anchor/Window/btn_attr", "frames 5", "show");
         Assert.Contains("help_panel/Anchor/Window2/Label1: Meridian properties", screen);
-        Assert.Contains("help_panel/Anchor/Window2/rl1: m_Str +10", screen);
+        Assert.Contains("help_panel/Anchor/Window2/rl1: Strength +10", screen);
         Assert.DoesNotContain(Help, screen);
         JobRun.Do("click help_panel/Anchor/Window2/back", "frames 5");
         Assert.False(GameUIManager.instance.IsPanelVisible("help_panel"));

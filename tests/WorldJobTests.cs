@@ -44,8 +44,8 @@ public class WorldJobTests : IDisposable
     }
 
     // The map's windows (scene_ui_control_config) include the names over heads: the player's and
-    // Elder Wu's. In the dungeon a monster struck shows its life bar (the fight report as the
-    // server sends it).
+    // Elder Wu's. In the dungeon a monster struck shows its life bar, fallen to what the fight
+    // report as the server sends it leaves (60 of 120).
     [Fact]
     public void NamesShowOverTheHeadsAndAStruckMonstersLifeBar()
     {
@@ -63,7 +63,23 @@ public class WorldJobTests : IDisposable
         struck.cmd_list[0].Param.AddRange(new[] { 60, 0, 0, 60, 120 });
         report.all_cmd_list.all_cmd_list.Add(struck);
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_FightReport_Notice, new ZentaRix.PBMsgFightReportNotice { report = report });
-        Assert.Contains("/pb1: <", JobRun.Do("frames 10", "show"));
+        Assert.Contains("/pb1: <0.5>", JobRun.Do("frames 10", "show"));
+    }
+
+    // In the dungeon a monster struck down calls out (the server's dungeon talk): a bubble over its
+    // head in the speech bubbles' window, the right-hand one for the monster at 18, 18, the
+    // left-hand one for the monster at 14, 20, seen by the map's camera.
+    [Fact]
+    public void AMonsterStruckDownCallsOutInABubbleOverItsHead()
+    {
+        EnterWorld();
+        T3MsgHandle.MsgDungeon.SendEnterDungeonEx(1, false);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        string screen = JobRun.Do("frames 10", "click battle_interface_panel/BRAnchor/Window/skill/s0/b1", "frames 10", "show");
+        Assert.Contains("chat_bubble_panel/Anchor/Window/monster1(Clone)/l_text: The pack will avenge me!", screen);
+        screen = JobRun.Do("frames 40", "click battle_interface_panel/BRAnchor/Window/skill/s1/b1", "frames 10", "show");
+        Assert.Contains("chat_bubble_panel/Anchor/Window/monster2(Clone)/l_text: The pack will avenge me!", screen);
     }
 
     [Fact]

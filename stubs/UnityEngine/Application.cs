@@ -63,8 +63,7 @@ namespace UnityEngine
 		public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
 
 		// No scene files here: loading a level clears the current one (every root object not kept by
-		// DontDestroyOnLoad is destroyed at the end of the frame) and leaves the new one holding only
-		// the camera every scene of the game has: a blank one tagged MainCamera (Camera.main).
+		// DontDestroyOnLoad is destroyed at the end of the frame) and leaves the new one empty.
 		public static void LoadLevel(string name)
 		{
 			foreach (GameObject go in GameObject.s_live.ToArray())
@@ -72,7 +71,6 @@ namespace UnityEngine
 				if (go.m_destroyed || go.m_dontDestroyOnLoad || go.transform.parent != null) continue;
 				Object.Destroy(go);
 			}
-			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
 		}
 
 		public static AsyncOperation LoadLevelAsync(string name)

@@ -28,9 +28,24 @@ namespace UnityEngine
 		public override string ToString() { return text; }
 	}
 
-	// Bundles can't be opened here; the class only keeps the shape callers use.
+	// Bundles can't be opened here: a fetched one is a blank placeholder. A scene's (a .unity file)
+	// holds, as its main asset (an asset, outside the scene), what a new scene of Unity holds: one
+	// blank camera tagged MainCamera, with the bloom effect the game's camera carries; any other
+	// holds nothing.
 	public class AssetBundle : Object
 	{
+		readonly GameObject m_Main;
+
+		internal AssetBundle(bool scene)
+		{
+			if (!scene) return;
+			m_Main = new GameObject("Main Camera") { tag = "MainCamera" };
+			m_Main.AddComponent<Camera>();
+			m_Main.AddComponent<BloomAndLensFlares>();
+			GameObject.s_live.Remove(m_Main);
+		}
+
+		public Object mainAsset { get { return m_Main; } }
 		public Object Load(string name) { return null; }
 		public void Unload(bool unloadAllLoadedObjects) { }
 	}

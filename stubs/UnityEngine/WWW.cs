@@ -161,8 +161,8 @@ namespace UnityEngine
 			}
 		}
 
-		// Bundles can't be opened here.
-		public AssetBundle assetBundle { get { Wait(); return null; } }
+		// Bundles can't be opened here: a fetched one stands for missing art (see AssetBundle).
+		public AssetBundle assetBundle { get { return Wait().error == null ? new AssetBundle(m_Url.EndsWith(".unity")) : null; } }
 
 		// A texture of the image's size (PNG or JPEG header); 8x8 when the data is no image, as in Unity.
 		public Texture2D texture

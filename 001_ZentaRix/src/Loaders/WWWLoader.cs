@@ -67,6 +67,19 @@ public class WWWLoader : Loader
         return mWWW.text;
     }
 
+    /// <summary>
+    /// A new instance of the fetched bundle's main asset; null when there is none.
+    /// </summary>
+    public override UnityEngine.Object Instantiate()
+    {
+        AssetBundle bundle = mLoaded ? mWWW.assetBundle : null;
+        if (bundle == null || bundle.mainAsset == null)
+        {
+            return null;
+        }
+        return UnityEngine.Object.Instantiate(bundle.mainAsset);
+    }
+
     public override string GetError()
     {
         return mError;

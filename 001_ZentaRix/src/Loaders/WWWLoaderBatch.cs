@@ -22,7 +22,7 @@ public class WWWLoaderBatch
     private Loader mMainLoader = null;
     public Loader MainLoader
     {
-        get { return mMainLoader; }
+        get { return mMainLoader ?? (mAssetLoaderQueue.Count > 0 ? mAssetLoaderQueue[0] : null); }
     }
 
     public int BatchRefCount = 0;

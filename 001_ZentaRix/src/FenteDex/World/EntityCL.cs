@@ -412,6 +412,7 @@ namespace FenteDex
             Vector3 pos = Vector3.zero;
             int y = (int)T3Network.DBRoot.GetInstance().GetValue64ByChildIndex(mDBEntry, 1);
             GameClient.ServerPosToClientPos((int)prop, y, 0, ref pos.x, ref pos.y, ref pos.z);
+            mWantPos = pos;
             SetPosition(pos);
         }
 

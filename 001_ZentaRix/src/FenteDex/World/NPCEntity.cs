@@ -140,7 +140,55 @@ namespace FenteDex
                 onStringAvailable(0, ref name);
                 mBars.SetRealName(npcSheet.mShowName);
             }
-            return base.EngineBuild();
+            if (!base.EngineBuild())
+            {
+                return false;
+            }
+            if (npcSheet != null)
+            {
+                mVpInfo.SetDefaultClothe(npcSheet.mMeshName, npcSheet.mColorName);
+                OnCharacterGenerate();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The NPC's model is asked of the spawn data its clothe and colour share (as an object
+        /// entity's): the first to ask loads it; each asker is created once it is there
+        /// (SpawnDataManager, OnCharacterCreated).
+        /// </summary>
+        public override void OnCharacterGenerate()
+        {
+            if (mVpInfo.ClotheColor == null || mVpInfo.ClotheColor.Length == 0)
+            {
+                return;
+            }
+            mManagerKey = string.Format("{0}-{1}", mVpInfo.Clothe, mVpInfo.ClotheColor[0]);
+            SpawnData spawnData = Singleton<CharacterSpawnManager>.GetInstance().GetNpcSpawnData(mManagerKey);
+            EntitySpawnData spawnRequest = new EntitySpawnData();
+            spawnRequest.mEntityType = mSlotType;
+            spawnRequest.mEntityId = GetDatasetId();
+            spawnRequest.mMapID = Singleton<GameClient>.GetInstance().MapID;
+            spawnData.AddRequestEntityUID(spawnRequest);
+            if (spawnData.GetSpawnStatus() == SpawnData.SpawnStatus.EMPTY)
+            {
+                spawnData.SetSpawnStatus(SpawnData.SpawnStatus.LOADING);
+                mCharacterSpawn.CreateOgreWithConfig(mModelName, mVpInfo);
+            }
+            else
+            {
+                mCharacterSpawn.SetManagerKey(mManagerKey);
+                Singleton<SpawnDataManager>.GetInstance().AddSpawnData(spawnData);
+            }
+        }
+
+        /// <summary>
+        /// The model is there: the NPC takes it as its instance, then is shown.
+        /// </summary>
+        public override void OnCharacterCreated()
+        {
+            SetEntityComponent();
+            base.OnCharacterCreated();
         }
 
         public override EntityType GetEntityType()
