@@ -66,30 +66,6 @@ public class ChargeJobTests
         return JobRun.Row(JobRun.Do("show"), Tabs, "/rl1: " + name);
     }
 
-    // A named message of the game server, its values in order, handed to the client's own dispatch
-    // as the server's frame (what a hand-run rules file sends).
-    static void ServerSendsNamed(string name, params object[] values)
-    {
-        T3Network.ActionGeneric action = new T3Network.ActionGeneric();
-        T3Network.BitMemStream message = action.Message;
-        T3Network.GenericXmlMsgHeaderManager.Instance.PushNameToStream(name, ref message);
-        foreach (object value in values)
-        {
-            switch (value)
-            {
-                case int i: message.Serial(ref i); break;
-                case uint u: message.Serial(ref u); break;
-                case bool b: message.Serial(ref b); break;
-                case string s: message.Serial(ref s); break;
-            }
-        }
-        T3Network.BitMemStream frame = new T3Network.BitMemStream();
-        T3Network.ActionFactory.Pack(action, ref frame);
-        byte[] data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
-    }
-
     // The VIP page's charge button (VipRewardPanel) closes top_up_panel and opens the recharge window
     // (ChargePanel, recharge_panel), which asks the server for its charge offers
     // (GameSetting.UseRemoteChargeConfig); rules/charge.json's three show as ChargeItem rows.
@@ -142,7 +118,7 @@ public class ChargeJobTests
     public void TheDailyChargePagePaysTodayUnpaidAndItsChargeButtonOpensTheRechargeWindow()
     {
         WorldJobTests.EnterWorld();
-        ServerSendsNamed("EVENTS:EVENT_INFO", 1, 349, 25, 8u, 0, 0, 3, 0,
+        JobRun.ServerSendsNamed("EVENTS:EVENT_INFO", 1, 349, 25, 8u, 0, 0, 3, 0,
             "Charge on all three days: a sword", 1, 100001u, 1, false,
             3,
             1, 1, "Day {0}: {1}", 1, 700001008u, 2, false, 1, 11u, "600", 6u, 60u, "", "60 仙玉",
@@ -174,7 +150,7 @@ public class ChargeJobTests
         }
         finally
         {
-            ServerSendsNamed("EVENTS:EVENT_INFO", 2, 8u);
+            JobRun.ServerSendsNamed("EVENTS:EVENT_INFO", 2, 8u);
             JobRun.Do("click recharge_panel/Anchor/Window/Btn0", "click top_up_panel/trAnchor/Btn0", "frames 2");
         }
     }

@@ -524,7 +524,7 @@ public class GuildJobTests
                 "click bangpaizhan_panel/Anchor/Window/Btn1", "frames 5");
             Assert.Contains("server got: MSG_SPImBat_Join_Request {\"match_id\":0,\"battle_id\":11}", join);
             JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SPImBat_Join_Response, new ZentaRix.PBResponseJoinBattle { ret_code = 1, match_id = 1 });
-            ServerMovesPlayer(5136000, -16000, 5);
+            JobRun.ServerSendsNamed("CONNECTION:USER_CHAR", 5136000, -16000, 0, 0f, (ushort)5);   // the server's map change: position, heading, map
             ZentaRix.PBIMBattleMemberSync sync = new ZentaRix.PBIMBattleMemberSync { battle_id = 11 };
             sync.members.Add(new ZentaRix.PBMemberSync { name = "Gus", player_id = 1, role_id = 1, camp_id = 3, area_score = 40 });
             sync.members.Add(new ZentaRix.PBMemberSync { name = "Tao", player_id = 7, role_id = 7, camp_id = 4, area_score = 30 });
@@ -567,27 +567,6 @@ public class GuildJobTests
         // The activities keep the battle chosen: the first (the manor war) again for the other jobs.
         JobRun.Do("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab2", "frames 10",
             "click " + Activity + "list/ListView/item(Clone)", "frames 3", "click guild_background_panel/trAnchor/Btn0", "frames 2");
-    }
-
-    // The server's map change (CONNECTION:USER_CHAR: position, heading, map), handed to the client's
-    // own dispatch as the server's frame.
-    static void ServerMovesPlayer(int x, int y, ushort map)
-    {
-        T3Network.ActionGeneric action = new T3Network.ActionGeneric();
-        T3Network.BitMemStream message = action.Message;
-        T3Network.GenericXmlMsgHeaderManager.Instance.PushNameToStream("CONNECTION:USER_CHAR", ref message);
-        int z = 0;
-        float heading = 0f;
-        message.Serial(ref x);
-        message.Serial(ref y);
-        message.Serial(ref z);
-        message.Serial(ref heading);
-        message.Serial(ref map);
-        T3Network.BitMemStream frame = new T3Network.BitMemStream();
-        T3Network.ActionFactory.Pack(action, ref frame);
-        byte[] data = new byte[frame.Length()];
-        Array.Copy(frame.Buffer(), data, data.Length);
-        GameClient.GetInstance().GetNetManager().Dispatch(data);
     }
 
     [Fact]

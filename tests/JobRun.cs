@@ -147,13 +147,31 @@ public static class JobRun
 	// own dispatch as the server's frame.
 	public static void ServerUpdatesPlayer(ZentaRix.EClientDatabasePropType type, long value)
 	{
-		T3Network.ActionGeneric action = new T3Network.ActionGeneric();
-		T3Network.BitMemStream message = action.Message;
-		T3Network.GenericXmlMsgHeaderManager.Instance.PushNameToStream("DB_UPD_PLR", ref message);
 		System.IO.MemoryStream body = new System.IO.MemoryStream();
 		ProtoBuf.Serializer.Serialize(body, new ZentaRix.PBMsgClientDatabaseUpdate { prop = new ZentaRix.ClientDatabaseProp { prop_type = type, prop_value = value } });
-		byte[] bytes = body.ToArray();
-		message.SerialArray(ref bytes);
+		ServerSendsNamed("DB_UPD_PLR", body.ToArray());
+	}
+
+	// A named message of the game server, its values in order, handed to the client's own dispatch
+	// as the server's frame (what a hand-run rules file sends).
+	public static void ServerSendsNamed(string name, params object[] values)
+	{
+		T3Network.ActionGeneric action = new T3Network.ActionGeneric();
+		T3Network.BitMemStream message = action.Message;
+		T3Network.GenericXmlMsgHeaderManager.Instance.PushNameToStream(name, ref message);
+		foreach (object value in values)
+		{
+			switch (value)
+			{
+				case int i: message.Serial(ref i); break;
+				case uint u: message.Serial(ref u); break;
+				case ushort h: message.Serial(ref h); break;
+				case float f: message.Serial(ref f); break;
+				case bool b: message.Serial(ref b); break;
+				case string t: message.Serial(ref t); break;
+				case byte[] bytes: message.SerialArray(ref bytes); break;
+			}
+		}
 		T3Network.BitMemStream frame = new T3Network.BitMemStream();
 		T3Network.ActionFactory.Pack(action, ref frame);
 		byte[] data = new byte[frame.Length()];
