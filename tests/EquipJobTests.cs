@@ -648,7 +648,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
 
     // Changing a god equipment (godequipchange_panel, as Elder Wu's ChangeEquip opens it after a job
     // change; the server's notice says there was one): the bag's god swords of
-    // stubs/GameServer/god_equip.json (notes/i36_sheets.py) in the pick window; the one chosen is
+    // stubs/GameServer/god_equip.json in the pick window; the one chosen is
     // priced by the server with what it becomes, and changed after the question.
     [Fact]
     public void AGodEquipmentIsPricedAndChangedIntoTheOneTheServerNames()
@@ -679,8 +679,8 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemRm_Response, gone);
     }
 
-    // Produce (the equipment screen's Tab4, equip_produce_panel): the combine sheet's recipes
-    // (notes/i36b_sheets.py), with the designers stubs/GameServer/produce.json puts in bag cells 4, 8
+    // Produce (the equipment screen's Tab4, equip_produce_panel): the combine sheet's recipes,
+    // with the designers stubs/GameServer/produce.json puts in bag cells 4, 8
     // and 10: 紫电剑 is made from the worn sword, then 龙泉剑 from the 紫电剑 (its row waits for one,
     // its button off); 湛卢剑 the server refuses for too little silver, and the code says so.
     [Fact]

@@ -75,7 +75,7 @@ public class GemJobTests
 
     // Carving (the jewel window's Tab3, its page CJewelCarvePanel): the gem rule sheet's carving
     // attributes with the gem state's carving levels; the first is chosen (physical attack, level
-    // 1, 40 of 100 exp, 玄铁 its material, notes/i36_sheets.py). With no material chosen the code
+    // 1, 40 of 100 exp, 玄铁 its material). With no material chosen the code
     // refuses; one 玄铁 is sent and the server's new state shows 60 of 100.
     [Fact]
     public void CarvingAGemAttributeSendsItsMaterialAndNoneChosenIsRefused()

@@ -521,7 +521,7 @@ public class MountJobTests
 
     const string Page = "mount_star_panel/RightWindow/sv/ExUIGrid/it0/";
 
-    // The star page of the soul star sheet (notes/i36_sheets.py): its two open East slots and a shut
+    // The star page of the soul star sheet: its two open East slots and a shut
     // one (the mount's star info opens slots 0 and 1). The shut slot gives the code's message; an
     // open one offers the star soul bag's East stars and sets the one chosen; the set star's window
     // takes it off again.
@@ -562,7 +562,7 @@ public class MountJobTests
     }
 
     // A pet's equipment suit (b_gongming of the pets window's equipment tab; the suit sheet
-    // equip_suit.equip_whole_suit, notes/i36_sheets.py): the fox sent to battle has reached the
+    // equip_suit.equip_whole_suit): the fox sent to battle has reached the
     // first tier with its collar, the two-star tier next; Puff, neither in battle nor guarding, has
     // none (the code's message).
     [Fact]

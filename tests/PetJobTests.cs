@@ -464,7 +464,7 @@ public class PetJobTests : IDisposable
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_free_tip_panel"));
     }
 
-    // The pet dungeons' list (the PetHouse dungeon sheets, notes/pet6_sheets_gen.py): the first,
+    // The pet dungeons' list (the PetHouse dungeon sheets): the first,
     // 灵兽试炼一, chosen shows its recommended power, reward and its two rock spirits; the second
     // needs unlocking, so the code hides the challenge and shows the lock. With Puff in the line-up
     // the challenge asks first (fewer than three pets) and enters the chosen dungeon.
@@ -562,7 +562,7 @@ public class PetJobTests : IDisposable
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_add_panel"));
     }
 
-    // A pet's aptitudes against its sheet's base properties (notes/pet7_sheets_gen.py): the inner
+    // A pet's aptitudes against its sheet's base properties: the inner
     // view tab shows Puff's five aptitudes over their growth maxima, and so do the growth window's
     // rows; the constitution trained (one 玄铁 of the bag) comes back at 1600 of 2500; the battle
     // growth's training without its pill is refused.
