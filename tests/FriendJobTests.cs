@@ -241,6 +241,21 @@ public class FriendJobTests : IDisposable
         Assert.DoesNotContain("window marry_title_panel", log);
     }
 
+    // Married to Ann (intimacy 320, the friend rules' relation), the marriage title window shows
+    // Devoted Couple's need (100) met and Lovebirds' (500) in red.
+    [Fact]
+    public void TheCouplesIntimacyMeetsOneTitlesNeedAndNotTheOthers()
+    {
+        const string Title = "marry_title_panel/Anchor/Window/";
+        EnterWorldAfresh();
+        TalkToElderWu();
+        JobRun.Do("click " + Talk + "Btn1", "frames 10", "click marry_panel/Anchor/Window/Btn1", "frames 10");
+        Assert.True(MarryManager.Instance.IsMarriage);
+        GameUIManager.instance.ShowWindow("marry_title_panel");
+        Assert.Contains(Title + "rl: [S=MainText]100[/S]", JobRun.Do("frames 3", "show"));
+        Assert.Contains(Title + "rl: [S=TextRed]500[/S]", JobRun.Do("click " + Title + "listview/ListView/item(Clone)[1]", "frames 3", "show"));
+    }
+
     // Entering the wedding (Elder Wu's EnterWedding sends the request; the marriage rules take the
     // couple to map 4, the wedding): the main interface opens the guest invitation's strip, its
     // window shows the guests of those allowed, and buying places raises them.

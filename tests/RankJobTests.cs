@@ -4,7 +4,8 @@ using Xunit;
 // The ranks from the start: the main menu's rank entry (window 103) opens the ranks on the
 // players' level board of the world: the rows the server gives and the player's place; a closed
 // board gets the code's message and asks nothing; the power board and the camp tab (the player in
-// camp 1) ask for theirs. The guild details' rank button opens the guilds' battle points.
+// camp 1) ask for theirs; each category tab opens on its first board. The guild details' rank
+// button opens the guilds' battle points.
 public class RankJobTests
 {
     const string Rank = "rank_panel/Anchor/Window/";
@@ -50,6 +51,22 @@ public class RankJobTests
             user.mSSCampType = 0;
         }
         Assert.DoesNotContain("window rank_panel", JobRun.Do("click " + Rank + "right/Tab0", "frames 5", "click rank_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
+    // A category tab opens on its first board, whatever board the other category had chosen.
+    [Fact]
+    public void EachCategoryTabOpensOnItsFirstBoard()
+    {
+        GuildJobTests.EnterWorldAfresh();
+        string players = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/rank", "frames 10", "show");
+        string guilds = JobRun.Logged("click " + JobRun.Row(players, Boards, "/name: Power"), "frames 10", "click rank_panel/rAnchor/list/Tab0(Clone)[1]", "frames 10", "show");
+        Assert.Contains("server got: MSG_RankInfo_Request {\"rank_scope\":0,\"rank_ty\":100}", guilds);
+        Assert.Contains(Rank + "right/l3: Guild level", guilds);
+        players = JobRun.Logged("click " + JobRun.Row(guilds, Boards, "/name: Guild power"), "frames 10", "click rank_panel/rAnchor/list/Tab0(Clone)", "frames 10", "show");
+        Assert.Contains("server got: MSG_RankInfo_Request {\"rank_scope\":0,\"rank_ty\":1}", players);
+        Assert.Contains(Rank + "right/l2: Level", players);
+        Assert.Contains(JobRun.Row(players, Rows, "/l1: Bob") + "/l4: 12级", players);
+        JobRun.Do("click rank_panel/trAnchor/Btn0", "frames 2");
     }
 
     [Fact]

@@ -1026,6 +1026,12 @@ class UIRankPanelDev : GameUIPanelBase
             return;
         }
 
+        // Another category starts at its first board; the same one (OnShow presses the opener's)
+        // keeps its board.
+        if (Singleton<RankNewManager>.GetInstance().mTabSelectIndex != sender.data)
+        {
+            Singleton<RankNewManager>.GetInstance().mSelectIndex = 0;
+        }
         Singleton<RankNewManager>.GetInstance().mTabSelectIndex = sender.data;
 
         PlushTitleChildList(Singleton<RankNewManager>.GetInstance().mTabSelectIndex);

@@ -162,8 +162,9 @@ namespace FenteDex
         }
 
         /// <summary>
-        /// The server's added relations: each goes on the list of its type (once per character),
-        /// then GEFriendAdd tells the windows. A private chat waiting for its contact opens the
+        /// The server's added relations: each goes on the list of its type (once per character), a
+        /// friend also on the close list (its intimacy: TitleManager.GetCloseInfoTxt), then
+        /// GEFriendAdd tells the windows. A private chat waiting for its contact opens the
         /// friend panel on the recent tab (PlayMenuItem.OnPrivateChat).
         /// </summary>
         public void AddFriends(PBMsgFriendAddTFriendsNotice notice)
@@ -180,6 +181,10 @@ namespace FenteDex
                 date.char_base = info.char_base;
                 date.type = info.friend_type;
                 list.Add(date);
+                if (list == mFriendList)
+                {
+                    mCloseList.Add(date);
+                }
             }
             Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEFriendAdd);
             if (mPrivate && CheckIsLast(mLastCharId) && !GameUIManager.instance.IsPanelVisible("friends_panel"))
@@ -189,7 +194,7 @@ namespace FenteDex
             }
         }
 
-        /// <summary>The server's removed relations: off the list of their type, then GEFriendDelete.</summary>
+        /// <summary>The server's removed relations: off the list of their type (a friend off the close list too), then GEFriendDelete.</summary>
         public void RemoveFriends(PBMsgFriendRemoveTFriendsNotice notice)
         {
             List<FriendDate> list = GetTypeList(notice.friend_type);
@@ -197,6 +202,7 @@ namespace FenteDex
             {
                 list.RemoveAll(f => f.char_base != null && notice.friend_ids.Exists(id => IsShortIdEqual(id, f.char_base.char_id)));
             }
+            mCloseList.RemoveAll(f => !mFriendList.Contains(f));
             Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEFriendDelete);
         }
 
