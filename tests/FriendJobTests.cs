@@ -253,8 +253,11 @@ public class FriendJobTests : IDisposable
         JobRun.Until(GameStateType.ELoadScene, 5);
         JobRun.Until(GameStateType.EMainGame, 10);
         Assert.Equal(4, GameClient.GetInstance().MapID);
-        Assert.Contains("window marry_invite_panel (CMarryInvitePanel)", JobRun.Do("frames 5", "show"));
-        string screen = JobRun.Do("click marry_invite_panel/Anchor1/Window/b_yaoqing", "frames 2", "show");
+        string screen = JobRun.Do("frames 5", "show");
+        Assert.Contains("window marry_invite_panel (CMarryInvitePanel)", screen);
+        Assert.Contains("entity User Wendy at (16, 0, 16)", screen);   // on map 4's grid; map 1's Elder Wu left behind
+        Assert.DoesNotContain("entity NPC Elder Wu", screen);
+        screen = JobRun.Do("click marry_invite_panel/Anchor1/Window/b_yaoqing", "frames 2", "show");
         Assert.Contains(Invite + "l4: 2/10", screen);
         string log = JobRun.Logged("click " + Invite + "b+", "frames 5", "show");
         Assert.Contains("server got: MSG_BuyWeddingPlayerNum_Request {}", log);

@@ -626,6 +626,7 @@ public class GuildJobTests
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_RedBag_Notice, bob);
         string offer = JobRun.Do("frames 5", "show");
         Assert.Contains(Offer + "l3: A red bag waits in your guild", offer);
+        Assert.Contains(Offer + "it1/l_name: Red Bag", offer);   // the red bag's item sheet, 280001111.sitem
         Assert.Contains(Offer + "b2/l: Have a look", offer);
 
         string bags = JobRun.Logged("click " + Offer + "b2", "frames 10", "show");

@@ -82,6 +82,29 @@ public class WorldJobTests : IDisposable
         Assert.Contains("chat_bubble_panel/Anchor/Window/monster2(Clone)/l_text: The pack will avenge me!", screen);
     }
 
+    // A map change takes the player out of map 1's view: the hills patrol's join (the welfare
+    // rules: map 2) leaves Elder Wu behind; leaving the hills (MSG_DungeonLeave_Request, as a
+    // fight's summary does) brings him back on map 1.
+    [Fact]
+    public void MapOnesNpcIsGoneOnMap2AndBackOnMap1()
+    {
+        const string Wu = "entity NPC Elder Wu at (32, 0, 48)";
+        Assert.Contains(Wu, EnterWorld());
+        string screen = JobRun.Do("click " + Main + "menu_panel/TopAnchor/parent/Topmenu/activity", "frames 5", "show");
+        JobRun.Do("click " + JobRun.Row(screen, "activity_panel/", "/name: Hills Patrol (level 1)"), "frames 5", "click activity_tips_panel/Anchor/Window/lv1/Btn0");
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        screen = JobRun.Do("frames 5", "show");
+        Assert.Equal(2, GameClient.GetInstance().MapID);
+        Assert.DoesNotContain("entity NPC Elder Wu", screen);
+        Assert.DoesNotContain("/r1: Elder Wu", screen);
+        T3MsgHandle.MsgDungeon.SendDungeonLeaveRequest();
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        Assert.Equal(1, GameClient.GetInstance().MapID);
+        Assert.Contains(Wu, JobRun.Do("frames 5", "show"));
+    }
+
     [Fact]
     public void DraggingTheJoystickWalksThePlayerAndSendsItsMoves()
     {
