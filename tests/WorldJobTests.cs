@@ -82,6 +82,46 @@ public class WorldJobTests : IDisposable
         Assert.Contains("chat_bubble_panel/Anchor/Window/monster2(Clone)/l_text: The pack will avenge me!", screen);
     }
 
+    // Two speakers' bubbles, each placed over its speaker's head (the UI root's camera takes the
+    // head's point on the screen) and gone once its time (4 s) is over: Elder Wu's line (his
+    // bubble-speak sheet, said every 10 s), then the dungeon's talk over a monster struck down.
+    [Fact]
+    public void BubblesShowOverTheirSpeakersAndGoWhenTheirTimeIsOver()
+    {
+        const string Wu = "Mind the wolves in the hills, young one.";
+        const string Monster = "The pack will avenge me!";
+        EnterWorld();
+        string screen = "";
+        for (int i = 0; i < 12 && !screen.Contains(Wu); i++)
+        {
+            screen = JobRun.Do("frames 30", "show");
+        }
+        AssertOverItsSpeaker(Wu);
+        Assert.DoesNotContain(Wu, JobRun.Do("frames 150", "show"));
+        T3MsgHandle.MsgDungeon.SendEnterDungeonEx(1, false);
+        JobRun.Until(GameStateType.ELoadScene, 5);
+        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.Do("frames 10", "click battle_interface_panel/BRAnchor/Window/skill/s0/b1", "frames 10");
+        AssertOverItsSpeaker(Monster);
+        Assert.DoesNotContain(Monster, JobRun.Do("frames 150", "show"));
+    }
+
+    static void AssertOverItsSpeaker(string text)
+    {
+        UIBubbleChat bubble = null;
+        foreach (UIBubbleChat shown in BubbleSpeakPanel.Instance.GetComponentsInChildren<UIBubbleChat>(false))
+        {
+            if (shown.GetComponentInChildren<UILabel>().text == text)
+            {
+                bubble = shown;
+            }
+        }
+        Assert.NotNull(bubble);
+        UnityEngine.Vector3 head = EntityManager.GetInstance().GetEntity((byte)bubble.GetEntitySlot()).GetHeadBarPosNow(UnityEngine.Camera.main);
+        UnityEngine.Vector3 placed = UICamera.mainCamera.WorldToScreenPoint(bubble.transform.position - bubble.offset);
+        Assert.True(UnityEngine.Mathf.Abs(placed.x - head.x) < 1f && UnityEngine.Mathf.Abs(placed.y - head.y) < 1f, placed + " " + head);
+    }
+
     [Fact]
     public void DraggingTheJoystickWalksThePlayerAndSendsItsMoves()
     {

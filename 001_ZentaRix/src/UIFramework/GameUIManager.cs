@@ -55,8 +55,8 @@ public class GameUIManager : MonoBehaviour
     private float mNextUnloadCheck = 0f;
 
     /// <summary>
-    /// Makes the manager object (kept across scenes) and its UI root once; later calls keep the
-    /// first manager.
+    /// Makes the manager object (kept across scenes) and its UI root with the UI's camera once;
+    /// later calls keep the first manager.
     /// </summary>
     public static void CreateInstance()
     {
@@ -72,6 +72,12 @@ public class GameUIManager : MonoBehaviour
         {
             mgr.uiRoot = new GameObject("UIRoot");
             UnityEngine.Object.DontDestroyOnLoad(mgr.uiRoot);
+            // The root carries the UI's camera with NGUI's UICamera (UICamera.mainCamera and
+            // currentCamera), as a scene's UI root does: orthographic over the screen, a unit a pixel.
+            Camera camera = mgr.uiRoot.AddComponent<Camera>();
+            camera.orthographic = true;
+            camera.orthographicSize = Screen.height * 0.5f;
+            mgr.uiRoot.AddComponent<UICamera>();
         }
     }
 
