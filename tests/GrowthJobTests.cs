@@ -118,7 +118,7 @@ public class GrowthJobTests
         // Too few items: the code names the cost item and sends nothing; a shut point says so.
         log = JobRun.Logged("click " + Meridian + "right/btn_train", "frames 5", "click " + Meridian + "nodes/item2", "frames 3", "show");
         Assert.DoesNotContain("server got: MSG_Xiuzhen_Upgrade_Request", log);
-        Assert.Contains("[400001.sitem]", log);
+        Assert.Contains("Not enough 玄铁", log);
         Assert.Contains("This point is not open yet", log);
         // Point 0 costs one: its training reaches the server and the answer raises it to White.
         log = JobRun.Logged("click " + Meridian + "nodes/item0", "frames 3", "show");
