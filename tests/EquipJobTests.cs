@@ -152,7 +152,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click " + BagCell("青锋剑"));
         Do("frames 10");
         Do("click tips_panel/Anchor/Window0/list/btn0");
-        Assert.Contains("affirm_panel/Anchor/Window/content: ItemEnduranceIsLimit", Do("show"));
+        Assert.Contains("affirm_panel/Anchor/Window/content: This item is worn out. Wear it anyway?", Do("show"));
         Do("click affirm_panel/Anchor/Window/b2");
         Do("frames 10");
         Assert.DoesNotContain("server got: MSG_Equip_Request", Log().Substring(before));
@@ -250,7 +250,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Assert.Contains("equip_repair_panel/Anchor/Window/right1/repair0/rl1: [I=1,34,34]#ui_icon_1:tongqian[/I]500", screen);
 
         Do("click equip_repair_panel/Anchor/Window/right1/Btn1");
-        Assert.Contains("affirm_panel/Anchor/Window/content: FixAffrimInfo", Do("show"));
+        Assert.Contains("affirm_panel/Anchor/Window/content: Repair to 100/100 durability?", Do("show"));
         Do("click affirm_panel/Anchor/Window/b1");
         Assert.Contains("\"slot\":1", Got("MSG_ItemEnduranceNormal_Request"));
         Assert.Contains("equip_repair_panel/Anchor/Window/right1/item/l3: 100/100", Do("show"));
@@ -373,16 +373,16 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Assert.Contains("equip_fumo_panel/Anchor/Window/it/l_name: 真气", screen);
         Assert.Matches("equip_fumo_panel/Anchor/Window/it/l_num: \\d+/2", screen);
         // its current enchantment: constitution +8, three stars
-        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a0/levelvalue0: Constitution +8(3Star)", screen);
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a0/levelvalue0: Constitution +8(3 stars)", screen);
 
         // a new roll with the first enchant item: the new enchantment beside the current one, the
         // power it would add
         Do("click equip_fumo_panel/Anchor/Window/Btn0");
         Assert.Contains("\"oper\":\"enAttachOper_Attach\"", Got("MSG_EquipAttach_Request"));
         screen = Do("show");
-        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a0/levelvalue0: Constitution +8(3Star)", screen);
-        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a1/levelvalue0: Constitution +11(4Star)", screen);
-        Assert.Contains("equip_fumo_panel/Anchor/Window/P0/l2: AttachPowerUp", screen);
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a0/levelvalue0: Constitution +8(3 stars)", screen);
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a1/levelvalue0: Constitution +11(4 stars)", screen);
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P0/l2: Power +30", screen);
         Do("click equip_background_panel/trAnchor/Btn0");
     }
 
@@ -461,7 +461,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
 
         // the first: its cost asked (one 真气), then opened
         Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
-        Assert.Contains("affirm_panel/Anchor/Window/content: GemExcavate_ClueOn", Do("show"));
+        Assert.Contains("affirm_panel/Anchor/Window/content: Open the slot with 1 [ffffff]真气[-]?", Do("show"));
         Do("click affirm_panel/Anchor/Window/b1");
         Assert.Equal("{\"bag_type\":1,\"equip_slot\":1,\"open_slot\":0}", Got("MSG_EquipRune_OpenSlot_Request"));
         Assert.Contains("The socket is open", Notices());
@@ -473,10 +473,10 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         string screen = Do("show");
         Assert.Contains("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文", screen);
         // its property (constitution +20) on the page
-        Assert.Contains("fuwen_change_panel/Anchor/lv1/rune_property/l8: zhen_yan_nameConstitution +20", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/rune_property/l8: 烈火: Constitution +20", screen);
         // and its group's row: the group 烈火寒冰, what one rune of it gives
         Assert.Contains("fuwen_change_panel/Anchor/lv1/group_property_list/group0/l7: [c][006ad6]烈火[-][/c]寒冰", screen);
-        Assert.Contains("fuwen_change_panel/Anchor/lv1/group_property_list/group0/l8: NPropertyConstitution +10", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv1/group_property_list/group0/l8: With 1: Constitution +10", screen);
         Assert.Contains("The rune is set", Notices());
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");
@@ -547,8 +547,8 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click fuwen_change_panel/rAnchor/Tab0");
         string screen = Do("show");
         Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l0: [c][006ad6]烈火[-][/c]寒冰", screen);
-        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l1: NPropertyConstitution +10", screen);
-        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l2: NPropertyConstitution +30", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l1: With 1: Constitution +10", screen);
+        Assert.Contains("fuwen_change_panel/Anchor/lv2/List/ListView/group0/l2: With 2: Constitution +30", screen);
         Assert.DoesNotContain("fuwen_change_panel/Anchor/lv2/none", screen);
         Do("click fuwen_change_panel/trAnchor/Btn0");
         Do("click package_panel/trAnchor/Btn0");

@@ -303,7 +303,7 @@ public class GuildJobTests
 
         string bids = JobRun.Logged("click " + Activity + "kuafu/Btn0", "frames 10", "show");
         Assert.Contains("server got: MSG_SPMonorBat_SignInfo_Request {\"match_id\":0,\"force\":true}", bids);
-        Assert.Contains(Bidding + "time: Bidding ends in 01h00minutes00s", bids);
+        Assert.Contains(Bidding + "time: Bidding ends in 01h00m00s", bids);
         Assert.Contains(Bidding + "list/ListView/cache/l3: Moon", bids);
         Assert.Contains(Bidding + "list/ListView/cache[1]/l3: Sun", bids);
         Assert.Contains(Bidding + "note/Label: Your guild has not bid yet", bids);

@@ -511,7 +511,7 @@ public class PetJobTests : IDisposable
         Assert.Contains(Replace + "listview/ListView/items/template(Clone)/it/equip_name: 灵兽项圈 一阶", screen);
         screen = Logged(Grow + "Attribute/Attr0/Num0: 30", "click " + Replace + "Btn1", "frames 5", "show");
         Assert.Contains("server got: MSG_PetEquipReplace_Request {\"dest_pet_id\":9002,\"src_pet_id\":9001,\"slot\":0}", screen);
-        Assert.Contains(Grow + "Tips: PetAchieveMaxClass", screen);
+        Assert.Contains(Grow + "Tips: Top class and stars reached", screen);
         Assert.False(GameUIManager.instance.IsPanelVisible("pet_equip_replace_panel"));
         JobRun.Do("click pet_background_panel/trAnchor/Btn0", "frames 2");
     }

@@ -152,7 +152,7 @@ public class SettingsJobTests
         Assert.DoesNotContain("window adaptive_tips_panel", screen);
 
         screen = JobRun.Do("click " + Fumo + "Btn0", "frames 10", "click " + Fumo + "Btn3", "frames 5", "click " + Fumo + "Btn3", "frames 5", "show");
-        Assert.Contains(Fumo + "P3/a1/levelvalue0: Constitution +11(4Star)", screen);
+        Assert.Contains(Fumo + "P3/a1/levelvalue0: Constitution +11(4 stars)", screen);
         Assert.Contains("adaptive_tips_panel/Anchor/Window/Label1: Constitution  9-15", screen);
         JobRun.Do("click adaptive_tips_panel/Anchor/closebtn", "click equip_background_panel/trAnchor/Btn0", "frames 3");
     }
