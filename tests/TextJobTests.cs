@@ -5,6 +5,8 @@ using Xunit;
 
 public class TextJobTests
 {
+    const string Meridian = "property_jingmai_panel/Anchor/Window/";
+
     // The enchant window's roll: the power change (the equipment rules' change_battle_score, 30)
     // shows through its format, AttachPowerUp, as a number, not as the key.
     [Fact]
@@ -15,5 +17,22 @@ public class TextJobTests
             "click equip_background_panel/rAnchor/Tab6", "frames 10", "click equip_fumo_panel/Anchor/Window/Btn0", "frames 10", "show");
         Assert.Contains("equip_fumo_panel/Anchor/Window/P0/l2: Power +30", screen);
         JobRun.Do("click equip_background_panel/trAnchor/Btn0", "frames 2");
+    }
+
+    // The code's messages from the string cache: the meridian window's harmless mistakes, the
+    // previous page on the first one (AlreadyLeftmost) and training a point short of its cost item
+    // (the key 400001.sitem), show their texts.
+    [Fact]
+    public void HarmlessMistakeShowsItsText()
+    {
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+            "click property_background_panel/rAnchor/Tab5", "frames 10", "click " + Meridian + "btn_last", "frames 2",
+            "click " + Meridian + "right/btn_train", "frames 3", "show");
+        Assert.Contains("/rl1: This is the first page", screen);
+        Assert.Contains("/rl1: Not enough 玄铁", screen);
+        Assert.DoesNotContain("Unknow Error [AlreadyLeftmost]", screen);
+        Assert.DoesNotContain("Unknow Error [400001.sitem]", screen);
+        JobRun.Do("click property_background_panel/trAnchor/Btn0", "frames 2");
     }
 }
