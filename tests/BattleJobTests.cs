@@ -31,8 +31,7 @@ public class BattleJobTests : IDisposable
         string screen = JobRun.EnterWorld("fighter", "Fighter");
         Assert.Contains("window battle_interface_panel (CBattleInterfacePanel)", screen);
         T3MsgHandle.MsgDungeon.SendEnterDungeonEx(1, false);
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         screen = JobRun.Do("frames 10", "show");
         Assert.Equal(2, GameClient.GetInstance().MapID);
         Assert.Contains("entity NPC  at (18, 0, 18)\n", screen + "\n");
@@ -104,8 +103,7 @@ public class BattleJobTests : IDisposable
     {
         JobRun.EnterWorld("victim", "Victim");
         T3MsgHandle.MsgDungeon.SendEnterDungeonEx(1, false);
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         JobRun.Do("frames 10");
 
         ZentaRix.PBReport report = new ZentaRix.PBReport { src = 78, all_cmd_list = new ZentaRix.PBCmdActAll() };
@@ -159,8 +157,7 @@ public class BattleJobTests : IDisposable
         Assert.DoesNotContain("fuben_statistics_panel", JobRun.Do("show"));
         string log = JobRun.Logged(() => { T3MsgHandle.MsgDungeon.SendEnterDungeonEx(600001, false); return JobRun.Do("frames 5"); });
         Assert.Contains("server got: DUNGEON:ENTER {\"sheet_id\":600001,\"from_panel\":false}", log);
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         string screen = JobRun.Do("frames 5", "show");
         Assert.Contains("window fuben_statistics_panel (DungeonStatPanel)", screen);
         string clock = Array.Find(screen.Split('\n'), l => l.Contains("fuben_statistics_panel/Anchor/Window/l8: "));
@@ -212,8 +209,7 @@ public class BattleJobTests : IDisposable
     {
         JobRun.EnterWorld("climber", "Climber");
         T3MsgHandle.MsgDungeon.SendEnterDungeonEx(600001, false);
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         JobRun.Do("frames 5");
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_NewGroupMonsterCome_Notice, new ZentaRix.PBMsgNewGroupMonsterComeNotice
             { pbNotice = new ZentaRix.PBMsgNewGroupMonsterComeNoticePbNotice { group_index = 1, total_index = 3 } });
@@ -234,8 +230,7 @@ public class BattleJobTests : IDisposable
     {
         JobRun.EnterWorld("leaver", "Leaver");
         T3MsgHandle.MsgDungeon.SendEnterDungeonEx(600001, false);
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         Assert.Contains("window fuben_statistics_panel", JobRun.Do("frames 5", "show"));
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_PetBattlePvPSettelUp_Notice,
             new ZentaRix.PBMsgPetBattlePvPSettelUpNotice { my_name = "Leaver", fighter_name = "Ann" });
@@ -243,8 +238,7 @@ public class BattleJobTests : IDisposable
 
         string log = JobRun.Logged("click pet_jiesuan_panel/Anchor/Texture", "frames 5");
         Assert.Contains("server got: MSG_DungeonLeave_Request {}", log);
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         string screen = JobRun.Do("frames 5", "show");
         Assert.Equal(1, GameClient.GetInstance().MapID);
         Assert.DoesNotContain("fuben_statistics_panel", screen);

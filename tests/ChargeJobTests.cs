@@ -7,23 +7,6 @@ public class ChargeJobTests
 {
     const string Vip = "top_up_panel/Anchor/Window/vip/lv1/";
 
-    // What the game server stand-in logs while the commands run.
-    static string ServerLog(Action run)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            run();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     // The main menu's Recharge entry (OpenUIManager, window 45) asks the server for the exchange
     // shop and opens top_up_panel, which asks for the mall and shows its VIP tab: the VIP levels of
     // the sheet viplevel.xp_table, page by page. Paging back from the first page gets the code's
@@ -34,7 +17,7 @@ public class ChargeJobTests
         WorldJobTests.EnterWorld();
         Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
         string screen = null;
-        string log = ServerLog(() => screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/recharge",
+        string log = JobRun.ServerLog(() => screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/recharge",
             "frames 10", "show"));
         Assert.Contains("server got: MSG_ExchangeShop_Info_Request", log);
         Assert.Contains("server got: MSG_MallInfo_Request", log);

@@ -66,8 +66,7 @@ public class DungeonJobTests : IDisposable
 
         log = JobRun.Logged(() => JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5"));
         Assert.Contains("server got: DUNGEON:ENTER {\"sheet_id\":600001,\"from_panel\":true}", log);
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         screen = JobRun.Do("frames 10", "show");
         Assert.Equal(2, GameClient.GetInstance().MapID);
         Assert.Contains("entity NPC  at (18, 0, 18)\n", screen + "\n");

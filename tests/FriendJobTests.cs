@@ -265,8 +265,7 @@ public class FriendJobTests : IDisposable
         const string Invite = "marry_invite_panel/Anchor/Window/";
         WorldJobTests.EnterWorld();
         T3MsgHandle.MsgDungeon.SendEnterWeddingDungeonRequest(MarryManager.Instance.mCoupleDungeonId, 0);
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         Assert.Equal(4, GameClient.GetInstance().MapID);
         string screen = JobRun.Do("frames 5", "show");
         Assert.Contains("window marry_invite_panel (CMarryInvitePanel)", screen);

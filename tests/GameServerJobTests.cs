@@ -13,23 +13,6 @@ public class EnteredWorld : IDisposable
     public string Screen;
     public string ServerLog;
 
-    // Runs run with the game server stand-in's log caught; the log.
-    public static string Logged(Action run)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            run();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     // From the login screen, as a player types it: log in as hero (the character made on the first
     // login, then picked from the list) and enter the world. The join-shard answer has the client
     // connect to the game server stand-in, whose shipped rules (rules/enter.json) send the
@@ -37,7 +20,7 @@ public class EnteredWorld : IDisposable
     // entered (JobRun.EnterWorld).
     public EnteredWorld()
     {
-        ServerLog = Logged(() =>
+        ServerLog = JobRun.ServerLog(() =>
         {
             JobRun.Start();
             if (GameStateManager.GetInstance().GetCurrentStateType() != GameStateType.ELogin)
@@ -88,7 +71,7 @@ public class GameServerJobTests : IClassFixture<EnteredWorld>
     [Fact]
     public void AWalkEndsWithTheMoveReachingTheServer()
     {
-        string log = EnteredWorld.Logged(() =>
+        string log = JobRun.ServerLog(() =>
         {
             AIController.GetInstance().MoveToPos(1, new Vector3(32, 0, 48), null);
             JobRun.Do("frames 900");

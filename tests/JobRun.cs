@@ -37,6 +37,13 @@ public static class JobRun
 		return string.Join("\n", lines);
 	}
 
+	// A map change: frames until the map is loaded and the main game is back
+	public static void UntilMapLoaded()
+	{
+		Until(GameStateType.ELoadScene, 5);
+		Until(GameStateType.EMainGame, 10);
+	}
+
 	// the commands one after the other; what they printed
 	// The path of the row that `show` printed a line of: the first line starting with start and
 	// ending with end, without end (null when there is none).
@@ -61,22 +68,28 @@ public static class JobRun
 		return string.Join("\n", said);
 	}
 
-	// What the run printed (the game server stand-in's lines among them) while run ran, then what
-	// it returned.
-	public static string Logged(System.Func<string> run)
+	// What the run printed (the game server stand-in's lines among them) while run ran.
+	public static string ServerLog(System.Action run)
 	{
 		System.IO.StringWriter log = new System.IO.StringWriter();
 		System.IO.TextWriter console = System.Console.Out;
 		System.Console.SetOut(System.IO.TextWriter.Synchronized(log));
 		try
 		{
-			log.WriteLine(run());
+			run();
 		}
 		finally
 		{
 			System.Console.SetOut(console);
 		}
 		return log.ToString();
+	}
+
+	// What the run printed while run ran, then what it returned.
+	public static string Logged(System.Func<string> run)
+	{
+		string said = null;
+		return ServerLog(() => said = run()) + said + System.Environment.NewLine;
 	}
 
 	// What the run printed while the commands ran, then what they printed.

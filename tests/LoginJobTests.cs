@@ -70,19 +70,8 @@ public class LoginJobTests : IDisposable
         }
         ToLoginScreen();
         Assert.Contains("window char_create_panel", LogIn("carol", "secret"));
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "click " + Create + "sex1",
-                "type " + Create + "Input/ss2 Carolyn", "click " + Create + "b1", "frames 60");
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        sCreated = log.ToString();
+        sCreated = JobRun.ServerLog(() => JobRun.Do("click char_create_panel/LeftAnchor/Window/Btn1", "click " + Create + "sex1",
+            "type " + Create + "Input/ss2 Carolyn", "click " + Create + "b1", "frames 60"));
         return sCreated;
     }
 

@@ -25,23 +25,6 @@ public class SettingsJobTests
         Assert.Equal(GameStateType.EMainGame, GameStateManager.GetInstance().GetCurrentStateType());
     }
 
-    // What the game server stand-in logs while the commands run.
-    static string ServerLog(Action run)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            run();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     // The picture quality and the sound, changed in the settings: each tier shows its number of
     // players, the sound slider sets the volume of every sound; both are kept in PlayerPrefs under
     // the keys the start reads back (HardWareQuality.SetQualityLevel, AudioManager.InitAudio). A
@@ -60,7 +43,7 @@ public class SettingsJobTests
         Assert.Contains("p3/high: ( )", screen);
         Assert.Contains("p3/tongping/info: 15", screen);
         Assert.Equal(1, HardWareQuality.CurQualityLevel);
-        string log = ServerLog(() => screen = JobRun.Do("click " + Options + "p3/vip", "frames 2", "show"));
+        string log = JobRun.ServerLog(() => screen = JobRun.Do("click " + Options + "p3/vip", "frames 2", "show"));
         Assert.Contains(": 成为VIP后才可隐藏VIP标识", screen);
         Assert.DoesNotContain("VIP_NAME_FLAG", log);
 
@@ -88,7 +71,7 @@ public class SettingsJobTests
     {
         EnterWorld();
         string screen = null;
-        string log = ServerLog(() =>
+        string log = JobRun.ServerLog(() =>
         {
             PvPManager.GetInstance().SendApply();
             screen = JobRun.Do("frames 10", "show");
@@ -119,7 +102,7 @@ public class SettingsJobTests
             JobRun.Do("click main_interface_panel/menu_panel/CAnchor/Window/Chat/Btn0", "frames 2");
         }
         string screen = null;
-        string log = ServerLog(() => screen = JobRun.Do("click " + Chat + "Tab1", "frames 2",
+        string log = JobRun.ServerLog(() => screen = JobRun.Do("click " + Chat + "Tab1", "frames 2",
             "type " + Chat + "InputObj/Input cmd \\level 10", "click " + Chat + "InputObj/btn2", "frames 10",
             "type " + Chat + "InputObj/Input cmd \\additem 1 " + new string('1', 120), "click " + Chat + "InputObj/btn2", "frames 10",
             "click " + Chat + "Tab5", "frames 2", "show"));

@@ -14,23 +14,6 @@ public class WelfareJobTests
     const string Activity = "activity_panel/Anchor/Window/";
     const string Pick = "skill_select_panel/Anchor/window/";
 
-    // What the game server stand-in logs while the commands run.
-    static string ServerLog(Action run)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            run();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
     // The main menu's Welfare entry (OpenUIManager, window 37) opens welfare_panel on its daily
     // tab: the tabs of the config daily_tab_cfg. The kitchen tab asks the server for the meal
     // status: the meal times of the sign config, the first meal open. Eating it
@@ -45,17 +28,17 @@ public class WelfareJobTests
         Assert.Contains("meiri/listview1/ListView/item(Clone)/name: Daily sign-in", screen);
         Assert.Contains("meiri/listview1/ListView/item(Clone)[1]/name: Kitchen", screen);
 
-        string log = ServerLog(() => screen = JobRun.Do("click welfare_panel/Anchor/Window/meiri/listview1/ListView/item(Clone)[1]",
+        string log = JobRun.ServerLog(() => screen = JobRun.Do("click welfare_panel/Anchor/Window/meiri/listview1/ListView/item(Clone)[1]",
             "frames 5", "show"));
         Assert.Contains("server got: MSG_AddEnergyInfo_Request", log);
         Assert.Contains("welfare_panel/Anchor/Window/meiri/tili/l0value: 12:00-14:00", screen);
         Assert.Contains("welfare_panel/Anchor/Window/meiri/tili/l1value: 18:00-20:00", screen);
         Assert.Contains("welfare_panel/Anchor/Window/meiri/tili/l2: The kitchen serves a meal now", screen);
-        log = ServerLog(() => screen = JobRun.Do("click welfare_panel/Anchor/Window/meiri/tili/btn", "frames 5", "show"));
+        log = JobRun.ServerLog(() => screen = JobRun.Do("click welfare_panel/Anchor/Window/meiri/tili/btn", "frames 5", "show"));
         Assert.Contains("server got: MSG_AddEnergy_Request", log);
         Assert.Contains("welfare_panel/Anchor/Window/meiri/tili/l2: The kitchen serves no meal now", screen);
         // with no meal open the meal button is greyed: a touch asks nothing
-        Assert.DoesNotContain("server got", ServerLog(() => JobRun.Do("click welfare_panel/Anchor/Window/meiri/tili/btn", "frames 5")));
+        Assert.DoesNotContain("server got", JobRun.ServerLog(() => JobRun.Do("click welfare_panel/Anchor/Window/meiri/tili/btn", "frames 5")));
 
         screen = JobRun.Do("click welfare_panel/Anchor/Window/bgwindow/trAnchor/Btn0", "frames 2", "show");
         Assert.DoesNotContain("window welfare_panel", screen);
@@ -82,16 +65,16 @@ public class WelfareJobTests
         Assert.Contains(today + "tag_get/l0: Take", screen);
         Assert.Contains(today + "tag_tl/l0: Day 3", screen);
 
-        string log = ServerLog(() => screen = JobRun.Do("click " + today + "tag_get", "frames 5", "show"));
+        string log = JobRun.ServerLog(() => screen = JobRun.Do("click " + today + "tag_get", "frames 5", "show"));
         Assert.Contains("server got: MSG_Sign_DailyReward_Request {\"id\":2}", log);
         Assert.DoesNotContain(today + "tag_get/l0", screen);
-        log = ServerLog(() => screen = JobRun.Do("click " + today + "it/b1", "frames 5", "show"));
+        log = JobRun.ServerLog(() => screen = JobRun.Do("click " + today + "it/b1", "frames 5", "show"));
         Assert.DoesNotContain("server got", log);
         Assert.Contains("tips_panel/Anchor/Window1/name: 玄铁", screen);
 
-        log = ServerLog(() => screen = JobRun.Do("click tips_panel/Anchor/close", "click " + missed + "tag_get", "frames 2", "show"));
+        log = JobRun.ServerLog(() => screen = JobRun.Do("click tips_panel/Anchor/close", "click " + missed + "tag_get", "frames 2", "show"));
         Assert.Contains("affirm_panel/Anchor/Window/content: Sign this day again for [ffffff]玄铁[-] x10?", screen);
-        log = ServerLog(() => screen = JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5", "show"));
+        log = JobRun.ServerLog(() => screen = JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5", "show"));
         Assert.DoesNotContain("server got", log);
         Assert.Contains("rl1: Too few items to sign this day again", screen);
 
@@ -109,7 +92,7 @@ public class WelfareJobTests
     {
         WorldJobTests.EnterWorld();
         string screen = null;
-        string log = ServerLog(() => screen = JobRun.Do("click " + Menu + "activity", "frames 5", "show"));
+        string log = JobRun.ServerLog(() => screen = JobRun.Do("click " + Menu + "activity", "frames 5", "show"));
         Assert.Contains("server got: MSG_EventLivenessInfo_Request", log);
         Assert.Contains("window activity_panel (CDailyActivityPanel)", screen);
         Assert.Contains(Activity + "l_nunmber: 40/100", screen);
@@ -120,10 +103,10 @@ public class WelfareJobTests
         screen = JobRun.Do("click " + Activity + "liveness/award0", "frames 2", "show");
         Assert.Contains(Pick + "Label: Liveness chest", screen);
         Assert.Contains("/l_name: 金钱袋", screen);
-        log = ServerLog(() => JobRun.Do("click " + Pick + "style1/Btn1", "frames 5"));
+        log = JobRun.ServerLog(() => JobRun.Do("click " + Pick + "style1/Btn1", "frames 5"));
         Assert.Contains("server got: MSG_EventLivenessGetReward_Request {\"reward_id\":0}", log);
 
-        log = ServerLog(() => JobRun.Do("click " + Activity + "liveness/award0", "frames 2", "click " + Pick + "style1/Btn1", "frames 5",
+        log = JobRun.ServerLog(() => JobRun.Do("click " + Activity + "liveness/award0", "frames 2", "click " + Pick + "style1/Btn1", "frames 5",
             "click " + Pick + "btn0", "click " + Activity + "liveness/award1", "frames 2", "click " + Pick + "style1/Btn1", "frames 5"));
         Assert.DoesNotContain("MSG_EventLivenessGetReward_Request", log);
         Assert.Contains("/l_name: 玄铁", JobRun.Do("show"));
@@ -150,14 +133,14 @@ public class WelfareJobTests
         Assert.Contains(Details + "lv1/title: [b]Wisdom Quiz[/b]", screen);
         Assert.Contains(Details + "lv1/p_info/rl_desc: Answer the questions", screen);
 
-        string log = ServerLog(() => screen = JobRun.Do("click " + Details + "lv1/Btn0", "frames 10", "show"));
+        string log = JobRun.ServerLog(() => screen = JobRun.Do("click " + Details + "lv1/Btn0", "frames 10", "show"));
         Assert.Contains("server got: MSG_EventJoinActivity_Request {\"sheetId\":68,", log);
         Assert.Contains("affirm_panel/Anchor/Window/content: The wisdom quiz has begun. Join it?", screen);
         screen = JobRun.Do("click affirm_panel/Anchor/Window/b1", "frames 5", "show");
         Assert.Contains("window question_panel (UIWisdomQuestionPanel)", screen);
         JobRun.Do("click question_panel/Anchor/Window/lv0/bquit", "click " + Details + "Btn0", "frames 2");
 
-        log = ServerLog(() => screen = JobRun.Do("click " + Activity + "list/ListView/" + row + "/btn", "frames 10", "show"));
+        log = JobRun.ServerLog(() => screen = JobRun.Do("click " + Activity + "list/ListView/" + row + "/btn", "frames 10", "show"));
         Assert.Contains("server got: MSG_EventJoinActivity_Request {\"sheetId\":68,", log);
         Assert.Contains("affirm_panel/Anchor/Window/content: The wisdom quiz has begun. Join it?", screen);
         screen = JobRun.Do("click affirm_panel/Anchor/Window/b2", "click activity_panel/trAnchor/Btn0", "frames 2", "show");
@@ -180,17 +163,16 @@ public class WelfareJobTests
         screen = JobRun.Do("click " + Activity + "list/ListView/" + row, "frames 5", "show");
         Assert.Contains(Tip + "lv1/title: [b]Ox Hunt[/b]", screen);
         Assert.Contains(Tip + "lv1/p_info/b_lv/Btn0/lvlabel: Needs level 10", screen);
-        string log = ServerLog(() => JobRun.Do("click " + Tip + "lv1/Btn0", "frames 5"));
+        string log = JobRun.ServerLog(() => JobRun.Do("click " + Tip + "lv1/Btn0", "frames 5"));
         Assert.DoesNotContain("MSG_EventJoinActivity_Request", log);
 
         screen = JobRun.Do("click " + Tip + "Btn0", "click " + Activity + "calcudar", "frames 2", "show");
         string cell = Regex.Match(screen, @"(calendar_panel/Anchor/listview/ListView/\S+)/l1: Hills Patrol").Groups[1].Value;
         screen = JobRun.Do("click " + cell + "/it0/b1", "frames 5", "show");
         Assert.Contains(Tip + "lv1/p_info/rl_desc: Walk the hills and drive the beasts off", screen);
-        log = ServerLog(() => JobRun.Do("click " + Tip + "lv1/Btn0", "frames 5"));
+        log = JobRun.ServerLog(() => JobRun.Do("click " + Tip + "lv1/Btn0", "frames 5"));
         Assert.Contains("server got: MSG_EventJoinActivity_Request {\"sheetId\":91,", log);
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         Assert.Equal(2, GameClient.GetInstance().MapID);
         ReturnLoginManagerEx.GetInstance().RequestReturn2Login();
         JobRun.Until(GameStateType.ELogin, 10);
@@ -225,7 +207,7 @@ public class WelfareJobTests
         JobRun.Start();
         GameStateType state = GameStateManager.GetInstance().GetCurrentStateType();
         GameUIManager.instance.ShowWindow("key_input_panel", true, null);
-        string log = ServerLog(() => JobRun.Do("frames 2", "click key_input_panel/Anchor/Window/b2", "frames 5",
+        string log = JobRun.ServerLog(() => JobRun.Do("frames 2", "click key_input_panel/Anchor/Window/b2", "frames 5",
             "type key_input_panel/Anchor/Window/Input ABCD-1234", "click key_input_panel/Anchor/Window/b2", "frames 30"));
         Assert.DoesNotContain("server got", log);
         string screen = JobRun.Do("show");
@@ -247,7 +229,7 @@ public class WelfareJobTests
         const string Window = "worldlv_panel/Anchor/Window/";
         WorldJobTests.EnterWorld();
         string screen = null;
-        string log = ServerLog(() => screen = JobRun.Do("click " + Menu + "worldlv", "frames 10", "show"));
+        string log = JobRun.ServerLog(() => screen = JobRun.Do("click " + Menu + "worldlv", "frames 10", "show"));
         Assert.Contains("server got: MSG_WorldLevelInfo_Request {\"wl_ids\":[3]}", log);
         Assert.Contains("window worldlv_panel (CWorldLevelPanel)", screen);
         Assert.Contains(Window + "lv: 3", screen);
@@ -258,7 +240,7 @@ public class WelfareJobTests
 
         JobRun.Do("click " + Window + "Btn0", "frames 2");
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_WorldLevelUpdate_Notice, new ZentaRix.PBMsgWorldLevelInfoResponse { current_id = 4 });
-        log = ServerLog(() => screen = JobRun.Do("frames 2", "click " + Menu + "worldlv", "frames 10", "show"));
+        log = JobRun.ServerLog(() => screen = JobRun.Do("frames 2", "click " + Menu + "worldlv", "frames 10", "show"));
         Assert.Contains("server got: MSG_WorldLevelInfo_Request {\"wl_ids\":[4]}", log);
         Assert.Contains(Window + "lv: 4", screen);
         Assert.Contains(Window + "none: Empty", screen);
@@ -282,16 +264,14 @@ public class WelfareJobTests
         if (GameClient.GetInstance().MapID != 2)
         {
             T3MsgHandle.MsgDungeon.SendEnterDungeonEx(1, false);
-            JobRun.Until(GameStateType.ELoadScene, 5);
-            JobRun.Until(GameStateType.EMainGame, 10);
+            JobRun.UntilMapLoaded();
         }
         string screen = JobRun.Do("frames 5", Radar, "frames 5", "show");
         Assert.Contains("clicked main_interface_panel/radar_panel", screen);
         Assert.DoesNotContain("window activity_map_panel", screen);
 
         T3MsgHandle.MsgDungeon.SendDungeonLeaveRequest();
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         screen = JobRun.Do("frames 5", Radar, "frames 20", "show");
         Assert.Contains("window activity_map_panel (CUIAreaMapPanel)", screen);
         Assert.Contains(Map + "name: town", screen);

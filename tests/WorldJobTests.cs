@@ -54,8 +54,7 @@ public class WorldJobTests : IDisposable
         Assert.Contains("/r1: Wendy\n", screen);
         Assert.Contains("/r1: Elder Wu\n", screen);
         T3MsgHandle.MsgDungeon.SendEnterDungeonEx(1, false);
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         Assert.DoesNotContain("/pb1: <", JobRun.Do("frames 10", "show"));
         ZentaRix.PBReport report = new ZentaRix.PBReport { src = 1, all_cmd_list = new ZentaRix.PBCmdActAll() };
         ZentaRix.PBCmdAct struck = new ZentaRix.PBCmdAct();
@@ -74,8 +73,7 @@ public class WorldJobTests : IDisposable
     {
         EnterWorld();
         T3MsgHandle.MsgDungeon.SendEnterDungeonEx(1, false);
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         string screen = JobRun.Do("frames 10", "click battle_interface_panel/BRAnchor/Window/skill/s0/b1", "frames 10", "show");
         Assert.Contains("chat_bubble_panel/Anchor/Window/monster1(Clone)/l_text: The pack will avenge me!", screen);
         screen = JobRun.Do("frames 40", "click battle_interface_panel/BRAnchor/Window/skill/s1/b1", "frames 10", "show");
@@ -92,15 +90,13 @@ public class WorldJobTests : IDisposable
         Assert.Contains(Wu, EnterWorld());
         string screen = JobRun.Do("click " + Main + "menu_panel/TopAnchor/parent/Topmenu/activity", "frames 5", "show");
         JobRun.Do("click " + JobRun.Row(screen, "activity_panel/", "/name: Hills Patrol (level 1)"), "frames 5", "click activity_tips_panel/Anchor/Window/lv1/Btn0");
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         screen = JobRun.Do("frames 5", "show");
         Assert.Equal(2, GameClient.GetInstance().MapID);
         Assert.DoesNotContain("entity NPC Elder Wu", screen);
         Assert.DoesNotContain("/r1: Elder Wu", screen);
         T3MsgHandle.MsgDungeon.SendDungeonLeaveRequest();
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         Assert.Equal(1, GameClient.GetInstance().MapID);
         Assert.Contains(Wu, JobRun.Do("frames 5", "show"));
     }
@@ -122,8 +118,7 @@ public class WorldJobTests : IDisposable
         AssertOverItsSpeaker(Wu);
         Assert.DoesNotContain(Wu, JobRun.Do("frames 150", "show"));
         T3MsgHandle.MsgDungeon.SendEnterDungeonEx(1, false);
-        JobRun.Until(GameStateType.ELoadScene, 5);
-        JobRun.Until(GameStateType.EMainGame, 10);
+        JobRun.UntilMapLoaded();
         JobRun.Do("frames 10", "click battle_interface_panel/BRAnchor/Window/skill/s0/b1", "frames 10");
         AssertOverItsSpeaker(Monster);
         Assert.DoesNotContain(Monster, JobRun.Do("frames 150", "show"));
