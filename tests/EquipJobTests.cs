@@ -171,7 +171,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         OpenBag();
         Singleton<CommonTipsManager>.GetInstance().ShowItemToolTip(UIToolTipManagerEx.TTipPlaceType.enEquip, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1));
         Do("frames 10");
-        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: EquipOff", Do("show"));
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: Take off", Do("show"));
         Do("click tips_panel/Anchor/Window0/list/btn0");
         Assert.Equal("{\"slot\":1}", Got("MSG_UnEquip_Request"));
         // the server puts it in bag cell 3
@@ -267,7 +267,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         // the worn sword's tip (as in the taking off): a renewable item of renew.xml, it has Recharge
         Singleton<CommonTipsManager>.GetInstance().ShowItemToolTip(UIToolTipManagerEx.TTipPlaceType.enEquip, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1));
         Do("frames 10");
-        Assert.Contains("tips_panel/Anchor/Window0/list/btn1/Label: Recharge", Do("show"));
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn1/Label: Renew", Do("show"));
         Do("click tips_panel/Anchor/Window0/list/btn1");
         Do("frames 5");
         Assert.Contains("xufei_panel/Anchor/Window/lv2/it1/l_name: 青锋剑", Do("show"));
@@ -394,7 +394,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         OpenBag();
         Singleton<CommonTipsManager>.GetInstance().ShowItemToolTip(UIToolTipManagerEx.TTipPlaceType.enEquip, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1));
         Do("frames 10");
-        Assert.Contains("tips_panel/Anchor/Window0/list/btn2/Label: Zhenyan", Do("show"));
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn2/Label: Replace", Do("show"));
         Do("click tips_panel/Anchor/Window0/list/btn2");
         Do("click fuwen_change_panel/rAnchor/Tab1");
         Do("click fuwen_change_panel/Anchor/lv1/it0/b1");
@@ -493,7 +493,7 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click fuwen_change_panel/Anchor/lv1/it1/b1");
         string screen = Do("show");
         Assert.Contains("tips_panel/Anchor/Window1/name: 烈火符文", screen);
-        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: RemoveRune", screen);
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: Remove", screen);
         Do("click tips_panel/Anchor/Window0/list/btn0");
         Assert.Equal("{\"bag_type\":1,\"equip_slot\":1,\"unmount_slot\":0}", Got("MSG_EquipRune_Unmount_Request"));
         Assert.DoesNotContain("fuwen_change_panel/Anchor/lv1/it1/l_name: 烈火符文", Do("show"));

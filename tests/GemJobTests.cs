@@ -38,7 +38,7 @@ public class GemJobTests
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
         string screen = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/jewel", "frames 10", "show");
         Assert.Contains("server got: MSG_GemState_Request", screen);
-        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith("jewel_panel/") && l.EndsWith("/l: GemSlotWeapon"));
+        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith("jewel_panel/") && l.EndsWith("/l: Weapon"));
         row = row.Substring(0, row.LastIndexOf("/l:"));
         Assert.Contains(row + "/J2/name: 气血宝石", screen);
 
@@ -57,7 +57,7 @@ public class GemJobTests
 
         // the set 气血宝石's tip: RemoveGem takes it out of its hole
         screen = JobRun.Do("click " + row.Replace("item(Clone)", "cache") + "/J2/it0/b1", "frames 5", "show");
-        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: RemoveGem", screen);
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: Remove", screen);
         screen = JobRun.Logged("click tips_panel/Anchor/Window0/list/btn0", "frames 10", "show");
         Assert.Contains("server got: MSG_GemRemove_Request {\"gem_type\":0,\"gem_index\":1}", screen);
         Assert.DoesNotContain("/J2/name: 气血宝石", screen);

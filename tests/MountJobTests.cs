@@ -425,7 +425,7 @@ public class MountJobTests
             "click " + Runes + "fuwen1/p1/it0", "frames 5", "show");
         Assert.Contains("window rune_tips_panel (RuneTipsExPanel)", screen);
         Assert.Contains("rune_tips_panel/Anchor/Window1/name: Wind Rune", screen);
-        Assert.Contains("rune_tips_panel/Anchor/Window0/list/btn0/Label: LevelUp", screen);
+        Assert.Contains("rune_tips_panel/Anchor/Window0/list/btn0/Label: Level up", screen);
 
         // the bag's rune is ticked to feed it: the server says what it costs
         string opened = JobRun.Logged("click rune_tips_panel/Anchor/Window0/list/btn0", "frames 10", "show");

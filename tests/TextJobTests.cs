@@ -35,4 +35,19 @@ public class TextJobTests
         Assert.DoesNotContain("Unknow Error [400001.sitem]", screen);
         JobRun.Do("click property_background_panel/trAnchor/Btn0", "frames 2");
     }
+
+    // A key the code builds: the set gem's tip in the jewel window (the gem rules' 气血宝石 in the
+    // weapon's hole 2) has the button named RemoveGem in the tip manager's table; it reads as text.
+    [Fact]
+    public void BuiltTipButtonShowsItsText()
+    {
+        WorldJobTests.EnterWorld();
+        string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/jewel", "frames 10", "show");
+        screen = JobRun.Do("click " + JobRun.Row(screen, "jewel_panel/", "/l: Weapon") + "/J2/it0/b1", "frames 5", "show");
+        Assert.Contains("tips_panel/Anchor/Window0/list/btn0/Label: Remove", screen);
+        Assert.DoesNotContain("Label: RemoveGem", screen);
+        JobRun.Do("click tips_panel/Anchor/close", "frames 2");
+        GameUIManager.instance.CloseWindowToRollback("jewel_panel");
+        JobRun.Do("frames 2");
+    }
 }

@@ -137,7 +137,7 @@ public class CJewelPanel : GameUIPanelBase
             mGemSlotType = manager.GetSlotTypeByIndex(mIndex);
             if (mTypeLabel != null)
             {
-                mTypeLabel.text = mGemSlotType.ToString();
+                mTypeLabel.text = T3StringManager.StringManagerParser.instance().GetStaticStringVal(mGemSlotType.ToString());
             }
             for (int i = 0; i < mGemItems.Count; i++)
             {
