@@ -292,7 +292,7 @@ public class GrowthJobTests
         const string Radar = "main_interface_panel/radar_panel/Anchor_Bottom/Window/o/";
         WorldJobTests.EnterWorld();
         string screen = JobRun.Do("frames 20", "show");
-        Assert.Contains(Radar + "l: SSCamp0•town", screen);
+        Assert.Contains(Radar + "l: 无•town", screen);
         // The line the server last gave (the line change may have moved the player).
         Assert.Contains(Radar + "l3: Line " + ServerBranchManager.GetInstance().GetCurLine(), screen);
         string place = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Radar + "l2: ("));
