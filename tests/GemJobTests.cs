@@ -1,4 +1,3 @@
-using System.Linq;
 using FenteDex;
 using Xunit;
 
@@ -38,19 +37,19 @@ public class GemJobTests
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_ItemAdd_Response, add);
         string screen = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/jewel", "frames 10", "show");
         Assert.Contains("server got: MSG_GemState_Request", screen);
-        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith("jewel_panel/") && l.EndsWith("/l: Weapon"));
-        row = row.Substring(0, row.LastIndexOf("/l:"));
+        string row = JobRun.Row(screen, "jewel_panel/", "/l: Weapon");
+        Assert.NotNull(row);
         Assert.Contains(row + "/J2/name: 气血宝石", screen);
 
         // the open empty hole offers the bag's gems; the 气血宝石 is refused (too little silver),
         // the 攻击宝石 is set there
         screen = JobRun.Do("click " + row + "/J1/it0/b1", "frames 5", "show");
-        string gem = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Picker) && l.EndsWith("/l_name: 气血宝石"));
-        JobRun.Do("click " + gem.Substring(0, gem.LastIndexOf("/l_name:")), "frames 10");
+        string gem = JobRun.Row(screen, Picker, "/l_name: 气血宝石");
+        JobRun.Do("click " + gem, "frames 10");
         Assert.Contains("Not enough silver to set the gem", Notices());
         screen = JobRun.Do("click " + row + "/J1/it0/b1", "frames 5", "show");
-        gem = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Picker) && l.EndsWith("/l_name: 攻击宝石"));
-        screen = JobRun.Logged("click " + gem.Substring(0, gem.LastIndexOf("/l_name:")), "frames 10", "show");
+        gem = JobRun.Row(screen, Picker, "/l_name: 攻击宝石");
+        screen = JobRun.Logged("click " + gem, "frames 10", "show");
         Assert.Contains("server got: MSG_GemEnchase_Request {\"gem_type\":0,\"gem_index\":0,\"sheetId\":860001}", screen);
         Assert.Contains("/J1/name: 攻击宝石", screen);
         Assert.Equal(1, PlayerInvManager.GetInstance().GetItem(new INVENTORY.TInvLocation(INVENTORY.TInventory.enBag, 16)).GetQuantity());
