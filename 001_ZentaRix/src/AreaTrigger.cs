@@ -79,8 +79,8 @@ public class AreaTrigger : MonoBehaviour
     {
         if (_shadeType == shadeFlag.xray)
         {            
-            // changeShader returns at the first effect object with a renderer and material, so
-            // only that object gets the shader and the colour.
+            // changeShader gives every effect object with a renderer and material the shader and
+            // the colour, and returns the first such material.
             Material mat= changeShader(_curShader);
             if (mat != null)
             {
@@ -160,6 +160,7 @@ public class AreaTrigger : MonoBehaviour
 
     Material changeShader(Shader shader)
     {
+        Material first = null;
         if (shader == null)
         {
             return null;
@@ -180,12 +181,19 @@ public class AreaTrigger : MonoBehaviour
                         // renderer.material is the per-renderer instance, so the shared asset
                         // keeps its shader.
                         curRen.material.shader = shader;
-                        return curRen.material;
+                        if (curRen.material.HasProperty("_XRayColor"))
+                        {
+                            curRen.material.SetColor("_XRayColor", xRayColor);
+                        }
+                        if (first == null)
+                        {
+                            first = curRen.material;
+                        }
                     }
 			    }
 		    }
 	    }
-        return null; ;
+        return first;
     }
 
     /// <summary>
@@ -271,6 +279,16 @@ public class AreaTrigger : MonoBehaviour
                 GameObject curObj = effectObjects[i];
                 if (curObj != null)
                 {
+                    if (!_dicMat.ContainsKey(curObj))
+                    {
+                        if (curObj.renderer != null)
+                        {
+                            if (curObj.renderer.sharedMaterial != null)
+                            {
+                                _dicMat.Add(curObj, curObj.renderer.sharedMaterial);
+                            }
+                        }
+                    }
                     ShaderTimer curShaderTimer = curObj.GetComponent<ShaderTimer>();
                     if (curShaderTimer == null)
                     {
@@ -290,16 +308,6 @@ public class AreaTrigger : MonoBehaviour
                                 }
                             }
                             _dicTimer.Add(curObj, curShaderTimer);
-                        }
-                    }
-                    if (!_dicMat.ContainsKey(curObj))
-                    {
-                        if (curObj.renderer != null)
-                        {
-                            if (curObj.renderer.sharedMaterial != null)
-                            {
-                                _dicMat.Add(curObj, curObj.renderer.sharedMaterial);
-                            }
                         }
                     }
                 }
