@@ -853,7 +853,7 @@ public class AttackModeManager : Singleton<AttackModeManager>
             {
                 petEntity = hitter;
             }
-            else if (monsterEntity == null)
+            else if (monsterEntity == null && !hitter.IsPet())
             {
                 monsterEntity = hitter;
                 monsterDis = distance;
@@ -1028,7 +1028,7 @@ public class AttackModeManager : Singleton<AttackModeManager>
             {
                 petEntity = hitter;
             }
-            else if (monsterEntity == null)
+            else if (monsterEntity == null && !hitter.IsPet())
             {
                 monsterEntity = hitter;
                 monsterDis = distance;
