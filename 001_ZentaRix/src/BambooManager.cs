@@ -49,7 +49,7 @@ public class BambooManager : Singleton<BambooManager>
             }
             if (mMembers != null)
             {
-                for (int i = 0; i < mMembers.Count; i++)
+                for (int i = mMembers.Count - 1; i >= 0; i--)
                 {
                     BambooMember bambooMember = mMembers[i];
                     if (bambooMember == null)
@@ -293,8 +293,7 @@ public class BambooManager : Singleton<BambooManager>
             if (bambooData.mMembers == null)
                 bambooData.mMembers = new List<BambooMember>();
             bool find = false;
-            // No break here, so every entry with this slot gets the new seat, and bambooMember
-            // ends up as the last list entry rather than the match.
+            // Stops at the first entry with this slot, so bambooMember ends up as the match.
             for (int i = 0; i < bambooData.mMembers.Count; i++)
             {
                 bambooMember = bambooData.mMembers[i];
@@ -302,6 +301,7 @@ public class BambooManager : Singleton<BambooManager>
                 {
                     bambooMember.mBoatSlot = boatSlot;
                     find = true;
+                    break;
                 }
             }
             if (find == false)
