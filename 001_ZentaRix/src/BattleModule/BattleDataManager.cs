@@ -653,9 +653,8 @@ namespace BattleModule
             des = des.Replace("max_mp", PropertyManager.GetInstance().GetPropertyValue(CharPropertyType.CPT_MaxMP).ToString());
 
             int start = 0;
-            // Reuses the '{' position found in the original text; the stat replacements above may
-            // have moved it.
-            int startpos = length;
+            // Finds the '{' again in the text after the stat replacements above.
+            int startpos = des.IndexOf('{', start);
             int endpos = des.IndexOf('}', start);
             string count_str = null;
             int[] count = null;
@@ -675,9 +674,8 @@ namespace BattleModule
                 des = des.Replace(count_str, hurt.ToString());
                 start = startpos + 1;
                 startpos = des.IndexOf('{', start);
-                // The next '}' is also searched from start, so it must come after the new '{' or
-                // the loop ends.
-                endpos = des.IndexOf('}', start);
+                // The next '}' is searched after the new '{'.
+                endpos = des.IndexOf('}', startpos + 1);
             }
 
             // Leftover braces are removed, including any pair that failed to parse, whose text
