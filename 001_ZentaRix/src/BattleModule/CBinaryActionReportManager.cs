@@ -63,6 +63,11 @@ namespace BattleModule
             else if (resultLength < length)
             {
                 //到后面那段数据是用来扩充使用的
+                byte skipByte = 0;
+                for (int skip = resultLength; skip < length; skip++)
+                {
+                    impulse.Serial(ref skipByte);
+                }
             }
             else
             {
@@ -79,7 +84,7 @@ namespace BattleModule
             }
 
             // Units come from a pool and may hold Param values from earlier use; these are
-            // overwritten by index.
+            // overwritten by index and any surplus is removed.
             PBCmdUnit unit = CBinaryActionReportManager.GetInstance().GetPBCmdUnit();
             if (unit == null)
             {
@@ -134,6 +139,11 @@ namespace BattleModule
                 }
             }
 
+            if (unit.Param != null && unit.Param.Count > paramCount)
+            {
+                unit.Param.RemoveRange(paramCount, unit.Param.Count - paramCount);
+            }
+
             int resultLength = impulse.GetPos() - startPos;
             if (resultLength == length)
             {
@@ -142,6 +152,11 @@ namespace BattleModule
             else if (resultLength < length)
             {
                 //到后面那段数据是用来扩充使用的
+                byte skipByte = 0;
+                for (int skip = resultLength; skip < length; skip++)
+                {
+                    impulse.Serial(ref skipByte);
+                }
             }
             else
             {
