@@ -754,10 +754,6 @@ public class CLotteryAct : IEventBase
             return 0;
         }
 
-        if (mHistoryRecords.Count >= mMaxHistoryRecordCount && mHistoryRecords.Count > 0) {
-            mHistoryRecords.RemoveAt(mHistoryRecords.Count - 1);
-        }
-
         CLotteryHistoryRecord newRecord = null;
         if (null == pbMsg.good_item_list)
         {
@@ -794,6 +790,10 @@ public class CLotteryAct : IEventBase
             newRecord.m_Items.Add(item);
 
             retCnt++;
+        }
+
+        while (mHistoryRecords.Count > mMaxHistoryRecordCount && mHistoryRecords.Count > 0) {
+            mHistoryRecords.RemoveAt(mHistoryRecords.Count - 1);
         }
 
         return retCnt;
