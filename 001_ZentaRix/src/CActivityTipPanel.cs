@@ -517,6 +517,12 @@ public class CActivityTipPanel : GameUIPanelBase
             if (m_ThreeBtnGo != null)
             {
                 m_ThreeBtnGo.SetActive(true);
+                if (mBtnFriend1 != null)
+                    mBtnFriend1.gameObject.SetActive(true);
+                if (mBtnFight1 != null)
+                    mBtnFight1.gameObject.SetActive(true);
+                if (mBtnMatch1 != null)
+                    mBtnMatch1.gameObject.SetActive(true);
             }
 
             bool isTrue = (Singleton<EntityManager>.Instance.GetUserEntity().GetLevelValue() >= openLevel) ? true : false;
@@ -751,11 +757,19 @@ public class CActivityTipPanel : GameUIPanelBase
         {
             return;
         }
-        // Only the matching state is written here. When matching stops, the label keeps "cancel"
-        // until FlushUI sets the join text again.
+        // While matching the label shows "cancel"; otherwise it shows the join text.
         if (Singleton<TeamManager>.GetInstance().IsMatching(m_CurSelDungeonSheetID, (ECounterType)m_CurrentActivitySheet.GetCounterType()))
         {
             m_OneBtnMatchingLabel.text = StringManagerParser.instance().GetStaticStringVal("pvp_cancel");
+        }
+        else
+        {
+            string oneBtnShow = m_CurrentActivitySheet.GetOneBtnShow();
+            if (oneBtnShow == "none")
+            {
+                oneBtnShow = StringManagerParser.instance().GetStaticStringVal("pvp_join");
+            }
+            m_OneBtnMatchingLabel.text = oneBtnShow;
         }
     }
 }
