@@ -29,7 +29,7 @@ public class CBattleInfo : GameUIPanelBase
     private DungeonDetail m_DungeonDetail;
     private UISprite[] m_StarSprite = new UISprite[MAXSTAR];
 
-    private UIGameItemEx2[] m_ListViewItem = new UIGameItemEx2[MAXSTAR];
+    private UIGameItemEx2[] m_ListViewItem = new UIGameItemEx2[MAXAWARD];
 
     private TDungeonGroupType m_CurGroupType = TDungeonGroupType.Normal;
     private int m_WipeTimes = 0;
@@ -233,9 +233,10 @@ public class CBattleInfo : GameUIPanelBase
 
         for (int i = 0; i < m_ListViewItem.Length; ++i)
         {
-            m_ListViewItem[i].Clear();
+            if (null != m_ListViewItem[i])
+                m_ListViewItem[i].Clear();
         }
-        Array.Clear(m_ListViewItem, 0, MAXSTAR);
+        Array.Clear(m_ListViewItem, 0, MAXAWARD);
 
         Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.GEBattleScoreChanged, OnPlayerGetBaseZhanDouLi);
         Singleton<ClientEventManager>.GetInstance().RemoveProcessFunction(GameEventID.GERefreshDungeonNum, InitUIInfo);
