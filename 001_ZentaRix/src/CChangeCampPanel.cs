@@ -115,8 +115,8 @@ public class CChangeCampPanel : GameUIPanelBase
     }
 
     /// <summary>
-    /// Fills slots from the list in order and stops at whichever runs out first. Extra slots are
-    /// not hidden here, so they keep whatever they showed before.
+    /// Fills slots from the list in order. Slots past the end of the list are hidden, so they
+    /// never keep whatever they showed before.
     /// </summary>
     private void RefreshItem(UIGameItemEx2[] items, List<CampCostInfo> costlist, bool isCostItem = false)
     {
@@ -128,7 +128,11 @@ public class CChangeCampPanel : GameUIPanelBase
         {
             if (i >= costlist.Count)
             {
-                break;
+                if (items[i] != null && items[i].gameObject != null)
+                {
+                    items[i].gameObject.SetActive(false);
+                }
+                continue;
             }
             if (items[i] == null || costlist[i] == null)
             {
