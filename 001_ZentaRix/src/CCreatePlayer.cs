@@ -302,7 +302,7 @@ public class CCreatePlayer : GameUIPanelBase
                     PlayerEntity entity = m_EntityMap[i, j];
                     if (entity != null)
                     {
-                        if (entity.GetInstance().InstanceObject == null)
+                        if (entity.GetInstance() == null || entity.GetInstance().InstanceObject == null)
                         {
                             entity.OnRemoveOldEntity();
                         }
