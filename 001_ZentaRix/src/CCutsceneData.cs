@@ -349,7 +349,7 @@ public class CCutsceneData : MonoBehaviour {
 			return false;
 		m_UIGroup.Actor = uiTrans;
 		//如果剧场的UITrans不为空，检测下控制脚本是否已加载，没加载则需要加载
-		if (m_UiController == null) {
+		if (m_UiController == null || m_UiController.transform != uiTrans) {
 			m_UiController = uiTrans.gameObject.GetComponent<CUIController>();
 			if (m_UiController == null) {
 				m_UiController = uiTrans.gameObject.AddComponent<CUIController>();
