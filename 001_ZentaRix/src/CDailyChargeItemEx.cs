@@ -225,9 +225,10 @@ internal class CDailyChargeItemEx : EXUIListItemTest
             }
             var itemSheet = FenteDex.Singleton<SheetManager>.GetInstance().GetItemSheet(awardItemList[i].itemSheetId);           
             m_AwardItems[i].SetSheet(itemSheet, awardItemList[i].count, true);
+            m_AwardItems[i].gameObject.SetActive(true);
         }
-        // Slots past the reward count are cleared and hidden. Filled slots are not re-activated
-        // here, so once hidden they stay hidden.
+        // Slots past the reward count are cleared and hidden. Filled slots are re-activated
+        // above.
         for (; i < m_AwardItems.Length; i++)
         {
             if (m_AwardItems[i] == null)
