@@ -620,17 +620,20 @@ class CEquipBaptizePanel : GameUIPanelBase
                 ItemSheet itemSheet = PlayerInvManager.GetInstance().GetItemSheet(m_CurrLoc);
                 if (itemSheet == null)
                 {
+                    PlushInfo();
                     return;
                 }
                 DfnItemEnchantOneCost dfn = itemSheet.GetItemEnchantOneCost();
                 if (dfn == null || dfn.CostList == null)
                 {
+                    PlushInfo();
                     return;
                 }
 
                 List<DfnEnchantOneCost> costList = GetEnchantOneCostList(dfn);
                 if (costList == null || costList.Count <= 0)
                 {
+                    PlushInfo();
                     return;
                 }
                 for (int i = 0; i < costList.Count; ++i)
@@ -791,8 +794,8 @@ class CEquipBaptizePanel : GameUIPanelBase
                 AdditionalPropertySheetManager.GetInstance().GetCountMaxByItemClass(mclass));
             }
         }
-        // pro_cur is read here even on the empty branch. SetProList skips a null list.
-        SetProList(m_CurPropertys, m_PBEvaluateInfo.pro_cur.properties, mclass, AdditionalPropertySheetManager.GetInstance().GetCountMaxByItemClass(mclass));
+        // A missing pro_cur passes a null list here. SetProList skips a null list.
+        SetProList(m_CurPropertys, (m_PBEvaluateInfo == null || m_PBEvaluateInfo.pro_cur == null) ? null : m_PBEvaluateInfo.pro_cur.properties, mclass, AdditionalPropertySheetManager.GetInstance().GetCountMaxByItemClass(mclass));
 
     }
 
@@ -930,6 +933,10 @@ class CEquipBaptizePanel : GameUIPanelBase
         }
         else
         {
+            if (m_PBEchInfo == null)
+            {
+                return;
+            }
             int lingqi_c = m_PBEchInfo.cost_lq;
             TConsumeFunction func = TConsumeFunction.Enchant;
             // If the player turned off the confirmation, the request is sent at once. Otherwise
