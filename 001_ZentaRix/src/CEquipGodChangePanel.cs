@@ -371,7 +371,10 @@ public class CEquipGodChangePanel : GameUIPanelBase
     /// </summary>
     void OnClickFashionProChkBox()
     {
-        FlushMoney(null);
+        if (mOldInvLoc != null)
+        {
+            FlushMoney(null);
+        }
         ChangeEffectStatus();
     }
 
