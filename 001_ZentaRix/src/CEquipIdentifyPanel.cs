@@ -783,7 +783,7 @@ class CEquipIdentifyPanel : GameUIPanelBase
             // statLength is tmpCurProList.Count + index, so the bound on i that counts here is
             // tmpCurProList.Count. Attributes beyond what label.Length leaves room for after the
             // pair lines are not shown.
-            if (i >= statLength || i >= tmpCurProList.Count || tmpCurProList[i] == null)
+            if (i >= statLength || i >= tmpCurProList.Count || index + i >= stringLengthMax || tmpCurProList[i] == null)
             {
                 continue;
             }
