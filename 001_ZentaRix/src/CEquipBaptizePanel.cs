@@ -201,6 +201,10 @@ class CEquipBaptizePanel : GameUIPanelBase
             // not used.
             m_EquipBaptizeData = showParam as EquipBaptizeData;
         }
+        else
+        {
+            m_EquipBaptizeData = null;
+        }
 
         if (m_EquipBaptizeData != null)
         {

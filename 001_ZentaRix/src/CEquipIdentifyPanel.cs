@@ -155,6 +155,10 @@ class CEquipIdentifyPanel : GameUIPanelBase
         {
             m_EquipIdentifyData = showParam as EquipIdentifyData;
         }
+        else
+        {
+            m_EquipIdentifyData = null;
+        }
         if (m_EquipIdentifyData != null)
         {
             m_CurrLoc = m_EquipIdentifyData.m_CurrLoc;
@@ -261,8 +265,8 @@ class CEquipIdentifyPanel : GameUIPanelBase
     /// <param name="data"></param>
     public override void GetRollbackdata(ref object data)
     {
-        // The same data object is reused and overwritten, so a later OnShow reads whatever values
-        // were saved last.
+        // The same data object is reused and overwritten, so a later OnShow given it back reads
+        // whatever values were saved last.
         if (m_EquipIdentifyData == null)
         {
             m_EquipIdentifyData = new EquipIdentifyData();

@@ -145,6 +145,8 @@ class CEquipUpgradeExPanel :  GameUIPanelBase
  
         if (showParam != null)
             m_EquipUpgradeData = showParam as EquipUpgradeData;
+        else
+            m_EquipUpgradeData = null;
         if (m_EquipUpgradeData != null)
         {
             m_CurrInvLocation = m_EquipUpgradeData.m_CurrLoc;
