@@ -945,8 +945,8 @@ internal class CEquipUpgradeTipsPanel : GameUIPanelBase
         {
             return;
         }
-        // This sends selectdBall.slot. selectdBall is set only in OnUpdateBallInfo, while
-        // SelectBall changes mCurSelectedBallIndex without touching it.
+        // This sends selectdBall.slot. selectdBall is set in OnUpdateBallInfo and in SelectBall,
+        // together with mCurSelectedBallIndex.
         T3MsgHandle.MsgItem.SendVitalize(loc, selectdBall.slot);
     }
 
@@ -1076,6 +1076,7 @@ internal class CEquipUpgradeTipsPanel : GameUIPanelBase
         if (!GetDefaultBall(ref index, ref pbBall))
         {
             mCurSelectedBallIndex = -1;
+            selectdBall = null;
             OnSelectedSoulChanged(null);
             return;
         }
@@ -1119,6 +1120,7 @@ internal class CEquipUpgradeTipsPanel : GameUIPanelBase
         }
 
         mCurSelectedBallIndex = index;
+        selectdBall = ball;
         OnSelectedSoulChanged(ball);
     }
 
