@@ -213,6 +213,7 @@ public class CEquipmentRenewPanel : GameUIPanelBase
 
         // Writing value back raises onChange again. The second pass parses the same number and
         // settles.
+        mEquipmentRenewDays = input;
         mDaysInput.value = input.ToString();
         Flush();
     }
