@@ -514,7 +514,7 @@ public class CErrCode
 	/// <summary>
 	/// PDU无效字段
 	/// </summary>
-	public const int ERR_NET_PDU_INVALID_FIELD = -22709;
+	public const int ERR_NET_PDU_INVALID_FIELD = -22719;
 	/// <summary>
 	/// PDU未知版本
 	/// </summary>
