@@ -348,7 +348,7 @@ public class UITeamExaminNode : UIListItem
             case ERole.DianCang:
                 return "DianCang";
             case ERole.QiXia:
-                return "XiXia";
+                return "QiXia";
             default:
                 return "TianMen";
         }
