@@ -233,7 +233,7 @@ public class CExchangePanel : TempPanelBase
 		}
 		// A byte index would wrap at 256, so lists longer than 255 entries would never end this
 		// loop.
-		for (byte b = 0; b < exchangeReSortList.Count; b++)
+		for (int b = 0; b < exchangeReSortList.Count; b++)
 		{
 			if (exchangeReSortList[(int)b] != null)
 			{

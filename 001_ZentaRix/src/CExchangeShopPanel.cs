@@ -175,7 +175,7 @@ public class CExchangeShopPanel : GameUIPanelBase
 		{
 			return;
 		}
-		for (byte b = 0; b < exchangeReSortList.Count; b += 1)
+		for (int b = 0; b < exchangeReSortList.Count; b += 1)
 		{
 			if (exchangeReSortList[(int)b] != null)
 			{
