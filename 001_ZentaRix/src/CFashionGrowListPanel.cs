@@ -360,12 +360,12 @@ public class CFashionGrowListPanel :GameUIPanelBase
                     {
                         if (newFunc >= 0)
                         {
-                            newFunc2 = i;
+                            newFunc2 = j;
                             newValue2 = node.pro_list.properties[i].value - proList[j].value;
                         }
                         else
                         {
-                            newFunc = i;
+                            newFunc = j;
                             newValue = node.pro_list.properties[i].value - proList[j].value;
                         }
                     }
@@ -733,12 +733,12 @@ class GrowInfo
                     {
                         if (newFunc >= 0)
                         {
-                            newFunc2 = i;
+                            newFunc2 = j;
                             newValue2 = node.pro_list.properties[i].value - proList[j].value;
                         }
                         else
                         {
-                            newFunc = i;
+                            newFunc = j;
                             newValue = node.pro_list.properties[i].value - proList[j].value;
                         }
                     }
