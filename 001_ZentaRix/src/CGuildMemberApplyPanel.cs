@@ -203,8 +203,8 @@ class CGuildMemberApplyPanel : GameUIPanelBase
     }
 
     /// <summary>
-    /// Rebuilds the filtered list without clearing rows, then redraws the existing rows; the row
-    /// count is not updated here.
+    /// Rebuilds the filtered list, then clears the rows and adds them again with the new row
+    /// count.
     /// </summary>
     public void GuildApplyConfirm(ClientEvent eve)
     {
@@ -212,7 +212,8 @@ class CGuildMemberApplyPanel : GameUIPanelBase
 
         if (m_ApplyList != null)
         {
-            m_ApplyList.ChangeAllItem();
+            m_ApplyList.Clear();
+            m_ApplyList.AddItem<MemberApplyItem>(m_GuildApplicantList.Count, false);
         }
     }
 

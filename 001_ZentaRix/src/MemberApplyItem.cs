@@ -41,8 +41,7 @@ public class MemberApplyItem : UIListItem
     {
         List<PBGuildApplicant> list = CGuildMemberApplyPanel.m_GuildApplicantList;
         m_Data = null;
-        // A row past the list (the panel redraws its rows without recounting them after an
-        // answer) is hidden rather than left showing an applicant already handled.
+        // A row past the list is hidden rather than left showing an applicant already handled.
         gameObject.SetActive(list != null && mIndex > -1 && mIndex < list.Count);
         if (list == null || mIndex < 0 || mIndex >= list.Count || list[mIndex] == null)
         {
