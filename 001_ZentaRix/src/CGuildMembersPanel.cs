@@ -655,7 +655,7 @@ class CGuildMembersPanel : GameUIPanelBase
     /// </summary>
     public void NewMemberAdd(ClientEvent eve)
     {
-        ChangeMemberList(m_ShowOutLine);
+        UpdateMemberList(m_ShowOutLine);
 
         if (m_MemberList != null)
         {
@@ -671,7 +671,7 @@ class CGuildMembersPanel : GameUIPanelBase
         // is rebuilt.
         m_IsRefresh = true;
         m_SelectMember = null;
-        ChangeMemberList(m_ShowOutLine);
+        UpdateMemberList(m_ShowOutLine);
 
         if (m_MemberList != null)
         {
@@ -683,7 +683,7 @@ class CGuildMembersPanel : GameUIPanelBase
     /// </summary>
     public void MemberOnLine(ClientEvent eve)
     {
-        ChangeMemberList(m_ShowOutLine);
+        UpdateMemberList(m_ShowOutLine);
 
         if (m_MemberList != null)
         {
@@ -698,7 +698,7 @@ class CGuildMembersPanel : GameUIPanelBase
         // A post change or a new list can change who may be acted on, so the selection is cleared.
         m_IsRefresh = true;
         m_SelectMember = null;
-        ChangeMemberList(m_ShowOutLine);
+        UpdateMemberList(m_ShowOutLine);
 
         if (m_MemberList != null)
         {
