@@ -837,13 +837,13 @@ public class  CJewelCarvePanel : TempPanelBase
         int totalExpNum = 0;
         for (int i = 0; i < levels.Length; i++ )
         {
-            if (levels[i] == null || i == 0)
+            if (levels[i] == null)
             {
                 continue;
             }
-            // Only levels already passed count toward the refund. The entry at index 0 is always
-            // skipped, and each later entry adds its cost when the current level is above its
-            // cuttingLevel. The exp inside the current level is added after the loop.
+            // Only levels already passed count toward the refund. Each entry adds its cost when
+            // the current level is above its cuttingLevel. The exp inside the current level is
+            // added after the loop.
             if (baseInfo.gemcutting_level > levels[i].cuttingLevel)
             {
                 totalExpNum += levels[i].nextLevelExp;
