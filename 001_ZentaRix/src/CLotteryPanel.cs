@@ -289,7 +289,11 @@ public class CLotteryPanel:TempPanelBase
         {
             tempLotteryAct = lotteryActs[index];
             if (tempLotteryAct == null)
+            {
+                if (index >= m_TabListView.Count)
+                    m_TabListView.Add(null);
                 continue;
+            }
 
             // A null event still uses up its index, so the tab at that index is neither created
             // nor updated.
