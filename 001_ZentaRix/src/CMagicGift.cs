@@ -572,9 +572,12 @@ public class CMagicGift : TempPanelBase
 
     private void OnMagicPetUpOrBreak(ClientEvent eve)
     {
-        // Only the cached pet data is replaced here. Labels, bar and buttons keep their old
-        // content until the Show methods run again.
+        // The cached pet data is replaced and the labels, bar, buttons and cost item are redrawn.
         m_PetItem = MagicPetManager.GetInstance().mCurMagicPet;
+        ShowInfo();
+        ShowGift();
+        ShowBtnState();
+        ShowItem();
     }
 
     private void OnMagicPetSurfaceApply(ClientEvent eve)
