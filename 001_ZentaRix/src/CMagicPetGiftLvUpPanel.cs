@@ -347,11 +347,14 @@ public class CMagicPetGiftLvUpPanel : GameUIPanelBase
         if (m_LvUpItemSheet != null && m_LvUpItemSheet.sheetID != null)
         {
             int itemNum = Singleton<PlayerInvManager>.GetInstance().GetItemCountEx(m_LvUpItemSheet.sheetID.Name, TItemAssemble.enBag);
-            // The count defaults to 1 only when the bag holds the item; with none it keeps its old
-            // value, normally the 0 set by ShowLvUp.
+            // The count defaults to 1 when the bag holds the item, and to 0 when it holds none.
             if (itemNum > 0)
             {
                 m_CurTotalCount = 1;
+            }
+            else
+            {
+                m_CurTotalCount = 0;
             }
         }
 
@@ -414,10 +417,14 @@ public class CMagicPetGiftLvUpPanel : GameUIPanelBase
         int num = 0;
  
         // Non-numeric input is ignored, and the count keeps its old value. Parsed numbers are
-        // capped at the bag count, but a negative number is not raised to 0.
+        // capped at the bag count, and a negative number is raised to 0.
         bool bRet = int.TryParse(m_Input.value, out num);
         if (bRet == true)
         {
+            if (num < 0)
+            {
+                num = 0;
+            }
             if (m_LvUpItemSheet != null && m_LvUpItemSheet.sheetID != null)
             {
                 int itemNum = Singleton<PlayerInvManager>.GetInstance().GetItemCountEx(m_LvUpItemSheet.sheetID.Name, TItemAssemble.enBag);
@@ -458,8 +465,7 @@ public class CMagicPetGiftLvUpPanel : GameUIPanelBase
             return;
         }
 
-        // The first argument 0 is passed for a level up. The count is cast to uint, which turns a
-        // negative count into a very large value.
+        // The first argument 0 is passed for a level up.
         Singleton<MagicPetManager>.GetInstance().SendMagicPetUpOrBreakRequest(0, (uint)m_CurTotalCount, m_LvUpItemSheet.sheetID.Name, Singleton<MagicPetManager>.GetInstance().mCurMagicPet.id);
     }
 
