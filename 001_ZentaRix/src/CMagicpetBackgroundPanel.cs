@@ -756,6 +756,16 @@ public class CMagicpetBackgroundPanel : GameUIPanelBase
                 {
                     // A new item may change the owned count of the shown cost. Only the page in
                     // mCurOp is refreshed, with the same values its Flush method would set.
+                    if (!mCurMagicPet.is_unlock)
+                    {
+                        if (null != magicPetSheet && null != mMagicItem && !FenteDex.Singleton<FenteDex.MoneyManger>.GetInstance().IsMoneySheet(magicPetSheet.mActiveItem))
+                        {
+                            T3Sheets.ItemSheet itemSheet = FenteDex.Singleton<SheetManager>.GetInstance().GetItemSheet(magicPetSheet.mActiveItem);
+                            int activeNum = FenteDex.Singleton<PlayerInvManager>.GetInstance().GetItemCount(itemSheet, TItemAssemble.enBag);
+                            mMagicItem.SetSheet(itemSheet, activeNum, magicPetSheet.mActiveItemNum);
+                        }
+                        break;
+                    }
                     T3Sheets.ItemSheet tempSheet = FenteDex.Singleton<SheetManager>.GetInstance().GetItemSheet(mCurMagicPet.levelup_cost_item);
                     if (null != mMagicItem)
                     {
