@@ -387,6 +387,7 @@ public class CMountRunesPanel : GameUIPanelBase
         //清符文可填
         if (m_DrawRuneList != null)
         {
+            m_DrawRuneList.Clear();
             m_DrawRuneList.AddItem<DrawRuneItem>(MAX_DRAWAWARD_ITEM_NUM);
         }
         if (m_InlayRuneList != null)
