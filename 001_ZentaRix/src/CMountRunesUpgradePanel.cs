@@ -314,7 +314,7 @@ public class CMountRunesUpgradePanel : GameUIPanelBase
                 break;
         }
 
-        // For a bag rune, the first entry with the same sheet is dropped. This keeps it out of its
+        // For a bag rune, the entry in the rune's own slot is dropped. This keeps it out of its
         // own feed list. Only one match is removed, and the loop breaks at once, because Remove
         // changes the list during foreach.
         if (mCurRuneUnit.m_BagType == INVENTORY.TInventory.enRune && invList != null)
@@ -326,7 +326,7 @@ public class CMountRunesUpgradePanel : GameUIPanelBase
                 GameItemSlot item = FenteDex.Singleton<PlayerInvManager>.GetInstance().GetItem(inv);
                 if (item == null)
                     continue;
-                if (mCurRuneUnit.m_Sheet == item.GetSheet())
+                if ((uint)item.GetSlot() == (uint)mCurRuneUnit.m_SlotIndex)
                 {
                     invList.Remove(inv);
                     break;
@@ -605,6 +605,17 @@ public class CMountRunesUpgradePanel : GameUIPanelBase
         if (iNextRuneLevel >= runeTable.GetLevelUpInfoList().Length)
         {
             SetMaxLvRuneInfo();
+            if (mRunesLevel2 != null)
+                mRunesLevel2.text = iNextRuneLevel.ToString();
+            if (Sheet.GetRunePropertys() != null && Sheet.GetRunePropertys().Length > 0)
+            {
+                CharPropertyType maxType = (CharPropertyType)Sheet.GetRunePropertys()[0].PropertyType;
+                int maxValue = Sheet.GetRunePropertys()[0].Value;
+                if (mRunesAttackLabel2 != null)
+                    mRunesAttackLabel2.text = FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyName(maxType, maxValue);
+                if (mRunesAttackPower2 != null)
+                    mRunesAttackPower2.text = FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr(maxType, maxValue);
+            }
             return;
         }
         if (runeTable.GetLevelUpInfoList()[iNextRuneLevel - 1] == null)
