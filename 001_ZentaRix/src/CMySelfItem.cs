@@ -18,8 +18,7 @@ public class CMySelfItem : MonoBehaviour
     private UISprite m_Dot;
     
     /// <summary>
-    /// Kept even when the slot is empty of an item, since only a null location skips this
-    /// assignment.
+    /// Kept even when the slot is empty of an item; only a null location clears it.
     /// </summary>
     private INVENTORY.TInvLocation m_EquipItem;
 
@@ -100,6 +99,8 @@ public class CMySelfItem : MonoBehaviour
         // stale visuals.
         if (null == mLoc)
         {
+            m_EquipItem = null;
+
             SetNoEquipValue();
 
             if (flag)
