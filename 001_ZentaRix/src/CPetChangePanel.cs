@@ -536,8 +536,9 @@ public class CPetChangePanel : GameUIPanelBase
         //multi-pet
         if(petsheet.ChangePet.Length > 1)
         {
-            // Appends without clearing first; the list is cleared only in ClearChangeInfo and
+            // Clears the previous candidates first; the list is also cleared in ClearChangeInfo and
             // OnClose.
+            FenteDex.Singleton<PetManager>.GetInstance().mCurChangePetArray.Clear();
             for(int i = 0; i < petsheet.ChangePet.Length; i++)
             {
                 if (string.IsNullOrEmpty(petsheet.ChangePet[i]))
