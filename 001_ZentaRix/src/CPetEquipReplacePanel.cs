@@ -22,8 +22,8 @@ class CPetEquipReplacePanel : GameUIPanelBase
     ulong m_PetEntityId = 0;
     bool m_Listener = false;
     /// <summary>
-    /// Entity id of the pet chosen in the list. It is set only by the select event and sent when
-    /// the sure button is pressed.
+    /// Entity id of the pet chosen in the list. It is cleared on each showing, set by the select
+    /// event and sent when the sure button is pressed.
     /// </summary>
     ulong m_SelEntieyId = 0;
 
@@ -59,6 +59,7 @@ class CPetEquipReplacePanel : GameUIPanelBase
     {
         // The panel closes when the parameter is not a string list or when the manager cannot
         // build the candidate list for this pet and slot.
+        m_SelEntieyId = 0;
         if (false == ParseParam(showParam) || 
             false == FenteDex.Singleton<PetEquipManager>.GetInstance().UpdateReplacePetEquipList(m_PetEntityId, m_SlotIndex))
         {
@@ -200,8 +201,11 @@ class CPetEquipReplacePanel : GameUIPanelBase
 
     void OnClickSureBtn()
     {
-        // Before any selection event, m_SelEntieyId is 0 or the value left over from an earlier
-        // showing.
+        // Before any selection event in this showing, m_SelEntieyId is 0 and nothing is sent.
+        if (0 == m_SelEntieyId)
+        {
+            return;
+        }
         FenteDex.Singleton<PetEquipManager>.GetInstance().SendReplaceEquip(m_SelEntieyId, m_PetEntityId, (uint)m_SlotIndex);
         CloseUI();
     }
