@@ -131,8 +131,7 @@ class CPetFormationItem : MonoBehaviour
             if (null != this.mBorrowSprite)
             {
                 // This runs only for a filled slot; the visibility pass below runs on every call
-                // and sets the borrow mark from isShow, so the is_borrow value set here does not
-                // last.
+                // and shows the borrow mark only for a filled slot whose pet is borrowed.
                 NGUITools.SetActiveSelf(this.mBorrowSprite.gameObject, this.mPetInfo.is_borrow);
             }
             // 等级
@@ -183,7 +182,7 @@ class CPetFormationItem : MonoBehaviour
         }
         if (null != this.mBorrowSprite)
         {
-            NGUITools.SetActiveSelf(this.mBorrowSprite.gameObject, isShow);
+            NGUITools.SetActiveSelf(this.mBorrowSprite.gameObject, isShow && this.mPetInfo.is_borrow);
         }
         if (null != this.mHeadIcon)
         {
