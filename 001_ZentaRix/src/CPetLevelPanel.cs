@@ -254,8 +254,13 @@ public class CPetLevelPanel : GameUIPanelBase
             input = iteminBagTol;
             mInput.value = iteminBagTol.ToString();
         }
+        if (input < 0)
+        {
+            input = 0;
+            mInput.value = "0";
+        }
         m_curNum = input;
-        // Typed input is clamped only from above; the value is used as entered otherwise.
+        // Typed input is clamped between 0 and the bag count; the value is used as entered otherwise.
         m_CurExp = m_curNum * m_DrugSheet.PetDrug;
         ExpPreview();
     }
