@@ -810,8 +810,8 @@ public class CPetSkillPanel : GameUIPanelBase
         for (int i = 0; i < Singleton<PetManager>.GetInstance().m_skill_itemList.Count; i++)
         {
             if (Singleton<PetManager>.GetInstance().m_skill_itemList[i] == null) continue;
-            // Compares the item's name with the list entry itself, not with a field of that entry.
-            if (itemslot.GetSheet().m_Name.Equals(Singleton<PetManager>.GetInstance().m_skill_itemList[i]))
+            // Compares the item's sheet with the sheet of the entry's skill item.
+            if (itemslot.GetSheet() == Singleton<SheetManager>.GetInstance().GetItemSheet(Singleton<PetManager>.GetInstance().m_skill_itemList[i].skillitem))
             {
                 listIndex = i;
             }
