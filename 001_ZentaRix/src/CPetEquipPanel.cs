@@ -555,7 +555,7 @@ public class CPetEquipPanel : GameUIPanelBase
 
             m_EquipItems[i].SetRedPoint(FenteDex.Singleton<PetEquipManager>.GetInstance().IsPetEquipItemShowRePoint(itemInfo));
 
-            usedCount++;
+            usedCount = i + 1;
         }
 
         // After the list is refreshed, the slot chosen last is clicked again, so the right side
@@ -567,8 +567,7 @@ public class CPetEquipPanel : GameUIPanelBase
         }
 
 
-        // Slots past the filled count are hidden. usedCount counts only the entries that were set,
-        // not list positions.
+        // Slots past the last one filled are hidden.
         for(int i = usedCount; i < m_EquipItems.Length; i++)
         {
             if(m_EquipItems[i] == null)

@@ -990,7 +990,7 @@ public class CPetPreviewPanel : GameUIPanelBase
                 continue;
             }
             mEquipItems[i].SetGameItem(mInfo);
-            mItemNum++;
+            mItemNum = i + 1;
         }
         //把物品栏位中没有装备的隐藏
         for (int i = mItemNum; i < mEquipItems.Length; i++)

@@ -593,6 +593,7 @@ internal class CPlayerPetPanel : GameUIPanelBase
                             }
                             if (this.nCount < 10)
                             {
+                                this.mSkillItem[this.nCount].gameObject.SetActive(true);
                                 this.mSkillItem[this.nCount].SetSkill(skillCfgData, EPetSkillType.e_PetSkill_Sp);
                                 this.mSkillItem[this.nCount].SetSkillType(true);
                                 this.nCount++;
@@ -614,6 +615,7 @@ internal class CPlayerPetPanel : GameUIPanelBase
                             }
                             if (this.nCount < 10)
                             {
+                                this.mSkillItem[this.nCount].gameObject.SetActive(true);
                                 this.mSkillItem[this.nCount].SetSkill(skillCfgData2, EPetSkillType.e_PetSkill_Self);
                                 this.mSkillItem[this.nCount].SetSkillType(false);
                                 this.nCount++;
@@ -635,6 +637,7 @@ internal class CPlayerPetPanel : GameUIPanelBase
                             }
                             if (this.nCount < 10)
                             {
+                                this.mSkillItem[this.nCount].gameObject.SetActive(true);
                                 this.mSkillItem[this.nCount].SetSkill(skillCfgData3, EPetSkillType.e_PetSkill_Master);
                                 this.mSkillItem[this.nCount].SetSkillType(false);
                                 this.nCount++;
@@ -869,9 +872,8 @@ internal class CPlayerPetPanel : GameUIPanelBase
         {
             return;
         }
-        // Items fill slots in list order, and every slot past the count of items placed is hidden.
-        // A null item or a null slot still uses up an index, but it does not advance the hide
-        // counter.
+        // Items fill slots in list order, and every slot past the last one filled is hidden.
+        // A null item or a null slot still uses up an index.
         for (int i = 0; i < list.Count; i++)
         {
             if (i >= m_EquipItems.Length)
@@ -888,7 +890,7 @@ internal class CPlayerPetPanel : GameUIPanelBase
                 continue;
             }
             m_EquipItems[i].SetGameItem(item, false);
-            num++;
+            num = i + 1;
         }
         while (num < this.m_EquipItems.Length)
         {

@@ -1142,8 +1142,7 @@ public class PetTipsExPanel : GameUIPanelBase
             return;
         }
 
-        // index counts only the slots actually filled, so null entries move the hide loop's start
-        // point back.
+        // index is one past the last slot filled; the slots after it are hidden.
         int index = 0;
         List<PetEquipItemInfo> items = Singleton<PetEquipManager>.GetInstance().MakePetEquipItemInfoList(petInfo);
         if (items == null)
@@ -1172,7 +1171,7 @@ public class PetTipsExPanel : GameUIPanelBase
             }
 
             m_EquipItems[i].SetGameItem(info);
-            index++;
+            index = i + 1;
         }
 
         // Hides the remaining slots from the last filled count to the end so earlier equipment is
