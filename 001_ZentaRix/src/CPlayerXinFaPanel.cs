@@ -109,16 +109,20 @@ public class CPlayerXinFaPanel : GameUIPanelBase
 
     void SetIcons(List<XinFaIcon> icons, List<XinFaData> xinfadata)
     {
-        if (icons == null || xinfadata == null)
+        if (icons == null)
             return;
 
-        // Stops at the shorter list. Icons beyond the data count are not cleared, so they keep
-        // whatever the other tab last set.
-        for (int i = 0; i < xinfadata.Count && i < icons.Count; ++i)
+        // Icons with data are shown and filled; icons beyond the data count (all of them when the
+        // type has no list) are hidden.
+        for (int i = 0; i < icons.Count; ++i)
         {
-            XinFaData data = xinfadata[i];
             XinFaIcon icon = icons[i];
-            if (data == null || icon == null)
+            if (icon == null)
+                continue;
+
+            XinFaData data = (xinfadata != null && i < xinfadata.Count) ? xinfadata[i] : null;
+            icon.gameObject.SetActive(data != null);
+            if (data == null)
                 continue;
 
             icon.SetIconInfo(data, null);
