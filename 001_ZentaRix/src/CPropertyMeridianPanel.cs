@@ -205,25 +205,26 @@ public class CPropertyMeridianPanel : GameUIPanelBase
     {
         UInt32 page = 0u;
         UInt32 type = (uint)MeridianType.Left;
-        // Only this tab writes the tab type into the manager; the right tab handler leaves it
-        // unchanged.
+        // Both tab handlers write the tab type into the manager, which the nodes' clicks read.
         Singleton<MeridianManager>.GetInstance().m_TabType = type;
+        m_TabType = MeridianType.Left;
         List<PBxueItem> plist = Singleton<MeridianManager>.GetInstance().GetCurPageItems(type, ref page);
         MeridianPageDfn pageDfn = Singleton<MeridianManager>.GetInstance().GetMeridianPageDfn(type, page);
-        // The page passed on is the stored page index, not the page filled in by GetCurPageItems,
-        // while the definition and items come from that returned page.
-        RefreshPanel(type, m_CurPageIndex, plist, pageDfn);
+        // The page passed on is the page filled in by GetCurPageItems, matching the definition
+        // and items.
+        RefreshPanel(type, page, plist, pageDfn);
     }
 
     private void OnClickRightTab(ExUIWidget sender)
     {
         UInt32 page = 0u;
         UInt32 type = (uint)MeridianType.Right;
-        // m_TabType is not updated here, so later refreshes, paging and training still use the
-        // previous tab type.
+        // m_TabType is updated here, so later refreshes, paging and training use this tab type.
+        Singleton<MeridianManager>.GetInstance().m_TabType = type;
+        m_TabType = MeridianType.Right;
         List<PBxueItem> plist = Singleton<MeridianManager>.GetInstance().GetCurPageItems(type, ref page);
         MeridianPageDfn pageDfn = Singleton<MeridianManager>.GetInstance().GetMeridianPageDfn(type, page);
-        RefreshPanel(type, m_CurPageIndex, plist, pageDfn);
+        RefreshPanel(type, page, plist, pageDfn);
     }
 
     /// <summary>
