@@ -459,13 +459,13 @@ public class CPropertyXinFaPanel : GameUIPanelBase
     #endregion
     #region 右边界面切换
     /// <summary>
-    /// True shows m_Right2 and hides m_Right1; false does the reverse. The two are never shown
+    /// True shows m_Right1 and hides m_Right2; false does the reverse. The two are never shown
     /// together.
     /// </summary>
     void InitPanel(bool binit)
     {
-        NGUITools.SetActiveSelf(m_Right1, !binit);
-        NGUITools.SetActiveSelf(m_Right2, binit);
+        NGUITools.SetActiveSelf(m_Right1, binit);
+        NGUITools.SetActiveSelf(m_Right2, !binit);
     }
     void ShowPanelByXinFaType(Common.XinFaType type)
     {
