@@ -197,6 +197,7 @@ public class CSkillTipsPanel : GameUIPanelBase
                 m_Pos.x -= Screen.width * 0.5f;
                 m_Pos.y -= Screen.height * 0.5f;
                 m_Pos.z = PkgSetting.UIMaxZValue;
+                m_Trans.localPosition = m_Pos;
             }
         }
     }
