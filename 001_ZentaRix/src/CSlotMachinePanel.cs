@@ -91,8 +91,8 @@ public class CSlotMachinePanel : TempPanelBase
 
     void Update()
     {
-        // Showing is included, so the idle spin's stop is handled like a real spin's and also
-        // requests a reward and reschedules IdleShow.
+        // Showing is included, so the idle spin's stop is handled like a real spin's and
+        // reschedules IdleShow; only a real spin's stop requests a reward.
         if (m_CurState == ESlotMachineState.Running || m_CurState == ESlotMachineState.Decelerating || m_CurState == ESlotMachineState.Showing)
         {
             if (m_ItemList != null)
@@ -117,9 +117,11 @@ public class CSlotMachinePanel : TempPanelBase
             // again.
             if (m_MoveItem == false && m_MoveTimes == false)
             {
+                bool realSpin = m_CurState != ESlotMachineState.Showing;
                 m_CurState = ESlotMachineState.Stop;
 
-                Singleton<SlotMachineManager>.GetInstance().RequestReward();
+                if (realSpin)
+                    Singleton<SlotMachineManager>.GetInstance().RequestReward();
                 if (m_BtnLab != null)
                 {
                     m_BtnLab.text = StringManagerParser.instance().GetStaticStringVal("KaiShi");
@@ -304,7 +306,7 @@ public class CSlotMachinePanel : TempPanelBase
             return;
         }
 
-        // Idle and Showing start a spin; any other state means the button works as skip.
+        // Idle and Showing start a spin; Running and Decelerating make the button work as skip.
         if (m_CurState == ESlotMachineState.Stop || m_CurState == ESlotMachineState.Showing)
         {
             // Stops the pending idle spin so it cannot override this spin's state.
@@ -353,10 +355,15 @@ public class CSlotMachinePanel : TempPanelBase
                 m_BtnLab.text = StringManagerParser.instance().GetStaticStringVal("TiaoGuo");
             }
         }
-        else
+        else if (m_CurState == ESlotMachineState.Running || m_CurState == ESlotMachineState.Decelerating)
         {
             // Skip: the reels snap straight to the stop indices and the reward is requested
             // without waiting for deceleration.
+            // Skip is ignored until both stop indices are known.
+            if (Singleton<SlotMachineManager>.GetInstance().m_ItemStopIndex < 0 || Singleton<SlotMachineManager>.GetInstance().m_TimesStopIndex < 0)
+            {
+                return;
+            }
             CancelInvoke("SetAcceleration");
             m_CurState = ESlotMachineState.Stop;
 
