@@ -60,8 +60,9 @@ public class CSmallResourceLoadingWaiter  {
 			tmpInfo = mWaittingLine[idxEmpty];
 		
 		// The slot's handler is added to the caller's batch callback before the slot is claimed,
-		// so it stays attached even when the method then returns false.
-		loadComplete = loadComplete + tmpInfo.DelegateAssetLoaded;
+		// so it stays attached even when the method then returns false. It only acts while the
+		// slot still holds this key.
+		loadComplete = loadComplete + delegate(WWWLoaderBatch loaderBatch) { if ( tmpInfo.IsEqual(key) ) tmpInfo.DelegateAssetLoaded(loaderBatch); };
 		
 		bool ret = false;
 		if ( tmpInfo.IsEmpty() )
