@@ -137,8 +137,8 @@ public class CStarEquipItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Puts the slot back into its locked, empty state and clears m_SheetID. m_bLock is not reset
-    /// here, so a slot unlocked earlier stays clickable.
+    /// Puts the slot back into its locked, empty state and clears m_SheetID. m_bLock is reset
+    /// here too, so a slot unlocked earlier is locked again.
     /// </summary>
     public void InitSoulStar(int page, int groupindex, int index,Common.SoulStarDir dir,string atlas,string icon,bool bshow, ClickDelegate onClick)
     {
@@ -180,6 +180,7 @@ public class CStarEquipItem : MonoBehaviour
         OnClickStarIcon = onClick;
         m_Dir = dir;
         m_SheetID = 0;
+        m_bLock = true;
 
     }
 
