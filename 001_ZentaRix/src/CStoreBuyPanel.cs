@@ -307,13 +307,13 @@ class CStoreBuyPanel : GameUIPanelBase
 				case (int)Common.TConsumeType.LingQi:
 					if( appearLackRed)
 					{
-						// This tag opens with '>' where the other branches use ']'. The markup is
+						// This tag opens with ']' like the other branches. The markup is
 						// kept as the label parser receives it.
-						m_Price.text = string.Format("[I=1,30,30>#{0}:{1}[/I][S=SLackRed]{2}[/S]", "ui_icon_1", "lingqi", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
+						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I][S=SLackRed]{2}[/S]", "ui_icon_1", "lingqi", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
 					}
 					else
 					{
-						m_Price.text = string.Format("[I=1,30,30>#{0}:{1}[/I]{2}", "ui_icon_1", "lingqi", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
+						m_Price.text = string.Format("[I=1,30,30]#{0}:{1}[/I]{2}", "ui_icon_1", "lingqi", m_CShopGoods.m_SuperGoods._Price * m_NumValue);
 					}
 					break;
 				case (int)Common.TConsumeType.ZhenQi:
