@@ -202,12 +202,12 @@ class CTalentItem
                 m_UpLevel.collider.enabled = m_IsCanUp;
             
             }
-            if (m_IsCanUp)
+            if (m_UpLevel != null && m_IsCanUp)
             {
                 m_UpLevel.normalSprite = m_UpLevel.hoverSprite;
 
             }
-            else
+            else if (m_UpLevel != null)
             {
                 m_UpLevel.normalSprite = m_UpLevel.disabledSprite;
             }

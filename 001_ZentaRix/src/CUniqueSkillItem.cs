@@ -216,11 +216,11 @@ class CUniqueSkillItem
             {
                 m_UpLevel.collider.enabled = m_IsCanUp;
             }
-            if (m_IsCanUp)
+            if (m_UpLevel != null && m_IsCanUp)
             {
                 m_UpLevel.normalSprite = m_UpLevel.hoverSprite;
             }
-            else
+            else if (m_UpLevel != null)
             {
                 m_UpLevel.normalSprite =m_UpLevel.disabledSprite;
             }
