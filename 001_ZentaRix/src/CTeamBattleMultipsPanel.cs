@@ -325,6 +325,10 @@ public class CTeamBattleMultipsPanel : GameUIPanelBase
 				}
 			}
 		}
+		if(mCropslist == null)
+		{
+			mCropslist = new List<PBCropsInfo>();
+		}
 		if(null == mTeamList)
 			return;
 		if(mTeamList.GetChildInstanceCount() == 0)
