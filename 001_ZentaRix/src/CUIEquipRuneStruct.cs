@@ -277,8 +277,8 @@ public class EquipRuneGroupItem
         // the table is missing.
         m_Data = data;
         EquipRuneGroupTable table = FenteDex.Singleton<SheetManager>.GetInstance().GetSheetByName(data.m_GroupSheet) as EquipRuneGroupTable;
-        // Unlike EquipRuneGroupProperty, the rune item list is not checked here, so the count line
-        // needs the table to supply one.
+        // Unlike EquipRuneGroupProperty, a missing rune item list does not stop the update here; only
+        // the count is left off the name.
         if (table == null)
             return;
 
@@ -306,7 +306,9 @@ public class EquipRuneGroupItem
             m_Name.text = table.GetShowName();
             m_Name.color = PkgSetting.ClassGrey;
             string num = string.Empty;
-            if (data.m_RuneSheet == null)
+            if (table.GetRuneItemList() == null)
+                num = string.Empty;
+            else if (data.m_RuneSheet == null)
                 num = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("rune_num"), 0, table.GetRuneItemList().Length);
             else
                 num = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("rune_num"), data.m_RuneSheet.Count, table.GetRuneItemList().Length);

@@ -173,7 +173,9 @@ public partial class UIToolTipPanel : GameUIPanelBase
         string numInfo = string.Empty;
         // The count is collected runes against the group's full rune list, with a null list
         // counting as 0. For example, 2 of 4 formats rune_num with 2 and 4.
-        if (data.m_RuneSheet == null)
+        if (m_EquipRuneGroupTable.GetRuneItemList() == null)
+            numInfo = string.Empty;
+        else if (data.m_RuneSheet == null)
             numInfo = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("rune_num"), 0, m_EquipRuneGroupTable.GetRuneItemList().Length);
         else
             numInfo = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("rune_num"), data.m_RuneSheet.Count, m_EquipRuneGroupTable.GetRuneItemList().Length);
