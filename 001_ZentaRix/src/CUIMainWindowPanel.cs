@@ -363,6 +363,12 @@ public class CUIMainWindowPanel : GameUIPanelBase
 
         while (m_MainWindows.Count > m_CurInstantiateIndex)
         {
+            if (null == m_MainWindows[m_CurInstantiateIndex])
+            {
+                ++m_CurInstantiateIndex;
+                continue;
+            }
+
             string str = m_MainWindows[m_CurInstantiateIndex].name;
 
             // The cursor advances before the checks, so a window with no script or no child object
