@@ -2388,6 +2388,11 @@ public class CUIMenuPanel : GameUIPanelBase
     private void OnExpChanged(ClientEvent eve)
     {
         eve.GetParameterInt64(ref m_CurExp, 0);
+        UserEntity user = Singleton<EntityManager>.GetInstance().GetUserEntity();
+        if (user != null)
+        {
+            m_MaxExp = user.GetMaxExpValue();
+        }
         FlushExpSliderValue();
     }
 
