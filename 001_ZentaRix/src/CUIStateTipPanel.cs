@@ -406,13 +406,15 @@ public class CUIStateTipPanel : GameUIPanelBase
         if (mStateItemArray != null && mStateItemArray.Length > 5 && mStateItemArray[5] != null
             && mStateItemArray[5].ItemGo != null && mStateItemArray[5].ItemGo.activeSelf)
         {
-            // When the online countdown reaches zero, the label switches to the claim text and the
-            // method returns early. This also skips the new-server countdown below for that frame.
+            // When the online countdown reaches zero, the label switches to the claim text during
+            // the activity period, and the new-server countdown below still runs.
             if (mCountTime <= 0)
             {
-                mStateItemArray[5].Settext(StringManagerParser.instance().GetStaticStringVal("Gift_Show_Button_Name"));
-                return;
+                if (Singleton<Activity7DaysManager>.GetInstance().GetOnActivity())
+                    mStateItemArray[5].Settext(StringManagerParser.instance().GetStaticStringVal("Gift_Show_Button_Name"));
             }
+            else
+            {
             // Accumulates frame time and takes one second off per whole second. Any remainder past
             // one second is dropped when the accumulator is reset to zero.
             mStartCountTime = mStartCountTime + UnityEngine.Time.deltaTime;
@@ -421,6 +423,7 @@ public class CUIStateTipPanel : GameUIPanelBase
                 mStartCountTime = 0f;
                 mCountTime--;
                 mStateItemArray[5].SetCountDown(mCountTime);
+            }
             }
         }
         if (xyjClient.Setting != null)
