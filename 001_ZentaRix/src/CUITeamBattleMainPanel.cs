@@ -350,6 +350,8 @@ public class CUITeamBattleMainPanel : GameUIPanelBase
 			registInfo = null;
 		}
 
+        SetEventListen(false);
+
         mRegularObj = null;
         mFinalObj = null;
         mNoneObj = null;
