@@ -73,6 +73,7 @@ class CalendarItem : UIListItem
             // Empty cells hide the background here, but the background block below turns it back
             // on with a shade.
             ClearUI();
+            m_ActivityEntrySheet = null;
         }
         else
         {
