@@ -287,18 +287,19 @@ public class ClientRTextSupport {
 	/// zero, the output is left unchanged.
 	/// </summary>
 	public static bool GetLocalTimeRTextEx1(uint uUTCTime, ref string rOutStrRet) {
-		System.DateTime dataTime = Common.ClientTime.GetDataTime(uUTCTime);
+		uint curTime = ClientCommon.GetServerCurTime();
+		System.DateTime dataTime = System.DateTime.MinValue.AddSeconds(curTime > uUTCTime ? curTime - uUTCTime : 0);
 		//年
-		if (dataTime.Year > 0) {
-			rOutStrRet = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("Yearsago"), dataTime.Year);
+		if (dataTime.Year > 1) {
+			rOutStrRet = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("Yearsago"), dataTime.Year - 1);
 			return true;
 		}
-		if (dataTime.Month > 0) {
-			rOutStrRet = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("Monthsago"), dataTime.Month);
+		if (dataTime.Month > 1) {
+			rOutStrRet = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("Monthsago"), dataTime.Month - 1);
 			return true;
 		}
-		if (dataTime.Day > 0) {
-			rOutStrRet = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("Daysago"), dataTime.Day);
+		if (dataTime.Day > 1) {
+			rOutStrRet = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("Daysago"), dataTime.Day - 1);
 			return true;
 		}
 		if (dataTime.Hour > 0) {
