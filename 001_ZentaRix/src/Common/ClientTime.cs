@@ -96,13 +96,13 @@ namespace Common
 			}
 			uint CycleTimeA = mLastTickTime;
 			// One tick per full tick length strictly passed: with last 1000 and now 1120, ticks
-			// fire at 1050 and 1100. The last tick time then becomes 1120, so the 20 ms remainder
-			// is dropped.
+			// fire at 1050 and 1100. The last tick time then becomes 1100, so the 20 ms remainder
+			// carries over to the next frame.
 			while(mTickTime > CycleTimeA + mMsPerTick)
 			{
 				mCurrentServerTick++;
 				CycleTimeA = CycleTimeA + mMsPerTick;
-				mLastTickTime = mTickTime;
+				mLastTickTime = CycleTimeA;
 			}
 			if(mLastSynServerTickTime == 0)
 			{
@@ -113,7 +113,7 @@ namespace Common
 			{
 				mSynServerTick++;
 				CycleTimeB = CycleTimeB + mMsPerTick;
-				mLastSynServerTickTime = mTickTime;
+				mLastSynServerTickTime = CycleTimeB;
 			}
 			mLastFramTick = mTickTime;		
 		}
@@ -175,9 +175,9 @@ namespace Common
         {
             try
             {
-                DateTime now = System.DateTime.Now;
+                DateTime now = System.DateTime.UtcNow;
                 DateTime start = System.DateTime.Parse("1970-1-1");
-                System.TimeSpan dif = now.Subtract(start.ToLocalTime());
+                System.TimeSpan dif = now.Subtract(start);
                 return (uint)dif.TotalSeconds;
             }
             catch (System.Exception)
