@@ -694,7 +694,7 @@ namespace Common
 					}
 					else
 					{
-						mSB.AppendFormat(instructionStrBuilder.ToString());
+						mSB.Append(instructionStrBuilder.ToString());
 					}
 					string output = mSB.ToString();
 
