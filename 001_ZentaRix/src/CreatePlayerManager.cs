@@ -827,6 +827,10 @@ public class CreatePlayerManager : Singleton<CreatePlayerManager> {
         }
 
         m_LoadRole++;
+        if (m_RoleConifgList == null || m_LoadRole >= m_RoleConifgList.Count)
+        {
+            m_PreRoleLoadFinish = true;
+        }
     }
 
     public float GetLoadRoleResProgress()
