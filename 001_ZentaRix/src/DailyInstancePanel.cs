@@ -286,7 +286,7 @@ public class CGuildGiveRedBagPanel : GameUIPanelBase
         long tempNum = 0;
         bool check = long.TryParse(UIInput.current.value, out tempNum);
         // 如果不是数字或输入了0,就输入框置空
-        if (!check || tempNum == 0)
+        if (!check || tempNum <= 0)
         {
             UIInput.current.value = string.Empty;
             return;
@@ -371,7 +371,7 @@ public class CGuildGiveRedBagPanel : GameUIPanelBase
         int tempNum = 0;
         bool check = int.TryParse(UIInput.current.value, out tempNum);
         // 人数必须是数字且为整数
-        if (!check || tempNum == 0)
+        if (!check || tempNum <= 0)
         {
             UIInput.current.value = string.Empty;
             return;
@@ -605,8 +605,8 @@ class UIRedBagItem : UIListItem
     }
     
     /// <summary>
-    /// Returns true as soon as any allot slot has no drawer. Null slots are skipped, and a gift
-    /// with no allot list gives false.
+    /// Returns false as soon as any allot slot has no drawer, otherwise true. Null slots are
+    /// skipped, and a gift with no allot list gives false.
     /// </summary>
     private bool IsAllGetRedBag(ZentaRix.PBRedBag redBag)
     {
@@ -620,11 +620,11 @@ class UIRedBagItem : UIListItem
                 continue;
             if (tempItem.draw_char == null)
             {
-                return true;
+                return false;
             }
         }
 
-        return false;
+        return true;
     }
 
     // 设置已被抢完
