@@ -98,6 +98,9 @@ public class DynamicLoadGameObj : MonoBehaviour
         if (string.IsNullOrEmpty(animName))
             return;
 
+        // The name is recorded before the Animation check, so a request made while the model is
+        // loading is kept and played when loading completes.
+        m_CurPlayAnimName = animName;
         if (Anim == null)
             return;
         AnimationState state = Anim[animName];
@@ -105,9 +108,6 @@ public class DynamicLoadGameObj : MonoBehaviour
         {
             state.wrapMode = wrapMode;
         }
-        // The name is recorded only when the model has an Animation, so a request made while the
-        // model is loading returns earlier and is not kept.
-        m_CurPlayAnimName = animName;
 
         Anim.Stop();
         Anim.Play(animName);
