@@ -249,6 +249,10 @@ public class EquipAtlasItem : UIListItem
             // Missing, null or unresolved materials are skipped without blocking crafting.
             for (int i = 0; i < 3; ++i)
             {
+                if (m_Material[i] != null)
+                {
+                    m_Material[i].SetActive(false);
+                }
                 if (i >= info.MaterialInfoList.Count)
                 {
                     continue;
@@ -272,6 +276,7 @@ public class EquipAtlasItem : UIListItem
                 }
                 if (m_MaterialUIItem[i] != null)
                 {
+                    m_Material[i].SetActive(true);
                     if (itemCount < 1)
                     {
                         m_MaterialUIItem[i].SetGrey(true);
