@@ -870,9 +870,9 @@ public class EquipAtlasManager : FenteDex.Singleton<EquipAtlasManager>
 	//职业
 	private bool SiftEquipAtlasByRole(FenteDex.CombineInfo Info)
 	{
-		// "My occupation" turns off role filtering entirely, so the role lookup further down is
-		// only reached for the named classes.
-		if (m_AtlasOccupationSelect == EquipOccupationType.EOT_MyOccupation)
+		// A recipe with no role restriction passes at once, so the role lookup further down is
+		// only reached for restricted recipes.
+		if (Info != null && (int)Info.TargetRole == 0)
 		{
 			return true;
 		}
