@@ -183,12 +183,12 @@ class ExpressionManager : FenteDex.Singleton<ExpressionManager>
             // 先检测是否存在短语
             if (!string.IsNullOrEmpty(mFaceIconList[i].mPhrases))
             {
-                // Replace swaps every occurrence at once, so this loop usually runs once per
-                // phrase and counts one per distinct phrase, not one per occurrence. Swapping in
+                // Each pass swaps one occurrence, so every occurrence is counted. Swapping in
                 // "*" keeps later, shorter phrases from matching inside text already counted.
                 while (words.Contains(mFaceIconList[i].mPhrases))
                 {
-                    words = words.Replace(mFaceIconList[i].mPhrases, "*");
+                    int tmpIndex = words.IndexOf(mFaceIconList[i].mPhrases);
+                    words = words.Remove(tmpIndex, mFaceIconList[i].mPhrases.Length).Insert(tmpIndex, "*");
                     ++num;
                 }
             }
@@ -298,7 +298,7 @@ class ExpressionManager : FenteDex.Singleton<ExpressionManager>
         // Steps past the match by a fixed 3 characters rather than by findStr.Length, so a phrase
         // of one or two characters can be counted again inside its own overlap, and a longer
         // phrase can be counted at an offset inside an earlier match.
-        index += 3;
+        index = Math.Min(index + 3, words.Length);
         count = count + 1; 
         GetSameStringCount(words, findStr, index, ref count);
     }
