@@ -501,11 +501,11 @@ public class FashionPotentialPanel : TempPanelBase
                 {
                     continue;
                 }
-			    if(null == mAttrBar[i].AttrName)
+			    if(null != mAttrBar[i].AttrName)
 				{
 					mAttrBar[i].AttrName.color  = PkgSetting.ClassGrey;
 				}
-                if (null == mAttrBar[i].BarClose)
+                if (null != mAttrBar[i].BarClose)
 				{
 					mAttrBar[i].BarClose.gameObject.SetActive(true);
 				}
@@ -551,11 +551,11 @@ public class FashionPotentialPanel : TempPanelBase
                 {
                     continue;
                 }
-                if (null == mAttrBar[i].AttrName)
+                if (null != mAttrBar[i].AttrName)
                 {
                     mAttrBar[i].AttrName.color = PkgSetting.ClassGrey;
                 }
-                if (null == mAttrBar[i].BarClose)
+                if (null != mAttrBar[i].BarClose)
                 {
                     mAttrBar[i].BarClose.gameObject.SetActive(true);
                 }
