@@ -209,6 +209,10 @@ namespace FenteDex
                     this.mUserAvatarAtlas = this.mUserAtlas.AddComponent<UIAtlas>();
                     UnityEngine.MonoBehaviour.DontDestroyOnLoad(this.mUserAvatarAtlas);
                 }
+                else
+                {
+                    this.mUserAvatarAtlas = this.mUserAtlas.GetComponent<UIAtlas>();
+                }
             }
 
             return this.mUserAvatarAtlas;
@@ -537,7 +541,7 @@ namespace FenteDex
         /// </summary>
         public bool InitAvatar(CharacterEntity entity, int layer, CharacterLight.CharacterType characterType, bool isClone)
         {
-            if (null == entity || null == entity.GetInstance().InstanceObject || !entity.IsCharacter())
+            if (null == entity || null == entity.GetInstance() || null == entity.GetInstance().InstanceObject || !entity.IsCharacter())
             {
                 return false;
             }
