@@ -449,14 +449,14 @@ namespace FenteDex
         }
 
         /// <summary>
-        /// Arms the timer only when PetManager reports no dead battle pet, the user is alive and
+        /// Arms the timer only when PetManager reports a dead battle pet, the user is alive and
         /// auto relive is on. Example: interval 5 at time 100 gives a check at 105.
         /// </summary>
         private void FlushReliveCheckTime()
         {
             m_fReliveCheckTime = 0.0f;
 
-            if (Singleton<PetManager>.GetInstance().GetDeadBattlePet() != null)
+            if (Singleton<PetManager>.GetInstance().GetDeadBattlePet() == null)
             {
                 return;
             }
