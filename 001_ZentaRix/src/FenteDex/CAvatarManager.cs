@@ -501,8 +501,12 @@ namespace FenteDex
         {
             // Destroy is deferred to the end of the frame, but the reference is dropped now so
             // nothing else touches it.
-            GameObject.Destroy(m_GameObj);
+            if (mIsCloneObj)
+            {
+                GameObject.Destroy(m_GameObj);
+            }
             m_GameObj = null;
+            mIsCloneObj = false;
         }
 
         public void ClearCharacter()
