@@ -89,7 +89,11 @@ namespace FenteDex
         public void UnEquip()
         {
             //武器也就是模型，销毁模型就可以了。
-            GetInstance().InstanceObject.transform.parent = null;
+            GameObject weaponObj = GetInstance().InstanceObject;
+            if (weaponObj != null)
+            {
+                weaponObj.transform.parent = null;
+            }
             EntityManager.GetInstance().RemoveObjEntity(EntitySlot);
         }
 
