@@ -142,7 +142,7 @@ namespace FenteDex
                         }
                         CRegionBoxReward temp = new CRegionBoxReward();
                         temp.m_NeedPassedRegion = StaticSheet.ChestList[i].NeedPassdDungeon;
-                        for (int j = 0; j < StaticSheet.ChestList[i].RewardList.Length; j++)
+                        for (int j = 0; null != StaticSheet.ChestList[i].RewardList && j < StaticSheet.ChestList[i].RewardList.Length; j++)
                         {
                             if (null == StaticSheet.ChestList[i].RewardList[j])
                             {
