@@ -601,7 +601,6 @@ namespace FenteDex
                 {
                     mWing.RegisterLoadCompleteHanle(OnRefreshUI);
                     mWing.UnEquip(true);
-                    HasWeapon = false;
                 }
               
             }
@@ -1117,6 +1116,7 @@ namespace FenteDex
                     }
                     break;
                 case EMountFlyState.eMFS_FlyNewVillage:
+                    fCurHeight += Singleton<CNewVillageManager>.GetInstance().OffsetHeight;
                     if (Mathf.Abs(fCurHeight - m_EndToHeight) > c_GroundHeightAdjustH)
                     {
                         m_EndToHeight = fCurHeight;
