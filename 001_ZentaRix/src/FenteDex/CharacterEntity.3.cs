@@ -1095,8 +1095,7 @@ namespace FenteDex
                 max=Mathf.Max(HightLightIntension[i],max);
             }
             // Each material is handled in turn; if one already uses the "Hide/HightLight" shader,
-            // only its colour is set and the method returns, so later materials in the array are
-            // left unchanged on that call.
+            // only its colour is set and the loop moves on to the next material.
             for (int j = 0; j < meterialList.Length; ++j)
             {
                 if (max>0.0f)
@@ -1104,7 +1103,7 @@ namespace FenteDex
                     if (meterialList[j].shader.name == "Hide/HightLight")
                     {
                         meterialList[j].SetColor("_ColorFactor", color);
-                        return;
+                        continue;
                     }
                     else
                     {
@@ -1199,7 +1198,7 @@ namespace FenteDex
                     if (meterialList[j].shader.name == "Hide/HightLight")
                     {
                         meterialList[j].SetFloat("_HightLightIntension", max);
-                        return;
+                        continue;
                     }
                     else
                     {
@@ -1308,8 +1307,8 @@ namespace FenteDex
         //当前的动作是否是可以打断的
         public bool CurAnimationIsBrk()
         {
-            // CurrentAnim is not null-checked here, unlike the other animation helpers.
-            if (mAnimationManager != null && !mAnimationManager.CurrentAnim.IsBrk())
+            // A missing CurrentAnim counts as interruptible.
+            if (mAnimationManager != null && mAnimationManager.CurrentAnim != null && !mAnimationManager.CurrentAnim.IsBrk())
             {
                 return false;
             }
