@@ -1137,14 +1137,16 @@ namespace FenteDex
                     PBPetInfo selfPetInfo = Singleton<PetManager>.GetInstance().m_CurPetInfo;
                     if (selfPetInfo == null)
                     {
-                        return content;
+                        mItLKStrBuilder.Append(petComStr);
+                        continue;
                     }
 
                     string tempStr = petInfoStr.Substring(0, 8);
                     PetChatTipData petChatTip = new PetChatTipData(null, selfPetInfo.entity_id);    
                     if (!petChatTip.FromChatString(tempStr))
                     {
-                        return content;
+                        mItLKStrBuilder.Append(petComStr);
+                        continue;
                     }
 
                     if (petChatTip == null || petChatTip.Empty())
@@ -1168,7 +1170,8 @@ namespace FenteDex
                     mItLKStrBuilder.Append(urlLink);
                 }
 
-                return mItLKStrBuilder.ToString();
+                content = mItLKStrBuilder.ToString();
+                mItLKStrBuilder.Length = 0;
             }
 
             string[] tokens = content.Split('$');
