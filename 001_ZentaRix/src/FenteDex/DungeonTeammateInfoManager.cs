@@ -192,6 +192,10 @@ namespace FenteDex
                 mMateLevel.RemoveAt(mateIndex);
                 mMateHp.RemoveAt(mateIndex);
                 mMateMp.RemoveAt(mateIndex);
+                if (mateIndex < mMateVipLevel.Count)
+                {
+                    mMateVipLevel.RemoveAt(mateIndex);
+                }
                 mMateSlot.RemoveAt(mateIndex);
             }
 
