@@ -97,6 +97,8 @@ namespace FenteDex
         protected void OnMiniDownComplete(params object[] objs)
         {
             mMiniRegId = 0;
+            UnAttachAllWeaponFx();
+            UnAttachWeapon();
             //重新build
             BuildWeapon();
         }
@@ -500,8 +502,12 @@ namespace FenteDex
             {
                 isIgnore = true;
             }
-            // The trail is created at the HP_FX position without being parented to it. This call
-            // assumes mFxRoot was found on the weapon prefab.
+            // The trail is created at the HP_FX position without being parented to it. No trail
+            // is created when mFxRoot was not found on the weapon prefab.
+            if (mFxRoot == null)
+            {
+                return;
+            }
             mMeleeWeaponTrail = ParticleManager.GetInstance().CreateParticleInstance(trail, mFxRoot.position, 16, isIgnore);
 
         }
