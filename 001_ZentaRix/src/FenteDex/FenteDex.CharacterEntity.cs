@@ -1009,11 +1009,11 @@ namespace FenteDex
             float fDeltTimePoint = Time.time - mfFlyStartTimePoint;
             mfFlyHeight = mfFlyStartHeight + mfVerticalSpeed * fDeltTimePoint - mGravity * fDeltTimePoint * fDeltTimePoint * 0.5f;
 
-            // mIsFly is cleared at mfUpMoveTime, so the arc ends at its peak. The final vertical
-            // speed is kept, which IsJumpDown and the next Jump both see.
-            if (fDeltTimePoint >= mfUpMoveTime)
+            // mIsFly is cleared at twice mfUpMoveTime, when the arc has fallen back to its start
+            // height. The vertical speed is reset to 0, so the next Jump starts from rest.
+            if (fDeltTimePoint >= mfUpMoveTime * 2f)
             {
-                mfVerticalSpeed = mfVerticalSpeed - mGravity * fDeltTimePoint;
+                mfVerticalSpeed = 0f;
                 mIsFly = false;    
                 mIsNeedExcuteMoveFunc = true;     
             }
@@ -1025,7 +1025,7 @@ namespace FenteDex
             { 
                 return false;
             }
-            else if (mfVerticalSpeed > 0)
+            else if (Time.time - mfFlyStartTimePoint < mfUpMoveTime)
             {
                 return true;
             }
@@ -1038,7 +1038,7 @@ namespace FenteDex
             {
                 return false;
             }
-            else if (mfVerticalSpeed <= 0)
+            else if (Time.time - mfFlyStartTimePoint >= mfUpMoveTime)
             {
                 return true;
             }
