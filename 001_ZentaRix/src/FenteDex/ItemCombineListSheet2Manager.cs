@@ -278,9 +278,10 @@ namespace FenteDex
         /// <returns></returns>
         public int GetItemIndex(string itemNeedDesigner)
         {
-            // The itemNeedDesigner argument is not used; the result is the slot of the first
-            // non-null entry in the sorted bag list, or -1 when it is empty.
+            // The result is the slot of the first non-null entry in the sorted bag list filtered
+            // by itemNeedDesigner, or -1 when it is empty.
             PlayerInvManager.CItemFilterParam tFilterParam = Singleton<PlayerInvManager>.GetInstance().GetFilterParam(TItemFilterType.enSheetName);
+            tFilterParam.SetParam(TItemFilterType.enSheetName, itemNeedDesigner);
             List<INVENTORY.TInvLocation> mBagSortedItems = Singleton<PlayerInvManager>.GetInstance().GetSortedList(tFilterParam, TItemAssemble.enBag, null);
             if (mBagSortedItems == null)
                 return -1;
