@@ -282,9 +282,9 @@ namespace FenteDex
             if (ActiveItems == null)
                 return;
                                     
-            // May reuse a list that came from mGiftsItemDict, so the Clear below would empty that
-            // gift's stored config entry.
-            if (mItemInfoList == null)
+            // A list that came from mGiftsItemDict is not reused, so the Clear below leaves that
+            // gift's stored config entry intact.
+            if (mItemInfoList == null || mGiftsItemDict.ContainsValue(mItemInfoList))
             {
                 mItemInfoList = new List<ShowItemInfo>();
             }
