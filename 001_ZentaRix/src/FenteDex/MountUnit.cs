@@ -429,7 +429,7 @@ namespace FenteDex
                 return null;
             for (int i = 0; i < m_RuneList.Count; ++i)
             {
-                if (m_RuneList[i].m_SlotIndex == slotID)
+                if (m_RuneList[i] != null && m_RuneList[i].m_SlotIndex == slotID)
                     return m_RuneList[i];
             }
             return null;
@@ -458,12 +458,11 @@ namespace FenteDex
         }
         /// <summary>
         /// Copies only the four property sets into the matching rune and keeps the stored unit
-        /// itself. A slot index at or beyond the list count is ignored, which assumes slot indices
-        /// stay below the list size.
+        /// itself. A slot index with no matching rune in the list is ignored.
         /// </summary>
         public void SetRuneProperty(RuneUnit runeUnit)
         {
-            if (m_RuneList == null || runeUnit == null || runeUnit.m_SlotIndex >= m_RuneList.Count)
+            if (m_RuneList == null || runeUnit == null)
                 return;
             for (int i = 0; i < m_RuneList.Count; ++i)
             {
