@@ -234,7 +234,7 @@ namespace FenteDex
                 case (int)Window.CTID_EQUIP_FIX:
                     {// 装备修复
                         ps = new List<string>();
-                        ps.Add("5");
+                        ps.Add("6");
                         GameUIManager.instance.ShowWindow("equip_background_panel", true, ps, null);
                     }
                     break;
