@@ -212,7 +212,9 @@ namespace FenteDex
             form.AddField("device_private", jsonData);
 
 
-            Serializer.Serialize<PBDevicePrivateInfo>(mem, pbData);
+            mem.Seek(0, SeekOrigin.Begin);
+            mem.SetLength(0);
+            Serializer.Serialize<PBClientSystemInfo>(mem, GetSystemInfoPB());
             form.AddBinaryData("system_info", mem.ToArray());
 
             string url = string.Format(CLOUD_DATA_UPLOAD_URL, Singleton<ServiceManager>.GetInstance().GetCouldDataAddr(), m_GameId, m_UDId);
