@@ -83,7 +83,8 @@ namespace FenteDex
         public void Clear()
         {
             mWindowNameList.Clear();
-            mListInfo.Clear();
+            if (mListInfo != null)
+                mListInfo.Clear();
             mAllSceneInfo.Clear();
         }
 
