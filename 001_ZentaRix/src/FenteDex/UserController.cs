@@ -939,10 +939,11 @@ namespace FenteDex
         {
             // Puts the pull bone back at its rest position and drops the selection when the press
             // ends without a completed collect.
-            if (mSelectEntity == null || mMoveBoneTran == null)
+            if (mSelectEntity == null)
                 return;
 
-            mMoveBoneTran.localPosition = mSrcVector;
+            if (mMoveBoneTran != null)
+                mMoveBoneTran.localPosition = mSrcVector;
             mScreenSpace = Vector3.zero;
             mSelectEntity = null;
             mMoveBoneTran = null;
