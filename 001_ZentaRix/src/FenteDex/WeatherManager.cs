@@ -89,7 +89,10 @@ namespace FenteDex
                     {
                         weatherStopEvent.SetTimeLapse(weatherAliveTime);//设置多久回调
                     }
-                    weatherParticle.Play();
+                    if (null != weatherParticle)
+                    {
+                        weatherParticle.Play();
+                    }
 
                 }
             }
@@ -105,6 +108,8 @@ namespace FenteDex
 
         private void CreateWeatherParticle(string particleName)
         {
+            Reset();
+
             // Local offset just above the camera, applied once the particle is parented to it.
             tempPos.Set(0, 0.1f, 0);
 
