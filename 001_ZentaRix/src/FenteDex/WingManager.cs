@@ -194,6 +194,7 @@ public class AnimationFxSet
         if (sheet != null)
         {
             this.Sheet = sheet;
+            this.mSpecialEffect = null;
         }
     }
 
