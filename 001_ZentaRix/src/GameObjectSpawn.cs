@@ -232,12 +232,12 @@ public class GameObjectSpawn
             if (null != mGameObjectSpawned.renderer)
             {
                 // With an effect, the effect material is put on the renderer and the loaded
-                // material object is set as its _MainTex; the cast to Texture yields null when
-                // that object is a Material.
+                // material object is set as its _MainTex; when that object is a Material, its
+                // main texture is used.
                 if (mEffectObj != null)
                 {
                     mGameObjectSpawned.renderer.sharedMaterial = mEffectObj as Material;
-                    mGameObjectSpawned.renderer.sharedMaterial.SetTexture("_MainTex", mMaterialObj as Texture);
+                    mGameObjectSpawned.renderer.sharedMaterial.SetTexture("_MainTex", mMaterialObj is Material ? ((Material)mMaterialObj).mainTexture : mMaterialObj as Texture);
                 }
                 else
                 {
@@ -252,7 +252,7 @@ public class GameObjectSpawn
                 if (mEffectObj != null)
                 {
                     ren.sharedMaterial = mEffectObj as Material;
-                    ren.sharedMaterial.SetTexture("_MainTex", mMaterialObj as Texture);
+                    ren.sharedMaterial.SetTexture("_MainTex", mMaterialObj is Material ? ((Material)mMaterialObj).mainTexture : mMaterialObj as Texture);
                 }
                 else if (ren != null)
                 {
@@ -302,9 +302,10 @@ public class GameObjectSpawn
                 {
                     DebugLog.LogError("Res Load Faild! FileName: " + mMeshName);
                 }
-                // Advances even when loading fails, so the next asset still reads its own slot.
-                mAssetIndex++;
             }
+            // Advances even when loading fails or the mesh was cached, so the next asset still
+            // reads its own slot.
+            mAssetIndex++;
 
             if (mMaterialObj == null)
             {
