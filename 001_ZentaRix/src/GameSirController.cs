@@ -14,6 +14,15 @@ public class GameSirController : Singleton_Controller<GameSirController>
     private bool mIsR2Down = false;
     private bool mIsR1Down = false;
     private bool mIsL1Down = false;
+    private bool mIsADown = false;
+    private bool mIsBDown = false;
+    private bool mIsXDown = false;
+    private bool mIsYDown = false;
+    private bool mIsL2Down = false;
+    private bool mIsSelectDown = false;
+    private bool mIsStartDown = false;
+    private bool mIsThumbLDown = false;
+    private bool mIsThumbRDown = false;
     public GameSirController()
     {
         // Button_Down and Button_Up index this list by position, so the order must stay fixed:
@@ -51,23 +60,47 @@ public class GameSirController : Singleton_Controller<GameSirController>
         // sticks and direction pad included.
         try
         {
-            // The else-if chain raises at most one button per frame, and earlier buttons win:
-            // while A is held, L1, R1 and R2 edges are not seen.
-            if (GamesirInput.GetButtonA(GamepadNumber.One))
+            // The else-if chain raises at most one button event per frame, and earlier buttons win
+            // when several edges happen in the same frame.
+            if (GamesirInput.GetButtonA(GamepadNumber.One) && !mIsADown)
             {
+                mIsADown = true;
                 Button_Down(2);
             }
-            else if (GamesirInput.GetButtonB(GamepadNumber.One))
+            else if (!GamesirInput.GetButtonA(GamepadNumber.One) && mIsADown)
             {
+                mIsADown = false;
+                Button_Up(2);
+            }
+            else if (GamesirInput.GetButtonB(GamepadNumber.One) && !mIsBDown)
+            {
+                mIsBDown = true;
                 Button_Down(0);
             }
-            else if (GamesirInput.GetButtonX(GamepadNumber.One))
+            else if (!GamesirInput.GetButtonB(GamepadNumber.One) && mIsBDown)
             {
+                mIsBDown = false;
+                Button_Up(0);
+            }
+            else if (GamesirInput.GetButtonX(GamepadNumber.One) && !mIsXDown)
+            {
+                mIsXDown = true;
                 Button_Down(1);
             }
-            else if (GamesirInput.GetButtonY(GamepadNumber.One))
+            else if (!GamesirInput.GetButtonX(GamepadNumber.One) && mIsXDown)
             {
+                mIsXDown = false;
+                Button_Up(1);
+            }
+            else if (GamesirInput.GetButtonY(GamepadNumber.One) && !mIsYDown)
+            {
+                mIsYDown = true;
                 Button_Down(3);
+            }
+            else if (!GamesirInput.GetButtonY(GamepadNumber.One) && mIsYDown)
+            {
+                mIsYDown = false;
+                Button_Up(3);
             }
             else if (GamesirInput.GetButtonL1(GamepadNumber.One) && !mIsL1Down)
             {
@@ -89,9 +122,15 @@ public class GameSirController : Singleton_Controller<GameSirController>
                 mIsR1Down = false;
                   Button_Up(5);
             }
-            else if (GamesirInput.GetButtonL2(GamepadNumber.One))
+            else if (GamesirInput.GetButtonL2(GamepadNumber.One) && !mIsL2Down)
             {
+                mIsL2Down = true;
                 Button_Down(6);
+            }
+            else if (!GamesirInput.GetButtonL2(GamepadNumber.One) && mIsL2Down)
+            {
+                mIsL2Down = false;
+                Button_Up(6);
             }
             else if (GamesirInput.GetButtonR2(GamepadNumber.One) && !mIsR2Down)
             {
@@ -103,21 +142,45 @@ public class GameSirController : Singleton_Controller<GameSirController>
                 mIsR2Down = false;
                 Button_Up(7);
             }
-            else if (GamesirInput.GetButtonSELECT(GamepadNumber.One))
+            else if (GamesirInput.GetButtonSELECT(GamepadNumber.One) && !mIsSelectDown)
             {
+                mIsSelectDown = true;
                 Button_Down(9);
             }
-            else if (GamesirInput.GetButtonSTART(GamepadNumber.One))
+            else if (!GamesirInput.GetButtonSELECT(GamepadNumber.One) && mIsSelectDown)
             {
+                mIsSelectDown = false;
+                Button_Up(9);
+            }
+            else if (GamesirInput.GetButtonSTART(GamepadNumber.One) && !mIsStartDown)
+            {
+                mIsStartDown = true;
                 Button_Down(8);
             }
-            else if (GamesirInput.GetButtonTHUMBL(GamepadNumber.One))
+            else if (!GamesirInput.GetButtonSTART(GamepadNumber.One) && mIsStartDown)
             {
+                mIsStartDown = false;
+                Button_Up(8);
+            }
+            else if (GamesirInput.GetButtonTHUMBL(GamepadNumber.One) && !mIsThumbLDown)
+            {
+                mIsThumbLDown = true;
                 Button_Down(10);
             }
-            else if (GamesirInput.GetButtonTHUMBR(GamepadNumber.One))
+            else if (!GamesirInput.GetButtonTHUMBL(GamepadNumber.One) && mIsThumbLDown)
             {
+                mIsThumbLDown = false;
+                Button_Up(10);
+            }
+            else if (GamesirInput.GetButtonTHUMBR(GamepadNumber.One) && !mIsThumbRDown)
+            {
+                mIsThumbRDown = true;
                 Button_Down(11);
+            }
+            else if (!GamesirInput.GetButtonTHUMBR(GamepadNumber.One) && mIsThumbRDown)
+            {
+                mIsThumbRDown = false;
+                Button_Up(11);
             }
             //LeftJoystick
             float leftHorizontal = GamesirInput.GetL3DX(GamepadNumber.One);
