@@ -108,6 +108,7 @@ public class GamesirSetting : MonoBehaviour
     {
         CancelInvoke("CheckConnectResult");
         CancelInvoke("CheckConnectStatus");
+        checkedTime = 0;
         // Clearing the status first makes GameSirController stop polling right away, even before
         // the disconnect call returns.
         SetChickStatus(false);
