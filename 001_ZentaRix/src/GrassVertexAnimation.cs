@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 
 /// <summary>
 /// 碰撞草地制作草动画 修改
@@ -9,6 +10,7 @@ public class GrassVertexAnimation : MonoBehaviour
 {
     private Renderer render;
     private Material sharedmaterial;
+    private static readonly Dictionary<Material, Material> queuedmaterials = new Dictionary<Material, Material>();
 
     public int renderq;
     [HideInInspector]
@@ -31,8 +33,16 @@ public class GrassVertexAnimation : MonoBehaviour
     {
         render = GetComponent<Renderer>();
         sharedmaterial = GetComponent<Renderer>().sharedMaterial;
-        // This changes the shared asset, and each instance adds renderq again in its own Start.
-        sharedmaterial.renderQueue += renderq;
+        // A runtime copy, shared by every instance using the same asset, gets renderq added once.
+        Material queued;
+        if (!queuedmaterials.TryGetValue(sharedmaterial, out queued) || queued == null)
+        {
+            queued = new Material(sharedmaterial);
+            queued.renderQueue += renderq;
+            queuedmaterials[sharedmaterial] = queued;
+        }
+        sharedmaterial = queued;
+        render.sharedMaterial = queued;
         if (sharedmaterial.HasProperty("_Wight"))
         {
             // If the property is missing, sharestr stays 0 and the sway eases back to 0.
@@ -55,6 +65,7 @@ public class GrassVertexAnimation : MonoBehaviour
         movespeed = Random.Range(minspeed, maxspeed);
         timer = 0;
 
+        StopAllCoroutines();
         StartCoroutine(UpdateSpeed());
     }
 
@@ -83,6 +94,11 @@ public class GrassVertexAnimation : MonoBehaviour
         }
         // Reassigning the shared material drops the animated copy, and values return to the
         // asset's.
+        Material animated = render.sharedMaterial;
         render.material = sharedmaterial;
+        if (animated != sharedmaterial)
+        {
+            Destroy(animated);
+        }
     }
 }
