@@ -161,8 +161,8 @@ public class GuildSkill : UIListItem
                 if (SkillStudy == null)
                 {
                     // Not yet researched by the guild: the name gets a waiting tag and
-                    // m_curMaxLevel is not set here, so a recycled row can keep the flag of its
-                    // earlier skill.
+                    // m_curMaxLevel is set, since nothing can be learned yet.
+                    m_curMaxLevel = true;
                     m_SkillName.text = m_CurrData.m_UIInfoData.m_sSkillName + string.Format("({0})", T3StringManager.StringManagerParser.instance().GetStaticStringVal("WaitStudy"));
                 }
                 else
