@@ -629,6 +629,21 @@ public class HardWareQuality
             {
                 return 0;
             }
+            if (HasKey(SSVisibleOgreCount))
+            {
+                string curOgreCountStr = PlayerPrefs.GetString(SSVisibleOgreCount);
+                if (!string.IsNullOrEmpty(curOgreCountStr))
+                {
+                    try
+                    {
+                        mCurQuality.mCurOgreCount = System.Convert.ToInt32(curOgreCountStr);
+                    }
+                    catch (Exception e)
+                    {
+                        DebugLog.LogException(e.Message.ToString());
+                    }
+                }
+            }
             return mCurQuality.mCurOgreCount;
         }
         set
@@ -655,6 +670,21 @@ public class HardWareQuality
             if (mCurQuality == null)
             {
                 return 0;
+            }
+            if (HasKey(SSCurAntiAliasing))
+            {
+                string curAntiAliasingStr = PlayerPrefs.GetString(SSCurAntiAliasing);
+                if (!string.IsNullOrEmpty(curAntiAliasingStr))
+                {
+                    try
+                    {
+                        mCurQuality.mCurAntiAliasing = System.Convert.ToInt32(curAntiAliasingStr);
+                    }
+                    catch (Exception e)
+                    {
+                        DebugLog.LogException(e.Message.ToString());
+                    }
+                }
             }
             return mCurQuality.mCurAntiAliasing;
         }
