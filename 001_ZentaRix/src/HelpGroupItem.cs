@@ -23,6 +23,8 @@ internal class HelpGroupItem : UIListItem
     UIButton m_SelBtn;
     // 帮助分组信息
     CHelpGroupCfg m_HelpGroupInfo;
+    // m_HelpGroupInfo 是否直接引用配置对象
+    bool m_IsSharedCfg = false;
     // 帮助Icon
     UIIconBaseEx mHelpIcon = new UIIconBaseEx();
 
@@ -69,8 +71,9 @@ internal class HelpGroupItem : UIListItem
 
         // The copy is reused across refreshes so the filtered list never mutates the shared config
         // list; only the else branch at the end swaps in the config object itself.
-        if (m_HelpGroupInfo == null)
+        if (m_HelpGroupInfo == null || m_IsSharedCfg)
         {
+            m_IsSharedCfg = false;
             m_HelpGroupInfo = new CHelpGroupCfg();
             m_HelpGroupInfo.m_HelpInfoList = new List<CHelpInfo>();
         }
@@ -203,6 +206,7 @@ internal class HelpGroupItem : UIListItem
         else
         {
             m_HelpGroupInfo = helpCfgList[mIndex];
+            m_IsSharedCfg = true;
         }
 
         if (m_TitleLabel != null && m_HelpGroupInfo != null)
