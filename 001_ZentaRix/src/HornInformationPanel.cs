@@ -131,6 +131,7 @@ public class HornInformationPanel : GameUIPanelBase
             else if (m_HornContentLabel != null)  
             {
                 NGUITools.SetActiveSelf(m_VoiceGo, false);
+                NGUITools.SetActiveSelf(m_HornContentLabel.gameObject, true);
                 m_HornContentLabel.text = text;   
             }
 
