@@ -502,6 +502,7 @@ public class InstallDataControl : UnityEngine.MonoBehaviour
         {
             DataListInfo.ResetAllFileFlag(ref mLocalFileListInfo, false);
             SaveFileList();
+            bMiniClient = false;
         }
         else
         {
