@@ -10,6 +10,7 @@ public class MachineItem : CycleListItem
 {
     public UIGameItemEx2 m_Item = null;
     string m_Sheet = string.Empty;
+    object m_Count = null;
 
     void Awake()
     {
@@ -34,12 +35,13 @@ public class MachineItem : CycleListItem
         {
             return;
         }
-        // The sheet is reapplied only when its name changes, which skips redundant updates as
-        // cells are recycled; the count is not compared.
-        if (m_Item != null && m_Sheet != item.mSheetName)
+        // The sheet is reapplied only when its name or count changes, which skips redundant updates as
+        // cells are recycled.
+        if (m_Item != null && (m_Sheet != item.mSheetName || !object.Equals(m_Count, item.mCount)))
         {
             m_Item.SetSheet(sheet, item.mCount);
             m_Sheet = item.mSheetName;
+            m_Count = item.mCount;
         }
 
         // If the sheet lookup fails the function returns first, so m_Index and the object name are
