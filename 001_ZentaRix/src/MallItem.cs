@@ -413,6 +413,10 @@ public class MallItem : UIListItem
             }
         }
 
+        if (m_Desc == null)
+        {
+            return;
+        }
         if (goods._TimeLimited)
         {
             System.DateTime cur = Common.ClientTime.GetDataTime(FenteDex.Singleton<CountDownManager>.GetInstance().GetTimeNow());
@@ -488,6 +492,10 @@ public class MallItem : UIListItem
     /// </summary>
     public override void SetSelect(bool state)
     {
+        if (m_TryLabel == null)
+        {
+            return;
+        }
         if (mFittingFlag)
         {
             m_TryLabel.text = T3StringManager.StringManagerParser.instance().GetStaticStringVal("TakeOffThe");
