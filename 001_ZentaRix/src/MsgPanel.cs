@@ -20,6 +20,7 @@ public class MsgPanel : GameUIPanelBase
     private ExUIListViewTest mPLYMsgList;//玩家提示
     private ExUIListViewTest mPickupItemMsgList;//拾取物品提示
     private CustomMsgList mCustomMsgList;//自定义Tips
+    private HashSet<int> mPromptedPickupMsgIndexes = new HashSet<int>();
 
     public MsgPanel()
         : base()
@@ -500,8 +501,8 @@ public class MsgPanel : GameUIPanelBase
     }
 
     /// <summary>
-    /// Every entry in the list is forwarded on every call. An entry that is still alive at the next
-    /// flush is therefore sent again.
+    /// Each entry in the list is forwarded once. An entry that is still alive at the next flush is
+    /// not sent again.
     /// </summary>
     private void UseNewPickUpItemPrompt()
     {
@@ -511,6 +512,7 @@ public class MsgPanel : GameUIPanelBase
         }
         
         int count = mPickupItemInfoList.Count();
+        HashSet<int> aliveIndexes = new HashSet<int>();
         for (int i = 0; i < count; ++i)
         {
             MsgInfo info = mPickupItemInfoList.GetMsgInfo(i);
@@ -518,9 +520,15 @@ public class MsgPanel : GameUIPanelBase
             {
                 continue;
             }
+            aliveIndexes.Add(info.MsgIndex);
+            if (mPromptedPickupMsgIndexes.Contains(info.MsgIndex))
+            {
+                continue;
+            }
 
             Singleton<CustomMsgManager>.GetInstance().AddMessage(info.GetRichText(), string.Empty, true, true, null);
         }
+        mPromptedPickupMsgIndexes = aliveIndexes;
     }
 
     /// <summary>
