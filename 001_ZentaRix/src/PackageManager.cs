@@ -89,8 +89,12 @@ public class PackageManager : Singleton<PackageManager>
                 }
                 else
                 {
-                    // If the equip query returns null, AddRange throws.
-                    curList.AddRange(PlayerInvManager.Instance.GetSortedList(equipFt1, TItemAssemble.enBag));
+                    // If the equip query returns null, nothing is added.
+                    List<TInvLocation> equipList = PlayerInvManager.Instance.GetSortedList(equipFt1, TItemAssemble.enBag);
+                    if (equipList != null)
+                    {
+                        curList.AddRange(equipList);
+                    }
                 }
                 m_IvnLocationList = PlayerInvManager.Instance.GetSortedList(TItemAssemble.enBag, curList);
                 break;
