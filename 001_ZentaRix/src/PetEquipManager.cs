@@ -160,6 +160,9 @@ public class PetEquipManager : FenteDex.Singleton<PetEquipManager>
             return null;
 
         DfnPetEquipClass curPetEquipClass = GetPetEquipClass(tempItem, (uint)advanceInfo.equip_class);
+        if (curPetEquipClass == null)
+            return null;
+
         // Indexes the cost table by the server's star with no upper bound check, so a star beyond
         // the CostNum array throws.
         int costMaterialNum = GetCostMaterialNum(curPetEquipClass, advanceInfo.equip_star);
@@ -470,12 +473,11 @@ public class PetEquipManager : FenteDex.Singleton<PetEquipManager>
             return false;
 
         DfnPetEquipItem curItem = m_PetEquipItems[itemInfo.m_SlotId];
-        if (curItem.DfnPetEqipClass == null || itemInfo.m_EquipClassNum >= curItem.DfnPetEqipClass.Length)
+        if (curItem.DfnPetEqipClass == null)
             return false;
 
-        // Uses ClassNum directly as an array index, unlike the ClassNum lookup in
-        // GetPetEquipClass.
-        DfnPetEquipClass curClass = curItem.DfnPetEqipClass[itemInfo.m_EquipClassNum];
+        // Looks up the class by ClassNum, as GetPetEquipClass does.
+        DfnPetEquipClass curClass = GetPetEquipClass(curItem, (uint)itemInfo.m_EquipClassNum);
         if (curClass == null)
             return false;
 
@@ -582,10 +584,10 @@ public class PetEquipManager : FenteDex.Singleton<PetEquipManager>
     int SortReplacePetEquip(ReplacePetEquipItem itemOne, ReplacePetEquipItem itemTwo)
     {
         if (itemOne == null || itemOne.m_PetEquipItem == null)
-            return 1;
+            return (itemTwo == null || itemTwo.m_PetEquipItem == null) ? 0 : 1;
 
         if (itemTwo == null || itemTwo.m_PetEquipItem == null)
-            return 1;
+            return -1;
 
         // Weighted key: class dominates, then star, pet level, then pet class; e.g. class 2, star
         // 3, level 45, pet class 1 gives 2304510. Star, level or pet class beyond their band bleed
@@ -615,7 +617,7 @@ public class PetEquipManager : FenteDex.Singleton<PetEquipManager>
 
 
         // Higher key sorts first. Items with no equipment for the slot are pushed toward the end.
-        return equip1ClassVal > equip2ClassVal ? -1 : 1;
+        return equip2ClassVal.CompareTo(equip1ClassVal);
     }
 
     PetEquipItemInfo GetSameSlotEquip(PetEquipInfo equipInfo, int slotId)
