@@ -1269,9 +1269,8 @@ public class PetManager : FenteDex.Singleton<PetManager>
         }
 
         int insertIndex = 0;
-        // activePet is inserted whenever m_PetActiveId is nonzero, whether or not it was found
-        // above. Guard pets then go right after it.
-        if (0 != m_PetActiveId)
+        // activePet is inserted only when it was found above. Guard pets then go right after it.
+        if (null != activePet)
         {
             petList.Insert(0, activePet);
             insertIndex = 1;
@@ -1848,16 +1847,16 @@ public class PetManager : FenteDex.Singleton<PetManager>
                 continue;
             }
 
-            // A later matching slot overwrites the count from an earlier one, so num1 and num2
-            // hold the quantity of the last matching slot.
+            // Quantities of all matching slots are summed, so num1 and num2 hold the total count
+            // in the bag.
             if(upItem == Sheet)
             {
-                num1 = subslot.GetQuantity();
+                num1 += subslot.GetQuantity();
             }
 
             if(upColorItem == Sheet)
             {
-                num2 = subslot.GetQuantity();
+                num2 += subslot.GetQuantity();
             }
         }
 
@@ -1951,8 +1950,8 @@ public class PetManager : FenteDex.Singleton<PetManager>
                 {
                     INVENTORY.TInvLocation location = new INVENTORY.TInvLocation();
                     location.InvType = INVENTORY.TInventory.enBag;
-                    // Slot is the position in the sorted bag list, not a raw inventory slot index.
-                    location.Slot = j;
+                    // Slot is the inventory slot of the sorted list entry.
+                    location.Slot = stillock[j].Slot;
 
                     SelectUnit selectunit = new SelectUnit();
 
@@ -2833,7 +2832,7 @@ public class PetManager : FenteDex.Singleton<PetManager>
 
         // For a guard pet, the pet in the first guard entry is used. Any other case uses the
         // active pet.
-        if (isGuard && null != m_GuardPetInfo.level_info && m_GuardPetInfo.level_info.Count > 0)
+        if (isGuard && null != m_GuardPetInfo && null != m_GuardPetInfo.level_info && m_GuardPetInfo.level_info.Count > 0)
         {
             petId = m_GuardPetInfo.level_info[0].guard_pet_id;
         }
