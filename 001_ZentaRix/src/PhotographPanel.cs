@@ -437,9 +437,9 @@ public class PhotographPanel : GameUIPanelBase
         UnityEngine.Object.Destroy(transparentTex);
         transparentTex = null;
         int maincam_mask = mainCam.cullingMask;
-        // ^ binds more loosely than <<, so this toggles the UI layer bit. It removes UI only while
-        // that bit is set in the saved mask.
-        mainCam.cullingMask = maincam_mask ^ 1 << UnityEngine.LayerMask.NameToLayer("UI");
+        // The UI layer bit is cleared, so UI is left out of the capture whether or not that bit
+        // is set in the saved mask.
+        mainCam.cullingMask = maincam_mask & ~(1 << UnityEngine.LayerMask.NameToLayer("UI"));
         mainCam.targetTexture = tex;
         mainCam.Render();
         mainCam.targetTexture = null;
