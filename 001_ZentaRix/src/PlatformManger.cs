@@ -429,7 +429,7 @@ public class PlatformManger : MonoBehaviour
 
             this.TrueGameId = PlatformManger.instance.TrueGameId;
 
-            productList = xyjClient.mADIDConfg.ProductList;
+            productList = xyjClient.mADIDConfg != null ? xyjClient.mADIDConfg.ProductList : string.Empty;
 
             PlatformManger.JsonInit param = new PlatformManger.JsonInit();
 
