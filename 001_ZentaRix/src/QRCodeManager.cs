@@ -368,6 +368,7 @@ public class QRCodeManager : MonoBehaviour
         catch (System.Exception e)
         {
             Debug.Log("OnServerIpResponse:" + e.ToString());
+            OnConnectFailed();
         }
 
     }
