@@ -95,6 +95,11 @@ public partial class RenderTextureIconAtlas
     /// </summary>
     public void dispose()
     {
+        var ins = RenderTextureIconAtlasLifeCircle.Instance;
+        ins.onAppPause -= onAppPause;
+        ins.onAppResume -= checkRenderTexture;
+        ins.onUpdate -= checkRenderTexture;
+        GC.SuppressFinalize(this);
         destroy(ref mClearTexture);
         destroy(ref mRenderTexture);
         destroy(ref mBlitMaterial);
