@@ -59,6 +59,9 @@ public class ScreenShots : MonoBehaviour
             Destroy(rt);
            
             string filename = ScreenShotName(resWidth, resHeight);
+            byte[] bytes = screenShot.EncodeToPNG();
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(filename));
+            System.IO.File.WriteAllBytes(filename, bytes);
             Debug.Log(string.Format("Took screenshot to: {0}", filename));
             takeHiResShot = false;  
             // The whole GameObject is destroyed, so each instance takes a single shot.
