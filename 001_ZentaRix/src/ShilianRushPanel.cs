@@ -425,6 +425,7 @@ class ShilianRushPanel : GameUIPanelBase
         {
             string str = Singleton<StrMgrEx>.GetInstance().GetStr("TZ_RUSH_INPUT_ERROR", new string[] { ShilianRushManager.GetInstance().GetAlreadyRushWave().ToString() });
             Singleton<MessageCodeMgr>.GetInstance().ShowClauseText(str, string.Empty);
+            return;
         }
         ShilianRushManager.GetInstance().StartRushShilian(rushWave);
     }
