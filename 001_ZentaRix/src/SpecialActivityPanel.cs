@@ -160,7 +160,7 @@ public class SpecialActivityPanel : MonoBehaviour
     public void LeftTabClickHandler(int index)
     {
         //只是重复点击的状况
-        if ((ENewServerType)mCurDailyTab == (ENewServerType)index)
+        if (mCurDailyTab == (ENewServerType)index)
         {
             return;
         }
