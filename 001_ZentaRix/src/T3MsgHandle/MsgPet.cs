@@ -173,12 +173,13 @@ namespace T3MsgHandle
 
             uint ret = data.ret_code;
 
-            // The failure is shown, but the handler does not return, so the local state below is
-            // reset whether or not the request succeeded.
+            // The failure is shown and the handler returns, so the local state below is only
+            // reset when the request succeeded.
             if (ret != 1u)
             {
                 MessageCodeMgr manager = Singleton<MessageCodeMgr>.GetInstance();
                 manager.ShowMessage(ret.ToString());
+                return;
             }
 
             // When reason is 1, the battle pet data is rebuilt before the active id is cleared.
