@@ -50,8 +50,8 @@ namespace T3Sheets
         }
 
         /// <summary>
-        /// Same first-match scan over the class list, but the method returns true even when no
-        /// entry matches, so callers get true with a factor of zero in that case.
+        /// Same first-match scan over the class list; returns false with the factor left at zero
+        /// when the list is null or has no match.
         /// </summary>
         public bool GetClassFactor(TItemClass itemClass, ref Int32 rOutFactor)
         {
@@ -70,7 +70,7 @@ namespace T3Sheets
                 rOutFactor = sClassfactor.mCostFactor;
                 return true;
             }
-            return true;
+            return false;
         }
 
         /// <summary>
