@@ -156,7 +156,7 @@ namespace T3Sheets
 
         public string GetBoneName(UInt32 showType, EStickBone logicBone)
         {
-            if (showType >= _BodyToBone.Count || !_BodyToBone.ContainsKey(showType))
+            if (!_BodyToBone.ContainsKey(showType))
             {
                 return string.Empty;
             }
