@@ -547,7 +547,7 @@ namespace T3Sheets
                     break;
                 case EStickBone.Chest:
                     {
-                        visualBoneArray = m2Creature.VisualBone.Head;
+                        visualBoneArray = m2Creature.VisualBone.Chest;
                     }
                     break;
                 case EStickBone.LeftArm:
