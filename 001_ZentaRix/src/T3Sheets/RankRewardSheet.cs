@@ -79,7 +79,7 @@ namespace T3Sheets
             {
                 index--;
             }
-            if (mRankRewardList[index] == null)
+            if (mRankRewardList.Length == 0 || mRankRewardList[index] == null)
             {
                 return null;
             }
