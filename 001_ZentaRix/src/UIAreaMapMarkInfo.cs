@@ -181,6 +181,7 @@ public class UIAreaMapMarkInfo : MonoBehaviour
         {
             mQuestAtlasName=string.Empty;
             mQuestSpriteName=string.Empty;
+            questSprite.enabled=false;
         }
 
         if((!string.IsNullOrEmpty(mQuestAtlasName))&&(!string.IsNullOrEmpty(mQuestSpriteName)))
