@@ -263,11 +263,11 @@ internal class UIBattleEndStatInfo : UIListItem
         MyOnHook = null;
         OtherOnHook = null;
 
-        // allyInfo and enemyInfo point at the manager's own lists, not copies, so clearing them
-        // here empties the shared AllyInfoList and EnemyInfoList for every other row and reader as
-        // well.
-        allyInfo.Clear();
-        enemyInfo.Clear();
+        // allyInfo and enemyInfo point at the manager's own lists, not copies, so only the
+        // references are dropped here and the shared AllyInfoList and EnemyInfoList stay intact
+        // for every other row and reader.
+        allyInfo = null;
+        enemyInfo = null;
     }
 
     public override void OnInitItem()
