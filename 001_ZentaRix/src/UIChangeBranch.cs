@@ -69,7 +69,7 @@ public class UIChangeBranch : GameUIPanelBase
         }
         if (m_TitleName != null)
         {
-            m_TitleName.Value = T3StringManager.StringManagerParser.instance().GetStaticStringVal("ChangeLine");
+            m_TitleName.text = T3StringManager.StringManagerParser.instance().GetStaticStringVal("ChangeLine");
         }
 
 
