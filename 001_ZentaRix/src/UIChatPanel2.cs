@@ -2012,6 +2012,7 @@ internal class UIChatPanel2 : GameUIPanelBase
         // this message comes at least ChatSpaceTime after it. SetChatChannel resets the last time
         // to 0, so the first message after a channel switch never gets a stamp.
         if (Singleton<ChatManager>.GetInstance().mLastChatTime != 0 &&
+            (channel == mShowChannel || mShowChannel == TChatChannel.synthetical) &&
             xyjClient.Setting != null &&
             (long)(msgTime - Singleton<ChatManager>.GetInstance().mLastChatTime) >= xyjClient.Setting.ChatSpaceTime)
         {
