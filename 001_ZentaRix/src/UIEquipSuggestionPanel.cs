@@ -137,7 +137,11 @@ internal class UIEquipSuggestionPanel : GameUIPanelBase
             {
                 isGift = FenteDex.Singleton<EquipSuggestionManager>.GetInstance().IsItemSheetGift(sourceSlot.GetSheet());
             }
-            // Every slot-level failure inside ShowBetterEquip has already closed the panel. Here
+            if (sourceSlot == null)
+            {
+                return;
+            }
+            // Every slot-level failure inside ShowBetterEquip has already gone through Close. Here
             // the slot is only needed to pick the button text and to decide whether the labels are
             // cleared.
             betterItems = null;
@@ -287,7 +291,7 @@ internal class UIEquipSuggestionPanel : GameUIPanelBase
         GameItemSlot slot = FenteDex.Singleton<PlayerInvManager>.GetInstance().GetItem(betterItems);
         if (slot == null || slot.GetSheet() == null)
         {
-            GameUIManager.instance.CloseWindowToRollback("equip_suggestion_panel");
+            Close();
             return null;
         }
 
@@ -298,13 +302,13 @@ internal class UIEquipSuggestionPanel : GameUIPanelBase
                 T3Sheets.ItemSheet tmpItemSheet = slot.GetSheet();
                 if (tmpItemSheet == null)
                 {
-                    GameUIManager.instance.CloseWindowToRollback("equip_suggestion_panel");
+                    Close();
                     return null;
                 }
 
                 if (!Common.ItemTypeSupport.IsEquipment(tmpItemSheet.m_ItemType))
                 {
-                    GameUIManager.instance.CloseWindowToRollback("equip_suggestion_panel");
+                    Close();
                     return null;
                 }
 
@@ -313,7 +317,7 @@ internal class UIEquipSuggestionPanel : GameUIPanelBase
                 // as usable by all.
                 if (roleList == null || roleList.Count == 0)
                 {
-                    GameUIManager.instance.CloseWindowToRollback("equip_suggestion_panel");
+                    Close();
                     return null;
                 }
 
@@ -322,7 +326,7 @@ internal class UIEquipSuggestionPanel : GameUIPanelBase
                 {
                     if ((!roleList.Contains(userEntity.mPlayerRole)) || userEntity.GetLevelValue() < tmpItemSheet.userMinLevel)
                     {
-                        GameUIManager.instance.CloseWindowToRollback("equip_suggestion_panel");
+                        Close();
                         return null;
                     }
                 }
