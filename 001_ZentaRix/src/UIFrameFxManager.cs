@@ -282,7 +282,7 @@ public class UIFrameFxManager : Singleton<UIFrameFxManager>
         //step 1 实例化
         resource.SetParent(info.mMounter);
         UIExFrameASprite sprite = resource.CreateAFx();
-		if(sprite.gameObject != null)
+		if(sprite != null && sprite.gameObject != null)
 		{
 			sprite.transform.localPosition = info.mOffset;
 		}
