@@ -1408,7 +1408,7 @@ public class UIGameItemEx2 : MonoBehaviour
         UserEntity player = EntityManager.Instance.GetUserEntity();
         if (null != player)
         {
-            Common.ERole playerRole = role == Common.ERole.unknown ? player.mPlayerRole : role;
+            Common.ERole playerRole = (role == Common.ERole.unknown || role == Common.ERole.NB_ROLES) ? player.mPlayerRole : role;
             Common.ESex playerSex = sex == Common.ESex.NoSex ? player.mPlayerSex : sex;
             sprite = ClientCommon.GetAssetFileNameForWildcard(sprite, playerRole, playerSex);
         }
