@@ -516,15 +516,17 @@ public class UIHeadInfoEx : MonoBehaviour
     }
 
     /// <summary>
-    /// A non-character entity returns early and leaves TmpPosition at whatever the previous call
-    /// set.
+    /// A non-character entity returns early with TmpPosition set to its own head info position.
     /// </summary>
     void ComputeHeadPos(EntityCL pEntity)
     {
         //oo 骑宠
         CharacterEntity pCharacterEntity = pEntity as CharacterEntity;
         if (pCharacterEntity == null)
+        {
+            TmpPosition = pEntity.GetHeadInfoPos();
             return;
+        }
 
         // A player riding a mount uses its own position lowered by a configured offset, except
         // during new-village flight.
