@@ -588,7 +588,7 @@ public class UIToolTipManagerEx : Singleton<UIToolTipManagerEx>
             for (int i = 0; i < Length; i++)
             {
                 if (TipPlaceTable[i] == strType)
-                    return (TTipPlaceType)i;
+                    return strType == "Other" ? TTipPlaceType.enOther : (TTipPlaceType)i;
             }
 
             return TTipPlaceType.enNB;
