@@ -534,10 +534,9 @@ public partial class UIToolTipPanel : GameUIPanelBase {
             if (runeExp == 0) {
                 m_ObjectDesc.text = sb.ToString();
             } else {
-                // The appended number is fetched again from the manager, not taken from runeExp.
-                // So an experience value passed in by the caller only decides whether the line is
-                // shown, not the number it shows.
-                sb.Append("\n\n" + StringManagerParser.instance().GetStaticStringVal("RuneExp") + Singleton<UIToolTipManagerEx>.GetInstance().GetRuneExp(itemSheet));
+                // The appended number is taken from runeExp, so an experience value passed in by
+                // the caller is the number shown.
+                sb.Append("\n\n" + StringManagerParser.instance().GetStaticStringVal("RuneExp") + runeExp);
                 m_ObjectDesc.text = sb.ToString();
             }
 
