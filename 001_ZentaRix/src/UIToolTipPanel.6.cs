@@ -653,12 +653,26 @@ public partial class UIToolTipPanel : GameUIPanelBase
                 posY2 = posY - 32;
             }
 
-            // A null attlist appends three empty enchant slots. Each slot sits 29 units below the
-            // previous one, starting one step under posY2.
+            // A null attlist shows every pooled slot as empty and tops the pool up to three empty
+            // enchant slots. Each slot sits 29 units below the previous one, starting one step
+            // under posY2.
             if (attlist == null)
             {
+                for (int i = 0; i < m_EquipAttachList.Count; i++)
+                {
+                    if (m_EquipAttachList[i] != null)
+                    {
+                        if (m_EquipAttachList[i].m_Obj != null)
+                        {
+                            m_EquipAttachList[i].m_Obj.SetActive(true);
+                            m_EquipAttachList[i].m_Obj.transform.localPosition = new Vector3(-127, posY2 + ((i + 1) * -29), -1);
+                        }
+                        m_EquipAttachList[i].SetAttach(null);
+                    }
+                }
+
                 //加三个空的
-                for (int i = 0; i < 3; i++)
+                for (int i = m_EquipAttachList.Count; i < 3; i++)
                 {
                     GameObject tmpObj = Instantiate(m_EquipMainProObj) as GameObject;
                     tmpObj.SetActive(true);
@@ -713,7 +727,7 @@ public partial class UIToolTipPanel : GameUIPanelBase
                 {
                     // Pooled rows are indexed by attlist position here. This requires
                     // attlist.Count to be no larger than m_EquipAttachList.Count, and pooled rows
-                    // past attlist.Count are left in whatever state they were in.
+                    // past attlist.Count are hidden.
                     if (m_EquipAttachList.Count > 0)
                     {
                         for (int i = 0; i < attlist.Count; i++)
@@ -726,6 +740,14 @@ public partial class UIToolTipPanel : GameUIPanelBase
                                     m_EquipAttachList[i].m_Obj.transform.localPosition = new Vector3(-127, posY2 + ((i + 1) * -29), -1);
                                 }
                                 m_EquipAttachList[i].SetAttach(attlist[i]);
+                            }
+                        }
+
+                        for (int i = attlist.Count; i < m_EquipAttachList.Count; i++)
+                        {
+                            if (m_EquipAttachList[i] != null && m_EquipAttachList[i].m_Obj != null)
+                            {
+                                m_EquipAttachList[i].m_Obj.SetActive(false);
                             }
                         }
                     }
