@@ -725,12 +725,11 @@ public partial class UIToolTipPanel : GameUIPanelBase
                 }
                 else
                 {
-                    // Pooled rows are indexed by attlist position here. This requires
-                    // attlist.Count to be no larger than m_EquipAttachList.Count, and pooled rows
-                    // past attlist.Count are hidden.
+                    // Pooled rows are indexed by attlist position here. Pooled rows past
+                    // attlist.Count are hidden, and rows missing from the pool are instantiated.
                     if (m_EquipAttachList.Count > 0)
                     {
-                        for (int i = 0; i < attlist.Count; i++)
+                        for (int i = 0; i < attlist.Count && i < m_EquipAttachList.Count; i++)
                         {
                             if (attlist[i] != null && m_EquipAttachList[i] != null)
                             {
@@ -751,12 +750,12 @@ public partial class UIToolTipPanel : GameUIPanelBase
                             }
                         }
                     }
-                    else
+                    if (attlist.Count > m_EquipAttachList.Count)
                     {
                         // Null entries are skipped, so the pool can end up shorter than attlist.
                         // Positions still follow the original index, which leaves a gap for each
                         // skipped entry.
-                        for (int i = 0; i < attlist.Count; i++)
+                        for (int i = m_EquipAttachList.Count; i < attlist.Count; i++)
                         {
                             if (attlist[i] == null)
                             {

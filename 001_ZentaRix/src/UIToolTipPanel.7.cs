@@ -946,9 +946,9 @@ public partial class UIToolTipPanel : GameUIPanelBase
             if (null != m_Fumo3) { m_Fumo3.gameObject.transform.localPosition = new Vector3(m_Fumo3.transform.localPosition.x, resultY - 32, m_Fumo3.transform.localPosition.z); }
             FumoY = resultY - 32;
         }
-        // A null attlist instantiates three empty slots on every call. These slots are appended to
-        // m_CompareAttachList without reusing existing ones.
-        if (attlist == null)
+        // A null attlist instantiates three empty slots when the pool is empty. Otherwise it is
+        // handled like an empty list and the existing rows are reused.
+        if (attlist == null && m_CompareAttachList.Count == 0)
         {
             for (int i = 0; i < 3; i++)
             {
@@ -967,8 +967,8 @@ public partial class UIToolTipPanel : GameUIPanelBase
         }
         else
         {
-            // An empty list resets existing rows to empty and tops the pool up to three rows.
-            if (attlist.Count == 0)
+            // An empty or null list resets existing rows to empty and tops the pool up to three rows.
+            if (attlist == null || attlist.Count == 0)
             {
                 for (int i = 0; i < m_CompareAttachList.Count; i++)
                 {
@@ -999,11 +999,11 @@ public partial class UIToolTipPanel : GameUIPanelBase
             }
             else
             {
-                // Reuse assumes the pool has at least attlist.Count rows. Indexing past the pool
-                // end would throw.
+                // Existing rows are reused first. Rows beyond attlist.Count are hidden, and rows
+                // missing from the pool are instantiated.
                 if (m_CompareAttachList.Count > 0)
                 {
-                    for (int i = 0; i < attlist.Count; i++)
+                    for (int i = 0; i < attlist.Count && i < m_CompareAttachList.Count; i++)
                     {
                         if (attlist[i] != null && m_CompareAttachList[i] != null)
                         {
@@ -1015,10 +1015,17 @@ public partial class UIToolTipPanel : GameUIPanelBase
                             m_CompareAttachList[i].SetAttach(attlist[i]);
                         }
                     }
+                    for (int i = attlist.Count; i < m_CompareAttachList.Count; i++)
+                    {
+                        if (m_CompareAttachList[i] != null && m_CompareAttachList[i].m_Obj != null)
+                        {
+                            m_CompareAttachList[i].m_Obj.SetActive(false);
+                        }
+                    }
                 }
-                else
+                if (attlist.Count > m_CompareAttachList.Count)
                 {
-                    for (int i = 0; i < attlist.Count; i++)
+                    for (int i = m_CompareAttachList.Count; i < attlist.Count; i++)
                     {
                         if (attlist[i] == null)
                         {
