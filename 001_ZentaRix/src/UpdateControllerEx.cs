@@ -21,6 +21,7 @@ public class UpdateControllerEx : MonoBehaviour
     private bool mMovePlaying = false;
     protected bool mSaveResVer = true;
     private bool mDownMini = false;
+    private bool mSystemLangLoaded = false;
     public static UpdateControllerEx instance
     {
         get
@@ -107,7 +108,9 @@ public class UpdateControllerEx : MonoBehaviour
 
         yield return 0;
         // LoadSystemLang
-        if (!LoadSystemLang())
+        ClientCommon.Log("LoadSystemLang");
+        yield return StartCoroutine(LoadSystemLangIE());
+        if (!mSystemLangLoaded)
         {
             Debug.Log("LoadSystemLang Failed UpdateFailed");
             UpdateFailed();
@@ -134,6 +137,7 @@ public class UpdateControllerEx : MonoBehaviour
     /// <returns>加载结果</returns>
     IEnumerator LoadSystemLangIE()
     {
+        mSystemLangLoaded = false;
         string path = string.Format("{0}{1}", StreamingLoader.GetBasePath(StreamingLoader.PathType.Type_StreamingAssets), PkgSetting.NameSystemLang + ".txt");
         WWW www = new WWW(path);
         {
@@ -153,6 +157,7 @@ public class UpdateControllerEx : MonoBehaviour
 
         // 解析语言string
         ScriptsLoader.LoadSystemLangPhraseFile(Encoding.Default.GetBytes(systemLang));
+        mSystemLangLoaded = true;
     }
 
     /// <summary>
