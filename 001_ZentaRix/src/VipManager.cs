@@ -265,7 +265,7 @@ public class VipManager : Singleton<VipManager>
         }
 
         //查询下一个等级的buf值
-        for (int i = (int)vipLvl; i < GetVipMaxLevel(); i++)
+        for (int i = (int)vipLvl; i <= GetVipMaxLevel() && i < mTable.Length; i++)
         {
             if (null == mTable[i])
             {
@@ -357,7 +357,7 @@ public class VipManager : Singleton<VipManager>
 
 	public int GetVipExpByLvl(int lvl)
 	{
-        if (lvl < 0 || lvl >= mVipExp.Length)
+        if (null == mVipExp || lvl < 0 || lvl >= mVipExp.Length)
         {
             return 0;
         }
@@ -371,7 +371,7 @@ public class VipManager : Singleton<VipManager>
     public int GetVipRealExpByLvl(int lvl)
     {
         // Unlike GetVipExpByLvl, this also returns 0 for level 0.
-        if (lvl<=0 || lvl >= mVipExp.Length)
+        if (null == mVipExp || lvl<=0 || lvl >= mVipExp.Length)
         {
             return 0;
         }
@@ -1009,10 +1009,9 @@ public class VipManager : Singleton<VipManager>
 		int curLevel = (int)userEntity.GetVipLevelValue();
 		int lvl = curLevel;
 		uint buyTotalTims = GetNextGoldenBagTotalTimes(ref lvl);
-		// The second search starts from whatever level the first one returned, not from the
-		// current level. If total times first rise at VIP 4 for a VIP 2 player, free times are
-		// searched above VIP 4, and the text shows that one level for both values.
-		uint buyFreeTims = GetNextGoldenBagFreeTimes(ref lvl);
+		// When total times rise at a higher level, free times are read at that same level, so the
+		// text shows one level for both values. Otherwise free times are searched from the current level.
+		uint buyFreeTims = (lvl != curLevel) ? GetGoldenBagFreeTimes(lvl) : GetNextGoldenBagFreeTimes(ref lvl);
 		string nextVipLevel = GetVipText(lvl);
 		
 		// lvl is still the current level only when neither search found a higher value, since both
