@@ -198,9 +198,11 @@ class VoiceManager : MonoBehaviour
 
     private void onRecordFinish(string msg)
     {
-        // An empty result leaves the record panel open and record audio switched off.
+        // An empty result closes the record panel, switches record audio back on and sends nothing.
         if (string.IsNullOrEmpty(msg))
         {
+            FenteDex.Singleton<AudioManager>.GetInstance().SwitchAudio(VOICE_RECORD_KEY, true);
+            GameUIManager.instance.CloseWindowToRollback("yuyin_send_panel");
             return;
         }
         UnityEngine.Debug.LogError("[voice] onRecordFinish   msg : " + msg);
@@ -244,8 +246,8 @@ class VoiceManager : MonoBehaviour
             return;
         }
 
-        // Both upload results call the same callback. The callback is cleared after one call, so
-        // each recording sends only once and a later upload does nothing until SetMessageDlg is
+        // Only a successful upload calls the callback. The callback is cleared after either result, so
+        // each recording sends at most once and a later upload does nothing until SetMessageDlg is
         // called again.
         if (array[1] == "0")
         {
@@ -257,11 +259,7 @@ class VoiceManager : MonoBehaviour
         }
         else
         {
-            if (null != mOnSendMessage)
-            {
-                mOnSendMessage(mPrivateText, mSendText);
-                mOnSendMessage = null;
-            }
+            mOnSendMessage = null;
         }
     }
 
