@@ -291,6 +291,25 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
     }
 
     [Fact]
+    public void RenewalTakesTheTypedDays()
+    {
+        // the worn sword's renewal window (as above), three days typed: their cost, and they are sent
+        Singleton<CommonTipsManager>.GetInstance().ShowItemToolTip(UIToolTipManagerEx.TTipPlaceType.enEquip, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1));
+        Do("frames 10");
+        Do("click tips_panel/Anchor/Window0/list/btn1");
+        Do("frames 5");
+
+        Do("type xufei_panel/Anchor/Window/lv2/Input/ss1 3");
+        string screen = Do("show");
+        Assert.Contains("xufei_panel/Anchor/Window/lv2/Input/ss1: [3]", screen);
+        Assert.Contains("xufei_panel/Anchor/Window/lv1/rl1: 150[I=1,34,34]#ui_icon_1:rongyu[/I]", screen);
+
+        Do("click xufei_panel/Anchor/Window/lv2/b1");
+        Assert.Equal("{\"itemSlot\":{\"inv_type\":1,\"slot\":1},\"days\":3}", Got("MSG_ItemReNew_RequestEX"));
+        Do("click xufei_panel/Anchor/Window/lv0/b2");
+    }
+
+    [Fact]
     public void BaptizeRollsNewPropertiesForTheSword()
     {
         OpenEquipmentScreen();
