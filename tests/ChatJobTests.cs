@@ -140,6 +140,22 @@ public class ChatJobTests : IDisposable
         Assert.Matches(Regex.Escape(MainLine) + "[0-2]: .*◆Hero.*: \\[I=1,28,28\\]#biaoqing:bq_01\\[/I\\]", screen);
     }
 
+    // Each expression picked counts toward the limit (five), the same one picked again too: the
+    // sixth is refused and the input keeps five.
+    [Fact]
+    public void TheSameExpressionPickedASixthTimeIsRefused()
+    {
+        OpenChat();
+        Run("click " + Chat + "Tab2", "frames 2", "type " + Chat + "InputObj/Input", "click " + Chat + "InputObj/btn1", "frames 2");
+        for (int i = 0; i < 6; i++)
+        {
+            Run("click expression_panel/Anchor/Window/grid/face0", "frames 2");
+        }
+        string screen = Run("show");
+        Assert.Contains(Chat + "InputObj/Input: [/:01/:01/:01/:01/:01]", screen);
+        Run("type " + Chat + "InputObj/Input");
+    }
+
     [Fact]
     public void ALineFromABlacklistedSenderIsDropped()
     {
