@@ -263,6 +263,26 @@ public class GuildJobTests
     }
 
     [Fact]
+    public void AGuildSkillTheGuildHasNotResearchedIsRefusedByTheCode()
+    {
+        EnterWorldAfresh();
+        // The guild's skill tower now holds Iron Body only: Swift Step is not researched.
+        ZentaRix.PBSkillStudyInfoResponse tower = new ZentaRix.PBSkillStudyInfoResponse { ret_code = 1 };
+        tower.skill_tower_level.Add(new ZentaRix.PBSkillStudy { secial_id = 2001, level = 2 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SkillStudyInfo_Response, tower);
+        string skills = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
+            "click property_background_panel/rAnchor/Tab2", "frames 10",
+            "click property_skill_panel/Anchor/Window0/Btn0", "frames 10", "show");
+        Assert.Contains(Learn + "item(Clone)[1]/l0: Swift Step(not researched)", skills);
+
+        string refused = JobRun.Logged("click " + Learn + "item(Clone)[1]/btn0", "frames 5", "show");
+        Assert.Contains("The guild must research this skill further first", refused);
+        Assert.DoesNotContain("server got: MSG_SkillLearn_Request", refused);
+        Assert.DoesNotContain("window affirm_panel", refused);
+        CloseGuildSkills();
+    }
+
+    [Fact]
     public void ResearchingAGuildSkillSpendsTheGuildsFundsOrIsRefusedWhenTheyAreShort()
     {
         OpenGuildSkills();
