@@ -103,6 +103,21 @@ public class PetJobTests : IDisposable
         Assert.Equal(0UL, PetManager.GetInstance().m_PetActiveId);
     }
 
+    // A recall the server refuses (a failure code in its answer) shows the code's message and
+    // leaves the pet in battle.
+    [Fact]
+    public void APetWhoseRecallTheServerRefusesStaysInBattle()
+    {
+        string screen = PetsWindow();
+        JobRun.Do("click " + Row(screen, "Puff"), "frames 2");
+        Logged(Train + "btn0/Label: Rest", "click " + Train + "btn0");
+        Assert.Equal(9002UL, PetManager.GetInstance().m_PetActiveId);
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_PetDeacitve_Response, new ZentaRix.PBPetDeactiveResponse { ret_code = 2, entity_id = 9002 });
+        screen = JobRun.Do("frames 2", "show");
+        Assert.Equal(9002UL, PetManager.GetInstance().m_PetActiveId);
+        Assert.Contains(Row(screen, "Puff") + "/select/lable: In battle", screen);
+    }
+
     [Fact]
     public void AnEmptyPetNameIsRefusedAndATypedOneRenamesThePet()
     {
