@@ -156,6 +156,19 @@ public class BagJobTests : IDisposable
     }
 
     [Fact]
+    public void ARunesTipShowsTheExperienceItsSlotHolds()
+    {
+        PBMsgItemAddInform added = new PBMsgItemAddInform { inv_type = 2 };
+        added.item_list.Add(new PBMsgInvSlot { slot = 15, sheet_id = 820003, quantity = 1, rune_exp = 7 });
+        JobRun.ServerSends(EDalrotecMessageId.MSG_ItemAdd_Response, added);
+        OpenBag();
+        Do("click " + BagCell("Wind Rune"));
+        string tip = Show("tips_panel");
+        mOut.WriteLine(tip);
+        Assert.Contains("Rune exp: 7", tip);   // the slot's rune_exp, not the sheet's
+    }
+
+    [Fact]
     public void UsingAnItemSendsTheUseAndTheServersAnswerChangesTheBag()
     {
         OpenBag();
