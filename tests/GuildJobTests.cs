@@ -141,6 +141,23 @@ public class GuildJobTests
         Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
     }
 
+    // A member list that comes while the members tab is open, with one more member than its rows.
+    [Fact]
+    public void AMemberListWithANewcomerAddsHisRowToTheOpenMembersTab()
+    {
+        EnterWorldAfresh();
+        JobRun.Do("click " + Menu, "frames 10", "click guild_background_panel/rAnchor/Tab1", "frames 10");
+        ZentaRix.PBGuildMemberListesponse list = new ZentaRix.PBGuildMemberListesponse();
+        list.guild_member.AddRange(GuildManager.GetInstance().m_MyGuildMemberList);
+        list.guild_member.Add(new ZentaRix.PBGuildMember { char_id = 5, char_name = "Lin", char_level = 8, post = ZentaRix.PBEGuildMemberPost.eGMP_Normal, is_online = true });
+        GuildManager.GetInstance().DisposeGuildMemberListesponse(list);
+        string screen = JobRun.Do("frames 5", "show");
+        Assert.Contains(Members + "Window/group0/cb/l1: 4/4", screen);
+        Assert.Contains(Row(screen, Members + "Window/listview/ListView/", "/NameLabel: Lin") + "/PositionLabel: 帮众", screen);
+
+        Assert.DoesNotContain("window guild_", JobRun.Do("click guild_background_panel/trAnchor/Btn0", "frames 2", "show"));
+    }
+
     [Fact]
     public void TheViceLeaderTakesLinInAndTurnsTaoAway()
     {
