@@ -200,16 +200,15 @@ class CTalentItem
             if (m_UpLevel != null)
             {
                 m_UpLevel.collider.enabled = m_IsCanUp;
-            
-            }
-            if (m_UpLevel != null && m_IsCanUp)
-            {
-                m_UpLevel.normalSprite = m_UpLevel.hoverSprite;
+                if (m_IsCanUp)
+                {
+                    m_UpLevel.normalSprite = m_UpLevel.hoverSprite;
 
-            }
-            else if (m_UpLevel != null)
-            {
-                m_UpLevel.normalSprite = m_UpLevel.disabledSprite;
+                }
+                else
+                {
+                    m_UpLevel.normalSprite = m_UpLevel.disabledSprite;
+                }
             }
         }
         else

@@ -215,14 +215,14 @@ class CUniqueSkillItem
             if (m_UpLevel != null)
             {
                 m_UpLevel.collider.enabled = m_IsCanUp;
-            }
-            if (m_UpLevel != null && m_IsCanUp)
-            {
-                m_UpLevel.normalSprite = m_UpLevel.hoverSprite;
-            }
-            else if (m_UpLevel != null)
-            {
-                m_UpLevel.normalSprite =m_UpLevel.disabledSprite;
+                if (m_IsCanUp)
+                {
+                    m_UpLevel.normalSprite = m_UpLevel.hoverSprite;
+                }
+                else
+                {
+                    m_UpLevel.normalSprite =m_UpLevel.disabledSprite;
+                }
             }
         }
         else

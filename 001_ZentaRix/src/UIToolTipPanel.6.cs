@@ -653,26 +653,13 @@ public partial class UIToolTipPanel : GameUIPanelBase
                 posY2 = posY - 32;
             }
 
-            // A null attlist shows every pooled slot as empty and tops the pool up to three empty
-            // enchant slots. Each slot sits 29 units below the previous one, starting one step
-            // under posY2.
-            if (attlist == null)
+            // A null attlist appends three empty enchant slots when the pool is empty; otherwise it
+            // is handled like an empty list and the pooled slots are reused. Each slot sits 29 units
+            // below the previous one, starting one step under posY2.
+            if (attlist == null && m_EquipAttachList.Count == 0)
             {
-                for (int i = 0; i < m_EquipAttachList.Count; i++)
-                {
-                    if (m_EquipAttachList[i] != null)
-                    {
-                        if (m_EquipAttachList[i].m_Obj != null)
-                        {
-                            m_EquipAttachList[i].m_Obj.SetActive(true);
-                            m_EquipAttachList[i].m_Obj.transform.localPosition = new Vector3(-127, posY2 + ((i + 1) * -29), -1);
-                        }
-                        m_EquipAttachList[i].SetAttach(null);
-                    }
-                }
-
                 //加三个空的
-                for (int i = m_EquipAttachList.Count; i < 3; i++)
+                for (int i = 0; i < 3; i++)
                 {
                     GameObject tmpObj = Instantiate(m_EquipMainProObj) as GameObject;
                     tmpObj.SetActive(true);
@@ -690,9 +677,9 @@ public partial class UIToolTipPanel : GameUIPanelBase
             }
             else
             {
-                // An empty list reuses every pooled slot as empty and then tops the pool up to
+                // An empty or null list reuses every pooled slot as empty and then tops the pool up to
                 // three.
-                if (attlist.Count == 0)
+                if (attlist == null || attlist.Count == 0)
                 {
                     for (int i = 0; i < m_EquipAttachList.Count; i++)
                     {

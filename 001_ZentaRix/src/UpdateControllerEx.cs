@@ -125,16 +125,6 @@ public class UpdateControllerEx : MonoBehaviour
     /// 加载本地语言文件
     /// </summary>
     /// <returns>加载结果</returns>
-    protected bool LoadSystemLang()
-    {
-        ClientCommon.Log("LoadSystemLang");
-        StartCoroutine(LoadSystemLangIE());
-        return true;
-    }
-    /// <summary>
-    /// 加载本地语言文件
-    /// </summary>
-    /// <returns>加载结果</returns>
     IEnumerator LoadSystemLangIE()
     {
         mSystemLangLoaded = false;

@@ -63,11 +63,7 @@ namespace BattleModule
             else if (resultLength < length)
             {
                 //到后面那段数据是用来扩充使用的
-                byte skipByte = 0;
-                for (int skip = resultLength; skip < length; skip++)
-                {
-                    impulse.Serial(ref skipByte);
-                }
+                impulse.Move(length - resultLength);
             }
             else
             {
@@ -152,11 +148,7 @@ namespace BattleModule
             else if (resultLength < length)
             {
                 //到后面那段数据是用来扩充使用的
-                byte skipByte = 0;
-                for (int skip = resultLength; skip < length; skip++)
-                {
-                    impulse.Serial(ref skipByte);
-                }
+                impulse.Move(length - resultLength);
             }
             else
             {
