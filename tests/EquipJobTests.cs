@@ -276,7 +276,8 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("type xufei_panel/Anchor/Window/lv2/Input/ss1 x");
         Assert.Contains("Type a number from 1 to 30", Notices());
 
-        Do("click xufei_panel/Anchor/Window/lv2/b+");
+        // one day typed, one more with the plus button
+        Do("type xufei_panel/Anchor/Window/lv2/Input/ss1 1");
         Do("click xufei_panel/Anchor/Window/lv2/b+");
         string screen = Do("show");
         Assert.Contains("xufei_panel/Anchor/Window/lv2/Input/ss1: [2]", screen);
@@ -287,25 +288,6 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Do("click xufei_panel/Anchor/Window/lv2/b1");
         Assert.Equal("{\"itemSlot\":{\"inv_type\":1,\"slot\":1},\"days\":2}", Got("MSG_ItemReNew_RequestEX"));
         Assert.Contains("xufei_panel/Anchor/Window/lv2/Input/ss1: [0]", Do("show"));
-        Do("click xufei_panel/Anchor/Window/lv0/b2");
-    }
-
-    [Fact]
-    public void RenewalTakesTheTypedDays()
-    {
-        // the worn sword's renewal window (as above), three days typed: their cost, and they are sent
-        Singleton<CommonTipsManager>.GetInstance().ShowItemToolTip(UIToolTipManagerEx.TTipPlaceType.enEquip, new INVENTORY.TInvLocation(INVENTORY.TInventory.enEquipment, 1));
-        Do("frames 10");
-        Do("click tips_panel/Anchor/Window0/list/btn1");
-        Do("frames 5");
-
-        Do("type xufei_panel/Anchor/Window/lv2/Input/ss1 3");
-        string screen = Do("show");
-        Assert.Contains("xufei_panel/Anchor/Window/lv2/Input/ss1: [3]", screen);
-        Assert.Contains("xufei_panel/Anchor/Window/lv1/rl1: 150[I=1,34,34]#ui_icon_1:rongyu[/I]", screen);
-
-        Do("click xufei_panel/Anchor/Window/lv2/b1");
-        Assert.Equal("{\"itemSlot\":{\"inv_type\":1,\"slot\":1},\"days\":3}", Got("MSG_ItemReNew_RequestEX"));
         Do("click xufei_panel/Anchor/Window/lv0/b2");
     }
 

@@ -281,29 +281,12 @@ public class GrowthJobTests
         Assert.Contains(Other + "score: 150", log);
         Assert.Contains(Other + "left/i0/l0: TianMen Lv 4", log);
         Assert.Contains(Other + "left/i1/l0: BaiCao Lv 2", log);
+        // Bob's xinfa are all of the attack group, so the other tab (Tab1) shows none of them.
+        string other = JobRun.Do("click " + Other + "Tab1", "frames 3", "show");
+        Assert.DoesNotContain(Other + "left/i0/l0: TianMen Lv 4", other);
+        Assert.DoesNotContain(Other + "left/i1/l0: BaiCao Lv 2", other);
         JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
         Assert.False(GameUIManager.instance.IsPanelVisible("player_xinfa_panel"));
-        GameUIManager.instance.CloseWindow("friends_panel");
-    }
-
-    // Bob's xinfa are all of the attack group, so the other tab (Tab1) shows none of them.
-    [Fact]
-    public void AnotherPlayersOtherXinfaTabShowsNoneOfTheFirstTabsSlots()
-    {
-        const string Friends = "friends_panel/Anchor/Window/";
-        const string Other = "player_xinfa_panel/Anchor/Window/";
-        WorldJobTests.EnterWorld();
-        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/friend", "frames 5");
-        string screen = JobRun.Do("click " + Friends + "tab1", "frames 3", "show");
-        string row = screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(Friends + "list/ListView/") && l.EndsWith("/l0: Bob"));
-        JobRun.Do("click " + row.Substring(0, row.LastIndexOf("/l0:")) + "/it1/b1", "frames 5");
-        screen = JobRun.Do("click function_menu_panel/Anchor/Window/b_help/sv/ExUIGrid/ExUIDragPanelContents/list_acc/item2",
-            "frames 10", "click player_background_panel/rAnchor/Tab6", "frames 10", "show");
-        Assert.Contains(Other + "left/i0/l0: TianMen Lv 4", screen);
-        screen = JobRun.Do("click " + Other + "Tab1", "frames 3", "show");
-        Assert.DoesNotContain(Other + "left/i0/l0: TianMen Lv 4", screen);
-        Assert.DoesNotContain(Other + "left/i1/l0: BaiCao Lv 2", screen);
-        JobRun.Do("click player_background_panel/trAnchor/Btn0", "frames 2");
         GameUIManager.instance.CloseWindow("friends_panel");
     }
 
