@@ -19,6 +19,7 @@ namespace ZentaRix
     /// </summary>
     private int _magic_pet_id = default(int);
     [XmlAttribute("magic_pet_id")]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"magic_pet_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int magic_pet_id
     {
