@@ -18,6 +18,7 @@ namespace ZentaRix
     /// Default zero; 0 cannot be told apart from unset.
     /// </summary>
     private int _magic_pet_id = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"magic_pet_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute("magic_pet_id")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int magic_pet_id
@@ -29,6 +30,7 @@ namespace ZentaRix
     /// Default zero; slot 0 cannot be told apart from an unset slot.
     /// </summary>
     private int _skill_slot_id = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"skill_slot_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute("skill_slot_id")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int skill_slot_id
