@@ -15,6 +15,7 @@ namespace ZentaRix
     /// </summary>
     private PBMsgSlot _slot_info;
     [global::System.Xml.Serialization.XmlAttribute("wing_jie")]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="wing_jie", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int wing_jie
     {
@@ -274,6 +275,7 @@ namespace ZentaRix
     private int _cur_jie;
     private int _cur_star;
     [global::System.Xml.Serialization.XmlAttribute("cur_jie")]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="cur_jie", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int cur_jie
     {
@@ -281,6 +283,7 @@ namespace ZentaRix
       set { _cur_jie = value; }
     }
     [global::System.Xml.Serialization.XmlAttribute("cur_star")]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="cur_star", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int cur_star
     {
