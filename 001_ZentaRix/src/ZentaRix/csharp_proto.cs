@@ -285,6 +285,7 @@ namespace ZentaRix {
     public class PBMsgInviteFriendRequest : global::ProtoBuf.IExtensible {
         private uint _invited_id = default(uint);
         [global::System.ComponentModel.DefaultValue(default(uint))]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"invited_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("invited_id")]
         public uint invited_id {
             get { return _invited_id; }
@@ -352,6 +353,7 @@ namespace ZentaRix {
     public class PBMsgCropInviteAnswerRequest : global::ProtoBuf.IExtensible {
         private uint _invitor_id = default(uint);
         [global::System.ComponentModel.DefaultValue(default(uint))]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"invitor_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("invitor_id")]
         public uint invitor_id {
             get { return _invitor_id; }
@@ -359,6 +361,7 @@ namespace ZentaRix {
         }
         private ulong _crop_id = default(ulong);
         [global::System.ComponentModel.DefaultValue(default(ulong))]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"crop_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("crop_id")]
         public ulong crop_id {
             get { return _crop_id; }
@@ -366,6 +369,7 @@ namespace ZentaRix {
         }
         private bool _baccept = default(bool);
         [global::System.ComponentModel.DefaultValue(default(bool))]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"baccept", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.Xml.Serialization.XmlAttribute("baccept")]
         public bool baccept {
             get { return _baccept; }
@@ -440,6 +444,7 @@ namespace ZentaRix {
     public class PBMsgCropLeaderExamineRequest : global::ProtoBuf.IExtensible {
         private uint _invitor_id = default(uint);
         [global::System.ComponentModel.DefaultValue(default(uint))]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"invitor_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("invitor_id")]
         public uint invitor_id {
             get { return _invitor_id; }
@@ -447,6 +452,7 @@ namespace ZentaRix {
         }
         private uint _invited_id = default(uint);
         [global::System.ComponentModel.DefaultValue(default(uint))]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"invited_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("invited_id")]
         public uint invited_id {
             get { return _invited_id; }
@@ -454,6 +460,7 @@ namespace ZentaRix {
         }
         private bool _bagree = default(bool);
         [global::System.ComponentModel.DefaultValue(default(bool))]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"bagree", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.Xml.Serialization.XmlAttribute("bagree")]
         public bool bagree {
             get { return _bagree; }
