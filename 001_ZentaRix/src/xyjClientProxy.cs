@@ -189,7 +189,7 @@ public class xyjClientProxy : MonoBehaviour
         int length = commentedString.Length;
         System.Text.StringBuilder sb = new StringBuilder(length);
 
-        for (int x = 0; x != length; x++)
+        for (int x = 0; x < length; x++)
         {
             sb.Append(commentedString[x]);
             if (commentedString[x] == '[')
@@ -219,7 +219,7 @@ public class xyjClientProxy : MonoBehaviour
                     if (x != length)
                         x++;
                 }
-                else
+                else if (x != length)
                 {
                     sb.Append(commentedString[x]);
                 }
