@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 public class DrawCubeByMapId
@@ -72,8 +73,8 @@ public class DrawCubeByMapId
         {
             return;
         }
-        // The cell must be written before recursing. Neighbours then see it as already equal to
-        // the state and do not recurse back into it.
+        // The cell must be written before its neighbours are scanned. Neighbours then see it as
+        // already equal to the state and do not fill back into it.
         m_solidList[i, j] = state;
         UpdateCubeColor(mCubes[i, j], state);
         var iI1 = i - 1;
@@ -90,30 +91,45 @@ public class DrawCubeByMapId
     /// </summary>
     private static void UpdateAllCubeData(int i1,int i2,int j1,int j2,byte state)
     {
-        for (int i = i1; i <= i2;++i )
+        // Each frame holds a 3x3 block (i1, i2, j1, j2) and the row and column where its scan resumes.
+        var frames = new Stack<int[]>();
+        frames.Push(new int[] { i1, i2, j1, j2, i1, j1 });
+        while (frames.Count > 0)
         {
-            if(i< 0 || i >= mObsSize)
+            var f = frames.Peek();
+            if (f[4] > f[1])
+            {
+                frames.Pop();
+                continue;
+            }
+            int i = f[4];
+            int j = f[5];
+            if (i < 0 || i >= mObsSize || j > f[3])
+            {
+                f[4]++;
+                f[5] = f[2];
+                continue;
+            }
+            f[5]++;
+            if (j<0 || j>= mObsSize)
             {
                 continue;
             }
-            for(int j = j1;j<=j2;++j)
+            var data = m_solidList[i, j];
+            // Wall cells (3) are never overwritten by the fill.
+            if(data == BlockType)//障碍上停止吧
             {
-                if (j<0 || j>= mObsSize)
-                {
-                    continue;
-                }
-                var data = m_solidList[i, j];
-                // Wall cells (3) are never overwritten by the fill.
-                if(data == BlockType)//障碍上停止吧
-                {
-                    break;
-                }
-                if(data == state)//已经相同的状态吧
-                {
-                    continue;
-                }
-                UpdateCubeData(i,j,state);
+                f[4]++;
+                f[5] = f[2];
+                continue;
             }
+            if(data == state)//已经相同的状态吧
+            {
+                continue;
+            }
+            m_solidList[i, j] = state;
+            UpdateCubeColor(mCubes[i, j], state);
+            frames.Push(new int[] { i - 1, i + 1, j - 1, j + 1, i - 1, j - 1 });
         }
     }
     public static void SetAllState(GameObject selectObj, byte state)
