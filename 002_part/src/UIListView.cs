@@ -176,7 +176,10 @@ public class UIListView : MonoBehaviour {
                 }
                 else if (mScrollView.movement == UIScrollView.Movement.Vertical)
                 {
-                    ChangeToBack(item,ref allWithinRange);
+                    if (isOpposite && mRowCount <= 1 && !dynamicItemSize)
+                        ChangeToFront(item,ref allWithinRange);
+                    else
+                        ChangeToBack(item,ref allWithinRange);
                 }
             }
             else if(distance < -extents)
@@ -187,7 +190,10 @@ public class UIListView : MonoBehaviour {
                 }
                 else if (mScrollView.movement == UIScrollView.Movement.Vertical)
                 {
-                    ChangeToFront(item,ref allWithinRange);
+                    if (isOpposite && mRowCount <= 1 && !dynamicItemSize)
+                        ChangeToBack(item,ref allWithinRange);
+                    else
+                        ChangeToFront(item,ref allWithinRange);
                 }
             }
         }
@@ -486,10 +492,6 @@ public class UIListView : MonoBehaviour {
         mChildren.Sort(SortByIndex);
         for (int i=0;i<mChildren.Count;++i)
         {
-            // The lowest-index row is skipped and keeps its position.
-            if (i == 0)
-                continue;
-
             UIListItem item = mChildren[i];
             if (item == null)
                 continue;
@@ -590,9 +592,10 @@ public class UIListView : MonoBehaviour {
         SpringPanel.Begin(gameObject, mTran.localPosition, 0);
         mPanel.clipOffset = offset2;
  
-        // Rows are remapped to the run ending at index. Example: 10 rows and index 25 give 16..25.
-        int minIndex = index-childrenCount>=1?index-childrenCount+1:0;//当前实例化的item的最小数据坐标       
-        int maxIndex = minIndex!=0?index:childrenCount;//当前实例化的item的最大数据坐标
+        // Rows are remapped to the run ending at index, or to 0..count-1 below it. Example: 10 rows
+        // and index 25 give 16..25, index 10 gives 1..10 and index 5 gives 0..9.
+        int minIndex = index-childrenCount>=0?index-childrenCount+1:0;//当前实例化的item的最小数据坐标       
+        int maxIndex = minIndex!=0?index:childrenCount-1;//当前实例化的item的最大数据坐标
         if(mScrollView != null)
         {
             mScrollView.UpdateScrollbars(false);
@@ -616,6 +619,7 @@ public class UIListView : MonoBehaviour {
 	{
         // Length 0 measures the whole list.
         Vector3 size = GetTotalSize(0,0);
+        Vector3 startPos = mTran.localPosition;
         Vector3 offset = size - (mOrcPos - mTran.localPosition);
         Vector2 offset2 = mPanel.clipOffset;
 	    if (mScrollView != null)
@@ -641,7 +645,9 @@ public class UIListView : MonoBehaviour {
         {
             // Only scrolls when the list is longer than one view; shorter lists return early,
             // above.
-            SpringPanel.Begin(gameObject, mTran.localPosition - offset, 13).strength = 8;
+            Vector3 target = mTran.localPosition;
+            mTran.localPosition = startPos;
+            SpringPanel.Begin(gameObject, target, 13).strength = 8;
             return;
         }
         
@@ -1134,7 +1140,7 @@ public class UIListView : MonoBehaviour {
     }
     public List<T> GetInstanceList<T>()where T:UIListItem
     {
-        // The as-cast returns null unless T is exactly UIListItem.
-        return mChildren as List<T>;
+        // Each row is cast to T; rows of another type give null entries.
+        return mChildren.ConvertAll<T>(child => child as T);
     }
 }
