@@ -172,6 +172,33 @@ public class GrowthJobTests
         JobRun.Do("click " + Lines + "btn0", "click option_panel/trAnchor/Btn0", "frames 2");
     }
 
+    // A map of 15 lines, more than the ten rows the line window's list makes (the server's notices,
+    // as a hand-run rules file would send them): the window, opened once before (its list started),
+    // opened on the player's line 6 shows lines 1 to 10, on line 11 lines 2 to 11, his line marked.
+    [Fact]
+    public void TheLineWindowOfFifteenLinesShowsTheTenLinesUpToThePlayersLine()
+    {
+        WorldJobTests.EnterWorld();
+        const string Open = "click option_panel/Anchor/Window/p1/btline";
+        const string Close = "click option_panel/trAnchor/Btn0";
+        JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/system", "frames 5", Open, "frames 10",
+            "click " + Lines + "btn0", Close, "frames 2");
+        foreach (int line in new[] { 6, 11 })
+        {
+            // The button's answer says 3 lines again, after the window has opened.
+            JobRun.ServerSendsNamed("BRANCH:NEW_LINE", (byte)line);
+            JobRun.ServerSendsNamed("BRANCH:LINE_NUM", 15u);
+            string screen = JobRun.Do("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/system", "frames 5",
+                Open, "frames 10", "show");
+            int[] rows = screen.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith(Lines + "listview/ListView/") && l.Contains("/btn/l1: "))
+                .Select(l => int.Parse(l.Substring(l.IndexOf("/btn/l1: ") + "/btn/l1: ".Length).TrimEnd('线'))).OrderBy(n => n).ToArray();
+            Assert.Equal(Enumerable.Range(line == 6 ? 1 : 2, 10), rows);
+            Assert.Contains(LineRow(screen, line + "线") + "/btn/ss1: *", screen);
+            JobRun.Do("click " + Lines + "btn0", Close, "frames 2");
+        }
+        JobRun.ServerSendsNamed("BRANCH:NEW_LINE", (byte)1);
+    }
+
     [Fact]
     public void TheSoulTabRaisesAnAcupointOfTheChannelAndRefusesOneCostingMoreCoinThanTheBagHas()
     {

@@ -179,6 +179,7 @@ public static class JobRun
 				case int i: message.Serial(ref i); break;
 				case uint u: message.Serial(ref u); break;
 				case ushort h: message.Serial(ref h); break;
+				case byte y: message.Serial(ref y); break;
 				case float f: message.Serial(ref f); break;
 				case bool b: message.Serial(ref b); break;
 				case string t: message.Serial(ref t); break;
