@@ -60,6 +60,21 @@ public class StartTests
     }
 
     [Fact]
+    public void LabelSizeTextEndingInACommentOrAnOpenBracketLosesOnlyTheComment()
+    {
+        // UILabelSize.txt as LoadFontSize reads it at the start, with no newline at its end.
+        foreach (var pair in new[] { new[] { "zh-CN,1.2 // size", "zh-CN,1.2 " },
+                                     new[] { "zh-CN,1.2 /* size", "zh-CN,1.2 " },
+                                     new[] { "zh-CN,1.2 [size", "zh-CN,1.2 [size" },
+                                     new[] { "zh-CN,1.2/", "zh-CN,1.2/" } })
+        {
+            var text = new System.Text.StringBuilder(pair[0]);
+            xyjClientProxy.removeCComment(ref text);
+            Assert.Equal(pair[1], text.ToString());
+        }
+    }
+
+    [Fact]
     public void UpdateControlDecidesAppUpgradeByChannelAndVersion()
     {
         UpdateControl control = UpdateControl.Load(
