@@ -753,6 +753,7 @@ namespace ZentaRix
     /// </summary>
     [global::System.Xml.Serialization.XmlAttribute(AttributeName="magic_pet_id")]
     [global::System.ComponentModel.DefaultValue(default(int))]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"magic_pet_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int magic_pet_id
     {
       get { return _magic_pet_id; }
