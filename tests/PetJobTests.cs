@@ -350,7 +350,8 @@ public class PetJobTests : IDisposable
 
     // The magic pets from the main menu: the window asks for them (the pet rules: 青鸾 woken, 白泽
     // not, sheets 810001 and 810002); a row shows the magic pet, which goes to battle, rests and
-    // levels up; the training tab is refused by the code for the one not woken.
+    // levels up; the training tab is refused by the code for the one not woken, whose wake names it
+    // (the rules leave it unanswered: logged by field number).
     [Fact]
     public void AMagicPetIsShownSentToBattleAndRested()
     {
@@ -365,6 +366,8 @@ public class PetJobTests : IDisposable
         Assert.Contains("magicpet_background_panel/Anchor/P1/name: 白泽", screen);
         Assert.Contains(Level + "btn3/Label: 唤醒", screen);
         Assert.DoesNotContain("server got: MSG_MagicPet_Active", screen);
+        screen = Logged("server got: MSG_MagicPet_Active_Request", "click " + Level + "btn3", "frames 3");
+        Assert.Contains("server got: MSG_MagicPet_Active_Request {\"1\":2}", screen);
         screen = Logged(Level + "lvBar/Label: 40/300", "click " + row, "frames 3", "show");
         Assert.Contains(Level + "lvBar/Title: 等级:3", screen);
         Assert.Contains("magicpet_background_panel/Anchor/P1/name: 青鸾", screen);
