@@ -317,6 +317,7 @@ namespace ZentaRix {
     public class PBMsgCropInviteNotice : global::ProtoBuf.IExtensible {
         private string _crops_name = string.Empty;
         [global::System.ComponentModel.DefaultValue("")]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"crops_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.Xml.Serialization.XmlAttribute("crops_name")]
         public string crops_name {
             get { return _crops_name; }
@@ -324,6 +325,7 @@ namespace ZentaRix {
         }
         private uint _invitor_id = default(uint);
         [global::System.ComponentModel.DefaultValue(default(uint))]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"invitor_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("invitor_id")]
         public uint invitor_id {
             get { return _invitor_id; }
@@ -331,6 +333,7 @@ namespace ZentaRix {
         }
         private string _invitor_name = string.Empty;
         [global::System.ComponentModel.DefaultValue("")]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"invitor_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.Xml.Serialization.XmlAttribute("invitor_name")]
         public string invitor_name {
             get { return _invitor_name; }
@@ -338,6 +341,7 @@ namespace ZentaRix {
         }
         private ulong _crop_id = default(ulong);
         [global::System.ComponentModel.DefaultValue(default(ulong))]
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"crop_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("crop_id")]
         public ulong crop_id {
             get { return _crop_id; }
