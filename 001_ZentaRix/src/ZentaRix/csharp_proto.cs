@@ -405,6 +405,7 @@ namespace ZentaRix {
     public class PBMsgCropInviteExamineNotice : global::ProtoBuf.IExtensible {
         private uint _invitor_id = default(uint);
         [global::System.ComponentModel.DefaultValue(default(uint))]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"invitor_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("invitor_id")]
         public uint invitor_id {
             get { return _invitor_id; }
@@ -412,6 +413,7 @@ namespace ZentaRix {
         }
         private uint _invited_id = default(uint);
         [global::System.ComponentModel.DefaultValue(default(uint))]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"invited_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("invited_id")]
         public uint invited_id {
             get { return _invited_id; }
@@ -419,6 +421,7 @@ namespace ZentaRix {
         }
         private string _invitor_name = string.Empty;
         [global::System.ComponentModel.DefaultValue("")]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"invitor_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.Xml.Serialization.XmlAttribute("invitor_name")]
         public string invitor_name {
             get { return _invitor_name; }
@@ -426,6 +429,7 @@ namespace ZentaRix {
         }
         private string _invited_name = string.Empty;
         [global::System.ComponentModel.DefaultValue("")]
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"invited_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.Xml.Serialization.XmlAttribute("invited_name")]
         public string invited_name {
             get { return _invited_name; }
@@ -433,6 +437,7 @@ namespace ZentaRix {
         }
         private ulong _crop_id = default(ulong);
         [global::System.ComponentModel.DefaultValue(default(ulong))]
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"crop_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("crop_id")]
         public ulong crop_id {
             get { return _crop_id; }
