@@ -418,6 +418,24 @@ public class TeamJobTests
         BackTo(found);
     }
 
+    // Bob invites the player to his team Dragons (the server's notice): he is asked, and his yes
+    // names Bob and the team; as a leader asked about Bob's invitation of Cleo (the notice), his
+    // yes names both. No rule takes either answer: the server logs them by field number.
+    [Fact]
+    public void ATeamBattleInvitationIsAnsweredAndItsInviteeExamined()
+    {
+        GameStateType found = GameStateManager.GetInstance().GetCurrentStateType();
+        WorldJobTests.EnterWorld();
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SpanTeam_CropInvite_Notice, new ZentaRix.PBMsgCropInviteNotice { crops_name = "Dragons", invitor_id = 1001, invitor_name = "Bob", crop_id = 7 });
+        Assert.Contains("affirm_panel/Anchor/Window/content: Bob invites you to the corps Dragons. Join?", JobRun.Do("frames 2", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_InviteAnswer_Request {\"1\":1001,\"2\":7,\"3\":1}", JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 10"));
+
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SpanTeam_InviteExamine_Notice, new ZentaRix.PBMsgCropInviteExamineNotice { invitor_id = 1001, invited_id = 1002, invitor_name = "Bob", invited_name = "Cleo", crop_id = 7 });
+        Assert.Contains("affirm_panel/Anchor/Window/content: Bob invites Cleo to the corps. Agree?", JobRun.Do("frames 2", "show"));
+        Assert.Contains("server got: MSG_SpanTeam_LeaderExamine_Request {\"1\":1001,\"2\":1002,\"3\":1}", JobRun.Logged("click affirm_panel/Anchor/Window/b1", "frames 10"));
+        BackTo(found);
+    }
+
     // A team battle round's end: the server's notice (what rules teambattle_end.json sends) opens
     // the summary with the player's side beside the other, a row a member pair (a side with fewer
     // members leaves its part of the last rows empty); its OK is taken only after a few seconds.
