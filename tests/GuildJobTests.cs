@@ -244,9 +244,23 @@ public class GuildJobTests
     static string OpenGuildSkills()
     {
         EnterWorldAfresh();
+        return ShowGuildSkills();
+    }
+
+    static string ShowGuildSkills()
+    {
         return JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
             "click property_background_panel/rAnchor/Tab2", "frames 10",
             "click property_skill_panel/Anchor/Window0/Btn0", "frames 10", "show");
+    }
+
+    // Swift Step's learn button, for more than the guild researched: the code refuses, nothing is sent.
+    static void SwiftStepIsRefused()
+    {
+        string refused = JobRun.Logged("click " + Learn + "item(Clone)[1]/btn0", "frames 5", "show");
+        Assert.Contains("The guild must research this skill further first", refused);
+        Assert.DoesNotContain("server got: MSG_SkillLearn_Request", refused);
+        Assert.DoesNotContain("window affirm_panel", refused);
     }
 
     static void CloseGuildSkills()
@@ -272,10 +286,7 @@ public class GuildJobTests
         Assert.Contains(Learn + "item(Clone)/p1/l2value: 200", learned);
 
         // Swift Step is learned as far as the guild researched it: the code refuses, nothing is sent.
-        string refused = JobRun.Logged("click " + Learn + "item(Clone)[1]/btn0", "frames 5", "show");
-        Assert.Contains("The guild must research this skill further first", refused);
-        Assert.DoesNotContain("server got: MSG_SkillLearn_Request", refused);
-        Assert.DoesNotContain("window affirm_panel", refused);
+        SwiftStepIsRefused();
         CloseGuildSkills();
     }
 
@@ -287,15 +298,10 @@ public class GuildJobTests
         ZentaRix.PBSkillStudyInfoResponse tower = new ZentaRix.PBSkillStudyInfoResponse { ret_code = 1 };
         tower.skill_tower_level.Add(new ZentaRix.PBSkillStudy { secial_id = 2001, level = 2 });
         JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_SkillStudyInfo_Response, tower);
-        string skills = JobRun.Logged("click main_interface_panel/menu_panel/TopAnchor/parent/Topmenu/property", "frames 5",
-            "click property_background_panel/rAnchor/Tab2", "frames 10",
-            "click property_skill_panel/Anchor/Window0/Btn0", "frames 10", "show");
+        string skills = ShowGuildSkills();
         Assert.Contains(Learn + "item(Clone)[1]/l0: Swift Step(not researched)", skills);
 
-        string refused = JobRun.Logged("click " + Learn + "item(Clone)[1]/btn0", "frames 5", "show");
-        Assert.Contains("The guild must research this skill further first", refused);
-        Assert.DoesNotContain("server got: MSG_SkillLearn_Request", refused);
-        Assert.DoesNotContain("window affirm_panel", refused);
+        SwiftStepIsRefused();
         CloseGuildSkills();
     }
 
