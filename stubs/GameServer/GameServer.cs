@@ -262,7 +262,7 @@ public static class GameServer
 		{
 			ulong key = Varint(body, ref pos);
 			JsonNode value;
-			switch ((int)(key & 7))
+			switch (key & 7)
 			{
 				case 0: value = Varint(body, ref pos); break;
 				case 1: value = BitConverter.ToUInt64(body, pos); pos += 8; break;

@@ -28,7 +28,7 @@ namespace UnityEngine
 			public Dictionary<string, string> headers = new Dictionary<string, string>();
 		}
 
-		public WWW(string url) : this(url, (byte[])null, null) { }
+		public WWW(string url) : this(url, null, null) { }
 		public WWW(string url, WWWForm form) : this(url, form != null ? form.data : null, form != null ? form.headers : null) { }
 		public WWW(string url, byte[] postData) : this(url, postData, null) { }
 
