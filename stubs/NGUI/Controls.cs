@@ -46,7 +46,7 @@ public class UIButton : MonoBehaviour
 		set
 		{
 			if (mIsEnabled == value) return;
-			if (mNormalSprite == null) { string n = normalSprite; }
+			if (mNormalSprite == null) { _ = normalSprite; }
 			mIsEnabled = value;
 			ShowState();
 		}
@@ -222,7 +222,7 @@ public class UIInput : MonoBehaviour
 			value = value ?? "";
 			if (characterLimit > 0 && value.Length > characterLimit) value = value.Substring(0, characterLimit);
 			if (mValue == value) return;
-			if (mDefaultText == null) { string d = defaultText; }
+			if (mDefaultText == null) { _ = defaultText; }
 			mValue = value;
 			UpdateLabel();
 			if (current != null) return;
