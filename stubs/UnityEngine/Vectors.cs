@@ -32,7 +32,7 @@ namespace UnityEngine
 		public void Normalize()
 		{
 			float m = magnitude;
-			if (m > 1E-05f) { x /= m; y /= m; } else { x = 0f; y = 0f; }
+			if (m > Vector3.kEpsilon) { x /= m; y /= m; } else { x = 0f; y = 0f; }
 		}
 
 		public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
