@@ -150,12 +150,12 @@ public class BActiveItem : UIListItem
 				}
 				else if (activityEntrySheet.GetCounterType() == 21)
 				{
-					bool flag = false;
-					int num = 0;
+					bool isBossOpen = false;
+					int openCount = 0;
 					PBGuildBoss pBGuildBoss = FenteDex.Singleton<GuildManager>.GetInstance().m_PBGuildBoss;
 					if (pBGuildBoss == null || pBGuildBoss.info == null || pBGuildBoss.info.Count <= 0)
 					{
-						num = 0;
+						openCount = 0;
 					}
 					else
 					{
@@ -168,22 +168,22 @@ public class BActiveItem : UIListItem
 								// stays off.
 								if (pBGuildBoss.info[i].dungeon_sheet == activityEntrySheet.GetCounterParam())
 								{
-									num = (int)pBGuildBoss.info[i].open_count;
+									openCount = (int)pBGuildBoss.info[i].open_count;
 									if (pBGuildBoss.info[i].boss_status == PBEGuildBossStatus.eGuildBoss_Open)
 									{
-										flag = true;
+										isBossOpen = true;
 									}
 									break;
 								}
 							}
 						}
 					}
-					int num2 = 0;
+					int allowedCount = 0;
 					PBGuildBossCfg pBGuildBossCfg = FenteDex.Singleton<GuildManager>.GetInstance().m_PBGuildBossCfg;
 					PBGuildSummary myGuildSummary = FenteDex.Singleton<GuildManager>.GetInstance().m_MyGuildSummary;
 					if (myGuildSummary == null || pBGuildBossCfg == null || pBGuildBossCfg.open_count == null || pBGuildBossCfg.open_count.Count <= 0)
 					{
-						num2 = 0;
+						allowedCount = 0;
 					}
 					else
 					{
@@ -195,16 +195,16 @@ public class BActiveItem : UIListItem
 								// current level. With no matching row the text reads "n/0".
 								if (pBGuildBossCfg.open_count[j].guild_level == myGuildSummary.guild_level)
 								{
-									num2 = (int)pBGuildBossCfg.open_count[j].count;
+									allowedCount = (int)pBGuildBossCfg.open_count[j].count;
 									break;
 								}
 							}
 						}
 					}
-					this.m_Num.text = string.Format("{0}/{1}", num, num2);
+					this.m_Num.text = string.Format("{0}/{1}", openCount, allowedCount);
 					if (this.m_Dot != null)
 					{
-						this.m_Dot.SetActive(flag);
+						this.m_Dot.SetActive(isBossOpen);
 					}
 				}
 				else if (activityEntrySheet.GetCounterType() == 64)

@@ -448,11 +448,11 @@ public class CCouplePvPManager : Singleton<CCouplePvPManager>
 			}
 
 			// Shown floors are one-based, e.g. floor_index 0 shows 1.
-			string text1 = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("couple_pvp_tips"), response.floor_index + 1);
+			string tipText = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("couple_pvp_tips"), response.floor_index + 1);
 			Dictionary<string, string> msgBoxData = new Dictionary<string, string>();
 			msgBoxData.Add("buttonCount", "2");
 			msgBoxData.Add("time", mCoupleConfig.dungeon_cfg.notice_time.ToString());
-			msgBoxData.Add("desc", text1);
+			msgBoxData.Add("desc", tipText);
 			string typeStr = "1";
 			msgBoxData.Add("type", typeStr);
 			GameUIManager.instance.ShowWindow("message_box_panel", true, msgBoxData, null);

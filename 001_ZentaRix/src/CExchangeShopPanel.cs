@@ -253,13 +253,13 @@ public class CExchangeShopPanel : GameUIPanelBase
 		if (exchangeEx.mIsUnlimitTime == 0)
 		{
 			string staticStringVal = T3StringManager.StringManagerParser.instance().GetStaticStringVal("to");
-			string text = string.Empty;
+			string startText = string.Empty;
 			// Limited events show a fixed "start to end" range in local time instead of a
 			// countdown.
-			ClientRTextSupport.GetLocalTimeRTextEx((uint)exchangeEx.mStartTime, ClientRTextSupport.TDateTimeType.enDateTimeHHmmss, ref text);
-			string text2 = string.Empty;
-			ClientRTextSupport.GetLocalTimeRTextEx((uint)exchangeEx.mEndTime, ClientRTextSupport.TDateTimeType.enDateTimeHHmmss, ref text2);
-			this.mLabEventTime.text = string.Format("{0} {1} {2}", text, staticStringVal, text2);
+			ClientRTextSupport.GetLocalTimeRTextEx((uint)exchangeEx.mStartTime, ClientRTextSupport.TDateTimeType.enDateTimeHHmmss, ref startText);
+			string endText = string.Empty;
+			ClientRTextSupport.GetLocalTimeRTextEx((uint)exchangeEx.mEndTime, ClientRTextSupport.TDateTimeType.enDateTimeHHmmss, ref endText);
+			this.mLabEventTime.text = string.Format("{0} {1} {2}", startText, staticStringVal, endText);
 			return;
 		}
 		this.mLabEventTime.text = T3StringManager.StringManagerParser.instance().GetStaticStringVal("NoLimit");

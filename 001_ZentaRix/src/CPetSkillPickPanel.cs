@@ -217,7 +217,7 @@ public class CPetSkillPickPanel : GameUIPanelBase
                 mAddObj.SetActive(false);
             }
         }
-        int num3 = 0;
+        int costIndex = 0;
         // Finds the cost entry whose skillitem equals the book's sheet name; the first match wins.
         for (int i = 0; i < FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList.Count; i++)
         {
@@ -225,26 +225,26 @@ public class CPetSkillPickPanel : GameUIPanelBase
                 continue;
             if (item.GetSheet().sheetID.Name.Equals(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[i].skillitem))
             {
-                num3 = i;
+                costIndex = i;
                 break;
             }
         }
 
         if (FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList != null)
         {
-            if (num3 < FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList.Count && FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[num3] != null && null != mPickGold)
+            if (costIndex < FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList.Count && FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[costIndex] != null && null != mPickGold)
             {
-                mPickGold.text = FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[num3].costmoney.ToString();
+                mPickGold.text = FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[costIndex].costmoney.ToString();
                 long ownMoney = FenteDex.Singleton<MoneyManger>.GetInstance().GetMoneyValue(FenteDex.T3MoneyType.BOUND_MONEY);
                 // Coins are compared against bound money only. The label turns red when the
                 // balance is below the cost and goes back to the main text colour otherwise.
-                if (ownMoney < FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[num3].costmoney)
+                if (ownMoney < FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[costIndex].costmoney)
                     mPickGold.color = Color.red;
                 else
                     mPickGold.color = PkgSetting.MainText;
                 // Highlights the pet skills whose level equals the book's skill level.
-                SetObviousBySkillLevel(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[(int)num3].skilllevel);
-                SetSkillLucky(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[(int)num3].skilllevel);
+                SetObviousBySkillLevel(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[(int)costIndex].skilllevel);
+                SetSkillLucky(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[(int)costIndex].skilllevel);
             }
         }
     }
@@ -423,30 +423,30 @@ public class CPetSkillPickPanel : GameUIPanelBase
         // With no book chosen, the cost, highlights and chance are left as they were.
         if (FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList == null || null == mPickSkillBook || mPickSkillBook.GetSheet() == null || mPickSkillBook.GetSheet().sheetID == null)
             return;
-        int num3 = 0;
+        int costIndex = 0;
         for (int i = 0; i < FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList.Count; i++)
         {
             if (FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[i] == null)
                 continue;
             if (mPickSkillBook.GetSheet().sheetID.Name.Equals(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[i].skillitem))
             {
-                num3 = i;
+                costIndex = i;
                 break;
             }
         }
 
         if (FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList != null)
         {
-            if (num3 < FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList.Count && FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[num3] != null && null != mPickGold)
+            if (costIndex < FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList.Count && FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[costIndex] != null && null != mPickGold)
             {
-                mPickGold.text = FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[num3].costmoney.ToString();
+                mPickGold.text = FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[costIndex].costmoney.ToString();
                 long ownMoney = FenteDex.Singleton<MoneyManger>.GetInstance().GetMoneyValue(FenteDex.T3MoneyType.BOUND_MONEY);
-                if (ownMoney < FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[num3].costmoney)
+                if (ownMoney < FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[costIndex].costmoney)
                     mPickGold.color = Color.red;
                 else
                     mPickGold.color = PkgSetting.MainText;
-                SetObviousBySkillLevel(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[(int)num3].skilllevel);
-                SetSkillLucky(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[(int)num3].skilllevel);
+                SetObviousBySkillLevel(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[(int)costIndex].skilllevel);
+                SetSkillLucky(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[(int)costIndex].skilllevel);
             }
         }
     }

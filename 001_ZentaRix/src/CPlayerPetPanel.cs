@@ -329,15 +329,15 @@ internal class CPlayerPetPanel : GameUIPanelBase
         // repeated refreshes do not pile up copies under the template's parent.
         if (m_SkillObjs != null)
         {
-            int num = 0;
-            int num2 = m_SkillObjs.Length;
-            while (num < num2)
+            int index = 0;
+            int count = m_SkillObjs.Length;
+            while (index < count)
             {
-                if (null != m_SkillObjs[num])
+                if (null != m_SkillObjs[index])
                 {
-                    UnityEngine.Object.DestroyImmediate(m_SkillObjs[num]);
+                    UnityEngine.Object.DestroyImmediate(m_SkillObjs[index]);
                 }
-                num++;
+                index++;
             }
         }
         if (m_SkillTemplate != null)
@@ -458,8 +458,8 @@ internal class CPlayerPetPanel : GameUIPanelBase
             {
                 // savvy uses the same 10000 scaling before it is formatted into the BuildLv
                 // string.
-                float num2 = (float)this.m_CurPetInfo.savvy / 10000f;
-                this.m_WXValue.text = string.Format(StringManagerParser.instance().GetStaticStringVal("BuildLv"), num2.ToString());
+                float savvy = (float)this.m_CurPetInfo.savvy / 10000f;
+                this.m_WXValue.text = string.Format(StringManagerParser.instance().GetStaticStringVal("BuildLv"), savvy.ToString());
             }
             if (this.m_TLKeys != null && this.m_TLValues != null)
             {
@@ -531,10 +531,10 @@ internal class CPlayerPetPanel : GameUIPanelBase
                     {
                         this.m_TLKeys[5].text = StringManagerParser.instance().GetStaticStringVal("m_PlayerPetZha");
                     }
-                    float num3 = (float)this.m_CurPetInfo.grow_battle / 10000f;
+                    float growBattle = (float)this.m_CurPetInfo.grow_battle / 10000f;
                     if (this.m_TLValues[5] != null)
                     {
-                        this.m_TLValues[5].text = num3.ToString();
+                        this.m_TLValues[5].text = growBattle.ToString();
                     }
                 }
             }
@@ -624,13 +624,13 @@ internal class CPlayerPetPanel : GameUIPanelBase
                     }
                     else if (l == 2)
                     {
-                        for (int num4 = 0; num4 < pBPetSkillList.skill.Count && num4 < 4; num4++)
+                        for (int skillIndex = 0; skillIndex < pBPetSkillList.skill.Count && skillIndex < 4; skillIndex++)
                         {
-                            if (pBPetSkillList.skill[num4] == null)
+                            if (pBPetSkillList.skill[skillIndex] == null)
                             {
                                 continue;
                             }
-                            BattleModule.SkillCfgData skillCfgData3 = FenteDex.Singleton<BattleModule.BattleDataManager>.GetInstance().GetSkillCfgData(pBPetSkillList.skill[num4].skill_secial_id, pBPetSkillList.skill[num4].level);
+                            BattleModule.SkillCfgData skillCfgData3 = FenteDex.Singleton<BattleModule.BattleDataManager>.GetInstance().GetSkillCfgData(pBPetSkillList.skill[skillIndex].skill_secial_id, pBPetSkillList.skill[skillIndex].level);
                             if (skillCfgData3 == null)
                             {
                                 continue;
@@ -651,13 +651,13 @@ internal class CPlayerPetPanel : GameUIPanelBase
                 // This is the number of skill-icon rows in use, rounded up from nCount at 5 icons
                 // per row. For example nCount = 6 gives 2 rows, so the attribute block moves 200
                 // down; nCount = 0 leaves it at PropertyStartY.
-                int num5 = (this.nCount != 0) ? ((this.nCount - 1) / 5 + 1) : 0;
+                int skillRows = (this.nCount != 0) ? ((this.nCount - 1) / 5 + 1) : 0;
                 Transform transform = this.m_PropertyTemplate.transform.parent;
                 Vector3 localPosition = transform.transform.localPosition;
                 // The offset is always taken from the start Y recorded in OnReflectionInit, not
                 // from the current position. Switching pets therefore does not add up earlier
                 // shifts.
-                localPosition.y = this.PropertyStartY - (float)(num5 * 100);
+                localPosition.y = this.PropertyStartY - (float)(skillRows * 100);
                 transform.transform.localPosition = localPosition;
                 if (0 < this.mOneAttri.Length)
                 {

@@ -1788,15 +1788,15 @@ public class CUIMenuPanel : GameUIPanelBase
             }
             if (Singleton<FriendManager>.GetInstance().GetEnergyGatheringNum() > 0)
             {
-                List<string> list = new List<string>();
-                list.Add("Tili");
-                GameUIManager.instance.ShowWindow("friends_panel", true, list);
+                List<string> tiliTabArgs = new List<string>();
+                tiliTabArgs.Add("Tili");
+                GameUIManager.instance.ShowWindow("friends_panel", true, tiliTabArgs);
                 return;
             }
         }
-        List<string> list2 = new List<string>();
-        list2.Add("Friend");
-        GameUIManager.instance.ShowWindow("friends_panel", true, list2);
+        List<string> friendTabArgs = new List<string>();
+        friendTabArgs.Add("Friend");
+        GameUIManager.instance.ShowWindow("friends_panel", true, friendTabArgs);
     }
 
     private bool IsShowInteractionBtn()

@@ -300,8 +300,8 @@ public class ChangeJob
             return;
         }
         mPlayerEntity.SetActive(true);
-        GameObject obj1 = mPlayerEntity.GetInstance().InstanceObject;
-        if (obj1 == null)
+        GameObject playerObject = mPlayerEntity.GetInstance().InstanceObject;
+        if (playerObject == null)
         {
             return;
         }
@@ -310,7 +310,7 @@ public class ChangeJob
             // Weapon effects are switched off before the avatar copy is made under the model
             // anchor on the "User" layer.
             mPlayerEntity.SwitchWeaponFx(false);
-            Singleton<CAvatarManager>.GetInstance().CreateMultiModelAvatar(mRoleModel, obj1, LayerMask.NameToLayer("User"));
+            Singleton<CAvatarManager>.GetInstance().CreateMultiModelAvatar(mRoleModel, playerObject, LayerMask.NameToLayer("User"));
         }
     }
 

@@ -441,38 +441,38 @@ public class MeridianManager : Singleton<MeridianManager>
         List<DfnPropertyEX> propertylist = new List<DfnPropertyEX>();
         for (int i = 0; i < m_MeridianDataList.Count; ++i)
         {
-            PBXiuzhenmaiItem item = m_MeridianDataList[i];
-            if (item == null || item.chong_item_list==null)
+            PBXiuzhenmaiItem maiItem = m_MeridianDataList[i];
+            if (maiItem == null || maiItem.chong_item_list==null)
             {
                 continue;
             }
 
-            for(int j = 0; j < item.chong_item_list.Count; ++j)
+            for(int j = 0; j < maiItem.chong_item_list.Count; ++j)
             {
-                PBXiuzhenchongItem item1 = item.chong_item_list[j];
-                if (item1 == null || item1.xue_item_list == null)
+                PBXiuzhenchongItem chongItem = maiItem.chong_item_list[j];
+                if (chongItem == null || chongItem.xue_item_list == null)
                 {
                     continue;
                 }
 
-                for (int k = 0; k < item1.xue_item_list.Count; ++k)
+                for (int k = 0; k < chongItem.xue_item_list.Count; ++k)
                 {
-                    PBxueItem item2 = item1.xue_item_list[k];
-                    if (item2 == null)
+                    PBxueItem xueItem = chongItem.xue_item_list[k];
+                    if (xueItem == null)
                     {
                         continue;
                     }
 
                     // Skips nodes that have no definition in the sheet, so server data without
                     // config adds nothing to the total.
-                    MeridianItemDfn mitdfn = GetMeridianItemDfn(item.mai_id, item1.chong_id, item2.xue_id);
+                    MeridianItemDfn mitdfn = GetMeridianItemDfn(maiItem.mai_id, chongItem.chong_id, xueItem.xue_id);
                     if (mitdfn == null)
                     {
                         continue;
                     }
 
                     // 属性
-                    DfnProperty[] props = GetItemPropertiesDfn(item.mai_id, item1.chong_id, item2.xue_id, (MeridianClass)item2.cur_pin);
+                    DfnProperty[] props = GetItemPropertiesDfn(maiItem.mai_id, chongItem.chong_id, xueItem.xue_id, (MeridianClass)xueItem.cur_pin);
                     // 所有属性
                     AddToList(props, ref propertylist);
                 }

@@ -1820,8 +1820,8 @@ public class PetManager : FenteDex.Singleton<PetManager>
         if (upColorItem == null)
             return false;
 
-        int num1 = 0;
-        int num2 = 0;
+        int upItemCount = 0;
+        int upColorItemCount = 0;
 
         List<INVENTORY.TInvLocation> stillock = FenteDex.Singleton<PlayerInvManager>.GetInstance().GetSortedList(TItemAssemble.enBag);
 
@@ -1847,20 +1847,20 @@ public class PetManager : FenteDex.Singleton<PetManager>
                 continue;
             }
 
-            // Quantities of all matching slots are summed, so num1 and num2 hold the total count
-            // in the bag.
+            // Quantities of all matching slots are summed, so upItemCount and upColorItemCount hold
+            // the total count in the bag.
             if(upItem == Sheet)
             {
-                num1 += subslot.GetQuantity();
+                upItemCount += subslot.GetQuantity();
             }
 
             if(upColorItem == Sheet)
             {
-                num2 += subslot.GetQuantity();
+                upColorItemCount += subslot.GetQuantity();
             }
         }
 
-        if (num1 < ps.PetQualityCost1 || num2 < ps.PetQualityCost2)
+        if (upItemCount < ps.PetQualityCost1 || upColorItemCount < ps.PetQualityCost2)
             return false;
 
         //消耗铜钱

@@ -530,10 +530,10 @@ public class PvPManager : FenteDex.Singleton<PvPManager>
             {
                 if (response.participate_rewards[j] != null)
                 {
-                    RewarBoxItem item2 = new RewarBoxItem();
-                    item2.m_sheetId = response.participate_rewards[j].reward_sheed_id;
-                    item2.m_Count = response.participate_rewards[j].num;
-                    this.m_PvPFixList.Add(item2);
+                    RewarBoxItem fixItem = new RewarBoxItem();
+                    fixItem.m_sheetId = response.participate_rewards[j].reward_sheed_id;
+                    fixItem.m_Count = response.participate_rewards[j].num;
+                    this.m_PvPFixList.Add(fixItem);
                 }
             }
             this.c_Kills = response.kills;
@@ -625,10 +625,10 @@ public class PvPManager : FenteDex.Singleton<PvPManager>
             {
                 if (response.participate_rewards[j] != null)
                 {
-                    RewarBoxItem item2 = new RewarBoxItem();
-                    item2.m_sheetId = response.participate_rewards[j].reward_sheed_id;
-                    item2.m_Count = response.participate_rewards[j].num;
-                    this.m_PvPFixList.Add(item2);
+                    RewarBoxItem fixItem = new RewarBoxItem();
+                    fixItem.m_sheetId = response.participate_rewards[j].reward_sheed_id;
+                    fixItem.m_Count = response.participate_rewards[j].num;
+                    this.m_PvPFixList.Add(fixItem);
                 }
             }
             this.c_Kills = response.kills;

@@ -287,16 +287,16 @@ public class RuneTipsExPanel : GameUIPanelBase
 			return itemDescription;
 		}
 		System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-		string text = string.Empty;
-		string text2 = string.Empty;
+		string propertyName = string.Empty;
+		string propertyValue = string.Empty;
 		if (itemSheet.GetRunePropertys() != null && itemSheet.GetRunePropertys().Length > 0)
 		{
 			CharPropertyType type = (CharPropertyType)((int)itemSheet.GetRunePropertys()[0].PropertyType);
 			int value = itemSheet.GetRunePropertys()[0].Value;
-			text = FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyName(type, value);
-			text2 = FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr(type, value);
+			propertyName = FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyName(type, value);
+			propertyValue = FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr(type, value);
 		}
-		stringBuilder.AppendFormat("{0}\n\t{1} +{2}", T3StringManager.StringManagerParser.instance().GetStaticStringVal("RuneCurLevelAttri"), text, text2);
+		stringBuilder.AppendFormat("{0}\n\t{1} +{2}", T3StringManager.StringManagerParser.instance().GetStaticStringVal("RuneCurLevelAttri"), propertyName, propertyValue);
 		T3Sheets.DfnRuneLevelUpInfo[] levelUpInfoList = lvUpSheet.GetLevelUpInfoList();
 		// The next level is read at index GetRuneLevel() with no minus one. Entry [level] holds
 		// the rune for the following level, because entry [level-1] is the current one.
@@ -310,9 +310,9 @@ public class RuneTipsExPanel : GameUIPanelBase
 		{
 			CharPropertyType type2 = (CharPropertyType)((int)itemSheet2.GetRunePropertys()[0].PropertyType);
 			int value2 = itemSheet2.GetRunePropertys()[0].Value;
-			text = FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyName(type2, value2);
-			text2 = FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr(type2, value2);
-			stringBuilder.AppendFormat("\n\n\n{0}\n\t{1} +{2}", T3StringManager.StringManagerParser.instance().GetStaticStringVal("RuneNextLevelAttri"), text, text2);
+			propertyName = FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyName(type2, value2);
+			propertyValue = FenteDex.Singleton<PropertyManager>.GetInstance().GetPropertyValueStr(type2, value2);
+			stringBuilder.AppendFormat("\n\n\n{0}\n\t{1} +{2}", T3StringManager.StringManagerParser.instance().GetStaticStringVal("RuneNextLevelAttri"), propertyName, propertyValue);
 		}
 		return stringBuilder.ToString();
 	}

@@ -353,25 +353,25 @@ public class UpdateControllerEx : MonoBehaviour
     private void ShowPCCancel(string title, string message, string button, string cancelDelegate)
     {
         
-        List<String> str2 = new List<string>();
-        str2.Add(title);
-        str2.Add(message);
-        str2.Add(button);
-        str2.Add(cancelDelegate);
-        GameUIManager.instance.ShowWindow("pcnotice_panel", true, str2);
+        List<String> noticeArgs = new List<string>();
+        noticeArgs.Add(title);
+        noticeArgs.Add(message);
+        noticeArgs.Add(button);
+        noticeArgs.Add(cancelDelegate);
+        GameUIManager.instance.ShowWindow("pcnotice_panel", true, noticeArgs);
 
     }
     private void ShowPCCancelAndOther(string title, string message, string button, string other, string cancelDelegate, string otherDelegate)
     {
 
-        List<String> str2 = new List<string>();
-        str2.Add(title);
-        str2.Add(message);
-        str2.Add(button);
-        str2.Add(other);
-        str2.Add(cancelDelegate);
-        str2.Add(otherDelegate);
-        GameUIManager.instance.ShowWindow("pcnotice_panel", true, str2);
+        List<String> noticeArgs = new List<string>();
+        noticeArgs.Add(title);
+        noticeArgs.Add(message);
+        noticeArgs.Add(button);
+        noticeArgs.Add(other);
+        noticeArgs.Add(cancelDelegate);
+        noticeArgs.Add(otherDelegate);
+        GameUIManager.instance.ShowWindow("pcnotice_panel", true, noticeArgs);
 
     }
     void OnRequestUpdateControl(ClientEvent eve)

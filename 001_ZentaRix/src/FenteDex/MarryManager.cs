@@ -50,16 +50,16 @@ namespace FenteDex
             // Matches use FriendManager.IsShortIdEqual rather than ==, so a full id and a short id
             // that name the same character count as equal. With no wedding loaded both ids are 0,
             // so only an id that short-matches 0 would pass.
-            bool flag = FriendManager.IsShortIdEqual((ulong)userEntity.mEntityID, (ulong)this.mHusbandEntityId);
-            bool flag2 = FriendManager.IsShortIdEqual((ulong)userEntity.mEntityID, (ulong)this.mWifeEntityId);
-            return (flag || flag2);
+            bool isHusband = FriendManager.IsShortIdEqual((ulong)userEntity.mEntityID, (ulong)this.mHusbandEntityId);
+            bool isWife = FriendManager.IsShortIdEqual((ulong)userEntity.mEntityID, (ulong)this.mWifeEntityId);
+            return (isHusband || isWife);
         }
 
         public bool CheckIsCouplePlayer(long entityID)
         {
-            bool flag = FriendManager.IsShortIdEqual((ulong)entityID, (ulong)this.mHusbandEntityId);
-            bool flag2 = FriendManager.IsShortIdEqual((ulong)entityID, (ulong)this.mWifeEntityId);
-            return (flag || flag2);
+            bool isHusband = FriendManager.IsShortIdEqual((ulong)entityID, (ulong)this.mHusbandEntityId);
+            bool isWife = FriendManager.IsShortIdEqual((ulong)entityID, (ulong)this.mWifeEntityId);
+            return (isHusband || isWife);
         }
 
         public void ClearMarryDungeonInfo()
@@ -206,15 +206,15 @@ namespace FenteDex
             }
             for (int j = 0; j < changeTitleInfo.mTitleList.Count; j++)
             {
-                NewTitleInfo info2 = changeTitleInfo.mTitleList[j];
-                if (info2 == null)
+                NewTitleInfo titleInfo = changeTitleInfo.mTitleList[j];
+                if (titleInfo == null)
                 {
                     continue;
                 }
-                string info3 = info2.mTitleSheet;
-                if (Singleton<TitleManager>.GetInstance().IsTitleAppearanceUse(info3))
+                string titleSheet = titleInfo.mTitleSheet;
+                if (Singleton<TitleManager>.GetInstance().IsTitleAppearanceUse(titleSheet))
                 {
-                    return info2.mTitleSheet;
+                    return titleInfo.mTitleSheet;
                 }
             }
             // This is reached only when no title is in use. The first configured title is the
@@ -283,12 +283,12 @@ namespace FenteDex
             {
                 if (pBConfigMarriage.marry_condition_cfg.have_equip_list.price[j] != null)
                 {
-                    MarryItem item2 = new MarryItem
+                    MarryItem equipItem = new MarryItem
                     {
                         mSheetName = pBConfigMarriage.marry_condition_cfg.have_equip_list.price[j].sheet_name,
                         mCount = pBConfigMarriage.marry_condition_cfg.have_equip_list.price[j].count
                     };
-                    this.mMarryEquip.Add(item2);
+                    this.mMarryEquip.Add(equipItem);
                 }
             }
             if ((pBConfigMarriage.marry_cfg == null) || (pBConfigMarriage.marry_cfg.success_gain_title == null))
@@ -304,10 +304,10 @@ namespace FenteDex
             {
                 if (pBConfigMarriage.marry_cfg.success_gain_title[k] != null)
                 {
-                    MarryItem item3 = new MarryItem {
+                    MarryItem titleItem = new MarryItem {
                         mSheetName = pBConfigMarriage.marry_cfg.success_gain_title[k]
                     };
-                    this.mTitleSheet.Add(item3);
+                    this.mTitleSheet.Add(titleItem);
                 }
             }
             if (pBConfigMarriage.divorce_condition_cfg == null || pBConfigMarriage.divorce_condition_cfg.deal_cost_list == null || pBConfigMarriage.divorce_condition_cfg.force_cost_list == null || pBConfigMarriage.divorce_condition_cfg.deal_cost_list.price == null || pBConfigMarriage.divorce_condition_cfg.force_cost_list.price == null)
@@ -340,12 +340,12 @@ namespace FenteDex
             {
                 if (pBConfigMarriage.divorce_condition_cfg.force_cost_list.price[i] != null)
                 {
-                    MarryItem info3 = new MarryItem
+                    MarryItem forceItem = new MarryItem
                     {
                         mSheetName = pBConfigMarriage.divorce_condition_cfg.force_cost_list.price[i].sheet_name,
                         mCount = pBConfigMarriage.divorce_condition_cfg.force_cost_list.price[i].count
                     };
-                    this.mForceDivorceList.Add(info3);
+                    this.mForceDivorceList.Add(forceItem);
                 }
             }
             // Assigned last, so it is set only when every earlier section parsed. It may be null
@@ -408,16 +408,16 @@ namespace FenteDex
                 {
                     if (response.money_list.money[i] != null)
                     {
-                        ItemSheet sheet2;
+                        ItemSheet itemSheet;
                         if (response.money_list.money[i].type == PBCostType.enPBCostType_Curreny)
                         {
-                            TConsumeType type3 = (TConsumeType)response.money_list.money[i].consume_type;
-                            int num4 = response.money_list.money[i].quantity;
-                            str = str + ClientRTextSupport.GetPriceRichTextEx(type3, num4, TSizeType.TST_30);
+                            TConsumeType consumeType = (TConsumeType)response.money_list.money[i].consume_type;
+                            int quantity = response.money_list.money[i].quantity;
+                            str = str + ClientRTextSupport.GetPriceRichTextEx(consumeType, quantity, TSizeType.TST_30);
                             continue;
                         }
-                        sheet2 = Singleton<SheetManager>.GetInstance().GetSheetByID((uint)response.money_list.money[i].item_sheet) as ItemSheet;
-                        str = str + ClientRTextSupport.GetPriceRichTextEx(sheet2, response.money_list.money[i].quantity, false);
+                        itemSheet = Singleton<SheetManager>.GetInstance().GetSheetByID((uint)response.money_list.money[i].item_sheet) as ItemSheet;
+                        str = str + ClientRTextSupport.GetPriceRichTextEx(itemSheet, response.money_list.money[i].quantity, false);
                     }
                 }
                 // Any march type other than Normal is treated as the grand procession when
@@ -481,9 +481,8 @@ namespace FenteDex
                 uint.TryParse(str, out dungeonId);
                 string s = string.Empty;
                 eve.GetParameterString(ref s, 2);
-                int num2 = 0;
-                int.TryParse(s, out num2);
-                int campId = num2;
+                int campId = 0;
+                int.TryParse(s, out campId);
                 T3MsgHandle.MsgDungeon.SendEnterWeddingDungeonRequest(dungeonId, campId, false);
             }
             catch (Exception exception)
@@ -516,20 +515,20 @@ namespace FenteDex
         {
             if (cutsceneData != null)
             {
-                Transform transform = null;
-                Transform transform2 = null;
+                Transform husbandTransform = null;
+                Transform wifeTransform = null;
                 List<Transform> groupactor = new List<Transform>();
-                List<Transform> list2 = new List<Transform>();
-                PlayerEntity entity = Singleton<EntityManager>.GetInstance().GetEntityByEntityID(this.mHusbandEntityId) as PlayerEntity;
-                if (entity != null)
+                List<Transform> femaleActors = new List<Transform>();
+                PlayerEntity husbandEntity = Singleton<EntityManager>.GetInstance().GetEntityByEntityID(this.mHusbandEntityId) as PlayerEntity;
+                if (husbandEntity != null)
                 {
-                    transform = entity.GetCinemaObj();
+                    husbandTransform = husbandEntity.GetCinemaObj();
                 }
-                cutsceneData.SetActor(transform);
-                PlayerEntity entity2 = Singleton<EntityManager>.GetInstance().GetEntityByEntityID(this.mWifeEntityId) as PlayerEntity;
-                if (entity2 != null)
+                cutsceneData.SetActor(husbandTransform);
+                PlayerEntity wifeEntity = Singleton<EntityManager>.GetInstance().GetEntityByEntityID(this.mWifeEntityId) as PlayerEntity;
+                if (wifeEntity != null)
                 {
-                    transform2 = entity2.GetCinemaObj();
+                    wifeTransform = wifeEntity.GetCinemaObj();
                 }
                 EntityCL[] entityList = Singleton<EntityManager>.GetInstance().entityList;
                 if (entityList != null)
@@ -540,27 +539,27 @@ namespace FenteDex
                         // guests.
                         if (((entityList[i] != null) && (entityList[i].mEntityID != this.mHusbandEntityId)) && ((entityList[i].mEntityID != this.mWifeEntityId) && !entityList[i].IsHided))
                         {
-                            PlayerEntity entity3 = entityList[i] as PlayerEntity;
-                            if (entity3 != null)
+                            PlayerEntity player = entityList[i] as PlayerEntity;
+                            if (player != null)
                             {
-                                Transform cinemaObj = entity3.GetCinemaObj();
+                                Transform cinemaObj = player.GetCinemaObj();
                                 if (cinemaObj != null)
                                 {
-                                    ESex mPlayerSex = entity3.mPlayerSex;
+                                    ESex mPlayerSex = player.mPlayerSex;
                                     if (mPlayerSex == ESex.Male)
                                     {
                                         groupactor.Add(cinemaObj);
                                     }
                                     else if (mPlayerSex == ESex.Female)
                                     {
-                                        list2.Add(cinemaObj);
+                                        femaleActors.Add(cinemaObj);
                                     }
                                 }
                             }
                         }
                     }
                 }
-                cutsceneData.SetActorGroup(transform2, groupactor, list2);
+                cutsceneData.SetActorGroup(wifeTransform, groupactor, femaleActors);
             }
         }
 
@@ -581,15 +580,15 @@ namespace FenteDex
                 this.mCoupleDungeonId = response.instance_num;
                 this.mHusbandEntityId = (long) response.husband_full_id;
                 this.mWifeEntityId = (long) response.wife_full_id;
-                PlayerEntity entity = Singleton<EntityManager>.GetInstance().GetEntityByEntityID(this.mHusbandEntityId) as PlayerEntity;
-                if (entity != null)
+                PlayerEntity husbandEntity = Singleton<EntityManager>.GetInstance().GetEntityByEntityID(this.mHusbandEntityId) as PlayerEntity;
+                if (husbandEntity != null)
                 {
-                    entity.IsAwalysShow = true;
+                    husbandEntity.IsAwalysShow = true;
                 }
-                PlayerEntity entity2 = Singleton<EntityManager>.GetInstance().GetEntityByEntityID(this.mWifeEntityId) as PlayerEntity;
-                if (entity2 != null)
+                PlayerEntity wifeEntity = Singleton<EntityManager>.GetInstance().GetEntityByEntityID(this.mWifeEntityId) as PlayerEntity;
+                if (wifeEntity != null)
                 {
-                    entity2.IsAwalysShow = true;
+                    wifeEntity.IsAwalysShow = true;
                 }
                 // UI that shows the guest count listens for this event, so it must be raised after
                 // the fields are updated.
