@@ -243,8 +243,8 @@ public class CPetSkillPickPanel : GameUIPanelBase
                 else
                     mPickGold.color = PkgSetting.MainText;
                 // Highlights the pet skills whose level equals the book's skill level.
-                SetObviousBySkillLevel(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[(int)costIndex].skilllevel);
-                SetSkillLucky(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[(int)costIndex].skilllevel);
+                SetObviousBySkillLevel(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[costIndex].skilllevel);
+                SetSkillLucky(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[costIndex].skilllevel);
             }
         }
     }
@@ -445,8 +445,8 @@ public class CPetSkillPickPanel : GameUIPanelBase
                     mPickGold.color = Color.red;
                 else
                     mPickGold.color = PkgSetting.MainText;
-                SetObviousBySkillLevel(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[(int)costIndex].skilllevel);
-                SetSkillLucky(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[(int)costIndex].skilllevel);
+                SetObviousBySkillLevel(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[costIndex].skilllevel);
+                SetSkillLucky(FenteDex.Singleton<PetManager>.GetInstance().m_skill_itemList[costIndex].skilllevel);
             }
         }
     }
