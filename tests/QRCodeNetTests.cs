@@ -5,7 +5,7 @@ using System.Text;
 using System.Threading;
 using Xunit;
 
-public class Slice1Tests
+public class QRCodeNetTests
 {
     // The QR-code link connects, hands reads to OnMessage and writes what it is given.
     [Fact]
