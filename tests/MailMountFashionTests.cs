@@ -2,7 +2,7 @@
 using Xunit;
 using ZentaRix;
 
-public class FeaturesFeat3Tests
+public class MailMountFashionTests
 {
     private static PBMail Mail(uint id, uint status, uint sendTime, bool attachment)
     {

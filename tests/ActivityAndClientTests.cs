@@ -3,7 +3,7 @@
 using Xunit;
 using ZentaRix;
 
-public class FeaturesTestsFeat2Pending
+public class ActivityAndClientTests
 {
 
     const string ActivityXml = "<ActivityConfig refresh_time=\"5:00\" default_tab=\"1\" multi_room_counters=\"21, 3\">"
