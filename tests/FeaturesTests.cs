@@ -52,7 +52,7 @@ public class FeaturesTests
     {
         UnZipFileManager unzip = Singleton<UnZipFileManager>.GetInstance();
         unzip.Clear();
-        string path = Path.Combine(Path.GetTempPath(), "feat1-unzip", "sheet_index.bytes");
+        string path = Path.Combine(Path.GetTempPath(), "unzip-test", "sheet_index.bytes");
         unzip.AddUnZipInfo("sheet_index", "old-path", false);
         unzip.AddUnZipInfo("sheet_index", path, true);
 
@@ -70,25 +70,24 @@ public class FeaturesTests
     public void SettingsDefaultsAndStoredSwitches()
     {
         SysSetPlayerPrefsManager prefs = Singleton<SysSetPlayerPrefsManager>.GetInstance();
-        UnityEngine.PlayerPrefs.DeleteKey("T3SS.FEAT1TEST");
-        UnityEngine.PlayerPrefs.DeleteKey("T3SS.FEAT1INT");
+        UnityEngine.PlayerPrefs.DeleteKey("T3SS.TESTSWITCH");
+        UnityEngine.PlayerPrefs.DeleteKey("T3SS.TESTINT");
         // Display switches show by default, other switches are off.
-        Assert.True(prefs.GetSysDispName("T3SS.FEAT1TEST"));
-        Assert.False(prefs.GetSysConfigBool("T3SS.FEAT1TEST"));
+        Assert.True(prefs.GetSysDispName("T3SS.TESTSWITCH"));
+        Assert.False(prefs.GetSysConfigBool("T3SS.TESTSWITCH"));
 
-        prefs.SetSysDispName("T3SS.FEAT1TEST", false.ToString());
-        Assert.False(prefs.GetSysDispName("T3SS.FEAT1TEST"));
-        prefs.SetSysConfigBool("T3SS.FEAT1TEST", true);
-        Assert.True(prefs.GetPrefsBool("T3SS.FEAT1TEST"));
+        prefs.SetSysDispName("T3SS.TESTSWITCH", false.ToString());
+        Assert.False(prefs.GetSysDispName("T3SS.TESTSWITCH"));
+        prefs.SetSysConfigBool("T3SS.TESTSWITCH", true);
+        Assert.True(prefs.GetPrefsBool("T3SS.TESTSWITCH"));
 
         int power = 1;
-        prefs.GetSysSettingConfigInt("T3SS.FEAT1INT", ref power);
+        prefs.GetSysSettingConfigInt("T3SS.TESTINT", ref power);
         Assert.Equal(1, power);
-        prefs.SetSysSettingConfigInt("T3SS.FEAT1INT", 3);
-        prefs.GetSysSettingConfigInt("T3SS.FEAT1INT", ref power);
+        prefs.SetSysSettingConfigInt("T3SS.TESTINT", 3);
+        prefs.GetSysSettingConfigInt("T3SS.TESTINT", ref power);
         Assert.Equal(3, power);
     }
-    // ---- feat2 ----
 
     [Fact]
     public void AudioCuesAreNamedByTheConfig()
