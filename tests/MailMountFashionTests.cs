@@ -46,7 +46,7 @@ public class MailMountFashionTests
 
         // an error reply changes nothing
         PBMailResponse failed = MailChange(Common.enMailChangeType.enChInit);
-        failed.ret_code = -21308;
+        failed.ret_code = CErrCode.ERR_MAIL_ITEMS_FULL;
         mails.OnMailResponse(failed);
         Assert.Equal(3, mails.GetMailCount());
 
