@@ -135,7 +135,7 @@ public class WorldJobTests : IDisposable
             }
         }
         Assert.NotNull(bubble);
-        UnityEngine.Vector3 head = EntityManager.GetInstance().GetEntity((byte)bubble.GetEntitySlot()).GetHeadBarPosNow(UnityEngine.Camera.main);
+        UnityEngine.Vector3 head = EntityManager.GetInstance().GetEntity(bubble.GetEntitySlot()).GetHeadBarPosNow(UnityEngine.Camera.main);
         UnityEngine.Vector3 placed = UICamera.mainCamera.WorldToScreenPoint(bubble.transform.position - bubble.offset);
         Assert.True(UnityEngine.Mathf.Abs(placed.x - head.x) < 1f && UnityEngine.Mathf.Abs(placed.y - head.y) < 1f, placed + " " + head);
     }
