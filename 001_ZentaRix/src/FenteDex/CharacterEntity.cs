@@ -360,7 +360,7 @@ namespace FenteDex
 
         #region 抱人
 
-#if false // repeat of HugState in CharacterEntity.6.cs, which the other pieces use
+#if false // repeat of HugState in CharacterEntity.StatusAndBars.cs, which the other pieces use
         enum HugState
         {
             NONE = 0,
