@@ -148,7 +148,7 @@ public class BActiveItem : UIListItem
 				{
 					this.m_Num.text = string.Empty;
 				}
-				else if (activityEntrySheet.GetCounterType() == 21)
+				else if (activityEntrySheet.GetCounterType() == (uint)FenteDex.ECounterType.counter_guild_boss)
 				{
 					bool isBossOpen = false;
 					int openCount = 0;
@@ -207,7 +207,7 @@ public class BActiveItem : UIListItem
 						this.m_Dot.SetActive(isBossOpen);
 					}
 				}
-				else if (activityEntrySheet.GetCounterType() == 64)
+				else if (activityEntrySheet.GetCounterType() == (uint)FenteDex.ECounterType.counter_guild_redbag)
 				{
 					if (this.m_Dot != null)
 					{
