@@ -119,7 +119,7 @@ public partial class CommonTipsManager
 
         PlayerEntity player = new PlayerEntity();
         player.LoadLight = false;
-        player.BuildEntity((byte)254, characterSheet);
+        player.BuildEntity(254, characterSheet);
         player.SetMode(MBEHAV.EMode.NORMAL);
         PlayerSpawn spawn = player.EntitySpawn as PlayerSpawn;
         if (spawn == null)

@@ -188,7 +188,7 @@ public class MailManager : Singleton<MailManager>
             return mail.del_time;
         }
         int saveDays = xyjClient.Setting != null ? xyjClient.Setting.MailSaveTime : 0;
-        return (long)mail.send_time + (long)saveDays * SecondsPerDay;
+        return mail.send_time + (long)saveDays * SecondsPerDay;
     }
 
     /// <summary>Drops the mails whose time ran out (the server removes them on its side).</summary>
