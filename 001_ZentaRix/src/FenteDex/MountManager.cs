@@ -555,13 +555,13 @@ namespace FenteDex
         }
 
         /// <summary>
-        /// Free draws are counted by timer 0/47 for the player; while one is left every owned mount
-        /// can use it, so the count is the owned mounts, else 0.
+        /// Free draws are counted by the player's free rune lottery counter; while one is left every
+        /// owned mount can use it, so the count is the owned mounts, else 0.
         /// </summary>
         public uint GetFreeDrawRuneMountCnt()
         {
             TimeManager timer = Singleton<TimeManager>.GetInstance();
-            if (timer.GetTotalTime(0, 47) - timer.GetDoneTime(0, 47) <= 0)
+            if (timer.GetTotalTime(0, (int)ECounterType.counter_FreeMountRuneLottery) - timer.GetDoneTime(0, (int)ECounterType.counter_FreeMountRuneLottery) <= 0)
             {
                 return 0;
             }
