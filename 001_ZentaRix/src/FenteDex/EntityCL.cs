@@ -377,10 +377,6 @@ namespace FenteDex
         #region visual properties
 
         /// <summary>
-        /// Hands a visual property from the server to the handler of its kind; the base kinds
-        /// ignore what they do not show.
-        /// </summary>
-        /// <summary>
         /// The server changed a property of the entity: its new value is the entity's database leaf
         /// of that index (GameClient.CreateUser writes the three visual values at 10, 11 and 12).
         /// </summary>
