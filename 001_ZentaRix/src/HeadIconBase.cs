@@ -84,8 +84,7 @@ public partial class HeadIconBase
         if (mSprite != null)
         {
             mSprite.enabled = !picture && !string.IsNullOrEmpty(mSprite.spriteName);
-            Color c = mOnline ? Color.white : new Color(0.5f, 0.5f, 0.5f, 1f);
-            mSprite.color = c;
+            mSprite.color = mOnline ? Color.white : Color.gray;
         }
     }
 }
