@@ -1,676 +1,973 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine;
 using System.Text;
-using ZentaRix;
+using Common;
+using T3MsgHandle;
 using T3Network;
-
+using UnityEngine;
+using ZentaRix;
 
 namespace FenteDex
 {
-	public class CTeamCommon
-	{
-		/// <summary>
-		/// 消息的版本号
-		/// </summary>
-		public const int TMBASICDATAVERSION = 1;
-		public const int TMSYNCHPMPVERSION = 1;
-		public const int TMSYNCPOSVERSION = 1;
-		public const int TMFLAGVERSION = 1;
-
-	}
-
-	//==============================================================================================================
-	public class ITeamData
-	{
-	}
-	/// <summary>
-	/// 基本的信息
-	/// </summary>
-	public class CTMBasicData : ITeamData
-	{
-		/// <summary>
-		/// Set only by Init and by the Present property setter on CTeamMemberDataEx; Clear resets
-		/// it, so a cleared record reads as absent.
-		/// </summary>
-		public bool Present = false;
-		// 是否还存在 临时的数据，用于服务器清掉变量
-		public bool isOnline = false;
-		public byte Level = 0;
-		public byte Role = 0;
-		public byte Sex = 0;
-		public string CustomIcon = string.Empty;
-		public int Power = 0;
-		public string name = string.Empty;
-		public string GuildName = string.Empty;
-		public ulong FullId = 0;
-		public int Vip = 0;
-		/// <summary>
-		/// Copied from sheet_id in the base-data message; the member's SheetId property reads and
-		/// writes this field.
-		/// </summary>
-		public uint m_SheetID = 0;		
-		public int m_CampID = 0;		// 阵营
-        /// <summary>
-        /// Init always resets this to 0; only the TimeTick property on CTeamMemberDataEx sets
-        /// another value.
-        /// </summary>
-        public int mTimeTick        = 0;
-
-		public VisualPropertyInfo.UnionVPA VisualPropA = new VisualPropertyInfo.UnionVPA();
-		public VisualPropertyInfo.UnionVPB VisualPropB = new VisualPropertyInfo.UnionVPB();
-		public VisualPropertyInfo.UnionVPC VisualPropC = new VisualPropertyInfo.UnionVPC();
-
-		/// <summary>
-		/// CustomIcon is not reset here, so a cleared record keeps the last icon string until the
-		/// next Init overwrites it.
-		/// </summary>
-		public void Clear()
-		{
-			isOnline = false;
-			Present = false;
-			Level = 0;
-			Role = 0;
-			Sex = 0;
-			Power = 0;
-			name = string.Empty;
-			GuildName = string.Empty;
-			FullId = 0;
-			Vip = 0;
-			m_SheetID = 0;			
-			m_CampID = 0;
-            mTimeTick = 0;
-
-			VisualPropA.VProperty64 = 0;
-			VisualPropB.VProperty64 = 0;
-			VisualPropC.VProperty64 = 0;
-		}
-		/// <summary>
-		/// A null message leaves every field unchanged, including Present, so a skipped update
-		/// never marks a member as gone.
-		/// </summary>
-		public void Init(PBMsgTeamBaseData pbMsg)
-		{
-			if (null == pbMsg)
-			{
-				return;
-			}
-			Present = true;
-			// Only ROLE_STATUS_ONLINE counts as online; every other status value gives false.
-			isOnline = pbMsg.status == ERoleStatus.ROLE_STATUS_ONLINE;
-			Level = (byte)pbMsg.level;
-			Role = (byte)pbMsg.role;
-			Sex = (byte)pbMsg.sex;
-			CustomIcon = pbMsg.head_icon;
-			Power = pbMsg.battle_score;
-			FullId = pbMsg.full_id;
-			Vip = pbMsg.vip_level;
-			m_SheetID = pbMsg.sheet_id;
-			m_CampID = pbMsg.camp;
-			// The name arrives as raw bytes and is decoded as UTF-8.
-			name = Encoding.UTF8.GetString(pbMsg.name);
-			GuildName = pbMsg.guide_name;
-            mTimeTick = 0;
-
-			// Without visual_prop the three visual values keep whatever they held before this
-			// call.
-			if (pbMsg.visual_prop != null)
-			{
-				VisualPropA.VProperty64 = pbMsg.visual_prop.vpa_value;
-				VisualPropB.VProperty64 = pbMsg.visual_prop.vpb_value;
-				VisualPropC.VProperty64 = pbMsg.visual_prop.vpc_value;
-			}
-		}
-	}
-
-	/// <summary>
-	/// 血量和蓝量
-	/// </summary>
-	public class CTMSyncHPMP : ITeamData
-	{
-		public int CurHp = 0;
-		public int MaxHp = 0;
-		public int CurMp = 0;
-		public int MaxMp = 0;
-
-		public void Clear()
-		{
-			CurHp = 0;
-			MaxHp = 0;
-			CurMp = 0;
-			MaxMp = 0;
-		}
-		/// <summary>
-		/// A null message keeps the previous HP and MP values.
-		/// </summary>
-		public void Init(PBMsgTeamSyncHPMP pbMsg)
-		{
-			if (null == pbMsg)
-			{
-				return;
-			}
-			CurHp = pbMsg.cur_hp;
-			MaxHp = pbMsg.max_hp;
-			CurMp = pbMsg.cur_mp;
-			MaxMp = pbMsg.max_mp;
-		}
-	}
-	/// <summary>
-	/// 坐标以及地图信息
-	/// </summary>
-	public class CTMSyncPos : ITeamData
-	{
-		public int posX = 0;
-		public int posY = 0;
-		public ushort mapId = 0;
-		public void Clear()
-		{
-			posX = 0;
-			posY = 0;
-			mapId = 0;
-		}
-
-		public void Init(PBMsgTeamSyncPos pbMsg)
-		{
-			if (null == pbMsg)
-			{
-				return;
-			}
-			posX = pbMsg.posX;
-			posY = pbMsg.posY;
-			// The map id is narrowed to 16 bits, so values above 65535 wrap.
-			mapId = (ushort)pbMsg.mapId;
-		}
-	}
-	/// <summary>
-	/// BUFF消息的同步
-	/// </summary>
-	public class CTMSyncBuff : ITeamData
-	{
-		public List<Int32> mBuffList;
-
-		public void Clear()
-		{
-			if (mBuffList != null)
-				mBuffList.Clear();
-		}
-
-		/// <summary>
-		/// A null message or a null buffId keeps the current list; an empty buffId empties it.
-		/// </summary>
-		public void Init(PBMsgTeamBuffInfo pbMsg)
-		{
-			if (pbMsg == null || pbMsg.buffId == null)
-				return;
-
-			// The list is created lazily, so mBuffList stays null until the first message that
-			// carries buff ids.
-			if (mBuffList == null)
-				mBuffList = new List<Int32>();
-
-			// Clearing before AddRange makes the list mirror the latest message instead of adding
-			// to older entries.
-			mBuffList.Clear();
-			mBuffList.AddRange(pbMsg.buffId);
-		}
-	}
-
-	//==============================================================================================================
-	/// <summary>
-	/// 一个玩家身上的所有数据。
-	/// </summary>
-	public class CTeamMemberDataEx
-	{
-		/// <summary>
-		/// Clear resets this to 0 together with the cached sub-records.
-		/// </summary>
-		public uint RoleId { get; set; }
-
-		//////////////////////////////////////////////////////////////////////////
-		// 是否在线
-		//
-		public bool IsOnLine
-		{
-			get { return mBasicData == null ?  false : mBasicData.isOnline; }
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 是否存在
-		//
-		public bool Present
-		{
-			get { return mBasicData == null ? false : mBasicData.Present; }
-			set
-			{
-				// Every setter on this class creates its backing record on first write, so writes
-				// never fail on a null record.
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.Present = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 角色在全局中的Id
-		// 
-		public ulong FullId
-		{
-			get { return mBasicData == null ? 0 : mBasicData.FullId; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.FullId = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 等级
-		//
-		public byte Level
-		{
-			get { return mBasicData == null ? (byte)0 : mBasicData.Level; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.Level = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 游戏名称
-		//
-		public string Name
-		{
-			get { return mBasicData == null ? string.Empty : mBasicData.name; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.name = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 角色
-		//
-		public Common.ERole Role
-		{
-			get { return mBasicData == null ? Common.ERole.unknown : (Common.ERole)mBasicData.Role; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.Role = (byte)value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 性别
-		//
-		public Common.ESex Sex
-		{
-			get { return mBasicData == null ? Common.ESex.NoSex : (Common.ESex)mBasicData.Sex; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.Sex = (byte)value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 头像,头像为客户端进行配置，将头像存放在搞配置对应ID中
-		//
-		public string CustomIcon
-		{
-			get { return mBasicData == null ? string.Empty : mBasicData.CustomIcon; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.CustomIcon = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 是否VIP角色
-		//
-		public int VIP
-		{
-			get { return mBasicData == null ? (int)0 : mBasicData.Vip; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.Vip = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 表ID
-		//
-		public uint SheetId
-		{
-			get { return mBasicData == null ? (uint)0 : mBasicData.m_SheetID; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.m_SheetID = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 阵营
-		//
-		public int CampID
-		{
-			get { return mBasicData == null ? (int)0 : mBasicData.m_CampID; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.m_CampID = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 公会名称
-		//
-		public string GuildName
-		{
-			get { return mBasicData == null ? string.Empty : mBasicData.GuildName; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.GuildName = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 战斗力
-		//
-		public int Power
-		{
-			get { return mBasicData == null ? (int)0 : mBasicData.Power; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.Power = value;
-			}
-		}
-
-        //////////////////////////////////////////////////////////////////////////
-        // 这个是客户端到这个时间之后，收不到这个玩家的信息就自动没有这个玩家的信息。
-        public int TimeTick
+    /// <summary>
+    /// Holds the player's team as the server reports it: up to MaxTeamMateCount members (one slot per
+    /// role id), the team flag (in team, leader, me), the applicants, the matching lists, and the
+    /// cross-server team ("crops") state with its battle reports and liveness. Requests go out through
+    /// T3MsgHandle.MsgTeam; the handlers there raise the UI events after calling in here.
+    /// </summary>
+    public partial class TeamManager : Singleton<TeamManager>
+    {
+        public enum EnTeamOp
         {
-            get { return mBasicData == null ? (int)0 : mBasicData.mTimeTick; }
-            set
+            Unkown = 0,
+            EnCreate,
+            EnInvite,
+        }
+
+        public enum enSpanTeamStatus
+        {
+            enNone = 0,
+            enRegularRace,
+            enFinalRace,
+        }
+
+        /// <summary>The team list of one activity (func_type/func_id), as filled by MsgTeam.</summary>
+        public class ActivityTeamInfo
+        {
+            public int m_ActType;
+            public int m_ActParam;
+            public List<PBMsgTeamInfo> mActivityTeamInfoList;
+        }
+
+        /// <summary>An activity the player has signed up to match for.</summary>
+        public class MatchActivity
+        {
+            public uint m_funcType;
+            public uint m_funcId;
+        }
+
+        /// <summary>A nearby player offered for invitation, from the screen-player reply.</summary>
+        public class ScreenPlayer
+        {
+            public ulong mFullId;
+            public int mLevel;
+            public int mVipLevel;
+            public int mPower;
+            public string mFamily = string.Empty;
+        }
+
+        public int MaxTeamMateCount = 4;
+        private const int MaxApplyerCount = 20;
+
+        private CTeamMemberDataEx[] mMembers;
+        private CTMBasicData[] mApplyers;
+        private CTeamFlag mTeamFlag = new CTeamFlag();
+        private uint mInviteTeamId;
+
+        public EnTeamOp mTeamOp = EnTeamOp.Unkown;
+        public bool mTeamPanelIsOpen;
+        public bool m_ShildTeamInvite;
+        public bool m_MatchTeamAct;
+        public ActivityTeamInfo mActivityTeamInfo;
+        public List<MatchActivity> m_MacthList = new List<MatchActivity>();
+        public List<string> mMatchEntrySheets = new List<string>();
+        public PBMsgTeamPurposeNotice mTeamPurpose;
+        private List<ScreenPlayer> mScreenPlayers = new List<ScreenPlayer>();
+
+        // span pve temporary team
+        private uint mTempMatchId;
+        private uint mTempMatchNum;
+        private bool mPveMatchLeader;
+
+        // cross-server team (crops)
+        public PBCropsInfo mCurCrops;
+        private PBCropsInfo mMyCrops;
+        private PBCropsInfo mOtherCrops;
+        private List<PBCropsInfo> mCropList = new List<PBCropsInfo>();
+        private List<PBMsgRankCropsInfo> mRankCropsList = new List<PBMsgRankCropsInfo>();
+        private List<PBFightTableCropsInfo> mFightTableList = new List<PBFightTableCropsInfo>();
+        private List<PBCropsMemberStatus> mMemberStatus = new List<PBCropsMemberStatus>();
+        private enSpanTeamStatus mBattleStatus = enSpanTeamStatus.enNone;
+        public EMatchStatus mCurMatchStatus = EMatchStatus.EMatchStatus_UnMatching;
+        public EReadyStatus mCurReadyStatus = EReadyStatus.EReadyStatus_UnReady;
+        public int mFinalRound;
+        public PBMsgSTBattleEndNotice mRegularSummary;
+        public PBMsgSTFinalBattleEndNotice mFinalSummary;
+        public PBMsgSTBattleNotice mRegularReport;
+        public PBMsgSTFinalBattleNotice mFinalReport;
+        private PBSTBattleEndCamp mCampMy;
+        private PBSTBattleEndCamp mCampOther;
+
+        // liveness
+        public int CurAllLiveness;
+        public int MaxAllLiveness = 100;
+        private uint mRewardStatus;
+
+        /// <summary>The liveness reward boxes: the ones of the activity setup.</summary>
+        public List<ActivitiesReward> mActivitiesRewardList
+        {
+            get { return Singleton<ActivityManager>.GetInstance().m_ActivitiesRewardList; }
+        }
+        public float mRemainTime;
+
+        public TeamManager()
+        {
+            mMembers = new CTeamMemberDataEx[MaxTeamMateCount];
+            for (int i = 0; i < mMembers.Length; ++i)
             {
-                if (null == mBasicData) mBasicData = new CTMBasicData();
-                mBasicData.mTimeTick = value;
+                mMembers[i] = new CTeamMemberDataEx();
+            }
+            mApplyers = new CTMBasicData[MaxApplyerCount];
+        }
+
+        public void Init()
+        {
+            Clear(false);
+        }
+
+        /// <summary>
+        /// Clear(true) runs on a scene change: only the matching and invitation state is dropped, the
+        /// team itself stays. Clear(false) (return to login) forgets everything.
+        /// </summary>
+        public void Clear(bool sceneChanged)
+        {
+            m_MatchTeamAct = false;
+            mScreenPlayers.Clear();
+            if (sceneChanged)
+            {
+                return;
+            }
+            for (int i = 0; i < mMembers.Length; ++i)
+            {
+                mMembers[i].Clear();
+            }
+            ClearTeamApplyer();
+            mTeamFlag = new CTeamFlag();
+            mInviteTeamId = 0;
+            mTeamOp = EnTeamOp.Unkown;
+            mActivityTeamInfo = null;
+            m_MacthList.Clear();
+            mMatchEntrySheets.Clear();
+            mTeamPurpose = null;
+            mTempMatchId = 0;
+            mTempMatchNum = 0;
+            mPveMatchLeader = false;
+            mCurCrops = null;
+            mMyCrops = null;
+            mOtherCrops = null;
+            mCropList.Clear();
+            mRankCropsList.Clear();
+            mFightTableList.Clear();
+            mMemberStatus.Clear();
+            mBattleStatus = enSpanTeamStatus.enNone;
+            mCurMatchStatus = EMatchStatus.EMatchStatus_UnMatching;
+            mCurReadyStatus = EReadyStatus.EReadyStatus_UnReady;
+            mRegularSummary = null;
+            mFinalSummary = null;
+            mRegularReport = null;
+            mFinalReport = null;
+            mCampMy = null;
+            mCampOther = null;
+            CurAllLiveness = 0;
+            mRewardStatus = 0;
+            mRemainTime = 0;
+        }
+
+        /// <summary>Counts the liveness countdown down once a frame.</summary>
+        public void Update()
+        {
+            if (mRemainTime > 0)
+            {
+                mRemainTime = Math.Max(0f, mRemainTime - Time.deltaTime);
             }
         }
 
-		// 显示性数据
-		public VisualPropertyInfo.UnionVPA VisualPropA
-		{
-			// The record holds these values as fields; the getter returns them from mBasicData,
-			// and default is used only when the record is missing.
-			get { return mBasicData == null ? default(VisualPropertyInfo.UnionVPA) : mBasicData.VisualPropA; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.VisualPropA = value;
-			}
-		}
-		public VisualPropertyInfo.UnionVPB VisualPropB
-		{
-			get { return mBasicData == null ? default(VisualPropertyInfo.UnionVPB) : mBasicData.VisualPropB; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.VisualPropB = value;
-			}
-		}
-		public VisualPropertyInfo.UnionVPC VisualPropC
-		{
-			get { return mBasicData == null ? default(VisualPropertyInfo.UnionVPC) : mBasicData.VisualPropC; }
-			set
-			{
-				if (null == mBasicData) mBasicData = new CTMBasicData();
-				mBasicData.VisualPropC = value;
-			}
-		}
+        /// <summary>Same comparison as FriendManager.IsShortIdEqual.</summary>
+        public static bool IsShortIdEqual(ulong a, ulong b)
+        {
+            return FriendManager.IsShortIdEqual(a, b);
+        }
 
-		//////////////////////////////////////////////////////////////////////////
-		// 当前血量
-		//
-		public int CurHp
-		{
-			get { return mHPMP == null ? (int)0 : mHPMP.CurHp; }
-			set
-			{
-				if (null == mHPMP) mHPMP = new CTMSyncHPMP();
-				mHPMP.CurHp = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 最大血量
-		//
-		public int MaxHp
-		{
-			get { return mHPMP == null ? (int)0 : mHPMP.MaxHp; }
-			set
-			{
-				if (null == mHPMP) mHPMP = new CTMSyncHPMP();
-				mHPMP.MaxHp = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 当前蓝量
-		//
-		public int CurMp
-		{
-			get { return mHPMP == null ? (int)0 : mHPMP.CurMp; }
-			set
-			{
-				if (null == mHPMP) mHPMP = new CTMSyncHPMP();
-				mHPMP.CurMp = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 最大蓝量
-		//
-		public int MaxMp
-		{
-			get { return mHPMP == null ? (int)0 : mHPMP.MaxMp; }
-			set
-			{
-				if (null == mHPMP) mHPMP = new CTMSyncHPMP();
-				mHPMP.MaxMp = value;
-			}
-		}
+        #region team members
+        public bool IsInTeam()
+        {
+            return mTeamFlag.mIsInTeam;
+        }
 
-		//////////////////////////////////////////////////////////////////////////
-		// 服务器坐标X
-		//
-		public int posX
-		{
-			get { return mPos == null ? (int)0 : mPos.posX; }
-			set
-			{
-				if (null == mPos) mPos = new CTMSyncPos();
-				mPos.posX = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 服务器坐标Y
-		//
-		public int posY
-		{
-			get
-			{
-				return mPos == null ? (int)0 : mPos.posY;
-			}
+        public bool IsLeader()
+        {
+            return mTeamFlag.mIsInTeam && mTeamFlag.leader_id == mTeamFlag.my_id;
+        }
 
-			set
-			{
-				if(null == mPos) mPos = new CTMSyncPos();
-				mPos.posY = value;
-			}
-		}
-		//////////////////////////////////////////////////////////////////////////
-		// 地图上的位置
-		//
-		public Vector3 Pos
-		{
-			get
-			{
-				if (mPos == null)
-				{
-					// With no position record the result is the world origin, not the member's
-					// real place.
-					return Vector3.zero;
-				}
+        public int GetLeaderIndex()
+        {
+            return mTeamFlag.mLeaderIndex;
+        }
 
-				float x = 0f, y = 0f, z = 0f;
-				GameClient.ServerPosToClientPos(mPos.posX, mPos.posY, 0, ref x, ref y, ref z);
-				return new Vector3(x, y, z);
-			}
-		}
+        public int GetMIndex()
+        {
+            return mTeamFlag.mMyIndex;
+        }
 
-		//////////////////////////////////////////////////////////////////////////
-		// MapID
-		//
-		public ushort mapId
-		{
-			get { return mPos == null ? (ushort)0 : mPos.mapId; }
-			set 
-			{
-				if (null == mPos) mPos = new CTMSyncPos();
-				mPos.mapId = value;
-			}
-		}
+        public bool IsMine(int index)
+        {
+            return IsInTeam() && index == mTeamFlag.mMyIndex;
+        }
 
-		// buff信息
-		public List<Int32> BuffInfo
-		{
-			// Creates the buff record if it is missing but not its list, so this can still return
-			// null until InitBuff has received buff ids.
-			get
-			{
-				if (mBuff == null)
-					mBuff = new CTMSyncBuff();
+        /// <summary>Full id of the leader, 0 outside a team.</summary>
+        public ulong getLeaderId()
+        {
+            if (!IsInTeam())
+            {
+                return 0;
+            }
+            int index = GetIndexByRoleId(mTeamFlag.leader_id);
+            return index < 0 ? 0 : mMembers[index].FullId;
+        }
 
-				return mBuff.mBuffList;
-			}
-		}
+        /// <summary>Slot of the member with this role id, -1 when none holds it.</summary>
+        public int GetIndexByRoleId(uint roleId)
+        {
+            for (int i = 0; i < mMembers.Length; ++i)
+            {
+                if (mMembers[i].Present && mMembers[i].RoleId == roleId)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
 
-		//////////////////////////////////////////////////////////////////////////
-		private CTMBasicData mBasicData = null;	// 玩家的基本信息
-		private CTMSyncHPMP mHPMP = null;	// 玩家的血量和蓝量
-		private CTMSyncPos mPos = null;	// 玩家的位置信息以及地图信息
-		private CTMSyncBuff mBuff = null;	// buff的信息
+        public CTeamMemberDataEx GetTeamMember(int index)
+        {
+            if (index < 0 || index >= mMembers.Length)
+            {
+                return null;
+            }
+            return mMembers[index];
+        }
 
+        public int GetMemberCount()
+        {
+            int count = 0;
+            for (int i = 0; i < mMembers.Length; ++i)
+            {
+                if (mMembers[i].Present)
+                {
+                    ++count;
+                }
+            }
+            return count;
+        }
 
-		/// <summary>
-		/// All four records are created up front, so the null checks below only matter if a field
-		/// is set back to null.
-		/// </summary>
-		public CTeamMemberDataEx()
-		{
-			mBasicData = new CTMBasicData();
-			mHPMP = new CTMSyncHPMP();
-			mPos = new CTMSyncPos();
-			mBuff = new CTMSyncBuff();
-		}
+        /// <summary>True when the entity (a player's full id) is a member of my team other than me.</summary>
+        public bool IsTeammate(long entityId)
+        {
+            if (!IsInTeam())
+            {
+                return false;
+            }
+            for (int i = 0; i < mMembers.Length; ++i)
+            {
+                if (i != mTeamFlag.mMyIndex && mMembers[i].Present && IsShortIdEqual(mMembers[i].FullId, (ulong)entityId))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
 
-		/// <summary>
-		/// Clear keeps the record objects and resets their contents, so later Init calls fill the
-		/// same instances.
-		/// </summary>
-		public void Clear()
-		{
-			if (null != mBasicData)
-			{
-				mBasicData.Clear();
-			}
-			if (null != mHPMP)
-			{
-				mHPMP.Clear();
-			}
-			if (null != mPos)
-			{
-				mPos.Clear();
-			}
+        /// <summary>True when the entity belongs to my cross-server team.</summary>
+        public bool IsSpanTeammate(long entityId)
+        {
+            PBCropsInfo crops = mMyCrops ?? mCurCrops;
+            if (crops == null || crops.member == null)
+            {
+                return false;
+            }
+            for (int i = 0; i < crops.member.Count; ++i)
+            {
+                if (IsShortIdEqual(crops.member[i].char_id, (ulong)entityId))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
 
-			if (mBuff != null)
-				mBuff.Clear();
+        /// <summary>Finds the slot for a role id: the one holding it, else the first free one.</summary>
+        private CTeamMemberDataEx GetOrAddMember(uint roleId)
+        {
+            int index = GetIndexByRoleId(roleId);
+            if (index >= 0)
+            {
+                return mMembers[index];
+            }
+            for (int i = 0; i < mMembers.Length; ++i)
+            {
+                if (!mMembers[i].Present)
+                {
+                    mMembers[i].Clear();
+                    mMembers[i].RoleId = roleId;
+                    return mMembers[i];
+                }
+            }
+            return null;
+        }
 
-			RoleId = 0;
-		}
+        public void OnUpdateMemberBasicNotify(PBMsgTeamBaseDataUpdateNotice notice)
+        {
+            if (notice == null || notice.base_data == null)
+            {
+                return;
+            }
+            CTeamMemberDataEx member = GetOrAddMember(notice.role_id);
+            if (member == null)
+            {
+                return;
+            }
+            member.InitBasic(notice.base_data);
+            member.RoleId = notice.role_id;
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUITeamIdentityChanged);
+        }
 
-		public void InitBasic(PBMsgTeamBaseData pbMsg)
-		{
-			if (null == mBasicData)
-			{
-				mBasicData = new CTMBasicData();
-			}
-			mBasicData.Init(pbMsg);
-		}
+        public void OnUpdateMemberHpMpNotify(PBMsgTeamSyncHPMPUpdateNotice notice)
+        {
+            if (notice == null)
+            {
+                return;
+            }
+            int index = GetIndexByRoleId(notice.role_id);
+            if (index >= 0)
+            {
+                mMembers[index].InitHPMP(notice.hpmp_data);
+            }
+        }
 
-		public void InitHPMP(PBMsgTeamSyncHPMP pbMsg)
-		{
-			if (null == mHPMP)
-			{
-				mHPMP = new CTMSyncHPMP();
-			}
-			mHPMP.Init(pbMsg);
-		}
+        public void OnUpdateMemberBuffNotify(PBMsgTeamSyncBuffInfoUpdateNotice notice)
+        {
+            if (notice == null)
+            {
+                return;
+            }
+            int index = GetIndexByRoleId(notice.role_id);
+            if (index >= 0)
+            {
+                mMembers[index].InitBuff(notice.buffInfo);
+            }
+        }
 
-		public void InitPos(PBMsgTeamSyncPos pbMsg)
-		{
-			if (null == mPos)
-			{
-				mPos = new CTMSyncPos();
-			}
-			mPos.Init(pbMsg);
-		}
+        public void OnUpdateMemberPosNotify(PBMsgTeamSyncPosUpdateNotice notice)
+        {
+            if (notice == null)
+            {
+                return;
+            }
+            int index = GetIndexByRoleId(notice.role_id);
+            if (index >= 0)
+            {
+                mMembers[index].InitPos(notice.pos_data);
+            }
+        }
 
-		public void InitBuff(PBMsgTeamBuffInfo pbMsg)
-		{
-			if (mBuff == null)
-				mBuff = new CTMSyncBuff();
+        /// <summary>Leaving the team empties every slot and the applicant list.</summary>
+        public void OnUpdateTeamFlagNotify(PBMsgTeamFlagUpdateNotice notice)
+        {
+            if (notice == null)
+            {
+                return;
+            }
+            bool wasInTeam = mTeamFlag.mIsInTeam;
+            mTeamFlag.Init(notice);
+            if (!mTeamFlag.mIsInTeam)
+            {
+                for (int i = 0; i < mMembers.Length; ++i)
+                {
+                    mMembers[i].Clear();
+                }
+                ClearTeamApplyer();
+            }
+            if (wasInTeam != mTeamFlag.mIsInTeam)
+            {
+                Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GERefreshMatchTeam);
+            }
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUITeamIdentityChanged);
+        }
 
-			 mBuff.Init(pbMsg);
-		}
-	}
+        public void OnUpdateMemberClearNotify(PBMsgTeamMemberClearNotice notice)
+        {
+            if (notice == null)
+            {
+                return;
+            }
+            int index = GetIndexByRoleId(notice.role_id);
+            if (index >= 0)
+            {
+                mMembers[index].Clear();
+                Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEUITeamIdentityChanged);
+            }
+        }
+        #endregion
 
+        #region applicants and invitations
+        public CTMBasicData GetTeamApplyer(int index)
+        {
+            if (index < 0 || index >= mApplyers.Length)
+            {
+                return null;
+            }
+            return mApplyers[index];
+        }
 
-	public class CTeamFlag : ITeamData
-	{
-		public bool mIsInTeam  = false;
+        public void ClearTeamApplyer()
+        {
+            for (int i = 0; i < mApplyers.Length; ++i)
+            {
+                mApplyers[i] = null;
+            }
+        }
 
-		public uint leader_id { get; private set; }
+        /// <summary>An applicant already listed is updated in place, a new one takes the first free slot.</summary>
+        public void OnUpdateApplyerBasicDataNotify(PBMsgTeamApplyerBaseDataNotice notice)
+        {
+            if (notice == null || notice.base_data == null)
+            {
+                return;
+            }
+            int free = -1;
+            for (int i = 0; i < mApplyers.Length; ++i)
+            {
+                if (mApplyers[i] != null && mApplyers[i].Present && mApplyers[i].FullId == notice.base_data.full_id)
+                {
+                    mApplyers[i].Init(notice.base_data);
+                    return;
+                }
+                if (free < 0 && (mApplyers[i] == null || !mApplyers[i].Present))
+                {
+                    free = i;
+                }
+            }
+            if (free < 0)
+            {
+                return;
+            }
+            CTMBasicData data = new CTMBasicData();
+            data.Init(notice.base_data);
+            mApplyers[free] = data;
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETeamApplyListRefresh);
+        }
 
-		public uint my_id { get; private set; }
+        public void OnUpdateApplyerClearNotify(PBMsgTeamApplyerClearNotice notice)
+        {
+            if (notice == null)
+            {
+                return;
+            }
+            for (int i = 0; i < mApplyers.Length; ++i)
+            {
+                if (mApplyers[i] != null && mApplyers[i].FullId == notice.applyer_full_id)
+                {
+                    mApplyers[i] = null;
+                }
+            }
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETeamApplyListRefresh);
+        }
 
-		/// <summary>
-		/// Outside a team, or before Init, this reads Byte.MaxValue. The index from TeamManager is
-		/// cast to byte, so a negative result would wrap.
-		/// </summary>
-		public byte mLeaderIndex
-		{
-			get { return mIsInTeam ? (byte)Singleton<TeamManager>.GetInstance().GetIndexByRoleId(leader_id) : Byte.MaxValue; }
-		}
+        public uint GetInviteTeamId()
+        {
+            return mInviteTeamId;
+        }
 
-		public byte mMyIndex
-		{
-			get { return mIsInTeam ? (byte)Singleton<TeamManager>.GetInstance().GetIndexByRoleId(my_id) : Byte.MaxValue; }
-		}
-		
-		public CTeamFlag()
-		{
-			mIsInTeam = false;
-		}
+        /// <summary>
+        /// Someone invites me: unless invitations are shielded the player is asked, and the answer goes
+        /// out for this team id.
+        /// </summary>
+        public void OnTeamSureNotify(PBMsgTeamProposalNotice notice)
+        {
+            if (notice == null || m_ShildTeamInvite)
+            {
+                return;
+            }
+            mInviteTeamId = notice.team_id;
+            string name = notice.invater_name == null ? string.Empty : Encoding.UTF8.GetString(notice.invater_name);
+            string words = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("TeamInviteYou"), name);
+            Singleton<AffrimManager>.GetInstance().ShowAffrimWindow(words, MsgTeam.JoinProposalAccept, MsgTeam.JoinPropersalDecline);
+        }
 
-		/// <summary>
-		/// A null notice keeps the previous team state and ids.
-		/// </summary>
-		public void Init(PBMsgTeamFlagUpdateNotice response)
-		{
-			if (null == response)
-			{
-				return;
-			}
+        /// <summary>A member invited someone: the leader is asked to approve.</summary>
+        public void OnTeamLeaderSureNotify(PBMsgTeamProposalExamineNotice notice)
+        {
+            if (notice == null)
+            {
+                return;
+            }
+            ulong inviter = notice.invater_full_id;
+            ulong invitee = notice.invatee_full_id;
+            string name = notice.invatee_name == null ? string.Empty : Encoding.UTF8.GetString(notice.invatee_name);
+            string words = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("TeamExamineInvite"), name);
+            Singleton<AffrimManager>.GetInstance().ShowAffrimWindow(words,
+                () => MsgTeam.SendExamineAnswerRequest(PBTeamAnswerType.enPBTeamAnswerType_Agree, invitee, inviter),
+                () => MsgTeam.SendExamineAnswerRequest(PBTeamAnswerType.enPBTeamAnswerType_Refuse, invitee, inviter));
+        }
 
-			mIsInTeam = response.is_in_team;
+        public void OnOpenInvitUI(PBMsgScreenPlayerInfoResponse rs)
+        {
+            mScreenPlayers.Clear();
+            if (rs == null || rs.infos == null)
+            {
+                return;
+            }
+            for (int i = 0; i < rs.infos.Count; ++i)
+            {
+                PBScreenPlayerInfo info = rs.infos[i];
+                ScreenPlayer sp = new ScreenPlayer();
+                sp.mFullId = (ulong)info.player_id;
+                sp.mLevel = info.level;
+                sp.mVipLevel = info.vip_level;
+                sp.mPower = info.fight_power;
+                sp.mFamily = info.guild_name ?? string.Empty;
+                mScreenPlayers.Add(sp);
+            }
+            GameUIManager.instance.ShowWindow("team_invite_panel");
+        }
 
-			leader_id = response.leader_id;
+        /// <summary>The screened player with this id; with shortId the ids are compared by role id.</summary>
+        public ScreenPlayer GetScreenPlayerById(long id, bool shortId)
+        {
+            for (int i = 0; i < mScreenPlayers.Count; ++i)
+            {
+                ulong fullId = mScreenPlayers[i].mFullId;
+                if (shortId ? IsShortIdEqual(fullId, (ulong)id) : fullId == (ulong)id)
+                {
+                    return mScreenPlayers[i];
+                }
+            }
+            return null;
+        }
 
-			my_id = response.my_id;
-		}
-	}
-	//==============================================================================================================
+        public void JoinProposal(ulong fullId)
+        {
+            MsgTeam.JoinOther(fullId);
+        }
+
+        public void ApplyTeam(ulong fullId, bool isForce = false)
+        {
+            MsgTeam.Apply(fullId, isForce);
+        }
+
+        public void LeaveTeam()
+        {
+            MsgTeam.Leave(false);
+        }
+
+        public void DisMissTeam()
+        {
+            MsgTeam.Dismiss(false);
+        }
+
+        public void KickMember(ulong fullId)
+        {
+            MsgTeam.KickMember(fullId);
+        }
+
+        public void SetLeader(ulong fullId)
+        {
+            MsgTeam.SetLeader(fullId);
+        }
+
+        public void SetTeamActive(PBMsgTeamPurposeNotice notice)
+        {
+            mTeamPurpose = (notice == null || notice.no_purpose) ? null : notice;
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GERefreshMatchTeam);
+        }
+        #endregion
+
+        #region matching
+        /// <summary>True when I am signed up to match for this activity.</summary>
+        public bool IsMatching(uint sheetId, ECounterType counterType)
+        {
+            for (int i = 0; i < m_MacthList.Count; ++i)
+            {
+                if (m_MacthList[i].m_funcId == sheetId && m_MacthList[i].m_funcType == (uint)counterType)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public void RefreshMacthList(PBMsgMatchListNotice notice)
+        {
+            m_MacthList.Clear();
+            if (notice == null || notice.matchingList == null)
+            {
+                return;
+            }
+            for (int i = 0; i < notice.matchingList.Count; ++i)
+            {
+                MatchActivity act = new MatchActivity();
+                act.m_funcType = notice.matchingList[i].func_type;
+                act.m_funcId = notice.matchingList[i].func_id;
+                m_MacthList.Add(act);
+            }
+        }
+
+        public void MatchingEntryNotice(List<string> actSheets)
+        {
+            mMatchEntrySheets.Clear();
+            if (actSheets != null)
+            {
+                mMatchEntrySheets.AddRange(actSheets);
+            }
+        }
+
+        /// <summary>The server found a match: the player confirms or refuses it.</summary>
+        public void TeamSureNotice(PBMsgMatchConfirmNotice notice)
+        {
+            if (notice == null)
+            {
+                return;
+            }
+            uint funcId = notice.func_id;
+            uint funcType = notice.func_type;
+            Singleton<AffrimManager>.GetInstance().ShowAffrimWindow(T3StringManager.StringManagerParser.instance().GetStaticStringVal("MatchConfirm"),
+                () => MsgTeam.SendMatchConfirmAnswerRequest(funcId, funcType, PBMatchConfirmAnswerType.PBMatchConfirmAnswerType_Agree),
+                () => MsgTeam.SendMatchConfirmAnswerRequest(funcId, funcType, PBMatchConfirmAnswerType.PBMatchConfirmAnswerType_Refuse));
+        }
+
+        public void SendBook(uint sheetId, uint counterType)
+        {
+            MsgTeam.SendMatchSignedUpRequest(sheetId, counterType);
+        }
+
+        public void SendCancleBook(uint sheetId, uint counterType)
+        {
+            MsgTeam.SendMatchCancelRequest(sheetId, counterType);
+        }
+
+        public void SendTeamMatchRequest(uint sheetId, uint counterType)
+        {
+            MsgTeam.SendTeamMatchSignedUpRequest(sheetId, counterType);
+        }
+
+        public void SendCancelTeamMatchRequest(uint sheetId, uint counterType)
+        {
+            MsgTeam.SendTeamMatchCancelMatchRequest(sheetId, counterType);
+        }
+
+        /// <summary>Calls friends to the team for an activity (the name is the activity's, for the call text).</summary>
+        public void SendFriend(uint sheetId, uint counterType, string activityName)
+        {
+            MsgTeam.SendTeamCallFriendRequest(sheetId, counterType);
+        }
+
+        public void SendJoinFriend(int teamId)
+        {
+            MsgTeam.SendTeamJoinCallRequest(teamId);
+        }
+
+        public void SendActivityTeamListReq(uint counterType, uint sheetId)
+        {
+            MsgTeam.SendActTeamListRequest(sheetId, counterType);
+        }
+
+        public void RefreshMathTeam(PBActivityTeamListResponse rs)
+        {
+            if (rs != null && rs.result != 0)
+            {
+                mActivityTeamInfo = null;
+            }
+        }
+
+        public void SetMyTempTeamInfo(PBMsgSyncSpanPveTeamNotice rs)
+        {
+            if (rs == null)
+            {
+                return;
+            }
+            mTempMatchId = rs.matchid;
+            mTempMatchNum = rs.membernum;
+        }
+
+        public void SetPveMatchLeader(bool isLeader)
+        {
+            mPveMatchLeader = isLeader;
+        }
+
+        public uint GetCurMatchId()
+        {
+            return mTempMatchId;
+        }
+
+        public uint GetCurMatchNum()
+        {
+            return mTempMatchNum;
+        }
+        #endregion
+
+        #region cross-server team
+        public PBCropsInfo GetMyCrops()
+        {
+            return mMyCrops;
+        }
+
+        public PBCropsInfo GetOtherCrops()
+        {
+            return mOtherCrops;
+        }
+
+        public void ClearOtherCrops()
+        {
+            mOtherCrops = null;
+        }
+
+        public void OnMyCropInfo(PBCropsInfo info)
+        {
+            mMyCrops = (info == null || info.crops_id == 0) ? null : info;
+        }
+
+        /// <summary>
+        /// A team looked at from the list (not necessarily mine): the team window shows it as the
+        /// current team, and its cards and apply button act on it.
+        /// </summary>
+        public void OpenTeamDelInfo(PBCropsInfo info)
+        {
+            mOtherCrops = info;
+            mCurCrops = info;
+            GameUIManager.instance.ShowWindow("activity_teambattleteam_panel", true, null, null);
+        }
+
+        public void OnCropsList(PBMsgCropsListResponse rs)
+        {
+            mCropList.Clear();
+            if (rs != null && rs.crops_list != null)
+            {
+                mCropList.AddRange(rs.crops_list);
+            }
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GEActivityTeamChange);
+        }
+
+        public List<PBCropsInfo> GetCropList()
+        {
+            return mCropList;
+        }
+
+        /// <summary>I lead this team when its master is my role.</summary>
+        public bool IsTeamLeader(PBCropsInfo crops)
+        {
+            if (crops == null)
+            {
+                return false;
+            }
+            UserEntity user = Singleton<EntityManager>.GetInstance().GetUserEntity();
+            return user != null && IsShortIdEqual(crops.master_role_id, (ulong)user.mEntityID);
+        }
+
+        /// <summary>A new member joined my team: added to the member list once.</summary>
+        public void JoinCropsNotice(PBMsgJoinCropsNotice rs)
+        {
+            if (rs == null || mMyCrops == null)
+            {
+                return;
+            }
+            for (int i = 0; i < mMyCrops.member.Count; ++i)
+            {
+                if (mMyCrops.member[i].role_id == rs.role_id)
+                {
+                    return;
+                }
+            }
+            PBCropsMemberInfo member = new PBCropsMemberInfo();
+            member.role_id = rs.role_id;
+            member.char_name = rs.char_name;
+            member.char_role = rs.char_role;
+            member.char_gender = rs.char_gender;
+            member.char_level = rs.char_level;
+            member.head_icon = rs.head_icon;
+            member.camp_id = rs.camp_id;
+            mMyCrops.member.Add(member);
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETeamInfoRefresh);
+        }
+
+        public void CropInviteNotice(PBMsgCropInviteNotice rs)
+        {
+            if (rs == null)
+            {
+                return;
+            }
+            ulong cropId = rs.crop_id;
+            uint invitor = rs.invitor_id;
+            string words = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("CropInviteYou"), rs.invitor_name, rs.crops_name);
+            Singleton<AffrimManager>.GetInstance().ShowAffrimWindow(words,
+                () => MsgTeam.SendCropInviteAnswerRequest(cropId, invitor, true),
+                () => MsgTeam.SendCropInviteAnswerRequest(cropId, invitor, false));
+        }
+
+        public void CropOtherInviteNotice(PBMsgCropInviteExamineNotice rs)
+        {
+            if (rs == null)
+            {
+                return;
+            }
+            uint invited = rs.invited_id;
+            uint invitor = rs.invitor_id;
+            string words = string.Format(T3StringManager.StringManagerParser.instance().GetStaticStringVal("CropExamineInvite"), rs.invitor_name, rs.invited_name);
+            Singleton<AffrimManager>.GetInstance().ShowAffrimWindow(words,
+                () => MsgTeam.SendCropLeaderExamineRequest(invited, invitor, true),
+                () => MsgTeam.SendCropLeaderExamineRequest(invited, invitor, false));
+        }
+
+        public void SynCropsMemberStatus(PBMsgCropsMemberStatusNotice rs)
+        {
+            mMemberStatus.Clear();
+            if (rs != null && rs.status != null)
+            {
+                mMemberStatus.AddRange(rs.status);
+            }
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETeamMemberStatus);
+        }
+
+        public List<PBCropsMemberStatus> GetMemberStatus()
+        {
+            return mMemberStatus;
+        }
+
+        public void SetBattleStatus(uint status)
+        {
+            mBattleStatus = (enSpanTeamStatus)status;
+        }
+
+        public enSpanTeamStatus GetBattleStatus()
+        {
+            return mBattleStatus;
+        }
+
+        public void RankCropsInfo(PBMsgRankCropsInfoResponse rs)
+        {
+            mRankCropsList.Clear();
+            if (rs != null && rs.rank_crops_list != null)
+            {
+                mRankCropsList.AddRange(rs.rank_crops_list);
+            }
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETeamRegularRank);
+        }
+
+        public List<PBMsgRankCropsInfo> GetRankCropsList()
+        {
+            return mRankCropsList;
+        }
+
+        /// <summary>Row of my team in the ranking, 0 when it is not ranked.</summary>
+        public int GetRankCropsListMyIndex()
+        {
+            if (mMyCrops == null)
+            {
+                return 0;
+            }
+            for (int i = 0; i < mRankCropsList.Count; ++i)
+            {
+                if (mRankCropsList[i].crops_id == mMyCrops.crops_id)
+                {
+                    return i;
+                }
+            }
+            return 0;
+        }
+
+        public void FightTableCropsInfo(PBMsgFightTableCropsInfoResponse rs)
+        {
+            // The reply carries no table yet (its fields are not known), so the list is only emptied.
+            mFightTableList.Clear();
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETeamFinalList);
+        }
+
+        public List<PBFightTableCropsInfo> GetFightTableList()
+        {
+            return mFightTableList;
+        }
+
+        public void STBattleRegularSummary(PBMsgSTBattleEndNotice rs)
+        {
+            mRegularSummary = rs;
+            mCampMy = rs.my_camp;
+            mCampOther = rs.other_camp;
+            GameUIManager.instance.ShowWindow("teambattle_regular_summary_panel");
+        }
+
+        public void STBattleFinalSummary(PBMsgSTFinalBattleEndNotice rs)
+        {
+            mFinalSummary = rs;
+        }
+
+        public void STBattleRegular(PBMsgSTBattleNotice rs)
+        {
+            mRegularReport = rs;
+        }
+
+        public void STBattleFinal(PBMsgSTFinalBattleNotice rs)
+        {
+            mFinalReport = rs;
+            ++mFinalRound;
+        }
+
+        /// <summary>My camp and the other camp of the last round report; false when there is none.</summary>
+        public bool GetMyTeamInfo(ref PBSTBattleEndCamp my, ref PBSTBattleEndCamp other)
+        {
+            if (mRegularSummary == null)
+            {
+                return false;
+            }
+            my = mCampMy;
+            other = mCampOther;
+            return true;
+        }
+
+        public void NoticeMemberReady()
+        {
+            mCurReadyStatus = EReadyStatus.EReadyStatus_UnReady;
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETeamMatchStatus);
+        }
+        #endregion
+
+        #region liveness
+        public void LivenessInfo(PBMsgLivenessResponse rs)
+        {
+            if (rs == null)
+            {
+                return;
+            }
+            CurAllLiveness = rs.liveness;
+            mRewardStatus = rs.reward_status;
+            mRemainTime = rs.remain_time;
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETeamLiveness);
+        }
+
+        public void LivenessAwardInfo(PBMsgLivenessGetRewardResponse rs)
+        {
+            if (rs == null)
+            {
+                return;
+            }
+            mRewardStatus = rs.reward_status;
+            Singleton<ClientEventManager>.GetInstance().AddEvent(GameEventID.GETeamLiveness);
+        }
+
+        /// <summary>
+        /// Reward id n (0..31) is taken when bit n of the server's reward status is set; any other
+        /// valid id reads as not yet earned.
+        /// </summary>
+        public ELivenessAwardState GetAwardState(int rewardId)
+        {
+            if (rewardId < 0 || rewardId >= 32)
+            {
+                return ELivenessAwardState.e_Reward_Unknown;
+            }
+            if ((mRewardStatus & (1u << rewardId)) != 0)
+            {
+                return ELivenessAwardState.e_Reward_Received;
+            }
+            return ELivenessAwardState.e_Reward_NotEnough;
+        }
+        #endregion
+    }
 }
