@@ -8,7 +8,7 @@ using UnityEngine;
 /// <summary>
 /// Client helpers shared by the panels and managers: the log, the server clock, the colours,
 /// sprites and texts of item classes, camps and roles, number and size texts, and the [E=..]
-/// event tags of the rich texts. The sheet helpers are in T3Sheets/ClientCommon.Sheets.cs.
+/// event tags of the rich texts. The sheet helpers are in ClientCommon.Sheets.cs.
 /// </summary>
 public partial class ClientCommon
 {

@@ -1,5 +1,5 @@
 // Namespaces that files of the client name in "using" lines but that hold nothing the code uses.
-// Declared empty, once each, so those lines resolve. (T3Sheets/DataNamespaces.cs declares a few more.)
+// Declared empty, once each, so those lines resolve. (DataNamespaces.cs declares a few more.)
 // Not declared here on purpose: GC (would hide System.GC), FenteDex.Common (would hide Common inside
 // FenteDex) and names that are classes (GameClient, ClientCommon, CameraRender, ...).
 
