@@ -55,7 +55,7 @@ public class CJewelPanel : GameUIPanelBase
         UserEntity user = EntityManager.Instance.GetUserEntity();
         if (user != null)
         {
-            Singleton<GemSlotManager>.GetInstance().SendGemStateRequest((long)user.mEntityID);
+            Singleton<GemSlotManager>.GetInstance().SendGemStateRequest(user.mEntityID);
         }
         FlushList(null);
     }
