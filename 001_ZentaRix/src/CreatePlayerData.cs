@@ -3,8 +3,7 @@ using UnityEngine;
 using Common;
 using FenteDex;
 
-// Role configuration entries CreatePlayerManager reads from its XML and hands to the panels,
-// written from their callers.
+// Role configuration entries CreatePlayerManager reads from its XML and hands to the panels.
 
 /// <summary>
 /// A role's head icon and the clothes and hair it can be created with (the role's "node").

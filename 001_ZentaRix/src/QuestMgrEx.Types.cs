@@ -1,4 +1,4 @@
-// Small types QuestMgrEx names, written from its callers.
+// Small types QuestMgrEx names.
 
 /// <summary>Success code of T3 responses (ret_code 1, as the other handlers test it).</summary>
 public static class T3ErrorDefine

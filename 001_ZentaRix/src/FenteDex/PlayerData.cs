@@ -1,4 +1,4 @@
-// Player data kinds WelfareManager names, written from its callers.
+// Player data kinds WelfareManager names.
 namespace FenteDex
 {
     public static class PlayerData
