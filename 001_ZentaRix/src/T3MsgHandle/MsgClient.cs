@@ -168,7 +168,7 @@ namespace T3MsgHandle
             {
                 return;
             }
-            if (ret == null || ret.ret_code != 1)
+            if (ret == null || ret.ret_code != T3ErrorDefine.ERROR_SUCCESS)
                 return;
             if (GameClient.GetInstance().SerialRandomRoleNameByList(ret.name_list, (int)ret.sex))
             {
