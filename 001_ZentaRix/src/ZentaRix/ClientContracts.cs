@@ -1,5 +1,4 @@
-// Protobuf contracts that the handlers and managers read but no file declared. Fields, types and
-// order come from their callers (field numbers in declaration order).
+// Protobuf contracts that the handlers and managers read (field numbers in declaration order).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
