@@ -63,8 +63,8 @@ public class PropertyItem
         }
         CharPropertyType type = (CharPropertyType)property.funcType;
         string value;
-        // funcMode 3 and 4 are percentages stored times 100.
-        if (property.funcMode == 3 || property.funcMode == 4)
+        // The percentage modes are stored times 100.
+        if (property.funcMode == (int)TPropertyMode.PROPERTY_ADD_PERCENT || property.funcMode == (int)TPropertyMode.PROPERTY_ADD_RANK)
             value = string.Format("{0}%", property.value / 100.0f);
         else
             value = Singleton<PropertyManager>.GetInstance().GetPropertyValueStr(type, property.value);
