@@ -86,10 +86,10 @@ namespace T3MsgHandle
                 ShowErrorCode(pb.ret_code);
         }
 
-        // 1 is success; any other code is shown and true is returned.
+        // Success shows nothing; any other code is shown and true is returned.
         private static bool ShowErrorCode(int code)
         {
-            if (code == 1)
+            if (code == T3ErrorDefine.ERROR_SUCCESS)
                 return false;
             Common.MessageCodeMgr.Instance.ShowMessage(code.ToString());
             return true;
