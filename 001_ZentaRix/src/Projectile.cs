@@ -13,7 +13,7 @@ using FenteDex;
 public class Projectile
 {
     /// <summary>
-    /// What the projectile flies to: an entity slot, or a position when the slot is 255.
+    /// What the projectile flies to: an entity slot, or a position when the slot is EntityCL.INVALID_SLOT.
     /// </summary>
     public struct TargetInfo
     {
@@ -26,7 +26,7 @@ public class Projectile
 
         public void Reset()
         {
-            Slot = 255;
+            Slot = EntityCL.INVALID_SLOT;
             TargetPos = Vector3.zero;
             IsFirst = false;
         }
@@ -54,7 +54,7 @@ public class Projectile
     /// A ghost shot is an image of its caster: the caster's slot, and the delay after which the
     /// image turns into the caster's own attack.
     /// </summary>
-    public byte mGhostSlot = 255;
+    public byte mGhostSlot = EntityCL.INVALID_SLOT;
     public float mGhostAttackDelay;
 
     public Projectile()
@@ -78,7 +78,7 @@ public class Projectile
         PlayImpactAnim = false;
         LetProjectileStickedOnTarget = false;
         mIsPlayHitAudio = false;
-        mGhostSlot = 255;
+        mGhostSlot = EntityCL.INVALID_SLOT;
         mGhostAttackDelay = 0f;
     }
 
