@@ -94,7 +94,7 @@ namespace T3Network
 		public bool BeginConnectServer(string ip, int port, AddressFamily family, bool blocking)
 		{
 			IPAddress address = Resolve(ip, family);
-			if (address == null || port <= 0 || port > 65535)
+			if (address == null || port <= 0 || port > IPEndPoint.MaxPort)
 			{
 				State = NetState.State_ConnectFailed;
 				return false;
