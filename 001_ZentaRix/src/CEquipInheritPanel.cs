@@ -25,21 +25,21 @@ public class CEquipInheritPanel : GameUIPanelBase
 
     private void Awake()
     {
-        GameObject widow = ObjectCommon.GetChild(gameObject, "Anchor/Window", false);
-        mOldItem = GetGameItem(widow, "it0");
+        GameObject window = ObjectCommon.GetChild(gameObject, "Anchor/Window", false);
+        mOldItem = GetGameItem(window, "it0");
         if (mOldItem != null)
         {
             mOldItem.SetOnClicked(OnOldItemClicked);
         }
-        mNewItem = GetGameItem(widow, "it1");
+        mNewItem = GetGameItem(window, "it1");
         if (mNewItem != null)
         {
             mNewItem.SetOnClicked(OnNewItemClicked);
         }
-        mOldLevel = ObjectCommon.GetChildUILabel(widow, "it0/l_lv");
-        mNewLevel = ObjectCommon.GetChildUILabel(widow, "it1/l_lv");
+        mOldLevel = ObjectCommon.GetChildUILabel(window, "it0/l_lv");
+        mNewLevel = ObjectCommon.GetChildUILabel(window, "it1/l_lv");
 
-        mInheritButton = ObjectCommon.GetChildUIButton(widow, "b1");
+        mInheritButton = ObjectCommon.GetChildUIButton(window, "b1");
         if (mInheritButton != null)
         {
             EventDelegate.Set(mInheritButton.onClick, OnInheritClicked);
@@ -48,9 +48,9 @@ public class CEquipInheritPanel : GameUIPanelBase
         FenteDex.Singleton<ClientEventManager>.GetInstance().AddProcessFunction(Common.GameEventID.enGEItemLegacyRet, OnItemLegacyResponse);
     }
 
-    private UIGameItemEx2 GetGameItem(GameObject widow, string path)
+    private UIGameItemEx2 GetGameItem(GameObject window, string path)
     {
-        GameObject itemObj = ObjectCommon.GetChild(widow, path, false);
+        GameObject itemObj = ObjectCommon.GetChild(window, path, false);
         if (itemObj == null)
             return null;
         UIGameItemEx2 item = itemObj.GetComponent<UIGameItemEx2>();

@@ -22,20 +22,20 @@ public class CEquipResolvePanel : GameUIPanelBase
 
     private void Awake()
     {
-        GameObject widow = ObjectCommon.GetChild(gameObject, "Anchor/Window", false);
-        mGainLingQi = ObjectCommon.GetChildUILabel(widow, "lq/l_num");
+        GameObject window = ObjectCommon.GetChild(gameObject, "Anchor/Window", false);
+        mGainLingQi = ObjectCommon.GetChildUILabel(window, "lq/l_num");
         if (mGainLingQi != null)
         {
             mGainLingQi.text = string.Empty;
         }
 
-        mResolveButton = ObjectCommon.GetChildUIButton(widow, "b1");
+        mResolveButton = ObjectCommon.GetChildUIButton(window, "b1");
         if (mResolveButton != null)
         {
             EventDelegate.Set(mResolveButton.onClick, OnResolveClicked);
         }
 
-        GameObject itemObj = ObjectCommon.GetChild(widow, "it1", false);
+        GameObject itemObj = ObjectCommon.GetChild(window, "it1", false);
         if (itemObj != null)
         {
             mResolveItem = itemObj.GetComponent<UIGameItemEx2>();

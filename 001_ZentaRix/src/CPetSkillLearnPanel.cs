@@ -20,10 +20,10 @@ public class CPetSkillLearnPanel : GameUIPanelBase
             return;
         for (int i = 0; i < MAXSKILL; i++)
         {
-            GameObject temp = ObjectCommon.GetChild(learn, "it" + i);
-            if (null != temp)
+            GameObject itemObj = ObjectCommon.GetChild(learn, "it" + i);
+            if (null != itemObj)
             {
-                mLearnSkillItem[i] = temp.AddComponent<UIGameItemEx2>();
+                mLearnSkillItem[i] = itemObj.AddComponent<UIGameItemEx2>();
                 mLearnSkillItem[i].SetOnClicked(OnClickItemBtn);
             }
         }
