@@ -16,6 +16,4 @@ namespace Logger { }
 namespace RedAlert { }
 namespace MessageLooseKit { }
 namespace ChatMsg { }
-namespace DataSheet { }
-namespace ActivityConfigurationSheet { }
 namespace T3TableDataManager { }
