@@ -1,7 +1,7 @@
 namespace Common
 {
     /// <summary>
-    /// Named values; FenteDex.CharacterEntity.cs names its entry type, Property, by alias.
+    /// Named values; CharacterEntity.AudioAndBattleActions.cs names its entry type, Property, by alias.
     /// </summary>
     public static class DataDictionary
     {
