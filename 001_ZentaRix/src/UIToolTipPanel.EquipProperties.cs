@@ -65,24 +65,24 @@ public partial class UIToolTipPanel : GameUIPanelBase
             }
         }
 
-        // num4 counts only complete pairs, from 0 to 2. A lone half of a pair has already been
+        // pairCount counts only complete pairs, from 0 to 2. A lone half of a pair has already been
         // taken out of tmpList, so it shows up neither merged nor as a normal row.
-        int num4 = 0;
+        int pairCount = 0;
         if (pMaxProMin != null && pMaxProMax != null)
         {
-            num4++;
+            pairCount++;
         }
 
         if ( pMinProMin != null && pMinProMax != null)
         {
-            num4++;
+            pairCount++;
         }
 
         List<ProData> oList = new List<ProData>();
         ProData oData = null;
-        // Both num4 branches build the same rows: one merged range row for each complete pair,
+        // Both pairCount branches build the same rows: one merged range row for each complete pair,
         // with the Max pair first. Merged rows always come before the remaining single properties.
-        if (num4 == 1)
+        if (pairCount == 1)
         {
             if (pMaxProMin != null && pMaxProMax != null)
             {
@@ -117,11 +117,11 @@ public partial class UIToolTipPanel : GameUIPanelBase
                 }
             }
 
-            // With num4 == 1, exactly one of the two conditions above holds, so oData is never
+            // With pairCount == 1, exactly one of the two conditions above holds, so oData is never
             // null here.
             oList.Add(oData);
         }
-        else if (num4 == 2)
+        else if (pairCount == 2)
         {
             if (pMaxProMin != null && pMaxProMax != null)
             {
@@ -315,20 +315,20 @@ public partial class UIToolTipPanel : GameUIPanelBase
             }
         }
 
-        int num4 = 0;
+        int pairCount = 0;
         if (pMaxProMin != null && pMaxProMax != null)
         {
-            num4++;
+            pairCount++;
         }
 
         if (pMinProMin != null && pMinProMax != null)
         {
-            num4++;
+            pairCount++;
         }
 
         List<ProData> oList = new List<ProData>();
         ProData oData = null;
-        if (num4 == 1)
+        if (pairCount == 1)
         {
             if (pMaxProMin != null && pMaxProMax != null)
             {
@@ -360,7 +360,7 @@ public partial class UIToolTipPanel : GameUIPanelBase
             }
             oList.Add(oData);
         }
-        else if (num4 == 2)
+        else if (pairCount == 2)
         {
             if (pMaxProMin != null && pMaxProMax != null)
             {

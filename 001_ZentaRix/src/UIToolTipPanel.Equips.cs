@@ -650,8 +650,8 @@ public partial class UIToolTipPanel : GameUIPanelBase
 
             //set summary
 
-            string str2 = FenteDex.Singleton<StrMgrEx>.GetInstance().GetStr2(item.slot_info.dynamic_desc);
-            SetEquipDesc(sheet, m_EquipDesc, item.slot_info.price, str2);
+            string dynamicDesc = FenteDex.Singleton<StrMgrEx>.GetInstance().GetStr2(item.slot_info.dynamic_desc);
+            SetEquipDesc(sheet, m_EquipDesc, item.slot_info.price, dynamicDesc);
         }
         else
         {
@@ -685,8 +685,8 @@ public partial class UIToolTipPanel : GameUIPanelBase
                 SetEquipP3Pos(desNum, m_EquipP3, true, additionalProNum, count);
 
                 //detail
-                string str2 = FenteDex.Singleton<StrMgrEx>.GetInstance().GetStr2(item.slot_info.dynamic_desc);
-                SetEquipDesc(sheet, m_EquipDesc, item.slot_info.price, str2);
+                string dynamicDesc = FenteDex.Singleton<StrMgrEx>.GetInstance().GetStr2(item.slot_info.dynamic_desc);
+                SetEquipDesc(sheet, m_EquipDesc, item.slot_info.price, dynamicDesc);
             }
             else
             {
@@ -730,8 +730,8 @@ public partial class UIToolTipPanel : GameUIPanelBase
                         //显示潜能属性
                         SetPotential(potentialProList, m_EquipDesc);
                         //detail
-                        string str2 = FenteDex.Singleton<StrMgrEx>.GetInstance().GetStr2(item.slot_info.dynamic_desc);
-                        SetEquipDesc(sheet, m_EquipDesc, item.slot_info.price, str2);
+                        string dynamicDesc = FenteDex.Singleton<StrMgrEx>.GetInstance().GetStr2(item.slot_info.dynamic_desc);
+                        SetEquipDesc(sheet, m_EquipDesc, item.slot_info.price, dynamicDesc);
                     }
                     else
                     {
@@ -769,8 +769,8 @@ public partial class UIToolTipPanel : GameUIPanelBase
                         //显示潜能属性
                         SetPotential(potentialProList, m_EquipDesc);
                         //detail
-                        string str2 = FenteDex.Singleton<StrMgrEx>.GetInstance().GetStr2(item.slot_info.dynamic_desc);
-                        SetEquipDesc(sheet, m_EquipDesc, item.slot_info.price, str2);
+                        string dynamicDesc = FenteDex.Singleton<StrMgrEx>.GetInstance().GetStr2(item.slot_info.dynamic_desc);
+                        SetEquipDesc(sheet, m_EquipDesc, item.slot_info.price, dynamicDesc);
                     }
                     else
                     {
@@ -803,8 +803,8 @@ public partial class UIToolTipPanel : GameUIPanelBase
                             //显示潜能属性
                             SetPotential(potentialProList, m_EquipDesc);
                             //detail
-                            string str2 = FenteDex.Singleton<StrMgrEx>.GetInstance().GetStr2(item.slot_info.dynamic_desc);
-                            SetEquipDesc(sheet, m_EquipDesc, item.slot_info.price, str2);
+                            string dynamicDesc = FenteDex.Singleton<StrMgrEx>.GetInstance().GetStr2(item.slot_info.dynamic_desc);
+                            SetEquipDesc(sheet, m_EquipDesc, item.slot_info.price, dynamicDesc);
                         }
                         else
                         {
