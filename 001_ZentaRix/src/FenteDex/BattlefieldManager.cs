@@ -325,11 +325,11 @@ namespace FenteDex
             // Only acts while harvesting, so repeated cancels send nothing.
             if (mHarvestStatus != THarvestStatus.enHarvestingStatus) return;
 
+            T3MsgHandle.MsgDungeon.SendBtlCancelHarverst(mMaterialSheetId);
+
             mMaterialSheetId = 0;
             mHarvestStatus = Common.THarvestStatus.enNormalStatus;
             mMatEntity = null;
-
-            T3MsgHandle.MsgDungeon.SendBtlCancelHarverst(mMaterialSheetId);
         }
 
         // 采集状态应答。
