@@ -212,6 +212,7 @@ namespace FenteDex
                 //播放玩家特效和动作特效s
                 buff.Clear(entity);
                 buff.BuffShowID = ShowId;
+                buff.BuffID = ShowId;
 
                 bool mustPlay = false;
                 // When the buff is not to be shown, it returns false, so AddBuffFX drops it rather
