@@ -536,7 +536,7 @@ class ShilianRushPanel : GameUIPanelBase
 
     public override void OnShow(object showParam = null)
     {
-        if (ShilianRushManager.GetInstance().GetShilianRushStatus() == ShilianRushStatu.IsFree)
+        if (ShilianRushManager.GetInstance().GetShilianRushStatus() == ShilianRushStatu.IsInRush)
         {
             if (mProcessObj != null)
                 mProcessObj.SetActive(true);
