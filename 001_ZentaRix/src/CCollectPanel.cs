@@ -82,10 +82,10 @@ public class CCollectPanel : GameUIPanelBase
                 {
                     Singleton<QuestMgrEx>.GetInstance().LoadCompleteEvent();
                 }
-                Singleton<QuestMgrEx>.GetInstance().OpType = Common.TMoveToWorkType.Attack;
                 // This state change runs on every frame until the window actually closes, so the
                 // event could fire more than once if closing is delayed.
                 GameUIManager.instance.CloseWindowToRollback("collect_panel");
+                Singleton<QuestMgrEx>.GetInstance().OpType = Common.TMoveToWorkType.Attack;
             }
 
             //单位秒
