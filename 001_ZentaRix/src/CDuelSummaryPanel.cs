@@ -338,7 +338,7 @@ public class CDuelSummaryPanel : GameUIPanelBase
                 //对面的人员
                 if (m_OtherWinGo != null)
                 {
-                    m_OtherWinGo.SetActive(true);
+                    m_OtherWinGo.SetActive(false);
                 }
 
                 //总的失败
@@ -354,7 +354,7 @@ public class CDuelSummaryPanel : GameUIPanelBase
                 //对方
                 if (m_OtherLose != null)
                 {
-                    m_OtherLose.SetActive(false);
+                    m_OtherLose.SetActive(true);
                 }
 
                 //声音
@@ -380,7 +380,7 @@ public class CDuelSummaryPanel : GameUIPanelBase
                 //对面的人员
                 if (m_OtherWinGo != null)
                 {
-                    m_OtherWinGo.SetActive(false);
+                    m_OtherWinGo.SetActive(true);
                 }
 
                 //总的失败
@@ -396,7 +396,7 @@ public class CDuelSummaryPanel : GameUIPanelBase
                 //对方
                 if (m_OtherLose != null)
                 {
-                    m_OtherLose.SetActive(true);
+                    m_OtherLose.SetActive(false);
                 }
 
                 //声音
