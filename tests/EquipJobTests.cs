@@ -384,6 +384,26 @@ public class EquipJobTests : IClassFixture<EquipJobTests.World>
         Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a0/levelvalue0: Constitution +8(3 stars)", screen);
         Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a1/levelvalue0: Constitution +11(4 stars)", screen);
         Assert.Contains("equip_fumo_panel/Anchor/Window/P0/l2: Power +30", screen);
+
+        // an answer with two enchantments in each row, then the next roll's one in each: the
+        // second places keep no spirit from the answer before
+        ZentaRix.PBEquipAttachInfo two = new ZentaRix.PBEquipAttachInfo { item_slot = new ZentaRix.PBMsgSlot { inv_type = 1, slot = 2 }, item_sheet = "700001008.sitem", item_count = 2,
+            pro_cur = new ZentaRix.PBProperties(), pro_ech = new ZentaRix.PBProperties() };
+        two.pro_cur.properties.Add(new ZentaRix.PBProperty { funcType = 1, funcMode = 1, value = 8, prop_class = 2, quality = 3 });
+        two.pro_cur.properties.Add(new ZentaRix.PBProperty { funcType = 2, funcMode = 1, value = 6, prop_class = 2, quality = 2 });
+        two.pro_ech.properties.Add(new ZentaRix.PBProperty { funcType = 1, funcMode = 1, value = 11, prop_class = 3, quality = 4 });
+        two.pro_ech.properties.Add(new ZentaRix.PBProperty { funcType = 2, funcMode = 1, value = 9, prop_class = 3, quality = 4 });
+        JobRun.ServerSends(ZentaRix.EDalrotecMessageId.MSG_EquipAttach_Response, new ZentaRix.PBMsgEquipAttachResponse { ret_code = 1, oper = ZentaRix.PBAttachOperType.enAttachOper_Attach, attach_info = two });
+        Do("frames 5");
+        screen = Do("show");
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a0/levelvalue1: Spirit +6(2 stars)", screen);
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a1/levelvalue1: Spirit +9(4 stars)", screen);
+        Do("click equip_fumo_panel/Anchor/Window/Btn0");
+        Do("frames 5");
+        screen = Do("show");
+        Assert.Contains("equip_fumo_panel/Anchor/Window/P3/a1/levelvalue0: Constitution +11(4 stars)", screen);
+        Assert.DoesNotContain("equip_fumo_panel/Anchor/Window/P3/a0/levelvalue1: Spirit", screen);
+        Assert.DoesNotContain("equip_fumo_panel/Anchor/Window/P3/a1/levelvalue1: Spirit", screen);
         Do("click equip_background_panel/trAnchor/Btn0");
     }
 

@@ -695,9 +695,9 @@ public class CEquipFumoPanel : GameUIPanelBase
 
     private void SetCurAttach(List<PBProperty> mlist)
     {
+        LockInfoCur();
         if (mlist == null)
         {
-            LockInfoCur();
             return;
         }
 
@@ -719,7 +719,7 @@ public class CEquipFumoPanel : GameUIPanelBase
                 {
                     // Modes 1 and 2 show a flat value formatted by PropertyManager. Modes 3 and 4
                     // store hundredths of a percent, so 1250 shows as +12.5%. Any other mode keeps
-                    // the old text but still changes colour.
+                    // the reset text but still changes colour.
                     if (mlist[i].funcMode == 1 || mlist[i].funcMode == 2)
                     {
                         mCurFumo[i].mFumoNum.text = string.Format("{0} +{1}({2}{3})",
@@ -745,9 +745,9 @@ public class CEquipFumoPanel : GameUIPanelBase
 
     private void SetProAttach(List<PBProperty> mlist)
     {
+        LockInfoPro();
         if (mlist == null)
         {
-            LockInfoPro();
             return;
         }
 
