@@ -330,9 +330,6 @@ public class CMountStarPanel : GameUIPanelBase  {
   #region 滚动栏
   void OnCenterFinished()
   {
-    // Runs before m_CurPage is updated, so the bonuses listed are for the page that was current
-    // before this centering.
-    SetSoulStarActiveProperties();
     if (mUICenterOnChild != null)
     {
       // The page index is cast through byte, so values above 255 would wrap.
@@ -340,6 +337,8 @@ public class CMountStarPanel : GameUIPanelBase  {
       // 设置全局中的当前页
       MountManager.GetInstance().m_CurSoulPage = m_CurPage;
     }
+    // Runs after m_CurPage is updated, so the bonuses listed are for the page now centred.
+    SetSoulStarActiveProperties();
   }
   #endregion
 
