@@ -35,6 +35,27 @@ public class ProtocolTests : IDisposable
         Assert.Equal(7u, got.item_slot);
     }
 
+    // Bodies the client builds (GameplayMessage.Build) and reads (BitMemStream.ReadPB) keep each field.
+    [Fact]
+    public void MessageFieldsSurviveTheClientsProtobufPath()
+    {
+        var notice = RoundTrip(new PBMsgMonorBattleStatusNotice { status = 2 });
+        Assert.Equal(2, notice.status);
+    }
+
+    static T RoundTrip<T>(T pb) where T : class
+    {
+        var msg = new GameplayMessage();
+        msg.Build(EDalrotecMessageId.MSG_StartPlay_Request, pb);
+        var s = new BitMemStream();
+        msg.SerialTo(ref s);
+        var read = new BitMemStream(true);
+        read.SetData(Bytes(s));
+        uint id = 0, seq = 0;
+        read.Serial(ref id); read.Serial(ref seq);
+        return read.ReadPB<T>();
+    }
+
     // ---- helpers: the server's side of the wire (u32 big-endian length, then a BitMemStream) ----
 
     static byte[] Bytes(BitMemStream s)

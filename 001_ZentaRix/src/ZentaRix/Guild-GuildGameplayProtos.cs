@@ -492,11 +492,8 @@ namespace ZentaRix
   {
     public PBMsgMonorBattleStatusNotice() {}
     
-    /// <summary>
-    /// status has no ProtoMember, so protobuf-net encodes this notice with no fields and a received
-    /// one always leaves status at 0. Only the XmlSerializer sees the value.
-    /// </summary>
     private int _status;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     [System.Xml.Serialization.XmlAttribute("status")]
     public int status
