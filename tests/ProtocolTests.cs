@@ -41,6 +41,8 @@ public class ProtocolTests : IDisposable
     {
         var notice = RoundTrip(new PBMsgMonorBattleStatusNotice { status = 2 });
         Assert.Equal(2, notice.status);
+        var sign = RoundTrip(new PBMsgSignMonorBattleRequest { gateway_id = 1, appay_cost = 500, guild_battle_score = 70, guild_name = "Ann's", guild_level = 3, camp_id = 2 });
+        Assert.Equal((500, 70u, "Ann's", 3u, 2u), (sign.appay_cost, sign.guild_battle_score, sign.guild_name, sign.guild_level, sign.camp_id));
     }
 
     static T RoundTrip<T>(T pb) where T : class

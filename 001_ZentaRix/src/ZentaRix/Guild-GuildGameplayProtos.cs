@@ -318,8 +318,7 @@ namespace ZentaRix
   }
   
   /// <summary>
-  /// Sign-up request for the guild battle. Only gateway_id, guild_id, signer_role_id and camp_id,
-  /// at tags 1, 2, 7 and 8, travel over the wire.
+  /// Sign-up request for the guild battle.
   /// </summary>
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"PBMsgSignMonorBattleRequest")]
   [System.Xml.Serialization.XmlType(TypeName="PBMsgSignMonorBattleRequest")]
@@ -346,12 +345,8 @@ namespace ZentaRix
       set { _guild_id = value; }
     }
     
-    /// <summary>
-    /// appay_cost, guild_battle_score, guild_name and guild_level carry no ProtoMember, so
-    /// protobuf-net neither writes nor reads them. Values set here reach only the XmlSerializer,
-    /// never the peer, and tags 3 to 6 of this message are not claimed by any member.
-    /// </summary>
     private int _appay_cost = default(int);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"appay_cost", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     [System.Xml.Serialization.XmlAttribute("appay_cost")]
     public int appay_cost
@@ -360,6 +355,7 @@ namespace ZentaRix
       set { _appay_cost = value; }
     }
     private uint _guild_battle_score;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"guild_battle_score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     [System.Xml.Serialization.XmlAttribute("guild_battle_score")]
     public uint guild_battle_score
@@ -368,6 +364,7 @@ namespace ZentaRix
       set { _guild_battle_score = value; }
     }
     private string _guild_name = "";
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"guild_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     [System.Xml.Serialization.XmlAttribute("guild_name")]
     public string guild_name
@@ -376,6 +373,7 @@ namespace ZentaRix
       set { _guild_name = value; }
     }
     private uint _guild_level;
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"guild_level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     [System.Xml.Serialization.XmlAttribute("guild_level")]
     public uint guild_level
@@ -383,10 +381,6 @@ namespace ZentaRix
       get { return _guild_level; }
       set { _guild_level = value; }
     }
-    /// <summary>
-    /// Tag 7 follows the gap left by the members without ProtoMember. Keep 7 and 8 unchanged so
-    /// existing peers still match.
-    /// </summary>
     private uint _signer_role_id;
     [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"signer_role_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
@@ -456,8 +450,8 @@ namespace ZentaRix
       set { _signer_roleid = value; }
     }
     /// <summary>
-    /// apply_cost here is a uint at tag 5, while the request's appay_cost is an int that is not
-    /// serialized; the two are separate members.
+    /// apply_cost here is a uint at tag 5, while the request's appay_cost is an int at tag 3; the
+    /// two are separate members.
     /// </summary>
     private uint _apply_cost;
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"apply_cost", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
