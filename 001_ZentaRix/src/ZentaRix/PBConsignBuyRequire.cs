@@ -33,7 +33,7 @@ namespace ZentaRix
             set => _game_id = value;
         }
 
-        [DefaultValue((long) 0L), XmlAttribute("gw_id")]
+        [ProtoBuf.ProtoMember(2, IsRequired=false, Name="gw_id", DataFormat=ProtoBuf.DataFormat.TwosComplement), DefaultValue((long) 0L), XmlAttribute("gw_id")]
         public uint gw_id
         {
             get => _gw_id;
@@ -51,21 +51,21 @@ namespace ZentaRix
             set => _user_id = value;
         }
 
-        [XmlAttribute("role_id"), DefaultValue((long) 0L)]
+        [ProtoBuf.ProtoMember(4, IsRequired=false, Name="role_id", DataFormat=ProtoBuf.DataFormat.TwosComplement), XmlAttribute("role_id"), DefaultValue((long) 0L)]
         public uint role_id
         {
             get => _role_id;
             set => _role_id = value;
         }
 
-        [DefaultValue((float) 0f), XmlAttribute("consign_id")]
+        [ProtoBuf.ProtoMember(5, IsRequired=false, Name="consign_id", DataFormat=ProtoBuf.DataFormat.TwosComplement), DefaultValue((float) 0f), XmlAttribute("consign_id")]
         public ulong consign_id
         {
             get => _consign_id;
             set => _consign_id = value;
         }
 
-        [XmlAttribute("balance_account"), DefaultValue(0)]
+        [ProtoBuf.ProtoMember(6, IsRequired=false, Name="balance_account", DataFormat=ProtoBuf.DataFormat.TwosComplement), XmlAttribute("balance_account"), DefaultValue(0)]
         public int balance_account
         {
             get => _balance_account;
