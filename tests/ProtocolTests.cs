@@ -45,6 +45,8 @@ public class ProtocolTests : IDisposable
         Assert.Equal((500, 70u, "Ann's", 3u, 2u), (sign.appay_cost, sign.guild_battle_score, sign.guild_name, sign.guild_level, sign.camp_id));
         var buy = RoundTrip(new PBConsignBuyRequire { game_id = 1, gw_id = 2, user_id = 3, role_id = 4, consign_id = 9000000001, balance_account = 6 });
         Assert.Equal((2u, 4u, 9000000001ul, 6), (buy.gw_id, buy.role_id, buy.consign_id, buy.balance_account));
+        var cross = RoundTrip(new PBCrossInfo { status = ECrossStatus.enCrossState_Crossing, cross_gateway_id = 12 });
+        Assert.Equal(12u, cross.cross_gateway_id);
     }
 
     static T RoundTrip<T>(T pb) where T : class

@@ -24,6 +24,7 @@ namespace ZentaRix
     }
     private uint _cross_gateway_id = default(uint);
     [global::System.Xml.Serialization.XmlAttribute("cross_gateway_id")]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"cross_gateway_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint cross_gateway_id
     {
