@@ -47,6 +47,8 @@ public class ProtocolTests : IDisposable
         Assert.Equal((2u, 4u, 9000000001ul, 6), (buy.gw_id, buy.role_id, buy.consign_id, buy.balance_account));
         var cross = RoundTrip(new PBCrossInfo { status = ECrossStatus.enCrossState_Crossing, cross_gateway_id = 12 });
         Assert.Equal(12u, cross.cross_gateway_id);
+        var leader = RoundTrip(new PBIULeaderInfo { leader_name = "Ann", vpa = 1, vpb = 33554433, vpc = 3 });
+        Assert.Equal(("Ann", 1ul, 33554433ul, 3ul), (leader.leader_name, leader.vpa, leader.vpb, leader.vpc));
     }
 
     static T RoundTrip<T>(T pb) where T : class

@@ -31,6 +31,7 @@ namespace ZentaRix
         /// Parsed from XML as ulong: 0 to 18446744073709551615 is accepted, and a negative or
         /// larger value makes deserialization fail.
         /// </summary>
+        [ProtoMember(2, IsRequired = false, Name=@"vpa", DataFormat = DataFormat.TwosComplement)]
         [DefaultValue(default(ulong)), XmlAttribute("vpa")]
         public ulong vpa
         {
@@ -39,6 +40,7 @@ namespace ZentaRix
         }
 
         private ulong _vpb = default(ulong);
+        [ProtoMember(3, IsRequired = false, Name=@"vpb", DataFormat = DataFormat.TwosComplement)]
         [DefaultValue(default(ulong)), XmlAttribute("vpb")]
         public ulong vpb
         {
@@ -47,6 +49,7 @@ namespace ZentaRix
         }
 
         private ulong _vpc = default(ulong);
+        [ProtoMember(4, IsRequired = false, Name=@"vpc", DataFormat = DataFormat.TwosComplement)]
         [DefaultValue(default(ulong)), XmlAttribute("vpc")]
         public ulong vpc
         {
