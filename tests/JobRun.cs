@@ -18,6 +18,10 @@ public static class JobRun
 			return;
 		}
 		mStarted = true;
+		// The tests run longer than power saving's idle time (15 minutes) and their clicks are no
+		// touches that Input sees: power saving is off, as the options window keeps it, so the
+		// frame rate stays 30.
+		UnityEngine.PlayerPrefs.SetString("T3SS.PowersavingIDKey", false.ToString());
 		Host.StartServers(ruleFiles);
 		if (Host.StartClient())
 		{
