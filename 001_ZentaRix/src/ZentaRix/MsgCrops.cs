@@ -20,6 +20,7 @@ namespace ZentaRix {
     [global::System.Xml.Serialization.XmlType(TypeName = @"PBCropScoreInfo")]
     public class PBCropScoreInfo : global::ProtoBuf.IExtensible {
         private ulong _crops_id = default(ulong);
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"crops_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.ComponentModel.DefaultValue(default(ulong))]
         [global::System.Xml.Serialization.XmlAttribute("crops_id")]
         public ulong crops_id {
@@ -27,6 +28,7 @@ namespace ZentaRix {
             set { _crops_id = value; }
         }
         private string _crop_name = string.Empty;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"crop_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue("")]
         [global::System.Xml.Serialization.XmlAttribute("crop_name")]
         public string crop_name {
@@ -34,6 +36,7 @@ namespace ZentaRix {
             set { _crop_name = value; }
         }
         private int _rank_grade = default(int);
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"rank_grade", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
         [global::System.ComponentModel.DefaultValue(default(int))]
         [global::System.Xml.Serialization.XmlAttribute("rank_grade")]
         public int rank_grade {
@@ -41,6 +44,7 @@ namespace ZentaRix {
             set { _rank_grade = value; }
         }
         private uint _score = default(uint);
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.ComponentModel.DefaultValue(default(uint))]
         [global::System.Xml.Serialization.XmlAttribute("score")]
         public uint score {
@@ -48,6 +52,7 @@ namespace ZentaRix {
             set { _score = value; }
         }
         private uint _history_score = default(uint);
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"history_score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.ComponentModel.DefaultValue(default(uint))]
         [global::System.Xml.Serialization.XmlAttribute("history_score")]
         public uint history_score {
@@ -119,6 +124,7 @@ namespace ZentaRix {
             set { _char_role = value; }
         }
         private int _char_gender = default(int);
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"char_gender", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
         [global::System.ComponentModel.DefaultValue(default(int))]
         [global::System.Xml.Serialization.XmlAttribute("char_gender")]
         public int char_gender {
@@ -134,6 +140,7 @@ namespace ZentaRix {
             set { _char_level = value; }
         }
         private string _head_icon = string.Empty;
+        [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"head_icon", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue("")]
         [global::System.Xml.Serialization.XmlAttribute("head_icon")]
         public string head_icon {
@@ -141,6 +148,7 @@ namespace ZentaRix {
             set { _head_icon = value; }
         }
         private uint _camp_id = default(uint);
+        [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"camp_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.ComponentModel.DefaultValue(default(uint))]
         [global::System.Xml.Serialization.XmlAttribute("camp_id")]
         public uint camp_id {

@@ -285,6 +285,7 @@ namespace ZentaRix {
     /// XmlSerializer leaves out an attribute whose value equals its DefaultValue, so a zero id is
     /// absent from the XML and reads back as zero.
     /// </summary>
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"loser_roleid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute(AttributeName="loser_roleid")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint loser_roleid
@@ -293,6 +294,7 @@ namespace ZentaRix {
       set { _loser_roleid = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"loser_gatewayid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute(AttributeName="loser_gatewayid")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint loser_gatewayid
@@ -301,6 +303,7 @@ namespace ZentaRix {
       set { _loser_gatewayid = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"winer_roleid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute(AttributeName="winer_roleid")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint winer_roleid
@@ -309,6 +312,7 @@ namespace ZentaRix {
       set { _winer_roleid = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"winer_gatewayid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute(AttributeName="winer_gatewayid")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint winer_gatewayid
@@ -317,6 +321,7 @@ namespace ZentaRix {
       set { _winer_gatewayid = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"duel_time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute(AttributeName="duel_time")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint duel_time
@@ -340,6 +345,7 @@ namespace ZentaRix {
     private uint _sessionid;
     private pb::IExtension extensionObject;
 
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"loser_roleid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute(AttributeName="loser_roleid")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint loser_roleid
@@ -348,6 +354,7 @@ namespace ZentaRix {
       set { _loser_roleid = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"loser_gatewayid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute(AttributeName="loser_gatewayid")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint loser_gatewayid
@@ -356,6 +363,7 @@ namespace ZentaRix {
       set { _loser_gatewayid = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"winer_roleid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute(AttributeName="winer_roleid")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint winer_roleid
@@ -364,6 +372,7 @@ namespace ZentaRix {
       set { _winer_roleid = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"winer_gatewayid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute(AttributeName="winer_gatewayid")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint winer_gatewayid
@@ -372,6 +381,7 @@ namespace ZentaRix {
       set { _winer_gatewayid = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"duel_time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute(AttributeName="duel_time")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint duel_time
@@ -380,6 +390,7 @@ namespace ZentaRix {
       set { _duel_time = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"sessionid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute(AttributeName="sessionid")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint sessionid
@@ -425,6 +436,7 @@ namespace ZentaRix {
     }
 
     private uint _roleid;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"roleid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [XmlAttribute(AttributeName="roleid")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint roleid

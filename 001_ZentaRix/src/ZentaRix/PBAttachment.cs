@@ -50,6 +50,7 @@ namespace ZentaRix
                 this._quantity = value;
             }
         }
+        [ProtoMember(3, IsRequired=false, Name="bind", DataFormat=DataFormat.Default)]
         [XmlAttribute("bind"), DefaultValue(false)]
         public bool bind
         {
@@ -62,6 +63,7 @@ namespace ZentaRix
                 this._bind = value;
             }
         }
+        [ProtoMember(4, IsRequired=false, Name="item_desc", DataFormat=DataFormat.Default)]
         [XmlAttribute("item_desc"), DefaultValue("")]
         public string item_desc
         {

@@ -11,6 +11,7 @@ namespace ZentaRix
     public PBBetlist() {}
     
     private int _bet_lv = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"bet_lv", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     [global::System.Xml.Serialization.XmlAttribute("bet_lv")]
     public int bet_lv
@@ -19,6 +20,7 @@ namespace ZentaRix
       set { _bet_lv = value; }
     }
     private int _byb_val = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"byb_val", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     [global::System.Xml.Serialization.XmlAttribute("byb_val")]
     public int byb_val

@@ -30,6 +30,7 @@ namespace ZentaRix
         /// Left out of XML when 0, and reads back as 0 when absent.
         /// </summary>
         private int _maxchatallowed = default(int);
+        [ProtoMember(2, IsRequired = false, Name=@"maxchatallowed", DataFormat = DataFormat.TwosComplement)]
         [DefaultValue(default(int)), XmlAttribute("maxchatallowed")]
         public int maxchatallowed
         {

@@ -17,6 +17,7 @@ namespace ZentaRix
 		public PBMsgCheckOtherRequest() {}
 		
 		private uint _dec_roleid;
+		[global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name="dec_roleid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[DefaultValue(default(uint))]
 		[XmlAttribute("dec_roleid")]
 		public uint dec_roleid
@@ -26,6 +27,7 @@ namespace ZentaRix
 		}
 
 		private uint _dec_gatewayid;
+		[global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name="dec_gatewayid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("dec_gatewayid")]
 		[DefaultValue(default(uint))]
 		public uint dec_gatewayid
@@ -35,6 +37,7 @@ namespace ZentaRix
 		}
 
 		private uint _src_roleid;
+		[global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false, Name="src_roleid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("src_roleid")]
 		[DefaultValue(default(uint))]
 		public uint src_roleid
@@ -44,6 +47,7 @@ namespace ZentaRix
 		}
 
 		private uint _src_gatewayid;
+		[global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = false, Name="src_gatewayid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("src_gatewayid")]
 		[DefaultValue(default(uint))]
 		public uint src_gatewayid
@@ -53,6 +57,7 @@ namespace ZentaRix
 		}
 
 		private uint _src_campid;
+		[global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = false, Name="src_campid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("src_campid")]
 		[DefaultValue(default(uint))]
 		public uint src_campid
@@ -62,6 +67,7 @@ namespace ZentaRix
 		}
 
 		private uint _sessionid;
+		[global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = false, Name="sessionid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("sessionid")]
 		[DefaultValue(default(uint))]
 		public uint sessionid
@@ -75,6 +81,7 @@ namespace ZentaRix
 		/// one.
 		/// </summary>
 		private uint _router_num;
+		[global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = false, Name="router_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("router_num")]
 		[DefaultValue(default(uint))]
 		public uint router_num

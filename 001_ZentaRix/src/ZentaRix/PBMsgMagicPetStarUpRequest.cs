@@ -18,6 +18,7 @@ namespace ZentaRix
     /// Zero is the default value, so an id of 0 cannot be told apart from an unset id.
     /// </summary>
     private int _magic_pet_id = default(int);
+    [ProtoMember(1, IsRequired = false, Name=@"magic_pet_id", DataFormat = DataFormat.TwosComplement)]
     [XmlAttribute("magic_pet_id")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int magic_pet_id

@@ -62,6 +62,7 @@ namespace ZentaRix
       set { _camp_id = value; }
     }
     private uint _role = default(uint);
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"role", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("role")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint role
@@ -70,6 +71,7 @@ namespace ZentaRix
       set { _role = value; }
     }
     private uint _gender = default(uint);
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"gender", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("gender")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint gender
@@ -78,6 +80,7 @@ namespace ZentaRix
       set { _gender = value; }
     }
     private int _level = default(int);
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
     [global::System.Xml.Serialization.XmlAttribute("level")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int level
@@ -86,6 +89,7 @@ namespace ZentaRix
       set { _level = value; }
     }
     private long _exp = default(long);
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"exp", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
     [global::System.Xml.Serialization.XmlAttribute("exp")]
     [global::System.ComponentModel.DefaultValue(default(long))]
     public long exp
@@ -94,6 +98,7 @@ namespace ZentaRix
       set { _exp = value; }
     }
     private int _battle_score = default(int);
+    [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"battle_score", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
     [global::System.Xml.Serialization.XmlAttribute("battle_score")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int battle_score
@@ -102,6 +107,7 @@ namespace ZentaRix
       set { _battle_score = value; }
     }
     private int _pvp_score = default(int);
+    [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"pvp_score", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
     [global::System.Xml.Serialization.XmlAttribute("pvp_score")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int pvp_score
@@ -110,6 +116,7 @@ namespace ZentaRix
       set { _pvp_score = value; }
     }
     private int _kills = default(int);
+    [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"kills", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
     [global::System.Xml.Serialization.XmlAttribute("kills")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int kills
@@ -118,6 +125,7 @@ namespace ZentaRix
       set { _kills = value; }
     }
     private int _vip_level = default(int);
+    [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"vip_level", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
     [global::System.Xml.Serialization.XmlAttribute("vip_level")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int vip_level
@@ -126,6 +134,7 @@ namespace ZentaRix
       set { _vip_level = value; }
     }
     private ulong _vpa = default(ulong);
+    [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"vpa", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("vpa")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong vpa
@@ -134,6 +143,7 @@ namespace ZentaRix
       set { _vpa = value; }
     }
     private ulong _vpb = default(ulong);
+    [global::ProtoBuf.ProtoMember(14, IsRequired = false, Name=@"vpb", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("vpb")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong vpb
@@ -142,6 +152,7 @@ namespace ZentaRix
       set { _vpb = value; }
     }
     private ulong _vpc = default(ulong);
+    [global::ProtoBuf.ProtoMember(15, IsRequired = false, Name=@"vpc", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("vpc")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong vpc
@@ -150,6 +161,7 @@ namespace ZentaRix
       set { _vpc = value; }
     }
     private uint _sheet_id = default(uint);
+    [global::ProtoBuf.ProtoMember(16, IsRequired = false, Name=@"sheet_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("sheet_id")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint sheet_id
@@ -162,6 +174,7 @@ namespace ZentaRix
     /// therefore reads back as offline.
     /// </summary>
     private ERoleStatus _status = ERoleStatus.ROLE_STATUS_OFFLINE;
+    [global::ProtoBuf.ProtoMember(17, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("status")]
     [global::System.ComponentModel.DefaultValue(ERoleStatus.ROLE_STATUS_OFFLINE)]
     public ERoleStatus status
@@ -170,6 +183,7 @@ namespace ZentaRix
       set { _status = value; }
     }
     private uint _login_camp_id = default(uint);
+    [global::ProtoBuf.ProtoMember(18, IsRequired = false, Name=@"login_camp_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("login_camp_id")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint login_camp_id
@@ -178,6 +192,7 @@ namespace ZentaRix
       set { _login_camp_id = value; }
     }
     private ulong _guild_id = default(ulong);
+    [global::ProtoBuf.ProtoMember(19, IsRequired = false, Name=@"guild_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("guild_id")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong guild_id
@@ -186,6 +201,7 @@ namespace ZentaRix
       set { _guild_id = value; }
     }
     private string _guild_name = "";
+    [global::ProtoBuf.ProtoMember(20, IsRequired = false, Name=@"guild_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.Xml.Serialization.XmlAttribute("guild_name")]
     [global::System.ComponentModel.DefaultValue("")]
     public string guild_name
@@ -194,6 +210,7 @@ namespace ZentaRix
       set { _guild_name = value; }
     }
     private uint _team_id = default(uint);
+    [global::ProtoBuf.ProtoMember(21, IsRequired = false, Name=@"team_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("team_id")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint team_id
@@ -202,6 +219,7 @@ namespace ZentaRix
       set { _team_id = value; }
     }
     private string _head_icon = "";
+    [global::ProtoBuf.ProtoMember(22, IsRequired = false, Name=@"head_icon", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.Xml.Serialization.XmlAttribute("head_icon")]
     [global::System.ComponentModel.DefaultValue("")]
     public string head_icon
@@ -210,6 +228,7 @@ namespace ZentaRix
       set { _head_icon = value; }
     }
     private ulong _dungeon_id = default(ulong);
+    [global::ProtoBuf.ProtoMember(23, IsRequired = false, Name=@"dungeon_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("dungeon_id")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong dungeon_id
@@ -218,6 +237,7 @@ namespace ZentaRix
       set { _dungeon_id = value; }
     }
     private ulong _map_id = default(ulong);
+    [global::ProtoBuf.ProtoMember(24, IsRequired = false, Name=@"map_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("map_id")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong map_id
@@ -226,6 +246,7 @@ namespace ZentaRix
       set { _map_id = value; }
     }
     private uint _role_gateway_id = default(uint);
+    [global::ProtoBuf.ProtoMember(25, IsRequired = false, Name=@"role_gateway_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("role_gateway_id")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint role_gateway_id
@@ -247,6 +268,7 @@ namespace ZentaRix
       set { _cross_info = value; }
     }
     private ulong _player_id = default(ulong);
+    [global::ProtoBuf.ProtoMember(28, IsRequired = false, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("player_id")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong player_id
@@ -255,6 +277,7 @@ namespace ZentaRix
       set { _player_id = value; }
     }
     private ELoginConnectType _connect_type;
+    [global::ProtoBuf.ProtoMember(29, IsRequired = false, Name=@"connect_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("connect_type")]
     [global::System.ComponentModel.DefaultValue(ELoginConnectType.ELCT_None)]
     public ELoginConnectType connect_type
@@ -263,6 +286,7 @@ namespace ZentaRix
       set { _connect_type = value; }
     }
     private ulong _crops_id = default(ulong);
+    [global::ProtoBuf.ProtoMember(30, IsRequired = false, Name=@"crops_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("crops_id")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong crops_id
@@ -271,6 +295,7 @@ namespace ZentaRix
       set { _crops_id = value; }
     }
     private uint _last_create_crop_time = default(uint);
+    [global::ProtoBuf.ProtoMember(31, IsRequired = false, Name=@"last_create_crop_time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("last_create_crop_time")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint last_create_crop_time
@@ -279,6 +304,7 @@ namespace ZentaRix
       set { _last_create_crop_time = value; }
     }
     private uint _last_quittime = default(uint);
+    [global::ProtoBuf.ProtoMember(32, IsRequired = false, Name=@"last_quittime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("last_quittime")]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint last_quittime

@@ -36,6 +36,7 @@ public partial class PBServerMarriageMarryRequest : IExtensible
 
     IExtension extensionObject;
 
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"husband_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValueAttribute(default(uint))]
     [XmlAttribute("husband_id")]
     public uint husband_id
@@ -44,6 +45,7 @@ public partial class PBServerMarriageMarryRequest : IExtensible
         set { _husband_id = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"wife_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValueAttribute(default(uint))]
     [XmlAttribute("wife_id")]
     public uint wife_id
@@ -52,6 +54,7 @@ public partial class PBServerMarriageMarryRequest : IExtensible
         set { _wife_id = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"leader_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValueAttribute(default(ulong))]
     [XmlAttribute("leader_id")]
     public ulong leader_id
@@ -60,6 +63,7 @@ public partial class PBServerMarriageMarryRequest : IExtensible
         set { _leader_id = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"member_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValueAttribute(default(ulong))]
     [XmlAttribute("member_id")]
     public ulong member_id
@@ -201,6 +205,7 @@ public partial class PBServerMarriageMarryRollRequest : IExtensible
 
     IExtension extensionObject;
 
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"marriage_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValueAttribute(default(ulong))]
     [XmlAttribute("marriage_id")]
     public ulong marriage_id
@@ -218,6 +223,7 @@ public partial class PBServerMarriageMarryRollRequest : IExtensible
         set { _leader_id = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"member_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValueAttribute(default(ulong))]
     [XmlAttribute("member_id")]
     public ulong member_id
@@ -267,6 +273,7 @@ public partial class PBServerMarriageMarryRollResponse : IExtensible
         set { _leader_id = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"member_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValueAttribute(default(ulong))]
     [XmlAttribute("member_id")]
     public ulong member_id

@@ -23,6 +23,7 @@ namespace ZentaRix
         /// Start values "" and 0 equal the DefaultValue entries. A book with neither value set
         /// writes no attributes and reads back the same.
         /// </summary>
+        [ProtoMember(1, IsRequired=false, Name="book_sheet", DataFormat=DataFormat.Default)]
         [DefaultValue(""), XmlAttribute("book_sheet")]
         public string book_sheet
         {
@@ -36,6 +37,7 @@ namespace ZentaRix
             }
         }
         
+        [ProtoMember(2, IsRequired=false, Name="book_lv", DataFormat=DataFormat.ZigZag)]
         [DefaultValue(0), XmlAttribute("book_lv")]
         public int book_lv
         {

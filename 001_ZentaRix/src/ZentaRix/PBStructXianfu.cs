@@ -4,15 +4,12 @@ using ProtoBuf;
 using System.Collections.Generic;
 namespace ZentaRix
 {
-    /// <summary>
-    /// Neither property carries a ProtoMember tag, so protobuf-net writes this as an empty message
-    /// and only XML carries the two coefficients.
-    /// </summary>
     [Serializable, ProtoContract(Name=@"PBCoefficient")]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName = @"PBCoefficient")]
     public class PBCoefficient : IExtensible
     {
         private float _cost_coefficient;
+        [ProtoMember(1, IsRequired = false, Name=@"cost_coefficient", DataFormat = DataFormat.FixedSize)]
         [global::System.ComponentModel.DefaultValue(default(float))]
         [System.Xml.Serialization.XmlAttributeAttribute("cost_coefficient")]
         public float cost_coefficient
@@ -21,6 +18,7 @@ namespace ZentaRix
             set { _cost_coefficient = value; }
         }
         private float _loss_coefficient;
+        [ProtoMember(2, IsRequired = false, Name=@"loss_coefficient", DataFormat = DataFormat.FixedSize)]
         [global::System.ComponentModel.DefaultValue(default(float))]
         [System.Xml.Serialization.XmlAttributeAttribute("loss_coefficient")]
         public float loss_coefficient
@@ -59,15 +57,12 @@ namespace ZentaRix
             { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
     
-    /// <summary>
-    /// No member here has a ProtoMember tag. Through protobuf, each entry keeps only its place in
-    /// the list and decodes with all three levels at 0.
-    /// </summary>
     [Serializable, ProtoContract(Name=@"PBXianfuSkillRepair")]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName = @"PBXianfuSkillRepair")]
     public class PBXianfuSkillRepair : IExtensible
     {
         private int _skill_level;
+        [ProtoMember(1, IsRequired = false, Name=@"skill_level", DataFormat = DataFormat.ZigZag)]
         [global::System.ComponentModel.DefaultValue(default(int))]
         [System.Xml.Serialization.XmlAttributeAttribute("skill_level")]
         public int skill_level
@@ -76,6 +71,7 @@ namespace ZentaRix
             set { _skill_level = value; }
         }
         private int _equip_level;
+        [ProtoMember(2, IsRequired = false, Name=@"equip_level", DataFormat = DataFormat.ZigZag)]
         [global::System.ComponentModel.DefaultValue(default(int))]
         [System.Xml.Serialization.XmlAttributeAttribute("equip_level")]
         public int equip_level
@@ -84,6 +80,7 @@ namespace ZentaRix
             set { _equip_level = value; }
         }
         private int _equip_quality;
+        [ProtoMember(3, IsRequired = false, Name=@"equip_quality", DataFormat = DataFormat.ZigZag)]
         [global::System.ComponentModel.DefaultValue(default(int))]
         [System.Xml.Serialization.XmlAttributeAttribute("equip_quality")]
         public int equip_quality

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 namespace ZentaRix
 {
 	/// <summary>
-	/// Tower-rush stage entry. Tags 1, 3 and 4 are the wire numbers. Tag 2 is not used by this
-	/// class. Renumbering or reusing a tag makes previously written binary data read into the wrong
-	/// members.
+	/// Tower-rush stage entry. Tags 1 to 4 are the wire numbers. Renumbering or reusing a tag makes
+	/// previously written binary data read into the wrong members.
 	/// </summary>
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name="PBTowerRunshInfo")]
 	[global::System.Xml.Serialization.XmlType(TypeName="PBTowerRunshInfo")]
@@ -29,9 +28,7 @@ namespace ZentaRix
 			get { return _layer; }
 			set { _layer = value; }
 		}
-		/// <summary>
-		/// Has no ProtoMember tag; only its XML mapping is declared.
-		/// </summary>
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"drop_table", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		[global::System.Xml.Serialization.XmlAttribute("drop_table")]
 		[global::System.ComponentModel.DefaultValue("")]
 		public string drop_table

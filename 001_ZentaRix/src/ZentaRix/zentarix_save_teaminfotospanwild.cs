@@ -62,6 +62,7 @@ namespace ZentaRix
         }
         
         private uint _campid;
+        [ProtoMember(5, IsRequired = false, Name=@"campid", DataFormat = DataFormat.TwosComplement)]
         [DefaultValue((uint)0)]
         [XmlAttribute("campid")]
         public uint campid
@@ -307,6 +308,7 @@ namespace ZentaRix
         }
         
         private int _status;
+        [ProtoMember(2, IsRequired = false, Name=@"status", DataFormat = DataFormat.ZigZag)]
         [DefaultValue(default(int))]
         [XmlAttribute("status")]
         public int status
@@ -393,6 +395,7 @@ namespace ZentaRix
         }
         
         private int _cur_score;
+        [ProtoMember(3, IsRequired = false, Name=@"cur_score", DataFormat = DataFormat.ZigZag)]
         [DefaultValue(default(int))]
         [XmlAttribute("cur_score")]
         public int cur_score
@@ -422,6 +425,7 @@ namespace ZentaRix
         }
         
         private int _act_percent;
+        [ProtoMember(2, IsRequired = false, Name=@"act_percent", DataFormat = DataFormat.ZigZag)]
         [DefaultValue(default(int))]
         [XmlAttribute("act_percent")]
         public int act_percent
@@ -461,6 +465,7 @@ namespace ZentaRix
         public PBMsgSpanWildShardNotice() {}
         
         private uint _gatewayid;
+        [ProtoMember(1, IsRequired = false, Name=@"gatewayid", DataFormat = DataFormat.TwosComplement)]
         [DefaultValue((uint)0)]
         [XmlAttribute("gatewayid")]
         public uint gatewayid
@@ -470,6 +475,7 @@ namespace ZentaRix
         }
         
         private uint _campid;
+        [ProtoMember(2, IsRequired = false, Name=@"campid", DataFormat = DataFormat.TwosComplement)]
         [DefaultValue((uint)0)]
         [XmlAttribute("campid")]
         public uint campid
@@ -483,6 +489,7 @@ namespace ZentaRix
         /// default.
         /// </summary>
         private bool _isup;
+        [ProtoMember(3, IsRequired = false, Name=@"isup", DataFormat = DataFormat.Default)]
         [DefaultValue(false)]
         [XmlAttribute("isup")]
         public bool isup
@@ -502,6 +509,7 @@ namespace ZentaRix
         public PBMsgPetBattleFightDataRequest() {}
         
         private uint _challenger_role_id;
+        [ProtoMember(1, IsRequired = false, Name=@"challenger_role_id", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("challenger_role_id")]
         [DefaultValue((uint)0)]
         public uint challenger_role_id
@@ -511,6 +519,7 @@ namespace ZentaRix
         }
         
         private uint _request_key;
+        [ProtoMember(2, IsRequired = false, Name=@"request_key", DataFormat = DataFormat.TwosComplement)]
         [DefaultValue((uint)0)]
         [XmlAttribute("request_key")]
         public uint request_key
@@ -523,6 +532,7 @@ namespace ZentaRix
         /// <summary>
         /// false matches the default, so XmlSerializer omits the attribute and a reader sees false.
         /// </summary>
+        [ProtoMember(3, IsRequired = false, Name=@"is_request_robot", DataFormat = DataFormat.Default)]
         [XmlAttribute("is_request_robot")]
         [DefaultValue(false)]
         public bool is_request_robot
@@ -552,6 +562,7 @@ namespace ZentaRix
         }
         
         private uint _challenger_role_id;
+        [ProtoMember(2, IsRequired = false, Name=@"challenger_role_id", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("challenger_role_id")]
         [DefaultValue((uint)0)]
         public uint challenger_role_id
@@ -574,6 +585,7 @@ namespace ZentaRix
         }
         
         private uint _my_rank;
+        [ProtoMember(4, IsRequired = false, Name=@"my_rank", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("my_rank")]
         [DefaultValue((uint)0)]
         public uint my_rank
@@ -616,6 +628,7 @@ namespace ZentaRix
         public PBMsgPetBattleResultNotice() {}
         
         private uint _challenger_role_id;
+        [ProtoMember(1, IsRequired = false, Name=@"challenger_role_id", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("challenger_role_id")]
         [DefaultValue((uint)0)]
         public uint challenger_role_id
@@ -625,6 +638,7 @@ namespace ZentaRix
         }
         
         private uint _fighter_role_id;
+        [ProtoMember(2, IsRequired = false, Name=@"fighter_role_id", DataFormat = DataFormat.TwosComplement)]
         [XmlAttribute("fighter_role_id")]
         [DefaultValue((uint)0)]
         public uint fighter_role_id
@@ -637,6 +651,7 @@ namespace ZentaRix
         /// <summary>
         /// false is the default, so is_win appears in XML only when it is true.
         /// </summary>
+        [ProtoMember(3, IsRequired = false, Name=@"is_win", DataFormat = DataFormat.Default)]
         [XmlAttribute("is_win")]
         [DefaultValue(false)]
         public bool is_win
@@ -649,6 +664,7 @@ namespace ZentaRix
         /// <summary>
         /// false is the default, so XmlSerializer writes is_fighter_robot only when it is true.
         /// </summary>
+        [ProtoMember(4, IsRequired = false, Name=@"is_fighter_robot", DataFormat = DataFormat.Default)]
         [DefaultValue(false)]
         [XmlAttribute("is_fighter_robot")]
         public bool is_fighter_robot
@@ -658,6 +674,7 @@ namespace ZentaRix
         }
         
         private uint _fighter_rank;
+        [ProtoMember(5, IsRequired = false, Name=@"fighter_rank", DataFormat = DataFormat.TwosComplement)]
         [DefaultValue((uint)0)]
         [XmlAttribute("fighter_rank")]
         public uint fighter_rank
