@@ -273,13 +273,13 @@ public class CArenaSummaryPanel : GameUIPanelBase
                 if (m_MyWinGo != null)
                     m_MyWinGo.SetActive(true);
                 if (m_OtherWinGo != null)
-                    m_OtherWinGo.SetActive(true);
+                    m_OtherWinGo.SetActive(false);
                 if (m_LoseWindow != null)
                     m_LoseWindow.SetActive(false);
                 if (m_MyLose != null)
                     m_MyLose.SetActive(false);
                 if (m_OtherLose != null)
-                    m_OtherLose.SetActive(false);
+                    m_OtherLose.SetActive(true);
                 if (m_WinSound != null)
                     m_WinSound.Play();
             }
@@ -291,7 +291,7 @@ public class CArenaSummaryPanel : GameUIPanelBase
                 if (m_MyWinGo != null)
                     m_MyWinGo.SetActive(false);
                 if (m_OtherWinGo != null)
-                    m_OtherWinGo.SetActive(false);
+                    m_OtherWinGo.SetActive(true);
                 if (m_LoseWindow != null)
                 {
                     m_LoseWindow.SetActive(true);
@@ -299,7 +299,7 @@ public class CArenaSummaryPanel : GameUIPanelBase
                 if (m_MyLose != null)
                     m_MyLose.SetActive(true);
                 if (m_OtherLose != null)
-                    m_OtherLose.SetActive(true);
+                    m_OtherLose.SetActive(false);
                 if (m_LoseSound != null)
                     m_LoseSound.Play();
             }
