@@ -148,8 +148,8 @@ namespace FenteDex
         #region FB
 
         /// <summary>
-        /// Outside single-player PvE, without battle map info, or while the player is in combat,
-        /// the arrow is hidden.
+        /// Outside single-player PvE the arrow is left to the destination events; without battle map
+        /// info, or while the player is in combat, it is hidden.
         /// </summary>
         void FBArrowUpdate()
         {
@@ -161,7 +161,6 @@ namespace FenteDex
             ZentaRix.PBEScenePlayType scenePlayType = CMapManager.GetInstance().CurScenePlayType;
             if (scenePlayType != ZentaRix.PBEScenePlayType.eSPT_SinglePvE)
             {
-                HideArrowParticle();
                 return;
             }
             
