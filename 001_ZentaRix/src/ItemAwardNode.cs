@@ -43,6 +43,9 @@ public class ItemAwardNode
         if (m_IconBase == null || m_NumLabel == null || itemSheet == null)
             return;
         m_Sheet = itemSheet;
+        UIIconBaseEx icon = new UIIconBaseEx();
+        icon.SetSprite(m_IconBase.spirteIcon);
+        icon.SetIcon(itemSheet.m_Atlas, itemSheet.m_Icon, DefaultIconType.DIT_Item);
         // Counts of 100000 and up are shown in units of ten thousand with the "Myriad" suffix,
         // truncated by integer division: 123456 becomes 12 plus the suffix.
         if (num >= 100000)
