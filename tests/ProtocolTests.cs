@@ -93,6 +93,19 @@ public class ProtocolTests : IDisposable
         var bet = RoundTrip(new PBBetlist { bet_lv = 2, byb_val = 500 });
         Assert.Equal((2, 500), (bet.bet_lv, bet.byb_val));
         Assert.Equal(20, RoundTrip(new PBCampChatLevelTable { level = 30, maxchatallowed = 20 }).maxchatallowed);
+        var field = RoundTrip(new PBSpanBattleField { AddbuffoftenBekill = 31, dungeon_sheet = "d1", NoAfkWinReward = "w", NoAfkLoseReward = "l" });
+        Assert.Equal((31, "d1", "w", "l"), (field.AddbuffoftenBekill, field.dungeon_sheet, field.NoAfkWinReward, field.NoAfkLoseReward));
+        var contact = RoundTrip(new PBFriendServerAddContactRequest { src_char_id = 1, dest_char_id = 2 });
+        Assert.Equal((1ul, 2ul), (contact.src_char_id, contact.dest_char_id));
+        var energy = RoundTrip(new PBFriendServerAddEnergyNotice { src_char_id = 1, enerty_count = 5 });
+        Assert.Equal((1ul, 5ul), (energy.src_char_id, energy.enerty_count));
+        var watch = RoundTrip(new PBMsgEGSSpanImbattleWatchingRequest { role_id = 1, match_id = 2, battle_id = 3, src_gateway_id = 4, src_camp_id = 5, char_id = 6 });
+        Assert.Equal((3ul, 4u, 5u, 6ul), (watch.battle_id, watch.src_gateway_id, watch.src_camp_id, watch.char_id));
+        Assert.Equal(502u, RoundTrip(new PBMsgFlushPetPvPMatchInfoResponse { ret_code = 1, my_role_id = 502 }).my_role_id);
+        var grant = RoundTrip(new PBMsgMailGrantItem { char_role_id = 7, mail = new PBMailGrantItem { mail_body = 8, log_action = 9 } });
+        Assert.Equal((7u, 8, 9), (grant.char_role_id, grant.mail.mail_body, grant.mail.log_action));
+        var married = RoundTrip(new PBServerMarriageMarryResponse { ret_code = 1, leader_id = 3, member_id = 4, marriage_index = 6, friend_list = new PBServerMarriageFriend { friend_id = { 5 } } });
+        Assert.Equal((3ul, 4ul, 6u, 5u), (married.leader_id, married.member_id, married.marriage_index, married.friend_list.friend_id[0]));
     }
 
     static T RoundTrip<T>(T pb) where T : class

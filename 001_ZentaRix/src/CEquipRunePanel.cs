@@ -633,6 +633,12 @@ internal class CEquipRunePanel : GameUIPanelBase
             {
                 continue;
             }
+            // A skipped entry before this one leaves an empty place in the pool, so tab i stays
+            // entry i's.
+            while (m_RuneGroupTabs.Count < loop)
+            {
+                m_RuneGroupTabs.Add(null);
+            }
             // Tabs are created only when the pool is too short. Later calls to OnShow reuse them
             // and just rewrite data and label.
             if (loop >= m_RuneGroupTabs.Count)

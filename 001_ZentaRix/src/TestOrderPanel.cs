@@ -154,11 +154,11 @@ internal class TestOrderPanel : GameUIPanelBase
 					list = FenteDex.Singleton<TestOrderManager>.GetInstance().m_ServerOrderData.m_TestOrderList;
 				}
 			}
+			m_ListView.Clear();
 			if (list == null || list.Count == 0)
 			{
 				return;
 			}
-			m_ListView.Clear();
 			m_ListView.AddItem<OrderItem>(list.Count, false);
 			// After a refresh, the previously chosen order is found again by matching both name
 			// and value. If none was chosen, the first item is selected.

@@ -208,8 +208,7 @@ namespace FenteDex
             }
 
             Serializer.Serialize<PBDevicePrivateInfo>(mem, pbData);
-            string jsonData = WWW.EscapeURL(Encoding.UTF8.GetString(mem.ToArray()));
-            form.AddField("device_private", jsonData);
+            form.AddBinaryData("device_private", mem.ToArray());
 
 
             mem.Seek(0, SeekOrigin.Begin);

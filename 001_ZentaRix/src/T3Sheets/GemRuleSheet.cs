@@ -6,8 +6,7 @@ using Common;
 namespace T3Sheets
 {
     /// <summary>
-    /// Gem rule sheet. Serial never calls AfterSerial, so this sheet is never marked loaded, and
-    /// its stream is not released here.
+    /// Gem rule sheet. Serial reads the rule and then calls AfterSerial, as the other sheets do.
     /// </summary>
     public class GemRuleSheet : EntitySheet
     {
@@ -18,6 +17,7 @@ namespace T3Sheets
         public override bool Serial(ref T3Network.MemStream memStream)
         {
             mDfnGemRule.Serial(ref memStream);
+            AfterSerial();
             return true;
         }
 

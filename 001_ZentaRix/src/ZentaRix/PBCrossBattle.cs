@@ -298,7 +298,7 @@ namespace ZentaRix
             set { _AddbuffoftenBekill = value; }
         }
         private string _dungeon_sheet = "";
-        [global::ProtoBuf.ProtoMember(31, IsRequired = false, Name=@"dungeon_sheet", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(33, IsRequired = false, Name=@"dungeon_sheet", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [System.ComponentModel.DefaultValue("")]
         [XmlAttribute("dungeon_sheet")]
         public string dungeon_sheet
@@ -334,7 +334,7 @@ namespace ZentaRix
             set { _AddBuffId = value; }
         }
         private string _NoAfkWinReward = "";
-        [global::ProtoBuf.ProtoMember(31, IsRequired = false, Name=@"NoAfkWinReward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(34, IsRequired = false, Name=@"NoAfkWinReward", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [System.ComponentModel.DefaultValue("")]
         [XmlAttribute("NoAfkWinReward")]
         public string NoAfkWinReward
@@ -343,7 +343,7 @@ namespace ZentaRix
             set { _NoAfkWinReward = value; }
         }
         private string _NoAfkLoseReward = "";
-        [global::ProtoBuf.ProtoMember(31, IsRequired = false, Name=@"NoAfkLoseReward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(35, IsRequired = false, Name=@"NoAfkLoseReward", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [System.ComponentModel.DefaultValue("")]
         [XmlAttribute("NoAfkLoseReward")]
         public string NoAfkLoseReward

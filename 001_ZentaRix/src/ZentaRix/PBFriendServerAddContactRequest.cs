@@ -14,6 +14,7 @@ namespace ZentaRix
     public PBFriendServerAddContactRequest() {}
     
     private ulong _src_char_id = default(ulong);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"src_char_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("src_char_id")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong src_char_id
@@ -26,6 +27,7 @@ namespace ZentaRix
     /// same.
     /// </summary>
     private ulong _dest_char_id = default(ulong);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"dest_char_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("dest_char_id")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong dest_char_id

@@ -14,6 +14,7 @@ namespace ZentaRix
     public PBFriendServerAddEnergyNotice() {}
     
     private ulong _src_char_id = default(ulong);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"src_char_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("src_char_id")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong src_char_id
@@ -26,6 +27,7 @@ namespace ZentaRix
     /// absent value reads back as zero.
     /// </summary>
     private ulong _enerty_count = default(ulong);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"enerty_count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("enerty_count")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong enerty_count

@@ -63,6 +63,7 @@ namespace ZentaRix
             }
         }
         
+        [ProtoMember(3, IsRequired=false, Name="battle_id", DataFormat=DataFormat.TwosComplement)]
         [XmlAttribute("battle_id"), DefaultValue((float) 0)]
         public ulong battle_id
         {
@@ -76,6 +77,7 @@ namespace ZentaRix
             }
         }
         
+        [ProtoMember(4, IsRequired=false, Name="src_gateway_id", DataFormat=DataFormat.TwosComplement)]
         [DefaultValue((long) 0), XmlAttribute("src_gateway_id")]
         public uint src_gateway_id
         {
@@ -89,6 +91,7 @@ namespace ZentaRix
             }
         }
         
+        [ProtoMember(5, IsRequired=false, Name="src_camp_id", DataFormat=DataFormat.TwosComplement)]
         [XmlAttribute("src_camp_id"), DefaultValue((long) 0)]
         public uint src_camp_id
         {
@@ -102,6 +105,7 @@ namespace ZentaRix
             }
         }
         
+        [ProtoMember(6, IsRequired=false, Name="char_id", DataFormat=DataFormat.TwosComplement)]
         [XmlAttribute("char_id"), DefaultValue((float) 0)]
         public ulong char_id
         {

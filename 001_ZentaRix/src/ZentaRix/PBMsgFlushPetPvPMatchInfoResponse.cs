@@ -42,6 +42,7 @@ namespace ZentaRix
 		/// never written and reads back as 0.
 		/// </summary>
 		private uint _my_role_id;
+		[global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false, Name="my_role_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("my_role_id")]
 		[DefaultValue(default(uint))]
 		public uint my_role_id

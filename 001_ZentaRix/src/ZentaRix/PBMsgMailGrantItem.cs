@@ -24,6 +24,7 @@ namespace ZentaRix
             return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
         }
         
+        [ProtoMember(1, IsRequired=false, Name="char_role_id", DataFormat=DataFormat.TwosComplement)]
         [DefaultValue((long) 0), XmlAttribute("char_role_id")]
         public uint char_role_id
         {

@@ -725,6 +725,7 @@ namespace ZentaRix
 		
 		private int _mail_body = default(int);
 		[global::System.ComponentModel.DefaultValueAttribute(default(int))]
+		[global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name="mail_body", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[global::System.Xml.Serialization.XmlAttribute("mail_body")]
 		public int mail_body
 		{
@@ -757,6 +758,7 @@ namespace ZentaRix
   
 		private int _log_action = default(int);
 		[global::System.ComponentModel.DefaultValueAttribute(default(int))]
+		[global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = false, Name="log_action", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[global::System.Xml.Serialization.XmlAttribute("log_action")]
 		public int log_action
 		{

@@ -147,6 +147,7 @@ public partial class PBServerMarriageMarryResponse : IExtensible
         set { _marriage_info = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"leader_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValueAttribute(default(ulong))]
     [XmlAttribute("leader_id")]
     public ulong leader_id
@@ -155,6 +156,7 @@ public partial class PBServerMarriageMarryResponse : IExtensible
         set { _leader_id = value; }
     }
 
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"member_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValueAttribute(default(ulong))]
     [XmlAttribute("member_id")]
     public ulong member_id
@@ -166,6 +168,7 @@ public partial class PBServerMarriageMarryResponse : IExtensible
     /// <summary>
     /// Unsigned 32-bit, 0 to 4294967295. It defaults to 0 and is omitted from XML at 0.
     /// </summary>
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"marriage_index", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValueAttribute(default(uint))]
     [XmlAttribute("marriage_index")]
     public uint marriage_index
