@@ -106,6 +106,18 @@ public class ProtocolTests : IDisposable
         Assert.Equal((7u, 8, 9), (grant.char_role_id, grant.mail.mail_body, grant.mail.log_action));
         var married = RoundTrip(new PBServerMarriageMarryResponse { ret_code = 1, leader_id = 3, member_id = 4, marriage_index = 6, friend_list = new PBServerMarriageFriend { friend_id = { 5 } } });
         Assert.Equal((3ul, 4ul, 6u, 5u), (married.leader_id, married.member_id, married.marriage_index, married.friend_list.friend_id[0]));
+        Assert.Equal(502u, RoundTrip(new PBMsgBattleRecordResponse { ret_code = 1, my_role_id = 502 }).my_role_id);
+        Assert.Equal(7, RoundTrip(new PBMsgMagicPetRestResponse { ret_code = 1, rest_magic_pet_id = 7 }).rest_magic_pet_id);
+        var friend = RoundTrip(new PBFriendServerAddFriendOneRequest { src_char_id = 1, dest_char_id = 2 });
+        Assert.Equal((1ul, 2ul), (friend.src_char_id, friend.dest_char_id));
+        var quest = RoundTrip(new PBServerQuestOpEventNotice { char_id = 1, event_type = "kill", event_count = 3 });
+        Assert.Equal(("kill", 3), (quest.event_type, quest.event_count));
+        var train = RoundTrip(new PBMsgMagicPetProTrainRequest { magic_pet_id = 1, pro_slot_id = 2 });
+        Assert.Equal((1, 2), (train.magic_pet_id, train.pro_slot_id));
+        var vector = RoundTrip(new PBConfigSpimVector { position_x = 1.5f, position_y = 2.5f });
+        Assert.Equal((1.5f, 2.5f), (vector.position_x, vector.position_y));
+        var team = RoundTrip(new PBConfigTeam { base_info = new PBTeamBaseInfo { offline_keep_team_seconds = 60, callfriend_alive = 300 }, follow_info = new PBTeamFollowInfo { order_keep_second = 5, follow_change_speed = 3000, follow_open_ctrl = 0 } });
+        Assert.Equal((60, 300, 5, 3000, 0), (team.base_info.offline_keep_team_seconds, team.base_info.callfriend_alive, team.follow_info.order_keep_second, team.follow_info.follow_change_speed, team.follow_info.follow_open_ctrl));
     }
 
     static T RoundTrip<T>(T pb) where T : class

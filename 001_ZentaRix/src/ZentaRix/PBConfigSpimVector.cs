@@ -16,6 +16,7 @@ namespace ZentaRix
     /// reads back as 0.
     /// </summary>
     [global::System.ComponentModel.DefaultValue(default(float))]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"position_x", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     [global::System.Xml.Serialization.XmlAttribute("position_x")]
     public float position_x
     {
@@ -24,6 +25,7 @@ namespace ZentaRix
     }
     private float _position_y = default(float);
     [global::System.ComponentModel.DefaultValue(default(float))]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"position_y", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     [global::System.Xml.Serialization.XmlAttribute("position_y")]
     public float position_y
     {

@@ -17,6 +17,7 @@ namespace ZentaRix
         /// comes back as the initializer.
         /// </summary>
         private int _offline_keep_team_seconds = (int)120;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"offline_keep_team_seconds", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("offline_keep_team_seconds")]
         [global::System.ComponentModel.DefaultValue((int)120)]
         public int offline_keep_team_seconds
@@ -25,6 +26,7 @@ namespace ZentaRix
             set { _offline_keep_team_seconds = value; }
         }
         private int _callfriend_alive = (int)600;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"callfriend_alive", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("callfriend_alive")]
         [global::System.ComponentModel.DefaultValue((int)600)]
         public int callfriend_alive
@@ -49,6 +51,7 @@ namespace ZentaRix
         public PBTeamFollowInfo() {}
         
         private int _order_keep_second = (int)10;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"order_keep_second", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("order_keep_second")]
         [global::System.ComponentModel.DefaultValue((int)10)]
         public int order_keep_second
@@ -57,6 +60,7 @@ namespace ZentaRix
             set { _order_keep_second = value; }
         }
         private int _follow_change_speed = (int)4500;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"follow_change_speed", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("follow_change_speed")]
         [global::System.ComponentModel.DefaultValue((int)4500)]
         public int follow_change_speed
@@ -65,6 +69,7 @@ namespace ZentaRix
             set { _follow_change_speed = value; }
         }
         private int _follow_open_ctrl = (int)1;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"follow_open_ctrl", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.Xml.Serialization.XmlAttribute("follow_open_ctrl")]
         [global::System.ComponentModel.DefaultValue((int)1)]
         public int follow_open_ctrl

@@ -31,6 +31,7 @@ namespace ZentaRix
       set { _add_ty = value; }
     }
     private ulong _src_char_id = default(ulong);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"src_char_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("src_char_id")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong src_char_id
@@ -39,6 +40,7 @@ namespace ZentaRix
       set { _src_char_id = value; }
     }
     private ulong _dest_char_id = default(ulong);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"dest_char_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("dest_char_id")]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong dest_char_id

@@ -40,6 +40,7 @@ namespace ZentaRix
 		/// A zero id is left out of the XML and reads back as 0, the same as an unset one.
 		/// </summary>
 		private uint _my_role_id;
+		[global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false, Name="my_role_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		[XmlAttribute("my_role_id")]
 		[DefaultValue(default(uint))]
 		public uint my_role_id

@@ -18,6 +18,7 @@ namespace ZentaRix
     /// Zero is the default, so 0 and unset cannot be told apart.
     /// </summary>
     private int _magic_pet_id = default(int);
+    [ProtoMember(1, IsRequired = false, Name=@"magic_pet_id", DataFormat = DataFormat.TwosComplement)]
     [XmlAttribute("magic_pet_id")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int magic_pet_id
@@ -29,6 +30,7 @@ namespace ZentaRix
     /// Same zero rule: slot 0 looks exactly like a slot that was never set.
     /// </summary>
     private int _pro_slot_id = default(int);
+    [ProtoMember(2, IsRequired = false, Name=@"pro_slot_id", DataFormat = DataFormat.TwosComplement)]
     [XmlAttribute("pro_slot_id")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int pro_slot_id

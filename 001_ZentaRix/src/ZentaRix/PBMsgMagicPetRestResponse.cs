@@ -30,6 +30,7 @@ namespace ZentaRix
     /// Defaults to 0; a value of 0 cannot be told apart from unset.
     /// </summary>
     private int _rest_magic_pet_id = default(int);
+    [ProtoMember(2, IsRequired = false, Name=@"rest_magic_pet_id", DataFormat = DataFormat.TwosComplement)]
     [XmlAttribute("rest_magic_pet_id")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int rest_magic_pet_id

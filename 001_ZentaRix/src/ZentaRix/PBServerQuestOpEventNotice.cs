@@ -30,6 +30,7 @@ namespace ZentaRix
     /// as the initializer.
     /// </summary>
     private string _event_type = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"event_type", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.Xml.Serialization.XmlAttribute("event_type")]
     [global::System.ComponentModel.DefaultValue("")]
     public string event_type
@@ -41,6 +42,7 @@ namespace ZentaRix
     /// event_count is a signed int. Zero is the default and is not written.
     /// </summary>
     private int _event_count = default(int);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"event_count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.Xml.Serialization.XmlAttribute("event_count")]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int event_count
